@@ -1,0 +1,7 @@
+namespace quateto.Common.Misc
+{
+    /// <summary>
+    /// Parameterless signature for logout.
+    /// </summary>
+    public delegate void LogoutEventHandler();
+}

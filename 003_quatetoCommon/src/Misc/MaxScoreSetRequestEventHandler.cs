@@ -1,0 +1,7 @@
+namespace quateto.Common.Misc
+{
+    /// <summary>
+    /// Parameterless signature for a request to set the maximum score.
+    /// </summary>
+    public delegate void MaxScoreSetRequestEventHandler();
+}

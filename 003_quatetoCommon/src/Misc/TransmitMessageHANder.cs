@@ -1,0 +1,7 @@
+namespace quateto.Common.Misc
+{
+	/// <summary>
+	/// Signature for forwarding a text message.
+	/// </summary>
+	public delegate void TransmitMessageHander(string msg);
+}

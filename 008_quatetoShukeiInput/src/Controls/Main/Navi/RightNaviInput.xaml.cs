@@ -1,0 +1,261 @@
+namespace quateto.ShukeiInput.Controls.Main.Navi
+{
+    using quateto.Common.Misc;
+    using quateto.Common.Controls.Main.Navi;
+
+    using System.Windows;
+    using System.Windows.Controls;
+    using zaltaZo.Data.Enums;
+    using zaltaZo.Data.Entities;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// RightNaviInput.xaml の相互作用ロジック
+    /// </summary>
+    public partial class RightNaviInput : RightNaviBase
+    {
+        public event NaviCommonEventHander<RIGHTNAVI_INPUT_EVENT_TYPE> RightNaviPrivateButtonClick;
+
+        public RightNaviInput()
+        {
+            // InitializeComponent must come first, because it assigns the named elements that
+            // InitializeRightNavi uses.
+            this.InitializeComponent();
+            this.InitializeRightNavi();
+        }
+
+        /// <summary>
+        /// This starts every function group hidden. fncNumberKeybord is not listed here, so it
+        /// keeps its visibility from the XAML.
+        /// </summary>
+        public override void InitializeRightNavi()
+        {
+            this.fncSave.Visibility = Visibility.Hidden;
+            this.fncInputType.Visibility = Visibility.Hidden;
+            this.fncDispTokuten.Visibility = Visibility.Hidden;
+            this.fncMiniKeybord.Visibility = Visibility.Hidden;
+            this.fncSoftKeybord.Visibility = Visibility.Hidden;
+            this.fncSettei.Visibility = Visibility.Hidden;
+            this.fncCursor.Visibility = Visibility.Hidden;
+            this.fncOrderBy.Visibility = Visibility.Hidden;
+            this.fncGengo.Visibility = Visibility.Hidden;
+            this.fncDispHyoka.Visibility = Visibility.Hidden;
+            this.fncSaitenPen.Visibility = Visibility.Hidden;
+            this.fncSetteiKanitai.Visibility = Visibility.Hidden;
+            this.fncGridControl.Visibility = Visibility.Hidden;
+        }
+
+
+        public void resetButton()
+        {
+        }
+
+        /// <summary>
+        /// Passing null clears the list. The list is bound by reference, so later changes to the
+        /// caller's list need another Refresh.
+        /// </summary>
+        public void SetKantenTokuten(List<KantenTokuten> tokutenList)
+        {
+            // 設定済みの要素が存在する場合は予めクリアしておく
+            this.lstDispKantenTokuten.ItemsSource = null;
+            // Items.Clear() may only run while ItemsSource is null, because WPF throws
+            // InvalidOperationException when Items is changed while ItemsSource is bound. Keep
+            // this order.
+            this.lstDispKantenTokuten.Items.Clear();
+            
+            this.lstDispKantenTokuten.ItemsSource = tokutenList;
+            // 表示設定
+            this.lstDispKantenTokuten.Items.Refresh();
+        }
+
+        #region ラジオボタン値を取得
+        
+        /// <summary>
+        /// If neither button is checked, value keeps what the caller passed in. 1 means raw score
+        /// and 2 means percentage.
+        /// </summary>
+        protected override void OnInputTypeChecked(ref int value)
+        {
+            // 素点
+            if (this.rbtnInputType_1.IsChecked == true)
+            {
+                value = 1;
+            }
+
+            // 百分率
+            if (this.rbtnInputType_2.IsChecked == true)
+            {
+                value = 2;
+            }
+        }
+
+        /// <summary>
+        /// This undoes a user's choice by checking whichever input-type button is currently
+        /// unchecked. The null guard covers calls made before both buttons have been created.
+        /// </summary>
+        protected override void CancelInputTypeChecked()
+        {
+            // 現在チェックされて「いない」ボタンを取得する
+            if (this.rbtnInputType_1 != null && this.rbtnInputType_2 != null)
+            {
+                // 素点
+                if (this.rbtnInputType_1.IsChecked == true)
+                {
+                    // The return is required, because otherwise execution falls through and
+                    // re-checks button 1, leaving the choice unchanged.
+                    this.rbtnInputType_2.IsChecked = true;
+                    return;
+                }
+
+                // 百分率
+                this.rbtnInputType_1.IsChecked = true;
+            }
+        }
+
+        protected override void OnMoveCursorChecked(ref CURSOR_MOVE value)
+        {
+            // 右
+            if (this.rbtnMoveCursor_1.IsChecked == true)
+            {
+                value = CURSOR_MOVE.RIGHT;
+                return;
+            }
+
+            if (this.rbtnMoveCursor2.IsChecked == true)
+            {
+                value = CURSOR_MOVE.RIGHT_DOWN;
+                return;
+            }
+
+            if (this.rbtnMoveCursor3.IsChecked == true)
+            {
+                value = CURSOR_MOVE.UP;
+                return;
+            }
+
+            // This is the fallback for rbtnMoveCursor4. It also applies when no cursor button is
+            // checked.
+            value = CURSOR_MOVE.DOWN;
+        }
+
+        protected override void OnOrderByChecked(ref KANTEN_ORDER value)
+        {
+            // IsChecked is a nullable bool, so null counts as unchecked and gives DESC.
+            value = this.rbtnOrderBy_1.IsChecked == true
+                ? KANTEN_ORDER.ASC
+                : KANTEN_ORDER.DESC;
+        }
+
+        protected override void OnGengoChecked(ref KANTEN_BUNKATU value)
+        {
+            // A null or false IsChecked on rbtnGengo_1 gives RYOUHOU.
+            value = this.rbtnGengo_1.IsChecked == true
+                ? KANTEN_BUNKATU.YUKOU
+                : KANTEN_BUNKATU.RYOUHOU;
+        }
+
+        #endregion
+
+        #region ミニキーボードボタン
+        private void btnMaru_Click(object sender, RoutedEventArgs e)
+        {
+            // Each button raises the event directly, so the host must subscribe to
+            // RightNaviPrivateButtonClick before the panel can be clicked. The host tells the
+            // buttons apart by the int value, not by the event type.
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.MARU);
+        }
+
+        private void btnSankaku_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.SANKAKU);
+        }
+
+        private void btnBatu_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.BATU);
+        }
+
+        private void btnMaruAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.MARU_ALL);
+        }
+
+        private void btnSankakuAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.SANKAKU_ALL);
+        }
+
+        private void btnBatuAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.BATU_ALL);
+        }
+        #endregion
+
+        #region 点数キーボードボタン
+        private void btnOne_Click(object sender, RoutedEventArgs e)
+        {
+            // Score buttons share one event type, so the value alone tells 1 to 4 and their "all"
+            // variants apart.
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONONE);
+        }
+
+        private void btnTwo_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTWO);
+        }
+
+        private void btnThree_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTHREE);
+        }
+
+        private void btnFour_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONFUR);
+        }
+
+        private void btnOneAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONONE_ALL);
+        }
+
+        private void btnTwoAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTWO_ALL);
+        }
+
+        private void btnThreeAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTHREE_ALL);
+        }
+
+        private void btnFourAll_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONFUR_ALL);
+        }
+        #endregion
+
+        private void btnSelectedStudentScoreFillBlankWithMaru_Click(object sender, RoutedEventArgs e)
+        {
+            // This fill-blanks action reuses the mark-keyboard event type. Only the value
+            // B_SELECTED_STUDENT_BLANK2MARU separates it from the plain mark buttons.
+            RIGHTNAVI_INPUT_EVENT_TYPE value = RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL;
+            this.RightNaviPrivateButtonClick(value, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.B_SELECTED_STUDENT_BLANK2MARU);
+        }
+
+        private void btnAllStudentScoreFillBlankWithMaru_Click(object sender, RoutedEventArgs e)
+        {
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.B_ALL_STUDENT_BLANK2MARU);
+        }
+
+        public void ChangeSetteiPage()
+        {
+            RoutedEventArgs e = new RoutedEventArgs();
+            object sender = null;
+            // This runs the click handler with a null sender, so that handler must not depend on
+            // sender.
+            this.btnSetteiJido_Click(sender, e);
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+namespace zaltaZo.Data.Enums
+{
+	/// <summary>
+	/// Implicit from 0, so Top is the zero value.
+	/// </summary>
+	public enum NaviType
+	{
+		Top,
+		LeftGakunen,
+		LeftClass,
+		LeftGakki,
+		LeftJido,
+		LeftTangen
+	}
+}

@@ -1,0 +1,40 @@
+namespace zaltaZo.Data.Enums
+{
+	/// <summary>
+	/// Values from GAKKO = 1 run implicitly, so inserting a member shifts every later code.
+	/// ADD_PREV_TANGEN is 29; DATALOCK is fixed at 99.
+	/// </summary>
+	public enum SETTEI_PAGE_CD
+	{
+		GAKKO = 1,
+		JYUNKYO,
+		CLASS,
+		TEACHER,
+		JIDO,
+		JIDO_SMALL,
+		TANGEN,
+		HYOKA_KIJYUN,
+		TANGEN_OMOMI,
+		KANITAI,
+		RADAR,
+		SINDAN_TANGEN,
+		SINDAN_KANTEN,
+		OMOMI,
+		SYUAN_KYOKA,
+		KODO_TYPE,
+		GAKUSYU_KANTEN,
+		GAKUSYU_HYOTEI,
+		GAIKOKUGO_KATUDO_TYPE,
+		SOGO_GAKUSYU_JIKAN_TYPE,
+		CUSTOM_TYPE,
+		TOKUBETU_KATUDO_TYPE,
+		JIKANWARI,
+		GYOJI_YOTEI,
+		YOUROKU_HYOUKA,
+		HYOKA_TANGEN,
+		CREATE_CUSTOM_BUNREI,
+		INPUT_SYUSSEKIBO,
+		ADD_PREV_TANGEN,
+		DATALOCK = 99
+	}
+}

@@ -1,0 +1,11 @@
+namespace zaltaZo.Data.Enums
+{
+	public enum TANGEN_TYPE
+	{
+		/// <summary>
+		/// TEST is 1 and JYUNKYO is 2.
+		/// </summary>
+		TEST = 1,
+		JYUNKYO
+	}
+}

@@ -1,0 +1,9 @@
+namespace zaltaZo.Shien.Logics
+{
+    /// <summary>
+    /// Holds no members yet.
+    /// </summary>
+    public class ShienProperty
+    {
+    }
+}
