@@ -252,7 +252,7 @@ namespace zaltaZo.Data
                 // This is a per-teacher setting. Rows are matched on TYPE_CD, TEACHER_CD and
                 // KEY_NAME, so each teacher needs a row of their own.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.LargeFontMode &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.TEACHER &&
                              q.TEACHER_CD == teacherCd &&
                              q.KEY_NAME == "IS_LARGE_FONT_MODE");
                 // A missing row, a value other than "1", or any exception (for example, no data
@@ -283,7 +283,7 @@ namespace zaltaZo.Data
                 // Class-level settings use the ClassYouroku type and are matched on CLASS_CD. A
                 // row stored for another class, or under another TYPE_CD, is not found.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.ClassYouroku &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.CLASS &&
                              q.CLASS_CD == classCd &&
                              q.KEY_NAME == "SETTING_DATALOCK");
                 if (dat != null)
@@ -309,7 +309,7 @@ namespace zaltaZo.Data
             try
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.ClassYouroku &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.CLASS &&
                              q.CLASS_CD == classCd &&
                              q.KEY_NAME == "GENGO_BUNKATU");
                 if (dat != null)
@@ -335,7 +335,7 @@ namespace zaltaZo.Data
             try
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.ClassYouroku &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.CLASS &&
                              q.CLASS_CD == classCd &&
                              q.KEY_NAME == "IS_AUTO_HYOTEI");
                 if (dat != null)
@@ -360,7 +360,7 @@ namespace zaltaZo.Data
             try
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.ClassYouroku &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.CLASS &&
                              q.CLASS_CD == classCd &&
                              q.KEY_NAME == "IS_AUTO_HYOTEI_OF_YOUROKU");
                 if (dat != null)
@@ -454,7 +454,7 @@ namespace zaltaZo.Data
                 // A row whose KEY_NAME is null makes Equals throw. The catch then returns None
                 // rather than the ACount fallback.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.ClassYouroku &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.CLASS &&
                              q.CLASS_CD == classCd &&
                              q.KEY_NAME.Equals(keyName));
 
@@ -491,7 +491,7 @@ namespace zaltaZo.Data
                 var pageNameKey = this.GetTransitionsPageNameKey();
                 string keyName = string.Format("IS_AUTO_YOUROKU_HYOKA_{0}", pageNameKey);
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == (int)ConfigTypeEnum.ClassYouroku &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.CLASS &&
                              q.CLASS_CD == classCd &&
                              q.KEY_NAME.Equals(keyName));
 
@@ -522,7 +522,7 @@ namespace zaltaZo.Data
             try
             {
                 // This setting is per grade, matched on GAKUNEN_CD under the literal TYPE_CD 1,
-                // not a ConfigTypeEnum member.
+                // not a CONFIG_INFO_TYPE member.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
                         q => q.TYPE_CD == 1 &&
                              q.GAKUNEN_CD == gakunenCd &&

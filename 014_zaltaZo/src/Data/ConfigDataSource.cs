@@ -1,4 +1,3 @@
-using System.Ext;
 
 using zaltaZo;
 using zaltaZo.Common.Utils;

@@ -595,7 +595,7 @@ namespace zaltaZo.Data
         /// Yields a comma-joined "Entity.Prop" list; invalids is not consulted, so every property
         /// is listed.
         /// </summary>
-        public string CreateSqlStatementOfFields<T>(string[] invalids)
+        public string CreateSqlStatementOfFields<T>(params string[] invalids)
         {
             StringBuilder sbFields = new StringBuilder();
             try

@@ -1,4 +1,3 @@
-using zaltaZo.Bunseki.Daos;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using zaltaZo.Common.Daos;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
-using zaltaZo.Shukei.Daos;
 
 namespace zaltaZo.Bunseki.Logics
 {

@@ -102,7 +102,7 @@ namespace zaltaZo.Common.Utils
         /// <returns>ユーザ設定がある場合はDBフォルダへのパス、なければnull.</returns>
         public static string GetUserDbPath()
         {
-            string keyName = "HanamaruDbPath";
+            string keyName = "QuatetoDbPath";
             return GetUserCustomPathValue(keyName);
         }
 

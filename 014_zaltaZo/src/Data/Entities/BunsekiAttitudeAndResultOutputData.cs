@@ -1,6 +1,5 @@
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.FastMember;
 
 namespace zaltaZo.Data.Entities
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.FastMember;
 
 namespace zaltaZo.Data.Entities
 {

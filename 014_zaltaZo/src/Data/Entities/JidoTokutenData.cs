@@ -313,7 +313,7 @@ namespace zaltaZo.Data.Entities
                         // Only non-split viewpoints and the split "total" rows are added, so split
                         // sub-parts are not counted twice.
                         if( m.BUNKATU == Enums.BunkatuCd.KnowledgeAndSkillTotal || m.BUNKATU == Enums.BunkatuCd.ThinkingTotal ||
-                            m.BUNKATU == Enums.BunkatuCd.None ) {
+                            m.BUNKATU == Enums.BunkatuCd.NotBunkatu ) {
                             // A null full-mark value turns the result null, and it stays null for
                             // the rest of the loop. For example, full marks 20, null, 30 give
                             // null, not 50.

@@ -1,11 +1,9 @@
 using System;
 
-using System.Ext;
 
 using zaltaZo;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
-using zaltaZo.Base.Utils;
 
 namespace zaltaZo.Data.Models
 {

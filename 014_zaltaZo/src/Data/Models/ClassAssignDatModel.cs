@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using System.Ext;
 
 using zaltaZo;
 using zaltaZo.Data;

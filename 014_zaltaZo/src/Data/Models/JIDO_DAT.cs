@@ -1,4 +1,3 @@
-using zaltaZo.Data.Models.Base;
 
 namespace zaltaZo.Data.Models {
     /// <summary>

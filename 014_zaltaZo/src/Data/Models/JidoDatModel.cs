@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.Models.Base;
-using zaltaZo.Data.Models.Common;
 using Ionic.Zip;
 
 namespace zaltaZo.Data.Models

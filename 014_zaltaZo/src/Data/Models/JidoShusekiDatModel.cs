@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.Models.Common;
 
 namespace zaltaZo.Data.Models {
     /// <summary>

@@ -1,4 +1,3 @@
-using zaltaZo.Data.Models.Base;
 using Ionic.Zip;
 
 namespace zaltaZo.Data.Models {

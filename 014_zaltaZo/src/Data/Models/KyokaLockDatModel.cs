@@ -4,8 +4,6 @@ using System.Data.SqlServerCe;
 using System.Linq;
 using System.Text;
 using zaltaZo.Common.Utils;
-using zaltaZo.Data.Config;
-using zaltaZo.Data.Models.Base;
 using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models {

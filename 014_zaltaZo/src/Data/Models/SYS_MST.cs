@@ -1,6 +1,5 @@
 using System;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Models.Base;
 using Ionic.Zip;
 
 namespace zaltaZo.Data.Models

@@ -3,7 +3,7 @@ namespace zaltaZo.Data.Models
     /// <summary>
     /// Stored in the database that DbName points to; properties are listed in column order.
     /// </summary>
-    [DbTableAttrAttribute(DbName = "ShukeiData")]
+    [DbTableAttr(DbName = "ShukeiData")]
     public class TOKUTEN_SYOSETUMON_DAT
     {
         public string TANGEN_CD { get; set; }

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using System.Ext;
 
 using zaltaZo;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
-using zaltaZo.Base.Utils;
 using zaltaZo.Data.Entities;
 
 using System.Data.SqlServerCe;

@@ -27,7 +27,7 @@ namespace zaltaZo.Data.Models
             if (_ds == null)
             {
                 // The database file sits under the base path held in the application cache.
-                var dbFilePath = Common.Misc.AppCache.GetInstance().BaseDbPath;
+                var dbFilePath = AppCache.GetInstance().BaseDbPath;
                 _ds = new DbSource(DBNAME, dbFilePath);
                 _ds.SetConnectionString();
             }

@@ -3,7 +3,7 @@ namespace zaltaZo.Data.Models
     /// <summary>
     /// Stored in the database named by DbName; rows are keyed by mode, class and screen key.
     /// </summary>
-    [DbTableAttrAttribute(DbName = "ShukeiData")]
+    [DbTableAttr(DbName = "ShukeiData")]
     public class YOUROKU_HYOKA_KIJYUN_DAT
     {
         public int MODE { get; set; }

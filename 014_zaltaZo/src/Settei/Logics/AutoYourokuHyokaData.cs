@@ -1,4 +1,3 @@
-using zaltaZo.ExtensionMethod;
 using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Settei.Logics

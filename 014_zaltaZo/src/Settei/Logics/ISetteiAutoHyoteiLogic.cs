@@ -4,7 +4,6 @@ using System.Xml.XPath;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 using zaltaZo.Data.Models;
 
 namespace zaltaZo.Settei.Logics

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
-using WordLoggic = zaltaZo.Data.Loggics.WordLogic;
 using System.Data;
 
 namespace zaltaZo.Settei.Logics

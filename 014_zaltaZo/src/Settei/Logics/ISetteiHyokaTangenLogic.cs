@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 using tTokutenData = zaltaZo.Data.Models.TOKUTEN_DAT;
 using tGakusyuData = zaltaZo.Data.Models.GAKUSYU_DAT;
 

@@ -3,7 +3,6 @@ using System.Data;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using WordLoggic = zaltaZo.Data.Loggics.WordLogic;
 
 namespace zaltaZo.Settei.Logics
 {

@@ -3,7 +3,6 @@ using System.Xml.XPath;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 using tTokutenData = zaltaZo.Data.Models.TOKUTEN_DAT;
 using zaltaZo.Data.Models;
 

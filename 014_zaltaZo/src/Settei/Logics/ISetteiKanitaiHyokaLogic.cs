@@ -3,9 +3,7 @@ using System.Xml.XPath;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 using zaltaZo.Data.Models;
-using WordLoggic = zaltaZo.Data.Loggics.WordLogic;
 
 namespace zaltaZo.Settei.Logics
 {

@@ -3,7 +3,6 @@ using System.Xml.XPath;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 
 namespace zaltaZo.Settei.Logics
 {

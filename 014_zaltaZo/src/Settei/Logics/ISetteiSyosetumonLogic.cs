@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 
 namespace zaltaZo.Settei.Logics
 {

@@ -4,11 +4,7 @@ using System.Data.SqlClient;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Loggics;
 using zaltaZo.Data.Models;
-using SQLLoggic2 = zaltaZo.Data.Loggics.SQLLogic2;
-using WordLoggic = zaltaZo.Data.Loggics.WordLogic;
-using ExcelLoggic = zaltaZo.Data.Loggics.ExcelLogic;
 using System.Xml.XPath;
 using System.Data.SqlServerCe;
 

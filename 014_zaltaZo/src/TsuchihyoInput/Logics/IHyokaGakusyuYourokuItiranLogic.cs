@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using zaltaZo.Reports;
 using zaltaZo.Common.Misc;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Models;
 using System.Data;
 
 

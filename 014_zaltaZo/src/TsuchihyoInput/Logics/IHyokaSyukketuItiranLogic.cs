@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using zaltaZo.Reports;
-using zaltaZo.Common.Entities;
 using zaltaZo.Common.Misc;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;

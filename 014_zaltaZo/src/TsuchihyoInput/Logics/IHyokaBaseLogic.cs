@@ -1,0 +1,11 @@
+using zaltaZo.Common.Logics;
+
+namespace zaltaZo.TsuchihyoInput.Logics
+{
+    /// <summary>
+    /// 評価入力で使用するBL のインターフェースです。
+    /// </summary>
+    public interface IHyokaBaseLogic : IBaseLogic
+    {
+    }
+}
