@@ -11,7 +11,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
     /// <summary>
     /// 評価行動一覧BL のインターフェースです。
     /// </summary>
-    public interface IHyokaKodoItiranLogic : IBLLogic
+    public interface IHyokaKodoItiranLogic : IBaseLogic
     {
         /// <summary>
         /// 項目左部列情報編集１

@@ -13,7 +13,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
     /// <summary>
     /// 評価総合的な学習時間一覧BL のインターフェースです。
     /// </summary>
-    public interface IHyokaSogoGakusyuJikanItiranLogic : IBLLogic
+    public interface IHyokaSogoGakusyuJikanItiranLogic : IBaseLogic
     {
         /// <summary>
         /// デフォルトのXMLパラメータを取得

@@ -12,7 +12,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
     /// <summary>
     /// 評価出欠一覧BL のインターフェースです。
     /// </summary>
-    public interface IHyokaSyukketuItiranLogic : IBLLogic
+    public interface IHyokaSyukketuItiranLogic : IBaseLogic
     {
         /// <summary>
         /// 出欠庫目一覧読込（出席簿）

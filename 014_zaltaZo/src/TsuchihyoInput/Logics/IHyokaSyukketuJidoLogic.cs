@@ -11,7 +11,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
     /// <summary>
     /// 評価出欠（児童UI）BL のインターフェースです。
     /// </summary>
-    public interface IHyokaSyukketuJidoLogic : IBLLogic
+    public interface IHyokaSyukketuJidoLogic : IBaseLogic
     {
         /// <summary>
         /// 出欠日数追加⇒月別

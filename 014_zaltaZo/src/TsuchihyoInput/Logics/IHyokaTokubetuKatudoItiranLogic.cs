@@ -13,7 +13,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
     /// <summary>
     /// IHyokaTokubetuKatudoItiranLogicのデータアクセスレイヤインターフェース
     /// </summary>
-    public interface IHyokaTokubetuKatudoItiranLogic : IBLLogic
+    public interface IHyokaTokubetuKatudoItiranLogic : IBaseLogic
     {
         #region メソッド
 

@@ -7,7 +7,7 @@ namespace zaltaZo.TsuchihyoOutput.Logics
     /// <summary>
     /// 通知表出力時の設定データ（XML)を管理するロジッククラスのインターフェース
     /// </summary>
-    public interface ITuutiSetteiLogic : IBLLogic
+    public interface ITuutiSetteiLogic : IBaseLogic
     {
 
         /// <summary>
