@@ -1,5 +1,6 @@
 // Stand-in for Microsoft SQL Server Compact (System.Data.SqlServerCe): SqlCeConnection.
-// It opens the .sdf file as a SQLite database through Mono.Data.Sqlite. The connection string's
+// It opens the .sdf file as a SQLite database through Mono.Data.Sqlite and enlists in the ambient
+// TransactionScope itself. The connection string's
 // password is SQL CE's file encryption, which this stand-in does not do.
 using System;
 using System.Collections.Generic;
@@ -68,7 +69,7 @@ namespace System.Data.SqlServerCe
             }
             try
             {
-                Sqlite = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True");
+                Sqlite = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Enlist=False");
                 Sqlite.Open();
             }
             catch (SqliteException ex)

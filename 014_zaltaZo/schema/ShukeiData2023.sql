@@ -1,0 +1,188 @@
+-- Schema of ShukeiData2023.sdf (ShukeiDataContext), in SQL Server Compact's types.
+-- Table = entity class name, columns = its public properties (014_zaltaZo/src/Data/Models).
+
+CREATE TABLE HYOKA_KIJYUN_DAT (
+    CLASS_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    KANTEN_CD int NOT NULL,
+    HYOKA_KIJYUN_A int NOT NULL,
+    HYOKA_KIJYUN_B int NOT NULL
+);
+
+CREATE TABLE JIDO_SHUSEKI_DAT (
+    CLASS_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    MONTH int NOT NULL,
+    DAY int NOT NULL,
+    SHUSEKI_CD int NOT NULL,
+    IS_HOLIDAY int NOT NULL
+);
+
+CREATE TABLE KANITAI_HYOKA_DAT (
+    KANITAI_HYOKA_CD int NOT NULL,
+    CLASS_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    KANITAI_HYOKA_NAME nvarchar(100) NULL,
+    ORDERNO int NOT NULL,
+    IS_USE tinyint NOT NULL,
+    IS_DEL tinyint NOT NULL
+);
+
+CREATE TABLE MONTHLY_JIDO_SHUSEKI_DAT (
+    CLASS_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    MONTH int NOT NULL,
+    JUGYO_NISSU int NOT NULL,
+    SHUSEKI_TEISHI int NOT NULL,
+    KIBIKI int NOT NULL,
+    YOU_SHUSEKI int NOT NULL,
+    BYOUKETSU int NOT NULL,
+    JIKOKETSU int NOT NULL,
+    SHUSEKI int NOT NULL,
+    TIKOKU int NOT NULL,
+    SOUTAI int NOT NULL,
+    BIKOU nvarchar(512) NULL
+);
+
+CREATE TABLE SHUSEKI_DAT (
+    CLASS_CD int NOT NULL,
+    MONTH int NOT NULL,
+    DATE int NOT NULL,
+    SHUSEKI_TEISHI int NOT NULL,
+    KIBIKI int NOT NULL,
+    JYOU_SHUSEKI int NOT NULL,
+    BYOUKETSU int NOT NULL,
+    JIKOKETSU int NOT NULL,
+    SHUSEKI int NOT NULL,
+    TIKOKU int NOT NULL,
+    SOUTAI int NOT NULL
+);
+
+CREATE TABLE SINDANBUN_KANTEN_DAT (
+    CLASS_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    KANTEN_CD int NOT NULL,
+    SINDAN_COMMENT nvarchar(1024) NULL
+);
+
+CREATE TABLE SINTAI_DAT (
+    CLASS_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    KIROKU_1_1 nvarchar(20) NULL,
+    KIROKU_2_1 nvarchar(20) NULL,
+    KIROKU_3_1 nvarchar(20) NULL,
+    KIROKU_4_1 nvarchar(20) NULL,
+    KIROKU_4_2 nvarchar(20) NULL,
+    KIROKU_4_3 nvarchar(20) NULL,
+    KIROKU_5_1 nvarchar(20) NULL,
+    KIROKU_5_2 nvarchar(20) NULL,
+    KIROKU_5_3 nvarchar(20) NULL,
+    MEMO nvarchar(512) NULL,
+    KIROKU_DATE datetime NULL
+);
+
+CREATE TABLE SPORTS_TEST_DAT (
+    CLASS_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    KIROKU_1_1_1 nvarchar(20) NULL,
+    KIROKU_1_1_2 nvarchar(20) NULL,
+    KIROKU_1_2_1 nvarchar(20) NULL,
+    KIROKU_1_2_2 nvarchar(20) NULL,
+    KIROKU_2_0_1 nvarchar(20) NULL,
+    KIROKU_3_0_1 nvarchar(20) NULL,
+    KIROKU_3_0_2 nvarchar(20) NULL,
+    KIROKU_4_0_1 nvarchar(20) NULL,
+    KIROKU_4_0_2 nvarchar(20) NULL,
+    KIROKU_5_0_1 nvarchar(20) NULL,
+    KIROKU_6_0_1 nvarchar(20) NULL,
+    KIROKU_7_0_1 nvarchar(20) NULL,
+    KIROKU_7_0_2 nvarchar(20) NULL,
+    KIROKU_8_0_1 nvarchar(20) NULL,
+    KIROKU_8_0_2 nvarchar(20) NULL,
+    KIROKU_DATE datetime NULL
+);
+
+CREATE TABLE TANGEN_DAT (
+    CLASS_CD int NOT NULL,
+    TANGEN_CD nvarchar(50) NULL,
+    TANGEN_JYUNKYO_CD nvarchar(50) NULL,
+    TANGEN_NAME nvarchar(200) NULL,
+    GAKUNEN_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    HAKKO_CD int NOT NULL,
+    JYUNKYO_CD int NOT NULL,
+    TEST_TYPE_CD int NOT NULL,
+    TEST_OTHER_CD int NOT NULL,
+    KAISU int NOT NULL,
+    KANTEN_WARIATE nvarchar(100) NULL,
+    HAITEN_1 int NULL,
+    HAITEN_2 int NULL,
+    HAITEN_3 int NULL,
+    HAITEN_4 int NULL,
+    HAITEN_5 int NULL,
+    HAITEN_6 int NULL,
+    HAITEN_7 int NULL,
+    HAITEN_8 int NULL,
+    HAITEN_GOKEI int NULL,
+    KANTEN_BUNKATU tinyint NOT NULL,
+    OMOMI int NOT NULL,
+    JISAKU tinyint NOT NULL,
+    ORDERNO int NOT NULL,
+    IS_USE tinyint NOT NULL,
+    IS_SYUKEI tinyint NOT NULL,
+    DOWNLOAD_CD nvarchar(50) NULL
+);
+
+CREATE TABLE TANGEN_SYOSETUMON_DAT (
+    TANGEN_CD nvarchar(50) NULL,
+    CLASS_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    SYOSETUMON_DATA nvarchar(4000) NULL
+);
+
+CREATE TABLE TOKUTEN_DAT (
+    TANGEN_CD nvarchar(50) NULL,
+    TANGEN_JYUNKYO_CD nvarchar(50) NULL,
+    CLASS_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    GAKUNEN_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    TOKUTEN_1 int NULL,
+    TOKUTEN_2 int NULL,
+    TOKUTEN_3 int NULL,
+    TOKUTEN_4 int NULL,
+    TOKUTEN_5 int NULL,
+    TOKUTEN_6 int NULL,
+    TOKUTEN_7 int NULL,
+    TOKUTEN_8 int NULL,
+    TOKUTEN_GOKEI int NULL,
+    IS_SYUKKETU tinyint NOT NULL
+);
+
+CREATE TABLE TOKUTEN_KANITAI_DAT (
+    TANGEN_CD nvarchar(50) NULL,
+    TANGEN_JYUNKYO_CD nvarchar(50) NULL,
+    CLASS_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    GAKKI_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    KANITAI_HYOKA_CD int NOT NULL,
+    HYOKA int NULL
+);
+
+CREATE TABLE TOKUTEN_SYOSETUMON_DAT (
+    TANGEN_CD nvarchar(50) NULL,
+    CLASS_CD int NOT NULL,
+    JIDO_CD int NOT NULL,
+    KYOKA_CD int NOT NULL,
+    TOKUTEN int NULL,
+    ORDERNO int NOT NULL,
+    IS_SYUKKETU tinyint NOT NULL
+);
