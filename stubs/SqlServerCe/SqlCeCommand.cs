@@ -94,15 +94,12 @@ namespace System.Data.SqlServerCe
     /// <summary>A named, typed parameter of an SqlCeCommand ("@NAME" in the text).</summary>
     public sealed class SqlCeParameter
     {
-        internal SqlCeParameter(string name, SqlDbType type)
+        internal SqlCeParameter(string name)
         {
             Name = name;
-            SqlDbType = type;
         }
 
         internal string Name { get; }
-
-        public SqlDbType SqlDbType { get; }
 
         public object Value { get; set; }
     }
@@ -111,10 +108,13 @@ namespace System.Data.SqlServerCe
     {
         internal readonly List<SqlCeParameter> Items = new List<SqlCeParameter>();
 
-        /// <summary>The name may be given with or without its leading '@'.</summary>
+        /// <summary>
+        /// The name may be given with or without its leading '@'. SQLite stores each value by its
+        /// own type (ToSqliteValue), so the SQL type is not kept.
+        /// </summary>
         public SqlCeParameter Add(string parameterName, SqlDbType type)
         {
-            var p = new SqlCeParameter(parameterName.TrimStart('@'), type);
+            var p = new SqlCeParameter(parameterName.TrimStart('@'));
             Items.Add(p);
             return p;
         }

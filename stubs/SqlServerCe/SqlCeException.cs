@@ -10,7 +10,7 @@ namespace System.Data.SqlServerCe
     [Serializable]
     public class SqlCeException : SystemException
     {
-        public SqlCeException(string message, int nativeError, Exception inner = null)
+        internal SqlCeException(string message, int nativeError, Exception inner = null)
             : base(message, inner)
         {
             Errors = new SqlCeErrorCollection();
