@@ -42,15 +42,13 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public bool Visible { get; set; } = true;
         public bool CanGrow { get; set; } = true;
         public bool CanShrink { get; set; }
-        public Color BackColor { get; set; }
         public ControlCollection Controls { get; } = new ControlCollection();
-        public event EventHandler Format, BeforePrint, AfterPrint;
+        public event EventHandler Format, BeforePrint;
 
         internal void Raise()
         {
             Format?.Invoke(this, EventArgs.Empty);
             BeforePrint?.Invoke(this, EventArgs.Empty);
-            AfterPrint?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -62,7 +60,6 @@ namespace GrapeCity.ActiveReports.SectionReportModel
     public class Detail : Section
     {
         public float ColumnSpacing { get; set; }
-        public int ColumnCount { get; set; } = 1;
         public bool KeepTogether { get; set; }
         public NewPage NewPage { get; set; }
     }
@@ -104,11 +101,8 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public float Width { get; set; }
         public float Height { get; set; }
         public bool Visible { get; set; } = true;
-        public object Tag { get; set; }
         public string DataField { get; set; }
         public Border Border { get; } = new Border();
-        public PointF Location { get => new PointF(Left, Top); set { Left = value.X; Top = value.Y; } }
-        public SizeF Size { get => new SizeF(Width, Height); set { Width = value.Width; Height = value.Height; } }
 
         internal virtual void SetBoundValue(object value) { }
         void System.ComponentModel.ISupportInitialize.BeginInit() { }
@@ -121,8 +115,6 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public BorderLineStyle LeftStyle { get; set; }
         public BorderLineStyle RightStyle { get; set; }
         public BorderLineStyle BottomStyle { get; set; }
-        public Color TopColor { get; set; } = Color.Black;
-        public Color LeftColor { get; set; } = Color.Black;
         public Color RightColor { get; set; } = Color.Black;
         public Color BottomColor { get; set; } = Color.Black;
 
@@ -156,13 +148,12 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public object Value { get; set; }
         public bool CanGrow { get; set; } = true;
         public bool CanShrink { get; set; }
-        public string OutputFormat { get; set; }
         public bool VerticalText { get; set; }
 
         internal override void SetBoundValue(object value)
         {
             Value = value;
-            Text = value == null || value is DBNull ? "" : string.IsNullOrEmpty(OutputFormat) || !(value is IFormattable f) ? value.ToString() : f.ToString(OutputFormat, null);
+            Text = value == null || value is DBNull ? "" : value.ToString();
         }
     }
 
@@ -177,8 +168,6 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public Image Image { get => _image; set => _image = value; }
         public Stream ImageData { set { _image = value == null ? null : Image.FromStream(value); } }
         public SizeModes SizeMode { get; set; }
-        public float LineWeight { get; set; } = 1F;
-        public Color LineColor { get; set; } = Color.Black;
         public string HyperLink { get; set; }
 
         internal override void SetBoundValue(object value)
@@ -194,16 +183,7 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public Controls.CornersRadius RoundingRadius { get; set; }
         public float LineWeight { get; set; } = 1F;
         public Color LineColor { get; set; } = Color.Black;
-        public Color BackColor { get; set; }
     }
 
-    public class Line : ARControl
-    {
-        public float X1 { get; set; }
-        public float Y1 { get; set; }
-        public float X2 { get; set; }
-        public float Y2 { get; set; }
-        public float LineWeight { get; set; } = 1F;
-        public Color LineColor { get; set; } = Color.Black;
-    }
+    public class Line : ARControl { }
 }
