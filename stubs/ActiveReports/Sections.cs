@@ -118,11 +118,8 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public Color RightColor { get; set; } = Color.Black;
         public Color BottomColor { get; set; } = Color.Black;
 
-        public BorderLineStyle Style
-        {
-            get => TopStyle;
-            set => TopStyle = LeftStyle = RightStyle = BottomStyle = value;
-        }
+        // Sets all four sides; write-only, so copying a border's properties copies each side as it is.
+        public BorderLineStyle Style { set => TopStyle = LeftStyle = RightStyle = BottomStyle = value; }
     }
 
     // Common ground of the text controls (TextBox, Label): the stand-in's own base.
