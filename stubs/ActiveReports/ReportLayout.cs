@@ -48,7 +48,7 @@ namespace GrapeCity.ActiveReports
             var element = new XElement(name);
             foreach (var property in source.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.GetIndexParameters().Length > 0) continue;
+                if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null) continue;
                 var value = property.GetValue(source, null);
                 if (value == null) continue;
                 if (property.GetSetMethod() != null && IsSimple(property.PropertyType))
