@@ -35,8 +35,6 @@ namespace GrapeCity.ActiveReports.Viewer.Win
         public TableOfContentsPane TableOfContents { get; } = new TableOfContentsPane();
         public ViewType ViewType { get => ReportViewer.ViewType; set => ReportViewer.ViewType = value; }
         public event LoadCompletedEventHandler LoadCompleted;
-
-        public void LoadDocument(SectionDocument document) => Document = document;
     }
 
     public class ViewerToolbar
