@@ -1,0 +1,220 @@
+// Stand-in for the Infragistics library (Infragistics.Win): appearances, value lists, editors and the
+// UI-element types the code names. Appearances only hold what is set; nothing is drawn.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+    public enum DefaultableBoolean { Default, True, False }
+    public enum UIElementBorderStyle { Default, None, Solid, Dotted, Dashed, Raised, Inset, RaisedSoft, InsetSoft, Etched, Rounded1, Rounded4, WindowsXPCommand, WindowsVista }
+    public enum GradientStyle { Default, None, Vertical, Horizontal, VerticalBump, HorizontalBump, Circular, Elliptical }
+    public enum GradientAlignment { Default, Element, Client, Container, Form }
+    public enum HAlign { Default, Left, Center, Right }
+    public enum VAlign { Default, Top, Middle, Bottom }
+    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath, Path, WordWrapping, HyphenationCharacter, HyphenationCharacterNoEllipsis, HyphenationWord, HyphenationWordNoEllipsis }
+    public enum HeaderStyle { Default, Standard, XPThemed, WindowsXPCommand, WindowsVista }
+    public enum ImageBackgroundStyle { Default, Centered, Stretched, Tiled }
+    public enum EmbeddableElementDisplayStyle { Default, Standard, Flat, FlatBorder, WindowsVista, Office2007 }
+    public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
+    [Flags] public enum DrawPhase { None = 0, BeforeDrawElement = 1, AfterDrawElement = 2, BeforeDrawBackColor = 4, AfterDrawBackColor = 8, BeforeDrawForeground = 16, AfterDrawForeground = 32, BeforeDrawBorders = 64, AfterDrawBorders = 128, BeforeDrawElementText = 256, AfterDrawElementText = 512 }
+    public enum TextRenderingMode { Default, GDI, GDIPlus }
+    public enum ConversionDirection { EditorToOwner, OwnerToEditor, DisplayToEditor, EditorToDisplay }
+    public enum DropDownStyle { Default, DropDown, DropDownList }
+    public enum TextAlignment { Default, Left, Center, Right }
+    public enum ToolTipImage { Default, None, Info, Warning, Error, Custom }
+
+    public class TextOrientationInfo
+    {
+        public TextOrientationInfo(int degrees, TextFlowDirection flow) { Degrees = degrees; FlowDirection = flow; }
+        public int Degrees { get; }
+        public TextFlowDirection FlowDirection { get; }
+        public static readonly TextOrientationInfo Horizontal = new TextOrientationInfo(0, TextFlowDirection.Horizontal);
+        public static readonly TextOrientationInfo Vertical = new TextOrientationInfo(0, TextFlowDirection.Vertical);
+        public static readonly TextOrientationInfo Horizontal45Degrees = new TextOrientationInfo(45, TextFlowDirection.Horizontal);
+        public static readonly TextOrientationInfo Horizontal90Degrees = new TextOrientationInfo(90, TextFlowDirection.Horizontal);
+        public static readonly TextOrientationInfo HorizontalNegative45Degrees = new TextOrientationInfo(-45, TextFlowDirection.Horizontal);
+        public static readonly TextOrientationInfo HorizontalNegative90Degrees = new TextOrientationInfo(-90, TextFlowDirection.Horizontal);
+    }
+    public enum TextFlowDirection { Horizontal, Vertical }
+
+    public class FontData
+    {
+        public string Name { get; set; }
+        public float SizeInPoints { get; set; }
+        public DefaultableBoolean Bold { get; set; }
+        public DefaultableBoolean Italic { get; set; }
+        public DefaultableBoolean Underline { get; set; }
+        public DefaultableBoolean Strikeout { get; set; }
+    }
+
+    public abstract class AppearanceBase
+    {
+        FontData fontData;
+        public FontData FontData => fontData ?? (fontData = new FontData());
+        public Color BackColor { get; set; } = Color.Empty;
+        public Color BackColor2 { get; set; } = Color.Empty;
+        public Color BackColorDisabled { get; set; } = Color.Empty;
+        public Color ForeColor { get; set; } = Color.Empty;
+        public Color ForeColorDisabled { get; set; } = Color.Empty;
+        public Color BorderColor { get; set; } = Color.Empty;
+        public GradientStyle BackGradientStyle { get; set; }
+        public Alpha BackColorAlpha { get; set; }
+        public Alpha BorderAlpha { get; set; }
+        public int AlphaLevel { get; set; }
+        public GradientAlignment BackGradientAlignment { get; set; }
+        public HAlign TextHAlign { get; set; }
+        public VAlign TextVAlign { get; set; }
+        public string TextHAlignAsString { get => TextHAlign.ToString(); set => TextHAlign = (HAlign)Enum.Parse(typeof(HAlign), value); }
+        public string TextVAlignAsString { get => TextVAlign.ToString(); set => TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value); }
+        public TextTrimming TextTrimming { get; set; }
+        public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
+        public Image ImageBackground { get; set; }
+        public object Image { get; set; }
+        public void ResetBackColor() => BackColor = Color.Empty;
+        public void ResetForeColor() => ForeColor = Color.Empty;
+        public void ResetBorderColor() => BorderColor = Color.Empty;
+    }
+
+    public class Appearance : AppearanceBase
+    {
+        public Appearance() { }
+        public Appearance(string key) { Key = key; }
+        public string Key { get; set; }
+    }
+
+    public interface IValueList
+    {
+        int ItemCount { get; }
+        int SelectedItemIndex { get; set; }
+        object GetValue(int index);
+        string GetText(int index);
+        string GetText(object dataValue, ref int index);
+        int FindIndex(string text);
+    }
+
+    public class ValueListItem
+    {
+        public ValueListItem() { }
+        public ValueListItem(object dataValue) : this(dataValue, dataValue?.ToString()) { }
+        public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
+        public object DataValue { get; set; }
+        public string DisplayText { get; set; }
+        public object Tag { get; set; }
+        public CheckState CheckState { get; set; }
+        public override string ToString() => DisplayText;
+    }
+
+    public class ValueListItemsCollection : List<ValueListItem>
+    {
+        public ValueListItem Add(object dataValue, string displayText) { var item = new ValueListItem(dataValue, displayText); Add(item); return item; }
+        public ValueListItem Add(object dataValue) => Add(dataValue, dataValue?.ToString());
+        public ValueListItem ValueListItem(int index) => this[index];
+    }
+
+    public class ValueList : IValueList
+    {
+        public ValueList() { }
+        public ValueList(int id) { }
+        public string Key { get; set; }
+        public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
+        public ValueListDisplayStyle DisplayStyle { get; set; }
+        public ValueListItem FindByDataValue(object dataValue) => ValueListItems.Find(i => Equals(i.DataValue, dataValue) || (i.DataValue != null && dataValue != null && i.DataValue.ToString() == dataValue.ToString()));
+        public ValueListItem FindStringExact(string text) => ValueListItems.Find(i => i.DisplayText == text);
+        public int ItemCount => ValueListItems.Count;
+        public int SelectedItemIndex { get; set; } = -1;
+        public object GetValue(int index) => ValueListItems[index].DataValue;
+        public string GetText(int index) => ValueListItems[index].DisplayText;
+        public int FindIndex(string text) => ValueListItems.FindIndex(i => i.DisplayText == text);
+        public string GetText(object dataValue, ref int index)
+        {
+            var item = FindByDataValue(dataValue);
+            index = ValueListItems.IndexOf(item);
+            return item?.DisplayText;
+        }
+    }
+
+    public enum ValueListDisplayStyle { Default, DisplayText, DataValue, Picture, DisplayTextAndPicture }
+
+    public class EditorDataFilterConvertArgs : EventArgs
+    {
+        public EditorDataFilterConvertArgs(ConversionDirection direction, object value, Type destinationType, object context)
+        { Direction = direction; Value = value; DestinationType = destinationType; Context = context; }
+        public ConversionDirection Direction { get; }
+        public object Value { get; }
+        public Type DestinationType { get; }
+        public object Context { get; }
+        public bool Handled { get; set; }
+        public bool IsValid { get; set; } = true;
+    }
+
+    public interface IEditorDataFilter
+    {
+        object Convert(EditorDataFilterConvertArgs conversionArgs);
+    }
+
+    // An editor of a grid cell or column; the text editor holds the TextBox the code types into.
+    public class EmbeddableEditorBase
+    {
+        public IEditorDataFilter DataFilter { get; set; }
+        public object Value { get; set; }
+    }
+
+    public class EditorWithText : EmbeddableEditorBase
+    {
+        TextBox textBox;
+        public TextBox TextBox => textBox ?? (textBox = new TextBox());
+    }
+
+    public class UIElement
+    {
+        public UIElement Parent { get; set; }
+        public Rectangle Rect { get; set; }
+        public Rectangle RectInsideBorders => Rect;
+        public object GetContext(Type type) => null;
+    }
+
+    public class EditorWithTextDisplayTextUIElement : UIElement { }
+
+    public class UIElementEventArgs : EventArgs
+    {
+        public UIElementEventArgs(UIElement element) { Element = element; }
+        public UIElement Element { get; }
+    }
+    public delegate void UIElementEventHandler(object sender, UIElementEventArgs e);
+
+    public struct UIElementDrawParams
+    {
+        public UIElement Element { get; set; }
+        public Graphics Graphics { get; set; }
+        public AppearanceData AppearanceData { get; set; }
+    }
+
+    public struct AppearanceData
+    {
+        public Color BorderColor { get; set; }
+        public VAlign TextVAlign { get; set; }
+    }
+
+    public interface IUIElementDrawFilter
+    {
+        DrawPhase GetPhasesToFilter(ref UIElementDrawParams drawParams);
+        bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams);
+    }
+
+    // Base of the stand-in controls: holds the appearance and the designer's init calls.
+    public class UltraControlBase : Control, ISupportInitialize
+    {
+        Appearance appearance;
+        public Appearance Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
+        public bool UseAppStyling { get; set; } = true;
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
+        public TextRenderingMode TextRenderingMode { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
