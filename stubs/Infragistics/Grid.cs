@@ -361,6 +361,8 @@ namespace Infragistics.Win.UltraWinGrid
             BeforeRowUpdate?.Invoke(this, e);
             return !e.Cancel;
         }
+        internal void OnAfterRowRegionScroll(RowScrollRegion region) => AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(region));
+        internal void OnAfterColRegionScroll(ColScrollRegion region) => AfterColRegionScroll?.Invoke(this, new ColScrollRegionEventArgs(region));
         internal void OnAfterRowUpdate(UltraGridRow row) => AfterRowUpdate?.Invoke(this, new RowEventArgs(row));
         internal bool OnBeforeRowsDeleted(UltraGridRow[] rows, bool prompt)
         {
@@ -480,7 +482,12 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridLayout
     {
-        internal UltraGridLayout(UltraGridBase grid) { Grid = grid; Bands = new BandsCollection(this); }
+        internal UltraGridLayout(UltraGridBase grid)
+        {
+            Grid = grid; Bands = new BandsCollection(this);
+            RowScrollRegions = new List<RowScrollRegion> { new RowScrollRegion(grid) };
+            ColScrollRegions = new List<ColScrollRegion> { new ColScrollRegion(grid) };
+        }
         UltraGridOverride over;
         Appearance appearance;
         GroupByBox groupByBox;
@@ -493,8 +500,8 @@ namespace Infragistics.Win.UltraWinGrid
         public GroupByBox GroupByBox => groupByBox ?? (groupByBox = new GroupByBox());
         public EmptyRowSettings EmptyRowSettings => emptyRowSettings ?? (emptyRowSettings = new EmptyRowSettings());
         public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
-        public List<RowScrollRegion> RowScrollRegions { get; } = new List<RowScrollRegion> { new RowScrollRegion() };
-        public List<ColScrollRegion> ColScrollRegions { get; } = new List<ColScrollRegion> { new ColScrollRegion() };
+        public List<RowScrollRegion> RowScrollRegions { get; }
+        public List<ColScrollRegion> ColScrollRegions { get; }
         public UIElementBorderStyle BorderStyle { get; set; }
         public DefaultableBoolean CaptionVisible { get; set; }
         public int MaxColScrollRegions { get; set; }
@@ -563,8 +570,43 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     public class EmptyRowSettings { public bool ShowEmptyRows { get; set; } }
-    public class RowScrollRegion { public int ScrollPosition { get; set; } public Scrollbar Scrollbar { get; set; } public UltraGridRow FirstRow { get; set; } }
-    public class ColScrollRegion { public int Position { get; set; } }
+    // Scrolling to another position raises the grid's scroll event (the code keeps side-by-side grids in step with it).
+    public class RowScrollRegion
+    {
+        readonly UltraGridBase grid;
+        int position;
+        internal RowScrollRegion(UltraGridBase grid) { this.grid = grid; }
+        public int ScrollPosition
+        {
+            get => position;
+            set
+            {
+                value = Math.Max(0, Math.Min(value, grid.Rows.Count - 1));
+                if (position == value) return;
+                position = value;
+                (grid as UltraGrid)?.OnAfterRowRegionScroll(this);
+            }
+        }
+        public UltraGridRow FirstRow { get => position < grid.Rows.Count ? grid.Rows[position] : null; set => ScrollPosition = value?.Index ?? 0; }
+        public Scrollbar Scrollbar { get; set; }
+    }
+
+    public class ColScrollRegion
+    {
+        readonly UltraGridBase grid;
+        int position;
+        internal ColScrollRegion(UltraGridBase grid) { this.grid = grid; }
+        public int Position
+        {
+            get => position;
+            set
+            {
+                if (position == value) return;
+                position = value;
+                (grid as UltraGrid)?.OnAfterColRegionScroll(this);
+            }
+        }
+    }
 
     public class BandsCollection : IEnumerable<UltraGridBand>
     {
