@@ -48,7 +48,7 @@ namespace GrapeCity.ActiveReports.Document.Section
         public float Width { get; set; }
         public float Height { get; set; }
         public PageOrientation Orientation { get; set; }
-        public SectionReportModel.Margins Margins { get; } = new SectionReportModel.Margins();
+        public Margins Margins { get; } = new Margins();
 
         public void Draw(Graphics graphics, RectangleF bounds) { }
         public void Draw(Graphics graphics, RectangleF bounds, float zoomX, float zoomY, bool fitToPrintableArea) { }

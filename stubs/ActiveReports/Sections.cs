@@ -16,6 +16,11 @@ namespace GrapeCity.ActiveReports.SectionReportModel
     public enum SizeModes { Clip, Stretch, Zoom }
     public enum ShapeType { Rectangle, Ellipse, RoundRect }
 
+}
+
+// PageSettings and Margins stand in the root namespace, where the callers name GrapeCity.ActiveReports.PageSettings.
+namespace GrapeCity.ActiveReports
+{
     public class PageSettings
     {
         public Margins Margins { get; } = new Margins();
@@ -34,6 +39,10 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public float Right { get; set; } = 1F;
         public float Bottom { get; set; } = 1F;
     }
+}
+
+namespace GrapeCity.ActiveReports.SectionReportModel
+{
 
     public abstract class Section
     {

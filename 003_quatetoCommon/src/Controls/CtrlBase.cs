@@ -759,7 +759,7 @@ namespace quateto.Common.Controls
             {
                 // Failures from the overload are logged as warnings and swallowed here, so callers
                 // of this overload never see them.
-                ShowSoftKeyWindow(SOFTKEYBORD_MODE.INPUT, false);
+                ShowSoftKeyWindow(SOFTKEYBORD_MODE.NORMAL, false);
             }
             catch (Exception e)
             {

@@ -51,7 +51,7 @@ namespace quateto.Common.Forms
         /// ロジック用クラスのインスタンス
         /// ※独自の表示メソッドについてはfrmInsertCustomBunreiLogic内に記載
         /// </summary>
-        private Logics.FrmInsertCustomBunreiLogic frmInsertCustomBunreiLogic = new Logics.FrmInsertCustomBunreiLogic(zaltaZo.Data.Enums.BLCLSID.FrmInsertCustomBunrei);
+        private Logics.FrmInsertCustomBunreiLogic frmInsertCustomBunreiLogic = new Logics.FrmInsertCustomBunreiLogic(zaltaZo.Data.Enums.BLCLSID.FrmInsertCustomBunreiLogic);
 
         /// <summary>
         /// 所見画面を閉じるよう通知を送ります(閉じるボタン)

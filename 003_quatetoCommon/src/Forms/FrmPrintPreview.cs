@@ -5,11 +5,7 @@ using quateto.Common.Utils;
 using System.Windows.Forms;
 using GrapeCity.ActiveReports.SectionReportModel;
 using zaltaZo.Data.Entities;
-using zaltaZo.Common.ExcelData;
-using zaltaZo.Common.Common;
-using GrapeCity.Windows.Drawing;
 using zaltaZo.Data.Constants;
-using GrapeCity.Windows.Common;
 using System.Drawing.Printing;
 
 using GrapeCity.ActiveReports;
@@ -168,7 +164,7 @@ namespace quateto.Common.Forms
             // The print dialog gets the document currently shown in the viewer, so it prints what
             // is being previewed, along with the same cache, custom print info and PrintDialog.
             FrmPrintPage printPage = new FrmPrintPage();
-            printPage.QuatetoCache = this._quatetoCache;
+            printPage.QuatetoCache = this._hanamaruCache;
             printPage.PrintCustomInfo = this.PrintCustomInfo;
             printPage.PreviewCloseMode = false;
             printPage.IsPrintOnly = true;

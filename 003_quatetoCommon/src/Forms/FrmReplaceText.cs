@@ -133,7 +133,7 @@ namespace quateto.Common.Forms
 
                 if (AllReplaceSetRequest != null)
                 {
-                    this.AllReplaceSetRequest(beforeReplaceText, afterReplaceText, out replaceCnt);
+                    this.AllReplaceSetRequest(beforeReplaceText, afterReplaceText, ref replaceCnt);
 
                 }
                 // This result event is raised whether or not a replace handler ran.

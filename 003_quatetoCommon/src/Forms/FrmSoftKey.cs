@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using quateto.Common.Extentions;
 using quateto.Common.Misc;
 using quateto.Common.Properties;
 using zaltaZo.Common.Utils;

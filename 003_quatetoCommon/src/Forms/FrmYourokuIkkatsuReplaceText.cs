@@ -26,7 +26,7 @@ namespace quateto.Common.Forms
 
         public bool IsFileExist { get; set; }
 
-        FrmYourokuIkkatsuReplaceTextLogic frmYourokuIkkatsuReplaceTextLogic = new FrmYourokuIkkatsuReplaceTextLogic(BLCLSID.CLS_YOUROKUIKKATSUREPLACETEXT);
+        FrmYourokuIkkatsuReplaceTextLogic frmYourokuIkkatsuReplaceTextLogic = new FrmYourokuIkkatsuReplaceTextLogic(BLCLSID.FrmYourokuIkkatsuReplaceTextLogic);
 
         [Browsable(true)]
         public event CloseQueryWindowEventHandler CloseWindow;

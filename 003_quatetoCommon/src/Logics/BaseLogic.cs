@@ -58,7 +58,7 @@ namespace quateto.Common.Logics
             var isFlag = false;
             // Static, so it cannot use an instance field. It asks the factory for a BASE_LOGIC
             // component on every call, whatever logicId any instance was built with.
-            var bl = (IBaseLogic)BLLogicLoader.GetBLFactory().CreateObject(BLCLSID.BASE_LOGIC);
+            var bl = (IBaseLogic)BLLogicLoader.GetBLFactory().CreateObject(BLCLSID.BaseLogic);
             if (bl != null) {
                 isFlag = bl.IsDataLockOfGakki(dataLock, gakki);
             }
@@ -76,7 +76,7 @@ namespace quateto.Common.Logics
             bool isFlag = false;
             // Same per-call factory lookup as IsDataLockOfGakki(string, int). Here a missing
             // component gives false, meaning "not all terms locked".
-            var bl = (IBaseLogic)BLLogicLoader.GetBLFactory().CreateObject(BLCLSID.BASE_LOGIC);
+            var bl = (IBaseLogic)BLLogicLoader.GetBLFactory().CreateObject(BLCLSID.BaseLogic);
             if (bl != null) {
                 isFlag = bl.IsDataLockInGakkiAll(dataLock);
             }

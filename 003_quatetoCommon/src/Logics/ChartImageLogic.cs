@@ -12,9 +12,7 @@ using zaltaZo.Data.Enums;
 using C1.Win.C1Chart;
 
 using zaltaZo.Data.Constants;
-using zaltaZo.Data.Queries;
 
-using zaltaZo.Common.Exceptions;
 
 namespace quateto.Common.Logics
 {

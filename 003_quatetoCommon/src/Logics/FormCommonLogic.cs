@@ -324,7 +324,7 @@ namespace quateto.Common.Logics
 
                     // Vertical header text needs word trimming and no auto-sizing; this also sets
                     // the whole band to five header lines.
-                    if (gridColumnSettings[i].TextOrientation != InfragisticsTextOrientationInfo.None)
+                    if (gridColumnSettings[i].TextOrientation != InfragisticsTextOrientationInfo.Null)
                     {
                         // ヘッダーテキストを改行し、最大行数5までに設定する
                         ugc.Header.Column.CellMultiLine = DefaultableBoolean.True;

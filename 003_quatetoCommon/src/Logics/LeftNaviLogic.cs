@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using quateto.Common.Misc;
-using zaltaZo.Common.Models;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;

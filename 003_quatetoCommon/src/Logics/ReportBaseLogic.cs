@@ -6,7 +6,6 @@ using GrapeCity.ActiveReports.Document.Section;
 using quateto.Common.Misc;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
-using zaltaZo.Data.Constant;
 using zaltaZo.Data.Enums;
 
 namespace quateto.Common.Logics

@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using System.IO.Pipes;
 using quateto.Common.Misc;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Presenter;
-using quateto.Common.Presenter.Controller;
 
 namespace quateto.Common.Utils
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using quateto.Common.Misc;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Utils.ServerAccess;
 using zaltaZo.Data.Enums;
 
 

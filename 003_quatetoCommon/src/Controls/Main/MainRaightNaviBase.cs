@@ -1,17 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using WEB3.Common.Controls.Base;
-using quateto.Common.Controls.Base;
-using quateto.Common.Controls.Main.Help;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Controls.Main.Sub;
-using quateto.Common.Controls.Main.Sub.Base;
-using quateto.Common.Controls.SSCore;
 using quateto.Common.Misc;
-using quateto.Common.States;
-using zaltaZo.Common.Constant;
-using zaltaZo.Common.Event;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Enums;
 
@@ -151,21 +143,21 @@ namespace quateto.Common.Controls.Main
                     break;
 
                 //行入れ替え
-                case RIGHTNAVI_COMMON_EVENT_TYPE.UpRowIreClick:
+                case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
                     _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
                     break;
                 //行入れ替え
-                case RIGHTNAVI_COMMON_EVENT_TYPE.DownRowIreClick:
+                case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
                     _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
                     break;
 
                 //一時保存
-                case RIGHTNAVI_COMMON_EVENT_TYPE.TemporaryStorageClick:
+                case RIGHTNAVI_COMMON_EVENT_TYPE.SAVE:
                     _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
                     break;
 
                 // 戻るボタン
-                case RIGHTNAVI_COMMON_EVENT_TYPE.ReturnPageClick:
+                case RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
                     // The overlay screen is removed first, so the page handles the return click
                     // with the overlay already gone.
                     ReturnInterruptShowControl();

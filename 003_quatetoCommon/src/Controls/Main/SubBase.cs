@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using quateto.Common.Controls.Main.Navi;
 
-using zaltaZo.Config.AppConfig;
+using static zaltaZo.Config.AppConfig;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data;
 using zaltaZo.Data.Enums;
@@ -74,13 +74,13 @@ namespace quateto.Common.Controls.Main
         #endregion
 
         #region キャッシュ利用モードフラグ
-        protected CACHE_MODE_TYPE _useCacheModeType = CACHE_MODE_TYPE.NONE;
+        protected CACHE_MODE_TYPE _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
         #endregion
 
         protected List<GakkiData> _gakkiList = null;
 
-        private BaseLogic BaseLogic = new BaseLogic(BLCLSID.BASE);
+        private BaseLogic BaseLogic = new BaseLogic(BLCLSID.BaseLogic);
 
         #region コンストラクタ
         /// <summary>
@@ -92,8 +92,8 @@ namespace quateto.Common.Controls.Main
 
             // The defaults are block cursor movement and viewpoint display by code, until the
             // right navi reports something else.
-            _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.BLOCK;
-            _CurrentSettingValues.KantenDispOrder = (int)KANTEN_DISP_ORDER.CODE;
+            _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.RIGHT;
+            _CurrentSettingValues.KantenDispOrder = (int)KANTEN_ORDER.TEST_ORDER;
 
             // Every screen except the one named by NoAddPageName writes its type name into the
             // shared app config when constructed. The most recently constructed screen therefore
@@ -376,7 +376,7 @@ namespace quateto.Common.Controls.Main
                         // UPDATE_DATA and UPDATE_DATA_RIGHTNAVI both raise UpdateData and not
                         // RightNaviChanged. A subscriber to RightNaviChanged alone never sees a
                         // save request.
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.UPDATE_DATA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.SAVE:
                             if (UpdateData != null)
                             {
                                 UpdateData(sender, args);
@@ -390,13 +390,13 @@ namespace quateto.Common.Controls.Main
                             break;
                         // Only some events update _CurrentSettingValues here. This one only
                         // forwards the click, and it is left to handlers to apply it.
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onKantenDispOrderChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.KANTEN_ORDER:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onCursorMoveChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.CURSOR_MOVE:
                             // The current setting is stored before the event is raised, so
                             // RightNaviChanged handlers already read the new value from
                             // _CurrentSettingValues.
@@ -406,7 +406,7 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispJidoChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.ORDERBY:
                             // The raw integer is cast straight to the enum. A value that has no
                             // named member is still stored as-is.
                             _CurrentSettingValues.DispJidoOrder = (DISP_ORDER)args.eventValue;
@@ -415,7 +415,7 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onGengoKantenChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.GENGO_TYPE:
                             _CurrentSettingValues.GengoKanten = value;
                             if (RightNaviChanged != null)
                             {
@@ -440,7 +440,7 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.REPORT:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
                         case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispNaviLoadChanged:
                             if (RightNaviChanged != null)
                             {
@@ -463,7 +463,7 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispKantenChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_GOKEI:
                         case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispHantei:
                         case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispHyotei:
                             if (RightNaviChanged != null)
@@ -501,22 +501,22 @@ namespace quateto.Common.Controls.Main
                             }
                             break;
                         case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispShukeiHani:
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispShukeiHanteiChanged:
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispShukeiToutatudoChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_HANTEI:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_TOUTATUDO:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
                         case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispItiranHani:
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispItiranGoukeiChanged:
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispItiranKanitaiChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_GOUKEI:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_KANITAI:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_GAKKI_ONE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_ONE:
                             // Each term flag is stored separately, so the four term checkboxes can
                             // be toggled independently of one another.
                             _CurrentSettingValues.DispGakki_One = (BOOL_YES_NO)args.eventValue;
@@ -525,77 +525,77 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_GAKKI_TWO:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_TWO:
                             _CurrentSettingValues.DispGakki_Two = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_GAKKI_THREE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_THREE:
                             _CurrentSettingValues.DispGakki_Three = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_GAKKI_NEN:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_NENKAN:
                             _CurrentSettingValues.DispGakki_Nenkan = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_KANITAI:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANITAI:
                             _CurrentSettingValues.DispKanitai = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_CLASSAVG:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN:
                             _CurrentSettingValues.DispClassAvg = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.SET_onDispModeChanged:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE:
                             _CurrentSettingValues.DispModeType = (DISP_MODE)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_KYOKA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KYOKA:
                             _CurrentSettingValues.DispKyoka = (DISP_KYOKA)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_KANTEN_THINK_BUNKATU:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_THINK_BUNKATU:
                             _CurrentSettingValues.DispKantenThinkBunkatu = (KANTEN_BUNKATU)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_KANTEN_BUNKATU:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_LANG_BUNKATU:
                             _CurrentSettingValues.DispKantenBunkatu = (KANTEN_BUNKATU)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_HANTEI_KANA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HANTEI:
                             _CurrentSettingValues.DispHantei = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_HYOUTEI_KANA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HYOTEI:
                             _CurrentSettingValues.DispHyotei = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
@@ -632,7 +632,7 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_COMMON_EVENT_TYPE.RIGHTNAVI_DISP_JIDOKANRI_CD:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.DISP_JIDO_KANRI_CD:
                             _CurrentSettingValues.DispJidoKanriCd = (BOOL_YES_NO)args.eventValue;
                             if (RightNaviChanged != null)
                             {
@@ -750,13 +750,13 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_INPUT_EVENT_TYPE.SETTEI:
+                        case RIGHTNAVI_INPUT_EVENT_TYPE.SETTEI_KANITAI:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_INPUT_EVENT_TYPE.UPDATE:
+                        case RIGHTNAVI_INPUT_EVENT_TYPE.SAVE:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
@@ -769,7 +769,7 @@ namespace quateto.Common.Controls.Main
                 case "RIGHTNAVI_OUTPUT_EVENT_TYPE":
                     switch ((RIGHTNAVI_OUTPUT_EVENT_TYPE)intType)
                     {
-                        case RIGHTNAVI_OUTPUT_EVENT_TYPE.CHANGE:
+                        case RIGHTNAVI_OUTPUT_EVENT_TYPE.OUTPUT_TYPE:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
@@ -814,7 +814,7 @@ namespace quateto.Common.Controls.Main
                 case "RIGHTNAVI_SETTEI_EVENT_TYPE":
                     switch ((RIGHTNAVI_SETTEI_EVENT_TYPE)intType)
                     {
-                        case RIGHTNAVI_SETTEI_EVENT_TYPE.MODE_CHANGED:
+                        case RIGHTNAVI_SETTEI_EVENT_TYPE.INPUT_TYPE:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
@@ -826,7 +826,7 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
-                        case RIGHTNAVI_SETTEI_EVENT_TYPE.UPDATE:
+                        case RIGHTNAVI_SETTEI_EVENT_TYPE.SAVE:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
@@ -944,7 +944,7 @@ namespace quateto.Common.Controls.Main
                     switch ((RIGHTNAVI_SIEN_EVENT_TYPE)intType)
                     {
                         case RIGHTNAVI_SIEN_EVENT_TYPE.DISP:
-                        case RIGHTNAVI_SIEN_EVENT_TYPE.INPUT:
+                        case RIGHTNAVI_SIEN_EVENT_TYPE.INPUT_TYPE:
                         case RIGHTNAVI_SIEN_EVENT_TYPE.NAKAMA:
                         case RIGHTNAVI_SIEN_EVENT_TYPE.GRAPH:
                         case RIGHTNAVI_SIEN_EVENT_TYPE.KANITAI:
@@ -981,14 +981,14 @@ namespace quateto.Common.Controls.Main
         {
             // The mode is looked up for the class selected in the left navi, so the result follows
             // the navi selection.
-            int classCD = _hanamaruCache.LeftNaviInfo.CLASS_CD;
-            return _hanamaruCache.AppConfigInfo.GetYourokuHyokaCalcMode(classCD);
+            int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
+            return _quatetoCache.AppConfigInfo.GetYourokuHyokaCalcMode(classCD);
         }
 
         protected bool GetIsAutoYourokuHyoka()
         {
-            int classCD = _hanamaruCache.LeftNaviInfo.CLASS_CD;
-            return _hanamaruCache.AppConfigInfo.GetIsAutoYourokuHyoka(classCD);
+            int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
+            return _quatetoCache.AppConfigInfo.GetIsAutoYourokuHyoka(classCD);
         }
         #endregion
 
@@ -1112,7 +1112,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LoginInfo.TeacherData;
+                return _quatetoCache.LoginInfo.TeacherData;
             }
         }
 
@@ -1120,7 +1120,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.AppRecodeData.GakkiSettingData;
+                return _quatetoCache.AppRecodeData.GakkiSettingData;
             }
         }
 
@@ -1128,7 +1128,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.ClassAssignData == null)
+                if (_quatetoCache.AppRecodeData.ClassAssignData == null)
                 {
                     // When the cache holds nothing, a new empty list is returned instead of null.
                     // Adding to that list does not populate the cache.
@@ -1138,7 +1138,7 @@ namespace quateto.Common.Controls.Main
                 {
                     // Filtered results come from BaseLogic and not from the cached list itself.
                     // Callers should not expect changes to them to reach the cache.
-                    return BaseLogic.GetClassAssignDataByAll(_hanamaruCache.AppRecodeData.ClassAssignData);
+                    return BaseLogic.GetClassAssignDataByAll(_quatetoCache.AppRecodeData.ClassAssignData);
                 }
             }
         }
@@ -1147,14 +1147,14 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.ClassAssignData == null)
+                if (_quatetoCache.AppRecodeData.ClassAssignData == null)
                 {
                     return new List<ClassAssignData>();
                 }
                 else
                 {
                     // TEACHER_CD is cast to int here and in GetTeacherCd.
-                    return BaseLogic.GetClassAssignDataByTeacher(_hanamaruCache.AppRecodeData.ClassAssignData, (int)_hanamaruCache.LoginInfo.TEACHER_CD);
+                    return BaseLogic.GetClassAssignDataByTeacher(_quatetoCache.AppRecodeData.ClassAssignData, (int)_quatetoCache.LoginInfo.TEACHER_CD);
                 }
             }
         }
@@ -1183,7 +1183,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return (int)_hanamaruCache.LoginInfo.TEACHER_CD;
+                return (int)_quatetoCache.LoginInfo.TEACHER_CD;
             }
         }
 
@@ -1191,21 +1191,21 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.CLASS_CD;
+                return _quatetoCache.LeftNaviInfo.CLASS_CD;
             }
         }
         protected int GetClassId
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.CLASS_ID;
+                return _quatetoCache.LeftNaviInfo.CLASS_ID;
             }
         }
         protected string GetClassName
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.CLASS_NAME;
+                return _quatetoCache.LeftNaviInfo.CLASS_NAME;
             }
         }
 
@@ -1213,7 +1213,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.GAKUNEN_CD;
+                return _quatetoCache.LeftNaviInfo.GAKUNEN_CD;
             }
         }
 
@@ -1221,7 +1221,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.GAKUNEN_NAME;
+                return _quatetoCache.LeftNaviInfo.GAKUNEN_NAME;
             }
         }
 
@@ -1229,7 +1229,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.GAKKI_NAME;
+                return _quatetoCache.LeftNaviInfo.GAKKI_NAME;
             }
         }
 
@@ -1237,7 +1237,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.GAKKI_CD;
+                return _quatetoCache.LeftNaviInfo.GAKKI_CD;
             }
         }
 
@@ -1245,13 +1245,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.GakkiList;
+                return _quatetoCache.LeftNaviInfo.GakkiList;
             }
             // The setter writes straight into the shared left-navi cache, so every screen reading
             // GakkiList sees the new list.
             set
             {
-                _hanamaruCache.LeftNaviInfo.GakkiList = value;
+                _quatetoCache.LeftNaviInfo.GakkiList = value;
             }
         }
 
@@ -1262,7 +1262,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.GakkiList;
+                return _quatetoCache.LeftNaviInfo.GakkiList;
             }
         }
 
@@ -1270,7 +1270,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.AppConfigInfo.GAKKISEI_CD;
+                return _quatetoCache.AppConfigInfo.GAKKISEI_CD;
             }
         }
 
@@ -1278,7 +1278,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.MONTH_CD;
+                return _quatetoCache.LeftNaviInfo.MONTH_CD;
             }
         }
 
@@ -1288,7 +1288,7 @@ namespace quateto.Common.Controls.Main
             {
                 // A missing name becomes "" so callers can concatenate or compare without a null
                 // check. The other name getters follow the same rule.
-                return (_hanamaruCache.LeftNaviInfo.KYOKA_NAME == null) ? "" : _hanamaruCache.LeftNaviInfo.KYOKA_NAME;
+                return (_quatetoCache.LeftNaviInfo.KYOKA_NAME == null) ? "" : _quatetoCache.LeftNaviInfo.KYOKA_NAME;
             }
         }
 
@@ -1296,7 +1296,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.AppRecodeData.KyokaDataEachOfGakunen;
+                return _quatetoCache.AppRecodeData.KyokaDataEachOfGakunen;
             }
         }
 
@@ -1304,7 +1304,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.KYOKA_CD;
+                return _quatetoCache.LeftNaviInfo.KYOKA_CD;
             }
         }
 
@@ -1312,7 +1312,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return (_hanamaruCache.LeftNaviInfo.JIDO_NAME == null) ? "" : _hanamaruCache.LeftNaviInfo.JIDO_NAME;
+                return (_quatetoCache.LeftNaviInfo.JIDO_NAME == null) ? "" : _quatetoCache.LeftNaviInfo.JIDO_NAME;
             }
         }
 
@@ -1320,20 +1320,20 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.LeftNaviInfo.JIDO_CD;
+                return _quatetoCache.LeftNaviInfo.JIDO_CD;
             }
         }
         protected List<JidoData> GetCacheOfJidoData
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.JidoData == null)
+                if (_quatetoCache.AppRecodeData.JidoData == null)
                 {
                     return new List<JidoData>();
                 }
                 else
                 {
-                    return BaseLogic.GetJidoDataOfCache(_hanamaruCache.AppRecodeData.JidoData);
+                    return BaseLogic.GetJidoDataOfCache(_quatetoCache.AppRecodeData.JidoData);
                 }
             }
         }
@@ -1342,7 +1342,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.JidoData == null)
+                if (_quatetoCache.AppRecodeData.JidoData == null)
                 {
                     return new List<JIDO_DAT>();
                 }
@@ -1350,7 +1350,7 @@ namespace quateto.Common.Controls.Main
                 {
                     // Raw getters hand out the cached list itself. Changes made to it are visible
                     // to every screen that uses the cache.
-                    return _hanamaruCache.AppRecodeData.JidoData;
+                    return _quatetoCache.AppRecodeData.JidoData;
                 }
             }
         }
@@ -1359,13 +1359,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TestSettingData == null)
+                if (_quatetoCache.AppRecodeData.TestSettingData == null)
                 {
                     return new List<TestSettingData>();
                 }
                 else
                 {
-                    return BaseLogic.GetTestSettingDataOfCache(_hanamaruCache.AppRecodeData.TestSettingData);
+                    return BaseLogic.GetTestSettingDataOfCache(_quatetoCache.AppRecodeData.TestSettingData);
                 }
             }
         }
@@ -1374,13 +1374,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.KyokaData == null)
+                if (_quatetoCache.AppRecodeData.KyokaData == null)
                 {
                     return new List<KyokaData>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.KyokaData;
+                    return _quatetoCache.AppRecodeData.KyokaData;
                 }
             }
         }
@@ -1389,7 +1389,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return (_hanamaruCache.LeftNaviInfo.TANGEN_NAME == null) ? "" : _hanamaruCache.LeftNaviInfo.TANGEN_NAME;
+                return (_quatetoCache.LeftNaviInfo.TANGEN_NAME == null) ? "" : _quatetoCache.LeftNaviInfo.TANGEN_NAME;
             }
         }
 
@@ -1397,7 +1397,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return (_hanamaruCache.LeftNaviInfo.TANGEN_CD == null) ? "" : _hanamaruCache.LeftNaviInfo.TANGEN_CD;
+                return (_quatetoCache.LeftNaviInfo.TANGEN_CD == null) ? "" : _quatetoCache.LeftNaviInfo.TANGEN_CD;
             }
         }
 
@@ -1405,7 +1405,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TangenData == null)
+                if (_quatetoCache.AppRecodeData.TangenData == null)
                 {
                     return new List<TangenData>();
                 }
@@ -1413,7 +1413,7 @@ namespace quateto.Common.Controls.Main
                 {
                     // Unit data is filtered through BaseLogic together with the term-system code
                     // from config.
-                    return BaseLogic.GetTangenDataOfCache(_hanamaruCache.AppRecodeData.TangenData, _hanamaruCache.AppConfigInfo.GAKKISEI_CD);
+                    return BaseLogic.GetTangenDataOfCache(_quatetoCache.AppRecodeData.TangenData, _quatetoCache.AppConfigInfo.GAKKISEI_CD);
                 }
             }
         }
@@ -1422,13 +1422,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TangenSyosetumonData == null)
+                if (_quatetoCache.AppRecodeData.TangenSyosetumonData == null)
                 {
                     return new List<TANGEN_SYOSETUMON_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.TangenSyosetumonData;
+                    return _quatetoCache.AppRecodeData.TangenSyosetumonData;
                 }
             }
         }
@@ -1437,7 +1437,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TangenSyosetumonData == null)
+                if (_quatetoCache.AppRecodeData.TangenSyosetumonData == null)
                 {
                     return new List<TangenSetumonData>();
                 }
@@ -1446,7 +1446,7 @@ namespace quateto.Common.Controls.Main
                     // The currently selected unit code and the viewpoint master list are passed
                     // along. A null TANGEN_CD is passed through as null here, unlike GetTangenCd,
                     // which returns "".
-                    return BaseLogic.GetTangenSyosetumonDataOfCache(_hanamaruCache.AppRecodeData.TangenSyosetumonData, _hanamaruCache.LeftNaviInfo.TANGEN_CD, GetCacheOfKantenMaster);
+                    return BaseLogic.GetTangenSyosetumonDataOfCache(_quatetoCache.AppRecodeData.TangenSyosetumonData, _quatetoCache.LeftNaviInfo.TANGEN_CD, GetCacheOfKantenMaster);
                 }
             }
         }
@@ -1455,13 +1455,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.HyokakijyunData == null)
+                if (_quatetoCache.AppRecodeData.HyokakijyunData == null)
                 {
                     return new List<HyokakijyunData>();
                 }
                 else
                 {
-                    return BaseLogic.GetHyokaKijyunDataOfCache(_hanamaruCache.AppRecodeData.HyokakijyunData);
+                    return BaseLogic.GetHyokaKijyunDataOfCache(_quatetoCache.AppRecodeData.HyokakijyunData);
                 }
             }
         }
@@ -1470,13 +1470,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.HyokakijyunData == null)
+                if (_quatetoCache.AppRecodeData.HyokakijyunData == null)
                 {
                     return new List<HYOKA_KIJYUN_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.HyokakijyunData;
+                    return _quatetoCache.AppRecodeData.HyokakijyunData;
                 }
             }
         }
@@ -1485,13 +1485,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.KanitaiHyokaData == null)
+                if (_quatetoCache.AppRecodeData.KanitaiHyokaData == null)
                 {
                     return new List<KANITAI_HYOKA_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.KanitaiHyokaData;
+                    return _quatetoCache.AppRecodeData.KanitaiHyokaData;
                 }
             }
         }
@@ -1500,13 +1500,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.KantenData == null)
+                if (_quatetoCache.AppRecodeData.KantenData == null)
                 {
                     return new List<KantenData>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.KantenData;
+                    return _quatetoCache.AppRecodeData.KantenData;
                 }
             }
         }
@@ -1515,13 +1515,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TokutenData == null)
+                if (_quatetoCache.AppRecodeData.TokutenData == null)
                 {
                     return new List<TOKUTEN_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.TokutenData;
+                    return _quatetoCache.AppRecodeData.TokutenData;
                 }
             }
         }
@@ -1530,13 +1530,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TokutenSyosetumonData == null)
+                if (_quatetoCache.AppRecodeData.TokutenSyosetumonData == null)
                 {
                     return new List<TOKUTEN_SYOSETUMON_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.TokutenSyosetumonData;
+                    return _quatetoCache.AppRecodeData.TokutenSyosetumonData;
                 }
             }
         }
@@ -1545,13 +1545,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TokutenKanitaiData == null)
+                if (_quatetoCache.AppRecodeData.TokutenKanitaiData == null)
                 {
                     return new List<TOKUTEN_KANITAI_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.TokutenKanitaiData;
+                    return _quatetoCache.AppRecodeData.TokutenKanitaiData;
                 }
             }
         }
@@ -1560,13 +1560,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.SintaiData == null)
+                if (_quatetoCache.AppRecodeData.SintaiData == null)
                 {
                     return new List<SINTAI_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.SintaiData;
+                    return _quatetoCache.AppRecodeData.SintaiData;
                 }
             }
         }
@@ -1575,13 +1575,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.SportsTestData == null)
+                if (_quatetoCache.AppRecodeData.SportsTestData == null)
                 {
                     return new List<SPORTS_TEST_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.SportsTestData;
+                    return _quatetoCache.AppRecodeData.SportsTestData;
                 }
             }
         }
@@ -1595,8 +1595,8 @@ namespace quateto.Common.Controls.Main
             {
                 // Config values are looked up per class, using the class selected in the left
                 // navi.
-                int classCD = _hanamaruCache.LeftNaviInfo.CLASS_CD;
-                return _hanamaruCache.AppConfigInfo.GENGO_BUNKATU(classCD);
+                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
+                return _quatetoCache.AppConfigInfo.GENGO_BUNKATU(classCD);
             }
         }
 
@@ -1604,8 +1604,8 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _hanamaruCache.LeftNaviInfo.CLASS_CD;
-                return _hanamaruCache.AppConfigInfo.SETTING_DATALOCK(classCD);
+                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
+                return _quatetoCache.AppConfigInfo.SETTING_DATALOCK(classCD);
             }
         }
 
@@ -1613,7 +1613,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                return _hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD;
+                return _quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD;
             }
         }
 
@@ -1621,8 +1621,8 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _hanamaruCache.LeftNaviInfo.GAKUNEN_CD;
-                return _hanamaruCache.AppConfigInfo.IS_DISP_HYOTEI(classCD);
+                int classCD = _quatetoCache.LeftNaviInfo.GAKUNEN_CD;
+                return _quatetoCache.AppConfigInfo.IS_DISP_HYOTEI(classCD);
             }
         }
 
@@ -1630,8 +1630,8 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _hanamaruCache.LeftNaviInfo.CLASS_CD;
-                return _hanamaruCache.AppConfigInfo.IS_AUTO_HYOTEI(classCD);
+                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
+                return _quatetoCache.AppConfigInfo.IS_AUTO_HYOTEI(classCD);
             }
         }
 
@@ -1639,8 +1639,8 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _hanamaruCache.LeftNaviInfo.CLASS_CD;
-                return _hanamaruCache.AppConfigInfo.IS_AUTO_HYOTEI_OF_YOUROKU(classCD);
+                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
+                return _quatetoCache.AppConfigInfo.IS_AUTO_HYOTEI_OF_YOUROKU(classCD);
             }
         }
         #endregion
@@ -1652,9 +1652,9 @@ namespace quateto.Common.Controls.Main
             {
                 // The result is true only when the value is set and equals ON. Null and any other
                 // value give false.
-                if (!ObjectExtensions.IsNullValue(_hanamaruCache.LeftNaviInfo.SETTING_AUTO_HYOTEI))
+                if (!ObjectExtensions.IsNullValue(_quatetoCache.LeftNaviInfo.SETTING_AUTO_HYOTEI))
                 {
-                    if (_hanamaruCache.LeftNaviInfo.SETTING_AUTO_HYOTEI != (int)AUTO_HYOTEI_KBN.ON)
+                    if (_quatetoCache.LeftNaviInfo.SETTING_AUTO_HYOTEI != (int)BOOL_YES_NO.YES)
                     {
                         return false;
                     }
@@ -1673,9 +1673,9 @@ namespace quateto.Common.Controls.Main
             get
             {
                 // The same rule applies: only a set value equal to ON gives true.
-                if (!ObjectExtensions.IsNullValue(_hanamaruCache.LeftNaviInfo.SETTING_AUTO_HYOTEI_OF_YOUROKU))
+                if (!ObjectExtensions.IsNullValue(_quatetoCache.LeftNaviInfo.SETTING_AUTO_HYOTEI_OF_YOUROKU))
                 {
-                    if (_hanamaruCache.LeftNaviInfo.SETTING_AUTO_HYOTEI_OF_YOUROKU != (int)AUTO_HYOTEI_OF_YOUROKU_KBN.ON)
+                    if (_quatetoCache.LeftNaviInfo.SETTING_AUTO_HYOTEI_OF_YOUROKU != (int)BOOL_YES_NO.YES)
                     {
                         return false;
                     }
@@ -1694,9 +1694,9 @@ namespace quateto.Common.Controls.Main
             get
             {
                 // The same rule applies: only a set value equal to ON gives true.
-                if (!ObjectExtensions.IsNullValue(_hanamaruCache.LeftNaviInfo.SETTING_AUTO_YOUROKU_HYOKA))
+                if (!ObjectExtensions.IsNullValue(_quatetoCache.LeftNaviInfo.SETTING_AUTO_YOUROKU_HYOKA))
                 {
-                    if (_hanamaruCache.LeftNaviInfo.SETTING_AUTO_YOUROKU_HYOKA != (int)AUTO_YOUROKU_HYOKA_KBN.ON)
+                    if (_quatetoCache.LeftNaviInfo.SETTING_AUTO_YOUROKU_HYOKA != (int)BOOL_YES_NO.YES)
                     {
                         return false;
                     }
@@ -1720,8 +1720,8 @@ namespace quateto.Common.Controls.Main
             {
                 // A fresh empty AppRecodeData is returned when the cache holds none, so callers
                 // never get null.
-                if (!ObjectExtensions.IsNullValue(_hanamaruCache.AppRecodeData))
-                    return _hanamaruCache.AppRecodeData;
+                if (!ObjectExtensions.IsNullValue(_quatetoCache.AppRecodeData))
+                    return _quatetoCache.AppRecodeData;
 
                 return new AppRecodeData();
             }
@@ -1736,7 +1736,7 @@ namespace quateto.Common.Controls.Main
                 AppSettingData asd = new AppSettingData();
                 asd.DataSource = new AppSettingDataSource();
 
-                asd.IsDispJidoKanriCd = _hanamaruCache.AppConfigInfo.IS_DISP_JIDO_KANRI_CD ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
+                asd.IsDispJidoKanriCd = _quatetoCache.AppConfigInfo.IS_DISP_JIDO_KANRI_CD ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
 
                 return asd;
             }
@@ -1745,13 +1745,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.GakusyuData == null)
+                if (_quatetoCache.AppRecodeData.GakusyuData == null)
                 {
                     return new List<GAKUSYU_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.GakusyuData;
+                    return _quatetoCache.AppRecodeData.GakusyuData;
                 }
             }
         }
@@ -1760,13 +1760,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.CustomTuutiKomokuData == null)
+                if (_quatetoCache.AppRecodeData.CustomTuutiKomokuData == null)
                 {
                     return new List<CUSTOM_TUUTI_KOMOKU_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.CustomTuutiKomokuData;
+                    return _quatetoCache.AppRecodeData.CustomTuutiKomokuData;
                 }
             }
         }
@@ -1775,13 +1775,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.DoutokuData == null)
+                if (_quatetoCache.AppRecodeData.DoutokuData == null)
                 {
                     return new List<DOUTOKU_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.DoutokuData;
+                    return _quatetoCache.AppRecodeData.DoutokuData;
                 }
             }
         }
@@ -1790,13 +1790,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.GaikokugoKatudoData == null)
+                if (_quatetoCache.AppRecodeData.GaikokugoKatudoData == null)
                 {
                     return new List<GAIKOKUGO_KATUDO_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.GaikokugoKatudoData;
+                    return _quatetoCache.AppRecodeData.GaikokugoKatudoData;
                 }
             }
         }
@@ -1805,13 +1805,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.SogoGakusyuJikanData == null)
+                if (_quatetoCache.AppRecodeData.SogoGakusyuJikanData == null)
                 {
                     return new List<SOGO_GAKUSYU_JIKAN_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.SogoGakusyuJikanData;
+                    return _quatetoCache.AppRecodeData.SogoGakusyuJikanData;
                 }
             }
         }
@@ -1819,13 +1819,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.TokubetuKatudoData == null)
+                if (_quatetoCache.AppRecodeData.TokubetuKatudoData == null)
                 {
                     return new List<TOKUBETU_KATUDO_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.TokubetuKatudoData;
+                    return _quatetoCache.AppRecodeData.TokubetuKatudoData;
                 }
             }
         }
@@ -1834,13 +1834,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.KodoData == null)
+                if (_quatetoCache.AppRecodeData.KodoData == null)
                 {
                     return new List<KODO_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.KodoData;
+                    return _quatetoCache.AppRecodeData.KodoData;
                 }
             }
         }
@@ -1849,13 +1849,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.SogoSyokenData == null)
+                if (_quatetoCache.AppRecodeData.SogoSyokenData == null)
                 {
                     return new List<SOGO_SYOKEN_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.SogoSyokenData;
+                    return _quatetoCache.AppRecodeData.SogoSyokenData;
                 }
             }
 
@@ -1864,13 +1864,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.SyukketuData == null)
+                if (_quatetoCache.AppRecodeData.SyukketuData == null)
                 {
                     return new List<SYUKKETU_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.SyukketuData;
+                    return _quatetoCache.AppRecodeData.SyukketuData;
                 }
             }
         }
@@ -1879,13 +1879,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.HyoteikijyunData == null)
+                if (_quatetoCache.AppRecodeData.HyoteikijyunData == null)
                 {
                     return new List<HYOTEI_KIJYUN_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.HyoteikijyunData;
+                    return _quatetoCache.AppRecodeData.HyoteikijyunData;
                 }
             }
         }
@@ -1894,13 +1894,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.YourokuHyokakijyunData == null)
+                if (_quatetoCache.AppRecodeData.YourokuHyokakijyunData == null)
                 {
                     return new List<YOUROKU_HYOKA_KIJYUN_DAT>();
                 }
                 else
                 {
-                    return _hanamaruCache.AppRecodeData.YourokuHyokakijyunData;
+                    return _quatetoCache.AppRecodeData.YourokuHyokakijyunData;
                 }
             }
         }
@@ -1909,13 +1909,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.JidoShusekiData == null)
+                if (_quatetoCache.AppRecodeData.JidoShusekiData == null)
                 {
                     return new List<ShusekiboData>();
                 }
                 else
                 {
-                    return BaseLogic.GetShusekiboDataOfCashe(_hanamaruCache.AppRecodeData.JidoShusekiData);
+                    return BaseLogic.GetShusekiboDataOfCashe(_quatetoCache.AppRecodeData.JidoShusekiData);
                 }
             }
 
@@ -1925,13 +1925,13 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                if (_hanamaruCache.AppRecodeData.MonthlyShusekiData == null)
+                if (_quatetoCache.AppRecodeData.MonthlyShusekiData == null)
                 {
                     return new List<MonthlyShusekiData>();
                 }
                 else
                 {
-                    return BaseLogic.GetMonthlyShusekiDataOfCashe(_hanamaruCache.AppRecodeData.MonthlyShusekiData);
+                    return BaseLogic.GetMonthlyShusekiDataOfCashe(_quatetoCache.AppRecodeData.MonthlyShusekiData);
                 }
             }
 

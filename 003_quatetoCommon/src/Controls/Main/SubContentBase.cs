@@ -48,7 +48,7 @@ namespace quateto.Common.Controls.Main
         /// </summary>
         private const int ___MAXLENGTH_TANGEN_NAME = 15;
 
-        private BaseLogic BaseLogic = new BaseLogic(BLCLSID.SERVICE);
+        private BaseLogic BaseLogic = new BaseLogic(BLCLSID.BaseLogic);
 
         protected int _classCd = -1;
         protected int _gakunenCd = -1;
@@ -314,7 +314,7 @@ namespace quateto.Common.Controls.Main
         {
             // The overload without a size uses EXTRA_LARGE and does not set _tempIsReduce, so
             // portrait reports always resize to their print width.
-            SetIsReduceBySize(rpt, PRINT_PAPER_SIZE.EXTRA_LARGE);
+            SetIsReduceBySize(rpt, PRINT_PAPER_SIZE.A3SIZE);
         }
         public void SetIsReduce(SectionReport rpt, PRINT_PAPER_SIZE size)
         {
@@ -339,17 +339,17 @@ namespace quateto.Common.Controls.Main
             var paperH = 16.53f;
             var paperW = 11.69f;
 
-            if (size == PRINT_PAPER_SIZE.STANDERD)
+            if (size == PRINT_PAPER_SIZE.A4SIZE)
             {
                 paperH = 11.69f;
                 paperW = 8.26f;
             }
-            else if (size == PRINT_PAPER_SIZE.LARGE)
+            else if (size == PRINT_PAPER_SIZE.B4SIZE)
             {
                 paperH = 14.33f;
                 paperW = 10.11f;
             }
-            else if (size == PRINT_PAPER_SIZE.EXTRA_LARGE)
+            else if (size == PRINT_PAPER_SIZE.A3SIZE)
             {
                 paperH = 18.49f;
                 paperW = 11.69f;
@@ -461,7 +461,7 @@ namespace quateto.Common.Controls.Main
             {
                 GAKKISEI_TYPE type;
                 // Any GakkiseiCd other than SHUKEI is treated as the semester system.
-                type = setting.GakkiseiCd == (int)GAKKISEI_TYPE.SHUKEI ? GAKKISEI_TYPE.SHUKEI : GAKKISEI_TYPE.SEMESTOR;
+                type = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? GAKKISEI_TYPE.GAKKI_TYPE_3 : GAKKISEI_TYPE.GAKKI_TYPE_2;
 
                 _quatetoCache.LeftNaviInfo.GakkiList =  BaseLogic.GetGakkiDataByGakkisei(type, true);
                 
@@ -669,36 +669,36 @@ namespace quateto.Common.Controls.Main
 
             foreach (int item in list)
             {
-                if (item == (int)LNaviSetting.GAKUNEN)
+                if (item == (int)LEFTNAVI_TYPE.GAKUNEN)
                 {
                     result.Add(GetGakunenName);
                 }
-                else if (item == (int)LNaviSetting.CLASS)
+                else if (item == (int)LEFTNAVI_TYPE.CLASS)
                 {
                     result.Add(GetClassName);
                 }
-                else if (item == (int)LNaviSetting.GAKKI)
+                else if (item == (int)LEFTNAVI_TYPE.GAKKI)
                 {
                     result.Add(GetGakkiName);
                 }
-                else if (item == (int)LNaviSetting.KYOKA)
+                else if (item == (int)LEFTNAVI_TYPE.KYOKA)
                 {
                     result.Add(GetKyokaName);
                 }
-                else if (item == (int)LNaviSetting.JIDO)
+                else if (item == (int)LEFTNAVI_TYPE.JIDO)
                 {
                     result.Add(GetJidoName);
                 }
-                else if (item == (int)LNaviSetting.TANGEN)
+                else if (item == (int)LEFTNAVI_TYPE.TANGEN)
                 {
                     // Unit names are cut to ___MAXLENGTH_TANGEN_NAME characters so the header
                     // stays short.
                     result.Add(GetTangenName.TruncateText(___MAXLENGTH_TANGEN_NAME));
                 }
-                else if (item == (int)LNaviSetting.MONTH)
+                else if (item == (int)LEFTNAVI_TYPE.MONTH)
                 {
                 }
-                else if (item == (int)LNaviSetting.TUUCHI)
+                else if (item == (int)LEFTNAVI_TYPE.TUUCHI)
                 {
                     result.Add(GetKyokaName);
                 }
@@ -716,7 +716,7 @@ namespace quateto.Common.Controls.Main
         }
         protected void RedirectSettingPage(RightNaviBase rightNavi, bool isJido, bool isJyunkyo, bool isTangen)
         {
-            var baseLogic = new BaseLogic(BLCLSID.SERVICE);
+            var baseLogic = new BaseLogic(BLCLSID.BaseLogic);
 
 
             // 各種情報の取得
@@ -1178,7 +1178,7 @@ namespace quateto.Common.Controls.Main
 
                 // Local mode is chosen only when the local base folder exists. Otherwise the
                 // server URL is used.
-                if (GetDownloadType() == DOWNLOAD_TYPE.LOCAL)
+                if (GetDownloadType() == DOWNLOAD_TYPE.LOACAL)
                 {
                     // ローカル
                     if (kyokaCd < 0)
@@ -1257,7 +1257,7 @@ namespace quateto.Common.Controls.Main
                 string downloadPath = Util.GetDownloadBasePathOfLocal();
                 if (Directory.Exists(downloadPath))
                 {
-                    return DOWNLOAD_TYPE.LOCAL;
+                    return DOWNLOAD_TYPE.LOACAL;
                 }
             }
             catch (Exception ex)
@@ -1265,7 +1265,7 @@ namespace quateto.Common.Controls.Main
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
             }
 
-            return DOWNLOAD_TYPE.SERVER;
+            return DOWNLOAD_TYPE.INTERNET;
         }
         #endregion
 

@@ -2002,7 +2002,7 @@ namespace quateto.Common.Controls.Main {
                 // ABC type maps 1/2/3 to C/B/A. The numeric type maps A/B/C (either case) to
                 // 3/2/1. Under ABC, "4" and "5" index past the three-item array; that exception is
                 // caught and null is returned. Any other value is returned as it is.
-                string[] replaceArr = (type == DISP_KIGO_TYPE.ABC) ? new string[] { "C", "B", "A" } : new string[] { "1", "2", "3", "4", "5" };
+                string[] replaceArr = (type == DISP_KIGO_TYPE.ALPHABET_ABC) ? new string[] { "C", "B", "A" } : new string[] { "1", "2", "3", "4", "5" };
 
                 switch (value) {
                     case "5":

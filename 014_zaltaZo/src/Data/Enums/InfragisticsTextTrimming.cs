@@ -18,6 +18,12 @@ namespace zaltaZo.Data.Enums
 		EllipsisCharacterWithLineLimit,
 		EllipsisPathWithLineLimit,
 		EllipsisWordWithLineLimit,
-		WordWithLineLimit
+		WordWithLineLimit,
+		HyphenationCharacter,
+		HyphenationCharacterNoEllipsis,
+		HyphenationWord,
+		HyphenationWordNoEllipsis,
+		Path,
+		WordWrapping
 	}
 }

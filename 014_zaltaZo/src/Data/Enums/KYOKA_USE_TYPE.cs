@@ -14,6 +14,8 @@ namespace zaltaZo.Data.Enums
 		GT,
 		ALL = 9,
 		ALL_SUBJECT,
-		TANGEN_HYOKA
+		TANGEN_HYOKA,
+		mendanbikou,
+		syugyouHantei
 	}
 }

@@ -1,7 +1,7 @@
 namespace zaltaZo.Data.Enums
 {
 	/// <summary>
-	/// Values run 1 to 8 in listed order; 0 is unused.
+	/// Values run 1 to 9 in listed order; 0 is unused.
 	/// </summary>
 	public enum LEFTNAVI_TYPE
 	{
@@ -12,6 +12,7 @@ namespace zaltaZo.Data.Enums
 		JIDO,
 		CHKJIDO,
 		TANGEN,
-		MONTH
+		MONTH,
+		TUUCHI
 	}
 }

@@ -10,6 +10,7 @@ namespace zaltaZo.Data.Enums
 		LeftClass,
 		LeftGakki,
 		LeftJido,
-		LeftTangen
+		LeftTangen,
+		RightNavi
 	}
 }

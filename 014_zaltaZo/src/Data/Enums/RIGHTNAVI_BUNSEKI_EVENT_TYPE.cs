@@ -6,6 +6,9 @@ namespace zaltaZo.Data.Enums
 	public enum RIGHTNAVI_BUNSEKI_EVENT_TYPE
 	{
 		INPUT_TYPE,
-		SAVE = 1
+		SAVE = 1,
+		DISP_KYOUKAN1_KANA,
+		DISP_KYOUKAN2_KANA,
+		DISP_KYOUKAN3_KANA
 	}
 }

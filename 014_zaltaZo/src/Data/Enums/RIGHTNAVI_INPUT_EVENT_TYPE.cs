@@ -23,6 +23,11 @@ namespace zaltaZo.Data.Enums
 		SETTEI_KANITAI,
 		PRINT,
 		EXCEL,
-		NUMBER_INPUT
+		NUMBER_INPUT,
+		CHOKUSETU,
+		HAKKEN,
+		TOKUBETU,
+		TOKUSYUU1,
+		TOKUSYUU2
 	}
 }

@@ -3,7 +3,7 @@ namespace zaltaZo.Data.Enums
 	public enum RIGHTNAVI_OUTPUT_EVENT_TYPE
 	{
 		/// <summary>
-		/// Values run 1 to 16 in listed order. The same names carry other values in
+		/// Values run 1 to 18 in listed order. The same names carry other values in
 		/// RIGHTNAVI_COMMON_EVENT_TYPE.
 		/// </summary>
 		OUTPUT_TYPE = 1,
@@ -21,6 +21,8 @@ namespace zaltaZo.Data.Enums
 		DISP_GAKKI_ONE,
 		DISP_GAKKI_TWO,
 		DISP_GAKKI_THREE,
-		DISP_GAKKI_NENKAN
+		DISP_GAKKI_NENKAN,
+		PREVIEW,
+		PRINT
 	}
 }

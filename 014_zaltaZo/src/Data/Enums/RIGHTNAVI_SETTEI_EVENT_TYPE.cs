@@ -13,6 +13,7 @@ namespace zaltaZo.Data.Enums
 		INIT = 5,
 		COPY_ALL = 6,
 		COPY_KANTEN = 7,
-		COPY_CURRENT_KYOKA = 8
+		COPY_CURRENT_KYOKA = 8,
+		LEFTNAVI_CHANGED
 	}
 }

@@ -6,6 +6,14 @@ namespace zaltaZo.Data.Enums
 		/// INPUT_TYPE is 0 and SAVE is 1.
 		/// </summary>
 		INPUT_TYPE,
-		SAVE = 1
+		SAVE = 1,
+		BUNSEKI,
+		DISP,
+		GRAPH,
+		HYOTEI,
+		KANITAI,
+		NAKAMA,
+		SANKO,
+		YOUROKU
 	}
 }

@@ -12,6 +12,10 @@ namespace zaltaZo.Data.Enums
 		SELECT_JIKANWARI,
 		SOFT_KEYBORD,
 		SETTEI_KANITAI,
-		HITOKOTO_MEMO
+		HITOKOTO_MEMO,
+		DISP,
+		GRAPH,
+		HYOKA,
+		HYOTEI
 	}
 }

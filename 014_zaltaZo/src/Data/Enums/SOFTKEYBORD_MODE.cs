@@ -3,7 +3,7 @@ namespace zaltaZo.Data.Enums
 	public enum SOFTKEYBORD_MODE
 	{
 		/// <summary>
-		/// Values run 1 to 7 in listed order.
+		/// Values run 1 to 8 in listed order.
 		/// </summary>
 		NORMAL = 1,
 		ALPHABET,
@@ -11,6 +11,7 @@ namespace zaltaZo.Data.Enums
 		SCORE,
 		SCORE_TANGEN,
 		MARUBATU_TANGEN,
-		SYUSSEKI
+		SYUSSEKI,
+		SYUSSEKIBO
 	}
 }

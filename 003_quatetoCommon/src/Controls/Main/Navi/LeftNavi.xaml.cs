@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using quateto.Common.Common.Utils;
 using quateto.Common.Logics;
 using quateto.Common.Misc;
 using zaltaZo.Data.Models;
@@ -65,7 +64,7 @@ namespace quateto.Common.Controls.Main.Navi
 
 
         // 学期制の分類
-        private Int32 _gakkiSeiCd = (int)GAKKISEI_TYPE.ZENKI;
+        private Int32 _gakkiSeiCd = (int)GAKKISEI_TYPE.GAKKI_TYPE_3;
 
         // 検証中であるデータ状態
         private bool _IsValidateBusy;
@@ -204,13 +203,13 @@ namespace quateto.Common.Controls.Main.Navi
             Int32 loginUserId = this._quatetoCache.LoginInfo.TEACHER_CD.Value;
 
             // 処理対象の学制を取得
-            this.GakkiSeiType = this._quatetoCache.AppConfigInfo.GAKKISEI_CD == (int)GAKKISEI_TYPE.ZENKI ? GAKKISEI_TYPE.ZENKI :
-                                (this._quatetoCache.AppConfigInfo.GAKKISEI_CD == (int)GAKKISEI_TYPE.TYUUKI ? GAKKISEI_TYPE.TYUUKI : GAKKISEI_TYPE.INITIAL);
+            this.GakkiSeiType = this._quatetoCache.AppConfigInfo.GAKKISEI_CD == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? GAKKISEI_TYPE.GAKKI_TYPE_3 :
+                                (this._quatetoCache.AppConfigInfo.GAKKISEI_CD == (int)GAKKISEI_TYPE.GAKKI_TYPE_2 ? GAKKISEI_TYPE.GAKKI_TYPE_2 : GAKKISEI_TYPE.NO_SETTING);
             this._gakkiSeiCd = (int)this.GakkiSeiType;
 
             // 教科の使用方法
             IsGakkiNenkan = false; // 「通年」学期を非表示に戻す
-            KyokaUseType = KYOKA_USE_TYPE.ippanKyoka;
+            KyokaUseType = KYOKA_USE_TYPE.DEFAULT;
 
             // 共通で使用するデータをセット
             this._SetCacheCommonData();
@@ -292,7 +291,7 @@ namespace quateto.Common.Controls.Main.Navi
             this._IsRefresh = true;
 
             // 教科の使用方法を初期状態に戻す
-            this.KyokaUseType = KYOKA_USE_TYPE.ippanKyoka;
+            this.KyokaUseType = KYOKA_USE_TYPE.DEFAULT;
 
             // 学年リストボックスを非表示にする
             this.grdGakunen.Visibility = Visibility.Collapsed;
@@ -828,7 +827,7 @@ namespace quateto.Common.Controls.Main.Navi
 
                 // The sub screen's edit flag is updated before validation so that the check can
                 // tell which navigation list triggered it.
-                UpdateEditFlagSubControl(NaviType.classList);
+                UpdateEditFlagSubControl(NaviType.LeftClass);
 
                 // 子画面の変更検証の実行
                 this.ValidateSubControl();
@@ -889,7 +888,7 @@ namespace quateto.Common.Controls.Main.Navi
 
                 // A placeholder term is appended only for the INITIAL term system. For the other
                 // systems the list is exactly what the master query returns.
-                if(GakkiSeiType == GAKKISEI_TYPE.INITIAL)
+                if(GakkiSeiType == GAKKISEI_TYPE.NO_SETTING)
                 {
                     // 学期マスターが取得できない状態にある場合は代替データを格納する
                     this._gakkiData.Add(new GakkiData() { GAKKI_CD = -1, GAKKI_NAME = ___NO_ASSIGN_TEXT });
@@ -1230,7 +1229,7 @@ namespace quateto.Common.Controls.Main.Navi
                             if (null != lbI)
                             {
                                 //一般教科として使用しない教科は選択不可にする
-                                if (this.KyokaUseType == KYOKA_USE_TYPE.ippanKyoka && this._kyokaData[kyokaAllCount].IsDefault != (int)CHECK_MODE)
+                                if (this.KyokaUseType == KYOKA_USE_TYPE.DEFAULT && this._kyokaData[kyokaAllCount].IsDefault != (int)CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1241,7 +1240,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //単元評価の対象でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.tangenHyoka && this._kyokaData[kyokaAllCount].IS_TASSEI != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.TANGEN_HYOKA && this._kyokaData[kyokaAllCount].IS_TASSEI != (int)CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1252,7 +1251,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //主要教科でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.syuyouKyoka && this._kyokaData[kyokaAllCount].IS_MAIN != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.MAIN_SUBJECT && this._kyokaData[kyokaAllCount].IS_MAIN != (int)CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1386,7 +1385,7 @@ namespace quateto.Common.Controls.Main.Navi
                             if (null != lbI)
                             {
                                 //一般教科として使用しない教科は選択不可にする
-                                if (this.KyokaUseType == KYOKA_USE_TYPE.ippanKyoka && this._kyokaDataToKobetuPrint[kyokaAllCount].IsDefault != (int)CHECK_MODE)
+                                if (this.KyokaUseType == KYOKA_USE_TYPE.DEFAULT && this._kyokaDataToKobetuPrint[kyokaAllCount].IsDefault != (int)CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1397,7 +1396,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //単元評価の対象でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.tangenHyoka && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_TASSEI != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.TANGEN_HYOKA && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_TASSEI != (int)CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1408,7 +1407,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //主要教科でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.syuyouKyoka && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_MAIN != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.MAIN_SUBJECT && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_MAIN != (int)CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1550,7 +1549,7 @@ namespace quateto.Common.Controls.Main.Navi
 
                             // 教科の変更をサブ画面に通知する
                             int eventValue = 4;
-                            this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.KyokaListSelectionChanged, eventValue);
+                            this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE, eventValue);
                         }
                         catch (Exception ex)
                         {
@@ -1645,7 +1644,7 @@ namespace quateto.Common.Controls.Main.Navi
                 }
                 this._IsValidateBusy = true;
                 // The edit flag is updated before validation, as in the class handler.
-                UpdateEditFlagSubControl(NaviType.jidoKeisanList);
+                UpdateEditFlagSubControl(NaviType.LeftJido);
                 // 子画面の変更検証の実行
                 this.ValidateSubControl();
 
@@ -1765,7 +1764,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     // 集計キャッシュ
                     this.SetCacheOfChkJido();
-                    this.SetSelectedValueToCache(LEFTNAVI_TYPE.CHK_JIDO);
+                    this.SetSelectedValueToCache(LEFTNAVI_TYPE.CHKJIDO);
                 }
             }
             finally
@@ -1998,12 +1997,12 @@ namespace quateto.Common.Controls.Main.Navi
                         // The all-year term is expected at index 3 for the ZENKI system and at
                         // index 2 for TYUUKI. Under INITIAL, gakkiIndex stays -1,
                         // ContainerFromIndex returns null, and visibility is left unchanged.
-                        if (this.GakkiSeiType == GAKKISEI_TYPE.ZENKI)
+                        if (this.GakkiSeiType == GAKKISEI_TYPE.GAKKI_TYPE_3)
                         {
                             // 通年学期のインデックス
                             gakkiIndex = 3;
                         }
-                        else if (this.GakkiSeiType == GAKKISEI_TYPE.TYUUKI)
+                        else if (this.GakkiSeiType == GAKKISEI_TYPE.GAKKI_TYPE_2)
                         {
                             // 通年学期のインデックス
                             gakkiIndex = 2;
@@ -2067,7 +2066,7 @@ namespace quateto.Common.Controls.Main.Navi
                     eventValue = 1;
                     // The event values sent to the sub screen are 1 grade, 2 class, 3 term, 4
                     // subject, 5 calculation, 6 check list, 7 unit and 8 month.
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.GakunenListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.CLASS:
                     // 年組だと教科・自動計算・集計のキャッシュを更新してから通知する
@@ -2080,7 +2079,7 @@ namespace quateto.Common.Controls.Main.Navi
                     // 選択イベントを抑止していない場合
                     if (!this._IsNoSelectEvent)
                     {
-                        this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.ClassListSelectionChanged, eventValue);
+                        this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.CLASS_CHANGE, eventValue);
                     }
                     break;
                 case LEFTNAVI_TYPE.GAKKI:
@@ -2091,27 +2090,27 @@ namespace quateto.Common.Controls.Main.Navi
                     {
                         this.InitTangenListBox();
                     }
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.GakkiListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.KYOKA:
                     eventValue = 4;
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.KyokaListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.TANGEN:
                     eventValue = 7;
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.TangenListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.JIDO:
                     eventValue = 5;
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.JidoListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.JIDO_CHANGE, eventValue);
                     break;
-                case LEFTNAVI_TYPE.CHK_JIDO:
+                case LEFTNAVI_TYPE.CHKJIDO:
                     eventValue = 6;
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.ChkJidoListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.CHKJIDO_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.MONTH:
                     eventValue = 8;
-                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.MonthListSelectionChanged, eventValue);
+                    this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.MONTH_CHANGE, eventValue);
                     break;
             }
         }

@@ -37,7 +37,7 @@ namespace quateto.Common.Controls.Main.Navi
         /// Used for the data lock list and for reading jido and tangen data out of the cache in the
         /// checks that run before the tangen hyoka page opens.
         /// </summary>
-        private BaseLogic baseLogic = new BaseLogic(BLCLSID.QUATETO_BASE);
+        private BaseLogic baseLogic = new BaseLogic(BLCLSID.BaseLogic);
 
         public int subPageCode { get; set; }
 
@@ -116,7 +116,7 @@ namespace quateto.Common.Controls.Main.Navi
             // them send 0 as the value; only the option handlers send a real value.
             if (RightNaviCommonButtonClick != null)
             {
-                this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_BUNNREY_ADD_NEW_ROW, 0);
+                this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CUSTOM_BUNREI_GRID_ADD_NEW, 0);
             }
         }
 
@@ -131,7 +131,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKI_INPUT_OPEN, 0);
+                this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKI_INPUT, 0);
             }
         }
 
@@ -142,7 +142,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_ADD_INPUT_SIGN, 0);
+                this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_INPUT_SYMBOL, 0);
             }
         }
 
@@ -153,7 +153,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKIBO_DATA_INPUT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKIBO_INPUT, 0);
             }
         }
 
@@ -164,7 +164,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BUNREI_ICCATU_SAVE, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SAVE, 0);
             }
         }
 
@@ -172,7 +172,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.LABEL_PRINT_ADD, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.ADD, 0);
             }
 
             // After LABEL_PRINT_ADD, the full return sequence runs with the same sender and
@@ -188,7 +188,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.REPORT_PRINT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PRINT, 0);
             }
         }
 
@@ -202,7 +202,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SOFTKEYBORD, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD, 0);
             }
         }
 
@@ -217,7 +217,7 @@ namespace quateto.Common.Controls.Main.Navi
             //文例⇔印字ページクリック
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BUNREI_READ, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI, 0);
             }
         }
 
@@ -231,7 +231,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BUNREI_READ_CUSTOM_BUNRETU, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI, 0);
             }
         }
 
@@ -245,7 +245,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BUNREI_TOROKU_ALL, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD, 0);
             }
         }
         /// <summary>
@@ -258,7 +258,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BUNREI_TOROKU_SELECT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_SELECT, 0);
             }
         }
 
@@ -269,7 +269,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SIDO_ITIRAN_OUTPUT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.YOUROKU_OUTPUT, 0);
             }
         }
 
@@ -280,7 +280,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SIDO_ITIRAN_PAGE, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.YOUROKU_INPUT, 0);
             }
         }
 
@@ -291,7 +291,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_OUTPUT_TO_EXCEL, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL, 0);
             }
         }
 
@@ -302,7 +302,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_OUTPUT_FOR_KOUMU_RENKEI, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI, 0);
             }
         }
 
@@ -313,7 +313,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_OUTPUT_FOR_C4TH, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.C4TH, 0);
             }
         }
 
@@ -324,7 +324,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.ABOUT_HOW_TO_USE, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TO_HELP, 0);
             }
         }
 
@@ -337,7 +337,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 // PAGE_RETURN is raised before validation, so listeners receive it whatever the
                 // outcome.
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PAGE_RETURN, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RETURN, 0);
             }
             if (OnValidateUpdate != null)
             {
@@ -348,7 +348,7 @@ namespace quateto.Common.Controls.Main.Navi
             // OnValidateUpdate listener, the value last stored in the cache decides.
             if (_quatetoCache.IsValidate && RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PageUpdate, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SAVE, 0);
             }
 
         }
@@ -360,7 +360,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.WINDOW_CLOSE, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.EXIT, 0);
             }
         }
 
@@ -371,7 +371,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_REPLACE_FROM_EMPTY, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY, 0);
             }
         }
 
@@ -382,7 +382,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_REPLACE_TO_EMPTY, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY, 0);
             }
         }
 
@@ -393,7 +393,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_REPLACE_TEXT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT, 0);
             }
         }
 
@@ -404,7 +404,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_COPY, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA, 0);
             }
         }
 
@@ -415,7 +415,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_TO_CLIPBOARD, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD, 0);
             }
         }
 
@@ -426,7 +426,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PARTNA_DATA, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA, 0);
             }
         }
 
@@ -437,7 +437,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CRIPBORD_FORMAT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RELOAD_DATA, 0);
             }
         }
 
@@ -448,7 +448,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CRIPBOAD_INPUT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA, 0);
             }
         }
 
@@ -459,7 +459,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DATA_CLEAR, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA, 0);
             }
         }
 
@@ -470,7 +470,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_ADD_NEW_ROW, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW, 0);
             }
         }
 
@@ -481,7 +481,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_MOVE_UP_ROW, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP, 0);
             }
         }
 
@@ -492,7 +492,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_MOVE_DOWN_ROW, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN, 0);
             }
         }
 
@@ -503,7 +503,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_DELETE_ROW, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE, 0);
             }
         }
 
@@ -514,7 +514,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.INITIALIZE_VALUE, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE, 0);
             }
         }
 
@@ -540,7 +540,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_AUTO_TANGEN_PREVENTRY, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.ADD_PREV_TANGEN, 0);
                 }
             }
             else
@@ -560,7 +560,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_OUT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_EXPORT, 0);
             }
         }
 
@@ -571,7 +571,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_IN, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_IMPORT, 0);
             }
         }
 
@@ -582,7 +582,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PRINT_SHUUKEIHYOU, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CREATE_PRINT, 0);
             }
         }
 
@@ -605,7 +605,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispJidoKanriCdChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_JIDO_KANRI_CD, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_JIDO_KANRI_CD, (int)value);
                 }
             }
         }
@@ -629,7 +629,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     CURSOR_MOVE value = new CURSOR_MOVE();
                     this.OnMoveCursorChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.MOVE_CURSOR, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CURSOR_MOVE, (int)value);
                 }
             }
         }
@@ -653,7 +653,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 KANTEN_ORDER value = new KANTEN_ORDER();
                 this.OnOrderByChecked(ref value);
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.ORDER_BY, (int)value);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.KANTEN_ORDER, (int)value);
             }
         }
 
@@ -705,7 +705,7 @@ namespace quateto.Common.Controls.Main.Navi
                             // OnInputTypeChecked empty.
                             int value = 0;
                             this.OnInputTypeChecked(ref value);
-                            RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CHANGE_INPUT_TYPE, value);
+                            RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE, value);
                         }
                     }
                 }
@@ -749,7 +749,7 @@ namespace quateto.Common.Controls.Main.Navi
                         {
                             int value = 0;
                             this.OnInputTypeChecked(ref value);
-                            RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CHANGE_INPUT_TYPE, value);
+                            RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE, value);
                         }
                     }
                 }
@@ -784,7 +784,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     KANTEN_BUNKATU value = new KANTEN_BUNKATU();
                     this.OnGengoChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_GENGO, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.GENGO_TYPE, (int)value);
                 }
             }
         }
@@ -840,7 +840,7 @@ namespace quateto.Common.Controls.Main.Navi
                         {
                             int value = 0;
                             this.OnOutTypeChecked(ref value);
-                            RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CHANGE_OUTPUT_TYPE, value);
+                            RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.OUTPUT_TYPE, value);
                         }
                     }
                 }
@@ -870,7 +870,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     DISP_ORDER value = new DISP_ORDER();
                     this.OnDispOrderByChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_ORDER, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.ORDERBY, (int)value);
                 }
             }
         }
@@ -894,7 +894,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     DISP_KYOKA value = new DISP_KYOKA();
                     this.OnDispKyokaChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_KYOKA, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KYOKA, (int)value);
                 }
             }
         }
@@ -918,7 +918,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     DISP_MODE value = new DISP_MODE();
                     this.OnDispModeChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_MODE, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE, (int)value);
                 }
             }
         }
@@ -943,7 +943,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispKantenGokeiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_KANTEN_GOUKEI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_GOKEI, (int)value);
                 }
             }
         }
@@ -968,7 +968,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispShukeiHanteiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_SHUKEI_HANTEI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_HANTEI, (int)value);
                 }
             }
         }
@@ -993,7 +993,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispShukeiToutatudoChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_SHUKEI_TOTATUDO, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_TOUTATUDO, (int)value);
                 }
             }
         }
@@ -1018,7 +1018,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispItiranGoukeiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_ITIRAN_GOUKEI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_GOUKEI, (int)value);
                 }
             }
         }
@@ -1043,7 +1043,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispItiranKanitaiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_ITIRAN_KANITAI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_KANITAI, (int)value);
                 }
             }
         }
@@ -1068,7 +1068,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispGakki_OneChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_GAKKI_ONE, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_ONE, (int)value);
                 }
             }
         }
@@ -1094,7 +1094,7 @@ namespace quateto.Common.Controls.Main.Navi
 
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispGakki_TwoChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_GAKKI_TWO, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_TWO, (int)value);
                 }
             }
         }
@@ -1119,7 +1119,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispGakki_ThreeChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_GAKKI_THREE, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_THREE, (int)value);
                 }
             }
         }
@@ -1144,7 +1144,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispGakki_NenkanChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_GAKKI_NENKAN, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_NENKAN, (int)value);
                 }
             }
         }
@@ -1169,7 +1169,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispKanitaiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_KANITAI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANITAI, (int)value);
                 }
             }
         }
@@ -1194,7 +1194,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispClassAvgChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_CLASS_AVG, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN, (int)value);
                 }
             }
         }
@@ -1219,7 +1219,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     KANTEN_BUNKATU value = new KANTEN_BUNKATU();
                     this.OnDispThinkChecked(ref value);
-                    this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_THINK, (int)value);
+                    this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_THINK_BUNKATU, (int)value);
                 }
             }
         }
@@ -1239,7 +1239,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     KANTEN_BUNKATU value = new KANTEN_BUNKATU();
                     this.OnDispGengoChecked(ref value);
-                    this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_GENGO, (int)value);
+                    this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_LANG_BUNKATU, (int)value);
                 }
             }
         }
@@ -1269,7 +1269,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispHanteiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_HANTEI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HANTEI, (int)value);
                 }
             }
         }
@@ -1293,7 +1293,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnDispHyoteiChecked(ref value);
-                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_DISP_HYOTEI, (int)value);
+                    RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HYOTEI, (int)value);
                 }
             }
         }
@@ -1318,7 +1318,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     BOOL_YES_NO value = new BOOL_YES_NO();
                     this.OnAutoCalcChecked(ref value);
-                    this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.RIGHT_NAVI_AUTO_CALC, (int)value);
+                    this.RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.AUTO_CALC, (int)value);
                 }
             }
         }
@@ -1352,12 +1352,12 @@ namespace quateto.Common.Controls.Main.Navi
             // raised from here; on success the settings page opens instead. IsValidate is not read
             // in this handler: the page opens whenever the checks pass, whatever OnValidateUpdate
             // reported.
-            RIGHTNAVI_COMMON_EVENT_TYPE tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKAPAGE_OPEN;
+            RIGHTNAVI_COMMON_EVENT_TYPE tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_SUCCESS;
             if (IsValidateTangenHyokaTransitions(ref tangenHyokaErrType))
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_AUTO_TANGEN_HYOKA, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.HYOKA_TANGEN, 0);
                 }
             }
             else
@@ -1382,7 +1382,7 @@ namespace quateto.Common.Controls.Main.Navi
             // without running validation first.
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_SYUKUJITU, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.JIKANWARI, 0);
             }
         }
 
@@ -1396,7 +1396,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_GYO_JI_YOTE, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.GYOJI_YOTEI, 0);
             }
         }
 
@@ -1410,7 +1410,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_DATA_LOCK, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.DATALOCK, 0);
             }
         }
 
@@ -1424,7 +1424,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_GAKKO, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.GAKKO, 0);
             }
         }
 
@@ -1438,7 +1438,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_JYUSYO, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.JYUNKYO, 0);
             }
         }
 
@@ -1452,7 +1452,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_TEACHER, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.TEACHER, 0);
             }
         }
 
@@ -1466,7 +1466,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_CLASS, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.CLASS, 0);
             }
         }
 
@@ -1480,7 +1480,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_JIDOU, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.JIDO, 0);
             }
         }
 
@@ -1494,7 +1494,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.GAKKI_RADER, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.RADAR, 0);
             }
         }
 
@@ -1508,7 +1508,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_SINDANBUN_TANGEN, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.SINDAN_TANGEN, 0);
             }
         }
 
@@ -1522,7 +1522,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_SINDANBUN_KANTEN, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.SINDAN_KANTEN, 0);
             }
         }
 
@@ -1545,7 +1545,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_KANITAI, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.KANITAI, 0);
                 }
             }
         }
@@ -1560,7 +1560,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (SetteiPageButtonClick != null)
             {
-                SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_KANITAI, 0);
+                SetteiPageButtonClick(SETTEI_PAGE_CD.KANITAI, 0);
             }
         }
 
@@ -1581,7 +1581,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_HYOKAKIJUN, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.HYOKA_KIJYUN, 0);
                 }
             }
         }
@@ -1603,7 +1603,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.GAKKI_TOUKEN, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.OMOMI, 0);
                 }
             }
         }
@@ -1624,7 +1624,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.GAKKI_SHUANN_KYOKA, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.SYUAN_KYOKA, 0);
                 }
             }
         }
@@ -1648,7 +1648,7 @@ namespace quateto.Common.Controls.Main.Navi
                 {
                     // PAGE_KOMOKU is the default. A derived class can replace it through
                     // OnSetteiKomokuByChecked before the event is raised.
-                    SETTEI_PAGE_CD value = SETTEI_PAGE_CD.PAGE_KOMOKU;
+                    SETTEI_PAGE_CD value = SETTEI_PAGE_CD.KODO_TYPE;
                     this.OnSetteiKomokuByChecked(ref value);
                     SetteiPageButtonClick(value, 0);
                 }
@@ -1668,7 +1668,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SETTEI_PAGE_CD value = SETTEI_PAGE_CD.PAGE_AUTO_HYOTEI;
+                    SETTEI_PAGE_CD value = SETTEI_PAGE_CD.GAKUSYU_HYOTEI;
                     SetteiPageButtonClick(value, 0);
                 }
             }
@@ -1687,7 +1687,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SETTEI_PAGE_CD value = SETTEI_PAGE_CD.PageAutoSidoYourokuHyoka;
+                    SETTEI_PAGE_CD value = SETTEI_PAGE_CD.YOUROKU_HYOUKA;
                     SetteiPageButtonClick(value, 0);
                 }
             }
@@ -1712,7 +1712,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_BUNREI_TOUROKU, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.CREATE_CUSTOM_BUNREI, 0);
                 }
             }
         }
@@ -1749,7 +1749,7 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 if (SetteiPageButtonClick != null)
                 {
-                    SetteiPageButtonClick(SETTEI_PAGE_CD.PAGE_SYUSSEKIBO_SIGN, 0);
+                    SetteiPageButtonClick(SETTEI_PAGE_CD.INPUT_SYUSSEKIBO, 0);
                 }
             }
         }
@@ -1842,7 +1842,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BTN_WRITE_TANGEN_HYOKA, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_SAVE, 0);
             }
         }
 
@@ -1853,7 +1853,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.BTN_CLEAR_TANGEN_HYOKA, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_CLEAR, 0);
             }
         }
 
@@ -1864,7 +1864,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CHANGE_MODE_EDIT, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_EDITMODE, 0);
             }
         }
 
@@ -1875,7 +1875,7 @@ namespace quateto.Common.Controls.Main.Navi
         {
             if (RightNaviCommonButtonClick != null)
             {
-                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.CHANGE_MODE_PREVIEW, 0);
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_PREVIEWMODE, 0);
             }
         }
 
@@ -1954,7 +1954,7 @@ namespace quateto.Common.Controls.Main.Navi
             if (isEmptyOrDelLockData)
             {
                 //データロック中
-                tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKAPAGE_DATALOCK_ERROR;
+                tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_LOCK_ERROR;
             }
             else
             {
@@ -2084,7 +2084,7 @@ namespace quateto.Common.Controls.Main.Navi
             if (jido.Count == 0)
             {
                 //データなし
-                tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKAPAGE_NOT_ENTRY_JIDO;
+                tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_JIDO_ERROR;
             }
             else
             {
@@ -2123,7 +2123,7 @@ namespace quateto.Common.Controls.Main.Navi
             if (!tangenList.Any())
             {
                 //データなし
-                tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKAPAGE_NOT_ENTRY_TANGEN;
+                tangenHyokaErrType = RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_TEST_ERROR;
             }
             else
             {

@@ -16,7 +16,7 @@ namespace quateto.Common.Controls.Main.Other
 {
     public partial class TuutiBunrei : SubTuutiBunreiBase
     {
-        private CommonTuutiBunreiLogic TuutiBunreiLogic = new CommonTuutiBunreiLogic(BLCLSID.BLCLS0014);
+        private CommonTuutiBunreiLogic TuutiBunreiLogic = new CommonTuutiBunreiLogic(BLCLSID.CommonTuutiBunreiLogic);
         List<TuutiBunreiData> _tuutiBunreiData = null;  //文例情報
         List<TuutiBunreiData> _bunreiKeyLiet = null; //文例項目リスト
         

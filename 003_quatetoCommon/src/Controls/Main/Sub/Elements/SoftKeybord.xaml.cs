@@ -130,7 +130,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
             InitializeComponent();
             // The control starts in DEFAULT_SCORE until ChangeSoftKeybordMode is called. No panel
             // is switched here.
-            SoftKeybordMode = SOFTKEYBORD_MODE.DEFAULT_SCORE;
+            SoftKeybordMode = SOFTKEYBORD_MODE.SCORE;
         }
 
         /// <summary>
@@ -143,31 +143,31 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
             // This starts at NOT_USE. Only the modes listed in the switch below change it when the
             // cached input mode is not used.
-            SOFTKEYBORD_INPUT_MODE? inputMode = SOFTKEYBORD_INPUT_MODE.NOT_USE;
+            SOFTKEYBORD_INPUT_MODE? inputMode = SOFTKEYBORD_INPUT_MODE.INIT;
 
             // キー盤の入力モードが不明、または配点、ランクor観点別出欠簿単位では直前の入力モードを使用しない。
-            if ( this._quatetoCache.AppConfigInfo.SoftKeybordInputMode == SOFTKEYBORD_INPUT_MODE.NOT_USE
-                 || this.SoftKeybordMode == SOFTKEYBORD_MODE.DEFAULT_SCORE
-                 || this.SoftKeybordMode == SOFTKEYBORD_MODE.BUNDLE_SYUSSEKI )
+            if ( this._quatetoCache.AppConfigInfo.SoftKeybordInputMode == SOFTKEYBORD_INPUT_MODE.INIT
+                 || this.SoftKeybordMode == SOFTKEYBORD_MODE.SCORE
+                 || this.SoftKeybordMode == SOFTKEYBORD_MODE.SYUSSEKI )
             {
                 switch ( this.SoftKeybordMode )
                 {
-                    case SOFTKEYBORD_MODE.DEFAULT_SCORE:
-                    case SOFTKEYBORD_MODE.BUNDLE_SYUSSEKI:
+                    case SOFTKEYBORD_MODE.SCORE:
+                    case SOFTKEYBORD_MODE.SYUSSEKI:
                         {
                             // 配点で固定とする。
-                            inputMode = SOFTKEYBORD_INPUT_MODE.DEFAULT;
+                            inputMode = SOFTKEYBORD_INPUT_MODE.NONE;
                             break;
                         }
 
                     case SOFTKEYBORD_MODE.SYUSSEKIBO:
-                    case SOFTKEYBORD_MODE.RANK:
-                    case SOFTKEYBORD_MODE.RANK_TYPE_MARUBATSU:
-                    case SOFTKEYBORD_MODE.ONLY_MARUBATSU:
-                    case SOFTKEYBORD_MODE.ONLY_MARUBATSU_PAY:
+                    case SOFTKEYBORD_MODE.ALPHABET:
+                    case SOFTKEYBORD_MODE.MARUBATU:
+                    case SOFTKEYBORD_MODE.MARUBATU_TANGEN:
+                    case SOFTKEYBORD_MODE.SCORE_TANGEN:
                         {
                             // 観点から入力モードで固定とする。
-                            inputMode = SOFTKEYBORD_INPUT_MODE.RANK_TRANSFORM_DEFAULT;
+                            inputMode = SOFTKEYBORD_INPUT_MODE.SIMPLE_INPUT;
                             break;
                         }
                 }
@@ -183,11 +183,11 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
             switch ( inputMode.Value )
             {
-                case SOFTKEYBORD_INPUT_MODE.DEFAULT:
+                case SOFTKEYBORD_INPUT_MODE.NONE:
                     {
                         // BUNDLE_SYUSSEKI shows only the attendance panel, which hides the
                         // calculator and the common buttons.
-                        if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.BUNDLE_SYUSSEKI )
+                        if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.SYUSSEKI )
                         {
                             this.grdUseABC.Visibility = Visibility.Collapsed;
                             this.grdUseNumber.Visibility = Visibility.Collapsed;
@@ -213,7 +213,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
                 // RANK is the calculator input mode. Only the ABC and preset panels are hidden
                 // here; the calculator's own visibility is not changed.
-                case SOFTKEYBORD_INPUT_MODE.RANK:
+                case SOFTKEYBORD_INPUT_MODE.CALCULATOR:
                     {
                         // 点数系は無条件で消す
                         this.grdUseABC.Visibility = Visibility.Collapsed;
@@ -221,8 +221,8 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
                         // The fill buttons are shown under the calculator only for the two
                         // marubatsu grading modes.
-                        if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.RANK_TYPE_MARUBATSU
-                           || this.SoftKeybordMode == SOFTKEYBORD_MODE.ONLY_MARUBATSU )
+                        if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.MARUBATU
+                           || this.SoftKeybordMode == SOFTKEYBORD_MODE.MARUBATU_TANGEN )
                         {
                             // 〇に空白等を入力
                             this.grdMarubatsuFill.Visibility = Visibility.Visible;
@@ -235,11 +235,11 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                         break;
                     }
 
-                case SOFTKEYBORD_INPUT_MODE.RANK_TRANSFORM_DEFAULT:
+                case SOFTKEYBORD_INPUT_MODE.SIMPLE_INPUT:
                     {
                         switch ( this.SoftKeybordMode )
                         {
-                            case SOFTKEYBORD_MODE.RANK:
+                            case SOFTKEYBORD_MODE.ALPHABET:
                                 {
                                     this.grdUseCalculator.Visibility = Visibility.Collapsed;
                                     this.grdUseABC.Visibility = Visibility.Visible;
@@ -259,15 +259,15 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
                                     break;
                                 }
-                            case SOFTKEYBORD_MODE.RANK_TYPE_MARUBATSU:
-                            case SOFTKEYBORD_MODE.ONLY_MARUBATSU:
+                            case SOFTKEYBORD_MODE.MARUBATU:
+                            case SOFTKEYBORD_MODE.MARUBATU_TANGEN:
                                 {
                                     this.grdUseCalculator.Visibility = Visibility.Collapsed;
                                     this.grdUseABC.Visibility = Visibility.Visible;
                                     this.grdUseNumber.Visibility = Visibility.Collapsed;
 
                                     // In marubatsu modes, the A to E keys stand for marks. The
-                                    // mapping to SoftKeyInputKind is in _alphabetClick.
+                                    // mapping to MARUBATU_TYPE is in _alphabetClick.
                                     this.ButtonTypeA.Content = "○";
                                     this.ButtonTypeA.Foreground = new SolidColorBrush( Colors.Red );
                                     this.ButtonTypeB.Content = "△";
@@ -301,7 +301,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
             // This only switches the name area to the unit/viewpoint pair. Nothing here switches
             // it back for other modes.
-            if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.ONLY_MARUBATSU
+            if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.MARUBATU_TANGEN
                  || this.SoftKeybordMode == SOFTKEYBORD_MODE.SYUSSEKIBO )
             {
                 // 単元・観点名称を表示する
@@ -383,14 +383,14 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
             switch ( this.SoftKeybordInputMode )
             {
-                case SOFTKEYBORD_INPUT_MODE.DEFAULT:
+                case SOFTKEYBORD_INPUT_MODE.NONE:
                     {
                         // DEFAULT input mode hides the mode switch row entirely, so the user
                         // cannot change the input mode.
                         this.grdUseChangeMode.Visibility = Visibility.Collapsed;
                         break;
                     }
-                case SOFTKEYBORD_INPUT_MODE.RANK:
+                case SOFTKEYBORD_INPUT_MODE.CALCULATOR:
                     {
                         this.ButtonTypeArbitraryScoreMode.IsEnabled = false;
                         this.ButtonTypeArbitraryScoreMode.Background = new SolidColorBrush( Colors.Gray );
@@ -402,7 +402,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                         break;
                     }
 
-                case SOFTKEYBORD_INPUT_MODE.RANK_TRANSFORM_DEFAULT:
+                case SOFTKEYBORD_INPUT_MODE.SIMPLE_INPUT:
                     {
                         this.ButtonTypeArbitraryScoreMode.IsEnabled = true;
                         this.ButtonTypeArbitraryScoreMode.Background = new SolidColorBrush( Colors.White );
@@ -629,7 +629,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                         if ( this.ScoreSetRequest != null )
                         {
                             // 空白入力
-                            this.ScoreSetRequest( false, ( int )SoftKeyInputKind.MARUBATSU_FILL );
+                            this.ScoreSetRequest( false, ( int )MARUBATU_TYPE.SELECTED_BLANK_FILL );
                             break;
                         }
                         break;
@@ -640,7 +640,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                         if ( this.ScoreSetRequest != null )
                         {
                             // 全て空白入力
-                            this.ScoreSetRequest( false, ( int )SoftKeyInputKind.MARUBATSU_FILL_ALL );
+                            this.ScoreSetRequest( false, ( int )MARUBATU_TYPE.ALL_BLANK_FILL );
                         }
                         break;
                     }
@@ -909,7 +909,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
             {
                 // Preset score keys have an effect only in ONLY_MARUBATSU_PAY and SYUSSEKIBO
                 // modes. In every other mode the press is ignored.
-                if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.ONLY_MARUBATSU_PAY
+                if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.SCORE_TANGEN
                     || this.SoftKeybordMode == SOFTKEYBORD_MODE.SYUSSEKIBO )
                 {
                     // 数値
@@ -938,9 +938,9 @@ namespace quateto.Common.Controls.Main.Sub.Elements
             try
             {
                 // In RANK mode, A to E is passed on as the letter itself. In the marubatsu modes,
-                // the letter is mapped to a SoftKeyInputKind value. In any other mode, the press
+                // the letter is mapped to a MARUBATU_TYPE value. In any other mode, the press
                 // is ignored.
-                if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.RANK )
+                if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.ALPHABET )
                 {
                     // 数値
                     if ( this.GradeSetRequest != null )
@@ -949,35 +949,35 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                         this.GradeSetRequest( valueString );
                     }
                 }
-                else if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.RANK_TYPE_MARUBATSU
-                    || this.SoftKeybordMode == SOFTKEYBORD_MODE.ONLY_MARUBATSU )
+                else if ( this.SoftKeybordMode == SOFTKEYBORD_MODE.MARUBATU
+                    || this.SoftKeybordMode == SOFTKEYBORD_MODE.MARUBATU_TANGEN )
                 {
                     int input = 0;
                     switch ( valueString )
                     {
                         case "A":
                             {
-                                input = ( int )SoftKeyInputKind.MARUBATSU_FILL_MARU;
+                                input = ( int )MARUBATU_TYPE.MARU;
                                 break;
                             }
                         case "B":
                             {
-                                input = ( int )SoftKeyInputKind.MARUBATSU_FILL_BATSU;
+                                input = ( int )MARUBATU_TYPE.BATU;
                                 break;
                             }
                         case "C":
                             {
-                                input = ( int )SoftKeyInputKind.MARUBATSU_FILL_TRIANGLE;
+                                input = ( int )MARUBATU_TYPE.SANKAKU;
                                 break;
                             }
                         case "D":
                             {
-                                input = ( int )SoftKeyInputKind.MARUBATSU_FILL_TYPE_A;
+                                input = ( int )MARUBATU_TYPE.MARU_ALL;
                                 break;
                             }
                         case "E":
                             {
-                                input = ( int )SoftKeyInputKind.MARUBATSU_FILL_TYPE_B;
+                                input = ( int )MARUBATU_TYPE.BATU_ALL;
                                 break;
                             }
                         default:
@@ -1152,7 +1152,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
             {
                 // The RANK input mode is the one used for arbitrary (calculator) entry. It
                 // disables the arbitrary button and enables the preset button.
-                ChangeSoftKeybordInputMode( SOFTKEYBORD_INPUT_MODE.RANK );
+                ChangeSoftKeybordInputMode( SOFTKEYBORD_INPUT_MODE.CALCULATOR );
 
                 this.grdUseCalculator.Visibility = Visibility.Visible;
                 this.grdUseABC.Visibility = Visibility.Collapsed;
@@ -1165,7 +1165,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
                 // The chosen input mode is saved in the shared cache. ChangeSoftKeybordMode reuses
                 // it the next time the mode changes.
-                this._quatetoCache.AppConfigInfo.SoftKeybordInputMode = SOFTKEYBORD_INPUT_MODE.RANK;
+                this._quatetoCache.AppConfigInfo.SoftKeybordInputMode = SOFTKEYBORD_INPUT_MODE.CALCULATOR;
             }
             catch ( Exception e )
             {
@@ -1182,12 +1182,12 @@ namespace quateto.Common.Controls.Main.Sub.Elements
             {
                 // RANK_TRANSFORM_DEFAULT is the preset-score input mode. Which panel appears
                 // depends on SoftKeybordMode below.
-                ChangeSoftKeybordInputMode( SOFTKEYBORD_INPUT_MODE.RANK_TRANSFORM_DEFAULT );
+                ChangeSoftKeybordInputMode( SOFTKEYBORD_INPUT_MODE.SIMPLE_INPUT );
 
 
                 switch ( SoftKeybordMode )
                 {
-                    case SOFTKEYBORD_MODE.RANK:
+                    case SOFTKEYBORD_MODE.ALPHABET:
                         {
                             this.grdUseCalculator.Visibility = Visibility.Collapsed;
                             this.grdUseABC.Visibility = Visibility.Visible;
@@ -1207,8 +1207,8 @@ namespace quateto.Common.Controls.Main.Sub.Elements
 
                             break;
                         }
-                    case SOFTKEYBORD_MODE.RANK_TYPE_MARUBATSU:
-                    case SOFTKEYBORD_MODE.ONLY_MARUBATSU:
+                    case SOFTKEYBORD_MODE.MARUBATU:
+                    case SOFTKEYBORD_MODE.MARUBATU_TANGEN:
                         {
                             this.grdUseCalculator.Visibility = Visibility.Collapsed;
                             this.grdUseABC.Visibility = Visibility.Visible;
@@ -1234,7 +1234,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                             break;
                         }
                     case SOFTKEYBORD_MODE.SYUSSEKIBO:
-                    case SOFTKEYBORD_MODE.ONLY_MARUBATSU_PAY:
+                    case SOFTKEYBORD_MODE.SCORE_TANGEN:
                         {
                             this.grdUseCalculator.Visibility = Visibility.Collapsed;
                             this.grdUseABC.Visibility = Visibility.Collapsed;
@@ -1245,7 +1245,7 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                         }
                 }
 
-                this._quatetoCache.AppConfigInfo.SoftKeybordInputMode = SOFTKEYBORD_INPUT_MODE.RANK_TRANSFORM_DEFAULT;
+                this._quatetoCache.AppConfigInfo.SoftKeybordInputMode = SOFTKEYBORD_INPUT_MODE.SIMPLE_INPUT;
             }
             catch ( Exception e )
             {
