@@ -364,7 +364,7 @@ namespace jalleNo.Factory
                     break;
                 // Another name mismatch: FrmInsertBunreiLogic creates FrmInsertCustomBunreiLogic.
                 // Renaming either side needs this case updated too.
-                case BLCLSID.FrmInsertBunreiLogic:
+                case BLCLSID.FrmInsertCustomBunreiLogic:
                     rtnValue = new FrmInsertCustomBunreiLogic();
                     break;
                 case BLCLSID.FrmSetteiInputSignLogic:

@@ -43,9 +43,9 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.CUSTOM_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.TOP,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
             });
             originX++;
@@ -56,9 +56,9 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.TOP,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
             });
             originX++;
@@ -69,9 +69,9 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.TOP,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
             });
             originX++;
@@ -82,9 +82,9 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.TOP,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
             });
             
@@ -98,8 +98,8 @@ namespace jalleNo.Bunseki.Logics
                 HeaderCaption = string.Empty,
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
-                LabelPosition = InfragisticsLabelPosition.LEFT,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Left,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
                 IsLockWriteCell = isDataLock,
                 IsReadOnly = true,
@@ -112,9 +112,9 @@ namespace jalleNo.Bunseki.Logics
                 HeaderCaption = string.Empty,
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
-                LabelPosition = InfragisticsLabelPosition.LEFT,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Left,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.White,
                 IsLockWriteCell = isDataLock,
                 IsReadOnly = true,
@@ -127,9 +127,9 @@ namespace jalleNo.Bunseki.Logics
                 HeaderCaption = string.Empty,
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
-                LabelPosition = InfragisticsLabelPosition.LEFT,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Left,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.White,
                 IsLockWriteCell = isDataLock,
                 IsReadOnly = true,
@@ -142,9 +142,9 @@ namespace jalleNo.Bunseki.Logics
                 HeaderCaption = string.Empty,
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
-                LabelPosition = InfragisticsLabelPosition.LEFT,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.Left,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.White,
                 IsLockWriteCell = isDataLock,
                 IsReadOnly = true,
@@ -165,9 +165,9 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { 0, 0 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredCellSizeWH = new Size(isLarge ? Constants.AttitudeLargeGraphSizeX : Constants.AttitudeGraphSizeX, 1),
-                LabelPosition = InfragisticsLabelPosition.LEFT,
-                TextHAlign = InfragisticsHAlign.CENTER,
-                TextVAlign = InfragisticsVAlign.MIDDLE,
+                LabelPosition = InfragisticsLabelPosition.Left,
+                TextHAlign = InfragisticsHAlign.Center,
+                TextVAlign = InfragisticsVAlign.Middle,
                 IsReadOnly = true,
             });
 
@@ -282,7 +282,7 @@ namespace jalleNo.Bunseki.Logics
             foreach (JidoData jido in jidoList)
             {
                 List<BunsekiAttitudeAndResultOutputData> resultList = new List<BunsekiAttitudeAndResultOutputData>();
-                foreach (GakkiData gakki in gakkiDataList.Where(x => x.GAKKI_TYPE_CD == setting.GakkiseiCd && x.GAKKI_CD != 9))
+                foreach (GakkiData gakki in gakuki.Where(x => x.GAKKI_TYPE_CD == setting.GakkiseiCd && x.GAKKI_CD != 9))
                 {
                     BunsekiAttitudeAndResultOutputData resultData = new BunsekiAttitudeAndResultOutputData();
                     resultData.LabelName = gakki.GAKKI_NAME;

@@ -76,7 +76,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { colNos, rowNos },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LeftTop,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center
             });
@@ -91,7 +91,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { colNos, rowNos },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 2), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LeftTop,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -105,7 +105,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { colNos, rowNos },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LeftTop,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -118,7 +118,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { colNos, rowNos },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.5f), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LeftTop,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -131,7 +131,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new int[] { colNos, rowNos },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 8, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LeftTop,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -415,10 +415,10 @@ namespace jalleNo.Bunseki.Logics
                 // ONLY_MAIN keeps main subjects and ONLY_OTHER keeps other subjects. Any other
                 // display setting keeps all subjects used by the selected grade year.
                 var filtered = from q in kyokaData
-                               where (setting.DispKyoka != DISP_KYOKA.ONLY_MAIN || q.IS_MAIN == 1) &&
+                               where (setting.DispKyoka != DISP_KYOKA.HYOJYUN || q.IS_MAIN == 1) &&
                                        q.GAKUNEN_USE_LIST.Contains(setting.GakunenCd)
                                select q;
-                var rt = (from o in filtered where setting.DispKyoka != DISP_KYOKA.ONLY_OTHER || o.IS_OTHER == 1 select o);
+                var rt = (from o in filtered where setting.DispKyoka != DISP_KYOKA.OTHER || o.IS_OTHER == 1 select o);
                 //この時点でリストは準備されている。
                 droppedData = (from o in rt orderby o.ORDERNO ascending select o).ToList();
 
@@ -526,13 +526,13 @@ namespace jalleNo.Bunseki.Logics
 
 
                         //国語で観点別分割が"する"の時の観点
-                        if (kyoka.KYOKA_CD == Constants.KyokaCdJapanese && setting.DispKantenBunkatu == KANTEN_BUNKATU.YES)
+                        if (kyoka.KYOKA_CD == Constants.KyokaCdJapanese && setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU)
                         {
-                            bunkatu = new BunkatuCd[] { BunkatuCd.NoSeparateing, BunkatuCd.Language, BunkatuCd.Form };
+                            bunkatu = new BunkatuCd[] { BunkatuCd.NotBunkatu, BunkatuCd.KnowledgeAndSkillTotal, BunkatuCd.ThinkingTotal };
                         }
                         else
                         {
-                            bunkatu = new BunkatuCd[] { BunkatuCd.NoSeparateing, BunkatuCd.Knowledge, BunkatuCd.Ability };
+                            bunkatu = new BunkatuCd[] { BunkatuCd.NotBunkatu, BunkatuCd.KnowledgeAndSkillBunkatu, BunkatuCd.ThinkingBunkatu };
                         }
 
                         //観点一覧（教科別構成）
@@ -675,7 +675,7 @@ namespace jalleNo.Bunseki.Logics
 
                             //複数言語で言語と伝統文化を数値を持たない設定へ変更していたら
                             //各設定項目をクリアする
-                            if(kanten.BUNKATU == BunkatuCd.Language && setting.DispKantenBunkatu == KANTEN_BUNKATU.YES && setting.GengoKanten == 2)
+                            if(kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal && setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU && setting.GengoKanten == 2)
                             {
                                 sindan = null;
                                 hantei = null;
@@ -712,7 +712,7 @@ namespace jalleNo.Bunseki.Logics
                         // When splitting is off, the chart's split flag comes from the selected
                         // subject in the settings, not the subject of this row.
                         bool isGengoBunkatu = true;
-                        if (setting.DispKantenBunkatu == KANTEN_BUNKATU.NO)
+                        if (setting.DispKantenBunkatu == KANTEN_BUNKATU.NORMAL)
                         {
                             isGengoBunkatu = KantenIdHelper.IsKnowledgeAndSkillBunkatu(setting.KyokaCd, kantenData)
                                           || KantenIdHelper.IsThinkingBunkatu(setting.KyokaCd, kantenData);

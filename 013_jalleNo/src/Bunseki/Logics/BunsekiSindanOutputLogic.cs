@@ -5,11 +5,10 @@ using System.Data;
 using zaltaZo.Bunseki.Logics;
 using jalleNo.Common.Logics;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.DbAccess;
-using zaltaZo.Data.Accessor;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Enums;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Constants;
 
 namespace jalleNo.Bunseki.Logics
 {
@@ -88,13 +87,13 @@ namespace jalleNo.Bunseki.Logics
                             // subject come out in the unit's display order.
                             var tangenDataFiltered = tangenData.Where(q => q.GAKKI_CD == setting.GakkiCd
                                 && q.KYOKA_CD == kyoka.KYOKA_CD
-                                && q.TEST_OTHER_CD == (int)HYOJI_CHOICE.YES
-                                && q.IS_SYUKEI == (int)HYOJI_CHOICE.YES).OrderBy(o => o.ORDERNO).ToList();
+                                && q.TEST_OTHER_CD == (int)BOOL_YES_NO.YES
+                                && q.IS_SYUKEI == (int)BOOL_YES_NO.YES).OrderBy(o => o.ORDERNO).ToList();
 
                            // The thresholds come from the row for the chosen term and this subject
                            // that uses the total viewpoint. If there are several such rows, only
                            // the first one is used.
-                           var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == (int)KANTEN_KIJYUN.TOTAL).FirstOrDefault();
+                           var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == (int)99).FirstOrDefault();
 
                             if (kijyunData != null)
                             {
@@ -119,12 +118,12 @@ namespace jalleNo.Bunseki.Logics
                                 var jidoTokutenDataFiltered = jidoTokutenData.Where(q => q.TANGEN_CD == tangen.TANGEN_CD
                                     && q.JidoData.JIDO_CD == jido.JIDO_CD
                                     && q.GAKKI_CD == tangen.GAKKI_CD
-                                    && q.SYUKKETU == (int)SYUKKETU.NASHI).FirstOrDefault();
+                                    && q.SYUKKETU == (int)Syukketu.Attendance).FirstOrDefault();
 
                                 //合計点の取得
                                       var totalPoint = jidoTokutenData.Where(q => q.TANGEN_CD == tangen.TANGEN_CD
                                                                       && q.GAKKI_CD == tangen.GAKKI_CD
-                                                                      && q.SYUKKETU == (int)SYUKKETU.NASHI).ToList()
+                                                                      && q.SYUKKETU == (int)Syukketu.Attendance).ToList()
                                                                           .GroupBy(p=>p.TANGEN_CD)
                                       .Select(g => new { Id = g.Key, HaitenSum = g.Sum(p => p.HAITEN_GOKEI .HasValue ? p.HAITEN_GOKEI : 0),                                              TokutenSum = g.Sum(p => p.TOKUTEN_GOKEI.HasValue ? p.TOKUTEN_GOKEI : 0),    Count = g.Sum(p => p.TOKUTEN_GOKEI.HasValue ? 1 : 0) })
                                      .FirstOrDefault();
@@ -162,7 +161,7 @@ namespace jalleNo.Bunseki.Logics
                                     // throws.
                                     totatudo = GetTotatudo(jidoTokutenDataFiltered.HAITEN_GOKEI.Value, jidoTokutenDataFiltered.TOKUTEN_GOKEI.Value);
                                     var totatudoValue = totatudo.ToString(); 
-                                    if (setting.DispModeType == DISP_MODE.ABC)
+                                    if (setting.DispModeType == DISP_MODE.ALPHABET)
                                     {
                                         // In ABC mode the grade letter replaces the numeric rate.
                                         // The bar chart still gets the number.
@@ -271,7 +270,7 @@ namespace jalleNo.Bunseki.Logics
 
                     var sumJidoTokutenData = new List<JidoTokutenData>();
                     //得点の合算
-                    var sumEachJidoTokuten = jidoTokutenData.Where(q => q.SYUKKETU == (int)SYUKKETU.NASHI).ToList()
+                    var sumEachJidoTokuten = jidoTokutenData.Where(q => q.SYUKKETU == (int)Syukketu.Attendance).ToList()
                                                              .GroupBy(tokuten => new
                                                              {
                                                                  tokuten.JidoData.JIDO_CD,
@@ -331,7 +330,7 @@ namespace jalleNo.Bunseki.Logics
                     {
                         foreach (var kyoka in kyokaData.ToList())
                         {
-                            var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == (int)KANTEN_KIJYUN.TOTAL).FirstOrDefault();
+                            var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == (int)99).FirstOrDefault();
 
                             if (kijyunData != null)
                             {
@@ -384,7 +383,7 @@ namespace jalleNo.Bunseki.Logics
                                     // this textbook unit.
                                     totatudo = GetTotatudo(jidoTokutenDataFiltered.HAITEN_GOKEI.Value, jidoTokutenDataFiltered.TOKUTEN_GOKEI.Value);
                                     var totatudoValue = totatudo.ToString();
-                                    if (setting.DispModeType == DISP_MODE.ABC)
+                                    if (setting.DispModeType == DISP_MODE.ALPHABET)
                                     {
                                         totatudoValue = GetHanteiABC(totatudo, hantei);
                                     }
@@ -432,14 +431,14 @@ namespace jalleNo.Bunseki.Logics
 
             try
             {
-                var useKyokaList = new List<int> { (int)KYOKA.SANSU, (int)KYOKA.KOKUGO, (int)KYOKA.RIKA, (int)KYOKA.SYAKAI };
+                var useKyokaList = new List<int> { (int)Constants.KyokaCdMath, (int)Constants.KyokaCdJapanese, (int)Constants.KyokaCdScience, (int)Constants.KyokaCdSociety };
 
                 // The 主教科のみ setting keeps only main subjects, and 主教科以外 keeps only subjects
                 // flagged as other. Any other setting applies just the grade check. In every case
                 // the chosen grade must appear in the subject's GAKUNEN_USE_LIST, and the result
                 // is sorted by ORDERNO.
-                var kyokaDataFiltered = kyokaData.Where(q => (setting.DispKyoka != DISP_KYOKA.主教科のみ || q.IS_MAIN == (int)HYOJI_CHOICE.YES) &&
-                                        q.GAKUNEN_USE_LIST.Contains(setting.GakunenCd)).Where(q => setting.DispKyoka != DISP_KYOKA.主教科以外 || q.IS_OTHER == (int)HYOJI_CHOICE.YES).OrderBy(o => o.ORDERNO)
+                var kyokaDataFiltered = kyokaData.Where(q => (setting.DispKyoka != DISP_KYOKA.HYOJYUN || q.IS_MAIN == (int)BOOL_YES_NO.YES) &&
+                                        q.GAKUNEN_USE_LIST.Contains(setting.GakunenCd)).Where(q => setting.DispKyoka != DISP_KYOKA.OTHER || q.IS_OTHER == (int)BOOL_YES_NO.YES).OrderBy(o => o.ORDERNO)
                                         .ToList();
 
                 // After the filtering, only the four subjects in the list above are kept, and

@@ -63,7 +63,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new[] { x, 0 },
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.SYUSSEKIBANGO_WIDTH + (gridScaleData.DEFAULT_WIDTH * 6), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.AboveRowsCenter,
+                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Center,
                 HeaderBackColor = System.Drawing.Color.LightCyan,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -77,7 +77,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new[] { x, 0 },
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new System.Drawing.Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * (1.5f)), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.AboveRowsCenter,
+                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Center,
                 TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Left,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -91,7 +91,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new[] { x, 0 }, // ｸﾞﾘｯﾄﾞ上のｶﾗﾑ、行位置
                 SpanXY = new[] { 1, 1 },          // ｸﾞﾘｯﾄﾞｶﾗﾑ幅、行高さ
                 PreferredLabelSizeWH = new System.Drawing.Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * (1.5f)), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.AboveRowsCenter,
+                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Center,
                 TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Left,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -105,7 +105,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new[] { x, 0 }, // ｸﾞﾘｯﾄﾞ上のｶﾗﾑ、行位置
                 SpanXY = new[] { 1, 1 },          // ｸﾞﾘｯﾄﾞｶﾗﾑ幅、行高さ
                 PreferredLabelSizeWH = new System.Drawing.Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * (1.5f)), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.AboveRowsCenter,
+                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Center,
                 TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Left,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -119,7 +119,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new[] { x, 0 }, // ｸﾞﾘｯﾄﾞ上のｶﾗﾑ、行位置
                 SpanXY = new[] { 1, 1 },          // ｸﾞﾘｯﾄﾞｶﾗﾑ幅、行高さ
                 PreferredLabelSizeWH = new System.Drawing.Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * (1.8f)), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.AboveRowsCenter,
+                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Center,
                 TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Left,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -133,7 +133,7 @@ namespace jalleNo.Bunseki.Logics
                 OriginXY = new[] { x, 0 },                         // ｸﾞﾘｯﾄﾞ上のｶﾗﾑ、行位置
                 SpanXY = new[] { 1, 1 },                                           // ｸﾞﾘｯﾄﾞｶﾗﾑ幅、行高さ
                 PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.DEFAULT_WIDTH * 6, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.AboveRowsCenter,
+                LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Center,
                 TextVAlign = InfragisticsVAlign.Middle,
                 TextHAlign = InfragisticsHAlign.Left,
@@ -175,7 +175,7 @@ namespace jalleNo.Bunseki.Logics
                     gridScaleData.DUMMY_WIDTH,
                     gridScaleData.DEFAULT_HEIGHT * 2),
                     LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.None,
-                    TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Decimal,
+                    TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Right,
                     TextVAlign = zaltaZo.Data.Enums.InfragisticsVAlign.Middle,
                     IsReadOnly = true,
                     CellFontName = "ＭＳ ゴシック",
@@ -194,7 +194,7 @@ namespace jalleNo.Bunseki.Logics
                     gridScaleData.DUMMY_WIDTH,
                     gridScaleData.DEFAULT_HEIGHT * 2),
                     LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.None,
-                    TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Decimal,
+                    TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Right,
                     TextVAlign = zaltaZo.Data.Enums.InfragisticsVAlign.Middle,
                     IsReadOnly = true,
                     CellFontName = "ＭＳ ゴシック",
@@ -211,7 +211,7 @@ namespace jalleNo.Bunseki.Logics
                     gridScaleData.DUMMY_WIDTH,
                     gridScaleData.DEFAULT_HEIGHT * 2),
                     LabelPosition = zaltaZo.Data.Enums.InfragisticsLabelPosition.None,
-                    TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Decimal,
+                    TextHAlign = zaltaZo.Data.Enums.InfragisticsHAlign.Right,
                     TextVAlign = zaltaZo.Data.Enums.InfragisticsVAlign.Middle,
                     IsReadOnly = true,
                     CellFontName = "ＭＳ ゴシック",
@@ -454,7 +454,7 @@ namespace jalleNo.Bunseki.Logics
                                 dd.HAITEN_GOKEI.Value,
                                 dd.TOKUTEN_GOKEI.Value);
                             var disp = totatu.ToString();
-                            if (setting.DispModeType == DISP_MODE.Hantei)
+                            if (setting.DispModeType == DISP_MODE.ALPHABET)
                             {
                                 disp = GetHanteiABC(totatu, hyoka);
                             }
@@ -739,7 +739,7 @@ namespace jalleNo.Bunseki.Logics
                             d.HAITEN_GOKEI.Value,
                             d.TOKUTEN_GOKEI.Value);
                             var disp = totatu.ToString();
-                            if (setting.DispModeType == DISP_MODE.Hantei)
+                            if (setting.DispModeType == DISP_MODE.ALPHABET)
                             {
                                 disp = GetHanteiABC(totatu, hyoka);
                             }

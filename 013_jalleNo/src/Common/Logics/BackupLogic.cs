@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Enums;
-using zaltaZo.Common.Utils.Win32API;
+using static zaltaZo.Common.Utils.Win32API;
 
 namespace jalleNo.Common.Logics
 {

@@ -2,8 +2,6 @@ using System;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.Extensions;
-using zaltaZo.Data.Utils;
 using zaltaZo.Common.Utils;
 using System.Xml.XPath;
 using NPOI.HSSF.UserModel;

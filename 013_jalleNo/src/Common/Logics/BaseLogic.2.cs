@@ -9,8 +9,6 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.Token;
-using zaltaZo.Data.Config;
 using System.Security.Cryptography;
 using zaltaZo.Common;
 
@@ -121,7 +119,7 @@ namespace jalleNo.Common.Logics
                                     }
 
                                     // 学期期間の設定を行う
-                                    aes.Aggregate(new List<GakkiData>(), (list, gakki) =>
+                                    gakuki.Aggregate(new List<GakkiData>(), (list, gakki) =>
                                     {
                                         // Only entries whose GAKKI_CD matches this element's
                                         // gakkicd get its months. An entry with no matching
@@ -173,7 +171,7 @@ namespace jalleNo.Common.Logics
             {
                 // When nenkan is true, entries with GAKKI_CD 9 are included. Otherwise they are
                 // dropped, leaving only the terms of the requested type.
-                gakkiDataList = aes.Where(q => nenkan ? q.GAKKI_TYPE_CD == (int)gakkiseiType : q.GAKKI_TYPE_CD == (int)gakkiseiType && q.GAKKI_CD != 9).ToList();
+                gakkiDataList = gakuki.Where(q => nenkan ? q.GAKKI_TYPE_CD == (int)gakkiseiType : q.GAKKI_TYPE_CD == (int)gakkiseiType && q.GAKKI_CD != 9).ToList();
             }
             catch (Exception ex)
             {
@@ -417,11 +415,11 @@ namespace jalleNo.Common.Logics
                         // 通常型の場合
                         kyokaDataList = kyokaData.Where(q => q.IsDefault == (byte)1 && q.IsEnabled == (byte)1).OrderBy(o => o.ORDERNO).ToList();
                         break;
-                    case KYOKA_USE_TYPE.MAIN:
+                    case KYOKA_USE_TYPE.MAIN_SUBJECT:
                         // メイン型の場合
                         kyokaDataList = kyokaData.Where(q => q.IS_MAIN == (byte)1 && q.IsEnabled == (byte)1).OrderBy(o => o.ORDERNO).ToList();
                         break;
-                    case KYOKA_USE_TYPE.OTHER:
+                    case KYOKA_USE_TYPE.OTHER_SUBJECT:
                         // その他型の場合
                         kyokaDataList = kyokaData.Where(q => q.IS_OTHER == (byte)1 && q.IsEnabled == (byte)1).OrderBy(o => o.ORDERNO).ToList();
                         break;
@@ -437,7 +435,7 @@ namespace jalleNo.Common.Logics
                         // 通知表型の場合
                         kyokaDataList = kyokaData.Where(q => q.IS_TUUTI == (byte)1 && q.IsEnabled == (byte)1).OrderBy(o => o.ORDERNO).ToList();
                         break;
-                    case KYOKA_USE_TYPE.GENERALLY:
+                    case KYOKA_USE_TYPE.ALL_SUBJECT:
                         // 総合所見の場合
                         kyokaDataList = kyokaData.Where(q => q.IsEnabled == (byte)1).OrderBy(o => o.ORDERNO).ToList();
                         break;

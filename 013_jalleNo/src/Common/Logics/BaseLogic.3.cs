@@ -172,9 +172,9 @@ namespace jalleNo.Common.Logics
             // categories pass the given type through unchanged.
             switch (testOtherCd)
             {
-                case (int)TestOtherType.NORMAL:
+                case (int)TEST_OTHER_TYPE.NORMAL:
                     return new int[] { testTypeCd };
-                case (int)TestOtherType.EXERCISE:
+                case (int)TEST_OTHER_TYPE.PRETEST:
                     // In the exercise category, the first group of type codes maps to type 23 and
                     // the second group maps to type 24.
                     if (new int[] { 3, 7, 15, 19, 27, 33 }.Contains(testTypeCd)) return new int[] { 23 };
@@ -182,7 +182,7 @@ namespace jalleNo.Common.Logics
                     // An exercise type in neither group gives an empty array, so a filter built
                     // from it matches nothing.
                     return new int[] { };
-                case (int)TestOtherType.TEACHER:
+                case (int)TEST_OTHER_TYPE.TASSEI:
                     // Teacher tests always use type 22, whatever testTypeCd was passed.
                     return new int[] { 22 };
                 default:
@@ -213,7 +213,7 @@ namespace jalleNo.Common.Logics
                 // ALL has no owner code of its own, so 99 is used as its key. For the other types
                 // cd must have a value. A null cd throws at cd.Value, and the catch below turns
                 // that into an empty list.
-                if (type == CONFIG_INFO_TYPE.ALL) cd = 99;
+                if (type == CONFIG_INFO_TYPE.DEFAULT) cd = 99;
                 var setLst = dc.CONFIG_INFO_DAT.FindLlstByType(type, cd.Value);
                 foreach (var data in setLst)
                 {
@@ -245,7 +245,7 @@ namespace jalleNo.Common.Logics
             // whole year under both term systems.
             switch (gakkiType)
             {
-                case (int)GakkiTypeDisplay.SEI:
+                case (int)GAKKISEI_TYPE.GAKKI_TYPE_3:
                     if (gakkiCd == 9)
                     {
                         // Under the three-term system the year covers terms 1, 2 and 3. For
@@ -256,7 +256,7 @@ namespace jalleNo.Common.Logics
                     {
                         return new int[] { gakkiCd };
                     }
-                case (int)GakkiTypeDisplay.ZENKOKI:
+                case (int)GAKKISEI_TYPE.GAKKI_TYPE_2:
                     if (gakkiCd == 9)
                     {
                         // Under the two-term system the year covers codes 4 and 5.
@@ -400,22 +400,22 @@ namespace jalleNo.Common.Logics
                 // An unknown code returns an empty string rather than throwing.
                 switch (gakkiCd)
                 {
-                    case (int)TestGakkiType.DEF:
+                    case (int)GAKKI_TYPE.GAKKI_1:
                         gakkiName = "１学期";
                         break;
-                    case (int)TestGakkiType.PREV:
+                    case (int)GAKKI_TYPE.GAKKI_2:
                         gakkiName = "２学期";
                         break;
-                    case (int)TestGakkiType.LATTER:
+                    case (int)GAKKI_TYPE.GAKKI_3:
                         gakkiName = "３学期";
                         break;
-                    case (int)GakkiTypeDisplay.ZENKI:
+                    case (int)GAKKI_TYPE.GAKKI_4:
                         gakkiName = "前期";
                         break;
-                    case (int)GakkiTypeDisplay.KOUKI:
+                    case (int)GAKKI_TYPE.GAKKI_5:
                         gakkiName = "後期";
                         break;
-                    case (int)GakkiTypeDisplay.NENKAN:
+                    case (int)GAKKI_TYPE.NENKAN:
                         gakkiName = "年間";
                         break;
                     default:
@@ -445,7 +445,7 @@ namespace jalleNo.Common.Logics
                 // The test pattern is checked against the first term of the term system only:
                 // CHUKAN for the three-term system and ZENKI otherwise. Patterns that exist only
                 // for later terms are not detected.
-                int defGakkiCd = setting.GakkiseiCd == (int)GakkiSeiType.SEI ? (int)TestGakkiType.CHUKAN : (int)GakkiTypeDisplay.ZENKI;
+                int defGakkiCd = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? (int)GAKKI_TYPE.GAKKI_1 : (int)GAKKI_TYPE.GAKKI_4;
                 res = testSettingData.Count(q => q.GAKUNEN_CD == setting.GakunenCd
                                                     && q.KYOKA_CD == setting.KyokaCd
                                                     && q.GAKKI_CD == defGakkiCd

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
-using zaltaZo.Common.Consts;
 using System.IO;
 #endregion using statement
 

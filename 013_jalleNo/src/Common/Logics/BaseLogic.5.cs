@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using zaltaZo.Common.CommonException;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;

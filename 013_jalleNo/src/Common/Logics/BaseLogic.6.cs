@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Logics;

@@ -9,7 +9,6 @@ using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using System.Diagnostics;
 using zaltaZo;
-using zaltaZo.Data.Queries;
 
 namespace jalleNo.Common.Logics
 {
@@ -215,7 +214,7 @@ namespace jalleNo.Common.Logics
                 }
 
                 var kantenMaster = GetKantenMaster();
-                var kantenMasterList = kantenMaster.Where(x => x.KANTEN_CD != (int)Constants.KANTEN.AREA_SEISEKI).ToList();
+                var kantenMasterList = kantenMaster.Where(x => x.KANTEN_CD != Constants.KantenCdRating).ToList();
                 // Unlike the per-viewpoint sums these have no Any guard, so a pupil with no term
                 // totals gets 0 rather than null here.
                 yearData.HAITEN_GOKEI = jidoGakka.Select(x=>x.HAITEN_GOKEI).Sum();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using zaltaZo.Base.Exceptions;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;

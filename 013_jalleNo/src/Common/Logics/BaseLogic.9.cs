@@ -220,7 +220,7 @@ namespace jalleNo.Common.Logics
             {
                 // TokutenList must contain every key of haitenList, or the dictionary indexer
                 // throws KeyNotFoundException.
-                totatudoList[index] = GetTotatudo(haitenList[index], tokutenList[index]);
+                totatudoList[index] = GetTotatudo(haitenList[index], tokutenList[index], false);
             }
 
             return totatudoList;

@@ -25,11 +25,11 @@ namespace jalleNo.Common.Logics
             // changes that order. The last entry uses the literal 9 instead of a BUNREI_USE_TYPE
             // member.
             BunreiUseTypeData[] bunreiTypeArry = {
-                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.FA, BUNREI_USE_TYPE_NAME = "外国語活動の記録" },
-                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.SOU, BUNREI_USE_TYPE_NAME = "総合的な学習の時間の記録" },
-                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.TOKTO, BUNREI_USE_TYPE_NAME = "特別活動の記録" },
-                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.ALL , BUNREI_USE_TYPE_NAME = "総合所見" },
-                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.TOK , BUNREI_USE_TYPE_NAME = "道徳" },
+                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.GAIKOKUGO, BUNREI_USE_TYPE_NAME = "外国語活動の記録" },
+                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.GAKUSYU, BUNREI_USE_TYPE_NAME = "総合的な学習の時間の記録" },
+                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.TOKUBETU_KATUDO, BUNREI_USE_TYPE_NAME = "特別活動の記録" },
+                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.SOGO_SYOKEN , BUNREI_USE_TYPE_NAME = "総合所見" },
+                    new BunreiUseTypeData() { BUNREI_USE_TYPE= (int)BUNREI_USE_TYPE.DOUTOKU , BUNREI_USE_TYPE_NAME = "道徳" },
                     new BunreiUseTypeData() { BUNREI_USE_TYPE= 9, BUNREI_USE_TYPE_NAME = "カスタム項目" }
                     };
 
@@ -85,7 +85,7 @@ namespace jalleNo.Common.Logics
                 // setting.
                 List<SYOKENBUNREI_MST> orders =
                                     syokenbunreiMst.Where(o => o.GAKUNEN_CD == setting.GakunenCd
-                                                            && (setting.BunreiUserType == BUNREI_USE_TYPE.CUSTOM
+                                                            && (setting.BunreiUserType == BUNREI_USE_TYPE.CUSTOM_KOMOKU
                                                                 || o.BUNREI_USE_TYPE == (int)setting.BunreiUserType))
                                                    .OrderBy(o => o.ORDERNO)
                                                    .ToList();
@@ -130,7 +130,7 @@ namespace jalleNo.Common.Logics
             {
                 // LINQ GroupBy keeps groups in the order each key first appears. For example, keys
                 // A, B, A, C give A, B, C, so the first-seen order of the input is kept.
-                var distinct = tuutiBunreiData.GroupBy(bunreiKey => new { bunreiKey.BUNREI_KOMOKU_KEY })
+                var distinct = tuutiBunreiData.GroupBy(item => new { item.BUNREI_KOMOKU_KEY })
                                                       .Select(gp => new { gp.Key.BUNREI_KOMOKU_KEY });
 
                 TuutiBunreiData bunreiKey = null;

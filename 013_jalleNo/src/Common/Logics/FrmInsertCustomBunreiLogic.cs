@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using zaltaZo.Common.Logics;
-using zaltaZo.Common.Dao;
-using zaltaZo.Common.Entity;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Misc;
 using Data = zaltaZo.Data;

@@ -48,15 +48,15 @@ namespace jalleNo.Common.Logics
             {
                 // Outside Japanese, both split kinds are always hidden regardless of the grade
                 // settings checked next.
-                if (kanten.BUNKATU == BunkatuCd.KyokaBunri ||
-                    kanten.BUNKATU == BunkatuCd.ThinkingBunri)
+                if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ||
+                    kanten.BUNKATU == BunkatuCd.ThinkingTotal)
                 {
                     show = false;
                 }
             }
 
             // 学年設定が「教科分離」の場合 かつ 観点区分が「知識・技能 観点分離」なら表示しない
-            if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATSU)
+            if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU)
             {
                 // With subject split on, the knowledge-and-skill split kind is hidden only for
                 // Japanese; other subjects keep it.
@@ -65,7 +65,7 @@ namespace jalleNo.Common.Logics
                     show = false;
                 }
             }
-            else if (kanten.BUNKATU == BunkatuCd.KyokaBunri)
+            else if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal)
             {
                 // 学年設定で「教科分離」を「なし」に設定している場合、
                 // 観点区分で「教科分離」になっているものは表示しない
@@ -73,16 +73,16 @@ namespace jalleNo.Common.Logics
             }
 
             // 学年設定が「観点分離」の場合 かつ 観点区分が「思考・判断・表現 観点分離」なら表示しない
-            if (setting.DispKantenThinkBunkatu == KANTEN_BUNKATU.BUNKATSU)
+            if (setting.DispKantenThinkBunkatu == KANTEN_BUNKATU.BUNKATU)
             {
                 // With viewpoint split on, GakusyuKettei is hidden only for Japanese, mirroring
                 // the knowledge rule above.
-                if (kanten.BUNKATU == BunkatuCd.GakusyuKettei && setting.KyokaCd == Constants.KyokaCdJapanese)
+                if (kanten.BUNKATU == BunkatuCd.ThinkingBunkatu && setting.KyokaCd == Constants.KyokaCdJapanese)
                 {
                     show = false;
                 }
             }
-            else if (kanten.BUNKATU == BunkatuCd.ThinkingBunri)
+            else if (kanten.BUNKATU == BunkatuCd.ThinkingTotal)
             {
                 // 学年設定で「観点分離」を「なし」に設定している場合、
                 // 観点区分で「観点分離」になっているものは表示しない
@@ -112,7 +112,7 @@ namespace jalleNo.Common.Logics
             // null code.
             if (temp == null)
             {
-                ret = BunkatuCd.Normal;
+                ret = BunkatuCd.NotBunkatu;
             }
             else
             {
@@ -136,7 +136,7 @@ namespace jalleNo.Common.Logics
         {
             // The master is searched up to twice per call; the result depends only on the
             // arguments, so both lookups agree.
-            if (JudgeBunkatuCd(kyokaCd, kantenCd, kantenMaster) == BunkatuCd.ThinkingBunri)
+            if (JudgeBunkatuCd(kyokaCd, kantenCd, kantenMaster) == BunkatuCd.ThinkingTotal)
             {
                 // 思考観点分離の加算
                 if (tangen.HaitenList[Constants.KantenCdThinking] == null)
@@ -150,7 +150,7 @@ namespace jalleNo.Common.Logics
                 // rows add up there. Example: 3 and 4 give 7.
                 tangen.HaitenList[Constants.KantenCdThinking] += haiten;
             }
-            else if (JudgeBunkatuCd(kyokaCd, kantenCd, kantenMaster) == BunkatuCd.KyokaBunri)
+            else if (JudgeBunkatuCd(kyokaCd, kantenCd, kantenMaster) == BunkatuCd.KnowledgeAndSkillTotal)
             {
                 // 知識観点分離の加算
                 if (tangen.HaitenList[Constants.KantenCdKnowledgeAndSkill] == null)
@@ -179,13 +179,13 @@ namespace jalleNo.Common.Logics
             BunkatuCd[] useBunkatu;
             // Only Japanese with subject split on uses the split codes; every other case uses the
             // combined codes instead.
-            if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATSU && setting.KyokaCd == Constants.KyokaCdJapanese)
+            if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU && setting.KyokaCd == Constants.KyokaCdJapanese)
             {
-                useBunkatu = new BunkatuCd[] { BunkatuCd.Normal, BunkatuCd.KyokaBunri, BunkatuCd.ThinkingBunri };
+                useBunkatu = new BunkatuCd[] { BunkatuCd.NotBunkatu, BunkatuCd.KnowledgeAndSkillTotal, BunkatuCd.ThinkingTotal };
             }
             else
             {
-                useBunkatu = new BunkatuCd[] { BunkatuCd.Normal, BunkatuCd.KnowledgeAndSkillBunkatu, BunkatuCd.GakusyuKettei };
+                useBunkatu = new BunkatuCd[] { BunkatuCd.NotBunkatu, BunkatuCd.KnowledgeAndSkillBunkatu, BunkatuCd.ThinkingBunkatu };
             }
 
             return useBunkatu.Contains(bunkatuCd);
@@ -202,7 +202,7 @@ namespace jalleNo.Common.Logics
         {
             bool ret = false;
             var judge = JudgeBunkatuCd(kyokaCd, kantenCd, kantenMaster);
-            ret = (judge == BunkatuCd.KyokaBunri || judge == BunkatuCd.ThinkingBunri);
+            ret = (judge == BunkatuCd.KnowledgeAndSkillTotal || judge == BunkatuCd.ThinkingTotal);
             return ret;
         }
 
@@ -302,7 +302,7 @@ namespace jalleNo.Common.Logics
             bool ret = false;
             List<KantenData> masters = new List<KantenData>();
             // Checks the whole master across all subjects, and counts only rows with points set.
-            ret = kantenMaster.Any(q => q.BUNKATU == BunkatuCd.KyokaBunri && q.KANTEN_HAITEN != null);
+            ret = kantenMaster.Any(q => q.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal && q.KANTEN_HAITEN != null);
             return ret;
         }
 
@@ -311,7 +311,7 @@ namespace jalleNo.Common.Logics
             bool ret = false;
             List<KantenData> masters = new List<KantenData>();
             masters = kantenMaster.FindAll(q => q.KYOKA_CD == kyokaCd);
-            ret = masters.Any(q => q.BUNKATU == BunkatuCd.GakusyuKettei);
+            ret = masters.Any(q => q.BUNKATU == BunkatuCd.ThinkingBunkatu);
             return ret;
         }
     }

@@ -63,7 +63,7 @@ namespace jalleNo.Common.Logics
 
                         var isKyoka = tgtClassAssign.GetType().GetProperty(propertyName);
 
-                        if (tgtClassAssign.CLASS_TYPE_CD == (byte)CLASS_TYPE_CD.NORMAL)
+                        if (tgtClassAssign.CLASS_TYPE_CD == (byte)ClassType.ClassTeacher)
                         {
                             // Normal classes decide by whether the subject is used in the class
                             // grade; other class types use the class's own per-subject flag.
@@ -71,7 +71,7 @@ namespace jalleNo.Common.Logics
                         }
                         else
                         {
-                            newData.IsEnabled = (byte)(isKyokaValue == (byte)KYOKA_USE_TYPE.USE ? 1 : 0);
+                            newData.IsEnabled = (byte)(isKyokaValue == (byte)KYOKA_USE_TYPE.DEFAULT ? 1 : 0);
                         }
                             
                         retKyoka.Add(newData);

@@ -9,7 +9,6 @@ using NPOI.SS.Util;
 using NPOI.POIFS.FileSystem; // NPOI使用宣言
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Logics;
-using zaltaZo.Data.Interface;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Constants;

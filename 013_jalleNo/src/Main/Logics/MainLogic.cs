@@ -7,10 +7,8 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 
 using zaltaZo.Common.Logics;
-using zaltaZo.Data.Interface;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data;
-using zaltaZo.Common.Exceptions;
 using zaltaZo.Main.Logics;
 using zaltaZo.Data.Models;
 using zaltaZo.Common.Utils;

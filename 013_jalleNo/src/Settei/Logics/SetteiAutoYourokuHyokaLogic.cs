@@ -42,56 +42,56 @@ namespace jalleNo.Settei.Logics
             #region ABC表示モード時
             // 学期ABCモード時
 	            // 3学期
-	            new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "A", ORDERNO = 1 }                                                                                    
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "A", ORDERNO = 2 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "A", ORDERNO = 3 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "A", ORDERNO = 4 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 5 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 6 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 7 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 8 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 9 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 10 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 11 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 12 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 13 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 14 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 15 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 16 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 17 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 18 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 19 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 20 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 21 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 22 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 23 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "C", ORDERNO = 24 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "C", ORDERNO = 25 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "C", ORDERNO = 26 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "C", ORDERNO = 27 }
+	            new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "A", ORDERNO = 1 }                                                                                    
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "A", ORDERNO = 2 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "A", ORDERNO = 3 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "A", ORDERNO = 4 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 5 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 6 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 7 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 8 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 9 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 10 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 11 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 12 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 13 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 14 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 15 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 16 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 17 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 18 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 19 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "B", ORDERNO = 20 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "A", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 21 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "A", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "B", ORDERNO = 22 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "A", DEFAULT_VALUE = "B", ORDERNO = 23 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "B", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "C", ORDERNO = 24 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "B", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "C", ORDERNO = 25 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "B", DEFAULT_VALUE = "C", ORDERNO = 26 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_GAKKI_1 = "C", DISP_HYOKA_GAKKI_2 = "C", DISP_HYOKA_GAKKI_3 = "C", DEFAULT_VALUE = "C", ORDERNO = 27 }
 
             // 2学期
-        ,   new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "A", DISP_HYOKA_GAKKI_5 = "A", DEFAULT_VALUE = "A", ORDERNO = 1 }                                                                                    
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "A", DISP_HYOKA_GAKKI_5 = "B", DEFAULT_VALUE = "B", ORDERNO = 2 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "B", DISP_HYOKA_GAKKI_5 = "A", DEFAULT_VALUE = "B", ORDERNO = 3 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "A", DISP_HYOKA_GAKKI_5 = "C", DEFAULT_VALUE = "B", ORDERNO = 4 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "C", DISP_HYOKA_GAKKI_5 = "A", DEFAULT_VALUE = "B", ORDERNO = 5 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "B", DISP_HYOKA_GAKKI_5 = "B", DEFAULT_VALUE = "B", ORDERNO = 6 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "B", DISP_HYOKA_GAKKI_5 = "C", DEFAULT_VALUE = "C", ORDERNO = 7 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "C", DISP_HYOKA_GAKKI_5 = "B", DEFAULT_VALUE = "C", ORDERNO = 8 }
-            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_GAKKI_4 = "C", DISP_HYOKA_GAKKI_5 = "C", DEFAULT_VALUE = "C", ORDERNO = 9 }
+        ,   new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "A", DISP_HYOKA_GAKKI_5 = "A", DEFAULT_VALUE = "A", ORDERNO = 1 }                                                                                    
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "A", DISP_HYOKA_GAKKI_5 = "B", DEFAULT_VALUE = "B", ORDERNO = 2 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "B", DISP_HYOKA_GAKKI_5 = "A", DEFAULT_VALUE = "B", ORDERNO = 3 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "A", DISP_HYOKA_GAKKI_5 = "C", DEFAULT_VALUE = "B", ORDERNO = 4 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "C", DISP_HYOKA_GAKKI_5 = "A", DEFAULT_VALUE = "B", ORDERNO = 5 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "B", DISP_HYOKA_GAKKI_5 = "B", DEFAULT_VALUE = "B", ORDERNO = 6 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "B", DISP_HYOKA_GAKKI_5 = "C", DEFAULT_VALUE = "C", ORDERNO = 7 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "C", DISP_HYOKA_GAKKI_5 = "B", DEFAULT_VALUE = "C", ORDERNO = 8 }
+            ,	new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ABC.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_GAKKI_4 = "C", DISP_HYOKA_GAKKI_5 = "C", DEFAULT_VALUE = "C", ORDERNO = 9 }
             #endregion
 
             #region 学年A個数表示モード時
 	            // 3学期
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_CONDITION = "全学期でAが3個の場合", DEFAULT_VALUE = "A", ORDERNO = 1 }
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_CONDITION = "全学期でAが2個の場合", DEFAULT_VALUE = "A", ORDERNO = 2 }
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_CONDITION = "全学期でAが1個の場合", DEFAULT_VALUE = string.Empty, ORDERNO = 3 }
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Sangakki, DISP_HYOKA_CONDITION = "全学期でAがない場合", DEFAULT_VALUE = string.Empty, ORDERNO = 4 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_CONDITION = "全学期でAが3個の場合", DEFAULT_VALUE = "A", ORDERNO = 1 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_CONDITION = "全学期でAが2個の場合", DEFAULT_VALUE = "A", ORDERNO = 2 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_CONDITION = "全学期でAが1個の場合", DEFAULT_VALUE = string.Empty, ORDERNO = 3 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_3, DISP_HYOKA_CONDITION = "全学期でAがない場合", DEFAULT_VALUE = string.Empty, ORDERNO = 4 }
 	            // 2学期
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_CONDITION = "全学期でAが2個の場合", DEFAULT_VALUE = "A", ORDERNO = 1 }
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_CONDITION = "全学期でAが1個の場合", DEFAULT_VALUE = string.Empty, ORDERNO = 2 }
-	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GakkiTypeCodeEnum.Nigakki, DISP_HYOKA_CONDITION = "全学期でAがない場合", DEFAULT_VALUE = string.Empty, ORDERNO = 3 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_CONDITION = "全学期でAが2個の場合", DEFAULT_VALUE = "A", ORDERNO = 1 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_CONDITION = "全学期でAが1個の場合", DEFAULT_VALUE = string.Empty, ORDERNO = 2 }
+	            , new AutoYourokuHyokaData(){ MODE = YourokuHyokaModeEnum.ACount.ModeNo, GAKKI_TYPE_CD = (int)GAKKISEI_TYPE.GAKKI_TYPE_2, DISP_HYOKA_CONDITION = "全学期でAがない場合", DEFAULT_VALUE = string.Empty, ORDERNO = 3 }
             #endregion
         };
         #endregion
@@ -128,7 +128,7 @@ namespace jalleNo.Settei.Logics
             List<AddGridColumnSetting> listColumn = new List<AddGridColumnSetting>();
 
             // The whole-year code is excluded so that only real terms become grid columns.
-            var gakkiList = GetGakkiAll().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GakkiCodeEnum.Gakunen).ToList();
+            var gakkiList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
 
             int colCnt = 0;
 
@@ -265,7 +265,7 @@ namespace jalleNo.Settei.Logics
                         // The key is the term marks joined in order, for example A, A, B gives
                         // "AAB", or A, C gives "AC" for two terms. Saved HYOKA_KEY values are
                         // matched against this exact string.
-                        hyokaKey = setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki
+                        hyokaKey = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3
                                     ? (hyoka.DISP_HYOKA_GAKKI_1 + hyoka.DISP_HYOKA_GAKKI_2 + hyoka.DISP_HYOKA_GAKKI_3).ToString()
                                     : (hyoka.DISP_HYOKA_GAKKI_4 + hyoka.DISP_HYOKA_GAKKI_5).ToString(); 
                     }
@@ -322,7 +322,7 @@ namespace jalleNo.Settei.Logics
                 foreach (var hyoka in hyokaListOfGakki.ToList())
                 {
                     // 表示評価キーを生成
-                    string hyokaKey = setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki
+                    string hyokaKey = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3
                                     ? (hyoka.DISP_HYOKA_GAKKI_1 + hyoka.DISP_HYOKA_GAKKI_2 + hyoka.DISP_HYOKA_GAKKI_3).ToString()
                                     : (hyoka.DISP_HYOKA_GAKKI_4 + hyoka.DISP_HYOKA_GAKKI_5).ToString();
 
@@ -404,7 +404,7 @@ namespace jalleNo.Settei.Logics
                 if (setting.YourokuHyokaMode == YourokuHyokaModeEnum.ABC.ModeNo)
                 {
                     // 学期を取得
-                    var gakkiList = GetGakkiAll().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GakkiCodeEnum.Gakunen).ToList();
+                    var gakkiList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
 
                     // ①　学期評価表示設定列　
                     foreach (var gakki in gakkiList.ToList())
@@ -429,11 +429,11 @@ namespace jalleNo.Settei.Logics
                         // 評価レコードを追加
                         DataRow toAddedRow = dt.NewRow();
 
-                        var condition = setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki
+                        var condition = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3
                                     ? (hyoka.DISP_HYOKA_GAKKI_1 + hyoka.DISP_HYOKA_GAKKI_2 + hyoka.DISP_HYOKA_GAKKI_3).ToString() 
                                     : (hyoka.DISP_HYOKA_GAKKI_4 + hyoka.DISP_HYOKA_GAKKI_5).ToString();
 
-                        if (setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki)
+                        if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                         {
                             // Columns were named from each term's GAKKI_CD, so these fixed names
                             // 1-3 or 4-5 must match the codes GetGakkiAll returns for this term
@@ -513,7 +513,7 @@ namespace jalleNo.Settei.Logics
             try
             {
                 // 学期を取得
-                var gakkiList = GetGakkiAll().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GakkiCodeEnum.Gakunen).ToList();
+                var gakkiList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
 
                 // ①　学期評価表示設定列　
                 foreach (var gakki in gakkiList.ToList())
@@ -537,17 +537,17 @@ namespace jalleNo.Settei.Logics
                     // 評価レコードを追加
                     DataRow toAddedRow = dt.NewRow();
 
-                    var condition = setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki
+                    var condition = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3
                                     ? (hyoka.DISP_HYOKA_GAKKI_1 + hyoka.DISP_HYOKA_GAKKI_2 + hyoka.DISP_HYOKA_GAKKI_3).ToString()
                                     : (hyoka.DISP_HYOKA_GAKKI_4 + hyoka.DISP_HYOKA_GAKKI_5).ToString();
 
-                    if (setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki)
+                    if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                     {
                         toAddedRow["DISP_HYOKA_GAKKI_1"] = hyoka.DISP_HYOKA_GAKKI_1;
                         toAddedRow["DISP_HYOKA_GAKKI_2"] = hyoka.DISP_HYOKA_GAKKI_2;
                         toAddedRow["DISP_HYOKA_GAKKI_3"] = hyoka.DISP_HYOKA_GAKKI_3;
                     }
-                    else if (setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Nigakki)
+                    else if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
                     {
                         toAddedRow["DISP_HYOKA_GAKKI_4"] = hyoka.DISP_HYOKA_GAKKI_4;
                         toAddedRow["DISP_HYOKA_GAKKI_5"] = hyoka.DISP_HYOKA_GAKKI_5;
@@ -593,7 +593,7 @@ namespace jalleNo.Settei.Logics
                 if (setting.YourokuHyokaMode == YourokuHyokaModeEnum.ABC.ModeNo)
                 {
                     // 学期を取得
-                    var gakkiList = GetGakkiAll().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GakkiCodeEnum.Gakunen).ToList();
+                    var gakkiList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
                     // ①　学期評価表示設定列　
                     foreach (var gakki in gakkiList.ToList())
                     {
@@ -614,11 +614,11 @@ namespace jalleNo.Settei.Logics
                         // 評価レコードを追加
                         DataRow toAddedRow = dt.NewRow();
 
-                        var condition = setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki
+                        var condition = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3
                                     ? (hyoka.DISP_HYOKA_GAKKI_1 + hyoka.DISP_HYOKA_GAKKI_2 + hyoka.DISP_HYOKA_GAKKI_3).ToString()
                                     : (hyoka.DISP_HYOKA_GAKKI_4 + hyoka.DISP_HYOKA_GAKKI_5).ToString();
                         
-                        if (setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki)
+                        if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                         {
                             toAddedRow["DISP_HYOKA_GAKKI_1"] = hyoka.DISP_HYOKA_GAKKI_1;
                             toAddedRow["DISP_HYOKA_GAKKI_2"] = hyoka.DISP_HYOKA_GAKKI_2;
@@ -724,7 +724,7 @@ namespace jalleNo.Settei.Logics
                     {
                         // The key is built the same way the load methods build it, so saved rows
                         // are found again on the next load.
-                        newData.HYOKA_KEY = setting.GakkiseiCd == (int)GakkiTypeCodeEnum.Sangakki
+                        newData.HYOKA_KEY = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3
                             ? row["DISP_HYOKA_GAKKI_1"].ToString() + row["DISP_HYOKA_GAKKI_2"].ToString() + row["DISP_HYOKA_GAKKI_3"].ToString()
                             : row["DISP_HYOKA_GAKKI_4"].ToString() + row["DISP_HYOKA_GAKKI_5"].ToString();
                     }
@@ -795,7 +795,7 @@ namespace jalleNo.Settei.Logics
                 #region 設定値から更新
                 var data = new CONFIG_INFO_DAT();
 
-                data.TYPE_CD = (int)KeyTypeCodeEnum.Class;
+                data.TYPE_CD = (int)CONFIG_INFO_TYPE.CLASS;
                 // -1 marks the grade and teacher as unused, because this setting is scoped by
                 // class only.
                 data.GAKUNEN_CD = -1;
@@ -846,7 +846,7 @@ namespace jalleNo.Settei.Logics
                 #region 設定値から更新
                 var data = new CONFIG_INFO_DAT();
 
-                data.TYPE_CD = (int)KeyTypeCodeEnum.Class;
+                data.TYPE_CD = (int)CONFIG_INFO_TYPE.CLASS;
                 data.GAKUNEN_CD = -1;
                 data.CLASS_CD = setting.ClassCd;
                 data.TEACHER_CD = -1;

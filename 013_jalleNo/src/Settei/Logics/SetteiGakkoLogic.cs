@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using jalleNo.Common.Logics;
-using zaltaZo.Common.Programs;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;

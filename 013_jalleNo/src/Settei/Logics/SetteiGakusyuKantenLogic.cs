@@ -1,7 +1,6 @@
 using jalleNo.Common.Logics;
 using zaltaZo.Base.Extensions;
 using System;
-using zaltaZo.Common.Programs;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using System.Xml.Linq;

@@ -3,7 +3,6 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
-using hanamaruCache;
 using zaltaZo.Data.Constants;
 using System;
 using System.Linq;
@@ -64,7 +63,7 @@ namespace jalleNo.Settei.Logics
 
             try
             {
-                List<KyokaData> kyokas = this.GetKyokaDataByUseType(kyokaData.Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList(), KYOKA_USE_TYPE.SetteiYoroku);
+                List<KyokaData> kyokas = this.GetKyokaDataByUseType(kyokaData.Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList(), KYOKA_USE_TYPE.DEFAULT);
                 //<setting>が1件以上ある場合
                 if (xelm != null && xelm.Elements("setting").Count() > 0)
                 {
@@ -80,7 +79,7 @@ namespace jalleNo.Settei.Logics
                     foreach (var xmlKantenData in xmlDataList.ToList())
                     {
                         // 言語モードでは分割観点を除く
-                        if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.Gengo)
+                        if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU)
                         {
                             var kantenMaster = this.GetKantenMaster().ToList();
                             if (KantenIdHelper.IsBunkatuKantenCd(Int32.Parse(xmlKantenData.Attribute("kyokacd").Value), Int32.Parse(xmlKantenData.Attribute("id").Value), kantenMaster))
@@ -131,7 +130,7 @@ namespace jalleNo.Settei.Logics
                     foreach (var kantenItem in kantenData.ToList())
                     {
                         // 言語モードでは分割観点を除く
-                        if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.Gengo)
+                        if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU)
                         {
                             var kantenMaster = this.GetKantenMaster().ToList();
                             if (KantenIdHelper.IsBunkatuKantenCd(kantenItem.KYOKA_CD, kantenItem.KANTEN_CD, kantenMaster))
@@ -190,7 +189,7 @@ namespace jalleNo.Settei.Logics
                             foreach (KantenData kanten in kantenOrderByYorokuOrder.ToList())
                             {
                                 // 言語モードでは分割観点を除く
-                                if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.Gengo)
+                                if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU)
                                 {
                                     var kantenMaster = this.GetKantenMaster().ToList();
                                     if (KantenIdHelper.IsBunkatuKantenCd(kanten.KYOKA_CD, kanten.KANTEN_CD, kantenMaster))
@@ -281,7 +280,7 @@ namespace jalleNo.Settei.Logics
                 {
                     int kyokaCd = xmlKantenData.Attribute("kyokacd").Value.ParseInt(setting.TuutiKyokaCd);
                     string kantenName = xmlKantenData.Attribute("value").Value;
-                    LoggerWrap.Warning(string.Format("学期コードに不正な値が入力されています。[学年:{0}] [教科:{1}] [観点:{2}] [学期:{3}]", setting.GakunenCd, AppRecodeData.GetKyokaName(kyokaCd), kantenName, gakkiCd));
+                    LoggerWrap.Warning(string.Format("学期コードに不正な値が入力されています。[学年:{0}] [教科:{1}] [観点:{2}] [学期:{3}]", setting.GakunenCd, hanamaruCache.AppRecodeData.GetKyokaName(kyokaCd), kantenName, gakkiCd));
                     gakkiCd = InvalidCd;
                 }
             }
@@ -303,7 +302,7 @@ namespace jalleNo.Settei.Logics
             // infinity or NaN, and the cast of that to int has no defined value.
             int resultScore = (int)((double)tokutenGokei.Value / haitenGokei.Value * 100);
 
-            var hyokaKijyunDatas = AppRecodeData.HyokakijyunData;
+            var hyokaKijyunDatas = hanamaruCache.AppRecodeData.HyokakijyunData;
 
             // Only threshold rows stored under viewpoint code 99 for the same term and subject are
             // used. When none exist, the fixed limits below apply: 90 or more rates A, 60 or more

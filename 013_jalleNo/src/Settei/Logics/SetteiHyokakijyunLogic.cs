@@ -56,7 +56,7 @@ namespace jalleNo.Settei.Logics
                 PreferredCellSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 HeaderTextHAlign = InfragisticsHAlign.Center,
-                LabelPosition = InfragisticsLabelPosition.InSide,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
             columns.Add(new AddGridColumnSetting
@@ -67,7 +67,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredCellSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DEFAULT_HEIGHT),
                 PreferredLabelSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.InSide,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -79,7 +79,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { origionX, 2 },
                 SpanXY = new int[] { 1, 3 },
                 PreferredCellSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DUMMY_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.InFront,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LemonChiffon,
@@ -96,7 +96,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredCellSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DUMMY_HEIGHT),
                 PreferredLabelSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DUMMY_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.InSide,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -108,7 +108,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { origionX, 2 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredCellSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.InFront,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
@@ -122,7 +122,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { origionX, 3 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredCellSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.InFront,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
@@ -136,7 +136,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { origionX, 4 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredCellSizeWH = new Size(Convert.ToInt32(gridScaleData.DEFAULT_WIDTH * 2f), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.InFront,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
@@ -174,7 +174,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 0 },
                     SpanXY = new int[] { 2, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InSide,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     InnerFlg = innnerFlg
@@ -186,7 +186,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 1 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InSide,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     InnerFlg = innnerFlg
@@ -199,7 +199,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 2 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InFront,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     CellFontName = "ＭＳ ゴシック",
@@ -217,7 +217,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 3 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InFront,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     CellFontName = "ＭＳ ゴシック",
@@ -235,7 +235,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 4 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InFront,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     CellFontName = "ＭＳ ゴシック",
@@ -254,7 +254,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 1 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InSide,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -267,7 +267,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 2 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InFront,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     CellFontName = "ＭＳ ゴシック",
@@ -283,7 +283,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 3 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InFront,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     CellFontName = "ＭＳ ゴシック",
@@ -299,7 +299,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { origionX, 4 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.InFront,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     CellFontName = "ＭＳ ゴシック",
@@ -473,7 +473,7 @@ namespace jalleNo.Settei.Logics
 
                 // One row is created per term of the current term system, in GakkiDatas order.
                 // Only those terms can be saved back by SetHyokaKijyunData.
-                foreach (GakkiData gakki in GakkiDatas.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
+                foreach (GakkiData gakki in gakuki.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
                 {
                     DataRow row = hyokaKijyunData.NewRow();
                     row["GAKKI_CD"] = gakki.GAKKI_CD;
@@ -559,7 +559,7 @@ namespace jalleNo.Settei.Logics
                     hyokaKijyunData.Columns.Add("KANTEN_KIJYUN_COUNT_C_" + kantenCdStr, typeof(int));
                 }
 
-                foreach (GakkiData gakki in GakkiDatas.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
+                foreach (GakkiData gakki in gakuki.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
                 {
                     DataRow row = hyokaKijyunData.NewRow();
                     row["GAKKI_CD"] = gakki.GAKKI_CD;
@@ -712,7 +712,7 @@ namespace jalleNo.Settei.Logics
                         KantenDataSyoriHantei.KANTEN_NAME = "総合";
                         kantenList.Add(KantenDataSyoriHantei);
 
-                        foreach (GakkiData gakki in GakkiDatas.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
+                        foreach (GakkiData gakki in gakuki.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
                         {
                             foreach (KantenData kanten in kantenList.ToList())
                             {

@@ -54,39 +54,39 @@ namespace jalleNo.Settei.Logics
         private GakkiData[] gakkiList = new GakkiData[]
         {
             new GakkiData{
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Normal,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.Annual,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_3,
+                GAKKI_CD=(int)GAKKI_TYPE.NENKAN,
                 GAKKI_NAME = "通年",
             },
             new GakkiData{
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Normal,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.AnnualNormalSemesterSystem,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_3,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_1,
                 GAKKI_NAME = "1学期",
             },
             new GakkiData{
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Normal,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.Second,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_3,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_2,
                 GAKKI_NAME = "2学期",
             },
             new GakkiData{
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Normal,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.Third,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_3,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_3,
                 GAKKI_NAME = "3学期",
             },
             new GakkiData
             {
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Special,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.AnnualSpecialSemesterSystem,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_2,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_4,
                 GAKKI_NAME = "通年",
             },
             new GakkiData{
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Special,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.AnnualSpecialSemesterSystem,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_2,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_4,
                 GAKKI_NAME = "前期",
             },
             new GakkiData{
-                GAKKI_TYPE_CD=(int)GakkiTypeCdEnum.Special,
-                GAKKI_CD=(int)GakkiCdEnumOfTokubetsu.Fifth,
+                GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_2,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_5,
                 GAKKI_NAME = "後期",
             },
         };
@@ -143,7 +143,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY =            new int[] { 1, 1 },
                 PreferredLabelSizeWH=new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition =     InfragisticsLabelPosition.WestInside,
+                LabelPosition =     InfragisticsLabelPosition.Left,
                 HeaderTextHAlign =  InfragisticsHAlign.Center,
                 TextHAlign =        InfragisticsHAlign.Center,
                 HeaderBackColor =   Color.LightCyan,
@@ -159,7 +159,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY =            new int[] { 1, 1 },
                 PreferredLabelSizeWH=new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition =     InfragisticsLabelPosition.WestInside,
+                LabelPosition =     InfragisticsLabelPosition.Left,
                 HeaderTextHAlign =  InfragisticsHAlign.Center,
                 TextHAlign =        InfragisticsHAlign.Center,
                 HeaderBackColor =   Color.LightCyan,
@@ -175,7 +175,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY =            new int[] { 1, 1 },
                 PreferredLabelSizeWH=new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition =     InfragisticsLabelPosition.WestInside,
+                LabelPosition =     InfragisticsLabelPosition.Left,
                 HeaderTextHAlign =  InfragisticsHAlign.Center,
                 TextHAlign =        InfragisticsHAlign.Center,
                 HeaderBackColor =   Color.LightCyan,
@@ -191,7 +191,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WestInside,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -207,7 +207,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY =            new int[] { 1, 1 },
                 PreferredLabelSizeWH=new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition =     InfragisticsLabelPosition.WestInside,
+                LabelPosition =     InfragisticsLabelPosition.Left,
                 HeaderTextHAlign =  InfragisticsHAlign.Center,
                 TextHAlign =        InfragisticsHAlign.Center,
                 HeaderBackColor =   Color.LightCyan,
@@ -223,7 +223,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size((int)(this.gridScaleData.DEFAULT_WIDTH * 1.2),
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WestInside,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -240,7 +240,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WestInside,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -256,7 +256,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH,
                                                 this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WestInside,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -275,7 +275,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, gakkiCount },
                 PreferredCellSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                 this.gridScaleData.DUMMY_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelOutsideCell,
+                LabelPosition = InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
@@ -312,7 +312,7 @@ namespace jalleNo.Settei.Logics
                     PreferredCellSizeWH =   new Size(   this.gridScaleData.DEFAULT_WIDTH, 
                                                         this.gridScaleData.DEFAULT_HEIGHT + large),
                     CheckBoxDispFlg =       true,
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Left,
                     BackColor =             Color.LightYellow,
@@ -329,7 +329,7 @@ namespace jalleNo.Settei.Logics
                     SpanXY =                new int[] { 1, 1 },
                     PreferredCellSizeWH =   new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                      this.gridScaleData.DEFAULT_HEIGHT + large),
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Left,
                     BackColor =             Color.LightYellow,
@@ -349,7 +349,7 @@ namespace jalleNo.Settei.Logics
                     PreferredCellSizeWH =   new Size(   this.gridScaleData.DEFAULT_WIDTH,
                                                         this.gridScaleData.DEFAULT_HEIGHT + large),
                     IsValueList =           true,
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Left,
                     BackColor =             specialColor,
@@ -367,7 +367,7 @@ namespace jalleNo.Settei.Logics
                     PreferredCellSizeWH =   new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                      this.gridScaleData.DEFAULT_HEIGHT + large),
                     IsValueList =           true,
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Left,
                     BackColor =             specialColor,
@@ -385,7 +385,7 @@ namespace jalleNo.Settei.Logics
                     PreferredCellSizeWH =   new Size((int)(this.gridScaleData.DEFAULT_WIDTH * 1.2),
                                                      this.gridScaleData.DEFAULT_HEIGHT + large),
                     IsValueList =           true,
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Left,
                     BackColor =             specialColor,
@@ -402,7 +402,7 @@ namespace jalleNo.Settei.Logics
                     SpanXY =                new int[] { 1, 1 },
                     PreferredCellSizeWH =   new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                      this.gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Center,
                     BackColor =             specialColor,
@@ -419,7 +419,7 @@ namespace jalleNo.Settei.Logics
                     SpanXY =                new int[] { 1, 1 },
                     PreferredCellSizeWH =   new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                     this.gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition =         InfragisticsLabelPosition.LabelOutsideCell,
+                    LabelPosition =         InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign =      InfragisticsHAlign.Center,
                     TextHAlign =            InfragisticsHAlign.Center,
                     BackColor =             specialColor,
@@ -441,7 +441,7 @@ namespace jalleNo.Settei.Logics
                 PreferredCellSizeWH =       new Size(this.gridScaleData.DEFAULT_WIDTH,
                                                      this.gridScaleData.DEFAULT_HEIGHT),
                 CheckBoxDispFlg =           true,
-                LabelPosition =             InfragisticsLabelPosition.LabelOutsideCell,
+                LabelPosition =             InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign =          InfragisticsHAlign.Center,
                 TextHAlign =                InfragisticsHAlign.Left,
                 BackColor =                 Color.LightYellow,
@@ -741,33 +741,33 @@ namespace jalleNo.Settei.Logics
                                 if (gakkiStrCd.Equals("通年"))
                                 {
                                     testSettingDat.GAKKI_CD = 
-                                                    (int)GakkiCdEnumOfTokubetsu.Annual;
+                                                    (int)GAKKI_TYPE.NENKAN;
                                     if(setting.GakkiseiCd
-                                        == (int)GakkiTypeCdEnum.Special)
+                                        == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
                                     {
                                         testSettingDat.GAKKI_CD =
-                                                    (int)GakkiCdEnumOfTokubetsu.AnnualSpecialSemesterSystem;
+                                                    (int)GAKKI_TYPE.GAKKI_4;
                                     }
                                 }
                                 else if (gakkiStrCd.Equals("1学期"))
                                 {
-                                    testSettingDat.GAKKI_CD = (int)GakkiCdEnumOfTokubetsu.AnnualNormalSemesterSystem;
+                                    testSettingDat.GAKKI_CD = (int)GAKKI_TYPE.GAKKI_1;
                                 }
                                 else if (gakkiStrCd.Equals("2学期"))
                                 {
-                                    testSettingDat.GAKKI_CD = (int)GakkiCdEnumOfTokubetsu.Second;
+                                    testSettingDat.GAKKI_CD = (int)GAKKI_TYPE.GAKKI_2;
                                 }
                                 else if (gakkiStrCd.Equals("3学期"))
                                 {
-                                    testSettingDat.GAKKI_CD = (int)GakkiCdEnumOfTokubetsu.Third;
+                                    testSettingDat.GAKKI_CD = (int)GAKKI_TYPE.GAKKI_3;
                                 }
                                 else if (gakkiStrCd.Equals("前期"))
                                 {
-                                    testSettingDat.GAKKI_CD = (int)GakkiCdEnumOfTokubetsu.AnnualSpecialSemesterSystem;
+                                    testSettingDat.GAKKI_CD = (int)GAKKI_TYPE.GAKKI_4;
                                 }
                                 else if (gakkiStrCd.Equals("後期"))
                                 {
-                                    testSettingDat.GAKKI_CD = (int)GakkiCdEnumOfTokubetsu.Fifth;
+                                    testSettingDat.GAKKI_CD = (int)GAKKI_TYPE.GAKKI_5;
                                 }
 
                                 // Only checked terms reach this point, so the stored flag is

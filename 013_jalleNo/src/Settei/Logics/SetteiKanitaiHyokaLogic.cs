@@ -7,11 +7,10 @@ using Ent = zaltaZo.Data.Entities;
 using System.Drawing;
 using zaltaZo.Common.Misc;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Consts;
 using zaltaZo.Settei.Logics;
 using jalleNo.Common.Logics;
 using zaltaZo.Data.Enums;
-using DbUtil;
+using zaltaZo.Base.Extensions;
 
 namespace jalleNo.Settei.Logics
 {

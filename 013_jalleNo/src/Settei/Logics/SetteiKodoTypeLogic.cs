@@ -10,10 +10,7 @@ using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Settei.Logics;
 using zaltaZo.Data.Entities;
-using zaltaZo.Settei.Enums;
-using zaltaZo.Settei.Utils;
 
-using jalleNo.Logic;
 namespace jalleNo.Settei.Logics
 {
     /// <summary>

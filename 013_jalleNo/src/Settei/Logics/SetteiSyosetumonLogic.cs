@@ -59,7 +59,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { countWidth, 0 },
                 SpanXY = new int[] { 3, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.RowColumnSpanning,
+                LabelPosition = InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -75,7 +75,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { countWidth, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 2.5), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -96,7 +96,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Right,
                 CellFontName = "ＭＳ ゴシック",
@@ -113,7 +113,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Right,
                 CellFontName = "ＭＳ ゴシック",
@@ -153,7 +153,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { countWidth, 0 },
                 SpanXY = new int[] { 8, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.RowColumnSpanning,
+                LabelPosition = InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign = InfragisticsHAlign.Left,
                 HeaderBackColor = Color.LightCyan,
                 IsReadOnly = true,
@@ -169,7 +169,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 1, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Right,
                 BackColor = Color.LightYellow,
@@ -189,7 +189,7 @@ namespace jalleNo.Settei.Logics
                 PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 3.0), gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 3.0), gridScaleData.DEFAULT_HEIGHT),
                 IsValueList = true,
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
@@ -211,7 +211,7 @@ namespace jalleNo.Settei.Logics
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 1, gridScaleData.DEFAULT_HEIGHT),
                 IsValueList = true,
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 TabIndex = 3,
@@ -229,7 +229,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 1, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 ImeMode = ImeMode.Off,
@@ -248,7 +248,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 1, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 ImeMode = ImeMode.Off,
@@ -267,7 +267,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 1, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 ImeMode = ImeMode.Off,
@@ -285,7 +285,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.5), gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.5), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellWidthAndHeight,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Right,
                 CellFontName = "ＭＳ ゴシック",
@@ -801,8 +801,8 @@ namespace jalleNo.Settei.Logics
                     var kantenSort =
                         kantenData.Where(q => q.KYOKA_CD == setting.KyokaCd &&
                                               tangenOneData.HaitenList[q.KANTEN_CD] != null &&
-                                              q.BUNKATU != BunkatuCd.Saiten &&
-                                              q.BUNKATU != BunkatuCd.Hyouka);
+                                              q.BUNKATU != BunkatuCd.KnowledgeAndSkillTotal &&
+                                              q.BUNKATU != BunkatuCd.ThinkingTotal);
                     if (setting.KyokaCd == Constants.KyokaCdSociety)
                     {
                         // Because && binds tighter than ||, this is true when the test is
@@ -821,7 +821,7 @@ namespace jalleNo.Settei.Logics
                             kantenSort =
                                 kantenData.Where(q => q.KYOKA_CD == setting.KyokaCd &&
                                                  tangenOneData.HaitenList[q.KANTEN_CD] != null &&
-                                                 q.BUNKATU != BunkatuCd.Hyouka);
+                                                 q.BUNKATU != BunkatuCd.ThinkingTotal);
                         }
                     }
 

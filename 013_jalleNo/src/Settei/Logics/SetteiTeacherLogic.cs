@@ -6,7 +6,6 @@ namespace jalleNo.Settei.Logics
     using zaltaZo.Common.Utils;
     using zaltaZo.Data.Constants;
     using zaltaZo.Data.Entities;
-    using zaltaZo.Data.Extentions;
     using zaltaZo.Data.Models;
     using zaltaZo.Settei.Logics;
 

@@ -97,9 +97,9 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { x , 0 },
                 SpanXY = new int[] { 1, 2 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DUMMY_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.AboveCell,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 // 文字をセンタリング
-                TextOrientation = InfragisticsTextOrientationInfo.VerticalFarRotated,
+                TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderTextVAlign = InfragisticsVAlign.Middle,
                 // 文字サイズ
@@ -132,11 +132,11 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new[] { 1, 2 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 // チェックボックス
                 CheckBoxDispFlg = true,
                 // 文字をセンタリング
-                TextOrientation = InfragisticsTextOrientationInfo.VerticalFarRotated,
+                TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
@@ -153,9 +153,9 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new[] { x, 0 },
                 SpanXY = new[] { 1, 2 },
                 PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.8f), gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.AboveCell,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 // 文字をセンタリング
-                TextOrientation = InfragisticsTextOrientationInfo.VerticalFarRotated,
+                TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 // 文字サイズ
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -185,7 +185,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 6, gridScaleData.DEFAULT_HEIGHT),
                 // 文字をセンタリング
-                LabelPosition = InfragisticsLabelPosition.AboveCell,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
                 // 文字サイズ
@@ -200,7 +200,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 6, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 6, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 // 文字センタリング
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Left,
@@ -228,7 +228,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new[] { x, 0 },
                     SpanXY = new[] { 2, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.AboveCell,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     // 文字センタリング
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -243,7 +243,7 @@ namespace jalleNo.Settei.Logics
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 2.2f), gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 2.2f), gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                    LabelPosition = InfragisticsLabelPosition.Left,
                     IsValueList = true,
                     // 文字センタリング
                     HeaderTextHAlign = InfragisticsHAlign.Center,
@@ -262,7 +262,7 @@ namespace jalleNo.Settei.Logics
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                    LabelPosition = InfragisticsLabelPosition.Left,
                     // 文字センタリング
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
@@ -281,7 +281,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new[] { x, 0 },
                 SpanXY = new[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.AboveCell,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 // 文字センタリング
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -296,7 +296,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 // 文字センタリング
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
@@ -316,7 +316,7 @@ namespace jalleNo.Settei.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 // 文字センタリング
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
@@ -428,7 +428,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { _currentX, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(ExcelTangenNameWidth, GridCellDefHeight),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 // サンプルとして文字をセンタリングしている
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Left,
@@ -448,7 +448,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { _currentX, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(ExcelGakkiWidth, GridHeadNarrowHeight),
-                LabelPosition = InfragisticsLabelPosition.AboveCell,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 // サンプルとして文字をセンタリングしている
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
@@ -468,7 +468,7 @@ namespace jalleNo.Settei.Logics
                 OriginXY = new int[] { _currentX, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(ExcelKantenWidth, GridHeadNarrowHeight),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 // サンプルとして文字をセンタリングしている
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
@@ -494,7 +494,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { _currentX, 1 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(ExcelKantenWidth, GridCellDefHeight),
-                    LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                    LabelPosition = InfragisticsLabelPosition.Left,
                     // センタリングする
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
@@ -516,7 +516,7 @@ namespace jalleNo.Settei.Logics
                     OriginXY = new int[] { _currentX, 1 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(ExcelKantenWidth, GridCellDefHeight),
-                    LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                    LabelPosition = InfragisticsLabelPosition.Left,
                     // センタリングする
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
@@ -875,7 +875,7 @@ namespace jalleNo.Settei.Logics
                             // 分割＋通知表にセットされる作成した単元の分割ＩＤ総合得点を設定
                             if (tangen.KYOKA_CD.Equals(Constants.KyokaCdJapanese)
                                 || tangen.KYOKA_CD.Equals(Constants.KyokaCdForeignLanguage)) {
-                                tangenData.KANTEN_BUNKATU = (byte)FlagStatus.ON;
+                                tangenData.KANTEN_BUNKATU = (byte)BOOL_YES_NO.YES;
 
                                 List<KantenData> kantenMstData = GetKantenMaster();
                                 // Japanese and foreign language tests derive split-ID totals from
@@ -884,14 +884,14 @@ namespace jalleNo.Settei.Logics
                                 tangenData = KantenIdHelper.CalcBunkatuIdTotal(tangenData, tangen.KYOKA_CD, nKanten, haiten, kantenMstData);
                             }
                             else {
-                                tangenData.KANTEN_BUNKATU = (byte)FlagStatus.OFF;
+                                tangenData.KANTEN_BUNKATU = (byte)BOOL_YES_NO.NO;
                             }
                         }
                     }
                     tangenData.HAITEN_GOKEI = haitenGokei;
                     tangenData.OMOMI = (int)tangen.OMOMI;
                     tangenData.JISAKU = (byte)tangen.JISAKU;
-                    tangenData.IS_USE = (byte)FlagStatus.ON;
+                    tangenData.IS_USE = (byte)BOOL_YES_NO.YES;
                     tangenData.IS_SYUKEI = tangen.IS_SYUKEI;
                     tangenData.ORDERNO = (int)tangen.ORDERNO;
                     tangenData.DOWNLOAD_CD = tangen.DOWNLOAD_CD;
@@ -1126,7 +1126,7 @@ namespace jalleNo.Settei.Logics
                 // 登録済みの自作単元を取得する。
                 var cacheData = dc.TANGEN_DAT.FindLlstByClassCd(setting.ClassCd);
                 List<TANGEN_DAT> tangenList = cacheData.Where(q => gakkiList.Contains(q.GAKKI_CD)
-                    && q.KYOKA_CD == setting.KyokaCd && q.TEST_OTHER_CD == setting.TestOtherCd && q.JISAKU == (byte)FlagStatus.ON).OrderBy(q => q.ORDERNO).ToList();
+                    && q.KYOKA_CD == setting.KyokaCd && q.TEST_OTHER_CD == setting.TestOtherCd && q.JISAKU == (byte)BOOL_YES_NO.YES).OrderBy(q => q.ORDERNO).ToList();
 
                 var testSetting = testSettingData.FirstOrDefault(q => q.KYOKA_CD == setting.KyokaCd);
                 // Without a test setting for the subject, nothing is imported, and the method
@@ -1263,8 +1263,8 @@ namespace jalleNo.Settei.Logics
                                 t.ORDERNO = orderNumber;
                                 t.KANTEN_WARIATE = string.Join("", tangen.KANTEN_ORDER.Select(k => k.ToString()).ToArray());
                                 t.KAISU = orderNumber;
-                                t.IS_SYUKEI = (byte)FlagStatus.ON;
-                                t.IS_USE = (byte)FlagStatus.ON;
+                                t.IS_SYUKEI = (byte)BOOL_YES_NO.YES;
+                                t.IS_USE = (byte)BOOL_YES_NO.YES;
 
                                 if (!dc.TANGEN_DAT.ExecuteParametrerOfUpdateOrInsert(t)) {
                                     return ResultEnumStatus.NotCorrectTangenData;
@@ -1347,7 +1347,7 @@ namespace jalleNo.Settei.Logics
 
             try {
                 // Any null-list exception is logged, and the method answers false.
-                result = tangenData.Count(q => q.JISAKU == (byte)FlagStatus.ON) > 0;
+                result = tangenData.Count(q => q.JISAKU == (byte)BOOL_YES_NO.YES) > 0;
             }
             catch (Exception ex) {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
@@ -1437,7 +1437,7 @@ namespace jalleNo.Settei.Logics
             KyokaData record = GetKyokaEachOfGakunen().FirstOrDefault(x => x.GAKUNEN_CD == gakunenCd && x.KYOKA_CD == kyokaCd);
             // The subject can be handled only when a record exists for the grade and it is
             // enabled.
-            return (record != null && record.IsEnabled == (int)FlagStatus.ON);
+            return (record != null && record.IsEnabled == (int)BOOL_YES_NO.YES);
         }
 
         /// <summary>
@@ -1470,7 +1470,7 @@ namespace jalleNo.Settei.Logics
             newTangen.TEST_TYPE_CD = Convert.ToInt32(tangenCd.Substring(10, 2));
             // Imported tests are always filed under the NotExam type, whatever TestOtherCd is in
             // the settings.
-            newTangen.TEST_OTHER_CD = (int)TestOtherType.NotExam;
+            newTangen.TEST_OTHER_CD = (int)TEST_OTHER_TYPE.NORMAL;
             newTangen.KAISU = Convert.ToInt32(impdata[(int)IMPORTCOLUMS.OrderCols]);
 
             var KantenCodeArray = "";
@@ -1489,14 +1489,14 @@ namespace jalleNo.Settei.Logics
 
                     if (setting.KyokaCd.Equals(Constants.KyokaCdJapanese)) {
                         // 分割＋通知表にセットされる作成した単元の分割ＩＤ総合得点を設定
-                        newTangen.KANTEN_BUNKATU = (byte)FlagStatus.ON;
+                        newTangen.KANTEN_BUNKATU = (byte)BOOL_YES_NO.YES;
 
                         List<KantenData> kantenMstData = GetKantenMaster();
                         newTangen = KantenIdHelper.CalcBunkatuIdTotal(newTangen, setting.KyokaCd, kanten, haiten, kantenMstData);
 
                     } else {
                         // other
-                        newTangen.KANTEN_BUNKATU = (byte)FlagStatus.OFF;
+                        newTangen.KANTEN_BUNKATU = (byte)BOOL_YES_NO.NO;
                     }
 
                     newTangen.HaitenList[kanten] = haiten;
@@ -1506,9 +1506,9 @@ namespace jalleNo.Settei.Logics
             newTangen.HAITEN_GOKEI = haitenGokei;
             // Imported tests get weight 100 and are marked self-made, used and counted.
             newTangen.OMOMI = 100;
-            newTangen.JISAKU = (byte)FlagStatus.ON;
-            newTangen.IS_USE = (byte)FlagStatus.ON;
-            newTangen.IS_SYUKEI = (byte)FlagStatus.ON;
+            newTangen.JISAKU = (byte)BOOL_YES_NO.YES;
+            newTangen.IS_USE = (byte)BOOL_YES_NO.YES;
+            newTangen.IS_SYUKEI = (byte)BOOL_YES_NO.YES;
             newTangen.ORDERNO = Convert.ToInt32(impdata[(int)IMPORTCOLUMS.OrderCols]);
 
             newTangen.KANTEN_ORDER = KantenCodeArray;

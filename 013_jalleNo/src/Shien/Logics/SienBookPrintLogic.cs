@@ -32,27 +32,27 @@ namespace jalleNo.Shien.Logics
             int rowCount = 0;
 
             // 1列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_IS_CREATE", HeaderCaption = "生成", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.IS_USE_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.TopCenter, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
+            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_IS_CREATE", HeaderCaption = "生成", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.IS_USE_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Top, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
 
             columnCount++;
 
             // 2列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_NO", HeaderCaption = "No", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.BANGO_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.TopCenter, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
+            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_NO", HeaderCaption = "No", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.BANGO_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Top, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
 
             columnCount++;
 
             // 3列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_GAKKI", HeaderCaption = "学期", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.TopCenter, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
+            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_GAKKI", HeaderCaption = "学期", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Top, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
 
             columnCount++;
 
             // 4列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_TANGEN", HeaderCaption = "単元名", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.TopCenter, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
+            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_TANGEN", HeaderCaption = "単元名", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Top, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
 
             columnCount++;
 
             // 5列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_STATUS", HeaderCaption = "ステータス（プリント生成）", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH2, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.TopCenter, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
+            settings.Add(new AddGridColumnSetting { ColumnName = "HEAD_STATUS", HeaderCaption = "ステータス（プリント生成）", OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH2, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Top, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
 
             #endregion
 
@@ -64,27 +64,27 @@ namespace jalleNo.Shien.Logics
             rowCount++;
 
             // 1列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "IS_CREATE", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.BANGO_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.LeftCenter, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
+            settings.Add(new AddGridColumnSetting { ColumnName = "IS_CREATE", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.BANGO_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Left, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL });
 
             columnCount++;
 
             // 2列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "NO", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.BANGO_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.LeftCenter, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
+            settings.Add(new AddGridColumnSetting { ColumnName = "NO", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.BANGO_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Left, HeaderTextHAlign = InfragisticsHAlign.Center, TextHAlign = InfragisticsHAlign.Center, HeaderBackColor = Color.LightCyan, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
 
             columnCount++;
 
             // 3列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "GAKKI", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.LeftCenter, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
+            settings.Add(new AddGridColumnSetting { ColumnName = "GAKKI", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Left, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
 
             columnCount++;
 
             // 4列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "TANGEN_NAME", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.LeftCenter, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
+            settings.Add(new AddGridColumnSetting { ColumnName = "TANGEN_NAME", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Left, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
 
             columnCount++;
 
             // 5列目
-            settings.Add(new AddGridColumnSetting { ColumnName = "STATUS", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH2, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.LeftCenter, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
+            settings.Add(new AddGridColumnSetting { ColumnName = "STATUS", HeaderCaption = string.Empty, OriginXY = new int[] { columnCount, rowCount }, SpanXY = new int[] { 1, 1 }, PreferredLabelSizeWH = new Size(gridScaleData.HYOKA_NAME_WIDTH2, gridScaleData.NARROW_HEIGHT), LabelPosition = InfragisticsLabelPosition.Left, HeaderTextHAlign = InfragisticsHAlign.Center, HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, CellFontSize = gridScaleData.FONT_SIZE_CAPTION_SMALL, IsReadOnly = true });
 
             #endregion
 
@@ -168,7 +168,7 @@ namespace jalleNo.Shien.Logics
                 // First throws InvalidOperationException if a unit's GAKKI_CD has no entry in
                 // GakkiList. Every unit in the chosen subject and grade therefore needs a matching
                 // term.
-                var gakki = GakkiList.First(q => q.GAKKI_CD == tangen.GAKKI_CD);
+                var gakki = gakuki.First(q => q.GAKKI_CD == tangen.GAKKI_CD);
 
                 // Every row starts unchecked. The user selects which units to print.
                 row["IS_CREATE"] = false;

@@ -6,12 +6,8 @@ using Microsoft.VisualBasic;
 
 using jalleNo.Common.Logics;
 using zaltaZo.Common;
-using zaltaZo.Common.Exceptions;
-using zaltaZo.Common.Resources;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Repositorys.Interface;
-using zaltaZo.Data.Repositorys;
 using zaltaZo.Shien.Logics;
 
 

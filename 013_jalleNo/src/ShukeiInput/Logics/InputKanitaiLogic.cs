@@ -77,7 +77,7 @@ namespace jalleNo.ShukeiInput.Logics
                  , SpanXY = new int[] { 2, 1 }
                  , PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7)
                  , HeaderBackColor = Color.LightCyan
-                 , LabelPosition = InfragisticsLabelPosition.Header
+                 , LabelPosition = InfragisticsLabelPosition.Top
                  , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                });
 
@@ -171,9 +171,9 @@ namespace jalleNo.ShukeiInput.Logics
                       , OriginXY = new int[] { number + 1, 0 }
                       , SpanXY = new int[] { hyokaData.Count + 1, 1 }
                       , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 2)
-                      , LabelPosition = InfragisticsLabelPosition.Header
+                      , LabelPosition = InfragisticsLabelPosition.Top
                       , HeaderTextHAlign = InfragisticsHAlign.Center
-                      , TextOrientation = InfragisticsTextOrientationInfo.HorizontalWithStaggeredLines
+                      , TextOrientation = InfragisticsTextOrientationInfo.Horizontal
                       , HeaderBackColor = Color.LightCyan
                       , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                     });
@@ -195,10 +195,10 @@ namespace jalleNo.ShukeiInput.Logics
                           , OriginXY = new int[] { number, 1 }
                           , SpanXY = new int[] { 1, 2 }
                           , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6)
-                          , LabelPosition = InfragisticsLabelPosition.Header
+                          , LabelPosition = InfragisticsLabelPosition.Top
                           , HeaderTextHAlign = InfragisticsHAlign.Center
                           , HeaderTextVAlign = InfragisticsVAlign.Top
-                          , TextOrientation = InfragisticsTextOrientationInfo.Vertical90Degrees
+                          , TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees
                           , HeaderBackColor = Color.LightCyan
                           , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                         });
@@ -233,9 +233,9 @@ namespace jalleNo.ShukeiInput.Logics
                       , OriginXY = new int[] { number, 1 }
                       , SpanXY = new int[] { 1, 2 }
                       , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6)
-                      , LabelPosition = InfragisticsLabelPosition.Header
+                      , LabelPosition = InfragisticsLabelPosition.Top
                       , HeaderTextHAlign = InfragisticsHAlign.Center
-                      , TextOrientation = InfragisticsTextOrientationInfo.Vertical90Degrees
+                      , TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees
                       , HeaderBackColor = Color.LightCyan
                       , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                     });

@@ -75,7 +75,7 @@ namespace jalleNo.ShukeiInput.Logics
                         this.gridScaleData.DUMMY_WIDTH,
                         this.gridScaleData.DEFAULT_HEIGHT
                     ),
-                    LabelPosition = InfragisticsLabelPosition.CellMiddle,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = System.Drawing.Color.Cyan,
@@ -105,7 +105,7 @@ namespace jalleNo.ShukeiInput.Logics
                         this.gridScaleData.SYUSSEKIBANGO_WIDTH,
                         this.gridScaleData.DEFAULT_HEIGHT
                     ),
-                    LabelPosition = InfragisticsLabelPosition.Header,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     BackColor = System.Drawing.Color.LightYellow,
@@ -136,7 +136,7 @@ namespace jalleNo.ShukeiInput.Logics
                         this.gridScaleData.JIDO_NAME_WIDTH,
                         this.gridScaleData.DEFAULT_HEIGHT
                     ),
-                    LabelPosition = InfragisticsLabelPosition.Header,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Left,
                     BackColor = System.Drawing.Color.LightYellow,
@@ -204,7 +204,7 @@ namespace jalleNo.ShukeiInput.Logics
                             this.gridScaleData.DEFAULT_WIDTH,
                             this.gridScaleData.DEFAULT_HEIGHT
                         ),
-                        LabelPosition = InfragisticsLabelPosition.CellMiddle,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -227,7 +227,7 @@ namespace jalleNo.ShukeiInput.Logics
                             this.gridScaleData.DEFAULT_WIDTH,
                             this.gridScaleData.DEFAULT_HEIGHT
                         ),
-                        LabelPosition = InfragisticsLabelPosition.CellMiddle,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         BackColor = System.Drawing.Color.LightGray,
@@ -254,7 +254,7 @@ namespace jalleNo.ShukeiInput.Logics
                             this.gridScaleData.DEFAULT_WIDTH,
                             this.gridScaleData.DEFAULT_HEIGHT
                         ),
-                        LabelPosition = InfragisticsLabelPosition.CellBottomRight,
+                        LabelPosition = InfragisticsLabelPosition.Bottom,
                         TextHAlign = InfragisticsHAlign.Right,
                         IsReadOnly = true,
                         BackColor = System.Drawing.Color.LightGray,
@@ -289,7 +289,7 @@ namespace jalleNo.ShukeiInput.Logics
                         this.gridScaleData.DEFAULT_WIDTH,
                         this.gridScaleData.DEFAULT_HEIGHT
                     ),
-                    LabelPosition = InfragisticsLabelPosition.CellMiddle,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
@@ -319,7 +319,7 @@ namespace jalleNo.ShukeiInput.Logics
                         this.gridScaleData.DEFAULT_WIDTH,
                         this.gridScaleData.DEFAULT_HEIGHT
                     ),
-                    LabelPosition = InfragisticsLabelPosition.CellMiddle,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     IsReadOnly = true,
@@ -345,7 +345,7 @@ namespace jalleNo.ShukeiInput.Logics
                         this.gridScaleData.DEFAULT_WIDTH,
                         this.gridScaleData.DEFAULT_HEIGHT
                     ),
-                    LabelPosition = InfragisticsLabelPosition.CellBottomRight,
+                    LabelPosition = InfragisticsLabelPosition.Bottom,
                     TextHAlign = InfragisticsHAlign.Right,
                     BackColor = System.Drawing.Color.LightGray,
                     ForeColor = System.Drawing.Color.Gray,
@@ -426,7 +426,7 @@ namespace jalleNo.ShukeiInput.Logics
                     this.gridScaleData.DEFAULT_WIDTH,
                     this.gridScaleData.DEFAULT_HEIGHT
                 ),
-                LabelPosition = InfragisticsLabelPosition.CellMiddle,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Left,
                 HeaderBackColor = System.Drawing.Color.LightCyan,
                 IsReadOnly = true,
@@ -454,7 +454,7 @@ namespace jalleNo.ShukeiInput.Logics
                     (int)(this.gridScaleData.DEFAULT_WIDTH * 3.0F),
                     this.gridScaleData.DEFAULT_HEIGHT
                 ),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = System.Drawing.Color.LightYellow,
@@ -487,7 +487,7 @@ namespace jalleNo.ShukeiInput.Logics
                     (int)(this.gridScaleData.CUSTOM_WIDTH * 2.0F),
                     this.gridScaleData.DEFAULT_HEIGHT
                 ),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = System.Drawing.Color.LightYellow,
@@ -521,7 +521,7 @@ namespace jalleNo.ShukeiInput.Logics
                     (int)(this.gridScaleData.CUSTOM_WIDTH * 2.0F),
                     this.gridScaleData.DEFAULT_HEIGHT
                 ),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Right,
                 BackColor = System.Drawing.Color.LightYellow,
@@ -554,7 +554,7 @@ namespace jalleNo.ShukeiInput.Logics
                     (int)(this.gridScaleData.CUSTOM_WIDTH * 2.0F),
                     this.gridScaleData.DEFAULT_HEIGHT
                 ),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 BackColor = (this.isDataLock) ? Constants.DATALOCK_COLOR : System.Drawing.Color.White,
@@ -1016,7 +1016,7 @@ namespace jalleNo.ShukeiInput.Logics
                                     var bunkatu = KantenIdHelper.JudgeBunkatuCd(setting.KyokaCd, kantenCd, this.GetKantenMaster());
                                     switch (bunkatu)
                                     {
-                                        case BunkatuCd.SekiChisiKisoNoTekiyoKoku:
+                                        case BunkatuCd.KnowledgeAndSkillTotal:
                                             // For this split type the question's points are added
                                             // to the knowledge-and-skill slot as well as its own
                                             // viewpoint slot set above, so the same points show in
@@ -1024,7 +1024,7 @@ namespace jalleNo.ShukeiInput.Logics
                                             // with 6 already in that slot gives 10 there.
                                             tokuten[(int)Constants.KantenCdKnowledgeAndSkill - 1] = ((!tokuten[(int)Constants.KantenCdKnowledgeAndSkill - 1].HasValue) ? 0 : tokuten[(int)Constants.KantenCdKnowledgeAndSkill - 1]) + q.TOKUTEN;
                                             break;
-                                        case BunkatuCd.SekiChisiSikoOyobigKisoKoku:
+                                        case BunkatuCd.ThinkingTotal:
                                             // Same doubling as above, but the points are added
                                             // into the thinking slot.
                                             tokuten[(int)Constants.KantenCdThinking - 1] = ((!tokuten[(int)Constants.KantenCdThinking - 1].HasValue) ? 0 : tokuten[(int)Constants.KantenCdThinking - 1]) + q.TOKUTEN;

@@ -73,7 +73,7 @@ namespace jalleNo.ShukeiInput.Logics
                 OriginXY = new int[] { currentLeftColumn, 0 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WithinBand,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -88,7 +88,7 @@ namespace jalleNo.ShukeiInput.Logics
                 OriginXY = new int[] { currentLeftColumn, 1 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 3),
-                LabelPosition = InfragisticsLabelPosition.WithinBand,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -103,7 +103,7 @@ namespace jalleNo.ShukeiInput.Logics
                 OriginXY = new int[] { currentLeftColumn, 2 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WithinBand,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -248,7 +248,7 @@ namespace jalleNo.ShukeiInput.Logics
                         SpanXY = new int[] { kantenCount, 1 },
                         PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinBand,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderBackColor = Color.LightCyan,
@@ -270,7 +270,7 @@ namespace jalleNo.ShukeiInput.Logics
                         SpanXY = new int[] { kantenCount, 1 },
                         PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 3),
                         PreferredCellSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinBand,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderMultiLine = InfragisticsDefaultableBoolean.True,
                         HeaderTextHAlign = InfragisticsHAlign.Left,
                         TextHAlign = InfragisticsHAlign.Center,
@@ -308,15 +308,15 @@ namespace jalleNo.ShukeiInput.Logics
                                     // With the language split setting 2, the split thinking
                                     // viewpoint is hidden. In any other setting, the word
                                     // viewpoint is hidden, read-only and greyed instead.
-                                    isInnerFlg = kanten.BUNKATU == BunkatuCd.SikoHasseiRyoku ? true : false;
+                                    isInnerFlg = kanten.BUNKATU == BunkatuCd.ThinkingTotal ? true : false;
                                 }
                                 //　国語（技）
                                 else
                                 {
-                                    isInnerFlg = kanten.BUNKATU == BunkatuCd.Word ? true : false;
-                                    isReadOnly = kanten.BUNKATU == BunkatuCd.Word ? true : false;
-                                    backColor = kanten.BUNKATU == BunkatuCd.Word ? Color.WhiteSmoke : Color.White;
-                                    foreColor = kanten.BUNKATU == BunkatuCd.Word ? Color.Gray : Color.Black;
+                                    isInnerFlg = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                                    isReadOnly = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                                    backColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.WhiteSmoke : Color.White;
+                                    foreColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.Gray : Color.Black;
                                 }
                             }
                             //　社会
@@ -333,10 +333,10 @@ namespace jalleNo.ShukeiInput.Logics
                                 //　技能が分解された単元かどうか
                                 else if (KantenIdHelper.IsTangenHasKantenKnowledgeAndSkillBunkatu(kantens))
                                 {
-                                    isInnerFlg = kanten.BUNKATU == BunkatuCd.Word ? true : false;
-                                    isReadOnly = kanten.BUNKATU == BunkatuCd.Word ? true : false;
-                                    backColor = kanten.BUNKATU == BunkatuCd.Word ? Color.WhiteSmoke : Color.White;
-                                    foreColor = kanten.BUNKATU == BunkatuCd.Word ? Color.Gray : Color.Black;
+                                    isInnerFlg = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                                    isReadOnly = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                                    backColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.WhiteSmoke : Color.White;
+                                    foreColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.Gray : Color.Black;
                                 }
                                 //　分解対象ではない場合
                                 else
@@ -350,10 +350,10 @@ namespace jalleNo.ShukeiInput.Logics
                             // その他
                             else
                             {
-                                isInnerFlg = kanten.BUNKATU == BunkatuCd.Word ? true : false;
-                                isReadOnly = kanten.BUNKATU == BunkatuCd.Word ? true : false;
-                                backColor = kanten.BUNKATU == BunkatuCd.Word ? Color.WhiteSmoke : Color.White;
-                                foreColor = kanten.BUNKATU == BunkatuCd.Word ? Color.Gray : Color.Black;
+                                isInnerFlg = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                                isReadOnly = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                                backColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.WhiteSmoke : Color.White;
+                                foreColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.Gray : Color.Black;
                             }
 
                             // データロック中はグレーになる
@@ -384,7 +384,7 @@ namespace jalleNo.ShukeiInput.Logics
                             OriginXY = new int[] { currentRightColumn, currentTopRow },
                             SpanXY = new int[] { 1, 1 },
                             PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                            LabelPosition = InfragisticsLabelPosition.WithinBand,
+                            LabelPosition = InfragisticsLabelPosition.Default,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             TextHAlign = InfragisticsHAlign.Center,
                             HeaderBackColor = Color.LightCyan,
@@ -432,7 +432,7 @@ namespace jalleNo.ShukeiInput.Logics
                         OriginXY = new int[] { currentRightColumn, currentTopRow },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinBand,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderBackColor = Color.LightCyan,
@@ -477,7 +477,7 @@ namespace jalleNo.ShukeiInput.Logics
                     OriginXY = new int[] { currentRightColumn, 0 },
                     SpanXY = new int[] { 1, 3 },
                     PreferredLabelSizeWH = new Size(GridShougokeiWidth, GridHeadDefHeight),
-                    LabelPosition = InfragisticsLabelPosition.WithinBand,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -530,7 +530,7 @@ namespace jalleNo.ShukeiInput.Logics
                         OriginXY = new int[] { i, row },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinBand,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderBackColor = Color.LightCyan,
@@ -544,7 +544,7 @@ namespace jalleNo.ShukeiInput.Logics
                         OriginXY = new int[] { i, row },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 3),
-                        LabelPosition = InfragisticsLabelPosition.WithinBand,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderBackColor = Color.LightCyan,
@@ -558,7 +558,7 @@ namespace jalleNo.ShukeiInput.Logics
                         OriginXY = new int[] { i, row },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinBand,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderBackColor = Color.LightCyan,
@@ -1152,7 +1152,7 @@ namespace jalleNo.ShukeiInput.Logics
             {
                 // The split thinking viewpoints are collected apart and inserted just before
                 // knowledge/skill. For example, [KS, B, T(split)] becomes [T, KS, B].
-                if (kantenList[i].BUNKATU == BunkatuCd.SikoHasseiRyoku)
+                if (kantenList[i].BUNKATU == BunkatuCd.ThinkingTotal)
                 {
                     bunkatuList.Add(kantenList[i]);
                 }

@@ -10,15 +10,12 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Constants;
 using zaltaZo.ShukeiInput.Logics;
 using zaltaZo.Base.Extensions;
-using zaltaZo.Common.Models;
 using zaltaZo.Common.Utils;
 using System.Drawing;
 using System.Windows.Forms;
 using zaltaZo.Common.Misc;
 using jalleNo.Common.Logics;
 using zaltaZo.Common.Logics;
-using System.Web.UI;
-using zaltaZo.Common.Runtime;
 
 namespace jalleNo.ShukeiInput.Logics
 {
@@ -198,16 +195,16 @@ namespace jalleNo.ShukeiInput.Logics
                         // split or forced kanten are the ones that get locked.
                         if (kanten.KANTEN_CD == Constants.KantenCdThinking) { readOnly = true; }  // 国語の「思考・判断・表現」は入力不要。出力は行う。
                         else if (setting.GengoKanten == 2)
-                        { readOnly = kanten.BUNKATU == BunkatuCd.Bunkatu ? true : false; }
+                        { readOnly = kanten.BUNKATU == BunkatuCd.ThinkingBunkatu ? true : false; }
                         else
                         {
                             // Only in this branch are forced kanten also greyed. In the
                             // GengoKanten == 2 branch, split kanten are locked without a colour
                             // change.
-                            readOnly = kanten.BUNKATU == BunkatuCd.Kyosei ? true : false; //さらに強制出力と行２０文字見出し用は「入力不可」
-                            isChangeBackColor = kanten.BUNKATU == BunkatuCd.Kyosei ? true : false;
-                            backColor = kanten.BUNKATU == BunkatuCd.Kyosei ? Color.WhiteSmoke : Color.White;
-                            foreColor = kanten.BUNKATU == BunkatuCd.Kyosei ? Color.Gray : Color.Black;
+                            readOnly = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false; //さらに強制出力と行２０文字見出し用は「入力不可」
+                            isChangeBackColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? true : false;
+                            backColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.WhiteSmoke : Color.White;
+                            foreColor = kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal ? Color.Gray : Color.Black;
                         }
                     }
                     // 科目が社会か？
@@ -236,7 +233,7 @@ namespace jalleNo.ShukeiInput.Logics
                         }
                     }
                     // 観点文脈が「強制でNULL」か「行20字見出し」か？
-                    else if (kanten.BUNKATU == BunkatuCd.Kyosei || kanten.BUNKATU == BunkatuCd.Midashi)
+                    else if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal || kanten.BUNKATU == BunkatuCd.ThinkingTotal)
                     {
                         // Forced-null and line-heading kanten never take scores in any subject
                         // other than those handled above.
@@ -587,7 +584,7 @@ namespace jalleNo.ShukeiInput.Logics
                             // points after any listed position.
                             kanten.TEST_ORDERNO = layOut < 0 ? 9 : layOut + 1; //掲載順＋１
                             kanten.YOROKU_ORDERNO = kantenCd;
-                            kanten.BUNKATU = BunkatuCd.Normal;
+                            kanten.BUNKATU = BunkatuCd.NotBunkatu;
                             kanten.DISP_FLG = false;
 
                             // Names, the split type and visibility come only from a master kanten
@@ -884,7 +881,7 @@ namespace jalleNo.ShukeiInput.Logics
             //分割用ならば、分割観点をbunkatuListに。それ以外は、retに。
             for (int i = 0; i < kantenList.Count(); i++)
             {
-                if (kantenList[i].BUNKATU == BunkatuCd.Bunkatu)
+                if (kantenList[i].BUNKATU == BunkatuCd.ThinkingBunkatu)
                 {
                     bunkatuList.Add(kantenList[i]);
                 }

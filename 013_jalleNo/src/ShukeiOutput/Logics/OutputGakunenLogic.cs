@@ -7,7 +7,6 @@ using zaltaZo.Data.Constants;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.CommonViewModels;
 using jalleNo.Common.Logics;
 using zaltaZo.Common.Logics;
 using zaltaZo.ShukeiOutput.Logics;
@@ -177,7 +176,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.KUMI_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.KUMI_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.Nothing,
+                LabelPosition = InfragisticsLabelPosition.None,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -200,7 +199,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.Nothing,
+                LabelPosition = InfragisticsLabelPosition.None,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -223,7 +222,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.Nothing,
+                LabelPosition = InfragisticsLabelPosition.None,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Left,
                 HeaderBackColor = Color.LightCyan,

@@ -4,8 +4,6 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Constants;
-using zaltaZo.Dao;
-using zaltaZo.Dao.Mapper;
 using zaltaZo.ShukeiOutput.Logics;
 using jalleNo.Common.Logics;
 
@@ -78,7 +76,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 2),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -93,7 +91,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -108,7 +106,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -122,7 +120,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -136,7 +134,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -153,10 +151,10 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 4 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 3),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
-                TextOrientation = InfragisticsTextOrientationInfo.Custom,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
-                HeaderTextVAlign = InfragisticsVAlign.Center,
+                HeaderTextVAlign = InfragisticsVAlign.Middle,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -169,10 +167,10 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 4 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 3),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
-                TextOrientation = InfragisticsTextOrientationInfo.Custom,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
-                HeaderTextVAlign = InfragisticsVAlign.Center,
+                HeaderTextVAlign = InfragisticsVAlign.Middle,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -185,10 +183,10 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 4 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 3),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
-                TextOrientation = InfragisticsTextOrientationInfo.Custom,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
-                HeaderTextVAlign = InfragisticsVAlign.Center,
+                HeaderTextVAlign = InfragisticsVAlign.Middle,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -201,10 +199,10 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 4 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 3),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
-                TextOrientation = InfragisticsTextOrientationInfo.Custom,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
-                HeaderTextVAlign = InfragisticsVAlign.Center,
+                HeaderTextVAlign = InfragisticsVAlign.Middle,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -220,10 +218,10 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 4 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 3),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
-                TextOrientation = InfragisticsTextOrientationInfo.Custom,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
-                HeaderTextVAlign = InfragisticsVAlign.Center,
+                HeaderTextVAlign = InfragisticsVAlign.Middle,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -371,7 +369,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH + gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -385,7 +383,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -399,7 +397,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -413,7 +411,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightCyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -438,7 +436,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.White,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -452,7 +450,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.White,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -466,7 +464,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.White,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -480,7 +478,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.White,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -495,7 +493,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new int[] { x, y },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CenterTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.White,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -520,7 +518,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         OriginXY = new int[] { x, y },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.CenterTop,
+                        LabelPosition = InfragisticsLabelPosition.Top,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         BackColor = Color.LightCyan,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -569,7 +567,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 2),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -585,7 +583,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -601,7 +599,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -616,7 +614,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -693,7 +691,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightGray,
@@ -708,7 +706,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },                    
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.White,
@@ -723,7 +721,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.White,
@@ -738,7 +736,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new int[] { x, y },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CenterTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.White,
@@ -771,7 +769,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 // question with no such score still gives one row, with TOKUTEN null, so it is
                 // listed with zero counts.
                 var setumonTokutens = from setumon in tangenSetumonData
-                                      join tokuten in jidoTokutenData.Where(q => q.SYUKKETU == Enumerations.Syukketu.Syussekisya.GetHashCode()).ToList()
+                                      join tokuten in jidoTokutenData.Where(q => q.SYUKKETU == Syukketu.Attendance.GetHashCode()).ToList()
                                       on setumon.ORDERNO equals tokuten.ORDERNO into sub
                                       from t in sub.DefaultIfEmpty()
                                       select new { setumon.DAISETUMON, setumon.TYUSETUMON, setumon.SYOSETUMON, setumon.HAITEN, setumon.IS_URA, SETUMON_CD = setumon.ORDERNO, TOKUTEN = (t != null ? t.TOKUTEN : null) };
@@ -857,7 +855,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
             // Only present students are joined to the questions, and each question's
             // correct-student count travels along with its score.
-            var jidoTokutens = from tokuten in jidoTokutenData.Where(q => q.SYUKKETU == Enumerations.Syukketu.Syussekisya.GetHashCode()).ToList()
+            var jidoTokutens = from tokuten in jidoTokutenData.Where(q => q.SYUKKETU == Syukketu.Attendance.GetHashCode()).ToList()
                                join setumon in problemScoreData
                                on tokuten.ORDERNO equals setumon.SETUMON_CD
                                select new
@@ -976,7 +974,7 @@ namespace jalleNo.ShukeiOutput.Logics
                             setumonCnt++;
                             if (tokuten != null)
                             {
-                                if (tokuten.SYUKKETU != Enumerations.Syukketu.Kesseki.GetHashCode())
+                                if (tokuten.SYUKKETU != Syukketu.Absence.GetHashCode())
                                 {
                                     //得点が編成設問の配点と同じ
                                     bool isSeikai =
@@ -1071,7 +1069,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 // Grouping by an empty key puts every student into one group. FirstOrDefault gives
                 // null only when the list is empty.
                 var tokuten = (from gp in studentScoreData.GroupBy(
-                                   tokuten => new { })
+                                   score => new { })
                                select new
                                {
                                    KAITO_COUNT = gp.Sum(p => p.TOKUTEN != null ? 1 : 0),
@@ -1244,7 +1242,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         
                         if (tokuten != null)
                         {
-                            if (tokuten.SYUKKETU != Enumerations.Syukketu.Kesseki.GetHashCode())
+                            if (tokuten.SYUKKETU != Syukketu.Absence.GetHashCode())
                             {
                                 //得点が編成設問の配点と同じ
                                 bool isSeikai =

@@ -264,7 +264,7 @@ namespace jalleNo.ShukeiOutput.Logics
             var gokei = 0;
             bool isKantenGokeiDisplay = (setting.DispKantenGokei == BOOL_YES_NO.YES);
             bool isTotatudoDisplay = (setting.DispKanitai == BOOL_YES_NO.YES && setting.TestOtherCd == 1);
-            var aligntType = ((setting.DispModeType == DISP_MODE.BUNSHO) ? InfragisticsHAlign.Right : InfragisticsHAlign.Center);
+            var aligntType = ((setting.DispModeType == DISP_MODE.TOKUTEN) ? InfragisticsHAlign.Right : InfragisticsHAlign.Center);
 
             addDataColumnList.Add(new AddGridColumnSetting()
             {
@@ -326,7 +326,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.2f), gridScaleData.DEFAULT_HEIGHT * 6),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                    TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -377,7 +377,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     SpanXY = new int[] { 1, 2 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                    TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -412,7 +412,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     SpanXY = new int[] { 1, 2 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                    TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     HeaderBackColor = Color.LightCyan,
@@ -540,7 +540,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                 SpanXY = new int[] { 1, rowSpan },
                                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
                                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                                TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                                TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                                 HeaderTextHAlign = InfragisticsHAlign.Center,
                                 HeaderTextVAlign = InfragisticsVAlign.Top,
                                 TextHAlign = InfragisticsHAlign.Left,
@@ -618,7 +618,7 @@ namespace jalleNo.ShukeiOutput.Logics
                             SpanXY = new int[] { 1, 1 },
                             PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.2f), gridScaleData.DEFAULT_HEIGHT * 6),
                             LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                            TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                            TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             TextHAlign = InfragisticsHAlign.Center,
                             HeaderBackColor = Color.LightCyan,
@@ -669,7 +669,7 @@ namespace jalleNo.ShukeiOutput.Logics
                             SpanXY = new int[] { 1, 2 },
                             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7),
                             LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                            TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                            TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             TextHAlign = InfragisticsHAlign.Center,
                             HeaderBackColor = Color.LightCyan,
@@ -705,7 +705,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         SpanXY = new int[] { 1, 2 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7),
                         LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                        TextOrientation = InfragisticsTextOrientationInfo.Rotated270degrees,
+                        TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         TextHAlign = InfragisticsHAlign.Center,
                         HeaderBackColor = Color.LightCyan,
@@ -954,7 +954,7 @@ namespace jalleNo.ShukeiOutput.Logics
             // GakkiCd 9 means "whole year" and returns every term of the current term system. Any
             // other value returns only that term. The result is empty when the code does not
             // belong to GakkiseiCd.
-            return aes.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+            return gakuki.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
         }
         /// <summary>
         /// 児童得点の配点計算後得点を取得
@@ -1262,7 +1262,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 // This is the same filter as GetGakkiDataWithNenkan. Column creation and row
                 // filling both iterate this one list, so the column names and row writes stay in
                 // step.
-                var gakkiDataList = aes.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiDataList = gakuki.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 foreach (var kanten in data.ToList())
                 {
                     var kantenCd = kanten.KANTEN_CD.ToString("00");
@@ -1426,7 +1426,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                             }
                                             else if (setting.KyokaCd == Constants.KyokaCdJapanese)
                                             {
-                                                if ((kanten.BUNKATU == BunkatuCd.Shakaijijyou) || (kanten.BUNKATU == BunkatuCd.Kagakujijyou))
+                                                if ((kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal) || (kanten.BUNKATU == BunkatuCd.ThinkingTotal))
                                                 {
                                                     spanY += tokuten;
                                                     spanX += haiten;
@@ -1438,7 +1438,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                                 spanX += haiten;
                                             }
 
-                                            if (setting.DispModeType == DISP_MODE.TOTATUDO_1)
+                                            if (setting.DispModeType == DISP_MODE.TOTATUDO)
                                             {
                                                 // In TOTATUDO_1 mode the cell shows an A/B/C mark
                                                 // derived from the weighted max points instead of
@@ -1480,7 +1480,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                     // attainment value both exist.
                                     if (tokutenGokei.HasValue && tokutenGokeiRaw.HasValue)
                                     {
-                                        if (setting.DispModeType == DISP_MODE.TOTATUDO_1)
+                                        if (setting.DispModeType == DISP_MODE.TOTATUDO)
                                         {
                                             row["KANTEN_GOKEI_" + gakkiCd + "_" + kantenCd] = GetHanteiABC(tokutenGokeiRaw.Value, kijyun_Soko);
                                         }
@@ -1553,7 +1553,7 @@ namespace jalleNo.ShukeiOutput.Logics
             // through a DataView copy. SEISEKI_ORDER holds the TOKUTEN_GOKEI of the last term in
             // gakkiDataList that had one. Rows with no total stay DBNull and sort after every
             // numbered row.
-            return (setting.DispJidoOrder == DISP_ORDER.SEISEKI)
+            return (setting.DispJidoOrder == DISP_ORDER.TOKUTEN)
                 ? new DataView(result, string.Empty, "SEISEKI_ORDER DESC", DataViewRowState.CurrentRows).ToTable()
                 : result;
         }

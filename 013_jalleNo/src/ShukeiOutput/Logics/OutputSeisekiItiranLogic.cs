@@ -12,6 +12,7 @@ using zaltaZo.Data.Enums;
 using zaltaZo.ShukeiOutput.Logics;
 using zaltaZo.Common.Utils;
 using jalleNo.Common.Logics;
+using static zaltaZo.Common.GlobalFLagEnum;
 namespace jalleNo.ShukeiOutput.Logics
 {
     /// <summary>
@@ -77,7 +78,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new[] { columnIndex, 0 },
                 SpanXY = new[] { 3, 1 },
                 PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -130,7 +131,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 OriginXY = new[] { columnIndex, 1 },
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 4),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -194,7 +195,7 @@ namespace jalleNo.ShukeiOutput.Logics
             var gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
             int columnIndex = 0; // 列タグ
             // 評価表示モードは変数と区別しやすいように大文字で記載しています。
-            var SHOUZIKU_MODE = setting.DispModeType == DISP_MODE.Shouziku ? InfragisticsHAlign.Right : InfragisticsHAlign.Center;
+            var SHOUZIKU_MODE = setting.DispModeType == DISP_MODE.TOKUTEN ? InfragisticsHAlign.Right : InfragisticsHAlign.Center;
 
             // Each subject takes its aspects plus one total column, placed left to right from slot
             // 0.
@@ -213,14 +214,14 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new[] { columnIndex, 0 },
                     SpanXY = new[] { totalRowspan, 1 },
                     PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.Header,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     IsReadOnly = true,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                 });
 
                 // 態度を表示するかどうか
-                var dispAttitude = setting.DispItiranKanitai == BOOL_YES_NO.Yes;
+                var dispAttitude = setting.DispItiranKanitai == BOOL_YES_NO.YES;
 
                 foreach (var itemKanten in itemKyoka.KantenData.ToList())
                 {
@@ -243,8 +244,8 @@ namespace jalleNo.ShukeiOutput.Logics
                         OriginXY = new[] { columnIndex, 1 },
                         SpanXY = new[] { 1, 1 },
                         PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 4),
-                        LabelPosition = InfragisticsLabelPosition.Header,
-                        TextOrientation = InfragisticsTextOrientationInfo.VertFacing270,
+                        LabelPosition = InfragisticsLabelPosition.Top,
+                        TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         IsReadOnly = true,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -268,7 +269,7 @@ namespace jalleNo.ShukeiOutput.Logics
                             SpanXY = new[] { 1, 1 },
                             PreferredCellSizeWH = new System.Drawing.Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                             LabelPosition = InfragisticsLabelPosition.Right,
-                            TextHAlign = itemKanten.HYOKA_TYPE != HYOKA_TYPE.Int ? InfragisticsHAlign.Center : SHOUZIKU_MODE,
+                            TextHAlign = itemKanten.HYOKA_TYPE != HYOKA_TYPE.TUCHI ? InfragisticsHAlign.Center : SHOUZIKU_MODE,
                             TextVAlign = InfragisticsVAlign.Middle,
                             IsReadOnly = true,
                             CellFontName = "ＭＳ ゴシック",
@@ -281,7 +282,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 }
 
                 // 合計
-                var dispTotal = setting.DispItiranGoukei == BOOL_YES_NO.Yes;
+                var dispTotal = setting.DispItiranGoukei == BOOL_YES_NO.YES;
                 // The total column sits in the slot after the last aspect, which the header's
                 // totalRowspan already reserved.
                 result.Add(new AddGridColumnSetting()
@@ -292,8 +293,8 @@ namespace jalleNo.ShukeiOutput.Logics
                     OriginXY = new[] { columnIndex, 1 },
                     SpanXY = new[] { 1, 1 },
                     PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 4),
-                    LabelPosition = InfragisticsLabelPosition.Header,
-                    TextOrientation = InfragisticsTextOrientationInfo.VertFacing90,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     IsReadOnly = true,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -380,15 +381,15 @@ namespace jalleNo.ShukeiOutput.Logics
                 // 取得対象の教科取得
                 switch (setting.DispKyoka)
                 {
-                    case DISP_KYOKA.TuuituNaranaiKyoka:
+                    case DISP_KYOKA.HYOJYUN:
                         // Each display mode selects subjects by its own flag and orders them by
                         // ORDERNO.
                         kyokaDatas = kyokaData.Where(q => q.IS_MAIN == 1).OrderBy(o => o.ORDERNO).ToList();
                         break;
-                    case DISP_KYOKA.All:
+                    case DISP_KYOKA.ALL:
                         kyokaDatas = kyokaData.Where(q => q.IS_ALL == 1).OrderBy(o => o.ORDERNO).ToList();
                         break;
-                    case DISP_KYOKA.Other:
+                    case DISP_KYOKA.OTHER:
                         kyokaDatas = kyokaData.Where(q => q.IS_OTHER == 1).OrderBy(o => o.ORDERNO).ToList();
                         break;
                     default:
@@ -405,7 +406,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         KYOKA_CD = itemKyoka.KYOKA_CD,
                         KYOKA_NAME = itemKyoka.KYOKA_NAME,
                         KantenData = kantenData
-                                        .Where(q => q.KYOKA_CD == itemKyoka.KYOKA_CD && q.BUNKATU != BunkatuCd.Yousou && q.BUNKATU != BunkatuCd.Konnpou)
+                                        .Where(q => q.KYOKA_CD == itemKyoka.KYOKA_CD && q.BUNKATU != BunkatuCd.KnowledgeAndSkillTotal && q.BUNKATU != BunkatuCd.ThinkingTotal)
                                         .OrderBy(o => o.YOROKU_ORDERNO)
                                         .ToList()
                     });
@@ -557,7 +558,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                 // Non-integer aspects take the pupil's attitude rating. The lookup
                                 // matches only pupil, term and subject, so every such aspect of a
                                 // subject shows the same rating.
-                                if (kanten.HYOKA_TYPE != HYOKA_TYPE.Int)
+                                if (kanten.HYOKA_TYPE != HYOKA_TYPE.TUCHI)
                                 {
                                     var jidoKanitaiItem = jidoKanitaiData.FirstOrDefault(q =>
                                             q.JidoData.JIDO_CD == jido.JIDO_CD
@@ -575,7 +576,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                                     // In ABC mode a missing score leaves the cell blank rather
                                     // than being rated.
-                                    if (setting.DispModeType == DISP_MODE.Abc)
+                                    if (setting.DispModeType == DISP_MODE.ALPHABET)
                                     {
                                         //ＡＢＣ評価表示がONのときのみ
                                         if (totatudoInt != null)
@@ -617,7 +618,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                 // Read by property name, so the record type must expose
                                 // TOTATUDO_GOKEI as an int or null.
                                 var totatudoInt = (int?)jidoTokutenItem.GetPropertyValue("TOTATUDO_GOKEI");
-                                if (setting.DispModeType == DISP_MODE.Abc)
+                                if (setting.DispModeType == DISP_MODE.ALPHABET)
                                 {
                                     //ＡＢＣ評価表示がONのときのみ
                                     if (totatudoInt != null)
@@ -701,18 +702,18 @@ namespace jalleNo.ShukeiOutput.Logics
             {
                 case 1:
                 case 4:
-                    dispGakki = setting.DispGakki_One == BOOL_YES_NO.Yes;
+                    dispGakki = setting.DispGakki_One == BOOL_YES_NO.YES;
                     break;
                 case 2:
                 case 5:
-                    dispGakki = setting.DispGakki_Two == BOOL_YES_NO.Yes;
+                    dispGakki = setting.DispGakki_Two == BOOL_YES_NO.YES;
                     break;
                 case 3:
-                    dispGakki = setting.DispGakki_Three == BOOL_YES_NO.Yes;
+                    dispGakki = setting.DispGakki_Three == BOOL_YES_NO.YES;
                     break;
                 // Code 9 is the year column in both term systems.
                 case 9:
-                    dispGakki = setting.DispGakki_Nenkan == BOOL_YES_NO.Yes;
+                    dispGakki = setting.DispGakki_Nenkan == BOOL_YES_NO.YES;
                     break;
             }
 

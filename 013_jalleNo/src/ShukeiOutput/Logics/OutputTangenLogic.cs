@@ -100,7 +100,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow }, 
                                       SpanXY = new[] { 2, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, (int)(this.gridScaleData.DEFAULT_HEIGHT * 2.5f)), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -117,7 +117,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow }, 
                                       SpanXY = new[] { 2, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 4), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -132,7 +132,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.SYUSSEKIBANGO_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -145,7 +145,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredCellSizeWH = new Size(this.gridScaleData.SYUSSEKIBANGO_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       BackColor = Color.LightYellow, 
                                       IsReadOnly = true,
@@ -160,7 +160,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.JIDO_NAME_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -171,7 +171,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredCellSizeWH = new Size(this.gridScaleData.JIDO_NAME_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                       TextHAlign = InfragisticsHAlign.Left, 
                                       BackColor = Color.LightYellow, 
                                       IsReadOnly = true,
@@ -188,8 +188,8 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, 0 }, 
                                       SpanXY = new[] { 1, 2 }, 
                                       PreferredLabelSizeWH = new Size((int)(this.gridScaleData.DEFAULT_WIDTH * 1.2f), this.gridScaleData.DUMMY_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
-                                      TextOrientation = InfragisticsTextOrientationInfo.Vertical270Degree, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
+                                      TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -205,7 +205,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size((int)(this.gridScaleData.DEFAULT_WIDTH * 1.2f), this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -220,7 +220,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredCellSizeWH = new Size((int)(this.gridScaleData.DEFAULT_WIDTH * 1.2f), this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                       TextHAlign = InfragisticsHAlign.Right, 
                                       BackColor = Color.LightGray, 
                                       IsReadOnly = true,
@@ -236,8 +236,8 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, 0 }, 
                                       SpanXY = new[] { 1, 3 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
-                                      TextOrientation = InfragisticsTextOrientationInfo.Vertical270Degree, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
+                                      TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -251,7 +251,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredCellSizeWH = new Size(GridKantenWidth, GridCellDefaultHeight), 
-                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                       TextHAlign = InfragisticsHAlign.Right, 
                                       BackColor = Color.LightGray, 
                                       IsReadOnly = true,
@@ -268,8 +268,8 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, 0 }, 
                                       SpanXY = new[] { 1, 3 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
-                                      TextOrientation = InfragisticsTextOrientationInfo.Vertical270Degree, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
+                                      TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -282,7 +282,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredCellSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                       TextHAlign = InfragisticsHAlign.Center, 
                                       BackColor = Color.LightGray, 
                                       IsReadOnly = true,
@@ -324,7 +324,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.SYUSSEKIBANGO_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       TextHAlign = InfragisticsHAlign.Right, 
                                       HeaderBackColor = Color.LightCyan, 
@@ -338,7 +338,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.JIDO_NAME_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -353,7 +353,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size((int)(this.gridScaleData.DEFAULT_WIDTH * 1.2f), this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Right, 
                                       HeaderBackColor = Color.LightCyan, 
                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -366,7 +366,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Right, 
                                       HeaderBackColor = Color.LightCyan, 
                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -380,7 +380,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                       SpanXY = new[] { 1, 1 }, 
                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                       HeaderBackColor = Color.LightCyan, 
                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -407,12 +407,12 @@ namespace jalleNo.ShukeiOutput.Logics
             // Display options only switch columns between shown and hidden through InnerFlg. The
             // columns themselves are always created, so the data table's columns exist whatever
             // the settings.
-            bool dispKantenGokei = setting.DispKantenGokei == BOOL_YES_NO.Yes;
-            bool dispKanitai = setting.DispKanitai == BOOL_YES_NO.Yes;
-            bool dispSyukeiHantei = setting.DispShukeiHantei == BOOL_YES_NO.Yes;
+            bool dispKantenGokei = setting.DispKantenGokei == BOOL_YES_NO.YES;
+            bool dispKanitai = setting.DispKanitai == BOOL_YES_NO.YES;
+            bool dispSyukeiHantei = setting.DispShukeiHantei == BOOL_YES_NO.YES;
             // Numeric scores align right. In scale mode the cell holds an A/B/C mark, which is
             // centred.
-            InfragisticsHAlign alighOfTokutenValue = setting.DispModeType == DISP_MODE.Score ? InfragisticsHAlign.Right : InfragisticsHAlign.Center;
+            InfragisticsHAlign alighOfTokutenValue = setting.DispModeType == DISP_MODE.TOKUTEN ? InfragisticsHAlign.Right : InfragisticsHAlign.Center;
 
             if (tangenHasKantenData.Count > 0)
             {
@@ -438,7 +438,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, headCaptionRow }, 
                                               SpanXY = new[] { maxRow, 1 }, 
                                               PreferredLabelSizeWH = new Size(this.gridScaleData.DUMMY_WIDTH, (int)(this.gridScaleData.DEFAULT_HEIGHT * 2.5f)), 
-                                              LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                              LabelPosition = InfragisticsLabelPosition.Default, 
                                               HeaderTextHAlign = InfragisticsHAlign.Left, 
                                               TextHAlign = InfragisticsHAlign.Left, 
                                               HeaderBackColor = Color.LightCyan, 
@@ -460,10 +460,10 @@ namespace jalleNo.ShukeiOutput.Logics
                         }
 
                         // 分割フラグをチェック
-                        if (setting.DispKantenBunkatu == KANTEN_BUNKATU.Bunkatu && tangen.KYOKA_CD == Constants.KyokaCdJapanese)
+                        if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU && tangen.KYOKA_CD == Constants.KyokaCdJapanese)
                         {
                             // 分割の場合、国語「不微分積分」は表示しない
-                            if (kanten.BUNKATU == BunkatuCd.FubunBenbun)
+                            if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillBunkatu)
                             {
                                 kanten.DISP_FLG = false;
                             }
@@ -471,7 +471,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         else
                         {
                             // 分割でない場合、回避の観点は表示しない
-                            if (kanten.BUNKATU == BunkatuCd.Kaihi)
+                            if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal)
                             {
                                 kanten.DISP_FLG = false;
                             }
@@ -495,12 +495,12 @@ namespace jalleNo.ShukeiOutput.Logics
                                                   {
                                                       InnerFlg = !dispKanitai, 
                                                       ColumnName = "HEAD_KANTEN_" + kantenCd + "_" + tangenCd,
-                                                      TextOrientation = InfragisticsTextOrientationInfo.Vertical90Degree, 
+                                                      TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees, 
                                                       HeaderCaption = kanten.KANTEN_NAME ?? string.Empty,
                                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                                       SpanXY = new[] { 1, 2 }, 
                                                       PreferredLabelSizeWH = new Size(this.gridScaleData.CUSTOM_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 5), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                                       TextHAlign = InfragisticsHAlign.Center,
                                                       HeaderBackColor = Color.LightCyan,
@@ -515,7 +515,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                                       OriginXY = new[] { columnCol, headCaptionRow + 3 }, 
                                                       SpanXY = new[] { 1, 1 }, 
                                                       PreferredCellSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                                       TextHAlign = InfragisticsHAlign.Center, 
                                                       IsReadOnly = true,
                                                       CellFontName = "ＭＳ ゴシック",
@@ -531,12 +531,12 @@ namespace jalleNo.ShukeiOutput.Logics
                                                   {
                                                       InnerFlg = !kanten.DISP_FLG,
                                                       ColumnName = "HEAD_KANTEN_" + kantenCd + "_" + tangenCd, 
-                                                      TextOrientation = InfragisticsTextOrientationInfo.Vertical90Degree, 
+                                                      TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees, 
                                                       HeaderCaption = kanten.KANTEN_NAME ?? string.Empty,
                                                       OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                                       SpanXY = new[] { 1, 1 }, 
                                                       PreferredLabelSizeWH = new Size(this.gridScaleData.CUSTOM_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 4), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                                       TextHAlign = InfragisticsHAlign.Center, 
                                                       HeaderBackColor = Color.LightCyan, 
@@ -553,7 +553,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                                       OriginXY = new[] { columnCol, headCaptionRow + 2 }, 
                                                       SpanXY = new[] { 1, 1 }, 
                                                       PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                                       HeaderTextHAlign = InfragisticsHAlign.Center, 
                                                       TextHAlign = InfragisticsHAlign.Center, 
                                                       HeaderBackColor = Color.LightCyan, 
@@ -567,7 +567,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                                       OriginXY = new[] { columnCol, headCaptionRow + 3 }, 
                                                       SpanXY = new[] { 1, 1 }, 
                                                       PreferredCellSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                                      LabelPosition = InfragisticsLabelPosition.Left, 
                                                       TextHAlign = alighOfTokutenValue, 
                                                       IsReadOnly = true,
                                                       CellFontName = "ＭＳ ゴシック",
@@ -592,8 +592,8 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                               SpanXY = new[] { 1, 1 }, 
                                               PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT * 3), 
-                                              LabelPosition = InfragisticsLabelPosition.CellCenter, 
-                                              TextOrientation = InfragisticsTextOrientationInfo.Vertical270Degree, 
+                                              LabelPosition = InfragisticsLabelPosition.Default, 
+                                              TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees, 
                                               HeaderTextHAlign = InfragisticsHAlign.Center, 
                                               TextHAlign = InfragisticsHAlign.Center, 
                                               HeaderBackColor = Color.LightCyan, 
@@ -609,7 +609,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, headCaptionRow + 2 }, 
                                               SpanXY = new[] { 1, 1 }, 
                                               PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                              LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                              LabelPosition = InfragisticsLabelPosition.Default, 
                                               HeaderTextHAlign = InfragisticsHAlign.Center,
                                               TextHAlign = InfragisticsHAlign.Center, 
                                               HeaderBackColor = Color.LightCyan, 
@@ -624,7 +624,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, headCaptionRow + 3 }, 
                                               SpanXY = new[] { 1, 1 }, 
                                               PreferredCellSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                              LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                              LabelPosition = InfragisticsLabelPosition.Left, 
                                               TextHAlign = InfragisticsHAlign.Right, 
                                               IsReadOnly = true,
                                               CellFontName = "ＭＳ ゴシック", 
@@ -642,8 +642,8 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, headCaptionRow + 1 }, 
                                               SpanXY = new[] { 1, 2 }, 
                                               PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT), 
-                                              LabelPosition = InfragisticsLabelPosition.CellCenter, 
-                                              TextOrientation = InfragisticsTextOrientationInfo.Vertical270Degree, 
+                                              LabelPosition = InfragisticsLabelPosition.Default, 
+                                              TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees, 
                                               HeaderTextHAlign = InfragisticsHAlign.Center, 
                                               TextHAlign = InfragisticsHAlign.Center, 
                                               HeaderBackColor = Color.LightCyan, 
@@ -657,7 +657,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, headCaptionRow + 3 }, 
                                               SpanXY = new[] { 1, 1 }, 
                                               PreferredCellSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                              LabelPosition = InfragisticsLabelPosition.CellLeft, 
+                                              LabelPosition = InfragisticsLabelPosition.Left, 
                                               TextHAlign = InfragisticsHAlign.Center, 
                                               BackColor = Color.LightGray, IsReadOnly = true, 
                                               CellFontName = "ＭＳ ゴシック", 
@@ -697,9 +697,9 @@ namespace jalleNo.ShukeiOutput.Logics
             var returnSetting = new List<AddGridColumnSetting>();
             var columnCol = 0;
 
-            bool dispKantenGokei = setting.DispKantenGokei == BOOL_YES_NO.Yes;
-            bool dispKanitai = setting.DispKanitai == BOOL_YES_NO.Yes;
-            bool dispSyukeiHantei = setting.DispShukeiHantei == BOOL_YES_NO.Yes;
+            bool dispKantenGokei = setting.DispKantenGokei == BOOL_YES_NO.YES;
+            bool dispKanitai = setting.DispKanitai == BOOL_YES_NO.YES;
+            bool dispSyukeiHantei = setting.DispShukeiHantei == BOOL_YES_NO.YES;
 
             if (tangenHasKantenData.Count > 0)
             {
@@ -721,10 +721,10 @@ namespace jalleNo.ShukeiOutput.Logics
                         }
 
                         // 分割フラグをチェック
-                        if (setting.DispKantenBunkatu == KANTEN_BUNKATU.Bunkatu && tangen.KYOKA_CD == Constants.KyokaCdJapanese)
+                        if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU && tangen.KYOKA_CD == Constants.KyokaCdJapanese)
                         {
                             // 分割の場合、国語「不微分積分」は表示しない
-                            if (kanten.BUNKATU == BunkatuCd.FubunBenbun)
+                            if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillBunkatu)
                             {
                                 kanten.DISP_FLG = false;
                             }
@@ -732,7 +732,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         else
                         {
                             // 分割でない場合、回避の観点は表示しない
-                            if (kanten.BUNKATU == BunkatuCd.Kaihi)
+                            if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillTotal)
                             {
                                 kanten.DISP_FLG = false;
                             }
@@ -754,9 +754,9 @@ namespace jalleNo.ShukeiOutput.Logics
                                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                                       SpanXY = new[] { 1, 1 }, 
                                                       PreferredLabelSizeWH = new Size(this.gridScaleData.CUSTOM_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                                       HeaderTextHAlign = InfragisticsHAlign.Center,
-                                                      HeaderTextVAlign = InfragisticsVAlign.Center,
+                                                      HeaderTextVAlign = InfragisticsVAlign.Middle,
                                                       HeaderBackColor = Color.LightCyan, 
                                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                                                   });
@@ -771,9 +771,9 @@ namespace jalleNo.ShukeiOutput.Logics
                                                       OriginXY = new[] { columnCol, footerCaptionRow }, 
                                                       SpanXY = new[] { 1, 1 }, 
                                                       PreferredLabelSizeWH = new Size(this.gridScaleData.CUSTOM_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                                      LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                                      LabelPosition = InfragisticsLabelPosition.Default, 
                                                       HeaderTextHAlign = InfragisticsHAlign.Right,
-                                                      HeaderTextVAlign = InfragisticsVAlign.Center,
+                                                      HeaderTextVAlign = InfragisticsVAlign.Middle,
                                                       HeaderBackColor = Color.LightCyan, 
                                                       HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                                                   });
@@ -791,9 +791,9 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, footerCaptionRow }, 
                                               SpanXY = new[] { 1, 1 }, 
                                               PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                              LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                              LabelPosition = InfragisticsLabelPosition.Default, 
                                               HeaderTextHAlign = InfragisticsHAlign.Right,
-                                              HeaderTextVAlign = InfragisticsVAlign.Center,
+                                              HeaderTextVAlign = InfragisticsVAlign.Middle,
                                               HeaderBackColor = Color.LightCyan, 
                                               HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                                           });
@@ -809,9 +809,9 @@ namespace jalleNo.ShukeiOutput.Logics
                                               OriginXY = new[] { columnCol, footerCaptionRow }, 
                                               SpanXY = new[] { 1, 1 }, 
                                               PreferredLabelSizeWH = new Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DEFAULT_HEIGHT), 
-                                              LabelPosition = InfragisticsLabelPosition.CellCenter, 
+                                              LabelPosition = InfragisticsLabelPosition.Default, 
                                               HeaderTextHAlign = InfragisticsHAlign.Center,
-                                              HeaderTextVAlign = InfragisticsVAlign.Center,
+                                              HeaderTextVAlign = InfragisticsVAlign.Middle,
                                               HeaderBackColor = Color.LightCyan, 
                                               HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                                           });
@@ -936,7 +936,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                 // Only textbook-unit mode needs the regrouping; normal mode returns a copy of the
                 // per-unit list.
-                if (setting.DispTangenType == TANGEN_TYPE.Jyunkyo)
+                if (setting.DispTangenType == TANGEN_TYPE.JYUNKYO)
                 {
                     returnParam = this._GetJidoTokutenByJyunkyoOfOmomi(tangenData, jidoData, tempData, setting);
                 }
@@ -972,7 +972,7 @@ namespace jalleNo.ShukeiOutput.Logics
             {
                 tempData = this._GetJidoTokutenOfOmomi(dc, tangenData, jidoData, setting);
 
-                if (setting.DispTangenType == TANGEN_TYPE.Jyunkyo)
+                if (setting.DispTangenType == TANGEN_TYPE.JYUNKYO)
                 {
                     returnParam = this._GetJidoTokutenByJyunkyoOfOmomi(tangenData, jidoData, tempData, setting);
                 }
@@ -1122,7 +1122,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     tempAttitude.KANTEN_HAITEN = -1;
                     tempAttitude.TEST_ORDERNO = 0;
                     tempAttitude.YOROKU_ORDERNO = 0;
-                    tempAttitude.BUNKATU = BunkatuCd.Kyotu;
+                    tempAttitude.BUNKATU = BunkatuCd.NotBunkatu;
                     tempAttitude.DISP_FLG = true;
                     tempAttitude.HYOKA_TYPE = 1;
                     tempAttitude.ORDERNO = kanten[Constants.KantenCdAttitude - 1].ORDERNO;
@@ -1175,7 +1175,7 @@ namespace jalleNo.ShukeiOutput.Logics
                             tempkanten.TEST_ORDERNO = testOrder < 0 ? 9 : testOrder + 1;
                             tempkanten.YOROKU_ORDERNO = i;
 
-                            tempkanten.BUNKATU = BunkatuCd.Kyotu;
+                            tempkanten.BUNKATU = BunkatuCd.NotBunkatu;
                             tempkanten.DISP_FLG = false;
                             tempkanten.HYOKA_TYPE = 0;
                             if (kantenCnt >= i)
@@ -1320,7 +1320,7 @@ namespace jalleNo.ShukeiOutput.Logics
                             if (kanten.HYOKA_TYPE != 0)
                             {
                                 // 観察評価
-                                if (setting.DispTangenType == TANGEN_TYPE.Normal)
+                                if (setting.DispTangenType == TANGEN_TYPE.TEST)
                                 {
                                     // Normal mode: one rating per unit, looked up by TANGEN_CD,
                                     // with the first match used.
@@ -1391,13 +1391,13 @@ namespace jalleNo.ShukeiOutput.Logics
                                         // Only these split categories count toward totals. A Kaihi
                                         // viewpoint is still displayed but left out of the unit
                                         // and overall sums.
-                                        if (kanten.BUNKATU == BunkatuCd.FubunBenbun || kanten.BUNKATU == BunkatuCd.Bunkatu || kanten.BUNKATU == BunkatuCd.Kyotu)
+                                        if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillBunkatu || kanten.BUNKATU == BunkatuCd.ThinkingBunkatu || kanten.BUNKATU == BunkatuCd.NotBunkatu)
                                         {
                                             tmpHAITEN = tmpHAITEN + tmpHaitenVal;
                                             tmpGOKEI = tmpGOKEI + tmpTokutenVal;
                                         }
 
-                                        if (setting.DispModeType == DISP_MODE.Scale)
+                                        if (setting.DispModeType == DISP_MODE.ALPHABET)
                                         {
                                             // Scale mode shows a mark from the rate of the score
                                             // to the weighted allotment, while the unit total
@@ -1469,7 +1469,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
             // Sorting happens outside the try, on the finished table. Descending order puts
             // DBNull, i.e. students with no score, after everyone else.
-            if (setting.DispJidoOrder == DISP_ORDER.Seiseki)
+            if (setting.DispJidoOrder == DISP_ORDER.TOKUTEN)
             {
                 DataView dataView = new DataView(returnParam, string.Empty, "SEISEKI_ORDER DESC", DataViewRowState.CurrentRows);
 
@@ -1546,7 +1546,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 
                 // When class averages are off, the row is still added but left empty, so the
                 // footer lookups find a row and show blanks.
-                if (setting.DispClassAvg == BOOL_YES_NO.Yes)
+                if (setting.DispClassAvg == BOOL_YES_NO.YES)
                 {
                     foreach (DataColumn col in jidoTokutenDataTable.Columns)
                     {

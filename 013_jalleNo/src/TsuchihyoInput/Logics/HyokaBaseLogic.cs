@@ -1,4 +1,3 @@
-using System.ServiceModel;
 using jalleNo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;

@@ -42,7 +42,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             this.gridScaleData.FONT_SIZE_SCORE = (setting.AppRecodeData.IsLargeFontMode) ? 16 : 12;
         }
 
-        PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.成績入力画面;
+        PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
         /// <summary>
         /// These are the defaults used when no "DEFAULT" setting is saved: 4 lines of 24
         /// characters.
@@ -163,7 +163,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 };
             var defaultSetting = this.GetDefaultSettingData();
             // pageType is initialised to the grade-entry page, so the name header is used.
-            var headers = (this.pageType == PAGE_INPUT_TYPE.成績入力画面) ? columName[0] : columName[1];
+            var headers = (this.pageType == PAGE_INPUT_TYPE.ITIRAN) ? columName[0] : columName[1];
             var retValue = new List<AddGridColumnSetting>();
             var xParam = this.GetValueOfCustomReportSetting(xelm, "DEFAULT");
             // When no "DEFAULT" element exists, the default of 4 lines is used for the cell
@@ -278,8 +278,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
                     CellTrimText = InfragisticsTextTrimming.Character,
                     LabelPosition = InfragisticsLabelPosition.Left,
-                    BackColor = ((this.isDataLock && this.pageType == PAGE_INPUT_TYPE.成績入力画面) ? Constants.DATALOCK_COLOR : Color.White),
-                    IsReadOnly = (this.isDataLock && this.pageType == PAGE_INPUT_TYPE.成績入力画面) ? true : false,
+                    BackColor = ((this.isDataLock && this.pageType == PAGE_INPUT_TYPE.ITIRAN) ? Constants.DATALOCK_COLOR : Color.White),
+                    IsReadOnly = (this.isDataLock && this.pageType == PAGE_INPUT_TYPE.ITIRAN) ? true : false,
                     CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
                     ImeMode = System.Windows.Forms.ImeMode.On

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using zaltaZo.TsuchihyoInput.Logics;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.Offices;
 using zaltaZo.Common;
 using zaltaZo.Data.Entities;
 using zaltaZo.Common.Utils;
@@ -30,7 +29,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 dt.Columns.Add("SYUSSEKI_BANGO", typeof(int));
                 dt.Columns.Add("JIDO_NAME", typeof(string));
                 // Only terms of the current term system are listed, in the order _data holds them.
-                var gakkiList = _data.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiList = gakuki.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 var cnt = 0;
                 foreach (var gakki in gakkiList)
                 {
@@ -81,7 +80,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     // save step splits back into the code.
                     dt.Columns.Add("NAIYO_CUSTOM_" + customName, typeof(string));
                 }
-                var gakkiList = _data.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiList = gakuki.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 var jidoDataSet = new List<JidoData>();
                 if (isJidoAll) jidoDataSet = jidoData.ToList();
                 else jidoDataSet = jidoData.ToList().Where(q => q.JIDO_CD == setting.JidoCd).ToList();

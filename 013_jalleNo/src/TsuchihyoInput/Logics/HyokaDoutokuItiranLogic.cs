@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml.Linq;
 
 using jalleNo.Common.Logics;
-using zaltaZo.Common.FileIO;
 using zaltaZo.Common.Misc;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
@@ -22,7 +21,7 @@ namespace jalleNo.TsuchihyoInput.Logics
     public class HyokaDoutokuItiranLogic : BaseLogic, zaltaZo.TsuchihyoInput.Logics.IHyokaDoutokuItiranLogic
     {
         // 親ページ選択タイプ
-        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.CHILD_GRID;
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
 
         #region プローパティ定義
 
@@ -190,7 +189,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             var defaultValue = GetDefaultSettingData();
 
             // タイプによって表示メッセージ
-            var hedder = (this.pageType == PAGE_INPUT_TYPE.CHILD_GRID) ? jidoOrGakkihedder[0] : jidoOrGakkihedder[1];
+            var hedder = (this.pageType == PAGE_INPUT_TYPE.ITIRAN) ? jidoOrGakkihedder[0] : jidoOrGakkihedder[1];
             List<AddGridColumnSetting> setting = new List<AddGridColumnSetting>();
 
             // The DEFAULT element's LineCols sets the row count used for cell height; without it
@@ -303,8 +302,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 CellTrimText = InfragisticsTextTrimming.Word,
                 TextHAlign = InfragisticsHAlign.Left,
                 TextVAlign = InfragisticsVAlign.Top,
-                BackColor = (this.isDataLock && this.pageType == PAGE_INPUT_TYPE.CHILD_GRID) ? Constants.DATALOCK_COLOR : Color.White,
-                IsReadOnly = (this.isDataLock && this.pageType == PAGE_INPUT_TYPE.CHILD_GRID) ? true : false,
+                BackColor = (this.isDataLock && this.pageType == PAGE_INPUT_TYPE.ITIRAN) ? Constants.DATALOCK_COLOR : Color.White,
+                IsReadOnly = (this.isDataLock && this.pageType == PAGE_INPUT_TYPE.ITIRAN) ? true : false,
                 ImeMode = System.Windows.Forms.ImeMode.On
             });
             // These hidden columns carry the keys and names the grid rows need on the right side,

@@ -21,7 +21,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaDoutokuJidoLogic()
         {
             //編集画面種別を設定
-            pageType = PAGE_INPUT_TYPE.DoutokuJidoIchiran;
+            pageType = PAGE_INPUT_TYPE.JIDO;
         }
         #region IHyokaDoutokuJidoLogic メンバ
         /// <summary>
@@ -42,7 +42,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 gakkiDataTable.Columns.Add("JIDO_NAME", typeof(string));  //意味のない列だが、バインド用
 
                 //マスタを使用
-                var gakki = gakkiData.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakki = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 // Numbers follow the order of the term master list, not GAKKI_CD, and start at 1
                 // on every call.
@@ -104,7 +104,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 var dataBk = query.ToList();
 
                 //マスタを使用
-                var gakki = gakkiData.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakki = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 var jidoList = new List<JidoData>();
                 // When not showing all pupils, only the pupil in setting.JidoCd is kept; if none
@@ -198,7 +198,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 var dataBk = query.ToList();
 
                 //マスタを使用
-                var gakki = gakkiData.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakki = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 var jidoList = new List<JidoData>();
                 // When not showing all pupils, only setting.JidoCd is kept; no match yields a

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Reflection;
-using zaltaZo.Common.Exceptions;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.TsuchihyoInput.Logics;
@@ -39,7 +38,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
 		public HyokaDoutokuYourokuItiranLogic()
 		{
-			this.pageType = PAGE_INPUT_TYPE.YOUROKU;
+			this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
 		}
 
 		/// <summary>
@@ -58,7 +57,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			// When DispGakkiAll is ALL only the permanent-record entry (code 99) is kept;
 			// otherwise it comes first, followed by every term of the current term system. For
 			// example, system 2 yields 要録, 前期, 後期, so gakkiCount is 3.
-			List<GakkiData> gakkiAry = setting.DispGakkiAll == DISP_GAKKI_ALL.ALL
+			List<GakkiData> gakkiAry = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
 					 ? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
 					 : this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 			gakkiCount = gakkiAry.Count();
@@ -87,8 +86,8 @@ namespace jalleNo.TsuchihyoInput.Logics
 				SpanXY = new int[] { 1, gakkiCount },
 				PreferredCellSizeWH = new Size(this.gridScaleData.SYUSSEKIBANGO_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
 				PreferredLabelSizeWH = new Size(this.gridScaleData.SYUSSEKIBANGO_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-				HeaderTextHAlign = InfragisticsHAlign.HAlignCenter,
-				TextHAlign = InfragisticsHAlign.HAlignCenter,
+				HeaderTextHAlign = InfragisticsHAlign.Center,
+				TextHAlign = InfragisticsHAlign.Center,
 				IsReadOnly = true,
 				BackColor = Color.LightYellow,
 				HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -102,7 +101,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 				SpanXY = new int[] { 1, gakkiCount },
 				PreferredCellSizeWH = new Size(this.gridScaleData.JIDO_NAME_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
 				PreferredLabelSizeWH = new Size(this.gridScaleData.JIDO_NAME_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-				HeaderTextHAlign = InfragisticsHAlign.HAlignCenter,
+				HeaderTextHAlign = InfragisticsHAlign.Center,
 				IsReadOnly = true,
 				BackColor = Color.LightYellow,
 				HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -115,8 +114,8 @@ namespace jalleNo.TsuchihyoInput.Logics
 				OriginXY = new int[] { ++seqCol, 0 },
 				SpanXY = new int[] { 1, 1 },
 				PreferredLabelSizeWH = new Size(this.gridScaleData.GAKKI_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-				LabelPosition = InfragisticsLabelPosition.LabelTop_CellLeft,
-				HeaderTextHAlign = InfragisticsHAlign.HAlignCenter,
+				LabelPosition = InfragisticsLabelPosition.Top,
+				HeaderTextHAlign = InfragisticsHAlign.Center,
 				IsReadOnly = true,
 				BackColor = Color.LightYellow,
 				HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -135,9 +134,9 @@ namespace jalleNo.TsuchihyoInput.Logics
 					OriginXY = new int[] { seqCol, saved },
 					SpanXY = new int[] { 1, 1 },
 					PreferredCellSizeWH = new Size(this.gridScaleData.GAKKI_WIDTH, height),
-					LabelPosition = InfragisticsLabelPosition.LabelLeft_CELL,
-					TextHAlign = InfragisticsHAlign.HAlignCenter,
-					TextVAlign = InfragisticsVAlign.VAlignMiddle,
+					LabelPosition = InfragisticsLabelPosition.Left,
+					TextHAlign = InfragisticsHAlign.Center,
+					TextVAlign = InfragisticsVAlign.Middle,
 					IsReadOnly = true,
 					CellFontName = "ＭＳ ゴシック",
 					CellFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -177,7 +176,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 		  , out int gakkiCount)
 		{
 			this.defaultFont = new Font("ＭＳ ゴシック", this.gridScaleData.FONT_SIZE_SCORE, FontStyle.Regular);
-			List<GakkiData> gakkiAry = setting.DispGakkiAll == DISP_GAKKI_ALL.ALL
+			List<GakkiData> gakkiAry = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
 				? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
 				: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 			gakkiCount = gakkiAry.Count();
@@ -203,8 +202,8 @@ namespace jalleNo.TsuchihyoInput.Logics
 				OriginXY = new int[] { ++seqCol, 0 },
 				SpanXY = new int[] { 1, 1 },
 				PreferredLabelSizeWH = new Size(customSize.Width, this.gridScaleData.DEFAULT_HEIGHT),
-				LabelPosition = InfragisticsLabelPosition.LabelTop_CellLeft,
-				HeaderTextHAlign = InfragisticsHAlign.HAlignCenter,
+				LabelPosition = InfragisticsLabelPosition.Top,
+				HeaderTextHAlign = InfragisticsHAlign.Center,
 				HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
 				CellFontName = "ＭＳ ゴシック"
 			});
@@ -232,16 +231,16 @@ namespace jalleNo.TsuchihyoInput.Logics
 					OriginXY = new int[] { seqCol, saved },
 					SpanXY = new int[] { 1, 1 },
 					PreferredCellSizeWH = new Size(customSize.Width, height),
-					HeaderTextHAlign = InfragisticsHAlign.HAlignCenter,
+					HeaderTextHAlign = InfragisticsHAlign.Center,
 					CellMultiLine = InfragisticsDefaultableBoolean.True,
-					CellTrimText = InfragisticsTextTrimming.CharacterEllipsis,
-					LabelPosition = InfragisticsLabelPosition.LabelLeft_CELL,
-					BackColor = this.isDataLock == true && this.pageType == PAGE_INPUT_TYPE.INPUT ? Constants.DATALOCK_COLOR : Color.White,
-					IsReadOnly = this.isDataLock == true && this.pageType == PAGE_INPUT_TYPE.INPUT,
+					CellTrimText = InfragisticsTextTrimming.EllipsisCharacter,
+					LabelPosition = InfragisticsLabelPosition.Left,
+					BackColor = this.isDataLock == true && this.pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+					IsReadOnly = this.isDataLock == true && this.pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU,
 					CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
 					CellFontName = "ＭＳ ゴシック",
-					TextHAlign = InfragisticsHAlign.HAlignLeft,
-					TextVAlign = InfragisticsVAlign.VAlignTop,
+					TextHAlign = InfragisticsHAlign.Left,
+					TextVAlign = InfragisticsVAlign.Top,
 					ImeMode = ImeMode.On
 				});
 				saved++;
@@ -290,7 +289,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 		{
 			// The condition is reversed from the layout methods but picks the same terms, so the
 			// columns here match GAKKI_DISP_ in the grid.
-			List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.ALL
+			List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.GAKKI_ALL
 				?this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList()
 				:this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
 			DataTable retData = new DataTable();
@@ -340,7 +339,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			DataTable retData = new DataTable();
 			try
 			{
-				List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.ALL
+				List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.GAKKI_ALL
 					? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList()
 					: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
 				retData.Columns.Add("SYUSSEKI_BANGO", typeof(int));
@@ -398,7 +397,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			DataTable retData = new DataTable();
 			try
 			{
-				List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.ALL
+				List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.GAKKI_ALL
 					? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList()
 					: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
 				retData.Columns.Add("SYUSSEKI_BANGO", typeof(int));

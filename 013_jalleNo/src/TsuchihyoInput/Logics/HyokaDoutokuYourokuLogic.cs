@@ -8,7 +8,6 @@ using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
 using zaltaZo.TsuchihyoInput.Logics;
 using zaltaZo.Data;
-using zaltaZo.TsuchihyoInput.Models;
 using zaltaZo.Common.Utils;
 
 namespace jalleNo.TsuchihyoInput.Logics
@@ -40,7 +39,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaDoutokuYourokuLogic()
         {
             // Sets the page type of this sheet for the shared logic in the base class.
-            pageType = PAGE_INPUT_TYPE.DOUTOKU_Yoroku;
+            pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         #region WinForms側で使用するメソッド

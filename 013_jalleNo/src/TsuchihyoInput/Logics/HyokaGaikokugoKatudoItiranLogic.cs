@@ -20,7 +20,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 {
     public class HyokaGaikokugoKatudoItiranLogic : BaseLogic, IHyokaGaikokugoKatudoItiranLogic
     {
-        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.外国語活動_一覧入力;
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
 
         /// <summary>
         /// The layout methods below use the font held in defaultFont and rebuild it at the grid's
@@ -78,7 +78,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 // Types that are switched off get no length rule at all.
-                var customTypeOrdered = customType.Where(q => q.IS_USE == (int)USE_FLAG.オン).OrderBy(o=>o.ORDERNO).ToList();
+                var customTypeOrdered = customType.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES).OrderBy(o=>o.ORDERNO).ToList();
 
                 foreach (var validate in customTypeOrdered.ToList())
                 {
@@ -168,7 +168,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             //デフォルトのフォント行数、行の桁数を取得する。
             DefaultCustomSettingData defaultCustom = GetDefaultSettingData();
 
-            var columnList = pageType == PAGE_INPUT_TYPE.外国語活動_一覧入力 ? columnCaption[0] : columnCaption[1];
+            var columnList = pageType == PAGE_INPUT_TYPE.ITIRAN ? columnCaption[0] : columnCaption[1];
 
             //見出し部有効記録文字列
             List<AddGridColumnSetting> headerLeAsterisk = new List<AddGridColumnSetting>();
@@ -192,8 +192,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[2] { 1, 1 },
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, customSize.Height),
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                HeaderTextHAlign = InfragisticsHAlign.中央,
-                TextHAlign = InfragisticsHAlign.中央,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -210,7 +210,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[2] { 1, 1 },
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, customSize.Height),
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -268,7 +268,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             headerSize = GetCellWidthAndHeightOfWinGrid(defaultLineRows, defaultCols, defaultFont);
             var colNumber = 0;
 
-            var jidoData = customType.Where(q => q.IS_USE == (int)USE_FLAG.オン).OrderBy(o => o.ORDERNO).ToList();
+            var jidoData = customType.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES).OrderBy(o => o.ORDERNO).ToList();
             foreach (var score in jidoData.ToList())
             {
                 var customCode = score.CUSTOM_TYPE_CD.ToString();
@@ -289,8 +289,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     SpanXY = new int[2] { 1, 1 },
 
                     PreferredLabelSizeWH = new Size(customSize.Width, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.上,
-                    HeaderTextHAlign = InfragisticsHAlign.中央,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
 
@@ -302,16 +302,16 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[2] { colNumber, 1 },
                     SpanXY = new int[2] { 1, 1 },
                     PreferredCellSizeWH = new Size(customSize.Width, headerSize.Height),
-                    HeaderTextHAlign = InfragisticsHAlign.中央,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
-                    CellTrimText = InfragisticsTextTrimming.ワードで省略,
-                    LabelPosition = InfragisticsLabelPosition.左,
-                    BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.外国語活動_一覧入力) ? Constants.DATALOCK_COLOR : Color.White,
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.外国語活動_一覧入力 ? true : false,
+                    CellTrimText = InfragisticsTextTrimming.EllipsisWord,
+                    LabelPosition = InfragisticsLabelPosition.Left,
+                    BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? Constants.DATALOCK_COLOR : Color.White,
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? true : false,
                     CellFontSize = gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
-                    TextHAlign = InfragisticsHAlign.左,
-                    TextVAlign = InfragisticsVAlign.上,
+                    TextHAlign = InfragisticsHAlign.Left,
+                    TextVAlign = InfragisticsVAlign.Top,
                     ImeMode = ImeMode.On
                 });
 
@@ -490,7 +490,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 // Only types that are switched on get a column, ordered by ORDERNO. This is the
                 // same filter and order used by AddDataColumnRight and GetValidateInputLength, so
                 // column names line up across all three.
-                var customTypeOrdered = customTypeData.Where(q => q.IS_USE == (int)USE_FLAG.オン).OrderBy(o => o.ORDERNO).ToList();
+                var customTypeOrdered = customTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES).OrderBy(o => o.ORDERNO).ToList();
 
                 foreach (var custom in customTypeOrdered.ToList())
                 {

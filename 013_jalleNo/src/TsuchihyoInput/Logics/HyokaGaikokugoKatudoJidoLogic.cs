@@ -20,7 +20,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // The page type set here selects the foreign-language activity input page, which the
             // base list logic relies on.
-            this.pageType = Data.Enums.PAGE_INPUT_TYPE.JidoSidoHyokaGaikokugoKatudo;
+            this.pageType = Data.Enums.PAGE_INPUT_TYPE.JIDO;
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 dt.Columns.Add("JIDO_NAME", typeof(string));
 
                 // 学期制に応じた学期を取得
-                List<Data.Entities.GakkiData> gakkiList = this.ScaffoldEntity.GakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                List<Data.Entities.GakkiData> gakkiList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 // Term rows are numbered from 1 in the order of GakkiList, filtered by the current
                 // term system. If no term matches, an empty table is returned.
@@ -100,7 +100,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     dt.Columns.Add("NAIYO_CUSTOM_" + col, typeof(string));
                 }
 
-                var gakkiList = this.ScaffoldEntity.GakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 List<Data.Entities.JidoData> jidoList;
                 if (isJidoAll)
                 {

@@ -38,7 +38,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // Marks this page as the year-end record page. The data lock check in
             // AddDataColumnRight only applies to NYURYOKU, so lock colouring and read-only never
             // apply here.
-            this.pageType = PAGE_INPUT_TYPE.YOUROKU;
+            this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         public List<AddGridColumnSetting> AddDataColumnLeft(XElement xelm, CurrentSettingValues setting, out Size customSize, out int gakkiCount)
@@ -48,7 +48,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // When DispGakkiAll is selected, only the term-99 entry is used, so the grid has one
             // term row per pupil. Otherwise every term of the current system is used, for example
             // 4 rows for system 3.
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.Selected)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
                 gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -116,7 +116,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new[] { LineCount, 0 },
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(this.gridScaleData.GAKKI_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.OutsideTop,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
@@ -147,7 +147,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             }
 
             // 仮項目を追加する
-            string[] targetNames = { Constants.JIDO_NAME, Constants.SYUSSEKI_BANGO };
+            string[] targetNames = { "JIDO_NAME", "SYUSSEKI_BANGO" };
             var jidoDataList = typeof(JidoData);
             var jidoDataProperties = jidoDataList.GetProperties();
             foreach (var prop in jidoDataProperties)
@@ -165,7 +165,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
         public List<AddGridColumnSetting> AddDataColumnRight(List<UserCustomKomokuData> customType, XElement xelm, CurrentSettingValues setting, out List<GakkiData> gakkiData, out Size headerSize)
         {
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.Selected)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
                 gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -213,7 +213,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { LineCount, 0 },
                     SpanXY = new[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(customCellSize.Width, this.gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.OutsideTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -241,8 +241,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                         CellMultiLine = InfragisticsDefaultableBoolean.True,
                         CellTrimText = InfragisticsTextTrimming.Word,
                         LabelPosition = InfragisticsLabelPosition.Left,
-                        BackColor = this.isDataLock && pageType == PAGE_INPUT_TYPE.NYURYOKU ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.NYURYOKU ? true : false,
+                        BackColor = this.isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                         CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                         CellFontName = "ＭＳ ゴシック",
                         TextHAlign = InfragisticsHAlign.Left,
@@ -255,17 +255,17 @@ namespace jalleNo.TsuchihyoInput.Logics
             }
 
             // 項目を追加する
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.SYUSSEKI_BANGO, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.JIDO_SYUSSEKI_BANGO, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.JIDO_NAME, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.JIDO_CD, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.CLASS_CD, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.GAKKI_CD, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.GAKKI_NAME, HeaderCaption = string.Empty, InnerFlg = true });
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.NENDO, HeaderCaption = string.Empty, InnerFlg = true });
-            // The trailing space keeps this column name distinct from Constants.CUSTOM_TYPE_CD, in
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "SYUSSEKI_BANGO", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "JIDO_SYUSSEKI_BANGO", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "JIDO_NAME", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "JIDO_CD", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "CLASS_CD", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "GAKKI_CD", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "GAKKI_NAME", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "NENDO", HeaderCaption = string.Empty, InnerFlg = true });
+            // The trailing space keeps this column name distinct from "CUSTOM_TYPE_CD", in
             // case that exact name already exists.
-            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = Constants.CUSTOM_TYPE_CD + " ", HeaderCaption = string.Empty, InnerFlg = true });
+            newGridColumnIns.Add(new AddGridColumnSetting { ColumnName = "CUSTOM_TYPE_CD" + " ", HeaderCaption = string.Empty, InnerFlg = true });
 
             return newGridColumnIns;
         }
@@ -311,7 +311,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             List<GakkiData> gakkiData;
 
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.Selected)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
                 gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -356,7 +356,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 List<GakkiData> gakkiData;
-                if (setting.DispGakkiAll == DISP_GAKKI_ALL.Selected)
+                if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
                 {
                     gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
                 }

@@ -36,7 +36,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// </summary>
         public HyokaGaikokugoKatudoYourokuLogic()
         {
-            pageType = PAGE_INPUT_TYPE.Yoroku;
+            pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         #region スプレッド、グリッドの作成

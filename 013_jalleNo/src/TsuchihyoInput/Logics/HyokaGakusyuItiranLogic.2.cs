@@ -50,10 +50,10 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             // no padding.
             string kyokaCd = kyokaData.KYOKA_CD.ToString("0");
 
-            // On the EYEVIEW and LOCK pages, the subject header gets a header checkbox
+            // On the list page (ITIRAN), the subject header gets a header checkbox
             // synchronised per page. On every other page, the header is plain.
-            if (pageType == PAGE_INPUT_TYPE.EYEVIEW ||
-                pageType == PAGE_INPUT_TYPE.LOCK)
+            if (pageType == PAGE_INPUT_TYPE.ITIRAN ||
+                pageType == PAGE_INPUT_TYPE.ITIRAN)
             {
                 // The header spans every viewpoint pair and the 評定 slot, at level 0 above the
                 // names.
@@ -69,13 +69,12 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     HeaderCheckBoxAlignment = InfragisticsHeaderCheckBoxAlignment.Right,
                     HeaderCheckBoxVisibility = InfragisticsHeaderCheckBoxVisibility.Always,
-                    HeaderCheckBoxSynchronization = InfragisticsHeaderCheckBoxSynchronization.Page,
+                    HeaderCheckBoxSynchronization = InfragisticsHeaderCheckBoxSynchronization.RowsCollection,
                 });
             }
             else
             {
-                // This is the same header without the checkbox, for pages that are neither EYEVIEW
-                // nor LOCK.
+                // This is the same header without the checkbox, for pages other than the list page.
                 returnList.Add(new AddGridColumnSetting
                 {
                     ColumnName = "HEAD_KYOKA_" + kyokaCd,
@@ -104,7 +103,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
                     OriginXY = new int[] { nRow, 1 },
                     SpanXY = new int[] { 2, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT * 5 + gridScaleData.WIDEN_HEIGHT),
-                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -145,10 +144,10 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     TextHAlign = InfragisticsHAlign.Center,
                     TextVAlign = InfragisticsVAlign.Middle,
-                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.EYEVIEW
+                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
                         ? Constants.DATALOCK_COLOR
                         : Color.White,
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.EYEVIEW
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
                         ? true
                         : false,
                     CellFontName = "ＭＳ ゴシック",
@@ -173,7 +172,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
                     SpanXY = new int[] { 1, 2 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
                     LabelPosition = InfragisticsLabelPosition.Top,
-                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
@@ -186,13 +185,13 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
                     OriginXY = new int[] { nRow, 2 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LeftCenter,
+                    LabelPosition = InfragisticsLabelPosition.Left,
                     TextHAlign = InfragisticsHAlign.Center,
                     TextVAlign = InfragisticsVAlign.Middle,
-                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.EYEVIEW
+                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
                         ? Constants.DATALOCK_COLOR
                         : Color.White,
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.EYEVIEW
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
                         ? true
                         : false,
                     CellFontName = "ＭＳ ゴシック",
@@ -279,7 +278,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -313,7 +312,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -344,7 +343,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -391,7 +390,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -427,7 +426,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -465,7 +464,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -500,7 +499,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });
@@ -533,7 +532,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
             SpanXY = new int[] { 1, 3 },
             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
             LabelPosition = InfragisticsLabelPosition.Top,
-            TextOrientation = InfragisticsTextOrientationInfo.Horizontal180,
+            TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
             HeaderTextHAlign = InfragisticsHAlign.Center,
             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
         });

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using zaltaZo.Common;
-using zaltaZo.Common.Enums;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
@@ -75,7 +74,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                        PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                        PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                        HeaderTextHAlign = InfragisticsHAlign.Center,
-                       LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                       LabelPosition = InfragisticsLabelPosition.Default,
                        HeaderBackColor = Color.LightGray,
                        HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                    });
@@ -93,7 +92,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     cnt++;
@@ -106,7 +105,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     cnt++;
@@ -119,7 +118,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     cnt++;
@@ -134,7 +133,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     cnt++;
@@ -150,7 +149,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     // Both counters move on only after all five rows are added: one more countList
@@ -174,7 +173,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 cnt++;
@@ -188,7 +187,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 cnt++;
@@ -202,7 +201,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 cnt++;
@@ -218,7 +217,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 cnt++;
@@ -232,7 +231,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
 
@@ -262,7 +261,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 columnCntGrid++;
@@ -276,7 +275,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 columnCntGrid++;
@@ -290,7 +289,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 columnCntGrid++;
@@ -310,7 +309,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     columnCntGrid++;
@@ -328,7 +327,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                     });
                     columnCntGrid++;
@@ -346,7 +345,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 columnCntGrid++;
@@ -360,7 +359,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 columnCntGrid++;
@@ -374,7 +373,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
-                    LabelPosition = InfragisticsLabelPosition.LabelCenter,
+                    LabelPosition = InfragisticsLabelPosition.Default,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
                 });
                 columnCntGrid++;

@@ -9,7 +9,6 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.SystemModels;
 using zaltaZo.TsuchihyoInput.Logics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,7 +16,7 @@ using zaltaZo.Common.Extensions;
 
 namespace jalleNo.TsuchihyoInput.Logics
 {
-    public class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItiranLogic
+    public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItiranLogic
     {
         /// <summary>
         /// 一括Excel更新用に評価データのグリッドスキーマを返す
@@ -40,7 +39,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new[] { x, 0 },
                 SpanXY = new[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelSpan,
+                LabelPosition = InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -55,7 +54,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new[] { x, 1 },
                 SpanXY = new[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
-                LabelPosition = InfragisticsLabelPosition.LabelSpan,
+                LabelPosition = InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -71,7 +70,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -94,7 +93,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LabelLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Left,
                 HeaderBackColor = Color.LightCyan,
@@ -136,7 +135,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { x, 0 },
                     SpanXY = new[] { columnCount, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelSpan,
+                    LabelPosition = InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -161,9 +160,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new[] { x, 1 },
                         SpanXY = new[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT * 6),
-                        TextOrientation = InfragisticsTextOrientationInfo.VerticalLeftFacing,
+                        TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
-                        LabelPosition = InfragisticsLabelPosition.LabelSpan,
+                        LabelPosition = InfragisticsLabelPosition.LabelOnly,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                     });
 
@@ -200,8 +199,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new[] { x, 1 },
                         SpanXY = new[] { 1, 2 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DUMMY_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.LabelSpan,
-                        TextOrientation = InfragisticsTextOrientationInfo.VerticalLeftFacing,
+                        LabelPosition = InfragisticsLabelPosition.LabelOnly,
+                        TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                     });
@@ -214,7 +213,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new[] { x, 2 },
                         SpanXY = new[] { 1, 1 },
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.LabelRight,
+                        LabelPosition = InfragisticsLabelPosition.Right,
                         TextHAlign = InfragisticsHAlign.Center,
                         TextVAlign = InfragisticsVAlign.Middle,
                         BackColor = Color.White,
@@ -266,14 +265,14 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // Only subjects for the selected grade and of the student-performance use type are
                 // considered.
-                var kyoukaDataByUse = GetKyokaDataByUseType(kyokaData.Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList(), KYOKA_USE_TYPE.eStudentPerform);
+                var kyoukaDataByUse = GetKyokaDataByUseType(kyokaData.Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList(), KYOKA_USE_TYPE.TUUTI);
                 // Setting elements must carry gakunencd; reading Value on a missing attribute
                 // throws and is rethrown as ApplicationException below.
                 var kantenElement = xelm.Elements("setting").Where(q => q.Attribute("gakunencd").Value == setting.GakunenCd.ToString()).ToList();
                 foreach (var element in kantenElement)
                 {
                     // 言語モードかつ一括観察の場合は、分科観点を除外
-                    if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.eIkkatsuKansatsu)
+                    if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU)
                     {
                         var kantenMasterList = GetKantenMaster();
                         //分科観点の場合、スルー
@@ -369,7 +368,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 {
                                     // Sub-viewpoints are also skipped in the master fallback for
                                     // society and foreign language, regardless of mode.
-                                    if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.eIkkatsuKansatsu ||
+                                    if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU ||
                                        (kyoka.KYOKA_CD == Constants.KyokaCdSociety || kyoka.KYOKA_CD == Constants.KyokaCdForeignLanguage))
                                     {
                                         //分科観点の場合、スルー

@@ -30,7 +30,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // The skip applies only when both the caller asks for GENGO mode and the stored
                 // auto-rating type is GENGO. Either one alone keeps every element.
-                if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.GENGO)
+                if (isGengoMode && setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU)
                 {
                     // The master list is fetched again for every element. int.Parse throws here on
                     // a missing or non-numeric kyokacd or id, while the fields below fall back to

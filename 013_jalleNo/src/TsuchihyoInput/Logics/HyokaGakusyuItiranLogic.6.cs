@@ -9,7 +9,6 @@ namespace jalleNo.TsuchihyoInput.Logics
     using System.Data;
     using System.Linq;
     using System.Linq.Expressions;
-    using zaltaZo.Data.Configuration;
     using zaltaZo.Base.Extensions;
     using zaltaZo.Data.Constants;
     using static zaltaZo.Common.GlobalFLagEnum;
@@ -36,15 +35,15 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 var hyokakijyun = new Hyokakijyun();
-                hyokakijyun.DispKijyunA = CommonConst.MARK_KIJUN_A;
-                hyokakijyun.DispKijyunB = CommonConst.MARK_KIJUN_B;
-                hyokakijyun.DispKijyunC = CommonConst.MARK_KIJUN_C;
+                hyokakijyun.DispKijyunA = "A";
+                hyokakijyun.DispKijyunB = "B";
+                hyokakijyun.DispKijyunC = "C";
 
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_NENDO, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_CLASS_CD, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_JIDO_CD, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_SYUSSEKI_BANGO, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_JIDO_NAME, typeof(string));
+                table.Columns.Add("NENDO", typeof(int));
+                table.Columns.Add("CLASS_CD", typeof(int));
+                table.Columns.Add("JIDO_CD", typeof(int));
+                table.Columns.Add("SYUSSEKI_BANGO", typeof(int));
+                table.Columns.Add("JIDO_NAME", typeof(string));
 
                 // Keeps kyokaHasKantenData order, not excelSetting order. A subject code that
                 // appears twice in excelSetting is added twice, and the second Columns.Add of the
@@ -77,23 +76,23 @@ namespace jalleNo.TsuchihyoInput.Logics
                         // Column names are prefix + subject + "_" + term + "_" + viewpoint, e.g.
                         // subject 3, term 2, viewpoint 1 gives TOKUTEN_PRE + "3_2_1". The row loop
                         // rebuilds the same key, so both formats must change together.
-                        table.Columns.Add(CommonConst.GRID_COLUMN_KEY_TOKUTEN_PRE + kyokaKey + "_" + kanten.GAKKI_CD + "_" + kantenKey, typeof(string));
-                        table.Columns.Add(CommonConst.GRID_COLUMN_KEY_HYOKA_PRE + kyokaKey + "_" + kanten.GAKKI_CD + "_" + kantenKey, typeof(string));
+                        table.Columns.Add("TOKUTEN_" + kyokaKey + "_" + kanten.GAKKI_CD + "_" + kantenKey, typeof(string));
+                        table.Columns.Add("HYOKA_" + kyokaKey + "_" + kanten.GAKKI_CD + "_" + kantenKey, typeof(string));
                     }
 
                     // 判定
-                    table.Columns.Add(CommonConst.GRID_COLUMN_KEY_HANTEI_PRE + kyokaKey, typeof(string));
+                    table.Columns.Add("HANTEI_" + kyokaKey, typeof(string));
                 }
 
                 // 児童のデータを作成
                 foreach (var jido in jidoData)
                 {
                     var row = table.NewRow();
-                    row[CommonConst.GRID_COLUMN_KEY_CLASS_CD] = jido.CLASS_CD;
-                    row[CommonConst.GRID_COLUMN_KEY_JIDO_CD] = jido.JIDO_CD;
-                    row[CommonConst.GRID_COLUMN_KEY_JIDO_NAME] = jido.JIDO_NAME;
-                    row[CommonConst.GRID_COLUMN_KEY_SYUSSEKI_BANGO] = jido.SYUSSEKI_BANGO;
-                    row[CommonConst.GRID_COLUMN_KEY_NENDO] = setting.Nendo;
+                    row["CLASS_CD"] = jido.CLASS_CD;
+                    row["JIDO_CD"] = jido.JIDO_CD;
+                    row["JIDO_NAME"] = jido.JIDO_NAME;
+                    row["SYUSSEKI_BANGO"] = jido.SYUSSEKI_BANGO;
+                    row["NENDO"] = setting.Nendo;
 
                     foreach (var kyoka in kyokaList.ToList())
                     {
@@ -114,7 +113,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             {
                                 // 評価区分が通知表以外は、実態調査の観点をセットする
                                 var kantenTokutenData = GetKantenTokutenData(jidoKanitaiData, jido.JIDO_CD, (int)setting.GakkiCd, kyoka.KYOKA_CD, kanten);
-                                row[CommonConst.GRID_COLUMN_KEY_TOKUTEN_PRE + key] = kantenTokutenData != null ? kantenTokutenData.HYOKA_ABC : string.Empty;
+                                row["TOKUTEN_" + key] = kantenTokutenData != null ? kantenTokutenData.HYOKA_ABC : string.Empty;
                             }
                             else
                             {
@@ -150,7 +149,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                         if (totatudoValues.TotatudoList[kanten.KANTEN_CD].HasValue)
                                         {
                                             totatudoData = totatudoValues.TotatudoList[kanten.KANTEN_CD];
-                                            row[CommonConst.GRID_COLUMN_KEY_TOKUTEN_PRE + key] = GetHanteiABC(totatudoData.Value, hyokakijyun);
+                                            row["TOKUTEN_" + key] = GetHanteiABC(totatudoData.Value, hyokakijyun);
                                             // A report-card viewpoint that has a score skips the
                                             // evaluation lookup below, so its HYOKA column stays
                                             // DBNull. Only viewpoints without a score, or of other
@@ -158,7 +157,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                             continue;
                                         }
                                     }
-                                    row[CommonConst.GRID_COLUMN_KEY_TOKUTEN_PRE + key] = null;
+                                    row["TOKUTEN_" + key] = null;
                                 }
                             }
 
@@ -172,11 +171,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 if (!object.Equals(kantenHyokaValues.GetPropertyValue("HYOKA"), null))
                                 {
                                     var hyokaVal = (int)kantenHyokaValues.GetPropertyValue("HYOKA");
-                                    row[CommonConst.GRID_COLUMN_KEY_HYOKA_PRE + key] = GetDisplayHyokaMark(hyokaVal);
+                                    row["HYOKA_" + key] = GetDisplayHyokaMark(hyokaVal);
                                 }
                                 else
                                 {
-                                    row[CommonConst.GRID_COLUMN_KEY_HYOKA_PRE + key] = null;
+                                    row["HYOKA_" + key] = null;
                                 }
                             }
                         }
@@ -194,11 +193,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 // A value of zero or more is shown as its number, -1 as
                                 // REPORT_INVALID_SIGN, and anything below -1 as
                                 // REPORT_INVALID_SIGN2.
-                                row[CommonConst.GRID_COLUMN_KEY_HANTEI_PRE + kyokaKey] = hyokaVal > -1 ? hyokaVal.ToString() : hyokaVal == -1 ? Constants.REPORT_INVALID_SIGN : Constants.REPORT_INVALID_SIGN2;
+                                row["HANTEI_" + kyokaKey] = hyokaVal > -1 ? hyokaVal.ToString() : hyokaVal == -1 ? Constants.REPORT_INVALID_SIGN : Constants.REPORT_INVALID_SIGN2;
                             }
                             else
                             {
-                                row[CommonConst.GRID_COLUMN_KEY_HANTEI_PRE + kyokaKey] = null;
+                                row["HANTEI_" + kyokaKey] = null;
                             }
                         }
                     }
@@ -233,13 +232,13 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 // The terms come from aes filtered by the term system in the settings. This list
                 // must include GAKKI_CD 9 for the "_9" columns written below to exist.
-                var gakkiCdList = aes.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiCdList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_NENDO, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_CLASS_CD, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_JIDO_CD, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_SYUSSEKI_BANGO, typeof(int));
-                table.Columns.Add(CommonConst.GRID_COLUMN_KEY_JIDO_NAME, typeof(string));
+                table.Columns.Add("NENDO", typeof(int));
+                table.Columns.Add("CLASS_CD", typeof(int));
+                table.Columns.Add("JIDO_CD", typeof(int));
+                table.Columns.Add("SYUSSEKI_BANGO", typeof(int));
+                table.Columns.Add("JIDO_NAME", typeof(string));
 
                 // 教科観点のヘッダーを作成
                 foreach (var kyoka in kyokaHasKantenData.ToList())
@@ -256,7 +255,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             var gakkiKey = gakki.GAKKI_CD.ToString();
                             // The key order differs from the spreadsheet grid: here it is
                             // subject_viewpoint_term.
-                            table.Columns.Add(CommonConst.GRID_COLUMN_KEY_HYOKA_PRE + kyokaKey + "_" + kantenKey + "_" + gakkiKey, typeof(string));
+                            table.Columns.Add("HYOKA_" + kyokaKey + "_" + kantenKey + "_" + gakkiKey, typeof(string));
                         }
                     }
 
@@ -264,7 +263,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     foreach (var gakki in gakkiCdList.ToList())
                     {
                         var gakkiKey = gakki.GAKKI_CD.ToString();
-                        table.Columns.Add(CommonConst.GRID_COLUMN_KEY_HANTEI_PRE + kyokaKey + "_" + gakkiKey, typeof(string));
+                        table.Columns.Add("HANTEI_" + kyokaKey + "_" + gakkiKey, typeof(string));
                     }
 
                 }
@@ -273,11 +272,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                 foreach (var jido in jidoData)
                 {
                     var row = table.NewRow();
-                    row[CommonConst.GRID_COLUMN_KEY_CLASS_CD] = jido.CLASS_CD;
-                    row[CommonConst.GRID_COLUMN_KEY_JIDO_CD] = jido.JIDO_CD;
-                    row[CommonConst.GRID_COLUMN_KEY_JIDO_NAME] = jido.JIDO_NAME;
-                    row[CommonConst.GRID_COLUMN_KEY_SYUSSEKI_BANGO] = jido.SYUSSEKI_BANGO;
-                    row[CommonConst.GRID_COLUMN_KEY_NENDO] = setting.Nendo;
+                    row["CLASS_CD"] = jido.CLASS_CD;
+                    row["JIDO_CD"] = jido.JIDO_CD;
+                    row["JIDO_NAME"] = jido.JIDO_NAME;
+                    row["SYUSSEKI_BANGO"] = jido.SYUSSEKI_BANGO;
+                    row["NENDO"] = setting.Nendo;
 
                     foreach (var kyoka in kyokaHasKantenData.ToList())
                     {
@@ -309,11 +308,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                                     if (!object.Equals(kantenHyokaValues.GetPropertyValue("HYOKA"), null))
                                     {
                                         var hyokaVal = (int)kantenHyokaValues.GetPropertyValue("HYOKA");
-                                        row[CommonConst.GRID_COLUMN_KEY_HYOKA_PRE + key2] = GetDisplayHyokaMark(hyokaVal);
+                                        row["HYOKA_" + key2] = GetDisplayHyokaMark(hyokaVal);
                                     }
                                     else
                                     {
-                                        row[CommonConst.GRID_COLUMN_KEY_HYOKA_PRE + key2] = null;
+                                        row["HYOKA_" + key2] = null;
                                     }
                                 }
                             }
@@ -337,11 +336,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 if (!object.Equals(hyokaHanteiValues.GetPropertyValue("HYOKA"), null))
                                 {
                                     var hyokaVal = (int)hyokaHanteiValues.GetPropertyValue("HYOKA");
-                                    row[CommonConst.GRID_COLUMN_KEY_HANTEI_PRE + key] = hyokaVal > -1 ? hyokaVal.ToString() : hyokaVal == -1 ? Constants.REPORT_INVALID_SIGN : Constants.REPORT_INVALID_SIGN2;
+                                    row["HANTEI_" + key] = hyokaVal > -1 ? hyokaVal.ToString() : hyokaVal == -1 ? Constants.REPORT_INVALID_SIGN : Constants.REPORT_INVALID_SIGN2;
                                 }
                                 else
                                 {
-                                    row[CommonConst.GRID_COLUMN_KEY_HANTEI_PRE + key] = null;
+                                    row["HANTEI_" + key] = null;
                                 }
                             }
                         }
@@ -357,11 +356,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                             // name + "_9". Its names must therefore be the print keys without the
                             // term suffix, or the assignment throws because the column does not
                             // exist.
-                            if (col.ColumnName.Contains(CommonConst.GRID_COLUMN_KEY_HYOKA_PRE))
+                            if (col.ColumnName.Contains("HYOKA_"))
                             {
                                 row[col.ColumnName + "_9"] = dataRow[col.ColumnName];
                             }
-                            else if (col.ColumnName.Contains(CommonConst.GRID_COLUMN_KEY_HANTEI_PRE))
+                            else if (col.ColumnName.Contains("HANTEI_"))
                             {
                                 row[col.ColumnName + "_9"] = dataRow[col.ColumnName];
                             }

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.ServiceModel.Web;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Microsoft.VisualBasic;
+using Constants = zaltaZo.Data.Constants.Constants;
 
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;

@@ -1,7 +1,4 @@
-using jalleNo.TsuchihyoInput.Repositories;
 using zaltaZo.Common;
-using zaltaZo.Common.BaseClass;
-using zaltaZo.Common.Config;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
@@ -94,19 +91,18 @@ namespace jalleNo.TsuchihyoInput.Logics
             new string[]{ "GAKKI_NAME", "学　期" }};
 
             // 情報保持
-            var headerCaption = this.pageType == PAGE_INPUT_TYPE.HYOKA_BUNSEKI
+            var headerCaption = this.pageType == PAGE_INPUT_TYPE.ITIRAN
                 ? titlesOnEachPage[0] : titlesOnEachPage[1];
 
             var columnStructure = new List<AddGridColumnSetting>();
 
             Int32 i = 0;
             // Both branches build the same three header entries. The only difference is that the
-            // subject header reads "教科 / 入力ロック" for HYOKA_BUNSEKI and HYOSHI_SYOGAKKO, and "教科"
+            // subject header reads "教科 / 入力ロック" on the list page (ITIRAN), and "教科"
             // for every other page type.
             switch (this.pageType)
             {
-                case PAGE_INPUT_TYPE.HYOKA_BUNSEKI:
-                case PAGE_INPUT_TYPE.HYOSHI_SYOGAKKO:
+                case PAGE_INPUT_TYPE.ITIRAN:
                     // The subject, viewpoint and number entries are stacked at rows 0, 1 and 2 of
                     // column 0. The first two span two columns so that they sit above both the
                     // number and the name columns.

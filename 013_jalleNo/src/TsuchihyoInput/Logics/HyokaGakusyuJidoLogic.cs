@@ -28,7 +28,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaGakusyuJidoLogic()
         {
             //親のpageTypeをメンバとして実装
-            pageType = PAGE_INPUT_TYPE.Jidoprint;
+            pageType = PAGE_INPUT_TYPE.JIDO;
         }
         #endregion
 
@@ -47,7 +47,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 dtResult.Columns.Add("JIDO_NAME", typeof(string));
 
                 // Only terms of the current term system are listed, in AllGakkiList order.
-                var gakkiList = this.AllGakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 int number = 0;
 
@@ -91,7 +91,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // Only subjects of the current grade that are used on the combined report are
                 // considered.
-                var kyokaList = GetKyokaDataByUseType(kyokaData.Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList(), KYOKA_USE_TYPE.INAKA_SYNTHESIS_REPORT);
+                var kyokaList = GetKyokaDataByUseType(kyokaData.Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList(), KYOKA_USE_TYPE.TUUTI);
 
                 // Settings are matched on their gakunencd attribute as text; a setting element
                 // without that attribute throws.
@@ -319,7 +319,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     dtResult.Columns.Add("HANTEI_" + kyokaCode, typeof(string));
                 }
 
-                var listGakki = this.AllGakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var listGakki = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 // With isJidoAll false, only setting.JidoCd is kept. An unknown code gives an
                 // empty table that still has every column.

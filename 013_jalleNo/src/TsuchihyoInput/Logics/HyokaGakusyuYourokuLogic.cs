@@ -11,7 +11,6 @@ using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using hanamaruCache;
 
 namespace jalleNo.TsuchihyoInput.Logics
 {
@@ -92,7 +91,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaGakusyuYourokuLogic()
         {
             //要録用のギャプコントロールを使用するためのフラグ
-            pageType = PAGE_INPUT_TYPE.GAKUSYU_YOUROKU;
+            pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         #endregion
@@ -133,7 +132,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 // On the yearly-record pages, the subject header also carries a check box that is
                 // synchronised across the band.
-                if (pageType == PAGE_INPUT_TYPE.TOKUBETU_YOUROKU || pageType == PAGE_INPUT_TYPE.GAKUSYU_YOUROKU)
+                if (pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU || pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU)
                 {
                     addGridColumnSettings.Add(
                         new AddGridColumnSetting
@@ -143,10 +142,10 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new[] { columnScale, 0 },
                             SpanXY = new[] { valueScale, 1 },
                             PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                            LabelPosition = InfragisticsLabelPosition.LabelTop,
+                            LabelPosition = InfragisticsLabelPosition.Top,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
-                            HeaderCheckBoxAlignment = InfragisticsHeaderCheckBoxAlignment.RightCenter,
+                            HeaderCheckBoxAlignment = InfragisticsHeaderCheckBoxAlignment.Right,
                             HeaderCheckBoxVisibility = InfragisticsHeaderCheckBoxVisibility.Always,
                             HeaderCheckBoxSynchronization = InfragisticsHeaderCheckBoxSynchronization.Band
                         });
@@ -161,7 +160,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new[] { columnScale, 0 },
                         SpanXY = new[] { valueScale, 1 },
                         PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.LabelTop,
+                        LabelPosition = InfragisticsLabelPosition.Top,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                     });
@@ -180,9 +179,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new[] { columnScale, 1 },
                             SpanXY = new[] { 2, 1 },
                             PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH * 2, this.gridScaleData.DEFAULT_HEIGHT * 5 + this.gridScaleData.WIDEN_HEIGHT),
-                            TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                            TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
-                            LabelPosition = InfragisticsLabelPosition.LabelTop,
+                            LabelPosition = InfragisticsLabelPosition.Top,
                             HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                         });
 
@@ -212,9 +211,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     //観点に紐づく列数分、カレント頂点を移動
                     columnScale++;
 
-                    // The evaluation cell is locked only when data is locked on the 特別
-                    // yearly-record page. This class sets GAKUSYU_YOUROKU, so here it stays
-                    // editable unless the base class changes pageType.
+                    // The evaluation cell is locked when data is locked on this yearly-record
+                    // page (SHIDOU_YOUROKU, the page type this class sets).
                     addGridColumnSettings.Add(
                         new AddGridColumnSetting
                         {
@@ -227,8 +225,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             TextHAlign = InfragisticsHAlign.Center,
                             TextVAlign = InfragisticsVAlign.Middle,
-                            BackColor = this.isDataLock && pageType == PAGE_INPUT_TYPE.TOKUBETU_YOUROKU ? Constants.DATALOCK_COLOR : System.Drawing.Color.White,
-                            IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.TOKUBETU_YOUROKU,
+                            BackColor = this.isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : System.Drawing.Color.White,
+                            IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU,
                             CellFontName = "ＭＳ ゴシック",
                             ImeMode = ImeMode.Disable,                //IMEを無効にする
                             HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -249,8 +247,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new[] { columnScale, 1 },
                             SpanXY = new[] { 1, 2 },
                             PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                            LabelPosition = InfragisticsLabelPosition.LabelTop,
-                            TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                            LabelPosition = InfragisticsLabelPosition.Top,
+                            TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                         });
@@ -267,8 +265,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             LabelPosition = InfragisticsLabelPosition.None,
                             TextHAlign = InfragisticsHAlign.Center,
                             TextVAlign = InfragisticsVAlign.Middle,
-                            BackColor = this.isDataLock && pageType == PAGE_INPUT_TYPE.TOKUBETU_YOUROKU ? Constants.DATALOCK_COLOR : System.Drawing.Color.White,    //背景色
-                            IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.TOKUBETU_YOUROKU,                                 //読取専用
+                            BackColor = this.isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : System.Drawing.Color.White,    //背景色
+                            IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU,                                 //読取専用
                             CellFontName = "ＭＳ ゴシック",
                             ImeMode = ImeMode.Disable,
                             CellFontSize = this.gridScaleData.FONT_SIZE_SCORE
@@ -337,7 +335,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 0 },
                     SpanXY = new[] { 4, 1 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DUMMY_WIDTH, this.gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -352,8 +350,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 1 },
                     SpanXY = new[] { 1, 3 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
-                    TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -382,8 +380,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 1 },
                     SpanXY = new[] { 1, 3 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
-                    TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -412,8 +410,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 1 },
                     SpanXY = new[] { 1, 3 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
-                    TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -444,7 +442,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 0 },
                     SpanXY = new[] { setting.HyoteiStageCd, 1 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -457,8 +455,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 1 },
                     SpanXY = new[] { 1, 3 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
-                    TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -487,8 +485,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 1 },
                     SpanXY = new[] { 1, 3 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
-                    TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -517,8 +515,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new[] { columnScale, 1 },
                     SpanXY = new[] { 1, 3 },
                     PreferredLabelSizeWH = new System.Drawing.Size(this.gridScaleData.DEFAULT_WIDTH, this.gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.LabelTop,
-                    TextOrientation = InfragisticsTextOrientationInfo.TextVertical,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -979,7 +977,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             // together with 5, B with 4 and C with 3. With 4 stages, A goes with 4
                             // and C with 2. Otherwise A goes with 3 and C with 1, and the last two
                             // slots stay 0.
-                            if (AppConfigInfo.HYOTEI_STAGE_CD == 5)
+                            if (hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 5)
                             {
                                 switch (cellValue)
                                 {
@@ -1003,7 +1001,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                         break;
                                 }
                             }
-                            else if (AppConfigInfo.HYOTEI_STAGE_CD == 4)
+                            else if (hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 4)
                             {
                                 switch (cellValue)
                                 {

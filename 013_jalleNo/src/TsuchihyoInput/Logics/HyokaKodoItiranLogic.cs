@@ -25,7 +25,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// <summary>
         /// 「行動の記録」の入力種別
         /// </summary>
-        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.Assessment;
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
 
         #endregion
 
@@ -68,7 +68,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     new string[]{ "GAKKI_NAME", "学　期" } };
 
             // Only target[1], the caption, is used; target[0] is not read in this method.
-            string[] target = (pageType == PAGE_INPUT_TYPE.Assessment) ? captionList[0] : captionList[1];
+            string[] target = (pageType == PAGE_INPUT_TYPE.ITIRAN) ? captionList[0] : captionList[1];
 
             List<AddGridColumnSetting> listColumns = new List<AddGridColumnSetting>();
 
@@ -87,7 +87,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { cntKomoku, 0 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
-                LabelPosition = InfragisticsLabelPosition.RowFirstCell,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -263,8 +263,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , OriginXY = new int[] { maxKomoku, 0 }
                     , SpanXY = new int[] { 1, 2 }
                     , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7)
-                    , LabelPosition = InfragisticsLabelPosition.RowFirstCell
-                    , TextOrientation = InfragisticsTextOrientationInfo.Rotate270
+                    , LabelPosition = InfragisticsLabelPosition.Default
+                    , TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees
                     , HeaderTextVAlign = InfragisticsVAlign.Top
                     , HeaderTextHAlign = InfragisticsHAlign.Center
                     , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -281,8 +281,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , LabelPosition = InfragisticsLabelPosition.Left
                     , TextHAlign = InfragisticsHAlign.Center
                     , TextVAlign = InfragisticsVAlign.Middle
-                    , BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.Assessment) ? Constants.DATALOCK_COLOR : Color.White
-                    , IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.Assessment
+                    , BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? Constants.DATALOCK_COLOR : Color.White
+                    , IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
                     , CellFontName = @"ＭＳ ゴシック"
                     , CellFontSize = gridScaleData.FONT_SIZE_SCORE
                 });
@@ -298,7 +298,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { maxKomoku, 0 }
                 , SpanXY = new int[] { 4, 1 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                , LabelPosition = InfragisticsLabelPosition.Default
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -313,8 +313,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { maxKomoku, 1 }
                 , SpanXY = new int[] { 1, 1 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
-                , TextOrientation = InfragisticsTextOrientationInfo.Rotate270
+                , LabelPosition = InfragisticsLabelPosition.Default
+                , TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees
                 , HeaderTextVAlign = InfragisticsVAlign.Top
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -343,8 +343,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { maxKomoku, 1 }
                 , SpanXY = new int[] { 1, 1 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
-                , TextOrientation = InfragisticsTextOrientationInfo.Rotate270
+                , LabelPosition = InfragisticsLabelPosition.Default
+                , TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees
                 , HeaderTextVAlign = InfragisticsVAlign.Top
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -372,8 +372,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { maxKomoku, 1 }
                 , SpanXY = new int[] { 1, 1 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
-                , TextOrientation = InfragisticsTextOrientationInfo.Rotate270
+                , LabelPosition = InfragisticsLabelPosition.Default
+                , TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees
                 , HeaderTextVAlign = InfragisticsVAlign.Top
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -491,7 +491,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , OriginXY = new int[] { cntCol, numX }
                     , SpanXY = new int[] { 1, 1 }
                     , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT)
-                    , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                    , LabelPosition = InfragisticsLabelPosition.Default
                     , HeaderTextVAlign = InfragisticsVAlign.Middle
                     , HeaderTextHAlign = InfragisticsHAlign.Center
                     , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -507,7 +507,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , OriginXY = new int[] { cntCol, numX }
                     , SpanXY = new int[] { 1, 1 }
                     , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT)
-                    , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                    , LabelPosition = InfragisticsLabelPosition.Default
                     , HeaderTextVAlign = InfragisticsVAlign.Middle
                     , HeaderTextHAlign = InfragisticsHAlign.Center
                     , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -523,7 +523,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , OriginXY = new int[] { cntCol, numX }
                     , SpanXY = new int[] { 1, 1 }
                     , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT)
-                    , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                    , LabelPosition = InfragisticsLabelPosition.Default
                     , HeaderTextVAlign = InfragisticsVAlign.Middle
                     , HeaderTextHAlign = InfragisticsHAlign.Center
                     , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -543,7 +543,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { cntCol, 0 }
                 , SpanXY = new int[] { 3, 3 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 3, gridScaleData.DEFAULT_HEIGHT)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                , LabelPosition = InfragisticsLabelPosition.Default
                 , HeaderTextVAlign = InfragisticsVAlign.Top
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -565,7 +565,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // This is the same caption choice as AddDataColumn: students on the Assessment page,
             // terms on other pages.
-            string[] target = (pageType == PAGE_INPUT_TYPE.Assessment) ? captionList[0] : captionList[1];
+            string[] target = (pageType == PAGE_INPUT_TYPE.ITIRAN) ? captionList[0] : captionList[1];
             List<AddGridColumnSetting> listColumns = new List<AddGridColumnSetting>();
             int cntKomoku = 0;
 
@@ -582,7 +582,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { cntKomoku, 0 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
-                LabelPosition = InfragisticsLabelPosition.RowFirstCell,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -595,7 +595,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { cntKomoku, 1 }
                 , SpanXY = new int[] { 1, 1 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                , LabelPosition = InfragisticsLabelPosition.Default
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -627,7 +627,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 , OriginXY = new int[] { cntKomoku, 1 }
                 , SpanXY = new int[] { 1, 1 }
                 , PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT)
-                , LabelPosition = InfragisticsLabelPosition.RowFirstCell
+                , LabelPosition = InfragisticsLabelPosition.Default
                 , HeaderTextHAlign = InfragisticsHAlign.Center
                 , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -664,8 +664,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , OriginXY = new int[] { cntKomoku, 0 }
                     , SpanXY = new int[] { 1, 2 }
                     , PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7)
-                    , LabelPosition = InfragisticsLabelPosition.RowFirstCell
-                    , TextOrientation = InfragisticsTextOrientationInfo.Rotate270
+                    , LabelPosition = InfragisticsLabelPosition.Default
+                    , TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees
                     , HeaderTextVAlign = InfragisticsVAlign.Top
                     , HeaderTextHAlign = InfragisticsHAlign.Center
                     , HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -682,8 +682,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     , LabelPosition = InfragisticsLabelPosition.Left
                     , TextHAlign = InfragisticsHAlign.Center
                     , TextVAlign = InfragisticsVAlign.Middle
-                    , BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.Assessment) ? Constants.DATALOCK_COLOR : Color.White
-                    , IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.Assessment
+                    , BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? Constants.DATALOCK_COLOR : Color.White
+                    , IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
                     , CellFontName = @"ＭＳ ゴシック"
                     , CellFontSize = gridScaleData.FONT_SIZE_SCORE
                 });

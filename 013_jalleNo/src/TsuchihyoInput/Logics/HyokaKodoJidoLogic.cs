@@ -5,17 +5,13 @@ using System.Transactions;
 using System.Data;
 using System.Windows.Forms;
 
-using zaltaZo.Visual;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
-using zaltaZo.Forms;
 using zaltaZo.Data;
-using zaltaZo.Common.Data;
 using zaltaZo.TsuchihyoInput.Logics;
-using zaltaZo.TsuchihyoInput.Forms;
 
 /// <summary>
 /// HyokaKodoJidoLogic行動評価児童入力クラス
@@ -28,7 +24,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // Marks this logic as the input page for rating one pupil, so shared base-class code
             // can branch on the page type.
-            pageType = PAGE_INPUT_TYPE.KODO_JIDO;
+            pageType = PAGE_INPUT_TYPE.JIDO;
         }
 
         /// <summary>
@@ -46,7 +42,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 table.Columns.Add("JIDO_NAME", typeof(string));
                 
                 //学期情報取得
-                var gakkiData = aes.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiData = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 int idx = 0;
                 foreach (var item in gakkiData)
@@ -121,7 +117,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 }
 
                 //学期情報の取得
-                var gakkiData = aes.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiData = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 //表示対象が全児童かどうかを判定し、表示対象の児童を決める
                 List<JidoData> jidoDatas = null;
@@ -264,7 +260,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 }
 
                 //学期情報の取得
-                var gakkiData = aes.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiData = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 //表示対象が全児童かどうかを判定し、表示対象の児童を決める
                 List<JidoData> jidoDatas = null;

@@ -5,16 +5,13 @@ using System.Data;
 using System.Reflection;
 using System.Drawing;
 using zaltaZo;
-using zaltaZo.Common.Base;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Enums;
 using zaltaZo.Common.Misc;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Enums;
-using zaltaZo.View.WingGrid.StyleMapping;
 using zaltaZo.TsuchihyoInput.Logics;
 
 namespace jalleNo.TsuchihyoInput.Logics
@@ -27,13 +24,13 @@ namespace jalleNo.TsuchihyoInput.Logics
         //学期一覧情報
         GakkiData[] gakkiList = new GakkiData[]
         {  
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.SannkiSei, GAKKI_CD = 99, GAKKI_NAME = "要録" }, 
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.SannkiSei, GAKKI_CD = 1, GAKKI_NAME = "1学期" },
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.SannkiSei, GAKKI_CD = 2, GAKKI_NAME = "2学期" },
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.SannkiSei, GAKKI_CD = 3, GAKKI_NAME = "3学期" },
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.NikiSei, GAKKI_CD = 99, GAKKI_NAME = "要録" }, 
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.NikiSei, GAKKI_CD = 4, GAKKI_NAME = "前期" },
-            new GakkiData { GAKKI_TYPE_CD = (short)GakkiSeiType.NikiSei, GAKKI_CD = 5, GAKKI_NAME = "後期" },
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_3, GAKKI_CD = 99, GAKKI_NAME = "要録" }, 
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_3, GAKKI_CD = 1, GAKKI_NAME = "1学期" },
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_3, GAKKI_CD = 2, GAKKI_NAME = "2学期" },
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_3, GAKKI_CD = 3, GAKKI_NAME = "3学期" },
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_2, GAKKI_CD = 99, GAKKI_NAME = "要録" }, 
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_2, GAKKI_CD = 4, GAKKI_NAME = "前期" },
+            new GakkiData { GAKKI_TYPE_CD = (short)GAKKISEI_TYPE.GAKKI_TYPE_2, GAKKI_CD = 5, GAKKI_NAME = "後期" },
         };
 
         /// <summary>
@@ -42,9 +39,9 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaKodoYourokuItiranLogic()
             : base()
         {
-            // With pageType set to YEAR, the isDataLock && PERIOD checks on the evaluation cells
-            // come out false, so those cells stay white and editable while this value holds.
-            this.pageType = PAGE_INPUT_TYPE.YEAR;
+            // The data-lock checks on the evaluation cells compare against this page type, so
+            // locked cells are greyed and read-only on this page.
+            this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         /// <summary>
@@ -58,7 +55,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             List<GakkiData> gakkiData = null;
             //通知表種類一覧取得
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //通知表に出力する学期が「全て」の場合
                 gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
@@ -83,7 +80,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 0 },              //配置位置(x,y)
                 SpanXY = new int[] { 3, 1 },                //結合数(横,縦)
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6), //項目見出しサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -130,7 +127,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX += 1, 1 },              //配置位置(x,y)
                 SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                 PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT), //項目見出しサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                 IsReadOnly = true,                          //読み取り専用
                 BackColor = Color.LightYellow,              //背景色(※fill pattern)
@@ -150,9 +147,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { orgX, gakkiY },              //配置位置(x,y)
                     SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                     PreferredCellSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT), //セルサイズ(幅,高さ)
-                    LabelPosition = InfragisticsLabelPosition.LeftInside,        //項目見出し位置
+                    LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                     TextHAlign = InfragisticsHAlign.Center,             //文字列の水平配置
-                    TextVAlign = InfragisticsVAlign.Center,             //文字列の垂直配置
+                    TextVAlign = InfragisticsVAlign.Middle,             //文字列の垂直配置
                     IsReadOnly = true,                          //読み取り専用
                     CellFontName = "ＭＳ ゴシック",             //フォント名
                     CellFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -207,7 +204,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<AddGridColumnSetting> gridList = new List<AddGridColumnSetting>();
 
             //通知表種類一覧取得
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //通知表に出力する学期が「全て」の場合
                 gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
@@ -224,7 +221,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // Only items in use are shown, ordered by ORDERNO. This same filter and order must be
             // used wherever the HYOKA_ columns are built, so the grid and the table agree.
-            var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)IsUse.YES)
+            var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                         .OrderBy(o => o.ORDERNO).ToList();
 
             foreach (var q in kodoTypeDataLst.ToList())
@@ -241,9 +238,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { orgX, 0 },              //配置位置(x,y)
                     SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7), //項目見出しサイズ(幅,高さ)
-                    LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
-                    TextOrientation = InfragisticsTextOrientationInfo.Down90,    //テキスト方向
-                    HeaderTextVAlign = InfragisticsVAlign.Half,        //見出し文字列の垂直配置
+                    LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees,    //テキスト方向
+                    HeaderTextVAlign = InfragisticsVAlign.Middle,        //見出し文字列の垂直配置
                     HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -264,11 +261,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { orgX, gakkiY },              //配置位置(x,y)
                         SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT), //セルサイズ(幅,高さ)
-                        LabelPosition = InfragisticsLabelPosition.LeftInside,        //項目見出し位置
+                        LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                         TextHAlign = InfragisticsHAlign.Center,             //文字列の水平配置
-                        TextVAlign = InfragisticsVAlign.Center,             //文字列の垂直配置
-                        BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.PERIOD ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.PERIOD ? true : false,                          //読み取り専用
+                        TextVAlign = InfragisticsVAlign.Middle,             //文字列の垂直配置
+                        BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,                          //読み取り専用
                         CellFontName = "ＭＳ ゴシック",             //フォント名
                         CellFontSize = gridScaleData.FONT_SIZE_SCORE
                     });
@@ -388,7 +385,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<AddGridColumnSetting> gridList = new List<AddGridColumnSetting>();
 
             //通知表種類一覧取得
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //通知表に出力する学期が「全て」の場合
                 gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
@@ -413,7 +410,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 0 },              //配置位置(x,y)
                 SpanXY = new int[] { 3, 1 },                //結合数(横,縦)
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6), //項目見出しサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -425,7 +422,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 1 },              //配置位置(x,y)
                 SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT), //項目見出しサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -437,7 +434,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 2 },              //配置位置(x,y)
                 SpanXY = new int[] { 1, gakkiCount },                //結合数(横,縦)
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT), //セルサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.LeftInside,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 TextHAlign = InfragisticsHAlign.Center,             //文字列の水平配置
                 IsReadOnly = true,                          //読み取り専用
                 BackColor = Color.LightYellow,              //背景色(※fill pattern)
@@ -452,7 +449,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 1 },              //配置位置(x,y)
                 SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT), //項目見出しサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
             });
@@ -463,7 +460,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 2 },              //配置位置(x,y)
                 SpanXY = new int[] { 1, gakkiCount },                //結合数(横,縦)
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT), //セルサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.LeftInside,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 IsReadOnly = true,                          //読み取り専用
                 BackColor = Color.LightYellow,              //背景色(※fill pattern)
                 CellFontSize = gridScaleData.FONT_SIZE_JIDO_NAME
@@ -479,7 +476,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 1 },              //配置位置(x,y)
                 SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                 PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT), //項目見出しサイズ(幅,高さ)
-                LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
+                LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                 HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                 IsReadOnly = true,                          //読み取り専用
                 BackColor = Color.LightYellow,              //背景色(※fill pattern)
@@ -497,9 +494,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { orgX, gakkiY },              //配置位置(x,y)
                     SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                     PreferredCellSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT), //セルサイズ(幅,高さ)
-                    LabelPosition = InfragisticsLabelPosition.LeftInside,        //項目見出し位置
+                    LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                     TextHAlign = InfragisticsHAlign.Center,             //文字列の水平配置
-                    TextVAlign = InfragisticsVAlign.Center,             //文字列の垂直配置
+                    TextVAlign = InfragisticsVAlign.Middle,             //文字列の垂直配置
                     IsReadOnly = true,                          //読み取り専用
                     CellFontName = "ＭＳ ゴシック",             //フォント名
                     CellFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -538,7 +535,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             #endregion 固定列
 
             #region 動的列
-            var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)IsUse.YES)
+            var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                         .OrderBy(o => o.ORDERNO).ToList();
 
             // Step past the term caption column. Evaluation items start at column 3.
@@ -555,9 +552,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { orgX, 0 },              //配置位置(x,y)
                     SpanXY = new int[] { 1, 2 },                //結合数(横,縦)
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 7), //項目見出しサイズ(幅,高さ)
-                    LabelPosition = InfragisticsLabelPosition.BottomLeft,        //項目見出し位置
-                    TextOrientation = InfragisticsTextOrientationInfo.Down90,    //テキスト方向
-                    HeaderTextVAlign = InfragisticsVAlign.Half,        //見出し文字列の垂直配置
+                    LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees,    //テキスト方向
+                    HeaderTextVAlign = InfragisticsVAlign.Middle,        //見出し文字列の垂直配置
                     HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文字列の水平配置
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -578,11 +575,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { orgX, gakkiY },              //配置位置(x,y)
                         SpanXY = new int[] { 1, 1 },                //結合数(横,縦)
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT), //セルサイズ(幅,高さ)
-                        LabelPosition = InfragisticsLabelPosition.LeftInside,        //項目見出し位置
+                        LabelPosition = InfragisticsLabelPosition.Left,        //項目見出し位置
                         TextHAlign = InfragisticsHAlign.Center,             //文字列の水平配置
-                        TextVAlign = InfragisticsVAlign.Center,             //文字列の垂直配置
-                        BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.PERIOD ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.PERIOD ? true : false,                          //読み取り専用
+                        TextVAlign = InfragisticsVAlign.Middle,             //文字列の垂直配置
+                        BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,                          //読み取り専用
                         CellFontName = "ＭＳ ゴシック",             //フォント名
                         CellFontSize = gridScaleData.FONT_SIZE_SCORE
                     });
@@ -691,7 +688,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // repeats the term names so each grid row can show the labels.
             List<GakkiData> gakkiData = new List<GakkiData>();
             //通知表に出力する学期が「全て」の場合
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                  gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -748,7 +745,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 List<GakkiData> gakkiData = null;
                 //通知表種類一覧取得
-                if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+                if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
                     //通知表に出力する学期が「全て」の場合
                     gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
@@ -770,7 +767,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 kodoData.Columns.Add("CLASS_CD", typeof(int));
 
                 //項目数分ループ
-                var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)IsUse.YES)
+                var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                             .OrderBy(o => o.ORDERNO).ToList();
 
                 // Columns per term: the term name, the A/B/C counts, then one HYOKA_ column per
@@ -885,7 +882,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 List<GakkiData> gakkiData = null;
                 //通知表種類一覧取得
-                if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+                if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
                     //通知表に出力する学期が「全て」の場合
                     gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
@@ -905,7 +902,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 kodoData.Columns.Add("JIDO_CD", typeof(int));
                 kodoData.Columns.Add("CLASS_CD", typeof(int));
 
-                var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)IsUse.YES)
+                var kodoTypeDataLst = kodoTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                         .OrderBy(o => o.ORDERNO).ToList();
 
                 foreach (GakkiData gakki in gakkiData.ToList())

@@ -38,7 +38,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
         public HyokaKodoYourokuLogic()
         {
-            this.pageType = zaltaZo.Data.Enums.PAGE_INPUT_TYPE.COMPLETION;
+            this.pageType = zaltaZo.Data.Enums.PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// <summary>
         /// ページタイプ
         /// </summary>
-        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ONE_TIME;
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
 
         /// <summary>
         /// デフォルトのフォントサイズ
@@ -310,7 +310,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             DefaultCustomSettingData defaults = GetDefaultSettingData();
 
             // ページタイプにより名前列のキャプションを決める
-            string[] names = pageType == PAGE_INPUT_TYPE.ONE_TIME ? namesOfName[0] : namesOfName[1];
+            string[] names = pageType == PAGE_INPUT_TYPE.ITIRAN ? namesOfName[0] : namesOfName[1];
 
             // グリッドのデータカラム。			
             List<AddGridColumnSetting> gridColumns = new List<AddGridColumnSetting>();
@@ -445,11 +445,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                                                    headerSize.Height),
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
-                    CellTrimText = InfragisticsTextTrimming.EmbeddedEllipsisCharacter,
+                    CellTrimText = InfragisticsTextTrimming.EllipsisPath,
                     LabelPosition = InfragisticsLabelPosition.Left,		// ヘッダセルのキャプションを左寄せ
                     // #0001529 データ確定したら子ウィンドウの列入力は受け付けないようにする Start 20110518 ---
-                    BackColor = (this.isDataLock && pageType == PAGE_INPUT_TYPE.ONE_TIME) ? zaltaZo.Data.Constants.Constants.DATALOCK_COLOR : Color.White,
-                    IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.ONE_TIME ? true : false,
+                    BackColor = (this.isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? zaltaZo.Data.Constants.Constants.DATALOCK_COLOR : Color.White,
+                    IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? true : false,
                     // #0001529 データ確定したら子ウィンドウの列入力は受け付けないようにする End 20110518 ---
                     CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",

@@ -36,7 +36,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaSogoGakusyuJikanJidoLogic()
         {
             // Selects the input page type the base list logic works with.
-            pageType = PAGE_INPUT_TYPE.SOGO_GAKUSYU_JIKAN_JIDO_INPUT;
+            pageType = PAGE_INPUT_TYPE.JIDO;
         }
 
         #region IHyokaSogoGakusyuJikanJidoLogic メンバ

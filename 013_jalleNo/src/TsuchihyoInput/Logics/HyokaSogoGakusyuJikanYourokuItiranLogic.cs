@@ -36,7 +36,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // When every term is shown, only the record entry with GAKKI_CD 99 is kept. Otherwise
             // every term of the chosen term type is kept, and 99 is one of them. With the list
             // below, type 3 gives 4 rows, type 2 gives 3 rows, and the "All" setting gives 1 row.
-            var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.All)
+            var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
                 : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
@@ -95,7 +95,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { ++cellX, 0 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new System.Drawing.Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.CellSpan,
+                LabelPosition = InfragisticsLabelPosition.LabelOnly,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
@@ -158,7 +158,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // This uses the same term filter as AddDataColumnLeft and GetJidoData, so the rows on
             // both sides stay aligned term by term.
-            gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.All)
+            gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
                 : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
             defaultFont = new Font("ＭＳ ゴシック", gridScaleData.FONT_SIZE_SCORE, FontStyle.Regular);
@@ -195,7 +195,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { tempCols, 0 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new System.Drawing.Size(customSize.Width, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.CellSpan,
+                    LabelPosition = InfragisticsLabelPosition.LabelOnly,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
                 });
@@ -221,10 +221,10 @@ namespace jalleNo.TsuchihyoInput.Logics
                         PreferredCellSizeWH = new System.Drawing.Size(customSize.Width, headerSize.Height),
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         CellMultiLine = InfragisticsDefaultableBoolean.True,
-                        CellTrimText = InfragisticsTextTrimming.Line,
+                        CellTrimText = InfragisticsTextTrimming.NoneWithLineLimit,
                         LabelPosition = InfragisticsLabelPosition.Left,
-                        BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.Jido_Input) ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = (isDataLock && pageType == PAGE_INPUT_TYPE.Jido_Input) ? true : false,
+                        BackColor = (isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = (isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? true : false,
                         CellFontSize = gridScaleData.FONT_SIZE_SCORE,
                         CellFontName = "ＭＳ ゴシック",
                         TextHAlign = InfragisticsHAlign.Left,
@@ -307,7 +307,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // This must stay the same filter as in the column builders, because the GAKKI_DISP_
             // columns added below have to exist in the grid layout.
-            var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.All)
+            var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
                 : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
@@ -361,7 +361,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 // 字カラム作成
-                var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.All)
+                var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                     ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
                     : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 

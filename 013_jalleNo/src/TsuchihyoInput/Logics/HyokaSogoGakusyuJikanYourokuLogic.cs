@@ -37,7 +37,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // The page type is set here so the shared logic in the base class behaves for this
             // screen.
-            this.pageType = PAGE_INPUT_TYPE.HyokaSogoGakusyuJikanYouroku;
+            this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 {
     public class HyokaSogoSyokenItiranLogic : BaseLogic, IHyokaSogoSyokenItiranLogic
     {
-        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.INSEKI;
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
         protected float defaultFontHeight = 16.0f;
         protected Font defaultFont = new Font("ＭＳ ゴシック", 12.0f, FontStyle.Regular);
         protected int defaultCols = 68;
@@ -176,7 +176,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // On the INSEKI page the second visible column is captioned with the pupil name. Any
             // other page type gets the term caption instead, even though the column name stays
             // JIDO_NAME.
-            var headers = (pageType == PAGE_INPUT_TYPE.INSEKI) ? headerCaptionData[0] : headerCaptionData[1];
+            var headers = (pageType == PAGE_INPUT_TYPE.ITIRAN) ? headerCaptionData[0] : headerCaptionData[1];
 
             var dataContentColumns = new List<AddGridColumnSetting>();
 
@@ -294,11 +294,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                     CellFontSize = gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
-                    CellTrimText = InfragisticsTextTrimming.CharacterAndWord,
+                    CellTrimText = InfragisticsTextTrimming.Word,
                     TextHAlign = InfragisticsHAlign.Left,
                     TextVAlign = InfragisticsVAlign.Top,
-                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.INSEKI ? zaltaZo.Data.Constants.Constants.DATALOCK_COLOR : System.Drawing.Color.White,
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.INSEKI,
+                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? zaltaZo.Data.Constants.Constants.DATALOCK_COLOR : System.Drawing.Color.White,
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN,
                     ImeMode = ImeMode.On
                 }
             );

@@ -25,7 +25,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // Marks this logic as the per-pupil overall-remark page for the shared list logic it
             // extends.
-            pageType = PAGE_INPUT_TYPE.HYOKA_SOGO_JIDO;
+            pageType = PAGE_INPUT_TYPE.JIDO;
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 // The term rows reuse the pupil-grid column names, with SYUSSEKI_BANGO as a
                 // running number from 1 and JIDO_NAME holding the term name.
-                List<GakkiData> gakkiList = gakkiData.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                List<GakkiData> gakkiList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 int i = 0;
                 foreach (GakkiData gakki in gakkiList)
                 {
@@ -89,7 +89,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 List<SOGO_SYOKEN_DAT> selectData = cacheData.OrderBy(o => o.GAKKI_CD).ToList();
                 // Only terms of the selected term system are used; each pupil gets one row per
                 // term, so 30 pupils and 3 terms give 90 rows.
-                List<GakkiData> gakkiKeysList = gakkiData.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                List<GakkiData> gakkiKeysList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 // 児童全てを表示するフラグ
                 List<JidoData> jidoList;
                 if (isJidoAll)
@@ -157,7 +157,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 selectTable.Columns.Add("GAKKI_CD", typeof(int));
                 // 表示データの生成
                 List<SOGO_SYOKEN_DAT> selectData = dc.SOGO_SYOKEN_DAT.FindLlstByClassCd(setting.ClassCd).OrderBy(o => o.GAKKI_CD).ToList();
-                List<GakkiData> gakkiKeysList = gakkiData.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                List<GakkiData> gakkiKeysList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 // 児童全てを表示するフラグ
                 List<JidoData> jidoList;
                 if (isJidoAll)

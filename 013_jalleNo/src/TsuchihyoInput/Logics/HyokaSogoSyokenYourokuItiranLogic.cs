@@ -42,7 +42,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// </summary>
         public HyokaSogoSyokenYourokuItiranLogic()
         {
-            pageType = PAGE_INPUT_TYPE.SELECT_ISSUE_PERIOD_SHORT;
+            pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             //出力する学期のリスト
             List<GakkiData> gakki;
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 // With ALL, only the GAKKI_CD 99 entry of the current term system is kept, so
                 // gakkiCount is 1. Otherwise it is 4 for GakkiseiCd 3 (99, 1, 2, 3) or 3 for
@@ -208,7 +208,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             //出力する学期のリスト
             List<GakkiData> gakki;
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -296,9 +296,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
                     CellTrimText = InfragisticsTextTrimming.Word,
                     LabelPosition = InfragisticsLabelPosition.Left,
-                    BackColor =  isDataLock && pageType == PAGE_INPUT_TYPE.INITAIL_INPUT 
+                    BackColor =  isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU 
                     ? Constants.DATALOCK_COLOR : Color.White,
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.INITAIL_INPUT,
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU,
                     CellFontSize = gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
                     TextHAlign = InfragisticsHAlign.Left,
@@ -373,7 +373,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<GakkiData> gakki;
             // The term filter must match the one in AddDataColumnLeft, or the GAKKI_DISP_ columns
             // will not match the layout.
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -419,7 +419,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 //Server側の学期リストフィルター
                 List<GakkiData> gakki;
-                if(setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+                if(setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
                     gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
                 }
@@ -501,7 +501,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 //Server側の学期リストフィルター
                 List<GakkiData> gakki;
-                if(setting.DispGakkiAll == DISP_GAKKI_ALL.ALL)
+                if(setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
                     gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
                 }

@@ -3,7 +3,6 @@ namespace jalleNo.TsuchihyoInput.Logics
     using zaltaZo.Common.Utils;
     using zaltaZo.Data.Entities;
     using zaltaZo.Data.Enums;
-    using zaltaZo.Data.ExtendClasses;
     using zaltaZo.Data.Models;
     using zaltaZo.TsuchihyoInput.Logics;
     using System;
@@ -28,7 +27,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // Setting the page type here makes the base class treat this page as the
             // cumulative-record remarks page.
-            this.pageType = PAGE_INPUT_TYPE.要録所見;
+            this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         /// <summary>

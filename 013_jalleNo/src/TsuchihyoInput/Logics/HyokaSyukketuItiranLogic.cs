@@ -12,7 +12,6 @@ using zaltaZo.Data;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Entities;
-using zaltaZo.Common.IO;
 using zaltaZo.Data.Constants;
 using jalleNo.Common.Logics;
 
@@ -105,7 +104,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<AddGridColumnSetting> colSettings = new List<AddGridColumnSetting>();
 
             // --- 固定ヘッダは1行目 ---
-            bool isNenkan = setting.GakkiCd == (int)GAKKI_CD.NENKAN;
+            bool isNenkan = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN;
             int originColumn = 0;
             komokuDiffHeight = 0;
 
@@ -113,7 +112,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // are hidden and komokuDiffHeight counts one row fewer per merged pair. Otherwise the
             // combined item is hidden.
             List<string> innerFlgKomokuList = new List<string>();
-            if (setting.MergeKibiki == BOOL_YES_NO.を結合する) {
+            if (setting.MergeKibiki == BOOL_YES_NO.YES) {
                 innerFlgKomokuList.Add("TEISI_DAYS");
                 innerFlgKomokuList.Add("KIBIKI_DAYS");
                 komokuDiffHeight++;
@@ -122,7 +121,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 innerFlgKomokuList.Add("TEISI_KIBIKI_DAYS");
             }
 
-            if (setting.MergeKesseki == BOOL_YES_NO.を結合する) {
+            if (setting.MergeKesseki == BOOL_YES_NO.YES) {
                 innerFlgKomokuList.Add("KESSEKI_BYOKI_DAYS");
                 innerFlgKomokuList.Add("KESSEKI_KEGA_DAYS");
                 komokuDiffHeight++;
@@ -165,8 +164,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 0 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DUMMY_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
             });
 
@@ -179,8 +178,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,    
             });
@@ -192,8 +191,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 2 },
                 SpanXY = new int[] { 1, gridHeight },
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.上段,
-                TextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 CellFontSize = gridScaleData.FONT_SIZE_SYUKKETU_BANGO,
@@ -209,8 +208,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
             });
@@ -221,8 +220,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 2 },
                 SpanXY = new int[] { 1, gridHeight },
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.上段,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 CellFontSize = gridScaleData.FONT_SIZE_JIDO_NAME,
@@ -239,8 +238,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 0 },
                 SpanXY = new int[] { spanHeiht, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
             });
 
@@ -250,8 +249,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH*2, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
             });
 
@@ -268,8 +267,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { originColumn, rowColumn },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH*2, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.上段,
-                    TextHAlign = InfragisticsHAlign.中央,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextHAlign = InfragisticsHAlign.Center,
                     BackColor = Color.LightCyan,
                     IsReadOnly = true,
                     CellFontSize = gridScaleData.FONT_SIZE_CAPTION,   
@@ -292,8 +291,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { originColumn, rowColumn },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.LT固定,
-                        HeaderTextHAlign = InfragisticsHAlign.中央,
+                        LabelPosition = InfragisticsLabelPosition.Top,
+                        HeaderTextHAlign = InfragisticsHAlign.Center,
                         BackColor = Color.LightYellow,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
                     });
@@ -311,8 +310,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new int[] { originColumn, rowColumn },
                             SpanXY = new int[] { 1, 1 },
                             PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                            LabelPosition = InfragisticsLabelPosition.上段,
-                            TextHAlign = InfragisticsHAlign.右,
+                            LabelPosition = InfragisticsLabelPosition.Top,
+                            TextHAlign = InfragisticsHAlign.Right,
                             BackColor = isDataLock ? Constants.DATALOCK_COLOR : isReadOnly ? Color.LightGray : Color.White,
                             IsReadOnly = isDataLock ? true : isReadOnly,
                             CellFontName = "ＭＳ ゴシック",
@@ -328,7 +327,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // GakkiseiCd 3 shows the 前期 terms; anything else shows 後期. The summing in
                 // GetJidoSidoTuutiData uses the same split.
-                GAKKISEI_TYPE kubun = setting.GakkiseiCd == 3 ? GAKKISEI_TYPE.前期 : GAKKISEI_TYPE.後期;
+                GAKKISEI_TYPE kubun = setting.GakkiseiCd == 3 ? GAKKISEI_TYPE.GAKKI_TYPE_3 : GAKKISEI_TYPE.GAKKI_TYPE_2;
                 List<GakkiData> useGakkiData = this.GetGakkiDataByGakkisei(kubun, false);
                 foreach (GakkiData gakkiTop in useGakkiData.ToList())
                 {
@@ -340,8 +339,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { originColumn, rowColumn },
                         SpanXY = new int[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.LT固定,
-                        HeaderTextHAlign = InfragisticsHAlign.中央,
+                        LabelPosition = InfragisticsLabelPosition.Top,
+                        HeaderTextHAlign = InfragisticsHAlign.Center,
                         BackColor = Color.LightYellow,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
                     });
@@ -358,8 +357,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new int[] { originColumn, rowColumn },
                             SpanXY = new int[] { 1, 1 },
                             PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                            LabelPosition = InfragisticsLabelPosition.上段,
-                            TextHAlign = InfragisticsHAlign.右,
+                            LabelPosition = InfragisticsLabelPosition.Top,
+                            TextHAlign = InfragisticsHAlign.Right,
                             BackColor = Color.LightGray,
                             IsReadOnly = true,
                             CellFontName = "ＭＳ ゴシック",
@@ -380,8 +379,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, rowColumn },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.Cyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
             });
@@ -396,8 +395,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { originColumn, rowColumn },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.上段,
-                    TextHAlign = InfragisticsHAlign.右,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextHAlign = InfragisticsHAlign.Right,
                     BackColor = Color.LightGray,
                     IsReadOnly = true,
                     CellFontName = "ＭＳ ゴシック",
@@ -415,8 +414,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(scale.Width, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.LT固定,
-                HeaderTextHAlign = InfragisticsHAlign.中央,
+                LabelPosition = InfragisticsLabelPosition.Top,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.Cyan,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   
             });
@@ -429,11 +428,11 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { originColumn, 2 },
                 SpanXY = new int[] { 1, gridHeight },
                 PreferredCellSizeWH = new Size(scale.Width, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.上段,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 CellMultiLine = InfragisticsDefaultableBoolean.True,
-                CellTrimText = InfragisticsTextTrimming.文字列,
-                TextHAlign = InfragisticsHAlign.左,
-                TextVAlign = InfragisticsVAlign.上,
+                CellTrimText = InfragisticsTextTrimming.Character,
+                TextHAlign = InfragisticsHAlign.Left,
+                TextVAlign = InfragisticsVAlign.Top,
                 BackColor = isDataLock ? Constants.DATALOCK_COLOR : Color.White,
                 IsReadOnly = isDataLock ? true : false,
                 CellFontName = "ＭＳ ゴシック",
@@ -464,7 +463,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<JidoSidoTuutiData> retLists = new List<JidoSidoTuutiData>();
             try
             {
-                bool isNenkan = setting.GakkiCd == (int)GAKKI_CD.NENKAN;
+                bool isNenkan = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN;
                 List<SYUKKETU_DAT> oldjBikou = cacheData.ToList();
 
                 if (!isNenkan)
@@ -713,7 +712,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<JidoSidoTuutiData> retLists = new List<JidoSidoTuutiData>();
             try
             {
-                bool isNenkan = setting.GakkiCd == (int)GAKKI_CD.NENKAN;
+                bool isNenkan = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN;
                 // Same logic as the cache overload above, but the rows are read from the database
                 // for the class. Both overloads must be kept in step.
                 List<SYUKKETU_DAT> oldjBikou = dc.SYUKKETU_DAT.FindLlstByClassCd(setting.ClassCd);
@@ -956,7 +955,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             try
             {
-                bool isNenkan = setting.GakkiCd == (int)GAKKI_CD.NENKAN;
+                bool isNenkan = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN;
                 string setWriteGakki = $"{setting.GakkiCd:0}";
 
                 // ------------------------------------
@@ -1000,7 +999,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     // The yearly view adds columns for every term except NENKAN, while the layout
                     // adds columns only for the selected 前期/後期 terms. Columns without a layout
                     // entry are not shown.
-                    foreach (GakkiData gakkiTop in gakkiData.Where(q => q.GAKKI_CD != (int)GAKKI_CD.NENKAN).ToList())
+                    foreach (GakkiData gakkiTop in gakkiData.Where(q => q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList())
                     {
                         string setColName2 = gakkiTop.GAKKI_CD.ToString("00");
                         foreach (SyukketuKomokuDataList headerKomoku in headerKomokuList.ToList())
@@ -1082,7 +1081,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     // --------------------------------------------------------------
                     else
                     {
-                        foreach (GakkiData gakki2 in gakkiData.Where(q => q.GAKKI_CD != (int)GAKKI_CD.NENKAN).ToList())
+                        foreach (GakkiData gakki2 in gakkiData.Where(q => q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList())
                         {
                             foreach (SyukketuKomokuDataList headerKomoku in headerKomokuList.ToList())
                             {
@@ -1150,7 +1149,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 // NENKAN rows are excluded, so only per-term remarks are returned.
-                List<SYUKKETU_DAT> oldjBikou = cacheData.Where(q => !q.GAKKI_CD.Equals((int)GAKKI_CD.NENKAN)).ToList();
+                List<SYUKKETU_DAT> oldjBikou = cacheData.Where(q => !q.GAKKI_CD.Equals((int)GAKKI_TYPE.NENKAN)).ToList();
 
                 // --- 検索処理 ---
                 foreach (SYUKKETU_DAT gyo in oldjBikou.ToList())
@@ -1186,7 +1185,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<JidoSidoTuutiData> retLists = new List<JidoSidoTuutiData>();
             try
             {
-                List<SYUKKETU_DAT> oldjBikou = dc.SYUKKETU_DAT.FindLlstByClassCd(setting.ClassCd).Where(q => !q.GAKKI_CD.Equals((int)GAKKI_CD.NENKAN)).ToList();
+                List<SYUKKETU_DAT> oldjBikou = dc.SYUKKETU_DAT.FindLlstByClassCd(setting.ClassCd).Where(q => !q.GAKKI_CD.Equals((int)GAKKI_TYPE.NENKAN)).ToList();
 
                 // --- 検索処理 ---
                 foreach (SYUKKETU_DAT gyo in oldjBikou.ToList())
@@ -1224,7 +1223,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             bool ret = true;
             try
             {
-                bool isNenkan = setting.GakkiCd == (int)GAKKI_CD.NENKAN;
+                bool isNenkan = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN;
 
                 // --- 学期の月のリストを作成 ---
                 GakkiData gakki = gakkiData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd);
@@ -1315,7 +1314,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 else
                 {
                     // --- その月のデータを削除 ---
-                    if (!dc.SYUKKETU_DAT.DeleteByClassCdAndGakkiCdAndTukiCd(setting.ClassCd, (int)GAKKI_CD.NENKAN, 99))
+                    if (!dc.SYUKKETU_DAT.DeleteByClassCdAndGakkiCdAndTukiCd(setting.ClassCd, (int)GAKKI_TYPE.NENKAN, 99))
                     {
                         return false;
                     }
@@ -1329,7 +1328,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         setGyo = new SYUKKETU_DAT();
                         setGyo.GAKUNEN_CD = setting.GakunenCd;
                         setGyo.CLASS_CD = (int)setSyukketu["CLASS_CD"];
-                        setGyo.GAKKI_CD = (int)GAKKI_CD.NENKAN;
+                        setGyo.GAKKI_CD = (int)GAKKI_TYPE.NENKAN;
                         setGyo.JIDO_CD = (int)setSyukketu["JIDO_CD"];
                         // This overwrites the NENKAN value set just above with setting.GakkiCd. In
                         // this branch setting.GakkiCd equals NENKAN, so the value is the same.
@@ -1452,9 +1451,9 @@ namespace jalleNo.TsuchihyoInput.Logics
             // merged, its two detail items are dropped and the combined item is kept. When it is
             // not merged, the combined item is dropped. Per-term views always drop both combined
             // items.
-            if (setting.GakkiCd == (int)GAKKI_CD.NENKAN)
+            if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
             {
-                if (setting.MergeKibiki == BOOL_YES_NO.を結合する)
+                if (setting.MergeKibiki == BOOL_YES_NO.YES)
                 {
                     escapeLists.Add("TEISI_DAYS");
                     escapeLists.Add("KIBIKI_DAYS");
@@ -1464,7 +1463,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     escapeLists.Add("TEISI_KIBIKI_DAYS");
                 }
 
-                if (setting.MergeKesseki == BOOL_YES_NO.を結合する)
+                if (setting.MergeKesseki == BOOL_YES_NO.YES)
                 {
                     escapeLists.Add("KESSEKI_BYOKI_DAYS");
                     escapeLists.Add("KESSEKI_KEGA_DAYS");

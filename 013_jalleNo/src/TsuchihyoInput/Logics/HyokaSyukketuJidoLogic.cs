@@ -10,7 +10,6 @@ using zaltaZo.Data.Models;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Base.Extensions;
-using zaltaZo.Exceptions;
 using zaltaZo.Common.Misc;
 using zaltaZo.Common.Utils;
 
@@ -83,7 +82,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 0 },
                 SpanXY = new int[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 5),
-                LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true
             });
@@ -94,7 +93,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 1 },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -106,7 +105,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 2 },
                 SpanXY = new int[] { 1, komokuCnt},
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT * 2),
-                LabelPosition = InfragisticsLabelPosition.OutsideCellLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 TextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
@@ -121,7 +120,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 1 },
                 SpanXY = new int[] { 1, komokuCnt },
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -133,7 +132,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 2 },
                 SpanXY = new int[] { 1, komokuCnt},
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT * 2),
-                LabelPosition = InfragisticsLabelPosition.OutsideCellLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
@@ -224,7 +223,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { orgX, 0 },
                         SpanXY = new int[] { 11, 1 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         BackColor = Color.LightYellow,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -243,8 +242,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new int[] { orgX, 1 },
                             SpanXY = new int[] { 1, 1 },
                             PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 5),
-                            LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
-                            TextOrientation = InfragisticsTextOrientationInfo.Rotate270degree,
+                            LabelPosition = InfragisticsLabelPosition.Default,
+                            TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             BackColor = Color.LightCyan,
                             IsReadOnly = true,
@@ -259,7 +258,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new int[] { orgX, 2 },
                             SpanXY = new int[] { 1, 1 },
                             PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT * 2),
-                            LabelPosition = InfragisticsLabelPosition.OutsideCellLeft,
+                            LabelPosition = InfragisticsLabelPosition.Left,
                             TextHAlign = InfragisticsHAlign.Right,
                             BackColor = (isDataLock ? Constants.DATALOCK_COLOR : (isMustInput?Color.LightGray:Color.White)),
                             IsReadOnly = (isDataLock ? true : isMustInput),
@@ -273,7 +272,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             } else {
                 // Only first-semester and second-semester term lists are chosen between here. Any
                 // other GakkiseiCd value falls back to the second-semester list.
-                GAKKISEI_TYPE gakkisei = ((setting.GakkiseiCd == (int)GAKKISEI_TYPE.ZENGAKKI) ? GAKKISEI_TYPE.ZENGAKKI : GAKKISEI_TYPE.KOUGAKKI);
+                GAKKISEI_TYPE gakkisei = ((setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3) ? GAKKISEI_TYPE.GAKKI_TYPE_3 : GAKKISEI_TYPE.GAKKI_TYPE_2);
                 List<GakkiData> gakkidatalist = GetGakkiDataByGakkisei(gakkisei, false);
 
                 foreach (GakkiData gakkis in gakkidatalist.ToList())
@@ -285,7 +284,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { orgX, 0 },
                         SpanXY = new int[] { 11, 1 },
                         PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                        LabelPosition = InfragisticsLabelPosition.Default,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         BackColor = Color.LightYellow,
                         HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -300,8 +299,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new int[] { orgX, 1 },
                             SpanXY = new int[] { 1, 1 },
                             PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.2f), gridScaleData.DEFAULT_HEIGHT * 5),
-                            LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
-                            TextOrientation = InfragisticsTextOrientationInfo.Rotate270degree,
+                            LabelPosition = InfragisticsLabelPosition.Default,
+                            TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                             HeaderTextHAlign = InfragisticsHAlign.Center,
                             BackColor = Color.LightCyan,
                             IsReadOnly = true,
@@ -316,7 +315,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             OriginXY = new int[] { orgX, 2 },
                             SpanXY = new int[] { 1, 1 },
                             PreferredCellSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.2f), gridScaleData.DEFAULT_HEIGHT * 2),
-                            LabelPosition = InfragisticsLabelPosition.OutsideCellLeft,
+                            LabelPosition = InfragisticsLabelPosition.Left,
                             TextHAlign = InfragisticsHAlign.Right,
                             BackColor = Color.LightGray,
                             IsReadOnly = true,
@@ -338,7 +337,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 0 },
                 SpanXY = new int[] { 11, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
@@ -353,8 +352,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { orgX, 1 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.2f), gridScaleData.DEFAULT_HEIGHT * 5),
-                    LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
-                    TextOrientation = InfragisticsTextOrientationInfo.Rotate270degree,
+                    LabelPosition = InfragisticsLabelPosition.Default,
+                    TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
 
                     BackColor = Color.LightCyan,
@@ -369,7 +368,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { orgX, 2 },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 1.2f), gridScaleData.DEFAULT_HEIGHT * 2),
-                    LabelPosition = InfragisticsLabelPosition.OutsideCellLeft,
+                    LabelPosition = InfragisticsLabelPosition.Left,
                     TextHAlign = InfragisticsHAlign.Right,
                     BackColor = Color.LightGray,
                     IsReadOnly = true,
@@ -386,7 +385,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 0 },
                 SpanXY = new int[] { 1, 2},
                 PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 15, gridScaleData.DUMMY_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.WithinCellCenter,
+                LabelPosition = InfragisticsLabelPosition.Default,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.Cyan
             });
@@ -397,7 +396,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { orgX, 2 },
                 SpanXY = new int[] { 1, komokuCnt },
                 PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 15, gridScaleData.DEFAULT_HEIGHT * 2),
-                LabelPosition = InfragisticsLabelPosition.OutsideCellLeft,
+                LabelPosition = InfragisticsLabelPosition.Left,
                 CellMultiLine = InfragisticsDefaultableBoolean.True,
                 CellTrimText = InfragisticsTextTrimming.Character,
                 TextHAlign = InfragisticsHAlign.Left,

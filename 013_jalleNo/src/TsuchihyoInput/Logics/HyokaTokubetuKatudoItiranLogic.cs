@@ -26,7 +26,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// <summary>
         /// 通知表種別
         /// </summary>
-        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.TSUKEISEKI;
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
 
         /// <summary>
         /// デフォールトの１枠当りの行数(ヘッダー)
@@ -206,7 +206,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // On the report-card page the caption reads 名前. On other pages it reads 学期, but the
             // column is still named JIDO_NAME.
-            string[] jidoNames = pageType == PAGE_INPUT_TYPE.TSUKEISEKI ? dummyOfJidoName[0] : dummyOfJidoName[1];
+            string[] jidoNames = pageType == PAGE_INPUT_TYPE.ITIRAN ? dummyOfJidoName[0] : dummyOfJidoName[1];
 
             List<AddGridColumnSetting> colsSetting = new List<AddGridColumnSetting>();
             int cols = 0;
@@ -323,7 +323,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     SpanXY = new int[] { 1, 1 },                        //占有列数行数
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, size.Height),         //Cellの大きさWidth Height
                     LabelPosition = InfragisticsLabelPosition.Top,      //見出し文位置
-                    TextOrientation = InfragisticsTextOrientationInfo.VerticalLeftFacing, //キャプションの文字の方向(クリック時にも回転しないように)
+                    TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees, //キャプションの文字の方向(クリック時にも回転しないように)
                     HeaderTextVAlign = InfragisticsVAlign.Top,          //見出し文縦位置
                     HeaderTextHAlign = InfragisticsHAlign.Center,       //見出し文横位置
                     HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,   //見出し文の文字サイズ
@@ -339,8 +339,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, size.Height), //Cellの大きさWidth Height
                     TextHAlign = InfragisticsHAlign.Center,             //文字横位置
                     LabelPosition = InfragisticsLabelPosition.Default,  //見出し文位置
-                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.TSUKEISEKI ? Constants.DATALOCK_COLOR : Color.White,  //背景色
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.TSUKEISEKI,  //編集不可（データロック＆通知表）
+                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? Constants.DATALOCK_COLOR : Color.White,  //背景色
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN,  //編集不可（データロック＆通知表）
                     CellFontSize = gridScaleData.FONT_SIZE_CAPTION,    //見出し文の文字サイズ
                     CellFontName = "ＭＳ ゴシック",                   //見出し文のフォント
                     ImeMode = ImeMode.Disable                          //半角英数固定
@@ -386,8 +386,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                     CellMultiLine = InfragisticsDefaultableBoolean.True,    //複数行OK
                     CellTrimText = InfragisticsTextTrimming.EllipsisWord,   //「...」で表示
                     LabelPosition = InfragisticsLabelPosition.Default,      //見出し文位置
-                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.TSUKEISEKI ? Constants.DATALOCK_COLOR : Color.White,  //背景色
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.TSUKEISEKI,      //編集不可（データロック＆通知表）
+                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? Constants.DATALOCK_COLOR : Color.White,  //背景色
+                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN,      //編集不可（データロック＆通知表）
                     CellFontSize = gridScaleData.FONT_SIZE_SCORE,      //見出し文の文字サイズ
                     CellFontName = "ＭＳ ゴシック",                     //見出し文のフォント
                     TextHAlign = InfragisticsHAlign.Left,               //左寄せ
@@ -429,8 +429,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 PreferredCellSizeWH = new Size(customSize.Width, customSize.Height),    //Cellの大きさWidth Height
                 CellMultiLine = InfragisticsDefaultableBoolean.True,    //複数行OK
                 CellTrimText = InfragisticsTextTrimming.EllipsisWord,   //「...」で表示
-                BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.TSUKEISEKI ? Constants.DATALOCK_COLOR : Color.White,  //背景色
-                IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.TSUKEISEKI,      //編集不可（データロック＆通知表）
+                BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? Constants.DATALOCK_COLOR : Color.White,  //背景色
+                IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN,      //編集不可（データロック＆通知表）
                 CellFontSize = gridScaleData.FONT_SIZE_SCORE,      //見出し文の文字サイズ
                 CellFontName = "ＭＳ ゴシック",                     //見出し文のフォント
                 LabelPosition = InfragisticsLabelPosition.Default,  //見出し文位置

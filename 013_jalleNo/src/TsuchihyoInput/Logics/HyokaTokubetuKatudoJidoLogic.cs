@@ -17,7 +17,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// Marks this logic as serving the pupil contact-book input page.
         /// </summary>
         public HyokaTokubetuKatudoJidoLogic() {
-            pageType = PAGE_INPUT_TYPE.JIDO_TUUSIN_RENRAKUCHOU;
+            pageType = PAGE_INPUT_TYPE.JIDO;
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 gakkiData.Columns.Add("JIDO_NAME", typeof(String));
 
                 // Rows are numbered 1, 2, 3… in the order of gakkiTbl, not by GAKKI_CD.
-                List<GakkiData> gakkiTypeList = this.gakkiTbl.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                List<GakkiData> gakkiTypeList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 int i = 0;
 
@@ -115,7 +115,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 // Only terms of the selected term system are used. If none match, no rows are
                 // produced.
-                List<GakkiData> gakkiTypeList = this.gakkiTbl.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                List<GakkiData> gakkiTypeList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 var jidoTypeList = new List<JidoData>();
 

@@ -38,7 +38,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// </summary>
         public HyokaTokubetuKatudoYourokuItiranLogic()
         {
-            pageType = PAGE_INPUT_TYPE.YOUROKU;
+            pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // 学期データ取得
             var gakkiData = new List<GakkiData>();
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ZENSITU_TAIOU)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
                 // Term 99 is listed first in gakkiList for each term system, so the year-end row
                 // is always the top row of a pupil's block.
@@ -90,8 +90,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new[] { 1, gakkiCount },
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, defaultSize.Height),
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                TextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
@@ -106,7 +106,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, gakkiCount },
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, defaultSize.Height),
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -122,7 +122,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, defaultSize.Height),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -140,9 +140,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { colPos, gakkiRow },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.Hide,
-                    TextHAlign = InfragisticsHAlign.CENTER,
-                    TextVAlign = InfragisticsVAlign.MIDDLE,
+                    LabelPosition = InfragisticsLabelPosition.None,
+                    TextHAlign = InfragisticsHAlign.Center,
+                    TextVAlign = InfragisticsVAlign.Middle,
                     IsReadOnly = true,
                     CellFontName = "ＭＳ ゴシック",
                     CellFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -183,7 +183,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public List<AddGridColumnSetting> AddDataColumnRight(
             List<UserCustomKomokuData> customType, XElement xelm, CurrentSettingValues setting, out Size customSize, out List<GakkiData> gakkiData)
         {
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ZENSITU_TAIOU)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
                 gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -231,9 +231,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, defaultSize.Height),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    TextOrientation = InfragisticsTextOrientationInfo.VerticalFacingRight,
-                    HeaderTextVAlign = InfragisticsVAlign.TOP,
-                    HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees,
+                    HeaderTextVAlign = InfragisticsVAlign.Top,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
                 });
 
@@ -251,10 +251,10 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { colPos, row },
                         SpanXY = new int[] { 1, 1 },
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, defaultSize.Height),
-                        TextHAlign = InfragisticsHAlign.CENTER,
-                        LabelPosition = InfragisticsLabelPosition.Hide,
-                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? true : false,
+                        TextHAlign = InfragisticsHAlign.Center,
+                        LabelPosition = InfragisticsLabelPosition.None,
+                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                         CellFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
                         CellFontName = "ＭＳ ゴシック",
                         ImeMode = ImeMode.Disable
@@ -282,7 +282,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     SpanXY = new int[] { 1, 1 },
                     PreferredLabelSizeWH = new Size(customSize.Width, defaultSize.Height),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
                 });
 
@@ -300,16 +300,16 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { colPos, row },
                         SpanXY = new int[] { 1, 1 },
                         PreferredCellSizeWH = new Size(customSize.Width, customSize.Height),
-                        HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                        HeaderTextHAlign = InfragisticsHAlign.Center,
                         CellMultiLine = InfragisticsDefaultableBoolean.True,
                         CellTrimText = InfragisticsTextTrimming.EllipsisCharacter,
-                        LabelPosition = InfragisticsLabelPosition.Hide,
-                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? true : false,
+                        LabelPosition = InfragisticsLabelPosition.None,
+                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                         CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                         CellFontName = "ＭＳ ゴシック",
-                        TextHAlign = InfragisticsHAlign.LEFT,
-                        TextVAlign = InfragisticsVAlign.TOP,
+                        TextHAlign = InfragisticsHAlign.Left,
+                        TextVAlign = InfragisticsVAlign.Top,
                         ImeMode = ImeMode.On,
                     });
                     row++;
@@ -331,7 +331,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(customSize.Width, defaultSize.Height),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
             });
 
@@ -359,13 +359,13 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredCellSizeWH = new Size(customSize.Width, customSize.Height),
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
                     CellTrimText = InfragisticsTextTrimming.EllipsisCharacter,
-                    BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? Constants.DATALOCK_COLOR : Color.White,
-                    IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? true : false,
+                    BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                    IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                     CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
-                    LabelPosition = InfragisticsLabelPosition.Hide,
-                    TextHAlign = InfragisticsHAlign.LEFT,
-                    TextVAlign = InfragisticsVAlign.TOP,
+                    LabelPosition = InfragisticsLabelPosition.None,
+                    TextHAlign = InfragisticsHAlign.Left,
+                    TextVAlign = InfragisticsVAlign.Top,
                     ImeMode = ImeMode.On,
                 });
                 rows++;
@@ -434,7 +434,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // 学期データ取得
             List<GakkiData> gakkiData;
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ZENSITU_TAIOU)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
                 gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
             }
@@ -458,7 +458,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new[] { 3, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT * 6),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
             });
 
@@ -470,7 +470,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
             });
             retDataList.Add(new AddGridColumnSetting
@@ -480,8 +480,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { colPos, 2 },
                 SpanXY = new int[] { 1, gakkiCount },
                 PreferredCellSizeWH = new Size(gridScaleData.SYUSSEKIBANGO_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.Hide,
-                TextHAlign = InfragisticsHAlign.CENTER,
+                LabelPosition = InfragisticsLabelPosition.None,
+                TextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 CellFontSize = this.gridScaleData.FONT_SIZE_SYUKKETU_BANGO
@@ -496,7 +496,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
             });
             retDataList.Add(new AddGridColumnSetting
@@ -506,7 +506,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 OriginXY = new int[] { colPos, 2 },
                 SpanXY = new int[] { 1, gakkiCount },
                 PreferredCellSizeWH = new Size(gridScaleData.JIDO_NAME_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                LabelPosition = InfragisticsLabelPosition.Hide,
+                LabelPosition = InfragisticsLabelPosition.None,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 CellFontSize = this.gridScaleData.FONT_SIZE_JIDO_NAME
@@ -522,7 +522,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 IsReadOnly = true,
                 BackColor = Color.LightYellow,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
@@ -540,9 +540,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     OriginXY = new int[] { colPos, gakkiRow },
                     SpanXY = new int[] { 1, 1 },
                     PreferredCellSizeWH = new Size(gridScaleData.GAKKI_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.Hide,
-                    TextHAlign = InfragisticsHAlign.CENTER,
-                    TextVAlign = InfragisticsVAlign.MIDDLE,
+                    LabelPosition = InfragisticsLabelPosition.None,
+                    TextHAlign = InfragisticsHAlign.Center,
+                    TextVAlign = InfragisticsVAlign.Middle,
                     IsReadOnly = true,
                     CellFontName = "ＭＳ ゴシック",
                     CellFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
@@ -607,9 +607,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     SpanXY = new int[] { 1, 2 },
                     PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, defaultSize.Height),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    TextOrientation = InfragisticsTextOrientationInfo.VerticalFacingRight,
-                    HeaderTextVAlign = InfragisticsVAlign.TOP,
-                    HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal90Degrees,
+                    HeaderTextVAlign = InfragisticsVAlign.Top,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
 
@@ -626,10 +626,10 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { colPos + startIndexX, rows + startIndexY },
                         SpanXY = new int[] { 1, 1 },
                         PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, defaultSize.Height),
-                        TextHAlign = InfragisticsHAlign.CENTER,
-                        LabelPosition = InfragisticsLabelPosition.Hide,
-                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? true : false,
+                        TextHAlign = InfragisticsHAlign.Center,
+                        LabelPosition = InfragisticsLabelPosition.None,
+                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                         CellFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
                         CellFontName = "ＭＳ ゴシック",
                         ImeMode = ImeMode.Disable
@@ -657,7 +657,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     SpanXY = new int[] { 1, 2 },
                     PreferredLabelSizeWH = new Size(customSize.Width, defaultSize.Height),
                     LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                    HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
                     HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                 });
 
@@ -673,16 +673,16 @@ namespace jalleNo.TsuchihyoInput.Logics
                         OriginXY = new int[] { colPos + startIndexX, rows + startIndexY },
                         SpanXY = new int[] { 1, 1 },
                         PreferredCellSizeWH = new Size(customSize.Width, customSize.Height),
-                        HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                        HeaderTextHAlign = InfragisticsHAlign.Center,
                         CellMultiLine = InfragisticsDefaultableBoolean.True,
                         CellTrimText = InfragisticsTextTrimming.EllipsisCharacter,
-                        LabelPosition = InfragisticsLabelPosition.Hide,
-                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? Constants.DATALOCK_COLOR : Color.White,
-                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? true : false,
+                        LabelPosition = InfragisticsLabelPosition.None,
+                        BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                        IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                         CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                         CellFontName = "ＭＳ ゴシック",
-                        TextHAlign = InfragisticsHAlign.LEFT,
-                        TextVAlign = InfragisticsVAlign.TOP,
+                        TextHAlign = InfragisticsHAlign.Left,
+                        TextVAlign = InfragisticsVAlign.Top,
                         ImeMode = ImeMode.On,
                     });
                     rows++;
@@ -704,7 +704,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 SpanXY = new int[] { 1, 2 },
                 PreferredLabelSizeWH = new Size(customSize.Width, defaultSize.Height),
                 LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                HeaderTextHAlign = InfragisticsHAlign.CENTER,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
             });
 
@@ -722,13 +722,13 @@ namespace jalleNo.TsuchihyoInput.Logics
                     PreferredCellSizeWH = new Size(customSize.Width, customSize.Height),
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
                     CellTrimText = InfragisticsTextTrimming.EllipsisCharacter,
-                    BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? Constants.DATALOCK_COLOR : Color.White,
-                    IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.NORMAL ? true : false,
+                    BackColor = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? Constants.DATALOCK_COLOR : Color.White,
+                    IsReadOnly = isDataLock == true && pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU ? true : false,
                     CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
-                    LabelPosition = InfragisticsLabelPosition.Hide,
-                    TextHAlign = InfragisticsHAlign.LEFT,
-                    TextVAlign = InfragisticsVAlign.TOP,
+                    LabelPosition = InfragisticsLabelPosition.None,
+                    TextHAlign = InfragisticsHAlign.Left,
+                    TextVAlign = InfragisticsVAlign.Top,
                     ImeMode = ImeMode.On,
                 });
                 rows++;
@@ -793,7 +793,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 List<GakkiData> gakkiData;
-                if (setting.DispGakkiAll == DISP_GAKKI_ALL.ZENSITU_TAIOU)
+                if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
                 {
                     gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
                 }
@@ -849,7 +849,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 List<GakkiData> gakkiData;
                 // With ZENSITU_TAIOU only the year-end entry (code 99) is shown; otherwise all
                 // terms of the school's term system follow it.
-                if (setting.DispGakkiAll == DISP_GAKKI_ALL.ZENSITU_TAIOU)
+                if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
                 {
                     gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
                 }

@@ -6,11 +6,8 @@ using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.ModelPersisters;
 using zaltaZo.TsuchihyoInput.Logics;
-using zaltaZo.TsuchihyoInput.UserInterfaces.Controls;
 using System.Linq;
-using zaltaZo.Common.Properties;
 namespace jalleNo.TsuchihyoInput.Logics
 {
     /// <summary>
@@ -81,7 +78,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             // pageType is set so the inherited list logic treats this instance as the Youroku
             // input page.
-            this.pageType = PAGE_INPUT_TYPE.Youroku;
+            this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
         #endregion
 

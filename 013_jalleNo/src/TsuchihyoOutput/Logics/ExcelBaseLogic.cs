@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using zaltaZo.Common.Utils;
 using zaltaZo.TsuchihyoOutput.Logics;
-using zaltaZo.TsuchihyoOutput.UserInterfaces;
 namespace jalleNo.TsuchihyoOutput.Logics
 {
     /// <summary>

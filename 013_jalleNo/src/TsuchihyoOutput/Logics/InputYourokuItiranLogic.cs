@@ -8,7 +8,6 @@ using zaltaZo.TsuchihyoOutput.Logics;
 using jalleNo.Common.Logics;
 using jalleNo.TsuchihyoOutput.Logics.ExcelYourokuData;
 
-using zaltaZo.Common.Exceptions;
 using System.IO;
 
 using zaltaZo.Data.Constants;
@@ -211,11 +210,11 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 }
                 else if (record.LinkJidoList.Count == 1)
                 {
-                    record.LinkStatus = LinkStatus.Success;
+                    record.LinkStatus = LinkStatus.Connected;
                 }
                 else
                 {
-                    record.LinkStatus = LinkStatus.UnMatch;
+                    record.LinkStatus = LinkStatus.None;
                 }
 
                 //最後にリストへ
@@ -289,7 +288,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
             List<int> gakunenToInput = new List<int>();
             // Pupils without roster data or without exactly one match get an empty list, so
             // nothing is imported for them.
-            if (hanamaruJido.MeiboData == null || hanamaruJido.LinkStatus != LinkStatus.Success)
+            if (hanamaruJido.MeiboData == null || hanamaruJido.LinkStatus != LinkStatus.Connected)
             {
                 return gakunenToInput;
             }

@@ -48,10 +48,10 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     // Each sheet writes its own part into the same open workbook, in this order.
                     IYourokuSheet[] sheets = new IYourokuSheet[]
                     {
-                        new GakusyuSheet.MeiboSheet(), // 児童名簿
-                        new GakusyuSheet.GakusyuSheet(), // 学習記録
-                        new DoutokuGaikokuSogoSheet.DoutokuGaikokuSogoSheet(),
-                        new KodoTokubetuSheet.KodoTokubetuSheet(),
+                        new ExcelYourokuData.GakusyuSheet.MeiboSheet(), // 児童名簿
+                        new ExcelYourokuData.GakusyuSheet.GakusyuSheet(), // 学習記録
+                        new ExcelYourokuData.DoutokuGaikokuSogoSheet.DoutokuGaikokuSogoSheet(),
+                        new ExcelYourokuData.KodoTokubetuSheet.KodoTokubetuSheet(),
                     };
                     foreach (var sheet in sheets)
                     {

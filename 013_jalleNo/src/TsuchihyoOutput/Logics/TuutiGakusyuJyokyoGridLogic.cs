@@ -35,7 +35,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 OriginXY = new[] { GridX, 0 },
                 SpanXY = new[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(GridDummyWidth, GridHeadDefaultHeight),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan
@@ -49,7 +49,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 OriginXY = new[] { GridX, 1 },
                 SpanXY = new[] { 2, 1 },
                 PreferredLabelSizeWH = new Size(GridDummyWidth, GridKantenNameHeight + GridHeadDefaultHeight),
-                LabelPosition = InfragisticsLabelPosition.Header,
+                LabelPosition = InfragisticsLabelPosition.Top,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
                 HeaderBackColor = Color.LightCyan,
@@ -65,11 +65,11 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 PreferredLabelSizeWH = new Size(GridSyussekiBangoWidth, GridHeadDefaultHeight),
                 PreferredCellSizeWH = new Size(GridSyussekiBangoWidth, GridCellDefaultHeight),
                 LabelPosition = InfragisticsLabelPosition.Default,
-                TextOrientation = InfragisticsTextOrientationInfo.VerticalLeftTop,
+                TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                 CellMultiLine = InfragisticsDefaultableBoolean.True,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 TextHAlign = InfragisticsHAlign.Center,
-                TextVAlign = InfragisticsVAlign.Center,
+                TextVAlign = InfragisticsVAlign.Middle,
                 HeaderBackColor = Color.LightCyan,
                 BackColor = Color.LightYellow,
                 IsReadOnly = true
@@ -150,7 +150,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     OriginXY = new[] { GridX, GridY },
                     SpanXY = new[] { GakkiMatchVary, 1 },
                     PreferredLabelSizeWH = new Size(GridDummyWidth, GridHeadDefaultHeight),
-                    LabelPosition = InfragisticsLabelPosition.Header,
+                    LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                 });
 
@@ -162,8 +162,8 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     OriginXY = new[] { GridX, GridY + 1 },
                     SpanXY = new[] { GakkiMatchVary, 1 },
                     PreferredLabelSizeWH = new Size(GridDummyWidth, GridKantenNameHeight),
-                    LabelPosition = InfragisticsLabelPosition.Header,
-                    TextOrientation = InfragisticsTextOrientationInfo.VerticalLeftTop,
+                    LabelPosition = InfragisticsLabelPosition.Top,
+                    TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
                 });
 
@@ -180,8 +180,8 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         OriginXY = new[] { GridX, GridY + 2 },
                         SpanXY = new[] { 1, 1 },
                         PreferredLabelSizeWH = new Size(GridCellDefaultWidth, GridHeadDefaultHeight),
-                        LabelPosition = InfragisticsLabelPosition.Header,
-                        TextOrientation = InfragisticsTextOrientationInfo.VerticalLeftTop,
+                        LabelPosition = InfragisticsLabelPosition.Top,
+                        TextOrientation = InfragisticsTextOrientationInfo.Vertical,
                         HeaderTextHAlign = InfragisticsHAlign.Center,
                         HeaderFontSize = 8
                     });
@@ -196,7 +196,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         PreferredCellSizeWH = new Size(GridCellDefaultWidth, GridCellDefaultHeight),
                         LabelPosition = InfragisticsLabelPosition.Left,
                         TextHAlign = InfragisticsHAlign.Center,
-                        TextVAlign = InfragisticsVAlign.Center,
+                        TextVAlign = InfragisticsVAlign.Middle,
                         CellFontSize = 11,
                         CellFontName = "ＭＳ ゴシック",
                         ImeMode = ImeMode.Off

@@ -9,7 +9,6 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Interfaces;
 using zaltaZo.Data.Models;
 using zaltaZo.TsuchihyoOutput.Logics;
 using CommonConstants = zaltaZo.Data.Constants.Constants;
@@ -186,7 +185,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
             List<JidoSidoTuutiData> completeJidoSidoData = new List<JidoSidoTuutiData>();
             // Terms are kept only when their type matches the current term system; these are the
             // only terms the report shows.
-            var gakkis =  (from q in this.aes where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
+            var gakkis =  (from q in this.gakuki where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
 
             try
             {
@@ -235,7 +234,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
         public List<JidoSidoTuutiData> GetJidoKodoData(TsuchihyoDataContext dc, List<UserCustomKomokuData> kodoTypeData, List<JidoData> jidoData, CurrentSettingValues setting)
         {
             List<JidoSidoTuutiData> completeJidoSidoData = new List<JidoSidoTuutiData>();
-            var gakkis =  (from q in this.aes where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
+            var gakkis =  (from q in this.gakuki where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
 
             try
             {
@@ -581,7 +580,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 FirstTable.Columns.Add("NENDO", typeof(int));
                 FirstTable.Columns.Add("CLASS_CD", typeof(int));
 
-                var useGakkis = (from q in this.aes where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
+                var useGakkis = (from q in this.gakuki where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
 
                 foreach (var gakki in useGakkis.ToList())
                 {
@@ -984,7 +983,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 FirstTable.Columns.Add("SUB_COLUMNS_NAME", typeof(string));
                 FirstTable.Columns.Add("SUB_COLUMNS_COUNT", typeof(int));
 
-                var useGakkis = (from q in this.aes where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
+                var useGakkis = (from q in this.gakuki where q.GAKKI_TYPE_CD == setting.GakkiseiCd select q).ToList();
 
                 foreach (var jido in jidoData)
                 {

@@ -3,11 +3,9 @@ using System.Text;
 using jalleNo.Common.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Base.Extensions;
-using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
-using zaltaZo.Common.PreDefine;
 using zaltaZo.Common.Utils;
 using zaltaZo.TsuchihyoOutput.Logics;
 

@@ -4,10 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Xml;
 using jalleNo.Common;
-using jalleNo.Common.BlConstant;
 using jalleNo.Common.Logics;
-using jalleNo.Common.Util;
-using jalleNo.Data.Entities;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common;
 using zaltaZo.Common.Utils;
@@ -17,6 +14,7 @@ using zaltaZo.Data.Models;
 using zaltaZo.TsuchihyoOutput.Logics;
 using System.Xml.Linq;
 using Microsoft.VisualBasic;
+using Constants = zaltaZo.Data.Constants.Constants;
 
 namespace jalleNo.TsuchihyoOutput.Logics
 {
@@ -279,7 +277,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         // 外国語活動
                         for (int customType = 1; customType <= 20; customType++)
                         {
-                            var gaikokugo = jidoGaikokugoKatudoData.FirstOrDefault(q => q.GAKKI_CD == gakki && q.CUSTOM_TYPE_CD == customType);
+                            var gaikokugo = jidoGaikokugoKatudoData.FirstOrDefault(q => q.GAKKI_CD == gakki && q.GAIKOKUGO_KATUDO_TYPE_CD == customType);
                             if (gaikokugo == null)
                             {
                                 continue;
@@ -309,7 +307,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         // 20, so types 1 to 3 appear in both forms.
                         for (int customType = 1; customType <= sogoKomoku.Length; customType++)
                         {
-                            var sogo = jidoSogoGakusyuJikanData.FirstOrDefault(q => q.GAKKI_CD == gakki && q.CUSTOM_TYPE_CD == customType);
+                            var sogo = jidoSogoGakusyuJikanData.FirstOrDefault(q => q.GAKKI_CD == gakki && q.SOGO_GAKUSYU_JIKAN_TYPE_CD == customType);
                             if (sogo == null)
                             {
                                 continue;
@@ -331,7 +329,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                         for (int customType = 1; customType <= 20; customType++)
                         {
-                            var sogo = jidoSogoGakusyuJikanData.FirstOrDefault(q => q.GAKKI_CD == gakki && q.CUSTOM_TYPE_CD == customType);
+                            var sogo = jidoSogoGakusyuJikanData.FirstOrDefault(q => q.GAKKI_CD == gakki && q.SOGO_GAKUSYU_JIKAN_TYPE_CD == customType);
                             if (sogo == null)
                             {
                                 continue;

@@ -6,7 +6,6 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using zaltaZo.TsuchihyoOutput.Logics;
-using zaltaZo.TsuchihyoOutput.UserInterfaces;
 using jalleNo.TsuchihyoOutput.Logics.ExcelYourokuData.GakusyuSheet;
 
 namespace jalleNo.TsuchihyoOutput.Logics.ExcelYourokuData
@@ -108,7 +107,7 @@ namespace jalleNo.TsuchihyoOutput.Logics.ExcelYourokuData
             var youroku = new YourokuItiranDataOfJido();
 
             //ハナマル上の児童を読み込んでいるならば
-            if (hanamaruJido.LinkStatus == LinkStatus.Yes)
+            if (hanamaruJido.LinkStatus == LinkStatus.Connected)
             {
                 //要録データを取得
                 youroku = this.InputYouroku(hanamaruJido);

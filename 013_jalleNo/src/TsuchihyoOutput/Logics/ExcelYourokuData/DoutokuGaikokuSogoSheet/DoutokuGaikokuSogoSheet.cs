@@ -5,9 +5,7 @@ using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Data.ModelPersisters;
 using zaltaZo.TsuchihyoOutput.Logics;
-using zaltaZo.TsuchihyoOutput.UserInterfaces;
 
 namespace jalleNo.TsuchihyoOutput.Logics.ExcelYourokuData.DoutokuGaikokuSogoSheet
 {

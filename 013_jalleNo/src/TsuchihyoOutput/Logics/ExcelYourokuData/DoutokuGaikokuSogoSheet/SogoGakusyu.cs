@@ -1,4 +1,3 @@
-using jalleNo.Common.Exceptions;
 using jalleNo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
