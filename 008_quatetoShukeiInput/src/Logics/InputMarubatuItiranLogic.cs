@@ -1,3 +1,4 @@
+using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
 using System.Data;

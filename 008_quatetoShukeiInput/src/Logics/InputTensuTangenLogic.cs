@@ -3,7 +3,6 @@ using System.Data;
 using System.Transactions;
 using quateto.Common.Logics;
 using zaltaZo.Common.Misc;
-using zaltaZo.Common.Util;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;

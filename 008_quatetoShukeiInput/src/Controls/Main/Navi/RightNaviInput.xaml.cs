@@ -123,13 +123,13 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
 
             if (this.rbtnMoveCursor2.IsChecked == true)
             {
-                value = CURSOR_MOVE.RIGHT_DOWN;
+                value = CURSOR_MOVE.FRONT_TO_BACK;
                 return;
             }
 
             if (this.rbtnMoveCursor3.IsChecked == true)
             {
-                value = CURSOR_MOVE.UP;
+                value = CURSOR_MOVE.FRONT_TO_BACK_REVERSE;
                 return;
             }
 
@@ -140,18 +140,18 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
 
         protected override void OnOrderByChecked(ref KANTEN_ORDER value)
         {
-            // IsChecked is a nullable bool, so null counts as unchecked and gives DESC.
+            // IsChecked is a nullable bool, so null counts as unchecked and gives YOUROKU_ORDER.
             value = this.rbtnOrderBy_1.IsChecked == true
-                ? KANTEN_ORDER.ASC
-                : KANTEN_ORDER.DESC;
+                ? KANTEN_ORDER.TEST_ORDER
+                : KANTEN_ORDER.YOUROKU_ORDER;
         }
 
         protected override void OnGengoChecked(ref KANTEN_BUNKATU value)
         {
-            // A null or false IsChecked on rbtnGengo_1 gives RYOUHOU.
+            // A null or false IsChecked on rbtnGengo_1 gives NORMAL.
             value = this.rbtnGengo_1.IsChecked == true
-                ? KANTEN_BUNKATU.YUKOU
-                : KANTEN_BUNKATU.RYOUHOU;
+                ? KANTEN_BUNKATU.BUNKATU
+                : KANTEN_BUNKATU.NORMAL;
         }
 
         #endregion
@@ -162,32 +162,32 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
             // Each button raises the event directly, so the host must subscribe to
             // RightNaviPrivateButtonClick before the panel can be clicked. The host tells the
             // buttons apart by the int value, not by the event type.
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.MARU);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.MARU);
         }
 
         private void btnSankaku_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.SANKAKU);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.SANKAKU);
         }
 
         private void btnBatu_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.BATU);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.BATU);
         }
 
         private void btnMaruAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.MARU_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.MARU_ALL);
         }
 
         private void btnSankakuAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.SANKAKU_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.SANKAKU_ALL);
         }
 
         private void btnBatuAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.BATU_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.BATU_ALL);
         }
         #endregion
 
@@ -196,56 +196,56 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
         {
             // Score buttons share one event type, so the value alone tells 1 to 4 and their "all"
             // variants apart.
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONONE);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.ONE);
         }
 
         private void btnTwo_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTWO);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.TWO);
         }
 
         private void btnThree_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTHREE);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.THREE);
         }
 
         private void btnFour_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONFUR);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.FOUR);
         }
 
         private void btnOneAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONONE_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.ONE_ALL);
         }
 
         private void btnTwoAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTWO_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.TWO_ALL);
         }
 
         private void btnThreeAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONTHREE_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.THREE_ALL);
         }
 
         private void btnFourAll_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBERKEYBOARD_KANTEN_TEN, (int)NUMBERKEYBOARD_KANTEN_TEN_VALUE.BUTTONFUR_ALL);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, (int)NUMBER_TYPE.FOUR_ALL);
         }
         #endregion
 
         private void btnSelectedStudentScoreFillBlankWithMaru_Click(object sender, RoutedEventArgs e)
         {
             // This fill-blanks action reuses the mark-keyboard event type. Only the value
-            // B_SELECTED_STUDENT_BLANK2MARU separates it from the plain mark buttons.
-            RIGHTNAVI_INPUT_EVENT_TYPE value = RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL;
-            this.RightNaviPrivateButtonClick(value, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.B_SELECTED_STUDENT_BLANK2MARU);
+            // SELECTED_BLANK_FILL separates it from the plain mark buttons.
+            RIGHTNAVI_INPUT_EVENT_TYPE value = RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT;
+            this.RightNaviPrivateButtonClick(value, (int)MARUBATU_TYPE.SELECTED_BLANK_FILL);
         }
 
         private void btnAllStudentScoreFillBlankWithMaru_Click(object sender, RoutedEventArgs e)
         {
-            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MINIKEYBOARD_KANTEN_EQUAL, (int)MINIKEYBOARD_KANTEN_EQUAL_VALUE.B_ALL_STUDENT_BLANK2MARU);
+            this.RightNaviPrivateButtonClick(RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, (int)MARUBATU_TYPE.ALL_BLANK_FILL);
         }
 
         public void ChangeSetteiPage()

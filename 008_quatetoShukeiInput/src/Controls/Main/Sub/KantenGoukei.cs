@@ -1,7 +1,4 @@
 using System;
-using quateto.Common.Database;
-using quateto.Common.Utility;
-using quateto.Common.Model.Table;
 
 
 namespace quateto.ShukeiInput.Controls.Main.Sub
