@@ -5,7 +5,6 @@ using C1.Win.C1Chart;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using quateto.Common.Logics;
-using zaltaZo.Common.Wrappers;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Common.Logics;

@@ -5,7 +5,6 @@ using Infragistics.Win;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Entities;
-using zaltaZo.Common.Wrappers;
 using zaltaZo.Bunseki.Logics;
 using zaltaZo.Data.Enums;
 

@@ -3,7 +3,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using quateto.Common.Logics;
 using zaltaZo.Common.Logics;
-using zaltaZo.Common.Wrappers;
 using zaltaZo.Bunseki.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;

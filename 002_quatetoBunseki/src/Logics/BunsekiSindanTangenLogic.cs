@@ -4,7 +4,7 @@ using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Logics;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;
-using zaltaZo.Common.Wrappers;
+using zaltaZo.Data.Models;
 using zaltaZo.Data.Constants;
 using zaltaZo.Bunseki.Logics;
 using zaltaZo.Data.Enums;

@@ -49,7 +49,7 @@ namespace quateto.Bunseki.Reports
         public void MakeHeaderDetailObject(CurrentSettingValues setting)
         {
             //診断のまとめのみ外部設定により、判定項目を印刷するか、しないかを判断する
-            if (setting.DispHantei == BOOL_YES_NO._0_NO)
+            if (setting.DispHantei == BOOL_YES_NO.NO)
             {
                 //印刷設定のヘッダー部のオブジェクトを削除する。
                 HEAD_HYOKA.Visible = false;

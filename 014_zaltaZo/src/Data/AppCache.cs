@@ -76,6 +76,8 @@ namespace zaltaZo.Data {
         public bool IsDoLogout;
         public bool IsPageMoveCancel;
         public bool IsJidoOrTangenSetting;
+        /// <summary>複数教科型のテストで全教科を使うか (BunsekiSindanTangen の教科リスト)</summary>
+        public bool IsTestAllKyokaFlg;
         /// <summary>
         /// 取得処理
         /// </summary>

@@ -94,7 +94,7 @@ namespace quateto.Bunseki.Controls.Main
                 {
                     // The page switch runs before the event is relayed to the sub body, so the
                     // relay happens after the switch has been made.
-                    case NaviCommonEvent.SWITCH_PAGE: this._switchPage(value);
+                    case NaviCommonEvent.OUTPUT_TYPE: this._switchPage(value);
                         // イベントの中継（子画面のイベント橋渡し）
                         _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
                         break;
@@ -133,8 +133,8 @@ namespace quateto.Bunseki.Controls.Main
             int subPageKey = 0;
             switch (_uctlRightNavi.subPageCode)
             {
-                case (int)SUB_PAGE_CD.G40100:
-                    subPageKey = (int)SUB_PAGE_CD.G40100;
+                case (int)SUB_PAGE_CODE.BUNSEKI_SINDAN:
+                    subPageKey = (int)SUB_PAGE_CODE.BUNSEKI_SINDAN;
                     switch (value)
                     {
                         case 1:

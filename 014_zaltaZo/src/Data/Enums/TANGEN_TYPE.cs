@@ -6,6 +6,8 @@ namespace zaltaZo.Data.Enums
 		/// TEST is 1 and JYUNKYO is 2.
 		/// </summary>
 		TEST = 1,
-		JYUNKYO
+		JYUNKYO,
+		/// <summary>Both unit types together (the attitude-and-result sheet's total).</summary>
+		TOTAL
 	}
 }

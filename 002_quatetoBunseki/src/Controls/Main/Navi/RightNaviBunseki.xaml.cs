@@ -1,18 +1,9 @@
 using System.Windows.Controls;
 using quateto.Common.Controls.Main;
-using quateto.Common.Controls.Event;
 using zaltaZo;
-using quateto.Common.Controls.Main.Parts;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Controls.Parts;
 using zaltaZo.Data.Enums;
-using quateto.Bunseki.Models;
-using quateto.Common.Data.Structure;
-using quateto.Bunseki.Controls.Parts;
 using Infragistics.Win.UltraWinGrid;
-using quateto.Common.Controls.Dialog;
-using quateto.Common.Data.Print;
-using quateto.Common.Controls.Print;
 
 namespace quateto.Bunseki.Controls.Main.Navi
 {
@@ -103,11 +94,11 @@ namespace quateto.Bunseki.Controls.Main.Navi
             // overwritten.
             if (rbtnDispMode_1.IsChecked == true)
             {
-                value = DISP_MODE.INDIVIDUAL;
+                value = DISP_MODE.TOKUTEN;
             }
             else
             {
-                value = DISP_MODE.AVERAGE;
+                value = DISP_MODE.ALPHABET;
             }
         }
 
@@ -122,11 +113,11 @@ namespace quateto.Bunseki.Controls.Main.Navi
             // caller's value is never kept.
             if (rbtnDispKyoka_1.IsChecked == true)
             {
-                value = DISP_KYOKA.KIHON;
+                value = DISP_KYOKA.HYOJYUN;
             }
             else
             {
-                value = DISP_KYOKA.MIRYO;
+                value = DISP_KYOKA.OTHER;
             }
         }
 
@@ -141,11 +132,11 @@ namespace quateto.Bunseki.Controls.Main.Navi
             // before any button has been chosen.
             if (rbtnDispGengo_1.IsChecked == true)
             {
-                value = KANTEN_BUNKATU.KIHON;
+                value = KANTEN_BUNKATU.BUNKATU;
             }
             else
             {
-                value = KANTEN_BUNKATU.GYO;
+                value = KANTEN_BUNKATU.NORMAL;
             }
         }
 

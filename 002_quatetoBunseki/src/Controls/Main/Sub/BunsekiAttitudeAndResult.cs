@@ -8,28 +8,17 @@ using Infragistics.Win.UltraWinGrid;
 using C1.Win.C1Chart;
 using quateto.Bunseki.Controls.Main.Navi;
 using quateto.Bunseki.Logics;
-using quateto.Common.Authentication;
-using quateto.Common.BaseDao;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Data.Enums;
-using quateto.Common.Data.Logic;
-using quateto.Common.Data.Table;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
-using quateto.Common.Misc.SecondaryBunseki;
 using quateto.Common.Utils;
-using zaltaZo.Common.ConstsClass;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.SysFile;
 using quateto.Bunseki.Reports;
 using quateto.Common.Controls.Main.Sub;
-using quateto.Common.Data.Master.Table;
-using quateto.Bunseki.Controls.Subwindows;
-using quateto.Common.Controls.Parts;
 using Infragistics.Shared;
 using Infragistics.Win;
 using GrapeCity.ActiveReports.Document;
@@ -109,9 +98,9 @@ namespace quateto.Bunseki.Controls.Main.Sub
         private Dictionary<Int32, List<BunsekiAttitudeAndResultOutputData>> _outputDataList;
 
         /// <summary>診断観点ビジネスロジック</summary>
-        private BunsekiSindanKantenLogic BunsekiSindanKantenLogic = new BunsekiSindanKantenLogic(BLCLSID.BunsekiSindanKanten);
+        private BunsekiSindanKantenLogic BunsekiSindanKantenLogic = new BunsekiSindanKantenLogic(BLCLSID.BunsekiSindanKantenLogic);
         /// <summary>診断単元ビジネスロジック</summary>
-        private BunsekiSindanTangenLogic BunsekiSindanTangenLogic = new BunsekiSindanTangenLogic(BLCLSID.BunsekiSindanTangen);
+        private BunsekiSindanTangenLogic BunsekiSindanTangenLogic = new BunsekiSindanTangenLogic(BLCLSID.BunsekiSindanTangenLogic);
         /// <summary>態度・結果ビジネスロジック</summary>
         private BunsekiAttitudeAndResultLogic BunsekiAttitudeAndResultLogic;
 
@@ -131,13 +120,13 @@ namespace quateto.Bunseki.Controls.Main.Sub
             _graphImageClass = new GraphImage();
 
             //ビジネスロジック初期化
-            this.BunsekiAttitudeAndResultLogic = new BunsekiAttitudeAndResultLogic(BLCLSID.BunsekiAttitudeAndResult);
+            this.BunsekiAttitudeAndResultLogic = new BunsekiAttitudeAndResultLogic(BLCLSID.BunsekiAttitudeAndResultLogic);
 
             InitializeComponent();
 
             // Cached data is reused until the test selection changes, so the score caches read in
             // PreLoadData stay the same across pupil, subject and term switches within one test.
-            _useCacheModeType = CACHE_MODE_TYPE.TEST_SELECT_CHANGE;
+            _useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
 
             _leftNavi = uctlLeftNavi;
             _rightNavi = uctlRightNavi;
@@ -184,9 +173,9 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 this.InterruptMode = false;
 
                 //表題情報種別の設定（表示順に合わせてインデックス）
-                this._TitleInfoItems = new Int32[] { (Int32)TITLE_INFO_ITEMS.LocationInfo,       //実施場所
-                                                     (Int32)TITLE_INFO_ITEMS.TestOtherInfo,      //テスト種別
-                                                     (Int32)TITLE_INFO_ITEMS.TeacherInfo         //学年教科・担任教師
+                this._TitleInfoItems = new Int32[] { (Int32)LEFTNAVI_TYPE.CLASS,       //実施場所
+                                                     (Int32)LEFTNAVI_TYPE.TANGEN,      //テスト種別
+                                                     (Int32)LEFTNAVI_TYPE.KYOKA         //学年教科・担任教師
                                                    };
 
                 //現在の設定状態の更新
@@ -246,7 +235,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
                 // The subject list mode is set before EnableKyokaListBox so the list is filled for
                 // the new exam type.
-                _leftNavi.KyokaUseType = KYOKA_USE_TYPE.NEW_EXAM;
+                _leftNavi.KyokaUseType = KYOKA_USE_TYPE.DEFAULT;
                 _leftNavi.EnableKyokaListBox();
                 _leftNavi.HasNenkanGakkiListBox(true);
 
@@ -581,7 +570,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 switch (navi.eventCommand)
                 {
                     //クラスボタンをクリック
-                    case (Int32)NaviControlEvent.ClassClick:
+                    case (Int32)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // A class change reloads the full unit cache and reinitialises the
                         // navigation. The other cases only refilter the cached data and rebuild
                         // the grids.
@@ -593,21 +582,21 @@ namespace quateto.Bunseki.Controls.Main.Sub
                         break;
 
                     //教科ボタンクリック
-                    case (Int32)NaviControlEvent.KyokaListChanged:
+                    case (Int32)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
 
                     //テスト変更ボタンクリック
-                    case (Int32)NaviControlEvent.TestChanged:
+                    case (Int32)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
 
                     //学期変更ボタンクリック
-                    case (Int32)NaviControlEvent.GakkiShimekiriDateClick:
+                    case (Int32)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -633,7 +622,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             switch (navi.eventCommand)
             {
                 //印刷ボタンを押したとき
-                case (Int32)NaviControlEvent.PrintClick:
+                case (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
                     //同時に開いた時のために
                     if (this.IsNotEntryJidoOrTangen())
                         break;
@@ -645,7 +634,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     this.Printout();
                     break;
 
-                case (Int32)NaviControlEvent.ChangeMode2:
+                case (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN:
                     //再表示
                     PreLoadData();
                     SetupGrid();
@@ -1009,7 +998,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             ar.PageSettings.Margins.Bottom = 0f;
 
             if (IsReduce)
-                this.SetIsReduceBySize(ar, PRINT_PAPER_SIZE.A4);
+                this.SetIsReduceBySize(ar, PRINT_PAPER_SIZE.A4SIZE);
 
             // Run has to come after all settings, because the rendered pages are fixed at this
             // point.

@@ -79,7 +79,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
         /// <summary>
         /// 分析観点別診断文モジュールロジック
         /// </summary>
-        private BunsekiSindanKantenLogic BunsekiSindanKantenLogic = new BunsekiSindanKantenLogic(BLCLSID.bunsekiSindanNenKan);
+        private BunsekiSindanKantenLogic BunsekiSindanKantenLogic = new BunsekiSindanKantenLogic(BLCLSID.BunsekiSindanKantenLogic);
 
         /// <summary>
         /// 必要なデザイナ変数です。
@@ -95,7 +95,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
         {
             InitializeComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.familyCache;
+            this._useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
             this._leftNavi = uctlLeftNavi;
             this._rightNavi = uctlRightNavi;
             // The sub-page code is written into the shared right navi, which identifies this
@@ -130,7 +130,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             try
             {
                 base.InitializeControl();
-                this._useCacheModeType = CACHE_MODE_TYPE.familyCache;
+                this._useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
                 this.pnlSubControl.Visible = false;
                 // グリッド設定
                 this.ugdLeft.Dock = this.ugdRight.Dock = System.Windows.Forms.DockStyle.None;
@@ -138,13 +138,13 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 // These index numbers select which items MakeTitleInfo puts into the title.
                 this._TitleInfoItems = new Int32[] { 3, 5 };
                 this.SetCurrentSettingValues();
-                this._CurrentSettingValues.DispKantenBunkatu = this.GetCacheOfConfigInfoDataByGengoBunkatu == 1 ? KANTEN_BUNKATU.div_2kantenUse : KANTEN_BUNKATU.div_5kanten;
+                this._CurrentSettingValues.DispKantenBunkatu = this.GetCacheOfConfigInfoDataByGengoBunkatu == 1 ? KANTEN_BUNKATU.BUNKATU : KANTEN_BUNKATU.NORMAL;
                 // Test type is fixed to 1, the main test.
                 this._CurrentSettingValues.TestOtherCd = 1;// 本テスト固定
                 // This overwrites the value set two lines above, so DispKantenBunkatu ends up as
                 // the raw cached config number cast to the enum, not the 1→div_2kantenUse mapping.
                 this._CurrentSettingValues.DispKantenBunkatu = (KANTEN_BUNKATU)this.GetCacheOfConfigInfoDataByGengoBunkatu;
-                this._CurrentSettingValues.DispKyoka = this._rightNavi.rbtnDispKyoka_1.IsChecked == true ? DISP_KYOKA.AllKyoka : DISP_KYOKA.OneKyoka;
+                this._CurrentSettingValues.DispKyoka = this._rightNavi.rbtnDispKyoka_1.IsChecked == true ? DISP_KYOKA.HYOJYUN : DISP_KYOKA.OTHER;
                 this._CurrentSettingValues.DispClassAvg = this._rightNavi.rbtnDispClassAvg_1.IsChecked == true ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
                 this._CurrentSettingValues.DispHantei = this._rightNavi.rbtnDispHantei_1.IsChecked == true ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
                 this.UpdateTitle(this.TitleName, this.MakeTitleInfo(this._TitleInfoItems));
@@ -175,7 +175,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 // 児童番号
                 _leftNavi.grdJido.Visibility = Visibility.Visible;
                 // 表示する教科
-                _leftNavi.KyokaUseType = KYOKA_USE_TYPE.本テスト教科;
+                _leftNavi.KyokaUseType = KYOKA_USE_TYPE.DEFAULT;
                 _leftNavi.EnableKyokaListBox();
                 // 学期選択列がいくつか(年間は×)
                 _leftNavi.HasNenkanGakkiListBox(false);

@@ -12,7 +12,6 @@ using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Popup.Sub;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Enums;
@@ -25,6 +24,7 @@ using quateto.Bunseki.Logics;
 using CONTROLS = zaltaZo;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using Visibility = System.Windows.Visibility;
 
 namespace quateto.Bunseki.Controls.Main.Sub
@@ -81,15 +81,15 @@ namespace quateto.Bunseki.Controls.Main.Sub
         /// <summary>単元順序ごとのデータ（Todo１・Todo２・Todo３・…）</summary>
         private List<TangenData> _tangenJyunkyoData;
         /// <summary>表示方法</summary>
-        private DISP_MODE _dispModeType = DISP_MODE.ZadaniOnly;
+        private DISP_MODE _dispModeType = DISP_MODE.TOKUTEN;
         /// <summary>観点診断グリッドデータ</summary>
         private List<BunsekiSindanKantenGridData> _bunsekisindanKantenList = null;
         /// <summary>観点診断データ (学習達成度のデータ)</summary>
         private List<BunsekiSindanKantenGridData> _sindanKantenData = new List<BunsekiSindanKantenGridData>();
         /// <summary>単元区分</summary>
-        private TANGEN_TYPE _tangenType = TANGEN_TYPE.Test;
-        private BunsekiSindanKantenLogic BunsekiSindanKantenLogic = new BunsekiSindanKantenLogic(BLCLSID.bnsk0380101);
-        private BunsekiSindanTangenLogic BunsekiSindanTangenLogic = new BunsekiSindanTangenLogic(BLCLSID.bnsk0380102);
+        private TANGEN_TYPE _tangenType = TANGEN_TYPE.TEST;
+        private BunsekiSindanKantenLogic BunsekiSindanKantenLogic = new BunsekiSindanKantenLogic(BLCLSID.BunsekiSindanKantenLogic);
+        private BunsekiSindanTangenLogic BunsekiSindanTangenLogic = new BunsekiSindanTangenLogic(BLCLSID.BunsekiSindanTangenLogic);
         /// <summary>コンポーネント</summary>
         private System.ComponentModel.IContainer components;
 
@@ -102,7 +102,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             InitializeComponent();
 
             // 親側の帳票キャッシュモードを利用
-            _useCacheModeType = CACHE_MODE_TYPE.Normal;
+            _useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
 
             // 左ナビ
             _leftNavi = uctlLeftNavi;
@@ -172,37 +172,37 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 InterruptMode = false;
 
                 // The title shows the subject, the term and the test/unit name, in that order.
-                _TitleInfoItems = new int[] { (int)INF.KYOKA_NAME, (int)INF.GAKKI_NAME, (int)INF.TEST_TANGEN_NAME };
+                _TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.KYOKA, (int)LEFTNAVI_TYPE.GAKKI, (int)LEFTNAVI_TYPE.TANGEN };
                 SetCurrentSettingValues();
 
                 //コンフィグ情報に基づいて現在の設定を作り直す
-                _CurrentSettingValues.DispKantenBunkatu = this.GetCacheOfConfigInfoDataByGengoBunkatu == 1 ? KANTEN_BUNKATU.Bunkatu : KANTEN_BUNKATU.OneKanten;
+                _CurrentSettingValues.DispKantenBunkatu = this.GetCacheOfConfigInfoDataByGengoBunkatu == 1 ? KANTEN_BUNKATU.BUNKATU : KANTEN_BUNKATU.NORMAL;
                 _CurrentSettingValues.TestOtherCd = 1;
                 _CurrentSettingValues.DispKantenBunkatu = (KANTEN_BUNKATU)this.GetCacheOfConfigInfoDataByGengoBunkatu;
                 // Whether the class average line is shown follows the radio button state of the
                 // right navi at setup time.
                 if (_rightNavi.rbtnDispClassAvg_1.IsChecked == true)
                 {
-                    _CurrentSettingValues.DispClassAvg = BOOL_YES_NO.Yes;
+                    _CurrentSettingValues.DispClassAvg = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    _CurrentSettingValues.DispClassAvg = BOOL_YES_NO.No;
+                    _CurrentSettingValues.DispClassAvg = BOOL_YES_NO.NO;
                 }
 
                 // 単元区分をテストを初期値表示にする
-                _CurrentSettingValues.DispTangenType = TANGEN_TYPE.Test;
+                _CurrentSettingValues.DispTangenType = TANGEN_TYPE.TEST;
                 // The screen always opens on test units, whatever unit type was shown before.
-                _tangenType = TANGEN_TYPE.Test;
+                _tangenType = TANGEN_TYPE.TEST;
 
                 // 表示モード
                 if (_rightNavi.rbtnDispHantei_1.IsChecked == true)
                 {
-                    _CurrentSettingValues.DispHantei = BOOL_YES_NO.Yes;
+                    _CurrentSettingValues.DispHantei = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    _CurrentSettingValues.DispHantei = BOOL_YES_NO.No;
+                    _CurrentSettingValues.DispHantei = BOOL_YES_NO.NO;
                 }
 
                 // タイトル描画
@@ -246,7 +246,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 _leftNavi.grdJido.Visibility = Visibility.Visible;
 
                 // 左ナビ 教科リスト制御
-                _leftNavi.KyokaUseType = KYOKA_USE_TYPE.FixSelect;
+                _leftNavi.KyokaUseType = KYOKA_USE_TYPE.DEFAULT;
 
                 // 学年末がない場合、学年末以外の状態に設定する
                 _leftNavi.EnableKyokaListBox();
@@ -296,7 +296,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
 
                 // 表示単位の表示・非表示
-                if (_hanamaruCache.LeftNaviInfo.KYOKA_CD == 1)
+                if (_quatetoCache.LeftNaviInfo.KYOKA_CD == 1)
                 {
                     _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
                     // 表示単位の設定
@@ -383,7 +383,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 _CurrentSettingValues.DispModeType = this._dispModeType;
 
                 // 得点
-                if (_tangenType == TANGEN_TYPE.Test)
+                if (_tangenType == TANGEN_TYPE.TEST)
                 {
                     _sindanTangenData = BunsekiSindanTangenLogic.GetTokutenEachOfTestTangenDataByJido(_tangenData, this.GetCacheOfJidoData, _jidoTokutenData, _hyokaKijyunData, _CurrentSettingValues, c1Chart1);
                 }
@@ -399,7 +399,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     // still rebind to it.
                     try
                     {
-                        _dcOfShukei.Connect(isBeginTransaction: false);
+                        _dcOfShukei.Connect(isParallel: false);
                         _sindanKantenData = BunsekiSindanKantenLogic.GetSindanKantenDataByJido(_dcOfShukei, _kyokaData, this.GetCacheOfKantenMaster, _jidoTotatudoData, _classTotatudoData, this.GetCacheOfJidoData, _hyokaKijyunData, _CurrentSettingValues, c1RadarChart);
                     }
                     catch (Exception ex)
@@ -431,7 +431,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             try
             {
                 // 得点
-                if (_tangenType == TANGEN_TYPE.Test)
+                if (_tangenType == TANGEN_TYPE.TEST)
                 {
                     _BunsekiTangenList = BunsekiSindanTangenLogic.GetTokutenEachOfTestTangenData(_tangenData, this.GetCacheOfJidoData, _jidoTokutenData, _hyokaKijyunData, _CurrentSettingValues, c1Chart1, false);
                 }
@@ -447,7 +447,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     // previous value, which is null before the first successful load.
                     try
                     {
-                        _dcOfShukei.Connect(isBeginTransaction: false);
+                        _dcOfShukei.Connect(isParallel: false);
                         _bunsekisindanKantenList = BunsekiSindanKantenLogic.GetSindanKantenData(_dcOfShukei, _kyokaData, this.GetCacheOfKantenMaster, _jidoTotatudoData, _classTotatudoData, this.GetCacheOfJidoData, _hyokaKijyunData, _CurrentSettingValues, c1RadarChart, false);
                     }
                     catch (Exception ex)
@@ -623,14 +623,14 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 using (TransactionScope scope = new TransactionScope())
                 {
                     // 診断文データ削除
-                    _dcOfShukei.Connect(isBeginTransaction: false);
+                    _dcOfShukei.Connect(isParallel: false);
                     try
                     {
                         if (BunsekiSindanKantenLogic.InitKantenShindanbunData(_dcOfShukei, _CurrentSettingValues))
                         {
                             // コミット
                             base.doCommit(scope, false);
-                            _hanamaruCache.IsValidate = true;
+                            _quatetoCache.IsValidate = true;
                             IsValid = true;
                         }
                     }
@@ -681,7 +681,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     //トランザクション
                     using (TransactionScope scope = new TransactionScope())
                     {
-                        _dcOfShukei.Connect(isBeginTransaction: false);
+                        _dcOfShukei.Connect(isParallel: false);
                         try
                         {
                             // 診断文データ設定
@@ -689,7 +689,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                             {
                                 // コミット
                                 base.doCommit(scope);
-                                _hanamaruCache.IsValidate = true;
+                                _quatetoCache.IsValidate = true;
                                 // IsValid is true only when the logic reports success and the
                                 // commit returned normally. Exceptions inside the scope are only
                                 // logged, so they also leave it false.
@@ -795,7 +795,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             {
                 // The cache flag is updated in finally, so it also becomes false when the check
                 // throws.
-                _hanamaruCache.IsValidate = IsValid;
+                _quatetoCache.IsValidate = IsValid;
             }
             return IsValid;
         }
@@ -856,14 +856,14 @@ namespace quateto.Bunseki.Controls.Main.Sub
                         // to false, but IsEdit stays true.
                         if (!SaveData(false))
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // Choosing "No" discards the edits as far as this screen is concerned, and
                         // leaving is allowed.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -893,7 +893,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 {
                     // A class change also re-runs the full screen and navi initialization before
                     // the data load. Subject, term and score-type changes only reload the data.
-                    case Commands.ClassChanged: // クラス変更
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE: // クラス変更
                         // 初期表示前の準備
                         InitialaizeClassControl();
                         // 表示データを取得
@@ -905,7 +905,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                         // グリッド表示
                         LoadGridData();
                         break;
-                    case Commands.SubjectChanged: // 教科変更
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE: // 教科変更
                         // 表示データを取得
                         InitializeLoadData();
                         // 表示前の前処理
@@ -915,8 +915,8 @@ namespace quateto.Bunseki.Controls.Main.Sub
                         // グリッド表示
                         LoadGridData();
                         break;
-                    case Commands.GakkiChanged:  // 学期変更
-                    case Commands.ScoreChanged:  // 成績種別変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:  // 学期変更
+                    case (int)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:  // 成績種別変更
                         // 表示データを取得
                         InitializeLoadData();
                         // 表示前の前処理
@@ -958,7 +958,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
         {
             switch (((NaviEventArgs)e).eventCommand)
             {
-                case Commands.Print: // 印刷
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT: // 印刷
                     // 時間割登録画面の場合は処理を行わない
                     if (IsNotEntryJidoOrTangen())
                     {
@@ -979,7 +979,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     PrintLoadData();
                     Printout();
                     break;
-                case Commands.Reset: // 初期化
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE: // 初期化
                     // KZ_T3 X-2-1. 診断文リセットボタンの動作
                     if (!ShowYesNoMessage("「学習の様子」の診断文を初期化してもよろしいですか？\n" +
                         "初期化した場合には入力された文章は削除されます。"))
@@ -996,19 +996,19 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     LoadGridData();
                     ShowNotifyInformationMessage("「学習の様子」の診断文は初期化されました");
                     break;
-                case Commands.OutputTargetChanged: // 表示する単元のタイプ変更
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_TANGEN_TYPE: // 表示する単元のタイプ変更
                     // An eventValue of 1 selects test units. Any other value selects the other
                     // unit type.
-                    this._tangenType = ((NaviEventArgs)e).eventValue == 1 ? TANGEN_TYPE.Test : TANGEN_TYPE.Etc;
+                    this._tangenType = ((NaviEventArgs)e).eventValue == 1 ? TANGEN_TYPE.TEST : TANGEN_TYPE.JYUNKYO;
                     // 前準備
                     PreLoadData();
                     SetupGrid();
                     LoadGridData();
                     break;
-                case Commands.OutputTargetChanged2: // 表示モード変更
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE: // 表示モード変更
                     // An eventValue of 2 shows every row. Any other value falls back to
                     // ZadaniOnly.
-                    this._dispModeType = ((NaviEventArgs)e).eventValue == 2 ? DISP_MODE.All : DISP_MODE.ZadaniOnly;
+                    this._dispModeType = ((NaviEventArgs)e).eventValue == 2 ? DISP_MODE.ALPHABET : DISP_MODE.TOKUTEN;
                     // 前準備
                     PreLoadData();
                     SetupGrid();
@@ -1016,15 +1016,15 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     break;
                 // These three settings change only the display. They rebuild the data and layout
                 // but call LoadData rather than LoadGridData.
-                case Commands.CheckBoxChanged:　// チェックボックス変更
-                case Commands.DispChange:　// 表示単位変更
-                case Commands.DispChange2:　// 判定表示変更
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN:　// チェックボックス変更
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_LANG_BUNKATU:　// 表示単位変更
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HANTEI:　// 判定表示変更
                     // 前準備
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case Commands.Save:　// 更新
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SAVE:　// 更新
                     break;
             }
         }
@@ -1383,13 +1383,13 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 {
                     // 自動出力用はwhereで対象を絞り込む
                     _printBunsekisindanKantenList = this._bunsekisindanKantenList.
-                        Where(q => q.JIDO_CD == _hanamaruCache.LeftNaviInfo.JIDO_CD
-                                && q.GAKKI_CD == _hanamaruCache.LeftNaviInfo.GAKKI_CD
-                                && q.KYOKA_CD == _hanamaruCache.LeftNaviInfo.KYOKA_CD).ToList();
+                        Where(q => q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD
+                                && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD
+                                && q.KYOKA_CD == _quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
                     _printBunsekitangenList = this._BunsekiTangenList.
-                        Where(q => q.JIDO_CD == _hanamaruCache.LeftNaviInfo.JIDO_CD
-                                && q.GAKKI_CD == _hanamaruCache.LeftNaviInfo.GAKKI_CD
-                                && q.KYOKA_CD == _hanamaruCache.LeftNaviInfo.KYOKA_CD).ToList();
+                        Where(q => q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD
+                                && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD
+                                && q.KYOKA_CD == _quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
                 }
                 else
                 {
@@ -1397,13 +1397,13 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     _printBunsekisindanKantenList = this._bunsekisindanKantenList.
                         Where(q => q.SYUSSEKI_BANGO >= from
                                 && q.SYUSSEKI_BANGO <= to
-                                && q.GAKKI_CD == _hanamaruCache.LeftNaviInfo.GAKKI_CD
-                                && q.KYOKA_CD == _hanamaruCache.LeftNaviInfo.KYOKA_CD).ToList();
+                                && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD
+                                && q.KYOKA_CD == _quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
                     _printBunsekitangenList = this._BunsekiTangenList.
                         Where(q => q.SYUSSEKI_BANGO >= from
                                 && q.SYUSSEKI_BANGO <= to
-                                && q.GAKKI_CD == _hanamaruCache.LeftNaviInfo.GAKKI_CD
-                                && q.KYOKA_CD == _hanamaruCache.LeftNaviInfo.KYOKA_CD).ToList();
+                                && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD
+                                && q.KYOKA_CD == _quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
                 }
 
                 RptBunsekiSindanSougou rpt = new RptBunsekiSindanSougou();
@@ -1412,7 +1412,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 rpt.MakeHeaderDetailObject(_CurrentSettingValues);
 
                 //タイトルセット
-                rpt.SetTitle(this._hanamaruCache);
+                rpt.SetTitle(this._quatetoCache);
 
                 // 観点分割などを設定
                 rpt.sindanKantenData = _printBunsekisindanKantenList;
@@ -1442,7 +1442,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 if (IsReduce)
                 {
                     //印刷設定を行う
-                    SetIsReduceBySize(rpt, PRINT_PAPER_SIZE.B5);
+                    SetIsReduceBySize(rpt, PRINT_PAPER_SIZE.B4SIZE);
                 }
 
                 rpt.Run();
@@ -1511,7 +1511,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
         {
             using (FrmPrintPage frm = new FrmPrintPage())
             {
-                frm.HanamaruCache = _hanamaruCache;
+                frm.QuatetoCache = _quatetoCache;
                 // The PDF file is named after the screen title.
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 frm.PrintCustomInfo = PrintCustomInfo;

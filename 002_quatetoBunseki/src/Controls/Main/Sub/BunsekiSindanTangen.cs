@@ -15,24 +15,20 @@ using zaltaZo;
 using quateto.Bunseki.Reports;
 using quateto.Bunseki.Logics;
 using quateto.Bunseki.Controls.Main.Navi;
-using quateto.Bunseki.Forms;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
 using zaltaZo.Common.Utils;
-using zaltaZo.Conf;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Helper;
 using C1.Win.C1Chart;
 using zaltaZo.Base.Extensions;
 using GrapeCity.ActiveReports;
 using quateto.Common.Controls;
 using GrapeCity.ActiveReports.Document;
 
-using zaltaZo.Forms;
 
 namespace quateto.Bunseki.Controls.Main.Sub {
     /// <summary>
@@ -152,12 +148,12 @@ namespace quateto.Bunseki.Controls.Main.Sub {
         /// 単元タイプ
         /// </summary>
         /// <remarks>独自機能-独自機能-Main-Controls-Sub-BunsekiSindanTangen</remarks>
-        private TANGEN_TYPE _tangenType = TANGEN_TYPE.TEST_TYPE;
+        private TANGEN_TYPE _tangenType = TANGEN_TYPE.TEST;
 
         /// <summary>
         /// 表示モード
         /// </summary>
-        private DISP_MODE _dispModeType = DISP_MODE.ALL_MODE;
+        private DISP_MODE _dispModeType = DISP_MODE.TOKUTEN;
 
         /// <summary>
         /// 評価基準
@@ -186,11 +182,11 @@ namespace quateto.Bunseki.Controls.Main.Sub {
         /// <remarks>独自機能-独自機能-Main-Controls-Sub-BunsekiSindanTangen-BunsekiSindanTangen</remarks>
         public BunsekiSindanTangen(LeftNavi uctlLeftNavi, RightNaviBunseki uctlRightNavi) {
 
-            BunsekiSindanTangenLogic = new BunsekiSindanTangenLogic(BLCLSID.BUNSEKI_SINDAN_TANGEN);
+            BunsekiSindanTangenLogic = new BunsekiSindanTangenLogic(BLCLSID.BunsekiSindanTangenLogic);
             InitializeComponent();
 
             //キャッシュモードを設定
-            _useCacheModeType = CACHE_MODE_TYPE.BUNSEKI;
+            _useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
 
             _leftNavi = uctlLeftNavi;
             _rightNavi = uctlRightNavi;
@@ -238,10 +234,10 @@ namespace quateto.Bunseki.Controls.Main.Sub {
 
                 //--パターン
                 this._CurrentSettingValues.TestOtherCd = 1/*テスト系*/;
-                this._CurrentSettingValues.DispTangenType = TANGEN_TYPE.TEST_TYPE/*テスト単元*/;
+                this._CurrentSettingValues.DispTangenType = TANGEN_TYPE.TEST/*テスト単元*/;
                 // The field is reset with the setting so that the next PreLoadData uses test
                 // units.
-                _tangenType = TANGEN_TYPE.TEST_TYPE;
+                _tangenType = TANGEN_TYPE.TEST;
                 this._CurrentSettingValues.DispClassAvg = BOOL_YES_NO.YES;
                 // A null IsChecked counts as not selected, so the class average is then turned
                 // off.
@@ -275,7 +271,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                 _leftNavi.grdJido.Visibility = System.Windows.Visibility.Visible;
 
                 //複数教科型の時のみ複数教科が使用可能
-                _leftNavi.KyokaUseType = (_hanamaruCache.TestOtherCd == (int)TEST_TYPE.TEST && _hanamaruCache.IsTestAllKyokaFlg) ? KYOKA_USE_TYPE.MULTI_KYOKA_TEST : KYOKA_USE_TYPE.MULTI_KYOKA_ENTRY;
+                _leftNavi.KyokaUseType = (_CurrentSettingValues.TestOtherCd == (int)TANGEN_TYPE.TEST && _quatetoCache.IsTestAllKyokaFlg) ? KYOKA_USE_TYPE.ALL_SUBJECT : KYOKA_USE_TYPE.DEFAULT;
 
                 _leftNavi.EnableKyokaListBox();
 
@@ -385,7 +381,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                 _CurrentSettingValues.DispModeType = _dispModeType;
 
                 //テスト単元or習熟度単元
-                if (_tangenType == TANGEN_TYPE.TEST_TYPE) {
+                if (_tangenType == TANGEN_TYPE.TEST) {
                     _sindanData = BunsekiSindanTangenLogic.GetTokutenEachOfTestTangenDataByJido(_tangenData, GetCacheOfJidoData, _jidoTokutenData, _hyokaKijyunData, _CurrentSettingValues, this.c1Chart1);
                 } else {
                     _sindanData = BunsekiSindanTangenLogic.GetTokutenEachOfJyunyoTangenDataByJido(_tangenJyunkyoData, GetCacheOfJidoData, _jidoTokutenData, _hyokaKijyunData, _CurrentSettingValues, this.c1Chart1);
@@ -404,7 +400,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
         private void PrintLoadData() {
             try {
                 //テスト単元or習熟度単元
-                if (_tangenType == TANGEN_TYPE.TEST_TYPE) {
+                if (_tangenType == TANGEN_TYPE.TEST) {
                     // The print list is rebuilt on every print from the current unit type,
                     // separately from the on-screen data.
                     _bunsekitangenList = BunsekiSindanTangenLogic.GetTokutenEachOfTestTangenData(_tangenData, GetCacheOfJidoData, _jidoTokutenData, _hyokaKijyunData, _CurrentSettingValues, this.c1Chart1, false);
@@ -513,7 +509,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
 
                 var naviEvent = (NaviEventArgs)e;
                 switch (naviEvent.eventCommand) {
-                    case NAVI.ALL_RESET:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // A full reset redoes initialization and reloads all cached data before
                         // the grid is rebuilt, because PreLoadData depends on the fields set by
                         // InitializeLoadData.
@@ -523,9 +519,9 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case NAVI.KYOUKA_CHANGE:
-                    case NAVI.GAKKI_CHANGE:
-                    case NAVI.CLASS_AVG:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:
                         // Subject, term and class-average changes reuse the loaded data and only
                         // recompute the sheet and grid.
                         PreLoadData();
@@ -546,7 +542,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
         /// <param name="e">イベント引数</param>
         private void OnRightNaviChanged(object sender, EventArgs e) {
             switch (((NaviEventArgs)e).eventCommand) {
-                case NAVI.PRINT:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
                     // When there are no registered pupils or units, printing stops before the
                     // print data is built.
                     if (this.IsNotEntryJidoOrTangen()) return;
@@ -556,27 +552,27 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                     Printout();
                     break;
 
-                case NAVI.TEST_OR_TANGEN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_TANGEN_TYPE:
                     // An event value of 1 selects test units; any other value selects proficiency
                     // units.
-                    _tangenType = ((NaviEventArgs)e).eventValue == 1 ? TANGEN_TYPE.TEST_TYPE : TANGEN_TYPE.JYUNKYO_TYPE;
+                    _tangenType = ((NaviEventArgs)e).eventValue == 1 ? TANGEN_TYPE.TEST : TANGEN_TYPE.JYUNKYO;
                     PreLoadData();
                     SetupGrid();
                     LoadGridData();
                     break;
 
-                case NAVI.DISP_MODE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE:
                     // Only the value 2 selects list mode; every other value falls back to showing
                     // everything.
                     _dispModeType =
-                        ((NaviEventArgs)e).eventValue == 2 ? DISP_MODE.LIST_MODE//一覧表示
-                                                           : DISP_MODE.ALL_MODE;//全部表示
+                        ((NaviEventArgs)e).eventValue == 2 ? DISP_MODE.ALPHABET//一覧表示
+                                                           : DISP_MODE.TOKUTEN;//全部表示
                     PreLoadData();
                     SetupGrid();
                     LoadGridData();
                     break;
 
-                case NAVI.IJO_NASHI:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
@@ -654,14 +650,14 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                     case 1: {   //選択中の児童
                             // A pupil is matched on pupil, term and subject together, because the
                             // print list holds rows for more than one term or subject.
-                            list = _bunsekitangenList.Where(q => q.JIDO_CD == _hanamaruCache.LeftNaviInfo.JIDO_CD && q.GAKKI_CD == _hanamaruCache.LeftNaviInfo.GAKKI_CD&&q.KYOKA_CD ==_hanamaruCache.LeftNaviInfo.KYOKA_CD).ToList();
+                            list = _bunsekitangenList.Where(q => q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD&&q.KYOKA_CD ==_quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
                         }
                         break;
                     default: { //出席番号の範囲
                             // Attendance numbers are matched inclusively at both ends. If from is
                             // greater than to, no row passes, and the report runs with an empty
                             // data source.
-                            list = _bunsekitangenList.Where(q => q.SYUSSEKI_BANGO >= from && q.SYUSSEKI_BANGO <= to && q.GAKKI_CD == _hanamaruCache.LeftNaviInfo.GAKKI_CD && q.KYOKA_CD == _hanamaruCache.LeftNaviInfo.KYOKA_CD).ToList();
+                            list = _bunsekitangenList.Where(q => q.SYUSSEKI_BANGO >= from && q.SYUSSEKI_BANGO <= to && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD && q.KYOKA_CD == _quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
                         }
                         break;
                 }
@@ -672,7 +668,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                 var strHyokaKijyun = string.Format("A={0}以上 B={1}以上 C={1}未満"
                                         , _hyokakijyunValue.ValueKijyunA.ToNullOrString(true)
                                         , _hyokakijyunValue.ValueKijyunB.ToNullOrString(true));
-                report.SetTitle(_hanamaruCache, strHyokaKijyun);//タイトル
+                report.SetTitle(_quatetoCache, strHyokaKijyun);//タイトル
                 report.DataSource = list;
 
 
@@ -739,7 +735,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
         /// </summary>
         private void Printout() {
             using (var frmOut = new FrmPrintPage()) {
-                frmOut.HanamaruCache = _hanamaruCache;
+                frmOut.QuatetoCache = _quatetoCache;
                 PrintCustomInfo.PdfSaveName = TitleName;
                 frmOut.PrintCustomInfo = PrintCustomInfo;
 
