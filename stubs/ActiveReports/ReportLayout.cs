@@ -2,6 +2,7 @@
 // the root element's attributes set the report's properties; a child named as a section type (PageHeader, Detail,
 // GroupHeader, ...) adds that section, a section's child named as a control type (TextBox, Label, Picture, Shape, Line)
 // adds that control; any other child sets the properties of the object property of that name (PageSettings, Margins, Border).
+// The layout files' own form is read too: <Sections><Section Type="Detail"><Control Type="AR.Field" DataField="..."/>.
 // For example: <SectionReport PrintWidth="7"><PageSettings Orientation="Landscape"/><Detail Name="detail" Height="10">
 // <TextBox Name="JIDO_NAME" DataField="JIDO_NAME" Left="1" Top="1" Width="3" Height="0.3"/></Detail></SectionReport>
 using System;
@@ -29,7 +30,13 @@ namespace GrapeCity.ActiveReports
             }
             foreach (var child in element.Elements())
             {
-                var type = typeof(Section).Assembly.GetType(typeof(Section).Namespace + "." + child.Name.LocalName);
+                // The layout file's own form as the business logic reads it: <Sections> holds <Section Type="Detail">,
+                // and a section holds <Control Type="AR.Field" DataField="..."> (AR.Field is a TextBox).
+                if (child.Name.LocalName == "Sections") { Apply(target, child); continue; }
+                string typeName = child.Name.LocalName;
+                if ((typeName == "Section" || typeName == "Control") && child.Attribute("Type") != null)
+                    typeName = child.Attribute("Type").Value.Replace("AR.", "").Replace("Field", "TextBox");
+                var type = typeof(Section).Assembly.GetType(typeof(Section).Namespace + "." + typeName);
                 object item = type != null && !type.IsAbstract && (typeof(Section).IsAssignableFrom(type) || typeof(ARControl).IsAssignableFrom(type)) ? Activator.CreateInstance(type) : null;
                 if (item is Section section && target is SectionReport report) report.Sections.Add(section);
                 else if (item is ARControl control && target is Section parent) parent.Controls.Add(control);

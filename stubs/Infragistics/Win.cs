@@ -190,7 +190,8 @@ namespace Infragistics.Win
     {
         public UIElement Element { get; set; }
         public Graphics Graphics { get; set; }
-        public AppearanceData AppearanceData { get; set; }
+        // A field, so a draw filter can change the appearance of the element being drawn through its ref parameter.
+        public AppearanceData AppearanceData;
     }
 
     public struct AppearanceData

@@ -95,12 +95,12 @@ namespace quateto.TsuchihyoOutput.Forms
                 // A LINKED entry is left holding only the chosen candidate.
                 this.UpdatedJidoList[this.hanamaruIndex].LinkJidoList = new List<LinkJidoData>();
                 this.UpdatedJidoList[this.hanamaruIndex].LinkJidoList.Add(excelJido);
-                this.UpdatedJidoList[this.hanamaruIndex].LinkStatus = LinkStatus.LINKED;
+                this.UpdatedJidoList[this.hanamaruIndex].LinkStatus = LinkStatus.Connected;
             }
             else
             {
                 // For "該当なし" the candidate list is kept and only the status changes.
-                this.UpdatedJidoList[hanamaruIndex].LinkStatus = LinkStatus.NOT_LINK;
+                this.UpdatedJidoList[hanamaruIndex].LinkStatus = LinkStatus.None;
             }
 
             // Closes with OK once no NOT_MATCH entries remain after the current one.
@@ -137,7 +137,7 @@ namespace quateto.TsuchihyoOutput.Forms
                 {
                     return false;
                 }
-            } while (this.UpdatedJidoList[this.hanamaruIndex].LinkStatus != LinkStatus.NOT_MATCH);
+            } while (this.UpdatedJidoList[this.hanamaruIndex].LinkStatus != LinkStatus.Duplicated);
 
             //データを表示
             this.SetControlText(this.hanamaruIndex);

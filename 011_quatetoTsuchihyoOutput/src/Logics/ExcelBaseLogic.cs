@@ -54,7 +54,7 @@ namespace quateto.TsuchihyoOutput.Logics
         private CurrentSettingValues setting;
 
         private Infragistics.Documents.Excel.Workbook workbook;
-        private PRINT_SELECT_TYPE printRangeType = PRINT_SELECT_TYPE.SHITEI_JIDO;
+        private PRINT_SELECT_TYPE printRangeType = PRINT_SELECT_TYPE.SELECT;
 
         public ExcelBaseLogic(zaltaZo.Data.Enums.BLCLSID logicId)
         {
@@ -99,11 +99,11 @@ namespace quateto.TsuchihyoOutput.Logics
                     this.dataSource.AsEnumerable();
                     switch (this.printRangeType)
                     {
-                        case PRINT_SELECT_TYPE.SHITEI_JIDO:
+                        case PRINT_SELECT_TYPE.SELECT:
                             var jidoCode = this.setting.JidoCd;
                             this.dataSource.AsEnumerable().Where(el => (int)el["JIDO_CD"] == jidoCode);
                             break;
-                        case PRINT_SELECT_TYPE.RANGE_JIDO:
+                        case PRINT_SELECT_TYPE.FROM_TO:
                             break;
                         case PRINT_SELECT_TYPE.ALL:
                             break;

@@ -4,6 +4,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Logics;
 using quateto.Common.Misc;
+using zaltaZo.Common.Misc;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.TsuchihyoOutput.Logics;

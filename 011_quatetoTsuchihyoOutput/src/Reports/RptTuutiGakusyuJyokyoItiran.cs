@@ -137,7 +137,7 @@ namespace quateto.TsuchihyoOutput.Reports
         /// Supplies GetColorOfABC for the grade cells in SetTextABC.
         /// </summary>
         private readonly ReportBaseLogic ReportBaseLogic =
-            new ReportBaseLogic(zaltaZo.Data.Enums.BLCLSID.CLSID_ReportHoshuuTennaiIkkan);
+            new ReportBaseLogic(zaltaZo.Data.Enums.BLCLSID.ReportBaseLogic);
 
         #endregion
 

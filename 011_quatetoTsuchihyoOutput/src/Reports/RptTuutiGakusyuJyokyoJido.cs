@@ -146,7 +146,7 @@ namespace quateto.TsuchihyoOutput.Reports
 
         /// <summary>報告共通</summary>
         /// <remarks>各種報告向けの共通</remarks>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.BL_TSUCHIHYO);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         #region プロパティ
 

@@ -44,12 +44,12 @@ namespace quateto.TsuchihyoOutput.Reports
         /// <summary>
         /// 通知表所見文作成ロジック
         /// </summary>
-        private TuutiShokenbunItiranLogic TuutiShokenbunItiranLogic = new TuutiShokenbunItiranLogic(BLCLSID.TSUTISHOITIRAN);
+        private TuutiShokenbunItiranLogic TuutiShokenbunItiranLogic = new TuutiShokenbunItiranLogic(BLCLSID.TuutiShokenbunItiranLogic);
 
         /// <summary>
         /// ロジック系共通維持クラス
         /// </summary>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.REPORTBASE);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         /// <summary>
         /// 計算に利用する平均点のデータ
@@ -164,7 +164,7 @@ namespace quateto.TsuchihyoOutput.Reports
                 // empty, so no detail rows are built and the detail height becomes 0.
                 _gakkiData = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd)
                                       .Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd)
-                                      .Where(q => (setting.DispNenkan == BOOL_YES_NO.IS_TRUE) || (q.GAKKI_CD != 9)).ToList();
+                                      .Where(q => (setting.DispNenkan == BOOL_YES_NO.YES) || (q.GAKKI_CD != 9)).ToList();
 
                 _gakkiCount = _gakkiData.Count();
 

@@ -3,9 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Wrappers;
 using quateto.Common.Misc;
-using quateto.Common.CustomConverters;
 using quateto.Common.Controls.Main.Navi;
 
 namespace quateto.TsuchihyoOutput.Controls.Main.Navi
@@ -379,16 +377,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
             {
                 // A null IsChecked counts as unchecked, so anything other than the first button
                 // being checked sends No.
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispNenkan_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 // The payload is the BOOL_YES_NO value cast to int. Every show/hide pair below
@@ -408,16 +406,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
             // DISP_NENKAN_HYOKA from its own button pair.
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispNenkanHyoka_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_NENKAN_HYOKA,(int)printKind);
@@ -433,16 +431,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
         {
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispHyotei_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_HYOTEI, (int)printKind);
@@ -457,16 +455,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
         {
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispABC_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_ABC, (int)printKind);
@@ -481,16 +479,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
         {
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispTokubetu_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_TOKUBETU, (int)printKind);
@@ -505,16 +503,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
         {
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispKodo_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_KODO, (int)printKind);
@@ -529,16 +527,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
         {
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispSyukketu_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SYUKKETU, (int)printKind);
@@ -554,16 +552,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
         {
             if (!suspendMode && RightNaviPrivateButtonClick != null)
             {
-                BOOL_YES_NO printKind = BOOL_YES_NO.No;
+                BOOL_YES_NO printKind = BOOL_YES_NO.NO;
 
                 // 選択ボタンの位置によって設定値の変更
                 if (rbtnDispSonota_1.IsChecked.GetValueOrDefault() == true)
                 {
-                    printKind = BOOL_YES_NO.Yes;
+                    printKind = BOOL_YES_NO.YES;
                 }
                 else
                 {
-                    printKind = BOOL_YES_NO.No;
+                    printKind = BOOL_YES_NO.NO;
                 }
 
                 RightNaviPrivateButtonClick(RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SONOTA, (int)printKind);
@@ -581,7 +579,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Navi
             // second argument is always 0, and without a subscriber the click does nothing.
             if (RightNaviPrivateFileFuncButtonClick != null)
             {
-                RightNaviPrivateFileFuncButtonClick(RIGHTNAVI_TUUTI_EVENT_TYPE.EDIT_INPUT, 0);
+                RightNaviPrivateFileFuncButtonClick(RIGHTNAVI_TUUTI_EVENT_TYPE.EDIT_DESIGN, 0);
             }
         }
 

@@ -13,16 +13,13 @@ using zaltaZo.Common.Utils;
 using System.IO;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
-using GrapeCity.ActiveReports.Viewer.Win.Extensibility;
 using GrapeCity.ActiveReports.Viewer.Win;
 using quateto.TsuchihyoOutput.Reports;
 using System.Xml;
 using zaltaZo.Data.Enums;
-using quateto.TsuchihyoOutput.Logics.QueryParameters;
-using zaltaZo.Data.DatabaseSearch;
 using quateto.TsuchihyoOutput.Forms;
-using quateto.Settei.Info;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using quateto.Common.Logics;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
@@ -44,12 +41,12 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         /// <summary>
         /// 通知表情報ロジック
         /// </summary>
-        private TuutiSidoLogic TuutiSidoLogic = new TuutiSidoLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSido);
+        private TuutiSidoLogic TuutiSidoLogic = new TuutiSidoLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSidoLogic);
 
         /// <summary>
         /// 通知表書式ファイル用機能ロジック
         /// </summary>
-        private TuutiSyoshikiLogic TuutiSyoshikiLogic = new TuutiSyoshikiLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSyoshiki);
+        private TuutiSyoshikiLogic TuutiSyoshikiLogic = new TuutiSyoshikiLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSyoshikiLogic);
 
 
         private string CustomFilePath = Application.StartupPath + @"\..\Reports\Custom\";
@@ -116,7 +113,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         public TuutiEditDesign(LeftNavi uctlLeftNavi, RightNaviReport uctlRightNavi)
         {
             InitializeComponent();
-            this._useCacheModeType = CACHE_MODE_TYPE.NA;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             this.TitleName = "通知表修正";
 
@@ -341,7 +338,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 //印刷
                 using (FrmPrintPage frm = new FrmPrintPage())
                 {
-                    frm.HanamaruCache = this._hanamaruCache;
+                    frm.QuatetoCache = this._quatetoCache;
                     this.PrintCustomInfo.PdfSaveName = "通知表書式ファイル";
                     frm.PrintCustomInfo = this.PrintCustomInfo;
                     // The print form calls back into ReportPrintRequest with its page settings,
@@ -378,7 +375,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                 // Template type used with _CurrentSettingValues by the later template file
                 // lookups.
-                this._CurrentSettingValues.RpxType = RPX_TEMPLATE_TYPE.TUUTI_VER2;
+                this._CurrentSettingValues.RpxType = RPX_TEMPLATE_TYPE.TUUTI_RPX;
 
             }
             catch (ArgumentException e)
@@ -459,7 +456,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             _rightNavi.fncOutputExcel.Visibility = System.Windows.Visibility.Collapsed;
 
             //権限チェックは下記のようにして
-            if (_hanamaruCache.LoginInfo.IS_ADMIN)
+            if (_quatetoCache.LoginInfo.IS_ADMIN)
             {
                 _rightNavi.btnEditDesign.Visibility = System.Windows.Visibility.Visible;
                 _rightNavi.btnFileCopy.Visibility = System.Windows.Visibility.Collapsed;
@@ -680,7 +677,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 //児童リストを取得
                 var JidoList = this.GetCacheOfJidoData;
                 //マスタ.児童リストに存在する値かどうか
-                JidoList = JidoList.Where(q => (q.JIDO_CD == _hanamaruCache.LeftNaviInfo.JIDO_CD)).ToList();
+                JidoList = JidoList.Where(q => (q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD)).ToList();
 
                 //　何もない値なら、初期値セット
                 if (JidoList == null || JidoList.Count == 0)
@@ -850,7 +847,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     case 1:
 
                         var jido = from row in this._dtTuutiSidoData.AsEnumerable()
-                                   where (int)row["JIDO_CD"] == this._hanamaruCache.LeftNaviInfo.JIDO_CD
+                                   where (int)row["JIDO_CD"] == this._quatetoCache.LeftNaviInfo.JIDO_CD
                                    select new { SYUSSEKI_BANGO = row["SYUSSEKI_BANGO"] };
 
                         // If the current child is not found in the guidance data, start falls back
@@ -875,7 +872,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         int ito = 0;
                         int toIto = 0;
 
-                        if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(this.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, out ito, out toIto))
+                        if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(this.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, ref ito, ref toIto))
                         {
                             // ito and toIto are 1-based positions of the first and last child in
                             // the range. With PAGE_COUNT 2, ito 3 and toIto 4, indexes 4 to 7 are
@@ -1050,7 +1047,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         // The copy target is the current grade and the source is the grade chosen
                         // by TuutiSyoshikiLogic. The success message appears only when the copy
                         // returns true.
-                        if (TuutiSyoshikiLogic.CopyTuutiSyoshikiFileAndSettingData(to, from, _CurrentSettingValues))
+                        if (TuutiSyoshikiLogic.CopyTuutiSyoshikiFileAndSettingData(from, to, _CurrentSettingValues))
                         {
                             // Closed before the message box is shown. The finally block closes and
                             // disposes it again, logging any error.
@@ -1116,7 +1113,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             {
 
 
-                BackupLogic bkLogic = new BackupLogic(zaltaZo.Data.Enums.BLCLSID.Backup);
+                BackupLogic bkLogic = new BackupLogic(zaltaZo.Data.Enums.BLCLSID.BackupLogic);
 
                 // The default file name carries the current day as yyyyMMdd.
                 string fileName = "Hanamaru2023_reports" + "_" + DateTime.Now.ToString("yyyyMMdd");

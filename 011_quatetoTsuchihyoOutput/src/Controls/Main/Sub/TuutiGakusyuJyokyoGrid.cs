@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using quateto.TsuchihyoInput.Logics;
-using zaltaZo.Common.Constants;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
@@ -42,7 +41,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         {
             // The This call is required by the designer.
             InitializeComponent();
-            _useCacheModeType = CACHE_MODE_TYPE.NORMAL;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             // With this false, OnLeftNaviChanged handles the class and target-count commands
             // instead of only refreshing the title.
             IsUnderDevelopmentFunc = false;
@@ -183,21 +182,21 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
         #region メソッド
 
-        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.B25);
+        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
 
-        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.B30);
+        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
 
-        private HyokaGakusyuItiranLogic HyokaGakusyuItiranLogic = new HyokaGakusyuItiranLogic(BLCLSID.B72);
+        private HyokaGakusyuItiranLogic HyokaGakusyuItiranLogic = new HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
 
-        private HyokaKodoItiranLogic HyokaKodoItiranLogic = new HyokaKodoItiranLogic(BLCLSID.B76);
+        private HyokaKodoItiranLogic HyokaKodoItiranLogic = new HyokaKodoItiranLogic(BLCLSID.HyokaKodoItiranLogic);
 
-        private HyokaSyukketuJidoLogic HyokaSyukketuJidoLogic = new HyokaSyukketuJidoLogic(BLCLSID.B89);
+        private HyokaSyukketuJidoLogic HyokaSyukketuJidoLogic = new HyokaSyukketuJidoLogic(BLCLSID.HyokaSyukketuJidoLogic);
 
-        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.B88);
+        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
 
-        private TuutiGakusyuJyokyoGridLogic TuutiGakusyuJyokyoGridLogic = new TuutiGakusyuJyokyoGridLogic(BLCLSID.B96);
+        private TuutiGakusyuJyokyoGridLogic TuutiGakusyuJyokyoGridLogic = new TuutiGakusyuJyokyoGridLogic(BLCLSID.TuutiGakusyuJyokyoGridLogic);
 
-        private TuutiGakusyuJyokyoItiranLogic TuutiGakusyuJyokyoItiranLogic = new TuutiGakusyuJyokyoItiranLogic(BLCLSID.B97);
+        private TuutiGakusyuJyokyoItiranLogic TuutiGakusyuJyokyoItiranLogic = new TuutiGakusyuJyokyoItiranLogic(BLCLSID.TuutiGakusyuJyokyoItiranLogic);
 
 
 

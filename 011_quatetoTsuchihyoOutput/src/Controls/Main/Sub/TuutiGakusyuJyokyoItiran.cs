@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
@@ -17,7 +18,6 @@ using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Controls.Main.Sub;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
-using hanamaru.Data.Entities;
 using quateto.Settei.Logics;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoOutput.Controls.Main.Navi;
@@ -42,11 +42,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         /// <summary>
         /// 国語算数評価基準のBLL。
         /// </summary>
-        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.BL_SETTEI_KOKUGO_SANSU);
+        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
         /// <summary>
         /// 行動typeのBLL。
         /// </summary>
-        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.BL_SETTEI_KODOTYPE);
+        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
         /// <summary>
         /// 学習状況データ(印刷用)のDataTable。
         /// </summary>
@@ -55,27 +55,27 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         /// <summary>
         /// 評価入力_学習一覧表のBLL
         /// </summary>
-        private HyokaGakusyuItiranLogic HyokaGakusyuItiranLogic = new HyokaGakusyuItiranLogic(BLCLSID.BL_HYOKA_GAKUSYUITIRAN);
+        private HyokaGakusyuItiranLogic HyokaGakusyuItiranLogic = new HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
 
         /// <summary>
         /// 評価入力_行動一覧表のBLL
         /// </summary>
-        private HyokaKodoItiranLogic HyokaKodoItiranLogic = new HyokaKodoItiranLogic(BLCLSID.BL_HYOKA_KODOITIRAN);
+        private HyokaKodoItiranLogic HyokaKodoItiranLogic = new HyokaKodoItiranLogic(BLCLSID.HyokaKodoItiranLogic);
 
         /// <summary>
         /// 評価入力_出欠のBLL
         /// </summary>
-        private HyokaSyukketuJidoLogic HyokaSyukketuJidoLogic = new HyokaSyukketuJidoLogic(BLCLSID.BL_HYOKA_SYUKKETU_JIDO);
+        private HyokaSyukketuJidoLogic HyokaSyukketuJidoLogic = new HyokaSyukketuJidoLogic(BLCLSID.HyokaSyukketuJidoLogic);
 
         /// <summary>
         /// 評価入力_出欠一覧表のBLL
         /// </summary>
-        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.BL_HYOKA_SYUKKETUITIRAN);
+        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
 
         /// <summary>
         /// 通知表_学習状況一覧表のBLL
         /// </summary>
-        private TuutiGakusyuJyokyoItiranLogic TuutiGakusyuJyokyoItiranLogic = new TuutiGakusyuJyokyoItiranLogic(BLCLSID.BL_TUUTI_GAKUSYUJYOKYOITIRAN);
+        private TuutiGakusyuJyokyoItiranLogic TuutiGakusyuJyokyoItiranLogic = new TuutiGakusyuJyokyoItiranLogic(BLCLSID.TuutiGakusyuJyokyoItiranLogic);
 
         /// <summary>
         /// 右Naviコントロール
@@ -167,7 +167,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             
             // The screen reads its data through the KYOKA cache mode, which the GetCacheOf...
             // delegates below rely on.
-            _useCacheModeType = CACHE_MODE_TYPE.KYOKA;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             this.TitleName = "学習状況一覧表";
 
             this.pnlSubControl.Visible = false;
@@ -445,7 +445,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     rpt.SyukketuKomokuData = this._syukketuKomokuData;
 
                     // ヘッダー部情報を作成する。
-                    rpt.MakeHeaderDetailObject(_CurrentSettingValues, _hanamaruCache);
+                    rpt.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache);
 
                     // 担任以外の情報ならば表示しない
                     string strshowAllorNot = string.Empty;
@@ -576,7 +576,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         rpt2.JidoData = jidoData.Where(q => jidoIndex.Contains(q.SYUSSEKI_BANGO)).ToList();
 
                         // ヘッダー部情報を作成する。
-                        rpt2.MakeHeaderDetailObject(_CurrentSettingValues, _hanamaruCache);
+                        rpt2.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache);
 
                         // 表示しない項目を除外する
                         rpt2.DataSource = _dtGakusyuJyokyo.Select(string.Join(" AND ", showFilter.ToArray()));
@@ -718,17 +718,17 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 switch (ne.eventCommand)
                 {
                     // クラス
-                    case NAVI_COMMAND_ID.CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // Changing the class reloads every list. The other commands only rebuild
                         // the print table from the data already loaded.
                         InitializeLoadData();
                         break;
                     // 表示順
-                    case NAVI_COMMAND_ID.PRINT_CONDITION:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         LoadPrintData();
                         break;
                    // 学年切替
-                    case NAVI_COMMAND_ID.SWAP_GAKUNEN:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                         LoadPrintData();
                         break;
                 }
@@ -749,7 +749,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         {
             NaviEventArgs ne = (NaviEventArgs)e;
             // Rightでpdfが変更を受け取るとpdf出力が始まる
-            if (ne.eventCommand == NAVI_COMMAND_ID.PDF_OUTPUT)
+            if (ne.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 // 児童が登録されていない場合は処理しない
                 if (IsNotEntryJido())
@@ -767,7 +767,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 // the dialog.
                 using (FrmNonePrintRangePage frm = new FrmNonePrintRangePage())
                 {
-                    frm.HanamaruCache = this._hanamaruCache;
+                    frm.QuatetoCache = this._quatetoCache;
                     // A3 is only the starting paper size offered by the dialog.
                     frm.DefaultPaperKind = System.Drawing.Printing.PaperKind.A3;
                     // The PDF name is written into the shared PrintCustomInfo, so later print
@@ -785,31 +785,31 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             // so no preview is rebuilt.
             switch (ne.eventCommand)
             {
-                case NAVI_COMMAND_ID.SWAP_TYPE:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SWAP:
                     // SwapType decides which of the two report tables is built, so the data is
                     // reloaded before the preview.
                     this._settingDispReport.SwapType = ne.eventValue;
                     LoadPrintData();
                     PreviewData();
                     break;
-                case NAVI_COMMAND_ID.NENKAN_HYOKA:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_NENKAN_HYOKA:
                     // Only eventValue 1 turns a section on; any other value turns it off.
                     this._settingDispReport.IsDispNenkanHyoka = ne.eventValue == 1;
                     PreviewData();
                     break;
-                case NAVI_COMMAND_ID.HYOTEI:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_HYOTEI:
                     this._settingDispReport.IsDispHyotei = ne.eventValue == 1;
                     PreviewData();
                     break;
-                case NAVI_COMMAND_ID.ABC:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_ABC:
                     this._settingDispReport.IsDispABC = ne.eventValue == 1;
                     PreviewData();
                     break;
-                case NAVI_COMMAND_ID.KODO:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_KODO:
                     this._settingDispReport.IsDispKodo = ne.eventValue == 1;
                     PreviewData();
                     break;
-                case NAVI_COMMAND_ID.SYUKKETU:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SYUKKETU:
                     this._settingDispReport.IsDispSyukketu = ne.eventValue == 1;
                     PreviewData();
                     break;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
@@ -15,7 +16,6 @@ using quateto.Common.Forms;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Types.Arguments;
 using quateto.TsuchihyoOutput.Controls.Main.Navi;
 using quateto.TsuchihyoOutput.Logics;
 using quateto.TsuchihyoOutput.Reports;
@@ -52,8 +52,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         #endregion
 
         #region ロジック定義
-        private TuutiHojoboLogic TuutiHojoboLogic = new TuutiHojoboLogic(BLCLSID.TUUTI_HOJOBO_CLS);
-        private TuutiSetteiLogic TuutiSetteiLogic = new TuutiSetteiLogic(BLCLSID.TUUTI_SETTEI_CLS);
+        private TuutiHojoboLogic TuutiHojoboLogic = new TuutiHojoboLogic(BLCLSID.TuutiHojoboLogic);
+        private TuutiSetteiLogic TuutiSetteiLogic = new TuutiSetteiLogic(BLCLSID.TuutiSetteiLogic);
         #endregion
 
         #region コンストラクタ
@@ -67,7 +67,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         {
             InitializeComponent();
             //ファンクションコードを指定する
-            base._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO_OUTPUT_REPORT;
+            base._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             this.TitleName = "補助簿";
 
@@ -118,7 +118,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 this.SetCurrentSettingValues();
                 
                 //_CurrentSettingValues.RpxType = 通知ﾃﾞｰﾀごとに異なる
-                this._CurrentSettingValues.RpxType = RPX_TEMPLATE_TYPE.TUUTI_JIDO_ONE_PAGE;
+                this._CurrentSettingValues.RpxType = RPX_TEMPLATE_TYPE.HOJOBO_RPX;
 
                 // タイトル表示の更新
                 base.UpdateTitle(this.TitleName, this.MakeTitleInfo(this._TitleInfoItems));
@@ -266,16 +266,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         {
             try
             {
-                this._CurrentSettingValues.GakkoName = this._hanamaruCache.AppConfigInfo.GAKKO_NAME;
+                this._CurrentSettingValues.GakkoName = this._quatetoCache.AppConfigInfo.GAKKO_NAME;
                 this._CurrentSettingValues.Nendo = this.GetCacheOfNendo;
                 this._CurrentSettingValues.GakkiseiCd = this.GetCacheOfGakkiseiCd;
                 this._CurrentSettingValues.TeacherCd = this.GetTeacherCd;
-                this._CurrentSettingValues.TeacherName = this._hanamaruCache.LoginInfo.TEACHER_NAME;
-                this._CurrentSettingValues.TeacherFukuName = this._hanamaruCache.LoginInfo.TEACHER_FUKU_NAME;
+                this._CurrentSettingValues.TeacherName = this._quatetoCache.LoginInfo.TEACHER_NAME;
+                this._CurrentSettingValues.TeacherFukuName = this._quatetoCache.LoginInfo.TEACHER_FUKU_NAME;
                 this._CurrentSettingValues.ClassCd = this.GetClassCd;
-                this._CurrentSettingValues.ClassId = this._hanamaruCache.LeftNaviInfo.CLASS_ID;
-                this._CurrentSettingValues.ClassName = this._hanamaruCache.LeftNaviInfo.CLASS_NAME;
-                this._CurrentSettingValues.ClassBaseName = this._hanamaruCache.LeftNaviInfo.CLASS_NAME_ONLY;
+                this._CurrentSettingValues.ClassId = this._quatetoCache.LeftNaviInfo.CLASS_ID;
+                this._CurrentSettingValues.ClassName = this._quatetoCache.LeftNaviInfo.CLASS_NAME;
+                this._CurrentSettingValues.ClassBaseName = this._quatetoCache.LeftNaviInfo.CLASS_NAME_ONLY;
                 this._CurrentSettingValues.GakunenCd = this.GetGakunenCd;
                 this._CurrentSettingValues.GakkiCd = this.GetGakkiCd;
                 this._CurrentSettingValues.KyokaCd = this.GetKyokaCd;
@@ -356,7 +356,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 dialog.Show();
                 dialog.Refresh();
 
-                List<JidoData> jido = base.GetCacheOfJidoData.Where(q => q.JIDO_CD == this._hanamaruCache.LeftNaviInfo.JIDO_CD)
+                List<JidoData> jido = base.GetCacheOfJidoData.Where(q => q.JIDO_CD == this._quatetoCache.LeftNaviInfo.JIDO_CD)
                     .ToList();
                 if (jido == null || jido.Count == 0)
                 {
@@ -541,7 +541,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         // hold int values. Any exception here is only logged by the catch below,
                         // and the preview is left as it was.
                         var wrk1 = _dtTuutiSidoData.AsEnumerable()
-                                                .Where(row => (int)row["JIDO_CD"] == this._hanamaruCache.LeftNaviInfo.JIDO_CD) 
+                                                .Where(row => (int)row["JIDO_CD"] == this._quatetoCache.LeftNaviInfo.JIDO_CD) 
                                                 .Select(row => new { SYUSSEKI_BANGO = row["SYUSSEKI_BANGO"] }).FirstOrDefault();
                         
                         // When the current pupil has no row in the data, position 1 is used, so
@@ -712,8 +712,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     // A change of school year or class reloads the data and rebuilds the merged
                     // report before refreshing the preview. A settings change only refreshes the
                     // preview from the existing merged report.
-                    case NAVI_EVENT_COMMAND.SchoolYearChanged:		//学年変更
-                    case NAVI_EVENT_COMMAND.ClassChanged:			//クラス変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:		//学年変更
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:			//クラス変更
                         this.InitializeLoadData();
 
                         //汎用的なレイアウト変更処理
@@ -730,7 +730,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                         break;
 
-                    case NAVI_EVENT_COMMAND.SetteiChanged:           //設定変更
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:           //設定変更
                         //値の表示を更新
                         PreviewData();
                         break;
@@ -757,7 +757,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             {
                 // Printing returns silently when there are no pupils, and with a message when
                 // there are no layouts.
-                case NAVI_EVENT_COMMAND.Print:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
                     //指導要解説で値が存在しない場合
                     if (IsNotEntryJido())
                     {
@@ -774,7 +774,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     //印刷専用ファイルにて作成
                     using (FrmPrintPage dialog = new FrmPrintPage())
                     {
-						dialog.HanamaruCache = this._hanamaruCache;
+						dialog.QuatetoCache = this._quatetoCache;
                         PrintCustomInfo.PdfSaveName = "補助簿";
 
                         dialog.PrintCustomInfo = PrintCustomInfo;

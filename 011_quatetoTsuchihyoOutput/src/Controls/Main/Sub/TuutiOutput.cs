@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 
 using zaltaZo;
 using zaltaZo.Data.Entities;
@@ -14,7 +15,6 @@ using zaltaZo.Common.Utils;
 using quateto.Common;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
-using quateto.Common.Cache;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.TsuchihyoOutput.Reports;
@@ -70,14 +70,14 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         private System.Drawing.Printing.PaperKind printerPaperKind = System.Drawing.Printing.PaperKind.A4;
         private bool printerLandscape = false;
 
-        TuutiSidoLogic TuutiSidoLogic = new TuutiSidoLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSido);
-        TuutiSetteiLogic TuutiSetteiLogic = new TuutiSetteiLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSettei);
+        TuutiSidoLogic TuutiSidoLogic = new TuutiSidoLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSidoLogic);
+        TuutiSetteiLogic TuutiSetteiLogic = new TuutiSetteiLogic(zaltaZo.Data.Enums.BLCLSID.TuutiSetteiLogic);
 
         public TuutiOutput(LeftNavi uctlLeftNavi, RightNaviReport uctlRightNavi)
         {
             InitializeComponent();
 
-            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.REPORT;
+            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.TSUCHIHYO;
             TitleName = "通知表";
             pnlSubControl.Visible = false;
             pnlSubHeader.Visible = true;
@@ -106,7 +106,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 SetCurrentSettingValues();
 
                 // This screen always uses class templates.
-                _CurrentSettingValues.RpxType = zaltaZo.Data.Enums.RPX_TEMPLATE_TYPE.CLASS;
+                _CurrentSettingValues.RpxType = zaltaZo.Data.Enums.RPX_TEMPLATE_TYPE.TUUTI_RPX;
             }
             catch (ArgumentException ae)
             {
@@ -186,11 +186,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 string documentRoot = Util.GetUserReportPath();
                 // A user-saved report under the user's document root takes priority. Only when
                 // none is found are the class report paths used, with an empty root.
-                _reportFiles = TuutiSidoLogic.GetTuutiRpxPath(true, (int)JidouSortEnum.SeitoNo, documentRoot, _CurrentSettingValues);
+                _reportFiles = TuutiSidoLogic.GetTuutiRpxPath(true, (int)DISP_ORDER.SYUSSEKI_BANGO, documentRoot, _CurrentSettingValues);
                 if (_reportFiles.Count() == 0)
                 {
                     // 個別に保存したユーザレポートがなければ、フルクラスのレポートファイルパスを設定
-                    _reportFiles = TuutiSidoLogic.GetTuutiRpxPath(true, (int)JidouSortEnum.SeitoNo, "", _CurrentSettingValues);
+                    _reportFiles = TuutiSidoLogic.GetTuutiRpxPath(true, (int)DISP_ORDER.SYUSSEKI_BANGO, "", _CurrentSettingValues);
                 }
 
                 // Every found layout starts out selected, and PAGE_COUNT starts as the number of
@@ -516,7 +516,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     case 2:
                         int startSyukketuTo = 0;
                         int endSyukkethuTo = 0;
-                        if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(base.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, out startSyukketuTo, out endSyukkethuTo))
+                        if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(base.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, ref startSyukketuTo, ref endSyukkethuTo))
                         {
                             // The range includes both end pupils. With 2 layouts and pupils 3 to
                             // 5, pages 4 to 9 are copied (start 4, end 10 exclusive).

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using System.Windows.Forms;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
@@ -17,7 +18,6 @@ using zaltaZo.Common.Utils;
 using quateto.Common.Misc;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.InterFaces;
 using zaltaZo.TsuchihyoOutput.Logics;
 using quateto.TsuchihyoOutput.Controls.Main.Navi;
 using quateto.TsuchihyoOutput.Logics;
@@ -32,7 +32,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
     public class TuutiShokenbunItiran : SubReportBase
     {
         private RightNaviReport _rightNavi;
-        private TuutiShokenbunItiranLogic TuutiShokenbunItiranLogic = new TuutiShokenbunItiranLogic(BLCLSID.TUUTI_SHOKENBUN_ITIRAN);
+        private TuutiShokenbunItiranLogic TuutiShokenbunItiranLogic = new TuutiShokenbunItiranLogic(BLCLSID.TuutiShokenbunItiranLogic);
         private DataTable _dtShokenbunItiranData { get; set; }
         private List<ShokenbunItiranData> _shokenbunItiranItemData;
         private List<ShokenNaiyoDataOfJido> _shokenNaiyoDataOfJido;
@@ -49,7 +49,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             InitializeComponent();
 
             //キャッシュの使用モード
-            _useCacheModeType = CACHE_MODE_TYPE.GET_PRIMARY;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             //帳票画面タイトル取得
             this.TitleName = "所見文一覧表";
@@ -160,15 +160,15 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             //年間評価（有り：初期値）
             _rightNavi.rbtnDispNenkan_1.IsChecked = true;
             // Default: yearly remarks shown, special activity and other remarks hidden.
-            _CurrentSettingValues.DispNenkan = zaltaZo.Data.Enums.BOOL_YES_NO.BOOL_YES;
+            _CurrentSettingValues.DispNenkan = zaltaZo.Data.Enums.BOOL_YES_NO.YES;
 
             //特別活動（無し：初期値）
             _rightNavi.rbtnDispTokubetu_2.IsChecked = true;
-            _CurrentSettingValues.DispTokubetu = zaltaZo.Data.Enums.BOOL_YES_NO.BOOL_NO;
+            _CurrentSettingValues.DispTokubetu = zaltaZo.Data.Enums.BOOL_YES_NO.NO;
 
             //その他項目（無し：初期値）
             _rightNavi.rbtnDispSonota_2.IsChecked = true;
-            _CurrentSettingValues.DispSonotaKomoku = zaltaZo.Data.Enums.BOOL_YES_NO.BOOL_NO;
+            _CurrentSettingValues.DispSonotaKomoku = zaltaZo.Data.Enums.BOOL_YES_NO.NO;
 
             //リストボックスの初回選択を許可
             _rightNavi.suspendMode = false;
@@ -184,7 +184,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             try
             {
                 //年間学期
-                _rightNavi.fncDispNenkan.Visibility = _hanamaruCache.LeftNaviInfo.GAKKI_CD != 9 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
+                _rightNavi.fncDispNenkan.Visibility = _quatetoCache.LeftNaviInfo.GAKKI_CD != 9 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
 
                 //タブ＆行タイプの設定内容データ
                 _shokenbunItiranItemData = TuutiShokenbunItiranLogic.GetShokenbunSettingXML(_CurrentSettingValues);
@@ -309,7 +309,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 // Set the item list before MakeHeaderDetailObject and DataSource, so the report
                 // holds its column data before Run builds pages.
                 rpt.ShokenbunItiranItemData = _shokenbunItiranItemData;
-                rpt.MakeHeaderDetailObject(_CurrentSettingValues, _hanamaruCache);
+                rpt.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache);
 
                 rpt.DataSource = _dtShokenbunItiranData;
 
@@ -451,8 +451,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 {
                     // Only class and unit changes reload the remark data. Other commands rebuild
                     // the preview from the last loaded data with the refreshed setting values.
-                    case LeftNavi.LEFTNAVI_CHANGED_COMMAN_CLASS:
-                    case LeftNavi.LEFTNAVI_CHANGED_COMMAN_TANGEN:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:
                         //データロード
                         InitializeLoadData();
                         break;
@@ -475,7 +475,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
             // Printing works on the document already in the viewer. The switch below has no case
             // for this command, so nothing further runs after the dialog closes.
-            if (((NaviEventArgs)e).eventCommand == RightNaviBase.RIGHTNAVI_CHANGED_COMMAN_PRINT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 ////自動所見認可がない場合
                 if (IsNotEntryJido())
@@ -490,7 +490,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 using (FrmNonePrintRangePage frm = new FrmNonePrintRangePage())
                 {
                     //きせかえしたキャッシュを渡す
-                    frm.HanamaruCache = _hanamaruCache;
+                    frm.QuatetoCache = _quatetoCache;
 
                     ////デフォルト用紙のタイプを設定
                     frm.DefaultPaperKind = PaperKind.A4;
@@ -519,27 +519,27 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             #region 右ナビイベント処理の分岐
             switch (((NaviEventArgs)e).eventCommand)
             {
-                case RightNaviReport.RIGHTNAVI_CHANGED_COMMAN_SHOW_NENKAN:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_NENKAN:
                     //年間文字列表示制御
-                    _CurrentSettingValues.DispNenkan = ((NaviEventArgs)e).eventValue == 1 ? BOOL_YES_NO.BOOL_YES : BOOL_YES_NO.BOOL_NO;
+                    _CurrentSettingValues.DispNenkan = ((NaviEventArgs)e).eventValue == 1 ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
 
                     //印刷
                     PreviewData();
 
                     break;
 
-                case RightNaviReport.RIGHTNAVI_CHANGED_COMMAN_SHOW_TOKUBETU_KATUDO:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_TOKUBETU:
                     //特別活動文字列表示制御
-                    _CurrentSettingValues.DispTokubetu = ((NaviEventArgs)e).eventValue == 1 ? BOOL_YES_NO.BOOL_YES : BOOL_YES_NO.BOOL_NO;
+                    _CurrentSettingValues.DispTokubetu = ((NaviEventArgs)e).eventValue == 1 ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
 
                     //印刷
                     PreviewData();
                     break;
 
-                case RightNaviReport.RIGHTNAVI_CHANGED_COMMAN_SHOW_SONOTA:
+                case (int)RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SONOTA:
 
                     //その他所見文章ボックスの表示制御
-                    _CurrentSettingValues.DispSonotaKomoku = ((NaviEventArgs)e).eventValue == 1 ? BOOL_YES_NO.BOOL_YES : BOOL_YES_NO.BOOL_NO;
+                    _CurrentSettingValues.DispSonotaKomoku = ((NaviEventArgs)e).eventValue == 1 ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
 
                     //印刷
                     PreviewData();

@@ -1,4 +1,5 @@
 using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Document;
 using Infragistics.Win.UltraWinGrid;
 using zaltaZo.Common.Utils;
 using zaltaZo.Config;
@@ -9,7 +10,6 @@ using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Controls.Main.Sub;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
-using zaltaZo.Data.Bl;
 using quateto.TsuchihyoOutput.Logics;
 using quateto.TsuchihyoOutput.Controls.Main.Navi;
 using zaltaZo.Common.Extensions;
@@ -20,6 +20,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -87,7 +88,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         public TuutiSido(LeftNavi uctlLeftNavi, RightNaviReport uctlRightNavi)
         {
             InitializeComponent();
-            this._useCacheModeType = CACHE_MODE_TYPE.NEEDS;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             //タイトル文言
             this.TitleName = "指導要録資料";
             this.pnlSubControl.Visible = false;
@@ -125,7 +126,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 SetCurrentSettingValues();
 
                 //通知表種別はExcelのみ
-                _CurrentSettingValues.RpxType = RPX_TEMPLATE_TYPE.YOUROKU;
+                _CurrentSettingValues.RpxType = RPX_TEMPLATE_TYPE.YOROKU_RPX;
                 ExcelCustomInfo = new ExcelCustomInfo();
             }
             catch (System.ArgumentException ex)
@@ -251,7 +252,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         /// <param name="type">ナビ種別</param>
         public override void UpdateEditFlag(NaviType type)
         {
-            if (type != NaviType.RightMode)
+            if (type != NaviType.RightNavi)
             {
                 IsEdit = hasExcelLoaded;
             }
@@ -631,8 +632,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 NaviEventArgs eventType = (NaviEventArgs)e;
                 switch (eventType.eventCommand)
                 {
-                    case LeftNavi.ClickedGakkiButton:
-                    case LeftNavi.ChangedDataList:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         InitializeLoadData();
                         pnlSubBody.SuspendLayout();
 
@@ -642,7 +643,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         pnlSubBody.ResumeLayout(false);
                         break;
 
-                    case LeftNavi.ChangedClassListBox:
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:
                         PreviewData();
                         break;
                 }
@@ -661,7 +662,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             var eventType = ((NaviEventArgs)e).eventCommand;
 
             // 印刷コマンド クリック
-            if (eventType == RightNaviReport.ClickedPrintCommandButton)
+            if (eventType == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 if (this.IsNotEntryJido()) return;
                 GrapeCity.ActiveReports.Viewer.Win.Viewer p = null;
@@ -684,7 +685,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 frmDialog.MyPrintDialog = _PrintDialog;
                 frmDialog.ShowDialog();
             }
-            else if (eventType == RightNaviReport.ClickedExcelInput)
+            else if (eventType == (int)RIGHTNAVI_COMMON_EVENT_TYPE.YOUROKU_INPUT)
             {
                 if (AppConfig.AppSettings.YourokuInputHowToVisible)
                 {
@@ -698,7 +699,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     InputExcelYouroku(frm.FilePaths);
                 }
             }
-            else if (eventType == RightNaviReport.ClickedExcelOutput)
+            else if (eventType == (int)RIGHTNAVI_COMMON_EVENT_TYPE.YOUROKU_OUTPUT)
             {
                 SaveFileDialog dialog = new SaveFileDialog
                 {
@@ -724,7 +725,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     }
                 }
             }
-            else if (eventType == RightNaviReport.ClickedOutPutExcelButton)
+            else if (eventType == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 var todayStr = DateTime.Now.ToString("指導要録エクセル_yyyyMMdd");
                 using (FrmExcelOutputDialog p = new FrmExcelOutputDialog())
@@ -838,13 +839,13 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                 switch (ExcelCustomInfo.JidoRange)
                 {
-                    case ExcelOutputTargetDialogInfo.TARGET_JIDO_RANGE.ID_ALL:
+                    case (int)PRINT_SELECT_TYPE.ALL:
                         foreach (var jido in GetCacheOfJidoData.ToList())
                         {
                             targets.Add(jido);
                         }
                         break;
-                    case ExcelOutputTargetDialogInfo.TARGET_JIDO_RANGE.ID_RANGE:
+                    case (int)PRINT_SELECT_TYPE.FROM_TO:
                         var range = GetCacheOfJidoData.Where(q => q.SYUSSEKI_BANGO >= ExcelCustomInfo.JidoFrom.Value &&
                                                                       q.SYUSSEKI_BANGO <= ExcelCustomInfo.JidoTo.Value);
                         foreach (var jido in range.ToList())
@@ -852,7 +853,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                             targets.Add(jido);
                         }
                         break;
-                    case ExcelOutputTargetDialogInfo.TARGET_JIDO_RANGE.ID_ONE:
+                    case (int)PRINT_SELECT_TYPE.SELECT:
                         var one = GetCacheOfJidoData.Where(q => q.JIDO_CD == _CurrentSettingValues.JidoCd);
                         foreach (var jido in one.ToList())
                         {
@@ -867,9 +868,9 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 {
                     ExcelBaseLogic.SetJidoData(GetCacheOfJidoData);
                     ExcelBaseLogic.SetDataSource(_dtTuutiSidoData);
-                    ExcelBaseLogic.SetPrintRangeType(PRINT_SELECT_TYPE.ONE);
+                    ExcelBaseLogic.SetPrintRangeType(PRINT_SELECT_TYPE.SELECT);
                     ExcelBaseLogic.SetExcelCustomInfo(ExcelCustomInfo);
-                    ExcelCustomInfo.JidoRange = ExcelOutputTargetDialogInfo.TARGET_JIDO_RANGE.ID_ONE;
+                    ExcelCustomInfo.JidoRange = (int)PRINT_SELECT_TYPE.SELECT;
                     _CurrentSettingValues.JidoCd = jido.JIDO_CD;
                     //保存パスの更新
                     var savefileName =
@@ -952,7 +953,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 var yourokuOfClassFromFiles = InputYourokuItiranLogic.SetJidoMatchingData(hasFutureFiles, yourokuOfClass);
                 
                 // 未リンクが一つでもあったら、ダイアログを表示して紐づけ
-                if (yourokuOfClassFromFiles.Where((x, Index) => x.LinkStatus == LinkStatus.不明).Count() > 0)
+                if (yourokuOfClassFromFiles.Where((x, Index) => x.LinkStatus == LinkStatus.Duplicated).Count() > 0)
                 {
                     FrmJidoDataMatchingDialog frmMatching = new FrmJidoDataMatchingDialog(yourokuOfClassFromFiles);
 
@@ -972,14 +973,14 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 }
 
                 // 読み込み可能なデータがなければ警告して終わる
-                if (yourokuOfClassFromFiles.Where((x, Index) => x.LinkStatus == LinkStatus.読込可能).Count() < 1)
+                if (yourokuOfClassFromFiles.Where((x, Index) => x.LinkStatus == LinkStatus.Connected).Count() < 1)
                 {
                     ShowWarningMessage("選択されたファイルに読み込み可能なデータが見つかりません。");
                     return;
                 }
 
                 // 未リンク児童情報の取得
-                var linkRestedJidoNames = yourokuOfClassFromFiles.Where(x => x.LinkStatus == LinkStatus.未リンク).Select(s => s.JidoName).ToArray();
+                var linkRestedJidoNames = yourokuOfClassFromFiles.Where(x => x.LinkStatus == LinkStatus.None).Select(s => s.JidoName).ToArray();
 
                 // 未リンク存在時にメッセージを出力する
                 if (linkRestedJidoNames != null && linkRestedJidoNames.Count() > 0)
