@@ -78,6 +78,10 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             try
             {
                 this.ugdRight.ActiveCell = null;
+                foreach (TangenHasKantenData tangen in _tangenKantenData)
+                {
+                    InputTensuTangen.SetTokutenGokei(_dtTokuten, "_" + tangen.TANGEN_CD);
+                }
                 using (var scope = new TransactionScope())
                 {
                     _dcOfShukei.Connect();

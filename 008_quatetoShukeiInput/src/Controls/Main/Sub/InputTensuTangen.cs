@@ -8,7 +8,9 @@ using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.ShukeiInput.Controls.Main.Navi;
 using quateto.ShukeiInput.Logics;
+using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 
@@ -82,6 +84,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             try
             {
                 this.ugdRight.ActiveCell = null;
+                SetTokutenGokei(_dtTokuten, string.Empty);
                 using (var scope = new TransactionScope())
                 {
                     _dcOfShukei.Connect();
@@ -107,6 +110,30 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
                 _dcOfShukei.DisConnect();
             }
             return result;
+        }
+
+        /// <summary>
+        /// 読取専用の合計欄を入力された観点得点から求める（欠席の行はそのまま）。
+        /// 分割観点（04・05、06～08）に値があればその和が01・02に代わる（保存時と同じ扱い）。
+        /// </summary>
+        /// <param name="suffix">単元別の列名の末尾（"_単元コード"、単元入力は空）</param>
+        internal static void SetTokutenGokei(DataTable table, string suffix)
+        {
+            foreach (DataRow row in table.Rows)
+            {
+                if (row["HAITEN_GOKEI" + suffix].ToNullOrString(true) == Constants.KESSEKI_KIGO) continue;
+                int?[] t = new int?[9];
+                for (int i = 1; i <= 8; i++)
+                {
+                    string column = "HAITEN_" + i.ToString("00") + suffix;
+                    int value;
+                    if (table.Columns.Contains(column) && int.TryParse(row[column].ToNullOrString(true), out value)) t[i] = value;
+                }
+                int? t1 = (t[4] ?? t[5]) != null ? (t[4] ?? 0) + (t[5] ?? 0) : t[1];
+                int? t2 = (t[6] ?? t[7] ?? t[8]) != null ? (t[6] ?? 0) + (t[7] ?? 0) + (t[8] ?? 0) : t[2];
+                int? gokei = (t1 ?? t2 ?? t[3]) != null ? (t1 ?? 0) + (t2 ?? 0) + (t[3] ?? 0) : (int?)null;
+                row["HAITEN_GOKEI" + suffix] = gokei.ToNullOrString() ?? (object)DBNull.Value;
+            }
         }
 
         private void OnUpdateData(object sender, EventArgs e)
