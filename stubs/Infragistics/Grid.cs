@@ -909,7 +909,13 @@ namespace Infragistics.Win.UltraWinGrid
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class UltraGridCell
+    /// <summary>Base of a grid cell: its selection state.</summary>
+    public abstract class GridItemBase
+    {
+        public abstract bool Selected { get; set; }
+    }
+
+    public class UltraGridCell : GridItemBase
     {
         Appearance appearance;
         object unbound;
@@ -1015,7 +1021,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        public bool Selected
+        public override bool Selected
         {
             get => Grid != null && Grid.Selected.Cells.Contains(this);
             set

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using quateto.Common.Forms;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
-using zaltaZo.Forms;
-using zaltaZo.GUICommon;
-using zaltaZo.GUICommon.Utils;
 
 namespace quateto.TsuchihyoInput.Forms
 {

@@ -71,7 +71,7 @@ namespace quateto.TsuchihyoInput.Logics
             // When all terms are shown the height grows per extra term. For example, height 40,
             // addWidth 20 and rowCnt 3 give 40 + 20 × 2 = 80. A rowCnt of 0 would make the row
             // shorter than the base height.
-            band.Override.DefaultRowHeight = (setting.DispGakkiAll == DISP_GAKKI_ALL.ONLY_CURRENT) ? rowSize.Height : rowSize.Height + addWidth * (rowCnt - 1);
+            band.Override.DefaultRowHeight = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL) ? rowSize.Height : rowSize.Height + addWidth * (rowCnt - 1);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace quateto.TsuchihyoInput.Logics
             quateto.Common.Logics.FormCommonLogic.AddUnboundGridColumn(columnList, band, rightAdjust, !light, isTotal, light);
             // Same height rule as the left-hand setup; whichever side runs last sets the final row
             // height.
-            band.Override.DefaultRowHeight = (setting.DispGakkiAll == DISP_GAKKI_ALL.ONLY_CURRENT) ? rowSize.Height : rowSize.Height + addWidth * (rowCnt - 1);
+            band.Override.DefaultRowHeight = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL) ? rowSize.Height : rowSize.Height + addWidth * (rowCnt - 1);
         }
 
         /// <summary>

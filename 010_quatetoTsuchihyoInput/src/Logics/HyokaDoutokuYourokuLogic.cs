@@ -13,10 +13,10 @@ using Infragistics.Win.UltraWinGrid;
 namespace quateto.TsuchihyoInput.Logics
 {
     /// <summary>
-    /// Internal single-pupil yearly record variant; it shares the business-layer instance created
+    /// Single-pupil yearly record variant; it shares the business-layer instance created
     /// by the base constructor.
     /// </summary>
-    internal class HyokaDoutokuYourokuLogic : HyokaDoutokuItiranLogic
+    public class HyokaDoutokuYourokuLogic : HyokaDoutokuItiranLogic
     {
         private IHyokaDoutokuYourokuLogic hyokaDoutokuYourokuLogicBl;
 

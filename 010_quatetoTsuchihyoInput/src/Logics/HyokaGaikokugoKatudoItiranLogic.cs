@@ -99,7 +99,7 @@ namespace quateto.TsuchihyoInput.Logics
 
             // light is passed inverted to the light argument and unchanged to pulping, so the two
             // flags are always opposite for a given call.
-            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, pulping: light);
+            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, enableDispFlg: light);
 
             // フッターのオートフィットに影響するため、明示的にデフォルトの高さを指定する
             band.Override.DefaultRowHeight = totalSize.Height;
@@ -122,7 +122,7 @@ namespace quateto.TsuchihyoInput.Logics
 
             // Same column handling as the left side: light inverted for light, passed as is for
             // pulping.
-            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, pulping: light);
+            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, enableDispFlg: light);
 
             // フッターのオートフィットに影響するため、明示的にデフォルトの高さを指定する
             band.Override.DefaultRowHeight = totalSize.Height;

@@ -71,7 +71,7 @@ namespace quateto.TsuchihyoInput.Logics
             // the row.
             var columns = this.hyokaGaikokugoKatudoYourokuItiranLogicBl.AddDataColumnLeft(xelm, setting, out totalSize, out totalCol);
 
-            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, pulping: light);
+            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, enableDispFlg: light);
 
             // Row height is one item's height times the stacked count, e.g. 20 px times 3 lines
             // gives a 60 px row. No comment about footer autofit here, but the height is still set
@@ -98,7 +98,7 @@ namespace quateto.TsuchihyoInput.Logics
             // lines share one row.
             var columns = this.hyokaGaikokugoKatudoYourokuItiranLogicBl.AddDataColumnRight(customType, xelm, setting, out gakkiList, out totalSize);
 
-            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, pulping: light);
+            FormCommonLogic.AddUnboundGridColumn(columns, band, rightAdjust, light: light != true, isTotal: isTotal, enableDispFlg: light);
 
             // With three terms and 20 px per item the default row height becomes 60 px; an empty
             // term list gives height zero.

@@ -255,7 +255,7 @@ namespace quateto.TsuchihyoInput.Logics
         public void SetSelectCellAllOfGrid(ref UltraGrid grid, List<KyokaHasKantenData> kyokaHasKantenData, CurrentSettingValues setting)
         {
             // 学期、学年末、指導要録を集めたデータテーブル
-            var lstGakki = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKUNEN) ?
+            var lstGakki = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL) ?
                 gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList() :
                 gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 

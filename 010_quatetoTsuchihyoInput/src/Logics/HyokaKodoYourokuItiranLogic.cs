@@ -2,6 +2,7 @@ using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
 using System.Data;
 using quateto.Common.Logics;
+using zaltaZo.Common.Misc;
 using zaltaZo.TsuchihyoInput.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Xml.Linq;
 using quateto.Common.Logics;
+using zaltaZo.Common.Logics;
+using zaltaZo.Common.Misc;
 using zaltaZo.TsuchihyoInput.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Util;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
-using quateto.Common.Windows.BaseForms;
 using System.Drawing;
 
 namespace quateto.TsuchihyoInput.Logics
@@ -31,7 +31,7 @@ namespace quateto.TsuchihyoInput.Logics
             // throws InvalidCastException if the created type does not implement
             // IHyokaSogoGakusyuJikanItiranLogic. The field is protected so that derived classes
             // can re-cast the same instance.
-            BLLogicLoader blLogicLoader = BLLogicLoader.GetBLFactory();
+            IBlClassFactory blLogicLoader = BLLogicLoader.GetBLFactory();
             //専用コンテキスト設定
             hyokaSogoGakusyuJikanItiranLogicBl = (IHyokaSogoGakusyuJikanItiranLogic)blLogicLoader.CreateObject(logicId);
         }

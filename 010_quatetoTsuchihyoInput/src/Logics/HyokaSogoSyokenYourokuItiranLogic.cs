@@ -115,7 +115,7 @@ namespace quateto.TsuchihyoInput.Logics
             // When every term is shown the row is one panel high; otherwise it grows by sizeGyou
             // for each line beyond the first, e.g. a 60-high panel with sizeGyou 20 and cnt 3
             // gives 60 + 20 * 2 = 100.
-            band.Override.DefaultRowHeight = setting.DispGakkiAll == DISP_GAKKI_ALL.ALL ? panelSize.Height : panelSize.Height + sizeGyou * (cnt - 1);
+            band.Override.DefaultRowHeight = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? panelSize.Height : panelSize.Height + sizeGyou * (cnt - 1);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace quateto.TsuchihyoInput.Logics
             // from the right-hand definition.
             List<AddGridColumnSetting> detailsList = this.hyokaSogoSyokenYourokuItiranLogicBl.AddDataColumnRight(xelm, setting, out panelSize, out sizeGyou, out cnt);
             FormCommonLogic.AddUnboundGridColumn(detailsList, band, rightAdjust, !light, isTotal, light);
-            band.Override.DefaultRowHeight = setting.DispGakkiAll == DISP_GAKKI_ALL.ALL ? panelSize.Height : panelSize.Height + sizeGyou * (cnt - 1);
+            band.Override.DefaultRowHeight = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? panelSize.Height : panelSize.Height + sizeGyou * (cnt - 1);
         }
 
         /// <summary>コンボボックス用の学期情報を取得します。</summary>

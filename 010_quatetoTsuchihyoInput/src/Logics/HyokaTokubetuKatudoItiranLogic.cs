@@ -15,9 +15,7 @@ using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using zaltaZo.Common.Misc;
-using zaltaZo.Data.Entities.common;
 using zaltaZo.Common.Logics;
-using zaltaZo.Log;
 using zaltaZo.TsuchihyoInput.Logics;
 #endregion
 using System.Drawing;

@@ -12,9 +12,7 @@ using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using zaltaZo.Common.Misc;
-using zaltaZo.Data.Entities.common;
 using zaltaZo.Common.Logics;
-using zaltaZo.Log;
 using zaltaZo.TsuchihyoInput.Logics;
 
 namespace quateto.TsuchihyoInput.Logics

@@ -11,7 +11,6 @@ using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using zaltaZo.Common.Logics;
-using zaltaZo.Log;
 using zaltaZo.TsuchihyoInput.Logics;
 
 namespace quateto.TsuchihyoInput.Logics

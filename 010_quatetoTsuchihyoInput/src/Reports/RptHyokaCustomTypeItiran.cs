@@ -9,13 +9,11 @@ using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 using GrapeCity.ActiveReports.Document.Section;
 using quateto.Common.Logics;
-using quateto.TsuchihyoInput.Properties;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Common.Utils;
-using zaltaZo.Data.Parameters;
 using zaltaZo.Base.Extensions;
 
 namespace quateto.TsuchihyoInput.Reports
@@ -34,7 +32,7 @@ namespace quateto.TsuchihyoInput.Reports
             System.Drawing.GraphicsUnit.Point);
 
         FormCommonLogic FormCommonLogic = new FormCommonLogic();
-        ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.BLCL_GENERIC_0090);
+        ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         /// <summary>
         /// 項目幅（固定値）
@@ -128,7 +126,7 @@ namespace quateto.TsuchihyoInput.Reports
             }
             // In the per-term layout the report is grouped by JIDO_CD with a page break before
             // each student, and the name column shows the term name instead of the student name.
-            if (PageType == PAGE_INPUT_TYPE.GAKKI_TEMPLATE)
+            if (PageType == PAGE_INPUT_TYPE.JIDO)
             {
                 this.groupHeader.BeforePrint += new System.EventHandler(this.groupHeader_BeforePrint);
                 this.groupHeader.DataField = "JIDO_CD";

@@ -37,7 +37,7 @@ namespace quateto.TsuchihyoInput.Reports
         public string SettingColumnKey { get; set; }
         public DefaultCustomSettingData DefaultSettingData { get; set; }
         public XElement CustomSettingXML { get; set; }
-        private AppCache _hanamaruCache = null;
+        private AppCache _quatetoCache = null;
         /// <summary>
         /// Each term type lists its record row (99) first, so that row prints at the top of every
         /// student's block.
@@ -68,7 +68,7 @@ namespace quateto.TsuchihyoInput.Reports
         /// The setting lookup and cell measurement go through this logic, which is tied to the
         /// RptTsuchiCustomTypeInput class id.
         /// </summary>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.RptTsuchiCustomTypeInput);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         private PageHeader pageHeader;
         private Detail detail;
@@ -112,10 +112,10 @@ namespace quateto.TsuchihyoInput.Reports
         /// <param name="hanamaruCache">共通キャッシュ</param>
         public void MakeHeaderDetailObject(List<UserCustomKomokuData> customTypeData, CurrentSettingValues setting, AppCache hanamaruCache)
         {
-            _hanamaruCache = hanamaruCache;
+            _quatetoCache = hanamaruCache;
 
             // 学期数
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.All)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 // With every term selected, only the record row (GAKKI_CD 99) is kept. Otherwise
                 // every row of the term type is kept, so type 3 gives four rows and type 2 gives
@@ -417,10 +417,10 @@ namespace quateto.TsuchihyoInput.Reports
 
                 foreach (var c in detail.Controls) // 高さを設定 児童名、出席番号
                 {
-                    TextBox e = (TextBox)c;
-                    if (e.Name.StartsWith("SYUSSEKI_BANGO") || e.Name.StartsWith("JIDO_NAME"))
+                    TextBox e2 = (TextBox)c;
+                    if (e2.Name.StartsWith("SYUSSEKI_BANGO") || e2.Name.StartsWith("JIDO_NAME"))
                     {
-                        e.Height = totalH;
+                        e2.Height = totalH;
                     }
                 }
             }
@@ -446,8 +446,8 @@ namespace quateto.TsuchihyoInput.Reports
             this.R_HEAD_BOX_JIDO_NAME.Visible = true;
             // The cache values are read again on every header print, so later pages show the same
             // class and teacher as the first.
-            this.R_HEAD_BOX_JIDO_NAME.Text = _hanamaruCache.LeftNaviInfo.GAKKI_NAME + "　" + _hanamaruCache.LeftNaviInfo.CLASS_NAME + "　" + jidoname;
-            this.R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+            this.R_HEAD_BOX_JIDO_NAME.Text = _quatetoCache.LeftNaviInfo.GAKKI_NAME + "　" + _quatetoCache.LeftNaviInfo.CLASS_NAME + "　" + jidoname;
+            this.R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
         }
 
         #endregion

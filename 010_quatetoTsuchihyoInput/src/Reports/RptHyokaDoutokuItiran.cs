@@ -88,7 +88,7 @@ namespace quateto.TsuchihyoInput.Reports
         /// <summary>
         /// ReportBaseLogic
         /// </summary>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.RptHyokaDoutokuItiran);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
         #endregion
 
         #region コンストラクタ
@@ -130,7 +130,7 @@ namespace quateto.TsuchihyoInput.Reports
             // the report font, so a longer saved line widens the page.
             SizeF marginControlSize = ReportBaseLogic.GetCellWidthAndHeight(col, rows, defaultFont);
 
-            if (this.PageType == PAGE_INPUT_TYPE.GAKKI)
+            if (this.PageType == PAGE_INPUT_TYPE.JIDO)
             {
                 //グループは「児童」
                 this.groupHeader.BeforePrint += groupHeader_BeforePrint;

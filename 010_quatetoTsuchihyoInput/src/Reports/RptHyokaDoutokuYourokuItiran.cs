@@ -152,7 +152,7 @@ namespace quateto.TsuchihyoInput.Reports
 
     private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
-    private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.TsuchihyoInput);
+    private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
     public RptHyokaDoutokuYourokuItiran()
     {
@@ -162,7 +162,7 @@ namespace quateto.TsuchihyoInput.Reports
     public void MakeHeaderDetailObject(CurrentSettingValues setting, AppCache quatetoCache)
     {
       this.quatetoCache = quatetoCache;
-      if (setting.DispGakkiAll == DISP_GAKKI_ALL.OFF)
+      if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
       {
         // With DispGakkiAll OFF only the year-end record entry (GAKKI_CD 99) of the current term
         // system is kept, so each pupil block has exactly one row; otherwise the record row comes

@@ -1,18 +1,12 @@
 using quateto.Common.Logics;
 using zaltaZo;
-using zaltaZo.Base.Collections;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Extensions;
-using zaltaZo.Common.Forms;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Master;
-using quateto.TsuchihyoInput.Dao;
-using quateto.TsuchihyoInput.Declaration;
-using quateto.TsuchihyoInput.EO;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using System;
@@ -52,7 +46,7 @@ namespace quateto.TsuchihyoInput.Reports
         };
 
         FormCommonLogic FormCommonLogic = new FormCommonLogic();
-        ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.MAIN);
+        ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
         public RptHyokaGakusyuByNenkanItiran()
         {
             //

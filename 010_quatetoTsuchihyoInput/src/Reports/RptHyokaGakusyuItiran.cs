@@ -1,14 +1,11 @@
 using quateto.Common.Logics;
 using zaltaZo.Base.Extensions;
-using zaltaZo.Base.Extensions.Books.Excel;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
-using zaltaZo.Data.Consts;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Logics;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -70,7 +67,7 @@ namespace quateto.TsuchihyoInput.Reports
 		private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
 		/// <summary>レポート共通 エンティティ</summary>
-		private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.EVA_HYOKA0010);
+		private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
 		#endregion Private task 
 
@@ -84,12 +81,12 @@ namespace quateto.TsuchihyoInput.Reports
 		{
 			// Kept in a field because groupHeader_BeforePrint reads the cache again at print time,
 			// after this method has returned.
-			this._hanamaruCache = hanamaruCache;
+			this._quatetoCache = hanamaruCache;
 
 			this.HEAD_JIDO_NAME.Height = HEAD_KANTEN_HEIGHT;
 			this.HEAD_BANGO.Height = HEAD_KANTEN_HEIGHT;
 
-			if(this.PageType == PAGE_INPUT_TYPE.TEACHER)
+			if(this.PageType == PAGE_INPUT_TYPE.JIDO)
 			{
 				// Teacher mode groups rows by pupil code and starts a new page before each group,
 				// so each pupil gets their own page. The name column then shows the term name, so
@@ -111,11 +108,11 @@ namespace quateto.TsuchihyoInput.Reports
 			}
 
 			//----------------
-			string gakkiName = this.IsYouroku ? "要録" : _hanamaruCache.LeftNaviInfo.GAKKI_NAME;
+			string gakkiName = this.IsYouroku ? "要録" : _quatetoCache.LeftNaviInfo.GAKKI_NAME;
 
 			this.R_HEAD_LABEL_TITLE.Text = this.TitleName;
-			this.R_HEAD_BOX_JIDO_NAME.Text = gakkiName + "　" + _hanamaruCache.LeftNaviInfo.CLASS_NAME;
-			this.R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+			this.R_HEAD_BOX_JIDO_NAME.Text = gakkiName + "　" + _quatetoCache.LeftNaviInfo.CLASS_NAME;
+			this.R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
 
 			string[] _KANITAIBUNPU_2 = new string[] { "A・3", "B・2", "C・1"};
 			string[] _KANITAIBUNPU_3 = new string[] { "A・4","B・3", "C・2", "1" };
@@ -137,13 +134,13 @@ namespace quateto.TsuchihyoInput.Reports
 
 			// The number of grade stages sets how many count rows and columns are built: 5 gives
 			// five, 4 gives four, any other value gives three.
-			if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 5)
+			if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 5)
 			{
 				_KANITAIBUNPU_COLS = _KANITAIBUNPU_4;
 				KANITAI_CNT = 5;
 				COUNT_CNT = 5;
 			}
-			else if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 4)
+			else if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 4)
 			{
 				_KANITAIBUNPU_COLS = _KANITAIBUNPU_3;
 				KANITAI_CNT = 4;
@@ -158,7 +155,7 @@ namespace quateto.TsuchihyoInput.Reports
 
 			// The footer count labels on the left are built only in the class-wide mode (NONE).
 			// Teacher pages have no footer totals.
-			if (this.PageType == PAGE_INPUT_TYPE.NONE)
+			if (this.PageType == PAGE_INPUT_TYPE.ITIRAN)
 			{
 				foreach (var item in _KANITAIBUNPU_COLS)
 				{
@@ -250,7 +247,7 @@ namespace quateto.TsuchihyoInput.Reports
 					Detail_Section.Controls.Add(DMY_TEXT_BOX2);
 					//データ終わり
 
-					if (this.PageType == PAGE_INPUT_TYPE.NONE)
+					if (this.PageType == PAGE_INPUT_TYPE.ITIRAN)
 					{
 						KANITAI_Y = 0;
 						COUNT_CNT = 0;
@@ -342,7 +339,7 @@ namespace quateto.TsuchihyoInput.Reports
 					Detail_Section.Controls.Add(DMY_TEXT_BOX2);
 
 
-					if (this.PageType == PAGE_INPUT_TYPE.NONE)
+					if (this.PageType == PAGE_INPUT_TYPE.ITIRAN)
 					{
 						KANITAI_Y = 0;
 						countOfGradeList = totalCountOfKanten[_colCount];
@@ -444,7 +441,7 @@ namespace quateto.TsuchihyoInput.Reports
 				Detail_Section.Controls.Add(DMY_TEXT_BOX2);
 
 
-				if (this.PageType == PAGE_INPUT_TYPE.NONE)
+				if (this.PageType == PAGE_INPUT_TYPE.ITIRAN)
 				{
 					DMY_TEXT_BOX2 = new TextBox();
 
@@ -475,8 +472,8 @@ namespace quateto.TsuchihyoInput.Reports
 				string[] _KANITAIBUNPU_3S = new string[] { "4", "3", "2", "1" };
 				string[] _KANITAIBUNPU_4S = new string[] { "5", "4", "3", "2", "1" };
 
-				var list =  _hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 5 ? _KANITAIBUNPU_4S :
-							_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 4 ? _KANITAIBUNPU_3S : _KANITAIBUNPU_2S;
+				var list =  _quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 5 ? _KANITAIBUNPU_4S :
+							_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 4 ? _KANITAIBUNPU_3S : _KANITAIBUNPU_2S;
 
 
 				foreach (var item in list)
@@ -508,7 +505,7 @@ namespace quateto.TsuchihyoInput.Reports
 					Detail_Section.Controls.Add(DMY_TEXT_BOX2);
 
 
-					if (this.PageType == PAGE_INPUT_TYPE.NONE)
+					if (this.PageType == PAGE_INPUT_TYPE.ITIRAN)
 					{
 						DMY_TEXT_BOX2 = new TextBox();
 
@@ -657,21 +654,21 @@ namespace quateto.TsuchihyoInput.Reports
 			string jidoLabelName = string.Empty;
 			// In NONE mode the label starts with the term name, or 要録. In teacher mode it starts
 			// with 要録 only for the record sheet, since each row already names its term.
-			if (PageType == PAGE_INPUT_TYPE.NONE)
+			if (PageType == PAGE_INPUT_TYPE.ITIRAN)
 			{
-				jidoLabelName = IsYouroku ? "要録" : _hanamaruCache.LeftNaviInfo.GAKKI_NAME;
+				jidoLabelName = IsYouroku ? "要録" : _quatetoCache.LeftNaviInfo.GAKKI_NAME;
 			}
-			else if (PageType == PAGE_INPUT_TYPE.TEACHER)
+			else if (PageType == PAGE_INPUT_TYPE.JIDO)
 			{
 				jidoLabelName = this.IsYouroku ? "要録" : string.Empty;
 			}
 
 			jidoLabelName = jidoLabelName.Equals(string.Empty) ?
-							string.Format("{0}　{1}", this._hanamaruCache.LeftNaviInfo.CLASS_NAME, fild_JIDO_NAME) :
-							string.Format("{0}　{1}　{2}", jidoLabelName, this._hanamaruCache.LeftNaviInfo.CLASS_NAME, fild_JIDO_NAME);
+							string.Format("{0}　{1}", this._quatetoCache.LeftNaviInfo.CLASS_NAME, fild_JIDO_NAME) :
+							string.Format("{0}　{1}　{2}", jidoLabelName, this._quatetoCache.LeftNaviInfo.CLASS_NAME, fild_JIDO_NAME);
 
 			this.R_HEAD_BOX_JIDO_NAME.Text = jidoLabelName;
-			this.R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+			this.R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
 		}
 		#endregion Event handler 
 
@@ -1200,7 +1197,7 @@ namespace quateto.TsuchihyoInput.Reports
 
 		private string _title;
 
-		private AppCache _hanamaruCache;
+		private AppCache _quatetoCache;
 
 		#endregion
 

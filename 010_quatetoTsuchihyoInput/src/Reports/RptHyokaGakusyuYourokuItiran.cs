@@ -9,7 +9,6 @@ using System.Data;
 
 using zaltaZo;
 using quateto.TsuchihyoInput;
-using quateto.TsuchihyoInput.dataset;
 using zaltaZo.Base.Extensions;
 using System.Drawing.Printing;
 using GrapeCity.ActiveReports.SectionReportModel;
@@ -46,9 +45,9 @@ namespace quateto.TsuchihyoInput.Reports
         //機能共通
         private FormCommonLogic FormCommonLogic = new FormCommonLogic();
         //帳票用ビジネスロジック
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.RptHyokaGakusyuYourokuItiran);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
         //アプリケーションキャッシュ
-        private AppCache _hanamaruCache;
+        private AppCache _quatetoCache;
 
 		//要録帳票のSection
 		GrapeCity.ActiveReports.SectionReportModel.PageHeader pageHeader;
@@ -126,7 +125,7 @@ namespace quateto.TsuchihyoInput.Reports
         public void MakeHeaderDetailObject(List<KyokaHasKantenData> kyokaHasKantenData,
             List<int[]> totalCountOfKanten, CurrentSettingValues setting, AppCache hanamaruCache)
         {
-            _hanamaruCache = hanamaruCache;
+            _quatetoCache = hanamaruCache;
             _title = this.TitleName;
             this.R_HEAD_LABEL_TITLE.Text = this.TitleName;
             this.R_HEAD_BOX_JIDO_NAME.Text = "要録　" + hanamaruCache.LeftNaviInfo.CLASS_NAME;
@@ -139,7 +138,7 @@ namespace quateto.TsuchihyoInput.Reports
             
             // With 全て only the yearly (99) row is kept, so each student gets one row. Otherwise
             // every term row of the selected term system is printed, up to four.
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.全て)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //学期
                 gakkiList = _gakkiList.Where(q => 
@@ -172,8 +171,8 @@ namespace quateto.TsuchihyoInput.Reports
 			int _hyoteistageCount = 0;
 			// Number of grade stages. It sizes the 総評定数 header and must agree with the stage array
 			// chosen further down, or the header and its columns will not line up.
-			if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 5) _hyoteistageCount = 5;
-			else if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 4) _hyoteistageCount = 4;
+			if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 5) _hyoteistageCount = 5;
+			else if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 4) _hyoteistageCount = 4;
 			else _hyoteistageCount = 3;
 
 			// The footer always has three rows, one per A/B/C letter.
@@ -531,8 +530,8 @@ namespace quateto.TsuchihyoInput.Reports
 
 
 					string[] _hyoteistage = null;
-					if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 5) _hyoteistage = _hyoteistage5;
-					else if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD == 4)  _hyoteistage = _hyoteistage4;
+					if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 5) _hyoteistage = _hyoteistage5;
+					else if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD == 4)  _hyoteistage = _hyoteistage4;
 					else _hyoteistage = _hyoteistage3;
 
 					foreach (string exp in _hyoteistage)
@@ -707,8 +706,8 @@ namespace quateto.TsuchihyoInput.Reports
             var tmp = this.HIDDEN_JIDO_NAME.Text;
             this.R_HEAD_LABEL_TITLE.Text = _title;
             this.R_HEAD_BOX_JIDO_NAME.Visible = true;
-            R_HEAD_BOX_JIDO_NAME.Text = _hanamaruCache.LeftNaviInfo.GAKKI_NAME + "　" + _hanamaruCache.LeftNaviInfo.CLASS_NAME + "　" + tmp;
-            this.R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+            R_HEAD_BOX_JIDO_NAME.Text = _quatetoCache.LeftNaviInfo.GAKKI_NAME + "　" + _quatetoCache.LeftNaviInfo.CLASS_NAME + "　" + tmp;
+            this.R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
         }
 
         #endregion

@@ -7,17 +7,14 @@ using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.SectionReportModel;
 using zaltaZo.Data.Constants;
 using GrapeCity.ActiveReports.Data;
-using GrapeCity.ActiveReports.Extensibility.Data;
 using zaltaZo.Data.Entities;
 using quateto.Common.Logics;
 using zaltaZo.Base.Extensions;
-using zaltaZo.Data.Interfaces;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data;
 using zaltaZo.Common;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Converter;
 
 namespace quateto.TsuchihyoInput.Reports
 {
@@ -106,7 +103,7 @@ namespace quateto.TsuchihyoInput.Reports
         /// <summary>
         /// Supplies the colour for each A/B/C mark in SetTextABC.
         /// </summary>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.OutputHyokaLogic);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         /// <summary>
         /// MakeHeaderDetailObject must be called before the report runs. Until then the detail
@@ -142,7 +139,7 @@ namespace quateto.TsuchihyoInput.Reports
             // Only this mode groups by pupil and starts each pupil on a new page. In every other
             // mode the group header keeps its designer settings and this handler is never
             // attached.
-            if (this.PageType == PAGE_INPUT_TYPE.HosokuItiranYouroku)
+            if (this.PageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU)
             {
                 this.groupHeader.BeforePrint += new EventHandler(groupHeader_BeforePrint);
 

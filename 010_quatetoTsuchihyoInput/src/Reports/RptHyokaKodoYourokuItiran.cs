@@ -6,7 +6,6 @@ using System.Linq;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using quateto.Common.Logics;
-using quateto.Settei.Functions;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Entities;
@@ -57,7 +56,7 @@ namespace quateto.TsuchihyoInput.Reports
         private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
         /// <summary>Logic between FormCommon and this Report</summary>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.HYOKA_INPUT_INDIVIDUAL);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
 
         /// <summary>
@@ -92,9 +91,9 @@ namespace quateto.TsuchihyoInput.Reports
         private string _title;
 
         /// <summary>
-        /// _hanamaruCache
+        /// _quatetoCache
         /// </summary>
-        private AppCache _hanamaruCache;
+        private AppCache _quatetoCache;
 
         /// <summary>
         /// コンストラクタ
@@ -113,7 +112,7 @@ namespace quateto.TsuchihyoInput.Reports
         /// <param name="hanamaruCache">HANAMARU共有データ</param>
         public void MakeHeaderDetailObject(List<UserCustomKomokuData> kodoTypeData, List<int[]> totalCountOfKanten, CurrentSettingValues setting, AppCache hanamaruCache)
         {
-            _hanamaruCache = hanamaruCache;        
+            _quatetoCache = hanamaruCache;        
 
             _title = TitleName;
             this.R_HEAD_LABEL_TITLE.Text = TitleName;
@@ -124,7 +123,7 @@ namespace quateto.TsuchihyoInput.Reports
             // current term system. Otherwise every row whose GAKKI_TYPE_CD matches
             // setting.GakkiseiCd is kept, so type 3 gives 4 rows and type 2 gives 3. If GakkiseiCd
             // matches no entry, the list is empty and no rows or value cells are built.
-            var ar = (setting.DispGakkiAll == DISP_GAKKI_ALL.YOROKU_ONLY)? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList():_gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();                
+            var ar = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList():_gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();                
 
             // This count sets the detail height and the height of the number and name cells, so
             // one detail record is printed as gakkiRowCount stacked rows.
@@ -356,8 +355,8 @@ namespace quateto.TsuchihyoInput.Reports
             // current term name.
             R_HEAD_LABEL_TITLE.Text = TitleName; 
             R_HEAD_BOX_JIDO_NAME.Visible = true;
-            this.R_HEAD_BOX_JIDO_NAME.Text =  this._hanamaruCache.LeftNaviInfo.GAKKI_NAME + "　" + _hanamaruCache.LeftNaviInfo.CLASS_NAME + "　" + HIDDEN_JIDO_NAME.Text;
-            R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+            this.R_HEAD_BOX_JIDO_NAME.Text =  this._quatetoCache.LeftNaviInfo.GAKKI_NAME + "　" + _quatetoCache.LeftNaviInfo.CLASS_NAME + "　" + HIDDEN_JIDO_NAME.Text;
+            R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
         }
 
         protected override void Dispose( bool disposing )

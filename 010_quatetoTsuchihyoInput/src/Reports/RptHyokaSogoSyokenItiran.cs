@@ -95,7 +95,7 @@ namespace quateto.TsuchihyoInput.Reports
         private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
         /// <summary>共通：画面クラス</summary>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ID_CLS_TIK_SOGO_ICHIRAN);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         #region 項目
 
@@ -168,7 +168,7 @@ namespace quateto.TsuchihyoInput.Reports
             // font, and it drives both the remark column width and the row height.
             SizeF cell = this.ReportBaseLogic.GetCellWidthAndHeight(defaultLineCols, lineLength, this._defaultFont);
 
-            if (this.PageType == PAGE_INPUT_TYPE.GAKKI)
+            if (this.PageType == PAGE_INPUT_TYPE.JIDO)
             {
                 // Per-term mode groups the rows by JIDO_CD and starts a new page before each
                 // group, so every pupil gets their own page and header.

@@ -13,13 +13,9 @@ namespace quateto.TsuchihyoInput.Reports {
 	using System.Collections.Generic;
 
 	using quateto.Common.Logics;
-	using quateto.TsuchihyoInput.BusinessLogics;
-	using quateto.Common.Consts;
 
 	using zaltaZo.Data.Entities;
 	using zaltaZo.Data.Enums;
-	using zaltaZo.Data.AppFuncUse;
-	using zaltaZo.Data.AppFuncUse.Models;
 	using zaltaZo.Common.Utils;
 
 	using DDCssLib;
@@ -29,8 +25,6 @@ namespace quateto.TsuchihyoInput.Reports {
 	using zaltaZo.Data;
 	using System.Xml.Linq;
 using quateto.TsuchihyoInput.Logics;
-using quateto.TsuchihyoInput.Consts;
-using zaltaZo.Common.CurrentSetting;
 
     public class RptHyokaSogoSyokenYourokuItiran : GrapeCity.ActiveReports.SectionReport
 	{
@@ -85,7 +79,7 @@ using zaltaZo.Common.CurrentSetting;
         private System.Drawing.Font _defaultFont = new System.Drawing.Font("ＭＳ 明朝", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
 
 		FormCommonLogic		FormCommonLogic = new FormCommonLogic();
-		ReportBaseLogic		ReportBaseLogic = new ReportBaseLogic(BLCLSID.TSUCHIHYO_REPORT);
+		ReportBaseLogic		ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         public DefaultCustomSettingData DefaultSettingData { get; set; }
         public XElement CustomSettingXML { get; set; }
@@ -111,7 +105,7 @@ using zaltaZo.Common.CurrentSetting;
             // ONLY_CURRENT_GAKKI keeps just the GAKKI_CD 99 row. Otherwise all rows for the term
             // type are kept: 4 rows for type 3 and 3 rows for type 2. An unknown GakkiseiCd gives
             // no rows and a zero-height detail.
-            var value = setting.DispGakkiAll == DISP_GAKKI_ALL.ONLY_CURRENT_GAKKI
+            var value = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
                 ? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99)
                 : _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd);
 

@@ -79,7 +79,7 @@ namespace quateto.TsuchihyoInput.Reports
             FormCommonLogic = new FormCommonLogic();
 
         private ReportBaseLogic
-            ReportBaseLogic = new ReportBaseLogic(BLCLSID.RptHyokaSyukketuTukiItiran);
+            ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         private HyokaSyukketuItiranLogic
             HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);

@@ -9,7 +9,6 @@ using System.Linq;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 using quateto.Common.Logics;
-using quateto.Common.Dtos;
 using quateto.TsuchihyoInput.Logics;
 using zaltaZo;
 using zaltaZo.Base.Extensions;
@@ -17,7 +16,6 @@ using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Interfaces;
 using zaltaZo.Common.Utils;
 
 #endregion Namespace Imports
@@ -140,13 +138,13 @@ namespace quateto.TsuchihyoInput.Reports
         /// ［共通処理］レポートベースロジックインスタンス
         /// </summary>
         /// <remarks></remarks>
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBase);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         /// <summary>
         /// ［チェックリスト］評価出欠一覧ロジック
         /// </summary>
         /// <remarks></remarks>
-        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiran);
+        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
 
         #endregion
 

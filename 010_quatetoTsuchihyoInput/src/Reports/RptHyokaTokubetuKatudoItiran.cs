@@ -25,7 +25,7 @@ namespace quateto.TsuchihyoInput.Reports
         const float RIGHT_MARGIN = 0.2f;
         int m_Row = 0;
         string _title;
-        AppCache _hanamaruCache;
+        AppCache _quatetoCache;
 
         public bool IsReduce { get; set; }
         public string TitleName { get; set; }
@@ -37,7 +37,7 @@ namespace quateto.TsuchihyoInput.Reports
 
         private List<string> komokuList = new List<string>() { "GAKKYU", "CLUB", "JIDOKAI", "GYOJI" };
         private FormCommonLogic FormCommonLogic = new FormCommonLogic();
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.PAGE_HYOKA_TOKU_KATUDO);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
         private System.Drawing.Font _defaultFont = new System.Drawing.Font("ＭＳ 明朝", 10.5f);
 
         private GrapeCity.ActiveReports.SectionReportModel.PageHeader pageHeader;
@@ -79,7 +79,7 @@ namespace quateto.TsuchihyoInput.Reports
             CurrentSettingValues setting,
             AppCache hanamaruCache)
         {
-            _hanamaruCache = hanamaruCache;
+            _quatetoCache = hanamaruCache;
             var MEISAI_HEAD_HEIGHT = ReportBaseLogic.GetCellWidthAndHeight(8, 4, new System.Drawing.Font("ＭＳ 明朝", 9));
             var customsetting = CustomSettingXML;
             var defaultSetting = ReportBaseLogic.GetValueOfCustomReportSetting(customsetting, "DEFAULT");
@@ -90,7 +90,7 @@ namespace quateto.TsuchihyoInput.Reports
 
             // For the special-activity page each pupil is a group starting on a new page, and each
             // detail row is one term, so the name column shows the term name instead.
-            if (PageType == PAGE_INPUT_TYPE.TOKUBETU_KATUDO)
+            if (PageType == PAGE_INPUT_TYPE.JIDO)
             {
                 groupHeader.BeforePrint += groupHeader_BeforePrint;
                 groupHeader.DataField = "JIDO_CD";
@@ -422,9 +422,9 @@ namespace quateto.TsuchihyoInput.Reports
             R_HEAD_LABEL_TITLE.Text = _title;
             R_HEAD_BOX_JIDO_NAME.Visible = true;
             //左がナビ情報　右がログイン情報
-            string GakkiTxt = (!IsYouroku ? _hanamaruCache.LeftNaviInfo.GAKKI_NAME : "要録");
-            R_HEAD_BOX_JIDO_NAME.Text = GakkiTxt + "　" + _hanamaruCache.LeftNaviInfo.CLASS_NAME + "　" + WK_JIDO_NAME;
-            R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+            string GakkiTxt = (!IsYouroku ? _quatetoCache.LeftNaviInfo.GAKKI_NAME : "要録");
+            R_HEAD_BOX_JIDO_NAME.Text = GakkiTxt + "　" + _quatetoCache.LeftNaviInfo.CLASS_NAME + "　" + WK_JIDO_NAME;
+            R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
         }
 
 

@@ -90,7 +90,7 @@ namespace quateto.TsuchihyoInput.Reports
         /// <summary>
         /// 印影用データの退避用
         /// </summary>
-        private AppCache _hanamaruCache = null;
+        private AppCache _quatetoCache = null;
 
         /// <summary>
         /// 見出しの学期情報
@@ -130,7 +130,7 @@ namespace quateto.TsuchihyoInput.Reports
 
         quateto.Common.Logics.FormCommonLogic FormCommonLogic = new quateto.Common.Logics.FormCommonLogic();
 
-        quateto.Common.Logics.ReportBaseLogic ReportBaseLogic = new quateto.Common.Logics.ReportBaseLogic(BLCLSID.HanamaruSettei);
+        quateto.Common.Logics.ReportBaseLogic ReportBaseLogic = new quateto.Common.Logics.ReportBaseLogic(BLCLSID.ReportBaseLogic);
         #endregion
         public RptHyokaTokubetuKatudoYourokuItiran()
         {
@@ -150,11 +150,11 @@ namespace quateto.TsuchihyoInput.Reports
         {
             // The cache is kept so groupHeader_BeforePrint can reach the term, class and teacher
             // names at print time.
-            _hanamaruCache = hanamaruCache;
+            _quatetoCache = hanamaruCache;
 
             List<GakkiData> gakkiList = null;
 
-            if (setting.DispGakkiAll == DISP_GAKKI_ALL.ON)
+            if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 // With DispGakkiAll ON, only the record row (GAKKI_CD 99) for the configured term
                 // system is kept. Otherwise every term of that system is listed, with the record
@@ -664,9 +664,9 @@ namespace quateto.TsuchihyoInput.Reports
 
             // The pupil name comes from the hidden HIDDEN_JIDO_NAME box, which is bound to
             // JIDO_NAME, so each group header shows its own pupil.
-            this.R_HEAD_BOX_JIDO_NAME.Text = _hanamaruCache.LeftNaviInfo.GAKKI_NAME + "　" + _hanamaruCache.LeftNaviInfo.CLASS_NAME + "　" + jidoName;
+            this.R_HEAD_BOX_JIDO_NAME.Text = _quatetoCache.LeftNaviInfo.GAKKI_NAME + "　" + _quatetoCache.LeftNaviInfo.CLASS_NAME + "　" + jidoName;
             // 担任名
-            this.R_HEAD_BOX_TEACHER_NAME.Text = _hanamaruCache.LoginInfo.TEACHER_NAME;
+            this.R_HEAD_BOX_TEACHER_NAME.Text = _quatetoCache.LoginInfo.TEACHER_NAME;
         }
                /// <summary>  
         /// 使用されているリソースをすべてクリーンアップします。  

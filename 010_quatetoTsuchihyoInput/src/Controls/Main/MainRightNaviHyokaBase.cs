@@ -11,7 +11,6 @@ using quateto.TsuchihyoInput.Controls.Main.Navi;
 using zaltaZo;
 using zaltaZo.Data.Enums;
 using zaltaZo.Utils;
-using InfoDPD = zaltaZo.Utils.InformationalMessageDisplayUnit;
 
 namespace quateto.TsuchihyoInput.Controls.Main
 {
@@ -85,7 +84,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                 {
                     #region その他共通
 
-                    case RIGHTNAVI_COMMON_EVENT_TYPE.QUATETO_SUB_PAGE:
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE:
                         this.SubBodyCloseSoftKeyWindow();
                         _switchPage(value);
                         break;
@@ -134,7 +133,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
             var dataCenterFormPageCode = 0;
             switch (this._uctlRightNavi.subPageCode)
             {
-                case (int)HYOKA_SUB_PAGE_CD.SGKG:
+                case (int)SUB_PAGE_CODE.HYOKA_GAKUSYU:
                     dataCenterFormPageCode = 502;
                     switch (value)
                     {
@@ -154,7 +153,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     break;
 
 
-                case (int)HYOKA_SUB_PAGE_CD.TDG:
+                case (int)SUB_PAGE_CODE.HYOKA_DOUTOKU:
                     dataCenterFormPageCode = 503;
                     switch (value)
                     {
@@ -173,7 +172,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     }
                     break;
 
-                case (int)HYOKA_SUB_PAGE_CD.GKKD:
+                case (int)SUB_PAGE_CODE.HYOKA_GAIKOKUGO:
                     dataCenterFormPageCode = 504;
                     switch (value)
                     {
@@ -192,7 +191,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     }
                     break;
 
-                case (int)HYOKA_SUB_PAGE_CD.SGJK:
+                case (int)SUB_PAGE_CODE.HYOKA_SOGO_GAKUSYU:
                     dataCenterFormPageCode = 505;
                     switch (value)
                     {
@@ -211,7 +210,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     }
                     break;
 
-                case (int)HYOKA_SUB_PAGE_CD.TBKD:
+                case (int)SUB_PAGE_CODE.HYOKA_TOKUBETU:
                     dataCenterFormPageCode = 506;
                     switch (value)
                     {
@@ -230,7 +229,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     }
                     break;
 
-                case (int)HYOKA_SUB_PAGE_CD.KD:
+                case (int)SUB_PAGE_CODE.HYOKA_KODO:
                     dataCenterFormPageCode = 507;
                     switch (value)
                     {
@@ -249,7 +248,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     }
                     break;
 
-                case (int)HYOKA_SUB_PAGE_CD.SGSK:
+                case (int)SUB_PAGE_CODE.HYOKA_SOGO_SYOKEN:
                     dataCenterFormPageCode = 508;
                     switch (value)
                     {
@@ -270,7 +269,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
 
                 // Unlike the other areas, value 1 is the list page and value 2 is the per-student
                 // page, and only two values are mapped.
-                case (int)HYOKA_SUB_PAGE_CD.SKTT:
+                case (int)SUB_PAGE_CODE.HYOKA_SYUKKETU:
                     dataCenterFormPageCode = 509;
                     switch (value)
                     {
@@ -284,7 +283,7 @@ namespace quateto.TsuchihyoInput.Controls.Main
                     break;
 
                 // Only values 1 and 2 are mapped for this area.
-                case (int)HYOKA_SUB_PAGE_CD.CSTM:
+                case (int)SUB_PAGE_CODE.HYOKA_CUSTOM:
                     dataCenterFormPageCode = 510;
                     switch (value)
                     {

@@ -13,7 +13,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
     /// <summary>
     /// 評価総合所見一覧BL のインターフェースです。
     /// </summary>
-    public interface IHyokaSogoSyokenItiranLogic : IBLLogic
+    public interface IHyokaSogoSyokenItiranLogic : IBaseLogic
     {
         /// <summary>
         /// デフォルトのXMLパラメータを取得

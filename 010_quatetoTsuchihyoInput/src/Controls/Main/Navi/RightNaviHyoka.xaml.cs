@@ -25,7 +25,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 		/// Settings page reported by OnSetteiKomokuByChecked; the owner may replace it before the
 		/// settings button is used.
 		/// </summary>
-		public SETTEI_PAGE_CD SetSetteiPage = SETTEI_PAGE_CD.TANGEN_HYOKA;
+		public SETTEI_PAGE_CD SetSetteiPage = SETTEI_PAGE_CD.HYOKA_TANGEN;
 		#endregion
 
 		#region コンストラクタ
@@ -153,7 +153,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 				this.OnMergeKibikiChecked(ref blnTemp);
 				// The enum is sent as its integer value; receivers must cast it back to
 				// BOOL_YES_NO.
-				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KIBIKI_DISP, (int)blnTemp);
+				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KIBIKI, (int)blnTemp);
 			}
 		}
 		protected void OnMergeKibikiChecked(ref BOOL_YES_NO value)
@@ -175,7 +175,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 			{
 				BOOL_YES_NO blnTemp = BOOL_YES_NO.NO;
 				this.OnMergeKessekiChecked(ref blnTemp);
-				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KESSEKI_DISP, (int)blnTemp);
+				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KESSEKI, (int)blnTemp);
 			}
 		}
 		protected void OnMergeKessekiChecked(ref BOOL_YES_NO value)
@@ -194,10 +194,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 		{
 			if (this.suspendMode == false && this.RightNaviPrivateButtonClick != null)
 			{
-				DISP_GAKKI_ALL iblnTemp = DISP_GAKKI_ALL.FULL;
+				DISP_GAKKI_ALL iblnTemp = DISP_GAKKI_ALL.GAKKI_ALL;
 				this.OnDispGakkiAllChecked(ref iblnTemp);
 				// The payload is the DISP_GAKKI_ALL value cast to int.
-				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.DISP_GAKKI_KIND, (int)iblnTemp);
+				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.DISP_GAKKI_ALL, (int)iblnTemp);
 			}
 		}
 		protected void OnDispGakkiAllChecked(ref DISP_GAKKI_ALL value)
@@ -205,8 +205,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 
 			// The first button is "all", so FULL; anything else, including nothing checked, gives
 			// DISP_KIND.
-			if (this.rbtnDispGakkiAll_1.IsChecked == true) value = DISP_GAKKI_ALL.FULL;
-			else value = DISP_GAKKI_ALL.DISP_KIND;
+			if (this.rbtnDispGakkiAll_1.IsChecked == true) value = DISP_GAKKI_ALL.GAKKI_ALL;
+			else value = DISP_GAKKI_ALL.YOUROKU_ONLY;
 
 		}
 
@@ -218,7 +218,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 			if (this.RightNaviPrivateButtonClick != null)
 			{
 				// Unlike the radio handlers, this ignores suspendMode and sends a payload of 0.
-				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL, 0);
+				this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU, 0);
 			}
 		}
 
@@ -241,42 +241,42 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 			// all cross 5, all triangle 8. Receivers must use these same numbers. These handlers
 			// do not check for a subscriber, so a click with no handler attached throws
 			// NullReferenceException.
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MINI_KEYBOARD_SENSE, 1);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT, 1);
 		}
 		/// <summary>
 		/// マルミニキーボード　サンカクボタンを押したときの処理
 		/// </summary>
 		private void btnSankaku_Click(object sender, RoutedEventArgs e)
 		{
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MINI_KEYBOARD_SENSE, 3);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT, 3);
 		}
 		/// <summary>
 		/// マルミニキーボード　バツボタンを押したときの処理
 		/// </summary>
 		private void btnBatu_Click(object sender, RoutedEventArgs e)
 		{
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MINI_KEYBOARD_SENSE, 2);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT, 2);
 		}
 		/// <summary>
 		/// マルミニキーボード　全マルボタンを押したときの処理
 		/// </summary>
 		private void btnMaruAll_Click(object sender, RoutedEventArgs e)
 		{
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MINI_KEYBOARD_SENSE, 4);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT, 4);
 		}
 		/// <summary>
 		/// マルミニキーボード　全サンカクボタンを押したときの処理
 		/// </summary>
 		private void btnSankakuAll_Click(object sender, RoutedEventArgs e)
 		{
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MINI_KEYBOARD_SENSE, 8);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT, 8);
 		}
 		/// <summary>
 		/// マルミニキーボード　全バツボタンを押したときの処理
 		/// </summary>
 		private void btnBatuAll_Click(object sender, RoutedEventArgs e)
 		{
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MINI_KEYBOARD_SENSE, 5);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT, 5);
 		}
 		/// <summary>
 		/// 自動計算を実行するボタンを押したときに呼ばれる
@@ -284,7 +284,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 		private void btnDoAutoCalc_Click(object sender, RoutedEventArgs e)
 		{
 			// There is no subscriber check here either; the payload is always 0.
-			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.DO_AUTO_CALC, 0);
+			this.RightNaviPrivateButtonClick(RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC, 0);
 		}
 		#endregion
 	}

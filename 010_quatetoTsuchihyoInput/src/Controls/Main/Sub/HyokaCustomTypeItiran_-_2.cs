@@ -8,17 +8,14 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using System.Transactions;
-using quateto.Common.Controls.Main.SubPage;
 using quateto.TsuchihyoInput.Logics;
 using quateto.Settei.Logics;
-using quateto.Settei.Controls.Main.Sub;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Reports;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Constants;
 using zaltaZo.Base;
-using zaltaZo.Data.StoreProcedures;
 using zaltaZo.Data.Models;
 using GrapeCity.ActiveReports.Document;
 using System.Drawing.Printing;
@@ -31,7 +28,6 @@ using quateto.Common.Forms;
 using quateto.Common.Controls;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Controls.Main;
-using quateto.Common.Misc.Entities;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
 {
@@ -65,12 +61,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <summary>
         /// HyokaCustomTypeItiranLogic
         /// </summary>
-        private HyokaCustomTypeItiranLogic HyokaCustomTypeItiranLogic = new HyokaCustomTypeItiranLogic(BLCLSID.HyouKaTokuKatudoItiran);
+        private HyokaCustomTypeItiranLogic HyokaCustomTypeItiranLogic = new HyokaCustomTypeItiranLogic(BLCLSID.HyokaCustomTypeItiranLogic);
 
         /// <summary>
         /// SetteiCustomTypeLogic
         /// </summary>
-        private SetteiCustomTypeLogic SetteiCustomTypeLogic = new SetteiCustomTypeLogic(BLCLSID.SetteiTokubetuKatudo);
+        private SetteiCustomTypeLogic SetteiCustomTypeLogic = new SetteiCustomTypeLogic(BLCLSID.SetteiCustomTypeLogic);
 
         private List<UserCustomKomokuData> _customTypeData;
 
@@ -103,7 +99,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             InitializeComponent();
 
             // 使用キャッシュ情報
-            _useCacheModeType = CACHE_MODE_TYPE.FullModeDefault;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             // False means the navi setup and event handling below are active.
             IsUnderDevelopmentFunc = false;
@@ -115,7 +111,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi = uctlRightNavi;
             // The right navi is told which page is showing so that its events are routed to this
             // page's commands.
-            _rightNavi.subPageCode = (int)SubPageNumber.HyokaCustomTypeItiran;
+            _rightNavi.subPageCode = (int)SUB_PAGE_CODE.HYOKA_CUSTOM;
 
             // 貼り付け、複数セル選択(範囲)は使用する
             SetIsUsePastMultiLineMode(true);
@@ -181,7 +177,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // the second call sees them.
                 _TitleInfoItems = new int[] { 1, 3 };
                 base.SetCurrentSettingValues();
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.CUSTOM;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.CUSTOM_KOMOKU;
                 UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
                 
                 // The same settings XML is fetched twice. Only the copy kept in the field is used
@@ -253,7 +249,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
            _rightNavi.btnReplaceText.Visibility = System.Windows.Visibility.Visible;
             
            // その他の項目の設定を表示
-           _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.Customtype;
+           _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.CUSTOM_TYPE;
            _rightNavi.btnSetteiKomoku.FontSize = 14;
             _rightNavi.btnSetteiKomoku.Content = "その他の項目の設定";
 
@@ -591,7 +587,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // When the term is locked nothing can have been changed, so the check passes
                 // without asking to save.
-                if (base.CheckIsDataLockOfGakki())
+                if (base.CheckIsDataLockOfGakki(true))
                 {
                     return true;
                 }
@@ -868,7 +864,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
 
                     // 選択セルへの貼り付けを行う
-                    PastMultiSelectedCellsOfGrid(ugdRight);
+                    PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
 
                 if (((SubBase.NaviEventArgs)e).eventCommand == 54)
@@ -986,7 +982,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
            if (e.Cell.Column.Key.StartsWith("HYOKA_"))
             {
-                if (base.CheckIsDataLockOfGakki())
+                if (base.CheckIsDataLockOfGakki(true))
                 {
                     return;
                 }
@@ -1094,7 +1090,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         //貼り付け
                         if (grid.ActiveCell.IsInEditMode == false)
                         {
-                            PastMultiSelectedCellsOfGrid(grid);
+                            PastMultiSelectedCellsOfGrid(grid, null);
                             e.Handled = true;
                         }
                         break;
@@ -1354,7 +1350,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // When reduced, the report is scaled to A4.
                 if (IsReduce)
                 {
-                    SetIsReduce(quatetoReport, PRINT_PAPER_SIZE.A4);
+                    SetIsReduce(quatetoReport, PRINT_PAPER_SIZE.A4SIZE);
                 }
 
                 quatetoReport.Run();
@@ -1652,7 +1648,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.CopyMultiSelectedCellsOfGrid(grid);
                         break;
                     case "past":
-                        this.PastMultiSelectedCellsOfGrid(grid);
+                        this.PastMultiSelectedCellsOfGrid(grid, null);
                         break;
                     case "del":
                         this.DeleteMultiSelectedCellsOfGrid(grid);

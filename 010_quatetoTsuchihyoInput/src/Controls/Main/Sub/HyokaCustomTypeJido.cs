@@ -13,7 +13,6 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using GrapeCity.ActiveReports.Document;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
-using quateto.TsuchihyoInput.Utils;
 using quateto.TsuchihyoInput.Reports;
 using zaltaZo.Common.Utils;
 using System.Collections.Generic;
@@ -153,7 +152,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
       InitializeComponent();
 
-      _useCacheModeType = CACHE_MODE_TYPE.NOCACHE;
+      _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
       IsUnderDevelopmentFunc = false;
 
       TitleName = ___TITLE;
@@ -263,7 +262,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         // SetCurrentSettingValues is called a second time after the title items are set. The
         // BunreiUserType below is then set on the refreshed values.
         base.SetCurrentSettingValues();
-        _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.TSUCHIHYO;
+        _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.CUSTOM_KOMOKU;
         base.UpdateTitle(TitleName, base.MakeTitleInfo(_TitleInfoItems));
         // The lock symbol is built from the lock list of the current settings, so it must come
         // after SetCurrentSettingValues.
@@ -336,7 +335,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       this._rightNavi.btnSmallPastData.Visibility = System.Windows.Visibility.Collapsed;
       this._rightNavi.btnReplaceText.Visibility = System.Windows.Visibility.Visible;
 
-      this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.Custom;
+      this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.CUSTOM_TYPE;
 
       this._rightNavi.btnSetteiKomoku.FontSize = 14;
       this._rightNavi.btnSetteiKomoku.Content = "その他の項目の設定";
@@ -631,7 +630,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             blnResult = true;
-            _hanamaruCache.IsValidate = true;
+            _quatetoCache.IsValidate = true;
 
             // The data is reloaded from the database connection while it is still open. The cache
             // refresh below runs after the scope has been disposed.
@@ -652,7 +651,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
           // The cache is rebuilt for the current class only. The pupil data is then rebuilt from
           // that fresh cache, so later screens read what was just saved.
           var customKomokuClass = _CurrentSettingValues.ClassCd;
-          _hanamaruCache.AppRecodeData.CustomTuutiKomokuData = HyokaCustomTypeJidoLogic.GetCaheDataByClassOfCustomTuutiKomoku(_dcOfTsuchi, customKomokuClass);
+          _quatetoCache.AppRecodeData.CustomTuutiKomokuData = HyokaCustomTypeJidoLogic.GetCaheDataByClassOfCustomTuutiKomoku(_dcOfTsuchi, customKomokuClass);
           this._jidoSidoTuutiData = HyokaCustomTypeJidoLogic.GetJidoSidoTuutiData(this.GetCacheOfCustomTuutiKomokuData, _CurrentSettingValues);
         }
       }
@@ -718,14 +717,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
               // When the save fails, the cache is flagged invalid and IsEdit stays true. Validate
               // still returns true.
-              _hanamaruCache.IsValidate = false;
+              _quatetoCache.IsValidate = false;
             }
           }
           else
           {
             // Choosing not to save discards the edit state, but the grid values remain until the
             // next reload.
-            _hanamaruCache.IsValidate = true;
+            _quatetoCache.IsValidate = true;
             IsEdit = false;           //　編集
           }
         }
@@ -790,7 +789,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       {
         // The cache flag always reflects the last result of this check, even when an exception is
         // thrown.
-        _hanamaruCache.IsValidate = check;
+        _quatetoCache.IsValidate = check;
       }
 
       return check;
@@ -918,7 +917,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
           // Changing the grade rebuilds everything, including settings and grid columns, because
           // the other-item settings may differ. Changing the class only reloads the rows.
-          case (int)NaviControl.Gakunen:
+          case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
             {
               InitialaizeClassControl();
               this.InitializeLoadData();
@@ -926,7 +925,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
               this.LoadGridData();
             }
             break;
-          case (int)NaviControl.Class:
+          case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
             {
               this.LoadGridData();
             }
@@ -945,7 +944,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
     private void OnRightNaviChanged(object sender, EventArgs e)
     {
       // 「通知表文例登録」のボタン押下時
-      if (((NaviEventArgs)e).eventCommand == (int)NaviControl.ReadBunrei)
+      if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
       {
         // 「指定文章置換」ダイアログを閉じる
         this.CloseReplaceTextWindow();
@@ -961,7 +960,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       if (ugdRight.ActiveCell != null)
       {
         // コピー
-        if (((NaviEventArgs)e).eventCommand == (int)NaviControl.CopyData)
+        if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
         {
           if (ugdRight.ActiveCell != null)
           {
@@ -970,7 +969,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         }
 
         // 貼り付け
-        if (((NaviEventArgs)e).eventCommand == (int)NaviControl.ClearData)
+        if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
         {
           // ロックチェック
           string gakkiCd = this.ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
@@ -982,19 +981,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
           if (ugdRight.ActiveCell != null)
           {
-            this.PastMultiSelectedCellsOfGrid(ugdRight);
+            this.PastMultiSelectedCellsOfGrid(ugdRight, null);
           }
         }
 
         // 元に戻す
-        if (((NaviEventArgs)e).eventCommand == (int)NaviControl.FromEmpty)
+        if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
         {
           this.ugdRight.PerformAction(UltraGridAction.Undo);
         }
       }
 
       // 帳票出力
-      if (((NaviEventArgs)e).eventCommand == (int)NaviControl.Print)
+      if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
       {
         // 指定文章登録を閉じます。
         this.CloseTuutiBunreiWindow();      // 「通知表文例登録」ダイアログを閉じる
@@ -1021,7 +1020,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       }
 
       // Excel出力
-      if (((NaviEventArgs)e).eventCommand == (int)NaviControl.OutputExcel)
+      if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
       {
         // 指定文章登録を閉じます。
         this.CloseTuutiBunreiWindow();      // 「通知表文例登録」ダイアログを閉じる
@@ -1036,7 +1035,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       }
 
       // 指定文章置換
-      if (((NaviEventArgs)e).eventCommand == (int)NaviControl.ReplaceText)
+      if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
       {
         // 指定文章登録ウィンドウを閉じる
         this.CloseTuutiBunreiWindow();
@@ -1049,7 +1048,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       }
 
       // 文面登録
-      if (((NaviEventArgs)e).eventCommand == (int)NaviControl.ReadCustomBunrei)
+      if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
       {
         // 指定文章登録ウィンドウを閉じる
         this.CloseTuutiBunreiWindow();
@@ -1242,7 +1241,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
           case (Keys.Control | Keys.V): // Ctrl + V
             if (!grid.ActiveCell.IsInEditMode)
             {
-              this.PastMultiSelectedCellsOfGrid(grid);
+              this.PastMultiSelectedCellsOfGrid(grid, null);
               e.Handled = true;
             }
             break;
@@ -1509,12 +1508,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         RptHyokaCustomTypeItiran report = new RptHyokaCustomTypeItiran();
 
-        report.PageType = PAGE_INPUT_TYPE.ICHIRAN;
+        report.PageType = PAGE_INPUT_TYPE.JIDO;
         report.TitleName = TitleName;
         report.DefaultSettingData = HyokaCustomTypeJidoLogic.GetDefaultSettingData();
 
         report.CustomSettingXML = this._customConfigXML;
-        report.MakeHeaderDetailObject(_customTypeData, _CurrentSettingValues, _hanamaruCache);
+        report.MakeHeaderDetailObject(_customTypeData, _CurrentSettingValues, _quatetoCache);
 
         report.DataSource = dt;
 
@@ -1639,7 +1638,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
       using (var frmPrintPage = new FrmPrintPage())
       {
-        frmPrintPage.HanamaruCache = this._hanamaruCache;
+        frmPrintPage.QuatetoCache = this._quatetoCache;
         this.PrintCustomInfo.PdfSaveName = TitleName;
         frmPrintPage.PrintCustomInfo = PrintCustomInfo;
 
@@ -1906,7 +1905,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
               break;
             case "past":
               // 貼り付け
-              this.PastMultiSelectedCellsOfGrid(grid);
+              this.PastMultiSelectedCellsOfGrid(grid, null);
               break;
             case "del":
               // 削除
@@ -1958,7 +1957,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
       // Each pasted value is length-checked only when the selection is not a whole column. A
       // whole-column paste is checked only when saving.
-      var colFlg = this.IsColumnsSelectedCells(grid);
+      var colFlg = this.IsColumnsSelectedCells(grid, false);
       if (!colFlg)
       {
         this._IsEffectiveGridActiveValue(cell, value, true);

@@ -15,7 +15,6 @@ using quateto.Common.Controls.Main.Navi;
 using zaltaZo.Common.Extensions;
 using quateto.Common.Misc;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.WebServices;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
@@ -50,7 +49,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private const int TASSEI_TEST_TYPE = 22;
         private const int INPUT_MAX_LENGTH = 400;
 
-        HyokaDoutokuItiranLogic HyokaDoutokuItiranLogic = new HyokaDoutokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.TSUCHIHYO_INPUT);
+        HyokaDoutokuItiranLogic HyokaDoutokuItiranLogic = new HyokaDoutokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaDoutokuItiranLogic);
         private DataTable dtDoutoku { get; set; }
 
         private RightNaviHyoka rightNavi; // 評価画面右ツールバー
@@ -71,7 +70,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             InitializeComponent();
             // セルバージョン生成。今は旧点検・評価から引用。
-            this._useCacheModeType = CACHE_MODE_TYPE.UPDATE;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             this._GridCellClickAction = CellClickAction.Default;
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = TITLE;
@@ -135,7 +134,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.SetCurrentSettingValues(); //現在の設定値を取得する
 
                 // 標準（略語）／詳細（アイテム本体文章）で出力する。
-                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.BUNREI_SHORT_WORD;
+                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.DOUTOKU;
 
                 //タイトル表示
                 this.UpdateTitle(this.TitleName, this.MakeTitleInfo(this._TitleInfoItems));
@@ -706,7 +705,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (((NaviEventArgs)e).eventCommand)
                 {
                     //クラス変更、点検評価登録画面更新
-                    case (int)LEFT_NAVI_COMMAND.CLASS_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // A class change also rebuilds the controls and both toolbars. The order
                         // matters: lock state first, then the columns (which unbinds both grids),
                         // then the data.
@@ -715,7 +714,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
-                    case (int)LEFT_NAVI_COMMAND.UPDATE_HYOKA_KANTEN_TOUROKU:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         this.InitializeLoadData();
                         this.SetupGrid();
                         this.LoadGridData();
@@ -734,14 +733,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         #region 右ナビの制御
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
-            if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.READ_TUUTI_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();
                 this.ShowTuutiBunreiWindow(this._CurrentSettingValues);
             }            
 
-            if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.PRINT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -769,7 +768,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // ignored.
             if (this.ugdRight.ActiveCell != null)
             {
-                if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.COPY)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
                 {
                     // 会計処理終了時は実行しない
                     if (this.CheckIsDataLockOfGakki(true)) return;
@@ -779,13 +778,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.CopyMultiSelectedCellsOfGrid(this.ugdRight);
                     }
                 }
-                if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.PAST)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     // 会計処理終了時は実行しない
                     if (this.CheckIsDataLockOfGakki(true)) return;
                     this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
-                if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.UNDO)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
                 {
                     // 会計処理終了時は実行しない
                     if (this.CheckIsDataLockOfGakki(true)) return;
@@ -793,7 +792,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.OUTPUT_EXCEL)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -805,7 +804,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.OUTPUT_C4TH)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -837,14 +836,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.REPLACE_TEXT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseInsertCustomBunreiWindow();
                 this.ShowReplaceTextWindow();
             }
 
-            if (((NaviEventArgs)e).eventCommand == (int)RIGHT_NAVI_COMMAND.INSERT_CUSTOM_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -1190,7 +1189,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 frm.Refresh();
 
                 quateto.TsuchihyoInput.Reports.RptHyokaDoutokuItiran rpt = new quateto.TsuchihyoInput.Reports.RptHyokaDoutokuItiran();
-                rpt.PageType = PAGE_INPUT_TYPE.PRINT;
+                rpt.PageType = PAGE_INPUT_TYPE.ITIRAN;
                 rpt.TitleName = TITLE;
                 rpt.DefaultSettingData = HyokaDoutokuItiranLogic.GetDefaultSettingData();
                 // カスタム帳票設定XML

@@ -92,7 +92,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         public HyokaDoutokuJido(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
             InitializeComponent();
-            _useCacheModeType = CACHE_MODE_TYPE.ReadFromDB;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             _GridCellClickAction = CellClickAction.Default;
 
             IsUnderDevelopmentFunc = false;
@@ -102,7 +102,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _leftNavi = uctlLeftNavi;
             rightNavi = uctlRightNavi;
             // Tells the shared right navi which page's commands it is serving.
-            rightNavi.subPageCode = (int)TsuchihyoNaviMenuCode.HyokaDoutokuJido;
+            rightNavi.subPageCode = (int)SUB_PAGE_CODE.HYOKA_DOUTOKU;
 
             // 複数行の貼り付けモードを使用する
             SetIsUsePastMultiLineMode(true);
@@ -165,20 +165,20 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // タイトル情報
                 // ○○Ｘ－Ｙ表示のタイトルでは、項目種別に対応した値を以下の配列に設定する
-                this._TitleInfoItems = new int[] { (int)TitleTailHeadCode.WARIFURI_KUBUN, (int)TitleTailHeadCode.YUKODATE };
+                this._TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.GAKUNEN, (int)LEFTNAVI_TYPE.GAKKI };
 
                 // 現在の設定値を最新の情報にする
                 SetCurrentSettingValues();
 
                 // 文理区分の設定
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.Doutoku;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.DOUTOKU;
 
                 //タイトルの設定
                 UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
 
                 UpdateDataLockSymbol(HyokaDoutokuJidoLogic.GetDataLockList(_CurrentSettingValues.DataLock));
 
-                customConfigXML = HyokaDoutokuJidoLogic.GetCustomReportSettingXML(((int)TsuchihyoNaviMenuCode.HyokaDoutokuJido).ToString(), _CurrentSettingValues);
+                customConfigXML = HyokaDoutokuJidoLogic.GetCustomReportSettingXML(((int)SUB_PAGE_CODE.HYOKA_DOUTOKU).ToString(), _CurrentSettingValues);
 
                 // The length limits come from the custom report XML, so this must follow its load.
                 // A class change re-runs it through InitialaizeClassControl.
@@ -512,7 +512,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         result = true;
                         // Overrides the false that _ValidateSaveData may have stored, so a
                         // successful save always leaves the flag true.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                     }
                     else
                     {
@@ -528,7 +528,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // The class-wide cache is reloaded after the scope closes and while the
                     // connection is still open. Later loads and printing read this cache, not
                     // dtDoutoku.
-                    _hanamaruCache.AppRecodeData.DoutokuData = HyokaDoutokuJidoLogic.GetCaheDataByClassOfDoutoku(_dcOfTsuchi, classCd);
+                    _quatetoCache.AppRecodeData.DoutokuData = HyokaDoutokuJidoLogic.GetCaheDataByClassOfDoutoku(_dcOfTsuchi, classCd);
                 }
 
             }
@@ -587,13 +587,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // Validate still returns true when the save fails. Only the cache flag
                         // records the failure.
                         if (!SaveData(false))
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                     }
                     else
                     {
                         // Answering No discards the pending edits as far as this page is
                         // concerned.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -657,7 +657,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // Runs on every exit. If the loop throws before a failure is found, result is
                 // still true when the flag is written.
-                _hanamaruCache.IsValidate = result;
+                _quatetoCache.IsValidate = result;
             }
 
             return result;
@@ -769,7 +769,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 switch (ev.eventCommand)
                 {
-                    case NaviCode.LeftNavi_ClassCd:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // クラスの変更
                         InitialaizeClassControl();
                         InitializeLoadData();
@@ -778,12 +778,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case NaviCode.LeftNavi_NenkanGakkiCd:   // 年間学期の変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:   // 年間学期の変更
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case NaviCode.LeftNavi_GakkiCd: // 学期の変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE: // 学期の変更
                         // A term change keeps the columns and only rebinds the data.
                         LoadGridData();
                         break;
@@ -804,7 +804,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
-            if (((NaviEventArgs)e).eventCommand == NaviCode.Bunrei_List)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 // 通知箋文例を表示する
                 CloseReplaceTextWindow();
@@ -812,7 +812,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ShowTuutiBunreiWindow(_CurrentSettingValues);
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviCode.Print)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -842,13 +842,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (ugdRight.ActiveCell != null)
             {
                 // 貼り付け
-                if (((NaviEventArgs)e).eventCommand == NaviCode.Grid_Past)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
 
                 // コピー
-                if (((NaviEventArgs)e).eventCommand == NaviCode.Grid_CopyCrip)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
                 {
                     if (ugdRight.ActiveCell != null)
                     {
@@ -857,7 +857,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 // 貼り付け（データロックの確認あり）
-                if (((NaviEventArgs)e).eventCommand == NaviCode.Grid_PastNextHorizon)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD)
                 {
                     // Only this paste command checks the term lock up front. The other paste paths
                     // rely on SetCellPastData skipping locked cells.
@@ -868,13 +868,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 // アクティブセルの解除
-                if (((NaviEventArgs)e).eventCommand == NaviCode.Grid_RemoveCell)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
                 {
                     ugdRight.PerformAction(UltraGridAction.DeactivateCell);
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviCode.Excel)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -884,7 +884,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     ExcelOutPut();
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviCode.Bunrei_Replace)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 // 文例置換を表示する
                 CloseTuutiBunreiWindow();
@@ -892,7 +892,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ShowReplaceTextWindow();
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviCode.ReadCustomBunrei)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -1270,12 +1270,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 RptHyokaDoutokuItiran report = new RptHyokaDoutokuItiran();
                 //レポートの読み込みを行う
-                report.PageType = PAGE_INPUT_TYPE.Printout;
+                report.PageType = PAGE_INPUT_TYPE.JIDO;
                 report.TitleName = "道徳";
                 report.DefaultSettingData = HyokaDoutokuJidoLogic.GetDefaultSettingData();
                 report.CustomSettingXML = customConfigXML;
 
-                report.MakeHeaderDetailObject(_CurrentSettingValues, _hanamaruCache);
+                report.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache);
 
                 //DataTableをReportObjectに結合する
                 report.DataSource = dt;
@@ -1371,7 +1371,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             using (FrmPrintPage frm = new FrmPrintPage())
             {
-                frm.HanamaruCache = _hanamaruCache;
+                frm.QuatetoCache = _quatetoCache;
 
                 PrintCustomInfo.PdfSaveName = TitleName;
                 frm.PrintCustomInfo = PrintCustomInfo;

@@ -49,7 +49,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private const int INPUT_MAX_LENGTH = 400;
 
         private RightNaviHyoka rightNavi;
-        private HyokaDoutokuYourokuLogic HyokaDoutokuYourokuLogic = new HyokaDoutokuYourokuLogic(BLCLSID.HYOKA_DOUTOKU);
+        private HyokaDoutokuYourokuLogic HyokaDoutokuYourokuLogic = new HyokaDoutokuYourokuLogic(BLCLSID.HyokaDoutokuYourokuLogic);
 
         /// <summary>
         /// ヘッダ明細用データセット
@@ -69,13 +69,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
 
             //インスタンスの初期化を行います。
-            HyokaDoutokuYourokuLogic = new HyokaDoutokuYourokuLogic(BLCLSID.HYOKA_DOUTOKU);
+            HyokaDoutokuYourokuLogic = new HyokaDoutokuYourokuLogic(BLCLSID.HyokaDoutokuYourokuLogic);
 
             // CtrlBaseCodeGeneratedによる
             this.InitializeComponent();
 
             // クラス非依存の初期化処理を行います。
-            _useCacheModeType = CACHE_MODE_TYPE.USE_CACHE;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             _GridCellClickAction = CellClickAction.Default;
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = "道徳（要録）";
@@ -140,7 +140,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this._TitleInfoItems = new int[] { 1, 5 };
                 this.SetCurrentSettingValues();
                 // Set after SetCurrentSettingValues so the refresh does not overwrite it.
-                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.HYOKA_DOUTOKU;
+                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.DOUTOKU;
 
                 // タイトル領域の設定
                 base.UpdateTitle(this.TitleName, base.MakeTitleInfo(_TitleInfoItems));
@@ -1364,7 +1364,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // セクションレポートを生成
                 var rptDoutoku = new RptHyokaDoutokuItiran();
                 rptDoutoku.IsYouroku = true;
-                rptDoutoku.PageType = PAGE_INPUT_TYPE.YOUROKU;
+                rptDoutoku.PageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
                 rptDoutoku.TitleName = "道徳";
                 rptDoutoku.DefaultSettingData = HyokaDoutokuYourokuLogic.GetDefaultSettingData();
                 rptDoutoku.CustomSettingXML = customConfigXML;

@@ -10,8 +10,6 @@ using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.Common.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Reports;
 using Infragistics.Documents.Excel;
-using quateto.TsuchihyoInput.Form;
-using quateto.Common.Forms.TsuchihyoInput;
 using zaltaZo.Data.Entities;
 using System.Transactions;
 using zaltaZo.Data.Constants;
@@ -22,11 +20,10 @@ using quateto.Common.Forms;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using System.Xml.Linq;
 using System.Linq;
 using quateto.Common.Misc;
-using quateto.Common.Forms.DataUpdate;
-using quateto.TsuchihyoInput.Misc;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
 {
@@ -125,7 +122,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <summary>
         /// 道徳（要録一覧）のロジックです。
         /// </summary>
-        private HyokaDoutokuYourokuItiranLogic HyokaDoutokuYourokuItiranLogic = new HyokaDoutokuYourokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaDoutoku);
+        private HyokaDoutokuYourokuItiranLogic HyokaDoutokuYourokuItiranLogic = new HyokaDoutokuYourokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaDoutokuYourokuItiranLogic);
 
         #region DEVELOP-4304 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
 
@@ -167,11 +164,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         public HyokaDoutokuYourokuItiran(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
-            this.HyokaDoutokuYourokuItiranLogic = new HyokaDoutokuYourokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaDoutoku);
+            this.HyokaDoutokuYourokuItiranLogic = new HyokaDoutokuYourokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaDoutokuYourokuItiranLogic);
 
             InitializeComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.HyokaAndJiritsu;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             this._GridCellClickAction = CellClickAction.Default;
             this.IsUnderDevelopmentFunc = false;
@@ -255,7 +252,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 base.SetCurrentSettingValues();
                 #region DEVELOP-3719 文例モードにif要素が無い
 
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.Doutoku;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.DOUTOKU;
                 #endregion
                 base.UpdateTitle(this.TitleName, base.MakeTitleInfo(_TitleInfoItems));
                 
@@ -1623,7 +1620,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 #region DEVELOP-4672 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正。印刷処理追加。
 
                 RptHyokaDoutokuYourokuItiran report = new RptHyokaDoutokuYourokuItiran();
-                report.PageType = PAGE_INPUT_TYPE.Itiran;
+                report.PageType = PAGE_INPUT_TYPE.ITIRAN;
                 report.TitleName = "道徳";
                 report.DefaultSettingData = this.HyokaDoutokuYourokuItiranLogic.GetDefaultSettingData();
 

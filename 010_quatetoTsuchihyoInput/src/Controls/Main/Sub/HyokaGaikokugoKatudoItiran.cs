@@ -9,15 +9,12 @@ using System.Windows.Forms;
 using quateto.Common.Controls;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Controls.Main.Sub;
-using quateto.Common.Enums;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Settei.Logics;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
-using zaltaZo.Common.Constants;
-using zaltaZo.Common.Exceptions;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
@@ -65,15 +62,15 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             get;
             set;
         }
-        HyokaGaikokugoKatudoItiranLogic HyokaGaikokugoKatudoItiranLogic = new HyokaGaikokugoKatudoItiranLogic(zaltaZo.Data.Enums.BLCLSID.HYOKA_GAIKOKUGO_KATUDO_ITIRAN_LOGIC);
+        HyokaGaikokugoKatudoItiranLogic HyokaGaikokugoKatudoItiranLogic = new HyokaGaikokugoKatudoItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaGaikokugoKatudoItiranLogic);
 
-        SetteiGaikokugoKatudoTypeLogic SetteiGaikokugoKatudoTypeLogic = new SetteiGaikokugoKatudoTypeLogic(zaltaZo.Data.Enums.BLCLSID.SETTEI_GAIKOKUGO_KATUDO);
+        SetteiGaikokugoKatudoTypeLogic SetteiGaikokugoKatudoTypeLogic = new SetteiGaikokugoKatudoTypeLogic(zaltaZo.Data.Enums.BLCLSID.SetteiGaikokugoKatudoTypeLogic);
 
         public HyokaGaikokugoKatudoItiran(quateto.Common.Controls.Main.Navi.LeftNavi uctlLeftNavi, quateto.TsuchihyoInput.Controls.Main.Navi.RightNaviHyoka uctlRightNavi)
         {
             InitializeComponent();
             
-            this._useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.CACHE_USE;
+            this._useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.TSUCHIHYO;
             this.IsUnderDevelopmentFunc = false;
 
             //タイトル
@@ -140,13 +137,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ugdLeft.Dock = this.ugdRight.Dock = DockStyle.None;
                 //通常モード
                 base.InterruptMode = false;
-                // The first cursor radio button selects down-then-right movement. Otherwise the
-                // order is right-then-down.
+                // The first cursor radio button selects movement to the right. Otherwise the
+                // cursor moves down.
                 this._CurrentSettingValues.CursorMove = (this._rightNavi.rbtnMoveCursor_1.IsChecked == true) ?
-                       (int)zaltaZo.Data.Enums.CURSORMOVEMODE.DOWN_OR_RIGHT : (int)zaltaZo.Data.Enums.CURSORMOVEMODE.RIGHT_OR_DOWN;
+                       (int)zaltaZo.Data.Enums.CURSOR_MOVE.RIGHT : (int)zaltaZo.Data.Enums.CURSOR_MOVE.DOWN;
                 
                 // 未保存メッセージのタイトル情報
-                this._TitleInfoItems = new int[] { (int)zaltaZo.Data.Enums.TITLE_GAKKI_INFOITEMS.HYOJI_MODE, (int)zaltaZo.Data.Enums.TITLE_GAKKI_INFOITEMS.INPUT_MODE };
+                this._TitleInfoItems = new int[] { (int)zaltaZo.Data.Enums.LEFTNAVI_TYPE.GAKUNEN, (int)zaltaZo.Data.Enums.LEFTNAVI_TYPE.GAKKI };
 
 
                 //カレント変数共通初期設定をする。
@@ -154,7 +151,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // Assigned after the common setup, so this screen uses all stock phrases whatever
                 // that setup chose.
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.USE_ALL_BUNREI;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAIKOKUGO;
 
                 this.UpdateTitle(this.TitleName, this.MakeTitleInfo(_TitleInfoItems));
 
@@ -219,7 +216,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this._rightNavi.btnSmallPastData.Visibility = System.Windows.Visibility.Collapsed;
             this._rightNavi.btnReplaceText.Visibility = System.Windows.Visibility.Visible;
 
-            this._rightNavi.SetSetteiPage = zaltaZo.Data.Enums.SETTEI_PAGE_CD.HYOKA_GAIKOKUGO_KATUDO;
+            this._rightNavi.SetSetteiPage = zaltaZo.Data.Enums.SETTEI_PAGE_CD.GAIKOKUGO_KATUDO_TYPE;
 
             if (this.InterruptMode == true)
             {
@@ -756,7 +753,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // A class change repeats full initialisation. The cast does not change which
                     // override runs, so InitializeControl reloads the custom XML before the data
                     // is fetched again.
-                    case (int)quateto.Common.DEFINE.NAVICOMMAND.NAVI_CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         ((quateto.Common.Controls.Main.SubBase)this).InitialaizeClassControl();
                         InitializeLoadData();
                         PreLoadData();
@@ -765,7 +762,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         break;
                     // A term change only rechecks the lock and rebuilds the grids from data
                     // already loaded.
-                    case (int)quateto.Common.DEFINE.NAVICOMMAND.NAVI_GAKKI:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -784,18 +781,18 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <param name="e"></param>
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == ((int)quateto.Common.DEFINE.HYOKASUB_NAVICOMMAND.TUUTI_BUNREI))
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == ((int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI))
             {
                 //吹出し情報表示
                 //学期ロック中ならreturn
                 if (this.CheckIsDataLockOfGakki(true) == true) return;
                 //貼付けと同じ処理とする
-                this.PastMultiSelectedCellsOfGrid(this.ugdRight);
+                this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
             }
 
             // These command checks are separate ifs and a switch. A command that matches none of
             // them does nothing.
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == ((int)quateto.Common.DEFINE.HYOKASUB_NAVICOMMAND.CUSTOM_BUNREI))
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == ((int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI))
             {
                 //自由選択表示
                 base.CloseReplaceTextWindow();
@@ -806,11 +803,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             switch (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
-                case (int)quateto.Common.DEFINE.NAVICOMMAND.HYOJI_MODE:
+                case (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DISP_GAKKI_ALL:
                     break;
-                case (int)quateto.Common.DEFINE.NAVICOMMAND.INPUT_MODE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE:
                     break;
-                case (int)quateto.Common.DEFINE.NAVICOMMAND.RETURN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
                     //吹出しを閉じる
                     base.CloseTuutiBunreiWindow();
                     //文字列置換を閉じる
@@ -838,7 +835,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 switch (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
                 {
-                    case (int)quateto.Common.DEFINE.NAVICOMMAND.COPY:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA:
                         //学期ロック中ならreturn
                         if (this.CheckIsDataLockOfGakki(true) == true) return;
                         if (this.ugdRight.ActiveCell != null)
@@ -847,13 +844,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.CopyMultiSelectedCellsOfGrid(this.ugdRight);
                         }
                         break;
-                    case (int)quateto.Common.DEFINE.NAVICOMMAND.PAST:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA:
                         //貼付け
                         //学期ロック中ならreturn
                         if (this.CheckIsDataLockOfGakki(true) == true) return;
-                        this.PastMultiSelectedCellsOfGrid(this.ugdRight);
+                        this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                         break;
-                    case (int)quateto.Common.DEFINE.NAVICOMMAND.RESTORE_CELL:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA:
                         //セルを貼付け前の値に戻す
                         //学期ロック中ならreturn
                         if (this.CheckIsDataLockOfGakki(true) == true) return;
@@ -866,7 +863,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             switch (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
-                case (int)quateto.Common.DEFINE.NAVICOMMAND.EXCEL:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL:
                     //吹出し情報表示
                     this.CloseTuutiBunreiWindow();
                     //文字列置換を閉じる
@@ -880,7 +877,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     ExcelOutPut();
 
                     break;
-                case (int)quateto.Common.DEFINE.NAVICOMMAND.C4th:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH:
                     //吹出し情報表示
                     this.CloseTuutiBunreiWindow();
                     //文字列置換を閉じる
@@ -928,7 +925,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     OutputForC4th(tableC4th, new List<KyokaHasKantenData>() { kyoka }, columnPropertiesC4th);
                     break;
             }
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)quateto.Common.DEFINE.HYOKASUB_NAVICOMMAND.REPLACE_TEXT)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 //吹出し情報表示
                 base.CloseTuutiBunreiWindow();
@@ -937,7 +934,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 base.ShowReplaceTextWindow();
             }
 
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)quateto.Common.DEFINE.HYOKASUB_NAVICOMMAND.ENTER_CUSTOM_BUNREI)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD)
             {
                 //吹出し情報表示
                 base.CloseTuutiBunreiWindow();
@@ -1019,7 +1016,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         if (ugdControl.ActiveCell.IsInEditMode == false) { this.CopyMultiSelectedCellsOfGrid(ugdControl); e.Handled = true; }
                         break;
                     case Keys.Control | Keys.V:
-                        if (ugdControl.ActiveCell.IsInEditMode == false) { this.PastMultiSelectedCellsOfGrid(ugdControl); e.Handled = true; }
+                        if (ugdControl.ActiveCell.IsInEditMode == false) { this.PastMultiSelectedCellsOfGrid(ugdControl, null); e.Handled = true; }
                         break;
                     case Keys.Delete:
                         if (ugdControl.ActiveCell.IsInEditMode == false) { this.DeleteMultiSelectedCellsOfGrid(ugdControl); e.Handled = true; }
@@ -1344,7 +1341,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.CopyMultiSelectedCellsOfGrid(this.ActiveGrid);
                             break;
                         case "past":
-                            this.PastMultiSelectedCellsOfGrid(this.ActiveGrid);
+                            this.PastMultiSelectedCellsOfGrid(this.ActiveGrid, null);
                             break;
                         case "del":
                             this.DeleteMultiSelectedCellsOfGrid(this.ActiveGrid);

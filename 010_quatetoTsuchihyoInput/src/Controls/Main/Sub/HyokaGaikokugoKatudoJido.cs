@@ -112,9 +112,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <summary>
         /// 外国語活動（個別）評価ロジック
         /// </summary>
-        private HyokaGaikokugoKatudoJidoLogic HyokaGaikokugoKatudoJidoLogic = new HyokaGaikokugoKatudoJidoLogic(BLCLSID.GaikokugoKatudoJidoHyoukaLogic);
+        private HyokaGaikokugoKatudoJidoLogic HyokaGaikokugoKatudoJidoLogic = new HyokaGaikokugoKatudoJidoLogic(BLCLSID.HyokaGaikokugoKatudoJidoLogic);
 
-        private SetteiGaikokugoKatudoTypeLogic SetteiGaikokugoKatudoTypeLogic = new SetteiGaikokugoKatudoTypeLogic(BLCLSID.ReportHyokaCustomTypeSetting);
+        private SetteiGaikokugoKatudoTypeLogic SetteiGaikokugoKatudoTypeLogic = new SetteiGaikokugoKatudoTypeLogic(BLCLSID.SetteiGaikokugoKatudoTypeLogic);
 
         /// <summary>
         /// 外国語活動評価（個別）コンストラクタ
@@ -126,7 +126,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             //デザイナのサポートに必要なメソッドです 
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.HyoukaJidoKoumokuCache;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             IsUnderDevelopmentFunc = false;
             this.TitleName = "外国語活動の時間の記録（個別）";
 
@@ -200,7 +200,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this._CurrentSettingValues.CursorMove = this._rightNavi.rbtnMoveCursor_1.IsChecked.GetValueOrDefault() && _rightNavi.rbtnMoveCursor_1.IsChecked.HasValue ? 1 : 2;
                 this._TitleInfoItems = new int[] { 1, 5 };
                 this.SetCurrentSettingValues();
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.Jido;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAIKOKUGO;
                 this.UpdateTitle(this.TitleName, this.MakeTitleInfo(_TitleInfoItems));
 
 
@@ -1061,7 +1061,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 var rpt = new RptHyokaCustomTypeItiran();
-                rpt.PageType = PAGE_INPUT_TYPE.TsuchiHyouKojin;
+                rpt.PageType = PAGE_INPUT_TYPE.JIDO;
                 rpt.TitleName = "外国語活動の時間の記録";
                 rpt.DefaultSettingData = this.HyokaGaikokugoKatudoJidoLogic.GetDefaultSettingData();
                 rpt.CustomSettingXML = this._customConfigXML;

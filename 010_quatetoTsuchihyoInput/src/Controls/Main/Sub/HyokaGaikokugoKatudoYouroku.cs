@@ -136,7 +136,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             InitializeComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.READ_ONLY;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = "外国語活動の時間の記録（要録）";
 
@@ -225,14 +225,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.InterruptMode = false;
 
                 // A null IsChecked counts as unchecked, so the cursor then moves to the right.
-                this._CurrentSettingValues.CursorMove = this._rightNavi.rbtnMoveCursor_1.IsChecked ?? false ? CURSOR_MOVE.DOWN : CURSOR_MOVE.RIGHT;
+                this._CurrentSettingValues.CursorMove = (int)(this._rightNavi.rbtnMoveCursor_1.IsChecked ?? false ? CURSOR_MOVE.DOWN : CURSOR_MOVE.RIGHT);
 
-                this._TitleInfoItems = new int[] { (int)TITLE_INFO.PURPOSES, (int)TITLE_INFO.GAKKI };
+                this._TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.GAKUNEN, (int)LEFTNAVI_TYPE.GAKKI };
 
                 this.SetCurrentSettingValues();
 
                 //入力形式
-                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.COURSE_MAIN;
+                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAIKOKUGO;
 
                 // The title is built after the setting values have been read, so the class and
                 // term shown are current.
@@ -835,7 +835,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (eventArgs.eventCommand)
                 {
                     //学年が選択
-                    case NaviEventArgs.NAVI_EVENTS.GRADE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                         // Order matters. InitialaizeClassControl reloads _customConfigXML, which
                         // InitializeLoadData needs to build _validateData, and SetupGrid must
                         // build the columns before LoadGridData binds the rows.
@@ -849,7 +849,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         break;
 
                     //学期が変更
-                    case NaviEventArgs.NAVI_EVENTS.GAKKI:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         // A term change only rebinds the rows; the columns and settings stay as
                         // they are.
                         this.LoadGridData();
@@ -872,17 +872,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             //全件置き換え
-            if (NaviEventArgs.NAVI_EVENTS.FUNC_17 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+            if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 // Fill-all stops when the current term is locked. CheckIsDataLockOfGakki shows its
                 // own message when given true.
                 if (this.CheckIsDataLockOfGakki(true)) return;
 
-                this.PastMultiSelectedCellsOfGrid(this.ugdRight);
+                this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
             }
 
             //観点指定文例参照
-            if (NaviEventArgs.NAVI_EVENTS.FUNC_42 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+            if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();               
@@ -890,7 +890,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //プレビュー・印刷
-            if (NaviEventArgs.NAVI_EVENTS.FUNC_2 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+            if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -915,28 +915,28 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (this.ugdRight.ActiveCell != null)
             {
                 //コピー
-                if (NaviEventArgs.NAVI_EVENTS.FUNC_21 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+                if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
                 {
                     this.CopyMultiSelectedCellsOfGrid(this.ugdRight);
                 }
 
                 //貼り付け
-                if (NaviEventArgs.NAVI_EVENTS.FUNC_19 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+                if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
                 {
                     // Paste stops when CheckIsOfYouroku returns true.
                     if (this.CheckIsOfYouroku(ugdRight, true)) return;
 
-                    this.PastMultiSelectedCellsOfGrid(this.ugdRight);
+                    this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
 
                 //クリア
-                if (NaviEventArgs.NAVI_EVENTS.FUNC_54 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+                if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
                 {
                     this.ugdRight.PerformAction(UltraGridAction.DeleteCells);
                 }
             }
             //エクセル出力
-            if (NaviEventArgs.NAVI_EVENTS.FUNC_3 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+            if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -948,7 +948,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //置き換えたい文言
-            if (NaviEventArgs.NAVI_EVENTS.FUNC_56 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+            if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseInsertCustomBunreiWindow();
@@ -956,7 +956,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ShowReplaceTextWindow();
             }
             //ユーザー定義文例参照
-            if (NaviEventArgs.NAVI_EVENTS.FUNC_45 == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
+            if ((int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI == ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -1093,7 +1093,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case (Keys.V | Keys.Control):
                         if (!grid.ActiveCell.IsInEditMode)
                         {
-                            this.PastMultiSelectedCellsOfGrid(grid);
+                            this.PastMultiSelectedCellsOfGrid(grid, null);
                             e.Handled = true;
                         }
                         break;
@@ -1347,7 +1347,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 var tuutiCustomRpt = new RptHyokaCustomTypeItiran();
                 tuutiCustomRpt.IsYouroku = true;
-                tuutiCustomRpt.PageType = PAGE_INPUT_TYPE.HITORIBETU;
+                tuutiCustomRpt.PageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
                 tuutiCustomRpt.TitleName = "外国語活動の時間の記録";
                 tuutiCustomRpt.DefaultSettingData = HyokaGaikokugoKatudoYourokuLogic.GetDefaultSettingData();
                 tuutiCustomRpt.CustomSettingXML = this._customConfigXML;
@@ -1489,7 +1489,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            this.PastMultiSelectedCellsOfGrid(grid);
+                            this.PastMultiSelectedCellsOfGrid(grid, null);
                             break;
                         case "del":
                             this.DeleteMultiSelectedCellsOfGrid(grid);

@@ -34,7 +34,6 @@ using quateto.Settei.Logics;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
-using quateto.TsuchihyoInput.Windows;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
 {
@@ -130,7 +129,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             SetteiGaikokugoKatudoTypeLogic = new SetteiGaikokugoKatudoTypeLogic(BLCLSID.SetteiGaikokugoKatudoTypeLogic);
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.Gakki;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             IsUnderDevelopmentFunc = false;
 
@@ -212,7 +211,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 SetCurrentSettingValues();
 
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.YoRoku;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAIKOKUGO;
 
                 UpdateTitle(this.TitleName, MakeTitleInfo(_TitleInfoItems));
                 UpdateDataLockSymbol(HyokaGaikokugoKatudoYourokuItiranLogic.GetDataLockList(_CurrentSettingValues.DataLock));
@@ -557,7 +556,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                             // Overrides the value that _ValidateSaveData set in its finally block,
                             // so after a successful save IsValidate is always true.
-                            _hanamaruCache.IsValidate = true;
+                            _quatetoCache.IsValidate = true;
                         }
                         else
                         {
@@ -579,7 +578,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // sees the committed rows. _jidoSidoTuutiData is rebuilt from that cache.
                         int classCd = _CurrentSettingValues.ClassCd;
                         //DB情報を更新します。
-                        _hanamaruCache.AppRecodeData.GaikokugoKatudoData
+                        _quatetoCache.AppRecodeData.GaikokugoKatudoData
                             = HyokaGaikokugoKatudoYourokuItiranLogic.GetCaheDataByClassOfGaikokugoKatudo(
                             _dcOfTsuchi, classCd);
 
@@ -643,13 +642,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // Returning false keeps the screen open when the save fails.
                         if (!this.SaveData(false))
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                             return false;
                         }
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -723,7 +722,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             finally
             {
                 // The cache flag mirrors the result even when an exception is rethrown.
-                _hanamaruCache.IsValidate = isEffectiveValue;
+                _quatetoCache.IsValidate = isEffectiveValue;
             }
         }
 
@@ -804,7 +803,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             this.ResetGridSelectColor(ugdLeft, ugdRight);
 
-            string orgName = this._hanamaruCache.LeftNaviInfo.CLASS_NAME + "_" + "外国語活動の時間の記録(要録一覧)";
+            string orgName = this._quatetoCache.LeftNaviInfo.CLASS_NAME + "_" + "外国語活動の時間の記録(要録一覧)";
             string fileName = Util.GetSaveFileName(
                 Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory)
                  , orgName
@@ -898,7 +897,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 NaviEventArgs eventArgs = (NaviEventArgs)e;
                 switch (eventArgs.eventCommand)
                 {
-                    case (Int32)Navi.LeftNaviBase.NAVI_COMMAND.Class:  //クラス選択
+                    case (Int32)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:  //クラス選択
                         // InitialaizeClassControl reloads _customConfigXML, and InitializeLoadData
                         // reads it for _validateData, so this order must stay. SetupGrid and
                         // LoadGridData need the _customTypeData loaded before them.
@@ -908,7 +907,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case (Int32)Navi.LeftNaviBase.NAVI_COMMAND.Tangen:  //単元
+                    case (Int32)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:  //単元
                         LoadGridData();
                         break;
                     default:
@@ -930,7 +929,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(Object sender, EventArgs e)
         {
             #region 貼り付け
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNavi.NAVI_COMMAND.Past)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 if (CheckIsDataLockOfGakki(true))
                 {
@@ -944,7 +943,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 通知文例
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNavi.NAVI_COMMAND.TuutiBunrei)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 //カスタム文例挿入画面を閉じる
                 this.CloseReplaceTextWindow();
@@ -955,7 +954,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 右クリックコピー
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviBunrei.NAVI_COMMAND.CopyBunrei)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -965,7 +964,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 貼付け
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviBunrei.NAVI_COMMAND.PastBunrei)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -980,7 +979,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region コピー削除
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviBunrei.NAVI_COMMAND.BunreiClear)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -993,7 +992,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region Excel出力
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNavi.NAVI_COMMAND.Excel)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 //カスタム文例挿入画面を閉じる
                 this.CloseReplaceTextWindow();
@@ -1008,7 +1007,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 //Excel出力前にグリッドの選択色を戻す
                 this.ResetGridSelectColor(ugdLeft, ugdRight);
                 //Excel出力
-                string fileName = string.Format("{0}_外国語活動の時間の記録(要録一覧)", base._hanamaruCache.LeftNaviInfo.CLASS_NAME);
+                string fileName = string.Format("{0}_外国語活動の時間の記録(要録一覧)", base._quatetoCache.LeftNaviInfo.CLASS_NAME);
                 string saveFileName = Util.GetSaveFileName(
                     Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory)
                     , fileName
@@ -1044,7 +1043,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region ハナマル君ビューワ(印刷プレビュー)
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviBunrei.NAVI_COMMAND.PrintView)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 //カスタム文例挿入画面を閉じる
                 this.CloseReplaceTextWindow();
@@ -1102,7 +1101,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region ハナマル君ビューワ(印刷)
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviBunrei.NAVI_COMMAND.PrintViewDirect)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.CREATE_PRINT)
             {
                 //カスタム文例挿入画面を閉じる
                 this.CloseReplaceTextWindow();
@@ -1120,7 +1119,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 要録へコピー
-            if ((((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviHyoka.NAVI_COMMAND.CopyGakkiAllToYouroku))
+            if ((((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU))
             {
                 //カスタム文例挿入画面を閉じる
                 this.CloseReplaceTextWindow();
@@ -1132,7 +1131,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 個人所見置換
-            if ((((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNaviBunrei.NAVI_COMMAND.TextReplace))
+            if ((((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT))
             {
                 //カスタム文例挿入画面を閉じる
                 this.CloseTuutiBunreiWindow();
@@ -1143,7 +1142,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region カスタム文例挿入
-            if (((NaviEventArgs)e).eventCommand == (Int32)Navi.RightNavi.NAVI_COMMAND.InsertCustomBunrei)
+            if (((NaviEventArgs)e).eventCommand == (Int32)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 //通知文例登録画面を閉じる
                 this.CloseTuutiBunreiWindow();
@@ -1545,14 +1544,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 progress.Refresh();
 
                 var rpt = new RptHyokaCustomTypeYourokuItiran();
-                rpt.PageType = PAGE_INPUT_TYPE.Yoroku;
+                rpt.PageType = PAGE_INPUT_TYPE.ITIRAN;
                 rpt.TitleName = "外国語活動の時間の記録";
                 rpt.DefaultSettingData = HyokaGaikokugoKatudoYourokuItiranLogic.GetDefaultSettingData();
                 rpt.CustomSettingXML = _customConfigXML;
                 rpt.SettingColumnKey = "NAIYO_KANTEN_";
 
                 // ヘッダー・ディティール項目を整形して帳票オブジェクトに設定する
-                rpt.MakeHeaderDetailObject(_customTypeData, _CurrentSettingValues, _hanamaruCache);
+                rpt.MakeHeaderDetailObject(_customTypeData, _CurrentSettingValues, _quatetoCache);
                 rpt.DataSource = _dtGaikokugoKatudo;
 
                 //ページ設定が指定された場合は帳票オブジェクトの設定内容に反映
@@ -1665,7 +1664,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 印刷選択画面表示
             using (var frm = new FrmNonePrintRangePage())
             {
-                frm.HanamaruCache = _hanamaruCache;
+                frm.QuatetoCache = _quatetoCache;
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 frm.PrintCustomInfo = this.PrintCustomInfo;
                 frm.PreviewCloseMode = false;

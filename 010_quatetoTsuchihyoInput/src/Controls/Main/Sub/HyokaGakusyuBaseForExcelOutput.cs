@@ -18,8 +18,6 @@ using System.IO;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Enums;
-using zaltaZo.Common.Controls.Parts;
-using zaltaZo.Common.Utils.XML;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
 {
@@ -105,7 +103,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
              
             ExportC4thLogic c4thLogic = new ExportC4thLogic();
             C4thColumnProperties cp = new C4thColumnProperties();
-            cp.Kanten.TextHAlign = InfragisticsHAlign.VAlign_Top;
+            cp.Kanten.TextHAlign = InfragisticsHAlign.Default;
             c4thLogic.ColProp = cp;
             //出力対象教科・記号の取得
             XElement xelmExcelSettei = HyokaGakusyuItiranLogic.GetSettingXML(xmlPath);
@@ -447,7 +445,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         //出席番号部
                         records.Add(studentData.SYUSSEKI_BANGO.ToString());
-                        KantenHyokaData kantenHyokaData = null;
+                        JidoTokutenData kantenHyokaData = null;
                         //観点部の４要素分ループ
                         for (int i = 0; i < MaxOutputKanten; i++)
                         {
@@ -475,23 +473,23 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 switch (kantenHyokaData.HYOKA)
                                 {
                                     //水準がBマイナス
-                                    case (int)ScreenData.HyokaEnum.BM:     //B-
+                                    case 4:     //B-
                                         records.Add(Slash);
                                         break;
                                     //水準がCプラス
-                                    case (int)ScreenData.HyokaEnum.CP:     //C+
+                                    case 5:     //C+
                                         records.Add(Hyphen);
                                         break;
                                     //水準がC
-                                    case (int)ScreenData.HyokaEnum.C:      //C
+                                    case 1:      //C
                                         records.Add(c4thLogic.ConvertHyokaSymbolData[CSymbolIndex].symbolValue);
                                         break;
                                     //水準がB
-                                    case (int)ScreenData.HyokaEnum.B:     //B
+                                    case 2:     //B
                                         records.Add(c4thLogic.ConvertHyokaSymbolData[BSymbolIndex].symbolValue);
                                         break;
                                     //水準がA
-                                    case (int)ScreenData.HyokaEnum.A:     //A
+                                    case 3:     //A
                                         records.Add(c4thLogic.ConvertHyokaSymbolData[ASymbolIndex].symbolValue);
                                         break;
                                     //水準値なし

@@ -13,25 +13,18 @@ using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
-using quateto.CacheObjects;
-using quateto.Common.Configs;
 using quateto.Common.Controls;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Exceptions;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
-using quateto.Common.Services;
-using quateto.Common.Utils.MiscUtil;
 using quateto.Settei.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
-using zaltaZo.Data.ControlValue;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
-using zaltaZo.Base.Utils;
 using zaltaZo.Base.Extensions;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
@@ -240,13 +233,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// 観点設定画面のロジック
         /// </summary> 
         private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(
-            BLCLSID.s_config_bunseki49);
+            BLCLSID.SetteiGakusyuKantenLogic);
 
         /// <summary>
         /// 自動計算設定画面のロジック
         /// </summary>
         private SetteiAutoHyoteiLogic SetteiAutoHyoteiLogic = new SetteiAutoHyoteiLogic(
-            BLCLSID.s_config_bunseki32);
+            BLCLSID.SetteiAutoHyoteiLogic);
         /// <summary>
         /// 教科ロックデータのコピーを保持
         /// </summary>
@@ -264,12 +257,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             InitializeComponent();
 
             // 設定ロジックを取得
-            this.HyokaGakusyuItiranLogic = new HyokaGakusyuItiranLogic(BLCLSID.s_inputtuutis_1);
+            this.HyokaGakusyuItiranLogic = new HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
             this.SettingXmlPath = @"reports\excel\setting_gakusyuitiran_excelout.xml";
             this.SettingFolderPath = @"\reports\excel";
 
             // 通知表上部ヘッダのキャッシュモード設定
-            this._useCacheModeType = CACHE_MODE_TYPE.HEADER;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             // Excel出力用のグリッドをフィールドに割り当てる
             UgdExcel = ugdLeftDL;
@@ -287,7 +280,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this._rightNavi.subPageCode = 502;
 
             // 自動計算のタイプを設定
-            _quatetoCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.THREE;
+            _quatetoCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.NORMAL;
 
             // Pasting here does not use the multi-line mode.
             this.SetIsUsePastMultiLineMode(false);
@@ -366,7 +359,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // カーソル移動方向を設定
                 this._CurrentSettingValues.CursorMove = this._rightNavi.rbtnMoveCursor_1.IsChecked == true
-                    ? (int)zaltaZo.Data.Enums.CURSOR_MOVE.KOJIN_KAMOKU : (int)zaltaZo.Data.Enums.CURSOR_MOVE.KAMOKU_KOJIN;
+                    ? (int)zaltaZo.Data.Enums.CURSOR_MOVE.RIGHT : (int)zaltaZo.Data.Enums.CURSOR_MOVE.DOWN;
 
                 // The viewpoint settings XML path is resolved here, and InitializeLoadData reads
                 // it.
@@ -456,7 +449,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this._rightNavi.btnSetteiTangenHyoka.Visibility = Visibility.Visible;
             this._rightNavi.btnToEmptySmallVersion.Visibility = Visibility.Visible;
             this._rightNavi.btnFromEmptySmallVersion.Visibility = Visibility.Visible;
-            this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.KANTEN_SETTEI;
+            this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
             this._rightNavi.btnSetteiKomoku.Content = "観点の設定";
 
             // 割り込みモード時は戻るボタンを表示
@@ -541,7 +534,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 戻り元が自動計算設定画面であった場合，自動計算する
             if (this._CurrentSettingValues.IsAutoHyotei && this._CurrentSettingValues.IsDispHyotei
                 && this._quatetoCache.ClassObjectName == "SetteiAutoHyotei"
-                && !this.CheckIsDataLockOfGakki(isShowMsg: false)
+                && !this.CheckIsDataLockOfGakki(dispMsg: false)
                 && this.ShowYesNoMessage(
                     string.Concat("すべての評定を自動計算しますが、", Environment.NewLine, "よろしいでしょうか？")))
             {
@@ -976,8 +969,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             uint finishDBCnt = 0; // 処理を終えたDBの個数
             bool tsuchiDBResult = false; // 通知表DBの結果
             bool configDBResult = false; // 設定DBの結果
-            CONNECT_ERR tsuchiErrState = CONNECT_ERR.NORMAL;
-            CONNECT_ERR configErrState = CONNECT_ERR.NORMAL;
+            CONNECT_ERR tsuchiErrState = CONNECT_ERR.NONE;
+            CONNECT_ERR configErrState = CONNECT_ERR.NONE;
 
             // finishDBCnt and lockObj are captured by the worker lambda below, so they become
             // fields of one shared closure. The ref arguments from both threads therefore point at
@@ -1156,20 +1149,20 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // A closed connection on either side takes precedence over a lock. Any
                         // other failure gets the generic prompt. When the user agrees to retry,
                         // SaveData(true) starts again from the top, including PreSave.
-                        if (configErrState == CONNECT_ERR.DB_COLSE
-                            || tsuchiErrState == CONNECT_ERR.DB_COLSE)
+                        if (configErrState == CONNECT_ERR.UNFOUND_DB
+                            || tsuchiErrState == CONNECT_ERR.UNFOUND_DB)
                         {
                             // DBコネクションクローズの場合再登録
-                            if (DbLockUtil.RetryMessage(CONNECT_ERR.DB_COLSE))
+                            if (DbLockUtil.RetryMessage(CONNECT_ERR.UNFOUND_DB))
                             {
                                 this.SaveData(true);
                             }
                         }
-                        else if (configErrState == CONNECT_ERR.DB_LOCK
-                            || tsuchiErrState == CONNECT_ERR.DB_LOCK)
+                        else if (configErrState == CONNECT_ERR.EXCLUSION_DB
+                            || tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                         {
                             // DBロックの場合再登録
-                            if (DbLockUtil.RetryMessage(CONNECT_ERR.DB_LOCK))
+                            if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                             {
                                 this.SaveData(true);
                             }
@@ -1177,7 +1170,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         else
                         {
                             // 想定外エラーの場合も再登録
-                            if (DbLockUtil.RetryMessage(CONNECT_ERR.KNOWN_ERROR))
+                            if (DbLockUtil.RetryMessage(CONNECT_ERR.UNKNOWN_CAUSE_DB))
                             {
                                 this.SaveData(true);
                             }
@@ -1261,7 +1254,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
 
                 // ロック中
-                if (CheckIsDataLockOfGakki(isShowMsg: false))
+                if (CheckIsDataLockOfGakki(dispMsg: false))
                 {
                     // A locked term never prompts for save and never blocks navigation.
                     return true;
@@ -1858,7 +1851,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 var navi = (NaviEventArgs)e;
                 switch (navi.eventCommand)
                 {
-                    case (int)LeftNaviControllCommand.CLASS_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // A class change also rebuilds both navis. A term change only reloads the
                         // data and the grid.
                         this.InitialaizeClassControl();
@@ -1866,7 +1859,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
-                    case (int)LeftNaviControllCommand.GAKKI_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         this.InitializeLoadData();
                         this.SetupGrid();
                         this.LoadGridData();
@@ -1895,17 +1888,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // Returning from a settings page rebuilds the columns, because the viewpoint setup
                 // may have changed.
-                case (int)RightNaviControllCommand.CONTROLL_SETING_PAGE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
                     this.SetupGrid();
                     this.LoadData();
                     break;
-                case (int)RightNaviControllCommand.CONTROLL_SETING_AUTO_ZICO:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_JIDO_ERROR:
                     this.ShowNotifyErrorMessage("この操作は無効です\n先に児童設定から児童を登録してください");
                     break;
-                case (int)RightNaviControllCommand.CONTROLL_SETING_AUTO_TEST:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_TEST_ERROR:
                     this.ShowNotifyErrorMessage("この操作は無効です\n先にテスト設定からテストを登録してください");
                     break;
-                case (int)RightNaviControllCommand.CONTROLL_SETING_AUTO_SHOTANGEN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_LOCK_ERROR:
                     this.ShowNotifyErrorMessage("編集可能なクラスがありません\n学期ロックがされているため、単元評価の流し込みを行うことはできません");
                     break;
                 default:
@@ -1915,7 +1908,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #region 数字キー、アルファベットを入力した時の処理
             // Symbol input applies only with an active cell and outside a term lock. Other columns
             // are ignored silently.
-            if (this.ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.SET_RIGHTNAVI_VALUE)
+            if (this.ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT)
             {
                 // 学期ロック中
                 if (CheckIsDataLockOfGakki(true))
@@ -1934,22 +1927,22 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 code = 0;
                 switch (((NaviEventArgs)e).eventValue)
                 {
-                    case (int)SymbolType.Type3_1:
+                    case 1:
                         code = 3;
                         break;
-                    case (int)SymbolType.Type2_2:
+                    case 3:
                         code = 1;
                         break;
-                    case (int)SymbolType.Type1_1:
+                    case 2:
                         code = 2;
                         break;
-                    case (int)SymbolType.All3_1:
+                    case 4:
                         code = 4; // 全部
                         break;
-                    case (int)SymbolType.All2_2:
+                    case 8:
                         code = 5; // 全部
                         break;
-                    case (int)SymbolType.Empty3:
+                    case 5:
                         code = 6; // 評価無し
                         break;
                 }
@@ -1963,7 +1956,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 // This relies on every single-cell SymbolType value being below All3_1.
-                if (((NaviEventArgs)e).eventValue < (int)SymbolType.All3_1) // 単一セルへの入力
+                if (((NaviEventArgs)e).eventValue < 4) // 単一セルへの入力
                 {
                     // 教科ロック中
                     if (this.CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))
@@ -2024,14 +2017,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region コピー
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.COPY_RIGHTNAVI && this.ugdRight.ActiveCell != null)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA && this.ugdRight.ActiveCell != null)
             {
                 CopyMultiSelectedCellsOfGrid(this.ugdRight);
             }
             #endregion コピー
 
             #region 貼り付け
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.PAST_RIGHTNAVI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 // 学期ロック中
                 if (CheckIsDataLockOfGakki(true))
@@ -2040,12 +2033,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 //貼り付けメソッド
-                PastMultiSelectedCellsOfGrid(this.ugdRight);
+                PastMultiSelectedCellsOfGrid(this.ugdRight, null);
             }
             #endregion 貼り付け
 
             #region 空白を埋める
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.EMPTY_TO)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY)
             {
                 // 学期ロック中
                 if (CheckIsDataLockOfGakki(true))
@@ -2066,7 +2059,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 評価Bを消す
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.EMPTY_FROM)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
             {
                 // 学期ロック中
                 if (CheckIsDataLockOfGakki(true))
@@ -2084,14 +2077,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region クリップボードにコピー
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.SET_TO_CLIPBOARD) // Clipボード
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD) // Clipボード
             {
                 this.AllDataToClipboard(ugdRight);
             }
             #endregion コピー
 
             #region 各々(得点→授業評価)
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.COPY_SCORETOHYOKA)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA)
             {
                 // 学期ロック中
                 if (CheckIsDataLockOfGakki(true))
@@ -2109,7 +2102,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region 1人分の評価データを全部消す
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.CLEAR_SELECT_JIDO)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 // 学期ロック中
                 if (CheckIsDataLockOfGakki(true))
@@ -2129,11 +2122,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #region 評定自動計算
             // Auto-calculation applies only when it is both enabled and shown. A term lock makes
             // it return without a message.
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.SETTING_AUTOCALCHYOTEI
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC
                 && this._CurrentSettingValues.IsAutoHyotei && this._CurrentSettingValues.IsDispHyotei)
             {
                 // 学期ロック中
-                if (this.CheckIsDataLockOfGakki(isShowMsg: false))
+                if (this.CheckIsDataLockOfGakki(dispMsg: false))
                 {
                     return;
                 }
@@ -2151,7 +2144,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region Print出力
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.PRINT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 // 本人はロック中も出力できるようにする
                 if (!this.IsNotEntryJido())
@@ -2169,17 +2162,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
 
             #region ミニキーボードの表示
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.SHOW_MINI_KEYBOARD)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
-                CURSOR_MOVE[] cursorMoves = { CURSOR_MOVE.KOJIN_KAMOKU, CURSOR_MOVE.KAMOKU_KOJIN };
+                CURSOR_MOVE[] cursorMoves = { CURSOR_MOVE.RIGHT, CURSOR_MOVE.DOWN };
 
-                ShowSoftKeyWindow(SOFTKEYBORD_MODE.INPUT_GAKUSHUUKIROKU, false, cursorMoves);
+                ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, cursorMoves);
                 this.SendSoftKeybordParams(this.ugdRight);
             }
             #endregion ミニキーボードの表示
 
             #region Excel出力
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.EXECUTE_EXCELOUT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 // 本人
                 if (!this.IsNotEntryJido())
@@ -2190,7 +2183,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion Excel出力
 
             #region 教科連携Excel/CSVファイル作成
-            if (((NaviEventArgs)e).eventCommand == (int)RightNaviControllCommand.EXECUTE_KYOKARENKEI_EXCELOUT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
             {
                 // 本人
                 if (!this.IsNotEntryJido())
@@ -2315,7 +2308,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // skip them.
                 if (Char.IsLetterOrDigit(e.KeyChar) || "-/".Contains(e.KeyChar))
                 {
-                    if (this.CheckIsDataLockOfGakki(isShowMsg: true))
+                    if (this.CheckIsDataLockOfGakki(dispMsg: true))
                     {
                         return;
                     }
@@ -2448,7 +2441,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                     case Keys.V | Keys.Control:
                         // 学期ロック中
-                        if (this.CheckIsDataLockOfGakki(isShowMsg:true))
+                        if (this.CheckIsDataLockOfGakki(dispMsg:true))
                         {
                             return;
                         }
@@ -2458,14 +2451,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             return;
                         }
 
-                        this.PastMultiSelectedCellsOfGrid(ugd);
+                        this.PastMultiSelectedCellsOfGrid(ugd, null);
                         UpdataAggregateGrid();
                         e.Handled = true;
                         break;
 
                     case Keys.Delete:
                         // 学期ロック中
-                        if (this.CheckIsDataLockOfGakki(isShowMsg: true))
+                        if (this.CheckIsDataLockOfGakki(dispMsg: true))
                         {
                             return;
                         }
@@ -3064,10 +3057,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             switch (mode)
             {
-                case CURSOR_MOVE.KOJIN_KAMOKU:
+                case CURSOR_MOVE.RIGHT:
                     this._rightNavi.rbtnMoveCursor_1.IsChecked = true;
                     break;
-                case CURSOR_MOVE.KAMOKU_KOJIN:
+                case CURSOR_MOVE.DOWN:
                     this._rightNavi.rbtnMoveCursor2.IsChecked = true;
                     break;
                 default:
@@ -3144,7 +3137,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.HyokaGakusyuItiranLogic.ReTotalCountEachOfJido(this._dtGakusyuData);// 数の更新
                
                 RptHyokaGakusyuItiran rpt = new RptHyokaGakusyuItiran();
-                rpt.PageType = PAGE_INPUT_TYPE.ALL;
+                rpt.PageType = PAGE_INPUT_TYPE.ITIRAN;
 
                 // There is one count array per viewpoint, used for the report header's totals.
                 List<int[]> counts = this.HyokaGakusyuItiranLogic.GetTotalCountEachOfKanten(this._dtGakusyuData);
@@ -3165,7 +3158,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (IsReduce)
                 {
                     // Reduced printing targets A3.
-                    this.SetIsReduce(rpt, PRINT_PAPER_SIZE.A3);
+                    this.SetIsReduce(rpt, PRINT_PAPER_SIZE.A3SIZE);
                 }
 
                 // プレビュー作成
@@ -3304,8 +3297,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <returns></returns>
         public override void AfterSubControllFilter()
         {
-            this.RedirectSettingPage(this._rightNavi, isFirstCall: true,
-                isGokei:false, isShowMsgBox:false);
+            this.RedirectSettingPage(this._rightNavi, isJido: true,
+                isJyunkyo:false, isTangen:false);
         }
 
         /// <summary>
@@ -3368,7 +3361,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            if (this.CheckIsDataLockOfGakki(isShowMsg: true))
+                            if (this.CheckIsDataLockOfGakki(dispMsg: true))
                             {
                                 return;
                             }
@@ -3378,11 +3371,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 return;
                             }
 
-                            this.PastMultiSelectedCellsOfGrid(grid);
+                            this.PastMultiSelectedCellsOfGrid(grid, null);
                             this.UpdataAggregateGrid();
                             break;
                         case "del":
-                            if (this.CheckIsDataLockOfGakki(isShowMsg: true))
+                            if (this.CheckIsDataLockOfGakki(dispMsg: true))
                             {
                                 return;
                             }
@@ -3445,11 +3438,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // The pasted text is converted to the ABC symbols for evaluation columns and to
                 // the three-level numbers for grade columns before validation.
-                value = this.ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ABC);
+                value = this.ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ALPHABET_ABC);
             }
             else if (cell.Column.Key.StartsWith("HANTEI_"))
             {
-                value = this.ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUM3);
+                value = this.ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUMERIC_123);
             }
 
 

@@ -8,11 +8,9 @@ using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
-using zaltaZo.Data.DataTableEntities;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Db;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -28,11 +26,9 @@ using System.Transactions;
 using System.Windows;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using quateto.Settei.Common;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
-using zaltaZo.Ctrls;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 
@@ -50,7 +46,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <summary>
         /// 抽出対象の成績種別
         /// </summary>
-        const int ___TEST_OTHER_CD = (int)TEST_OTHER_CD.ZiKomoku;
+        const int ___TEST_OTHER_CD = (int)TEST_OTHER_TYPE.NORMAL;
 
         /// <summary>
         /// インデックス区切り文字
@@ -141,13 +137,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             selectedCells = new List<UltraGridCell>();
             _isInitPage = true;
             HyokaGakusyuJidoLogic = new HyokaGakusyuJidoLogic(BLCLSID.HyokaGakusyuJidoLogic);
-            SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetGakusyuKantenLogic);
-            SetteiAutoHyoteiLogic = new SetteiAutoHyoteiLogic(BLCLSID.SetAutoHyoteiLogic);
+            SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
+            SetteiAutoHyoteiLogic = new SetteiAutoHyoteiLogic(BLCLSID.SetteiAutoHyoteiLogic);
 
             InitializeComponent();
 
             //キャッシュモードをセレクトモードに設定します。
-            this._useCacheModeType = CACHE_MODE_TYPE.Select;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             this.IsUnderDevelopmentFunc = false;
 
@@ -161,10 +157,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this._leftNavi = uctlLeftNavi;
             this._rightNavi = uctlRightNavi;
             //開始時点でどの画面か、をセットする
-            this._rightNavi.subPageCode = (int)FIRST_PAGE_CD.ZentaiHyoka;
+            this._rightNavi.subPageCode = (int)SUB_PAGE_CODE.HYOKA_GAKUSYU;
 
             //データ更新区分を年間平均に戻す
-            this._quatetoCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.Year;
+            this._quatetoCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.NORMAL;
 
             this.GridContextMenuStrip = new ContextMenuStrip();
             this._PrintDialog = new PrintDialog();
@@ -205,8 +201,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private bool _isInitPage = true;
 
         private HyokaGakusyuJidoLogic HyokaGakusyuJidoLogic = new HyokaGakusyuJidoLogic(BLCLSID.HyokaGakusyuJidoLogic);
-        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetGakusyuKantenLogic);
-        private SetteiAutoHyoteiLogic SetteiAutoHyoteiLogic = new SetteiAutoHyoteiLogic(BLCLSID.SetAutoHyoteiLogic);
+        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
+        private SetteiAutoHyoteiLogic SetteiAutoHyoteiLogic = new SetteiAutoHyoteiLogic(BLCLSID.SetteiAutoHyoteiLogic);
 
         /// <summary>
         /// コンストラクタ
@@ -230,9 +226,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (_isInitPage)
                 {
                     //初回は強制的に評定設定：表示にしておく
-                    _CurrentSettingValues.DispHyotei = BOOL_YES_NO.Yes;
+                    _CurrentSettingValues.DispHyotei = BOOL_YES_NO.YES;
                 }
-                _CurrentSettingValues.CursorMove = (_rightNavi.rbtnMoveCursor_1.IsChecked == true) ? (int)CURSOR_MOVE.RelativeInputCell : (int)CURSOR_MOVE.RelativeInputRow;
+                _CurrentSettingValues.CursorMove = (_rightNavi.rbtnMoveCursor_1.IsChecked == true) ? (int)CURSOR_MOVE.RIGHT : (int)CURSOR_MOVE.DOWN;
                 //設定を開く
                 _xmlPath = this.SetteiGakusyuKantenLogic.GetXMLPathOfHyokaItemSetting("setting_gakusyukanten.xml");
 
@@ -246,10 +242,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.SetCurrentSettingValues();
 
                 _TitleInfoItems = new int[] { 
-                    (int)CURRENT_SETTING_TITLE.DataLock,
-                    (int)CURRENT_SETTING_TITLE.HyokaInput,
-                    (int)CURRENT_SETTING_TITLE.AutoHyoteiKeisan,
-                    (int)CURRENT_SETTING_TITLE.Jido
+                    (int)LEFTNAVI_TYPE.GAKUNEN,
+                    (int)LEFTNAVI_TYPE.CLASS,
+                    (int)LEFTNAVI_TYPE.GAKKI,
+                    (int)LEFTNAVI_TYPE.JIDO
                 };
 
                 this.SetCurrentSettingValues();
@@ -331,7 +327,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.btnSmallPastData.Visibility = Visibility.Visible;  // ボタン・小テストに戻す
             _rightNavi.btnToClipboard.Visibility = Visibility.Collapsed;  // ボタン・クリップボード
 
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.SetteiGakusyuKanten; // 設定メニューの設定項目（設定｜設定ファンクショングループ１）
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN; // 設定メニューの設定項目（設定｜設定ファンクショングループ１）
             _rightNavi.btnSetteiKomoku.Content = "観点の設定"; // 設定メニューの設定項目（設定｜設定ファンクショングループ１）
 
             if (this.InterruptMode == true)
@@ -881,7 +877,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                     //行ロックチェック
                     var wGakkiCD = grid.Rows[targetRowIndex].Cells["GAKKI_CD"].Text;
-                    if (base.CheckIsDataLockOfGakki(int.Parse(wGakkiCD)))
+                    if (base.CheckIsDataLockOfGakki(int.Parse(wGakkiCD), true))
                     {
                         //ロック中は何もしない
                         cnt++;
@@ -1194,19 +1190,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // Each level reloads only what it depends on. A class/content change
                     // re-initializes the controls and reloads data, a grade change reloads data
                     // and rebuilds the grid, and a term change only rebuilds and refills the grid.
-                    case LEFT_NAVI_EVENT_COMMAND.KonkyotuTestChange://授業内容切り替え
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE://授業内容切り替え
                         this.InitialaizeClassControl();
 
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case LEFT_NAVI_EVENT_COMMAND.GakunenListClick://学年変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE://学年変更
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case LEFT_NAVI_EVENT_COMMAND.GakkiListClick://学期変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE://学期変更
                         SetupGrid();
                         LoadGridData();
                         break;
@@ -1232,7 +1228,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             string colPrefix = null;
             switch (((NaviEventArgs)e).eventCommand)
             {
-                case RIGHT_NAVI_EVENT_COMMAND.SettingHarentChange://表示形式変更
+                case (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DISP_GAKKI_ALL://表示形式変更
 
                     this.SetupGrid();
                     this.LoadData();
@@ -1241,7 +1237,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     break;
             }
 
-            if (ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.HyokaMiniKeybod)//ミニキーボード
+            if (ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT)//ミニキーボード
             {
                 if (!ugdRight.ActiveCell.Column.Key.Contains("HYOKA_") && !ugdRight.ActiveCell.Column.Key.Contains("HANTEI_"))
                 {
@@ -1256,22 +1252,22 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // Constants.HANTEI_TYPE_NAME, not letter codes. Which symbol each button
                     // writes depends on the order of those tables, so the two sides must be
                     // changed together.
-                    case (int)MINIKEYBOARD_TYPE.A:
+                    case 1:
                         intABC = 3;
                         break;
-                    case (int)MINIKEYBOARD_TYPE.B:
+                    case 2:
                         intABC = 1;
                         break;
-                    case (int)MINIKEYBOARD_TYPE.C:
+                    case 3:
                         intABC = 2;
                         break;
-                    case (int)MINIKEYBOARD_TYPE.A_All:
+                    case 4:
                         intABC = 4;
                         break;
-                    case (int)MINIKEYBOARD_TYPE.B_All:
+                    case 5:
                         intABC = 5;
                         break;
-                    case (int)MINIKEYBOARD_TYPE.C_All:
+                    case 8:
                         intABC = 6;
                         break;
                 }
@@ -1288,7 +1284,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // This relies on MINIKEYBOARD_TYPE declaring the three single-cell buttons before
                 // A_All, B_All and C_All. Reordering the enum would turn single-cell input into
                 // bulk input.
-                if (((NaviEventArgs)e).eventValue < (int)MINIKEYBOARD_TYPE.A_All) // 単独
+                if (((NaviEventArgs)e).eventValue < 4) // 単独
                 {
                     //行ロックチェック
                     var wGakkiCD = ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
@@ -1299,7 +1295,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     PastMultiSelectedCellsOfGrid(ugdRight, colPrefix);
                     this._MoveCursor();
                 }
-                else if (this._CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.RelativeInputRow)// 縦方向
+                else if (this._CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.DOWN)// 縦方向
                 {
                     string wActiveCellKey = this.ugdRight.ActiveCell.Column.Key;
 
@@ -1307,7 +1303,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         //行ロックチェック
                         var wGakkiCD = row.Cells["GAKKI_CD"].Text;
-                        if (base.CheckIsDataLockOfGakki(int.Parse(wGakkiCD)))
+                        if (base.CheckIsDataLockOfGakki(int.Parse(wGakkiCD), true))
                         {
                             continue;
                         }
@@ -1345,33 +1341,33 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             }
 
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.ClipboardCopy//クリップボードにコピー
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA//クリップボードにコピー
                 && ugdRight.ActiveCell != null) { CopyMultiSelectedCellsOfGrid(ugdRight); }
 
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.ClipboardPast)//クリップボードから貼り付け
-            { PastMultiSelectedCellsOfGrid(ugdRight); }
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)//クリップボードから貼り付け
+            { PastMultiSelectedCellsOfGrid(ugdRight, null); }
 
             // Bulk fill writes symbols without passing through the grid's input path, so the font
             // colours are reapplied afterwards.
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.AllStar)//「総合」欄一括入力
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)//「総合」欄一括入力
             {
                 _PutDataFromEmpty("B", "2");
                 this.ReChangeFontColorOfABC(ugdRight);
             }
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.EmptyToStar)//クリア
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY)//クリア
             {
                 _PutDataToEmpty();
             }
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.CopyFromScore)//小テスト集計から転記する
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA)//小テスト集計から転記する
             {
                 _CopyDataScoreToHyoka();
             }
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.AllClear)//評価のクリア
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)//評価のクリア
             {
                 _ClearAllHyokaData();
             }
 
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.AutoHyoteiReCalc)//評定の自動計算
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC)//評定の自動計算
             {
                 if (this._CurrentSettingValues.IsAutoHyotei && this._CurrentSettingValues.IsDispHyotei && ShowYesNoMessage("すべての評定を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
                 {
@@ -1380,7 +1376,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //印刷
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.Print && !this.IsNotEntryJido())
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !this.IsNotEntryJido())
             {
                 if (IsEdit)
                 {
@@ -1402,18 +1398,18 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //ソフトキーボード処理
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.NumInputAnotherWindow)//ソフトキーボード
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)//ソフトキーボード
             {
                 CURSOR_MOVE[] curMoves = {
-                    CURSOR_MOVE.RelativeInputCell
-                    , CURSOR_MOVE.RelativeInputRow
+                    CURSOR_MOVE.RIGHT
+                    , CURSOR_MOVE.DOWN
                 };
-                this.ShowSoftKeyWindow(SOFTKEYBORD_MODE.SingleMode, false, curMoves);
+                this.ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, curMoves);
                 this.SendSoftKeybordParams(this.ugdRight);
             }
 
             //Excel出力
-            if (((NaviEventArgs)e).eventCommand == RIGHT_NAVI_EVENT_COMMAND.OutputExcel && !this.IsNotEntryJido())//Excel出力
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !this.IsNotEntryJido())//Excel出力
             {
                 ExcelOutPut();
             }
@@ -1676,7 +1672,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         return;
 
                     case Keys.Control | Keys.V: //ペースト
-                        PastMultiSelectedCellsOfGrid(grid);
+                        PastMultiSelectedCellsOfGrid(grid, null);
                         UpdataAggregateGrid();
 
                         e.Handled = true;
@@ -2252,14 +2248,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             switch (mode)
             {
-                case CURSOR_MOVE.RelativeInputCell:
+                case CURSOR_MOVE.RIGHT:
                     // The radio buttons are the source of truth. InitializeControl derives
                     // CursorMove from rbtnMoveCursor_1, so setting them here changes how the
                     // cursor moves.
                     _rightNavi.rbtnMoveCursor_1.IsChecked = true;
                     break;
 
-                case CURSOR_MOVE.RelativeInputRow:
+                case CURSOR_MOVE.DOWN:
                     _rightNavi.rbtnMoveCursor2.IsChecked = true;
                     break;
 
@@ -2393,7 +2389,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 RptHyokaGakusyuItiran pg = new RptHyokaGakusyuItiran();
                 // 学習の記録報告書グリッドの算出
                 List<int[]> wGakusyuGridData = new List<int[]>();
-                pg.PageType = PAGE_INPUT_TYPE.Style1;
+                pg.PageType = PAGE_INPUT_TYPE.JIDO;
                 pg.TitleName = "学習の記録";
 
                 pg.MakeHeaderDetailObject(this._kyokaHasKantenData, wGakusyuGridData, _CurrentSettingValues, this._quatetoCache);
@@ -2488,7 +2484,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     if (PageSettings != null) { this.SetPageSettings(pg, PageSettings); }
                     pg.PageSettings.Margins.Top = 0.5f; // マージンの再調整
                     pg.PageSettings.Margins.Bottom = 0.25f;
-                    if (IsReduce) { this.SetIsReduce(pg, PRINT_PAPER_SIZE.B5); }
+                    if (IsReduce) { this.SetIsReduce(pg, PRINT_PAPER_SIZE.B4SIZE); }
 
                     pg.Run();
                     document = pg.Document;
@@ -2510,7 +2506,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     if (PageSettings != null) { this.SetPageSettings(pg, PageSettings); }
                     pg.PageSettings.Margins.Top = 0.5f; // マージンの再調整
                     pg.PageSettings.Margins.Bottom = 0.25f;
-                    if (IsReduce) { this.SetIsReduce(pg, PRINT_PAPER_SIZE.B5); }
+                    if (IsReduce) { this.SetIsReduce(pg, PRINT_PAPER_SIZE.B4SIZE); }
 
                     pg.Run();
                     document = pg.Document;
@@ -2656,7 +2652,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            PastMultiSelectedCellsOfGrid(grid);
+                            PastMultiSelectedCellsOfGrid(grid, null);
                             break;
                         case "del":
                             DeleteMultiSelectedCellsOfGrid(grid);
@@ -2707,11 +2703,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // for HANTEI_. It is then validated, and invalid or empty values are stored as null.
             if (cell.Column.Key.StartsWith("HYOKA_"))//評価は文字
             {
-                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.Word);
+                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ALPHABET_ABC);
             }
             else if (cell.Column.Key.StartsWith("HANTEI_"))//評定は数字
             {
-                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.Number);
+                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUMERIC_123);
             }
 
             if (this._IsEffectiveGridActiveValue(cell, value, false))//選択セルの、入力が正しいか確認

@@ -98,7 +98,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         public HyokaGakusyuYouroku(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi): base()
         {
             InitializeComponent();
-            this._useCacheModeType = CACHE_MODE_TYPE.Eva;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             this.IsUnderDevelopmentFunc = false;
 
             this.TitleName = HyokaGakusyuYouroku.Title;
@@ -107,7 +107,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 右ナビHyokaにより変更が必要
             _rightNavi.subPageCode = 502;
             // 画面ロード時は学習の記録入力用で取得
-            _hanamaruCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.Youroku;
+            _quatetoCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.YOUROKU;
             // 要録の観点 or クラスで「第３段階評価 '3'」で評価をDB保存する（"ABC"から"3"へ変更するタイミングを調整するフラグ）
             this.IsForceStage3 = true;
 
@@ -234,7 +234,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.btnSmallCopyData.Visibility = Visibility.Visible;
             _rightNavi.btnSmallPastData.Visibility = Visibility.Visible;
             _rightNavi.btnToClipboard.Visibility = Visibility.Collapsed;
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GakusyuKantenYouroku;
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
             _rightNavi.btnSetteiKomoku.Content = "観点の設定";
 
             if (InterruptMode == true)
@@ -293,7 +293,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // returning from SetteiAutoHyotei with these settings on.
             if (this._CurrentSettingValues.IsAutoHyoteiOfYouroku &&              // 自動計算の設定で「評定のみ」の計算を「有り」に設定されて
                 this._CurrentSettingValues.IsDispHyotei &&                       // 且つ設定画面ですべての評定を自動計算する設定となっているとき
-                _hanamaruCache.ClassObjectName == "SetteiAutoHyotei"  &&         // 設定画面の自動計算設定から戻った場合で
+                _quatetoCache.ClassObjectName == "SetteiAutoHyotei"  &&         // 設定画面の自動計算設定から戻った場合で
                 ShowYesNoMessage("すべての評定を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
             {
                 // 全項目（評定や要録評価等）を一度クリアする
@@ -303,7 +303,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             if (this._CurrentSettingValues.IsAutoYourokuHyoka &&                // 自動計算の設定で「要録評価」の計算を「有り」に設定されて
-                _hanamaruCache.ClassObjectName == "SetteiAutoYourokuHyoka" &&   // 設定画面の自動計算設定から戻った場合で
+                _quatetoCache.ClassObjectName == "SetteiAutoYourokuHyoka" &&   // 設定画面の自動計算設定から戻った場合で
                 ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
             {
                 // 全項目（評定や要録評価等）を一度クリアする
@@ -613,7 +613,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                     // GakusyuData must be replaced before the next step, which
                                     // rebuilds _jidoHyokaHanteiData through GetCacheOfGakusyuData.
                                     LoggerWrap.Analyze(PerformanceEnum.Save, $"GetCaheDataByClassOfGakusyu_S");
-                                    _hanamaruCache.AppRecodeData.GakusyuData = HyokaGakusyuYourokuLogic.GetCaheDataByClassOfGakusyu(_dcOfTsuchi, classCd);
+                                    _quatetoCache.AppRecodeData.GakusyuData = HyokaGakusyuYourokuLogic.GetCaheDataByClassOfGakusyu(_dcOfTsuchi, classCd);
                                     LoggerWrap.Analyze(PerformanceEnum.Save, $"GetCaheDataByClassOfGakusyu_E");
 
                                     LoggerWrap.Analyze(PerformanceEnum.Save, $"GetJidoHyokaHanteiData_S");
@@ -621,8 +621,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                                                                          _CurrentSettingValues);
                                     LoggerWrap.Analyze(PerformanceEnum.Save, $"GetJidoHyokaHanteiData_E");
 
-                                    _hanamaruCache.AppConfigInfo.SetDataSource(SetteiAutoHyoteiLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
-                                    _hanamaruCache.AppRecodeData.HyoteikijyunData = SetteiAutoHyoteiLogic.GetCaheDataByClassOfHyoteikijyun(_dcOfTsuchi, classCd);
+                                    _quatetoCache.AppConfigInfo.SetDataSource(SetteiAutoHyoteiLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
+                                    _quatetoCache.AppRecodeData.HyoteikijyunData = SetteiAutoHyoteiLogic.GetCaheDataByClassOfHyoteikijyun(_dcOfTsuchi, classCd);
 
                                     base.SetCurrentSettingValues();
                                 }
@@ -688,12 +688,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // IsValidate is set only when both databases succeeded.
                     if (tsuchiDBResult && configDBResult)
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         resultDB = true;
                     }
-                    else if (configErrState == CONNECT_ERR.Locked || tsuchiErrState == CONNECT_ERR.Locked)
+                    else if (configErrState == CONNECT_ERR.EXCLUSION_DB || tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                     {
-                        if (DbLockUtil.RetryMessage(CONNECT_ERR.Locked))
+                        if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                         {
                             SaveData(true);
                         }
@@ -762,12 +762,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         if (!SaveData(false))
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -945,7 +945,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         #region [Excel出力用]
         protected override void ExcelOutPut()
         {
-            string filename = string.Format("{0}_学習の記録(要録)", _hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            string filename = string.Format("{0}_学習の記録(要録)", _quatetoCache.LeftNaviInfo.CLASS_NAME);
             string filepath = Util.GetSaveFileName(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
                                                     filename, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
             // null means the file dialog was cancelled.
@@ -1620,7 +1620,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             //ソフトキーボード表示
             if (naviE.eventCommand == 41)
             {
-                ShowSoftKeyWindow(SOFTKEYBORD_MODE.GakusyuKanten, false, null);
+                ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, null);
                 SendSoftKeybordParams(ugdRight);
             }
 
@@ -2521,10 +2521,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 rrt.IsYouroku = true;
                 List<int[]> tateCells = new List<int[]>();
 
-                rrt.PageType = PAGE_INPUT_TYPE.Youroku;
+                rrt.PageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
                 //学習の記録
                 rrt.TitleName = "学習の記録";
-                rrt.MakeHeaderDetailObject(_kyokaHasKantenData, tateCells, _CurrentSettingValues, _hanamaruCache);
+                rrt.MakeHeaderDetailObject(_kyokaHasKantenData, tateCells, _CurrentSettingValues, _quatetoCache);
                 rrt.DataSource = dt;
                 if (PageSettings != null)
                 {
@@ -2611,7 +2611,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     var rrtN = new RptHyokaGakusyuByNenkanItiran();
                     rrtN.DataSource = dtNenkan;
                     rrtN.TitleName = "総合所見";
-                    rrtN.MakeHeaderDetailObject(_kyokaHasKantenData, _CurrentSettingValues, _hanamaruCache);
+                    rrtN.MakeHeaderDetailObject(_kyokaHasKantenData, _CurrentSettingValues, _quatetoCache);
 
                     if (PageSettings != null)
                     {
@@ -2622,7 +2622,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     rrtN.PageSettings.Margins.Bottom = 0.25f;
                     if (IsReduce)
                     {
-                        SetIsReduce(rrtN, PRINT_PAPER_SIZE.A4TATE);
+                        SetIsReduce(rrtN, PRINT_PAPER_SIZE.A4SIZE);
                     }
 
                     rrtN.Run();
@@ -2635,7 +2635,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     List<int[]> tateCells = HyokaGakusyuYourokuLogic.GetTotalCountEachOfKanten(_dtGakusyuData);
                     rrt.DataSource = _dtGakusyuDataForPrint;
                     rrt.TitleName = "総合所見";
-                    rrt.MakeHeaderDetailObject(_kyokaHasKantenData, tateCells, _CurrentSettingValues, _hanamaruCache);
+                    rrt.MakeHeaderDetailObject(_kyokaHasKantenData, tateCells, _CurrentSettingValues, _quatetoCache);
 
                     if (PageSettings != null)
                     {
@@ -2646,7 +2646,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     rrt.PageSettings.Margins.Bottom = 0.25f;
                     if (IsReduce)
                     {
-                        SetIsReduce(rrt, PRINT_PAPER_SIZE.A4TATE);
+                        SetIsReduce(rrt, PRINT_PAPER_SIZE.A4SIZE);
                     }
 
                     rrt.Run();
@@ -2718,7 +2718,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             using (var frm = new FrmPrintPage())
 
             {
-                frm.HanamaruCache = _hanamaruCache;
+                frm.QuatetoCache = _quatetoCache;
                 PrintCustomInfo.PdfSaveName = TitleName;
                 frm.PrintCustomInfo = PrintCustomInfo;
                 frm.PreviewCloseMode = false;
@@ -2881,11 +2881,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 列の種類に合わせて値を変換
             if (cell.Column.Key.StartsWith("HYOKA_"))
             {
-                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ABC);
+                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ALPHABET_ABC);
             }
             else if (cell.Column.Key.StartsWith("HANTEI_"))
             {
-                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.Suuji);
+                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUMERIC_123);
             }
 
             if (_IsEffectiveGridActiveValue(cell, value, false))

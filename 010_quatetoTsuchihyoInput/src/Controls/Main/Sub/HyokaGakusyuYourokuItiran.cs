@@ -18,12 +18,9 @@ using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Common.Utils;
 using quateto.Settei.Logics;
-using quateto.Settei.Models;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
-using quateto.TsuchihyoInput.Controls.Main.Others;
 using quateto.TsuchihyoInput.Forms;
 using quateto.TsuchihyoInput.Logics;
-using quateto.TsuchihyoInput.Models;
 using quateto.TsuchihyoInput.Reports;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Utils;
@@ -40,8 +37,6 @@ using Workbook = Infragistics.Documents.Excel.Workbook;
 using PageInputType = zaltaZo.Data.Enums.PAGE_INPUT_TYPE;
 using Visibility = System.Windows.Visibility;
 using System.Drawing;
-using quateto.Common.Forms.Common;
-using zaltaZo.Common.Master;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
 {
@@ -152,7 +147,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             SettingXmlPath = @"reports\youroku\excel\setting_yourokuitiran_excelout.xml";
             // 設定ファイルのフォルダパスを設定します。
             SettingFolderPath = @"\reports\youroku\excel";
-            _useCacheModeType = CACHE_MODE_TYPE.YourokuItiran;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             #endregion
             // The hidden download grid is reused as the Excel export grid. It is bound only in
             // ExcelOutPut.
@@ -166,7 +161,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi = uctlRightNavi;
             // The right navi identifies this page by 502.
             _rightNavi.subPageCode = 502;
-            _hanamaruCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.UseInputYouroku;
+            _quatetoCache.AppRecodeData.AutoHyoteiType = AUTO_HYOTEI_TYPE.YOUROKU;
             IsForceStage3 = true;
 
             GridContextMenuStrip = new ContextMenuStrip();
@@ -300,7 +295,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // 画面を開いた時だけ、所定の値とする
                     this._CurrentSettingValues.DispHyotei = BOOL_YES_NO.YES;
                     this._CurrentSettingValues.DispGakkiAll =
-                        this._rightNavi.rbtnDispGakkiAll_1.IsChecked == true ? DISP_GAKKI_ALL.ONLY_YOUROKU : DISP_GAKKI_ALL.NO_YOUROKU;
+                        this._rightNavi.rbtnDispGakkiAll_1.IsChecked == true ? DISP_GAKKI_ALL.GAKKI_ALL : DISP_GAKKI_ALL.YOUROKU_ONLY;
                 }
 
                 // Radio 1 gives CursorMove 1 and anything else 2.
@@ -391,7 +386,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.btnSmallPastData.Visibility = Visibility.Collapsed;// 貼り付け用小ﾎﾞﾀﾝ
             _rightNavi.fncDispGakkiAll.Visibility = Visibility.Visible;// 全学期表示切替
             _rightNavi.btnToClipboard.Visibility = Visibility.Collapsed;// クリップボードへ
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GakusyuKanten_Youroku;
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
             _rightNavi.btnSetteiKomoku.Content = "観点の設定";
             // 中断復帰でのみ開かれた場合は戻るボタンを表示
             if (this.InterruptMode)
@@ -453,7 +448,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // Recalculation is offered only when returning from the automatic grade settings page
             // while grades are shown.
-            if (_CurrentSettingValues.IsAutoHyoteiOfYouroku && _CurrentSettingValues.IsDispHyotei && _hanamaruCache.ClassObjectName == "SetteiAutoHyotei")
+            if (_CurrentSettingValues.IsAutoHyoteiOfYouroku && _CurrentSettingValues.IsDispHyotei && _quatetoCache.ClassObjectName == "SetteiAutoHyotei")
             {
                 if (ShowYesNoMessage("すべての評定を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
                 {
@@ -463,7 +458,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     SetteiAutoHyoteiLogic.SetAutoReCalcOfHyoteiValue(ugdRight, _kyokaHasKantenData, _hyoteiKijyunData, this._CurrentSettingValues);
                 }                
             }
-            if (_CurrentSettingValues.IsAutoYourokuHyoka && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ONLY_YOUROKU && _hanamaruCache.ClassObjectName == "SetteiAutoYourokuHyoka")
+            if (_CurrentSettingValues.IsAutoYourokuHyoka && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL && _quatetoCache.ClassObjectName == "SetteiAutoYourokuHyoka")
             {
                 if (ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
                 {
@@ -595,8 +590,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             ugdLeft.DataSource = null; ugdRight.DataSource = null; ugdLeftB.DataSource = null;
             ugdRightB.DataSource = null; UgdExcel.DataSource = null;
             // レイアウト調整
-            this._rightNavi.fncSetteiYourokuHyoka.Visibility = _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ONLY_YOUROKU ? Visibility.Visible : Visibility.Collapsed;
-            this._rightNavi.dispIsAutoCalc.Visibility = _CurrentSettingValues.IsAutoHyoteiOfYouroku && _CurrentSettingValues.IsDispHyotei || _CurrentSettingValues.IsAutoYourokuHyoka && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ONLY_YOUROKU ? Visibility.Visible : Visibility.Collapsed;
+            this._rightNavi.fncSetteiYourokuHyoka.Visibility = _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? Visibility.Visible : Visibility.Collapsed;
+            this._rightNavi.dispIsAutoCalc.Visibility = _CurrentSettingValues.IsAutoHyoteiOfYouroku && _CurrentSettingValues.IsDispHyotei || _CurrentSettingValues.IsAutoYourokuHyoka && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? Visibility.Visible : Visibility.Collapsed;
             // 文字サイズの適用
             HyokaGakusyuYourokuItiranLogic.SetScaleOfGrid(this._CurrentSettingValues);
             // 左上GRID
@@ -769,8 +764,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             uint finishDBCnt = 0;
             bool tsuchiDBResult = false;
             var configDbResult = false;
-            var errState = CONNECT_ERR.NORMAL;
-            var tsuchiErrState = CONNECT_ERR.NORMAL;
+            var errState = CONNECT_ERR.NONE;
+            var tsuchiErrState = CONNECT_ERR.NONE;
             // The monitor both sides lock on. It is local to this call, so two saves never share a
             // barrier.
             object lockObj = new object();
@@ -820,13 +815,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                     LoggerWrap.Analyze(PerformanceEnum.Save, "GetCaheDataByClassOfGakusyu_S");
                                     // The caches are reloaded only after a successful commit, so
                                     // the screen's data sets match what was just stored.
-                                    _hanamaruCache.AppRecodeData.GakusyuData = HyokaGakusyuYourokuLogic.GetCaheDataByClassOfGakusyu(_dcOfTsuchi, classCd);
+                                    _quatetoCache.AppRecodeData.GakusyuData = HyokaGakusyuYourokuLogic.GetCaheDataByClassOfGakusyu(_dcOfTsuchi, classCd);
                                     LoggerWrap.Analyze(PerformanceEnum.Save, "GetCaheDataByClassOfGakusyu_E");
                                     LoggerWrap.Analyze(PerformanceEnum.Save, "GetJidoHyokaHanteiData_S");
                                     _jidoHyokaHanteiData = HyokaGakusyuYourokuLogic.GetJidoHyokaHanteiData(GetCacheOfGakusyuData, GetCacheOfJidoData, this._CurrentSettingValues);
                                     LoggerWrap.Analyze(PerformanceEnum.Save, "GetJidoHyokaHanteiData_E");
-                                    _hanamaruCache.AppConfigInfo.SetDataSource(SetteiAutoHyoteiLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
-                                    _hanamaruCache.AppRecodeData.HyoteikijyunData = SetteiAutoHyoteiLogic.GetCaheDataByClassOfHyoteikijyun(_dcOfTsuchi, classCd);
+                                    _quatetoCache.AppConfigInfo.SetDataSource(SetteiAutoHyoteiLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
+                                    _quatetoCache.AppRecodeData.HyoteikijyunData = SetteiAutoHyoteiLogic.GetCaheDataByClassOfHyoteikijyun(_dcOfTsuchi, classCd);
                                     ReloadCurrentSettingValues();
                                 }
                             }
@@ -885,13 +880,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     if (tsuchiDBResult && configDbResult)
                     {
                         // IsValidate becomes true only on this path, after both commits.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         res = true;                        
                     }
-                    else if (errState == CONNECT_ERR.TIMEOUT || tsuchiErrState == CONNECT_ERR.TIMEOUT)
+                    else if (errState == CONNECT_ERR.EXCLUSION_DB || tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                     {
                         //リトライを行う
-                        if (DbLockUtil.RetryMessage(CONNECT_ERR.TIMEOUT))
+                        if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                         {
                             // The retry runs a complete new save with its own counter and monitor.
                             // This call keeps res false whatever the retry returns.
@@ -968,14 +963,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         if (!SaveData(false))
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // Declining drops the changes as far as this screen is concerned, so
                         // leaving is allowed.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -1162,25 +1157,25 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         protected override void ExcelOutPut()
         {
-            string buffileName = string.Format("{0}_学習の記録(要録一覧)", this._hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            string buffileName = string.Format("{0}_学習の記録(要録一覧)", this._quatetoCache.LeftNaviInfo.CLASS_NAME);
             var frmExcelConv = new FrmHyokaExcelConvert(buffileName, _xlsConvItems, _xlsConvDefaultValue);
             frmExcelConv.SetHeadLineText("評定の表示位置");
             string fileName = null;
             if (frmExcelConv.ShowDialog() == DialogResult.OK)
             {
                 // AUTO_PAST is the default, and a selection other than 1 to 3 keeps it.
-                var pastMode = EXCELOUTEPUT_TYPE.ACROSS_THE_WHOLE;
-                pastMode = EXCELOUTEPUT_TYPE.AUTO_PAST;
+                var pastMode = EXCELOUTEPUT_TYPE.HANTEI_RIGHT;
+                pastMode = EXCELOUTEPUT_TYPE.DEFAULT;
                 switch (frmExcelConv.GetSelectedValue ())
                 {
                     case "1":
-                        pastMode = EXCELOUTEPUT_TYPE.AUTO_PAST;
+                        pastMode = EXCELOUTEPUT_TYPE.DEFAULT;
                         break;
                     case "2":
-                        pastMode = EXCELOUTEPUT_TYPE.LEFT_EDGE;
+                        pastMode = EXCELOUTEPUT_TYPE.HANTEI_LEFT;
                         break;
                     case "3":
-                        pastMode = EXCELOUTEPUT_TYPE.ACROSS_THE_WHOLE;
+                        pastMode = EXCELOUTEPUT_TYPE.HANTEI_RIGHT;
                         break;
                 }
 
@@ -1897,7 +1892,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // With both automatic modes on, evaluations are recalculated before grades, the
                 // same order as in InitialaizeReturnControl.
                 if ( this._CurrentSettingValues.IsAutoHyoteiOfYouroku && this._CurrentSettingValues.IsDispHyotei &&
-                     this._CurrentSettingValues.IsAutoYourokuHyoka && this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ONLY_YOUROKU )
+                     this._CurrentSettingValues.IsAutoYourokuHyoka && this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL )
                 {
                     if ( ShowYesNoMessage( "すべての評定及び要録評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？" ) )
                     {
@@ -1917,7 +1912,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         SetteiAutoHyoteiLogic.SetAutoReCalcOfHyoteiValue(ugdRight, _kyokaHasKantenData, _hyoteiKijyunData, this._CurrentSettingValues);
                     }
                 }
-                else if ( this._CurrentSettingValues.IsAutoYourokuHyoka && this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ONLY_YOUROKU )
+                else if ( this._CurrentSettingValues.IsAutoYourokuHyoka && this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL )
                 {
                     if ( ShowYesNoMessage( "すべての要録評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？" ) )
                     {
@@ -1974,8 +1969,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // ＡＢＣ入力
             if ( ((NaviEventArgs)e).eventCommand == 41 )
             {
-                var cursor = new CURSOR_MOVE[]{CURSOR_MOVE.VERTICAL, CURSOR_MOVE.HORIZONTAL};
-                base.ShowSoftKeyWindow(SOFTKEYBORD_MODE.MODE_KIJUTSU, false, cursor);//ＡＢＣ入力ｳｨﾝﾄﾞｳを表示
+                var cursor = new CURSOR_MOVE[]{CURSOR_MOVE.DOWN, CURSOR_MOVE.RIGHT};
+                base.ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, cursor);//ＡＢＣ入力ｳｨﾝﾄﾞｳを表示
                 SendSoftKeybordParams(ugdRight);
             }
 
@@ -2435,7 +2430,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 else if (grid.ActiveCell.Column.Key.StartsWith("HANTEI_"))
                 {
-                    kantenOrHyoka = this.Evaluation;
+                    kantenOrHyoka = HyokaGakusyuBaseForExcelOutput.Evaluation;
                 }
 
                 _softKeyWindow.SetKantenName(kantenOrHyoka);
@@ -2883,10 +2878,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // VERTICAL sets radio 1 (CursorMove 1). HORIZONTAL sets radio 2 (CursorMove 2),
                 // which also switches the evaluation-type buttons to whole-column fill.
-                case CURSOR_MOVE.VERTICAL:
+                case CURSOR_MOVE.DOWN:
                     _rightNavi.rbtnMoveCursor_1.IsChecked = true;
                     break;
-                case CURSOR_MOVE.HORIZONTAL:
+                case CURSOR_MOVE.RIGHT:
                     _rightNavi.rbtnMoveCursor2.IsChecked = true;
                     break;
                 default:
@@ -2998,10 +2993,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 
                 rep.DataSource = this._dtGakusyuDataForPrint;
                 var countEachOfKanten = this.HyokaGakusyuYourokuItiranLogic.GetTotalCountEachOfKanten(this._dtGakusyuDataForPrint);
-                rep.PageType = PageInputType.Yourokuitiran;
+                rep.PageType = PageInputType.ITIRAN;
                 rep.TitleName = HyokaGakusyuBaseForExcelOutput.Title;
 
-                rep.MakeHeaderDetailObject(this._kyokaHasKantenData, countEachOfKanten, this._CurrentSettingValues, this._hanamaruCache);
+                rep.MakeHeaderDetailObject(this._kyokaHasKantenData, countEachOfKanten, this._CurrentSettingValues, this._quatetoCache);
      
                     
 
@@ -3017,7 +3012,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // 縮小印刷の場合は、印刷紙に合わせて印刷結果を縮小
                 if (IsReduce)
                 {
-                    this.SetIsReduce(rep, PRINT_PAPER_SIZE.A3);
+                    this.SetIsReduce(rep, PRINT_PAPER_SIZE.A3SIZE);
                 }
 
                 // Run must finish before Document holds the pages.
@@ -3103,7 +3098,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             using (FrmNonePrintRangePage frm = new FrmNonePrintRangePage())
             {
-                frm.HanamaruCache = this._hanamaruCache;
+                frm.QuatetoCache = this._quatetoCache;
 
                 PrintCustomInfo.PdfSaveName = this.TitleName;
                 frm.PrintCustomInfo = this.PrintCustomInfo;
@@ -3247,12 +3242,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // Input is converted to the form the column type expects, letters or digits,
                 // before validation.
-                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.HYOKA);
+                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ALPHABET_ABC);
             }
             // 評定判定
             else if (cell.Column.Key.StartsWith("HANTEI_"))
             {
-                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.HANTEI);
+                value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUMERIC_123);
             }
 
             // Invalid values are stored as null, as are empty strings.

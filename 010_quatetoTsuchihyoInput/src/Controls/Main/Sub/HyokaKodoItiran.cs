@@ -17,7 +17,6 @@ using quateto.Settei.Logics;
 using quateto.TsuchihyoInput.Controls.Main;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
-using quateto.TsuchihyoInput.Output;
 
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Utils;
@@ -123,12 +122,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         public HyokaKodoItiran(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
-            HyokaKodoItiranLogic = new HyokaKodoItiranLogic(BLCLSID.HyokaKodoItiran);
-            SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SETTEI_KODO);
+            HyokaKodoItiranLogic = new HyokaKodoItiranLogic(BLCLSID.HyokaKodoItiranLogic);
+            SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
 
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.READ_ONLY;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             // ugdExcel is the same grid object as ugdLeftDL, renamed and hidden. ExcelOutPut
             // builds its columns and binds it.
@@ -285,7 +284,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.fncSoftKeybord.Visibility = Visibility.Visible;
             _rightNavi.dispIsAutoCalc.Visibility = Visibility.Collapsed;
 
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.PAGE_16;
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.KODO_TYPE;
             if (InterruptMode)
             {
                 _rightNavi.btnReturn.Visibility = Visibility.Collapsed;
@@ -623,7 +622,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 //登録完了
                                 base.doCommit(ts);
                                 returnBool = true;
-                                _hanamaruCache.IsValidate = true;
+                                _quatetoCache.IsValidate = true;
                             }
                         }
 
@@ -633,7 +632,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         {
                             //登録後の行動の記録データをキャッシュする。
                             int classCd = _CurrentSettingValues.ClassCd;
-                            _hanamaruCache.AppRecodeData.KodoData = 
+                            _quatetoCache.AppRecodeData.KodoData = 
                             HyokaKodoItiranLogic.GetCaheDataByClassOfKodo(_dcOfTsuchi, classCd);
                         }
                     }
@@ -694,14 +693,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // A failed save marks the cache invalid but still returns true.
                         if (!SaveData(false)) // 登録
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // Declining the prompt drops the edit flag, so the unsaved values are not
                         // offered again.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -917,7 +916,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             ugdExcel.DataSource = new BindingSource(_dtKodoGridData, null);
 
             // The default file name is "<class name>_行動の記録" on the desktop.
-            string excelName = string.Format("{0}_行動の記録", _hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            string excelName = string.Format("{0}_行動の記録", _quatetoCache.LeftNaviInfo.CLASS_NAME);
             string filePath = Util.GetSaveFileName(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
                 excelName, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
 
@@ -998,14 +997,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                     // A class change re-initialises the settings and both navis before reloading.
                     // A name change only reloads.
-                    case SubPageLeftNavicatedName.EventCommand.ClassNavi:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         InitialaizeClassControl();
                         InitializeLoadData();
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case SubPageLeftNavicatedName.EventCommand.ShimeiNavi:
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:
                         // 再表示
                         InitializeLoadData();
                         PreLoadData();
@@ -1027,7 +1026,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             string input = null;
             int getIntex = 0;
 
-            if (ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.InputIkatsuBtnClick)
+            if (ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT)
             {
                 //児童データの確認
                 if (CheckIsDataLockOfGakki(true))
@@ -1084,7 +1083,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 else
                 {
                     //縦にのみ入力するモードだった場合、縦だけに入力する。
-                    if (_CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.VERTICAL)
+                    if (_CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.DOWN)
                     {
                         string activeColumnKey = ugdRight.ActiveCell.Column.Key;
 
@@ -1110,7 +1109,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 UpdataAggregateGrid();
             }
 
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.Print)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 //児童データの確認
                 if (IsNotEntryJido())
@@ -1135,13 +1134,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 Printout();
             }
 
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.Copy
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA
                 && ugdRight.ActiveCell != null)
             {
                 CopyMultiSelectedCellsOfGrid(ugdRight);
             }
 
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.Paste)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 //児童データの確認
                 if (CheckIsDataLockOfGakki(true))
@@ -1155,7 +1154,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //ページクリア
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.DataClear)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY)
             {
                 //児童データの確認
                 if (CheckIsDataLockOfGakki(true))
@@ -1167,7 +1166,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //未入力欄の一括入力「B」
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.DataPut)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
             {
                 //児童データの確認
                 if (CheckIsDataLockOfGakki(true))
@@ -1179,7 +1178,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //一括クリア「B」
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.AllDataClear)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 //児童データの確認
                 if (CheckIsDataLockOfGakki(true))
@@ -1191,21 +1190,21 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //ソフトキーボード表示
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.SoftKeyboradControlExpand)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
-                var cursolModes = new[] { CURSOR_MOVE.HORIZONTAL, CURSOR_MOVE.VERTICAL };
-                ShowSoftKeyWindow(SOFTKEYBORD_MODE.ABC, false, cursolModes);
+                var cursolModes = new[] { CURSOR_MOVE.RIGHT, CURSOR_MOVE.DOWN };
+                ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, cursolModes);
                 SendSoftKeybordParams(ugdRight);
                 UpdataAggregateGrid();
             }
 
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.ExcelOutput
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL
                 && !IsNotEntryJido())
             {
                 ExcelOutPut();
             }
 
-            if (((NaviEventArgs)e).eventCommand == SubPageRightNavicatedName.EventCommand.OutputC4thOwnData)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
             {
                 // The three text windows are closed before the output starts.
                 CloseTuutiBunreiWindow();
@@ -1964,10 +1963,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             switch (mode)
             {
-                case CURSOR_MOVE.HORIZONTAL:
+                case CURSOR_MOVE.RIGHT:
                     _rightNavi.rbtnMoveCursor_1.IsChecked = true;
                     break;
-                case CURSOR_MOVE.VERTICAL:
+                case CURSOR_MOVE.DOWN:
                     _rightNavi.rbtnMoveCursor2.IsChecked = true;
                     break;
                 default:
@@ -2064,7 +2063,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 var eachkantenTotalCount =
                     HyokaKodoItiranLogic.GetTotalCountEachOfKanten(_dtKodoPrintData);
 
-                reports.MakeHeaderDetailObject(_kodoTypeData, eachkantenTotalCount, _CurrentSettingValues , _hanamaruCache);
+                reports.MakeHeaderDetailObject(_kodoTypeData, eachkantenTotalCount, _CurrentSettingValues , _quatetoCache);
 
                 //DSのDataを印刷データに格納
                 reports.DataSource = _dtKodoPrintData;
@@ -2081,7 +2080,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 //入って印刷された場合に、強制的に横に印刷されていまうのを防止する
                 if (IsReduce)
                 {
-                    SetIsReduce(reports, PRINT_PAPER_SIZE.A4_H);
+                    SetIsReduce(reports, PRINT_PAPER_SIZE.A4SIZE);
                 }
 
                 reports.Run();
@@ -2161,7 +2160,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             
             using (FrmNonePrintRangePage win = new FrmNonePrintRangePage())
             {
-                win.HanamaruCache = _hanamaruCache;
+                win.QuatetoCache = _quatetoCache;
                 PrintCustomInfo.PdfSaveName = this.TitleName;
                 win.PrintCustomInfo = PrintCustomInfo;
                 win.PreviewCloseMode = false;
@@ -2272,7 +2271,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //略号は３or2 or 1に変換してから処理を行う
-            value = ConvertValueTo123OrABC(value , DISP_KIGO_TYPE.JAPANESE);
+            value = ConvertValueTo123OrABC(value , DISP_KIGO_TYPE.NUMERIC_123);
 
             // 評価欄の値チェック
             if (_IsEffectiveGridActiveValue(destinationGridCell, value, false))

@@ -128,12 +128,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             selectedCells = new List<UltraGridCell>();
             
 
-            HyokaKodoJidoLogic = new HyokaKodoJidoLogic(BLCLSID.HyokaKodoJido);
-            this.SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoType);
+            HyokaKodoJidoLogic = new HyokaKodoJidoLogic(BLCLSID.HyokaKodoJidoLogic);
+            this.SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
 
             this.InitializeComponent();
 
-			this._useCacheModeType = CACHE_MODE_TYPE.AppGakkiSearch;
+			this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             // ugdLeftDL is reused as a hidden grid that serves only the Excel export.
             this.ugdExcel = this.ugdLeftDL;
@@ -304,7 +304,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			this._rightNavi.dispIsAutoCalc.Visibility = System.Windows.Visibility.Collapsed;
             
 			/* 表示している設定ページをセット */
-			this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD._03_行動特性考慮の評価_個別;
+			this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.KODO_TYPE;
 
 			//サブ画面から戻ってきたとき
 			if (this.InterruptMode)
@@ -1073,14 +1073,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // settings, rebuilds the columns and binds the data. The columns depend on
                     // _kodoTypeData and the binding depends on the columns, so this order must be
                     // kept.
-                    case NaviEvents.CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         this.InitialaizeClassControl();
                         this.InitializeLoadData();
                         this.SetupGrid();
 				        this.LoadGridData();
                         break;
                     // 選択年度の設定
-                    case NaviEvents.GAKUNEN:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                         this.InitializeLoadData();
                         this.SetupGrid();
                         this.LoadGridData();
@@ -1099,7 +1099,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		private void OnRightNaviChanged(object sender, EventArgs e)
 		{
 			string inputKamokuSymbol = null;
-			if (this.ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == NaviEvents.INPUT_VALUE)
+			if (this.ugdRight.ActiveCell != null && ((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT)
 			{
 				if (!this.ugdRight.ActiveCell.Column.Key.Contains("HYOKA_"))
 				{
@@ -1153,7 +1153,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
 	
 					//すべて選択時（すべてまるまる等）
-					if (_CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.Column)
+					if (_CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.DOWN)
 					{
 						string column = this.ugdRight.ActiveCell.Column.Key;
 						foreach (UltraGridRow VR in ugdRight.Rows)
@@ -1194,7 +1194,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// 印刷
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.PRINT && !this.IsNotEntryJido())
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !this.IsNotEntryJido())
 			{
 				// If the user chooses to save and the save fails, printing is abandoned. Declining
 				// the save prints without saving.
@@ -1213,44 +1213,44 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				this.Printout();
 			}
             //グリッド　コピー
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.PAST && this.ugdRight.ActiveCell != null)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA && this.ugdRight.ActiveCell != null)
 			{
 				CopyMultiSelectedCellsOfGrid(ugdRight);
 			}
 
             //グリッド　貼り付け
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.COPY)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
 			{
                 PastMultiSelectedCellsOfGrid(ugdRight, null);
                 UpdataAggregateGrid();
 			}
 			
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.DELETE)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
 			{
 				this._ClearAllHyokaData();
 				UpdataAggregateGrid();
 			}
 
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.EX_SMALL_COPY)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
 			{
 				this._PutDataFromEmpty("B");
 				UpdataAggregateGrid();
 			}
 
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.EX_SMALL_PAST)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY)
 			{
 				this._PutDataToEmpty();
 				UpdataAggregateGrid();
 			}
-            if (((NaviEventArgs)e).eventCommand == NaviEvents.SOFT_KB_OUTPUT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
-                CURSOR_MOVE[] mode = new CURSOR_MOVE[2] { CURSOR_MOVE.Left, CURSOR_MOVE.Column };
-                this.ShowSoftKeyWindow(SOFTKEYBORD_MODE.HYOKA, false, mode);
+                CURSOR_MOVE[] mode = new CURSOR_MOVE[2] { CURSOR_MOVE.RIGHT, CURSOR_MOVE.DOWN };
+                this.ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, mode);
                 this.SendSoftKeybordParams(this.ugdRight);
                 UpdataAggregateGrid();
             }
 			// Excel出力
-			if (((NaviEventArgs)e).eventCommand == NaviEvents.EXCEL_OPEN && !this.IsNotEntryJido())
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !this.IsNotEntryJido())
 			{
 				this.ExcelOutPut();
 			}
@@ -1993,11 +1993,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             switch (mode)
             {
-                case CURSOR_MOVE.Left: // 水平移動
+                case CURSOR_MOVE.RIGHT: // 水平移動
                     // The radios set here are what InitializeControl later reads into CursorMove.
                     this._rightNavi.rbtnMoveCursor_1.IsChecked = true;
                     break;
-                case CURSOR_MOVE.Column: // 垂直移動
+                case CURSOR_MOVE.DOWN: // 垂直移動
                     this._rightNavi.rbtnMoveCursor2.IsChecked = true;
                     break;
                 default: // それ以外
@@ -2132,7 +2132,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				RptHyokaKodoItiran hyokaKodoItiran = new RptHyokaKodoItiran();
 
 				/* ページ生成方法指定 (自動改ページ)*/
-				hyokaKodoItiran.PageType = PAGE_INPUT_TYPE.Auto;
+				hyokaKodoItiran.PageType = PAGE_INPUT_TYPE.JIDO;
 				/* 帳票抬頭名(タイトル) */
 				hyokaKodoItiran.TitleName = "行動の記録";
 
@@ -2382,7 +2382,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			// Pasted text is converted first, and anything that is not a valid rating becomes
 			// null. Pasting unrelated text therefore clears the cell rather than being refused.
-			value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.Senka);//入力された値を変換する
+			value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUMERIC_123);//入力された値を変換する
 
 			
 				//評価の場合

@@ -124,17 +124,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// <summary>
 		/// 行動の記録(要録)ロジッククラス
 		/// </summary>
-		private HyokaKodoYourokuLogic HyokaKodoYourokuLogic = new HyokaKodoYourokuLogic(BLCLSID.HYOKA_KODO_YOUROKU);
+		private HyokaKodoYourokuLogic HyokaKodoYourokuLogic = new HyokaKodoYourokuLogic(BLCLSID.HyokaKodoYourokuLogic);
 
 		/// <summary>
 		/// 行動の記録設定ロジッククラス
 		/// </summary>
-		private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SETTEI_KODO_TYPE);
+		private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
 
 		/// <summary>
 		/// 自動の記録の設定ロジッククラス
 		/// </summary>
-		private SetteiAutoYourokuHyokaLogic SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SETTEI_AUTO);
+		private SetteiAutoYourokuHyokaLogic SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
 
 		/// <summary>
 		/// 必要なデザイナー変数です。
@@ -178,7 +178,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			: base()
 		{
 			InitializeComponent();
-			this._useCacheModeType = CACHE_MODE_TYPE.YOUROKU;
+			this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 			// ugdLeftDL is reused as the hidden export grid. ExcelOutPut adds its columns and
 			// binds it only when exporting.
 			this.ugdExcel = this.ugdLeftDL;
@@ -250,7 +250,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 				// A checked second radio button means downward movement; anything else means
 				// rightward.
-				_CurrentSettingValues.CursorMove = ((bool)(this._rightNavi.rbtnMoveCursor_2.IsChecked)) == true ? (int)zaltaZo.Data.Enums.CURSOR_MOVE.DOWN : (int)zaltaZo.Data.Enums.CURSOR_MOVE.RIGHT;
+				_CurrentSettingValues.CursorMove = ((bool)(this._rightNavi.rbtnMoveCursor2.IsChecked)) == true ? (int)zaltaZo.Data.Enums.CURSOR_MOVE.DOWN : (int)zaltaZo.Data.Enums.CURSOR_MOVE.RIGHT;
 
 				//1.データがないパネルを見えなくする。
 				this.pnlSubControl.Visible = false;
@@ -362,7 +362,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			this._rightNavi.btnSmallPastData.Visibility = Visibility.Visible;
 			this._rightNavi.fncSoftKeybord.Visibility = Visibility.Visible;
 			//「インタラプト」モードに入った場合はボタンの無効
-			this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.SETTEI_YOUROKU_HYOKA;
+			this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.KODO_TYPE;
 			if (InterruptMode == true)
 			{
 				this._rightNavi.btnReturn.Visibility = Visibility.Hidden;
@@ -466,7 +466,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			{
 				// ① XML設定ファイルからのデータを取得
 				this._xelmSettei = this.SetteiKodoTypeLogic.GetSettingXML(this._xmlPath);
-				this._kodoTypeData = this.SetteiKodoTypeLogic.GetCustomTypeDataXML(this._xelmSettei, defaultCustomTypeDataTypeList: this.SetteiKodoTypeLogic.GetDefaultCustomTypeDataTypeList(), CurrentSettingValues: this._CurrentSettingValues);
+				this._kodoTypeData = this.SetteiKodoTypeLogic.GetCustomTypeDataXML(this._xelmSettei, defaultTypeData: this.SetteiKodoTypeLogic.GetDefaultCustomTypeDataTypeList(), setting: this._CurrentSettingValues, initFlag: false);
 
 				// 自動計算の場合の1.2.3(AB)のカテゴリ基準を取得
 				this._yourokuHyokaKijyunData = this.SetteiAutoYourokuHyokaLogic.GetAutoYourokuHyokaKijyunData(GetCacheOfYourokuHyokakijyunData, this._CurrentSettingValues);
@@ -545,7 +545,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			UltraGridBand band = this.ugdLeft.DisplayLayout.Bands[0];
 			band.RowLayoutStyle = RowLayoutStyle.ColumnLayout;
 
-			this.HyokaKodoYourokuLogic.AddDataColumn(band: band, rowLayoutInfo: null, isRightToLeft: false, isHeader2Line: false, userCustomKomokuDataList: this._kodoTypeData);
+			this.HyokaKodoYourokuLogic.AddDataColumn(band: band, rightAdjust: null, isTotal: false, light: false, kodoTypeData: this._kodoTypeData);
 
 			// The left width drives every other horizontal position. For example, a card width of
 			// 150 gives 152. ugdRight.Left is then 4 + 152 − 2 = 154, and ugdRight.Width is the
@@ -657,7 +657,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				// The right grid's table is rebuilt from the cached behaviour data and pupil data
 				// each load. Its columns come from _kodoTypeData, so SetupGrid must run with the
 				// same _kodoTypeData first.
-				this._dtKodoGridData = this.HyokaKodoYourokuLogic.CreateKodoForGridData(this.GetCacheOfKodoData, this._kodoTypeData, this.GetCacheOfJidoData, this._CurrentSettingValues, isPrint: false);
+				this._dtKodoGridData = this.HyokaKodoYourokuLogic.CreateKodoForGridData(this.GetCacheOfKodoData, this._kodoTypeData, this.GetCacheOfJidoData, this._CurrentSettingValues, isJidoAll: false);
 				this.ugdRight.DataSource = new BindingSource(this._dtKodoGridData, null);
 				this.UpdataAggregateGrid();
 			}
@@ -704,7 +704,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		{
 			try
 			{
-				this._dtKodoGridDataForPrint = this.HyokaKodoYourokuLogic.CreateKodoForGridData(this.GetCacheOfKodoData, this._kodoTypeData, this.GetCacheOfJidoData, this._CurrentSettingValues, isPrint: true);
+				this._dtKodoGridDataForPrint = this.HyokaKodoYourokuLogic.CreateKodoForGridData(this.GetCacheOfKodoData, this._kodoTypeData, this.GetCacheOfJidoData, this._CurrentSettingValues, isJidoAll: true);
 			}
 			catch (Exception ex)
 			{
@@ -752,9 +752,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 						{
 							this._dcOfTsuchi.Connect();
 
-							if (HyokaKodoYourokuLogic.SetHyokaData(dcOfTSUCHIHYO: this._dcOfTsuchi, gridData: this._dtKodoGridData, CurrentSettingValues: this._CurrentSettingValues) == true)
+							if (HyokaKodoYourokuLogic.SetHyokaData(dc: this._dcOfTsuchi, jidoHyokaData: this._dtKodoGridData, setting: this._CurrentSettingValues) == true)
 							{
-								base.SetTsuchiSaveDateTime(dcTSUCHIHYO: this._dcOfTsuchi, CurrentSettingValues: this._CurrentSettingValues);
+								base.UpdateEditFlag(NaviType.RightNavi);
 								this.doCommit(ts);
 
 								isTransactionComplete = true;
@@ -769,7 +769,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 							int classCd = this._CurrentSettingValues.ClassCd;
 							// The cache refresh runs after the scope but before the finally block
 							// disconnects, so it reuses the open connection.
-							this._quatetoCache.AppRecodeData.KodoData = this.HyokaKodoYourokuLogic.GetCaheDataByClassOfKodo(dcOfTSUCHIHYO: this._dcOfTsuchi, classCd: classCd);
+							this._quatetoCache.AppRecodeData.KodoData = this.HyokaKodoYourokuLogic.GetCaheDataByClassOfKodo(dc: this._dcOfTsuchi, classCd: classCd);
 						}
 					}
 					catch (Exception ex)
@@ -1187,7 +1187,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				SubBase.NaviEventArgs ne = (SubBase.NaviEventArgs)e;
 				switch (ne.eventCommand)
 				{
-				case (int)NaviEventList.CLASS_LIST:
+				case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
 					//学級が変更された場合は再取得が必要
 
 					//コントロールの初期化
@@ -1199,7 +1199,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 					this.LoadGridData();
 					break;
 
-				case (int)NaviEventList.GAKKI_LIST:
+				case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
 					//別途の取得が必要ではないが展開が必要
 					this.InitializeLoadData();
 					this.SetupGrid();
@@ -1231,7 +1231,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		{
 			string HyokaVal = null;
 			//ＡＢＣ入力の○処理
-			if (ugdRight.ActiveCell != null && ((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.MARU_INPUT)
+			if (ugdRight.ActiveCell != null && ((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT)
 			{
 				if (this.CheckIsOfYouroku(this.ugdRight, true))
 					return;
@@ -1319,7 +1319,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			// The commands below are tested one after another, not as else-if. Each command value
 			// is meant to match only one block, and an early return above skips the rest.
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.AUTOMATIC_CALCULATION)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC)
 			{
 				if (_CurrentSettingValues.IsAutoYourokuHyoka && this.ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
 				{
@@ -1327,7 +1327,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				}
 			}
 
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.PRINT && !this.IsNotEntryJido())
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !this.IsNotEntryJido())
 			{
 				//ユーザに確認
 				if ((this.IsEdit) && (ShowYesNoMessage("データが変更されております。保存しますか？")))
@@ -1345,13 +1345,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//ここから					=========================================
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.COPY && ugdRight.ActiveCell != null)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA && ugdRight.ActiveCell != null)
 			{
 				this.CopyMultiSelectedCellsOfGrid(this.ugdRight);
 			}
 
 			//貼り付けボタンが押された場合
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.PASTE)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
 			{
 				// null is passed here, as for Ctrl+V and the context menu "past" item.
 				PastMultiSelectedCellsOfGrid(this.ugdRight, null);
@@ -1359,7 +1359,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//-----クリア------
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.CLEAR)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
 			{
 				if (this.CheckIsOfYouroku(this.ugdRight, true))
 					return;
@@ -1369,7 +1369,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//-----空へセット------
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.FROM_EMPTY)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
 			{
 				if (this.CheckIsOfYouroku(this.ugdRight, true))
 					return;
@@ -1379,7 +1379,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//-----空からセット------
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.TO_EMPTY)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY)
 			{
 				if (this.CheckIsOfYouroku(this.ugdRight, true))
 					return;
@@ -1389,15 +1389,15 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//-----ソフトキーの読み込み------
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.OPEN_SOFTKEY)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
 			{
-				this.ShowSoftKeyWindow(SOFTKEYBORD_MODE.HYOKA, false, null);
+				this.ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, null);
 
 				this.SendSoftKeybordParams(this.ugdRight);
 				UpdataAggregateGrid();
 			}
 			//-----入力タイプ変更------
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.CHANGE_INPUT_TYPE)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE)
 			{
 				//ユーザに確認
 				if ((this.IsEdit) && (ShowYesNoMessage("データが変更されています。登録しますか？")))
@@ -1412,7 +1412,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//-----タイプシートの書き出し------
-			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHT_EVENT_COMMAND.EXCEL_OUTPUT && !this.IsNotEntryJido())
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !this.IsNotEntryJido())
 			{
 				this.ExcelOutPut();
 			}
@@ -2336,7 +2336,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				// Print
 				RptHyokaKodoItiran rptSect = new RptHyokaKodoItiran();
                 rptSect.IsYouroku = true;
-                rptSect.PageType = PAGE_INPUT_TYPE.YOUROKU;
+                rptSect.PageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
 				rptSect.TitleName = "行動の記録";
 
                 // Totals come from the on-screen table, while the rows come from the print table.
@@ -2571,7 +2571,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			//登録用コードに変換する
-			value = this.ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.JARU);
+			value = this.ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.NUMERIC_123);
 
 			//関係無い名称だと消されるのでその対策必要・中身が空だったら処理しない
 			if (this._IsEffectiveGridActiveValue(cell, value, false))

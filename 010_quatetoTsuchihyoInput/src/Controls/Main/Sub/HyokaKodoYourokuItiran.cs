@@ -20,7 +20,6 @@ using zaltaZo.Common.Logics;
 using zaltaZo.Data.Enums;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
-using zaltaZo.Logics;
 using zaltaZo.Settei.Logics;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
@@ -160,17 +159,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         public HyokaKodoYourokuItiran(quateto.Common.Controls.Main.Navi.LeftNavi uctlLeftNavi,
                                         RightNaviHyoka uctlRightNavi)
         {
-            HyokaKodoYourokuLogic = new HyokaKodoYourokuLogic(BLCLSID.HYOKA_KODO_YOUROKU);
-            HyokaKodoYourokuItiranLogic = new HyokaKodoYourokuItiranLogic(BLCLSID.HYOKA_KODO_YOUROKU_ITIRAN);
-            SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SETTEI_KODO_TYPE);
-            SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SETTEI_AUTO_YOUROKU_HYOKA);
+            HyokaKodoYourokuLogic = new HyokaKodoYourokuLogic(BLCLSID.HyokaKodoYourokuLogic);
+            HyokaKodoYourokuItiranLogic = new HyokaKodoYourokuItiranLogic(BLCLSID.HyokaKodoYourokuItiranLogic);
+            SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
+            SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
 
             InitializeComponent();
 
             SettingXmlPath = "reports\\youroku\\excel\\setting_yourokuitiran_excelout.xml";
             SettingFolderPath = "\\reports\\youroku\\excel";
             
-            _useCacheModeType = CACHE_MODE_TYPE.CLASS_ALL_KYOKA;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             // ugdExcel is the ugdLeftDL control itself, not a new grid. It is renamed and hidden,
             // and both the Excel export and OutputForC4th work through it.
             ugdExcel = ugdLeftDL;
@@ -225,14 +224,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 _xmlPath = SetteiKodoTypeLogic.GetXMLPathOfYourokuHyokaItemSetting("setting_kodotype_youroku.xml");
                 // IsChecked is nullable: only true selects ROW, while false or null selects
                 // COLUMN.
-                _CurrentSettingValues.CursorMove = _rightNavi.rbtnMoveCursor_1.IsChecked == true ? (byte)CURSOR_MOVE.ROW : (byte)CURSOR_MOVE.COLUMN;
-                _CurrentSettingValues.DispGakkiAll = _rightNavi.rbtnDispGakkiAll_1.IsChecked == true ? DISP_GAKKI_ALL.ALL : DISP_GAKKI_ALL.NAMEDGAKKI;
+                _CurrentSettingValues.CursorMove = _rightNavi.rbtnMoveCursor_1.IsChecked == true ? (byte)CURSOR_MOVE.RIGHT : (byte)CURSOR_MOVE.DOWN;
+                _CurrentSettingValues.DispGakkiAll = _rightNavi.rbtnDispGakkiAll_1.IsChecked == true ? DISP_GAKKI_ALL.GAKKI_ALL : DISP_GAKKI_ALL.YOUROKU_ONLY;
                 pnlSubControl.Visible = false;
                 ugdLeft.Dock = ugdRight.Dock = DockStyle.None;
                 InterruptMode = false;
 
                 SetCurrentSettingValues();
-                _TitleInfoItems = new int[] { (int)MAKE_TITLE_INFO.CLASS };
+                _TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.CLASS };
                 SetCurrentSettingValues();
                 // Set after SetCurrentSettingValues so that call cannot overwrite it.
                 _CurrentSettingValues.TestOtherCd = 1;
@@ -299,7 +298,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.btnSmallPastData.Visibility = System.Windows.Visibility.Collapsed;
             _rightNavi.fncSoftKeybord.Visibility = System.Windows.Visibility.Visible;
             _rightNavi.fncDispGakkiAll.Visibility = System.Windows.Visibility.Visible;
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.SYOUNENJI;  //要録一覧（行動の記録）
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.KODO_TYPE;  //要録一覧（行動の記録）
 
             // 戻るボタン表示切替
             if (InterruptMode)
@@ -372,8 +371,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // 自動評価の設定画面から戻った場合は、要録の評価を再計算する
             if (_CurrentSettingValues.IsAutoYourokuHyoka
-                && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ALL
-                && _hanamaruCache.ClassObjectName == "SetteiAutoYourokuHyoka"
+                && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
+                && _quatetoCache.ClassObjectName == "SetteiAutoYourokuHyoka"
                 && ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
             {
                 // Reached only when auto calculation is on, all terms are shown and the previous
@@ -400,7 +399,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 NaviEventArgs nav = (NaviEventArgs)e;
                 switch (nav.eventCommand)
                 {
-                    case (int)LEFT_NAVI.CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // InitialaizeClassControl only initialises the control and both navis; the
                         // load steps that follow are still needed.
                         InitialaizeClassControl();
@@ -409,7 +408,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 									LoadGridData();
                         break;
 
-                    case (int)LEFT_NAVI.GAKKI:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -430,7 +429,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             if ((ugdRight.ActiveCell != null) &&
-                (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_KEYPAD))
+                (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT))
             {
                 // 入力欄の選択チェック
                 if (CheckIsOfYouroku(ugdRight, true))
@@ -447,30 +446,30 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 int hyokaTypeCode = 0;
                 switch (((NaviEventArgs)e).eventValue)
                 {
-                    case (int)RADIO_BTN.COMMON_MARU:
-                        hyokaTypeCode = (int)YOUROKU_HYOKA.A;
+                    case 1:
+                        hyokaTypeCode = 1;
                         break;
-                    case (int)RADIO_BTN.COMMON_MARU_ZEN:
-                        hyokaTypeCode = (int)YOUROKU_HYOKA.AZEN;
+                    case 4:
+                        hyokaTypeCode = 4;
                         break;
-                    case (int)RADIO_BTN.COMMON_SANKAKU:
-                        hyokaTypeCode = (int)YOUROKU_HYOKA.B;
+                    case 3:
+                        hyokaTypeCode = 2;
                         break;
-                    case (int)RADIO_BTN.COMMON_SANKAKU_ZEN:
-                        hyokaTypeCode = (int)YOUROKU_HYOKA.BZEN;
+                    case 8:
+                        hyokaTypeCode = 5;
                         break;
-                    case (int)RADIO_BTN.COMMON_BATSU:
-                        hyokaTypeCode = (int)YOUROKU_HYOKA.C;
+                    case 2:
+                        hyokaTypeCode = 3;
                         break;
-                    case (int)RADIO_BTN.COMMON_BATSU_ZEN:
-                        hyokaTypeCode = (int)YOUROKU_HYOKA.CZEN;
+                    case 5:
+                        hyokaTypeCode = 8;
                         break;
                 }
                 string inputData = Constants.HYOKA_TYPE_NAME[hyokaTypeCode];
 
                 // Values below COMMON_MARU_ZEN are treated as one value for the selected cells,
                 // and the rest as fill buttons. This relies on the numeric order of RADIO_BTN.
-                if (((NaviEventArgs)e).eventValue < (int)RADIO_BTN.COMMON_MARU_ZEN)
+                if (((NaviEventArgs)e).eventValue < 4)
                 {
                     // 入力欄の選択チェック
                     if (CheckIsOfYouroku(ugdRight, true))
@@ -484,7 +483,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 else
                 {
                     // 列カーソル移動モード
-                    if (_CurrentSettingValues.CursorMove == (byte)CURSOR_MOVE.COLUMN)
+                    if (_CurrentSettingValues.CursorMove == (byte)CURSOR_MOVE.DOWN)
                     {
                         // Column mode writes the value into the active column for every pupil. Row
                         // mode, below, writes it into each editable HYOKA_ cell of the active row.
@@ -522,7 +521,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 全体･単元ボタン押下時の処理
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_HYOKA_KEISAN)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC)
             {
                 // 自動評価計算中であれば
                 if (_CurrentSettingValues.IsAutoYourokuHyoka && ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？"))
@@ -533,7 +532,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 設定画面からの移動
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_SETTEI_RETURN)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.RETURN)
             {
                 if (this.IsEdit)
                 {
@@ -559,7 +558,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 印刷ボタン押下時の処理
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_PRINT_HANI_SENTAKU)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 // 未分割学年が選択されている場合
                 if (IsNotEntryJido())
@@ -586,7 +585,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 未登録ボタンクリック時
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_CLEAR_DATA)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 // 入力欄の選択チェック
                 if (CheckIsOfYouroku(ugdRight, true))
@@ -598,28 +597,28 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 全て評価Bボタンクリック時
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_KANTEN_FROM_EMPTY)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
             {
                 _PutDataFromEmpty("B");
             }
 
             // すべて未登録ボタンクリック時
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_KANTEN_TO_EMPTY)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY)
             {
                 _PutDataToEmpty();
             }
 
             // ソフトキーボードへ移動
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_SOFT_KEYPAD)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
-                var soft_type = new CURSOR_MOVE[] { CURSOR_MOVE.ROW, CURSOR_MOVE.COLUMN };
-                ShowSoftKeyWindow(SOFTKEYBORD_MODE.MODEL_A, false, soft_type);
+                var soft_type = new CURSOR_MOVE[] { CURSOR_MOVE.RIGHT, CURSOR_MOVE.DOWN };
+                ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, soft_type);
 
                 SendSoftKeybordParams(ugdRight);
             }
 
             // Excel出力ボタンが押下された場合
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_EXCELOUT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 if (IsNotEntryJido() == false)
                 {
@@ -627,7 +626,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == (byte)RIGHT_NAVI.COMMON_KOUMU_RENKEI_EXCELOUT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI)
             {
                 if (IsNotEntryJido() == false)
                 {
@@ -1378,10 +1377,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             switch (mode)
             {
-                case CURSOR_MOVE.ROW:
+                case CURSOR_MOVE.RIGHT:
                     _rightNavi.rbtnMoveCursor_1.IsChecked = true;   // 行移動
                     break;
-                case CURSOR_MOVE.COLUMN:
+                case CURSOR_MOVE.DOWN:
                     _rightNavi.rbtnMoveCursor2.IsChecked = true;    // 列移動
                     break;
                 default:
@@ -1473,14 +1472,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // Headers and totals are built from _dtKodoGridData, the table behind ugdRight, so
                 // unsaved edits are included.
                 RptHyokaKodoYourokuItiran report = new RptHyokaKodoYourokuItiran();
-                report.PageType = PAGE_INPUT_TYPE.YOUROKU;
+                report.PageType = PAGE_INPUT_TYPE.ITIRAN;
                 report.TitleName = "行動の記録";
 
                 // 総計の観点単位合計リストを作成
                 List<int[]> totalCountEachOfKanten = HyokaKodoYourokuLogic.GetTotalCountEachOfKanten(_dtKodoGridData);
 
                 // 設定内容に応じたレポートヘッダ部分を構築
-                report.MakeHeaderDetailObject(_kodoTypeData, totalCountEachOfKanten, this._CurrentSettingValues, this._hanamaruCache);
+                report.MakeHeaderDetailObject(_kodoTypeData, totalCountEachOfKanten, this._CurrentSettingValues, this._quatetoCache);
 
                 // レポートにデータソースを設定
                 report.DataSource = _dtKodoGridData;
@@ -1586,7 +1585,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 印刷は、範囲選択画面を表示してから
             using (FrmNonePrintRangePage fPrintRange = new FrmNonePrintRangePage())
             {
-                fPrintRange.HanamaruCache = _hanamaruCache;
+                fPrintRange.QuatetoCache = _quatetoCache;
 
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 fPrintRange.PrintCustomInfo = this.PrintCustomInfo;
@@ -1721,7 +1720,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // Anything that is not A, B, C, 3, 2 or 1 after conversion is stored as null. Pasting
             // an invalid value therefore clears the cell rather than keeping the old one.
-            value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ABC);
+            value = ConvertValueTo123OrABC(value, DISP_KIGO_TYPE.ALPHABET_ABC);
             if (_IsEffectiveGridActiveValue(cell, value, false))
             {
                 if (value == string.Empty)
@@ -1868,7 +1867,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         protected override void ExcelOutPut()
         {
-            string saveTitle = string.Format("{0}_行動の記録(要録一覧)", this._hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            string saveTitle = string.Format("{0}_行動の記録(要録一覧)", this._quatetoCache.LeftNaviInfo.CLASS_NAME);
             FrmHyokaExcelConvert dialog = new FrmHyokaExcelConvert(saveTitle, _xlsConvItems, _xlsConvDefaultValue);
             string fileName = null;
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -2036,9 +2035,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             ugdExcel.DataSource = null;
 
             //配置調整
-            _rightNavi.fncSetteiYourokuHyoka.Visibility = _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ALL ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            _rightNavi.fncSetteiYourokuHyoka.Visibility = _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             // 自動評価計算中の場合は、反映の矢印を表示する（全学期が選択されている場合も表示する）
-            _rightNavi.dispIsAutoCalc.Visibility = _CurrentSettingValues.IsAutoYourokuHyoka && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.ALL ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            _rightNavi.dispIsAutoCalc.Visibility = _CurrentSettingValues.IsAutoYourokuHyoka && _CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 
             // 拡大表示の値を設定する
             HyokaKodoYourokuItiranLogic.SetScaleOfGrid(_CurrentSettingValues);
@@ -2165,7 +2164,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 // ran. Otherwise IsSave stays false and IsValidate is left as it
                                 // was.
                                 IsSave = true;
-                                _hanamaruCache.IsValidate = true;
+                                _quatetoCache.IsValidate = true;
                             }
                         }
 
@@ -2175,7 +2174,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             // After a successful save, the class's behaviour data is reloaded into
                             // the cache while still connected, so later reloads from the cache
                             // show the saved values.
-                            _hanamaruCache.AppRecodeData.KodoData = HyokaKodoYourokuItiranLogic.GetCaheDataByClassOfKodo( // 行動の記録
+                            _quatetoCache.AppRecodeData.KodoData = HyokaKodoYourokuItiranLogic.GetCaheDataByClassOfKodo( // 行動の記録
 																										_dcOfTsuchi, 
 																										data_class);
 
@@ -2230,7 +2229,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         public override bool Validate()
         {
             // Returns true unless an exception is thrown. Whether navigation goes on is signalled
-            // through _hanamaruCache.IsValidate: false when the save fails, true when edits are
+            // through _quatetoCache.IsValidate: false when the save fails, true when edits are
             // discarded. Without edits it is left as it is.
             try
             {
@@ -2242,12 +2241,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         if (!this.SaveData(false))
                         {
                             // もし、処理失敗した場合は次のページにいかないように
-                            this._hanamaruCache.IsValidate = false;
+                            this._quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         // 編集OFF状態でなければ、編集状態をOFFにする。
                         this.IsEdit = false;
                     }
@@ -2473,20 +2472,20 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         protected void ExcelOutPutForKoumuRenkei()
         {
-            string saveTitle = String.Format("{0}_行動の記録（要録一覧）", this._hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            string saveTitle = String.Format("{0}_行動の記録（要録一覧）", this._quatetoCache.LeftNaviInfo.CLASS_NAME);
             string warnMessage1 = "出力可能な教科が見つかりませんでした。";
             string warnMessage2 = "設定を確認し再度実行してください。";
             string warnMessage = string.Format("{0}{1}{2}", warnMessage1, Environment.NewLine, warnMessage2);
 
             HyokaKodoYourokuItiranLogic _HyokaKodoYourokuLogic = 
-                new HyokaKodoYourokuItiranLogic(BLCLSID.HYOKA_KODO_YOUROKU_ITIRAN);
+                new HyokaKodoYourokuItiranLogic(BLCLSID.HyokaKodoYourokuItiranLogic);
 
             string xmlPath = _HyokaKodoYourokuLogic.GetXMLPathOfYourokuExcelOutputItemSetting("setting_excelout.xml");
             // These assignments switch the shared settings and navigation cache to the record term
             // and are not restored after the export.
             _CurrentSettingValues.GakkiCd   = Constants.GakkiCdYouroku;
-            _hanamaruCache.LeftNaviInfo.GAKKI_CD =  Constants.GakkiCdYouroku;
-            _hanamaruCache.LeftNaviInfo.GAKKI_NAME = "要録";
+            _quatetoCache.LeftNaviInfo.GAKKI_CD =  Constants.GakkiCdYouroku;
+            _quatetoCache.LeftNaviInfo.GAKKI_NAME = "要録";
             XElement xelmExcelSettei = _HyokaKodoYourokuLogic.GetSettingXML(xmlPath);
 
             
@@ -2585,7 +2584,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             catch (Exception ex)
                             {
                                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
-                                ShowNotifyErrorMessage(String.Format("Excel{0}", this.ErrorMsg));
+                                ShowNotifyErrorMessage(String.Format("Excel{0}", HyokaGakusyuBaseForExcelOutput.ErrorMsg));
                             }
 
                         }
@@ -2601,7 +2600,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             catch (Exception ex)
                             {
                                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
-                                ShowNotifyErrorMessage(String.Format("CSV{0}", this.ErrorMsg));
+                                ShowNotifyErrorMessage(String.Format("CSV{0}", HyokaGakusyuBaseForExcelOutput.ErrorMsg));
                             }
                         }
                         #endregion
@@ -2644,7 +2643,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 catch (System.IO.IOException ioex)
                                 {
                                     LoggerWrap.Error(ioex.Message, ioex.StackTrace);
-                                    ShowNotifyErrorMessage(String.Format("Excel{0}", this.ErrorMsg));
+                                    ShowNotifyErrorMessage(String.Format("Excel{0}", HyokaGakusyuBaseForExcelOutput.ErrorMsg));
                                 }
                             }
                         }

@@ -23,7 +23,6 @@ using quateto.Common.Controls;
 using quateto.Settei.Logics;
 using quateto.TsuchihyoInput.Logics;
 using zaltaZo.Common;
-using zaltaZo.Common.Consts;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
@@ -84,12 +83,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             // The field initializers have already created these objects. This constructor replaces
             // them, while the designer constructor keeps the initializer instances.
-            HyokaSogoGakusyuJikanItiranLogic = new HyokaSogoGakusyuJikanItiranLogic(BLCLSID.TSUCHI54);
-            SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SETTEI27);
+            HyokaSogoGakusyuJikanItiranLogic = new HyokaSogoGakusyuJikanItiranLogic(BLCLSID.HyokaSogoGakusyuJikanItiranLogic);
+            SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SetteiSogoGakusyuJikanTypeLogic);
 
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.BEING_USED;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             IsUnderDevelopmentFunc = false;
 
             this.TitleName = ___TITLE;
@@ -161,12 +160,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <summary>
         /// 総合的な学習の時間用ロジック
         /// </summary>
-        private HyokaSogoGakusyuJikanItiranLogic HyokaSogoGakusyuJikanItiranLogic = new HyokaSogoGakusyuJikanItiranLogic(BLCLSID.TSUCHI54);
+        private HyokaSogoGakusyuJikanItiranLogic HyokaSogoGakusyuJikanItiranLogic = new HyokaSogoGakusyuJikanItiranLogic(BLCLSID.HyokaSogoGakusyuJikanItiranLogic);
 
         /// <summary>
         /// 総合的な学習の時間項目設定用ロジック
         /// </summary>
-        private SetteiSogoGakusyuJikanTypeLogic SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SETTEI27);
+        private SetteiSogoGakusyuJikanTypeLogic SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SetteiSogoGakusyuJikanTypeLogic);
 
         /// <summary>
         /// 右ナビ
@@ -254,17 +253,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 _CurrentSettingValues.CursorMove = (_rightNavi.rbtnMoveCursor_1.IsChecked == true) ? 1 : 2;
 
                 //タイトルを初期化
-                _TitleInfoItems = new Int32[] { (Int32)TITLE_INFO_TYPE.CLASS_NAME, (Int32)TITLE_INFO_TYPE.KYOKA_NAME };
+                _TitleInfoItems = new Int32[] { (Int32)LEFTNAVI_TYPE.CLASS, (Int32)LEFTNAVI_TYPE.KYOKA };
 
                 //申請中の情報をセットする
                 SetCurrentSettingValues();
 
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.CUSTOM_TUUTI;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAKUSYU;
 
                 UpdateTitle(this.TitleName, MakeTitleInfo(_TitleInfoItems));
 
                 //カスタム出力カラム制御情報取得クエリ
-                _customConfigXML = HyokaSogoGakusyuJikanItiranLogic.GetCustomReportSettingXML(PageCodeConsts.PAGEID_S505,
+                _customConfigXML = HyokaSogoGakusyuJikanItiranLogic.GetCustomReportSettingXML("505",
                                                                                                _CurrentSettingValues);
 
 
@@ -345,7 +344,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             _rightNavi.btnReplaceText.Visibility = System.Windows.Visibility.Visible;
 
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.TANEN_COMMON;
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
 
             //割り込み時は戻るボタンを表示
             if (InterruptMode)
@@ -761,7 +760,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // Only items in use are checked, in ORDERNO order. The first cell over its
                     // limit stops the whole check.
-                    foreach (var c in _customTypeData.Where(q => q.IS_USE == (int)Constants.USE_OR_UNUSING.USE)
+                    foreach (var c in _customTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                                                      .OrderBy(o => o.ORDERNO)
                                                      .ToList())
                     {
@@ -927,7 +926,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // data, grid setup, grid data.
                 switch (((NaviEventArgs)e).eventCommand)
                 {
-                    case Constants.CMD_GAKKI_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         //表示切替時の初期化
                         this.InitialaizeClassControl();
 
@@ -941,7 +940,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.LoadGridData();
                         break;
 
-                    case Constants.CMD_CLASS_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         //表示データの取得（画面が表示されるたびにロードするデータを取得）
                         this.InitializeLoadData();
 
@@ -971,7 +970,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
 
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_REFLECT_COLUMN)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA)
             {
                 //入力区分変更
 
@@ -984,7 +983,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //通知文処理
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_OTHER_TUUTI_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();
@@ -997,7 +996,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // when no right-grid cell is active.
             if (ugdRight.ActiveCell != null)
             {
-                if (((NaviEventArgs)e).eventCommand == Constants.CMD_COPY_DATA)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
                 {
                     if (this.CheckIsDataLockOfGakki(true))
                     {
@@ -1011,7 +1010,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 }
 
-                if (((NaviEventArgs)e).eventCommand == Constants.CMD_PAST_DATA)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     if (this.CheckIsDataLockOfGakki(true))
                     {
@@ -1020,7 +1019,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
 
-                if (((NaviEventArgs)e).eventCommand == Constants.COMMAND_CELL_DEL)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
                 {
                     if (this.CheckIsDataLockOfGakki(true))
                     {
@@ -1035,7 +1034,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
 
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_OUTPUT_PDF)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 this.CloseTuutiBunreiWindow();
 
@@ -1062,7 +1061,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             }
 
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_OUTPUT_EXCEL)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -1072,7 +1071,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (!this.IsNotEntryJido()) { ExcelOutPut(); }
             }
             //C4th出力処理
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_OUTPUT_C4TH) 
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH) 
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -1122,7 +1121,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_REPLASE_TEXT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 this.CloseTuutiBunreiWindow();
 
@@ -1133,7 +1132,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 base.ShowReplaceTextWindow();
             }
 
-            if (((NaviEventArgs)e).eventCommand == Constants.CMD_ADD_CUSTOM_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -1737,7 +1736,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             foreach (var row in ugdRight.Rows)
             {
-                foreach (var c in this._customTypeData.Where(q => q.IS_USE == (int)Constants.USE_OR_UNUSING.USE)
+                foreach (var c in this._customTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                                                                 .OrderBy(o => o.ORDERNO)
                                                                 .ToList())
                 {
@@ -1845,7 +1844,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         foreach (var r in this.ugdRight.Rows)
                         {
                             var key = c.Key;
-                            foreach (var customType in this._customTypeData.Where(q => q.IS_USE == (int)Constants.USE_OR_UNUSING.USE)
+                            foreach (var customType in this._customTypeData.Where(q => q.IS_USE == (int)BOOL_YES_NO.YES)
                                                                            .OrderBy(o => o.ORDERNO)
                                                                            .ToList())
                             {

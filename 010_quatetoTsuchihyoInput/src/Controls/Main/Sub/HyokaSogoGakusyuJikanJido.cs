@@ -15,7 +15,6 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Constants;
-using zaltaZo.Data.Constants.IoFile;
 
 using quateto.Common.Controls;
 using quateto.Common.Controls.Main;
@@ -29,9 +28,7 @@ using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Forms;
 using quateto.TsuchihyoInput.Reports;
 
-using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Logics;
-using quateto.Settei.Forms;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
 {
@@ -101,7 +98,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 画面部品の初期化
             this.InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.Hyoka;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             this.IsUnderDevelopmentFunc = false;
 
             this.TitleName = "総合的な学習の時間の記録（個別）";
@@ -180,7 +177,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 base.SetCurrentSettingValues();
 
                 // 分例の利用状態を初期化
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.None;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAKUSYU;
 
                 base.UpdateTitle(this.TitleName, base.MakeTitleInfo(this._TitleInfoItems));
                 base.UpdateDataLockSymbol(HyokaSogoGakusyuJikanJidoLogic.GetDataLockList(_CurrentSettingValues.DataLock));
@@ -247,7 +244,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this._rightNavi.btnSmallPastData.Visibility = Visibility.Collapsed; // 貼付け
             this._rightNavi.btnReplaceText.Visibility = Visibility.Visible; // 置換
 
-            this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.SYUGAKU_SHIDO;
+            this._rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
 
             if (this.InterruptMode)
             {
@@ -321,7 +318,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this._jidoSidoTuutiData = this.HyokaSogoGakusyuJikanJidoLogic.GetJidoSidoTuutiData(GetCacheOfSogoGakusyuJikanData, _CurrentSettingValues);
 
                 // 利用設定を含めたカスタム項目リストを取得
-                this._customTypeData = SetteiSogoGakusyuJikanTypeLogic.GetCustomTypeDataXML(this._xelmSettei, SetteiSogoGakusyuJikanTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues);
+                this._customTypeData = SetteiSogoGakusyuJikanTypeLogic.GetCustomTypeDataXML(this._xelmSettei, SetteiSogoGakusyuJikanTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues, false);
                 // The length rules depend on _customConfigXML, which is loaded in
                 // InitializeControl, so that method must run before this one.
                 _validateData = HyokaSogoGakusyuJikanJidoLogic.GetValidateInputLength(_customConfigXML, _customTypeData);
@@ -406,7 +403,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 通常の表示設定（グループ以外）
             this.ugdRight.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
             // セル範囲選択イベントハンドラ付きの右グリッドのセルモードを「複数選択-範囲選択モード」に更新
-            SetupDisplayLayoutCellSelectMode(this.ugdRight, CellClickAction.CellSelect);
+            SetupDisplayLayoutCellSelectMode(this.ugdRight, CellClickAction.CellSelect, SelectType.Extended);
         }
 
         protected override Boolean LoadGridData()
@@ -487,7 +484,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // This comes after the check above, whose finally block may have set
                         // IsValidate to false, so a successful save always leaves navigation
                         // allowed.
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
 
                     }
                     else if (!string.IsNullOrEmpty(updateResult.Message))
@@ -505,7 +502,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // After a commit, the class cache is reloaded from the database and the
                     // per-pupil data rebuilt from it; printing and the next grid build read these,
                     // not the grid.
-                    this._hanamaruCache.AppRecodeData.SogoGakusyuJikanData = this.HyokaSogoGakusyuJikanJidoLogic.GetCaheDataByClassOfSogoGakusyuJikan(this._dcOfTsuchi, classCd);
+                    this._quatetoCache.AppRecodeData.SogoGakusyuJikanData = this.HyokaSogoGakusyuJikanJidoLogic.GetCaheDataByClassOfSogoGakusyuJikan(this._dcOfTsuchi, classCd);
 
                     this._jidoSidoTuutiData = this.HyokaSogoGakusyuJikanJidoLogic.GetJidoSidoTuutiData(GetCacheOfSogoGakusyuJikanData, _CurrentSettingValues);
                 }
@@ -576,19 +573,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         if (!this.SaveData(false))
                         {
                             // 保存できなければ遷移不能
-                            this._hanamaruCache.IsValidate = false;
+                            this._quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // 保存しない場合は遷移可
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
 
                 // This always returns true; whether leaving the screen is allowed is carried by
-                // _hanamaruCache.IsValidate.
+                // _quatetoCache.IsValidate.
                 return true;
             }
             catch (Exception ex)
@@ -657,7 +654,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // Every call stores its result in IsValidate, even when it is called only to build
                 // a message after saving.
-                this._hanamaruCache.IsValidate = result;
+                this._quatetoCache.IsValidate = result;
             }
 
             return result;
@@ -795,7 +792,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (evt.eventCommand)
                 {
                     // 学級の切替
-                    case NaviEventArgs.EventCommand.CHANGE_ClassNen:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // 設定を変更 → 各処理
                         this.InitialaizeClassControl();
                         // The order matters: settings are reloaded first, then the item data, then
@@ -806,7 +803,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         break;
 
                     // 学期の切替
-                    case NaviEventArgs.EventCommand.CHANGE_Tangen:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         // A term change only rebinds the data; the columns built for the class are
                         // kept.
                         this.LoadGridData();
@@ -828,14 +825,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             // Unlike the clear-input command, this paste runs even when no cell is active.
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CRT_PASTE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 // 貼付け処理
                 base.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
             }
 
             // 文例参照
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.SAN_REISHUU_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 // 開かれている他の画面を閉じる
                 base.CloseReplaceTextWindow();
@@ -846,13 +843,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // カーソルセルがない場合は以下の処理を行わない
             if (this.ugdRight.ActiveCell != null)
             {
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CRT_COPY && this.ugdRight.ActiveCell != null)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA && this.ugdRight.ActiveCell != null)
                 {
                     // コピー
                     base.CopyMultiSelectedCellsOfGrid(this.ugdRight);
                 }
 
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CLEAR_INPUT)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
                 {
                     var gakkiCd = this.ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
                     // Pasting into a locked term is refused before anything is written.
@@ -866,7 +863,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 // 値の貼り付け後に戻す
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.FORM_EMPTY)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
                 {
                     // This undoes the last change recorded by SetValue(..., true) calls such as
                     // pasting and inserting model sentences.
@@ -875,7 +872,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 印刷ボタン押下時
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CHANGE_NYURYOKU_TYPE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE)
             {
                 // 設定値をクリア
                 base.CloseTuutiBunreiWindow();
@@ -900,7 +897,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 評価表出力
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CHANGE_HYOKAHYO)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 // 設定値をクリア
                 base.CloseTuutiBunreiWindow();
@@ -916,7 +913,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 置換ボタン押下時イベント
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CHANGE_REPLACE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 // 設定値をクリア
                 base.CloseTuutiBunreiWindow();
@@ -925,7 +922,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // カスタム項目参照ボタン押下時イベント
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EventCommand.CRT_READ_CUSTOM_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 // 設定値をクリア
                 base.CloseTuutiBunreiWindow();
@@ -957,7 +954,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         if (!cell.Column.Key.StartsWith("HEAD") && cell.Column.Key.Contains("NAIYO_"))
                         {
                             cell.Activation = Activation.ActivateOnly;
-                            cell.Appearance.BackColor = Constants.Constants.DATALOCK_COLOR;
+                            cell.Appearance.BackColor = Constants.DATALOCK_COLOR;
                         }
                     }
                 }
@@ -1067,7 +1064,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case Keys.V | Keys.Control:
                         if (!grd.ActiveCell.IsInEditMode)
                         {
-                            base.PastMultiSelectedCellsOfGrid(grd);
+                            base.PastMultiSelectedCellsOfGrid(grd, null);
                             e.Handled = true;
                         }
 
@@ -1196,12 +1193,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // 分解配列の2番目の文字列を条件パラメータ格納する
                     currentColumnKeySlotId = "NAIYO_" + strCurrentColumnKeys[1];
                     // 列ヘッダの背景色を選択色にする
-                    e.Cell.Band.Columns[currentColumnKeySlotId].Header.Appearance.BackColor = Constants.Constants.INPUT_SENTAKU_BACKCOLOR;
+                    e.Cell.Band.Columns[currentColumnKeySlotId].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
                 }
 
                 // 左グリッドの対応する行の背景色を選択色にする
-                this.ugdLeft.Rows[iCurrentRowIndex].Cells["SYUSSEKI_BANGO"].Appearance.BackColor = Constants.Constants.INPUT_SENTAKU_BACKCOLOR;
-                this.ugdLeft.Rows[iCurrentRowIndex].Cells["JIDO_NAME"].Appearance.BackColor = Constants.Constants.INPUT_SENTAKU_BACKCOLOR;
+                this.ugdLeft.Rows[iCurrentRowIndex].Cells["SYUSSEKI_BANGO"].Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
+                this.ugdLeft.Rows[iCurrentRowIndex].Cells["JIDO_NAME"].Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
 
                 // IMEをオンにする
                 this.ugdRight.ImeMode = ImeMode.On;
@@ -1363,12 +1360,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 RptHyokaCustomTypeItiran rptTypeItiran = new RptHyokaCustomTypeItiran();
 
-                rptTypeItiran.PageType = PAGE_INPUT_TYPE.IchiranPage;
+                rptTypeItiran.PageType = PAGE_INPUT_TYPE.JIDO;
                 rptTypeItiran.TitleName = "総合的な学習の時間の記録";
                 rptTypeItiran.DefaultSettingData = this.HyokaSogoGakusyuJikanJidoLogic.GetDefaultSettingData();
                 rptTypeItiran.CustomSettingXML = this._customConfigXML;
                 rptTypeItiran.SettingColumnKey = "NAIYO_KANTEN_";
-                rptTypeItiran.MakeHeaderDetailObject(this._customTypeData, _CurrentSettingValues, _hanamaruCache);
+                rptTypeItiran.MakeHeaderDetailObject(this._customTypeData, _CurrentSettingValues, _quatetoCache);
                 rptTypeItiran.DataSource = dataTable;
 
                 if (PageSettings != null)
@@ -1478,7 +1475,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // 画面を表示する
             using (FrmPrintPage frmPrtPage = new FrmPrintPage())
             {
-                frmPrtPage.HanamaruCache = this._hanamaruCache;
+                frmPrtPage.QuatetoCache = this._quatetoCache;
 
                 PrintCustomInfo.PdfSaveName = TitleName;
 
@@ -1518,7 +1515,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             break;
                         // 貼り付け
                         case "past":
-                            base.PastMultiSelectedCellsOfGrid(grid);
+                            base.PastMultiSelectedCellsOfGrid(grid, null);
                             break;
                         // 削除
                         case "del":
@@ -1572,7 +1569,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 return;
 
             // 複数範囲選択状態かどうかを取得
-            var isMultiSelect = base.IsColumnsSelectedCells(grid);
+            var isMultiSelect = base.IsColumnsSelectedCells(grid, false);
 
             // 複数選択であればエラーチェックは行わない
             if (!isMultiSelect)

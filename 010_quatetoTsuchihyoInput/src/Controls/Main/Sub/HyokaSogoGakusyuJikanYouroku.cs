@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
-using quateto.TsuchihyoInput.Common;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
@@ -17,14 +16,11 @@ using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Common.Utils;
-using zaltaZo.Common.Attributes;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
-using zaltaZo.Data.Attributes;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Logics;
 using zaltaZo.Data.Constants;
 
 using GrapeCity.ActiveReports;
@@ -125,10 +121,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private XElement _xelmSettei;
 
         /// <summary> 総合的な学習の時間の記録（要録）ロジック </summary>
-        private HyokaSogoGakusyuJikanYourokuLogic HyokaSogoGakusyuJikanYourokuLogic = new HyokaSogoGakusyuJikanYourokuLogic(BLCLSID.BlHyokaSogoAllLogic);
+        private HyokaSogoGakusyuJikanYourokuLogic HyokaSogoGakusyuJikanYourokuLogic = new HyokaSogoGakusyuJikanYourokuLogic(BLCLSID.HyokaSogoGakusyuJikanYourokuLogic);
 
         /// <summary> 総合的な学習の時間の記録種類設定ロジック </summary>
-        private SetteiSogoGakusyuJikanTypeLogic SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.BlSetteiInitialSettingLogic);
+        private SetteiSogoGakusyuJikanTypeLogic SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SetteiSogoGakusyuJikanTypeLogic);
 
         /// <summary> コンポーネント </summary>
         private System.ComponentModel.IContainer components;
@@ -158,12 +154,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <param name="uctlRightNavi"> 右画面ナビ</param>
         public HyokaSogoGakusyuJikanYouroku(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
-            HyokaSogoGakusyuJikanYourokuLogic = new HyokaSogoGakusyuJikanYourokuLogic(BLCLSID.BlHyokaSogoAllLogic);
-            SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.BlSetteiInitialSettingLogic);
+            HyokaSogoGakusyuJikanYourokuLogic = new HyokaSogoGakusyuJikanYourokuLogic(BLCLSID.HyokaSogoGakusyuJikanYourokuLogic);
+            SetteiSogoGakusyuJikanTypeLogic = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SetteiSogoGakusyuJikanTypeLogic);
 
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.StudentChenge;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             IsUnderDevelopmentFunc = false;
             this.TitleName = ___TITLE;
 
@@ -240,7 +236,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 _TitleInfoItems = new int[] { 1, 5 };
 
                 SetCurrentSettingValues();
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.YOUROKU;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAKUSYU;
 
                 base.UpdateTitle(this.TitleName, MakeTitleInfo(_TitleInfoItems));
                 // The settings XML read next uses page code "505", the same code given to the
@@ -319,7 +315,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.btnSmallPastData.Visibility   = Visibility.Collapsed;
             _rightNavi.btnReplaceText.Visibility     = Visibility.Visible;
 
-            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.YR_HyokaSogoGakusyuJikan;
+            _rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
             
             // This runs after fncReturn was collapsed above, so only InterruptMode brings the
             // button back.
@@ -409,7 +405,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 _xelmSettei = SetteiSogoGakusyuJikanTypeLogic.GetSettingXML(_xmlPath);
                 
                 _jidoSidoTuutiData = HyokaSogoGakusyuJikanYourokuLogic.GetJidoSidoTuutiData(GetCacheOfSogoGakusyuJikanData, _CurrentSettingValues);
-                _customTypeData = SetteiSogoGakusyuJikanTypeLogic.GetCustomTypeDataXML(_xelmSettei, SetteiSogoGakusyuJikanTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues);
+                _customTypeData = SetteiSogoGakusyuJikanTypeLogic.GetCustomTypeDataXML(_xelmSettei, SetteiSogoGakusyuJikanTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues, false);
                 // 入力最大長チェックデータ
                 _validateData = HyokaSogoGakusyuJikanYourokuLogic.GetValidateInputLength(_customConfigXML, _customTypeData);
             }
@@ -911,7 +907,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch(al)
                 {
                     // クラス変更
-                    case (int)NaviEventArgs.eventCommands.ClassChanged:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // The order matters. InitialaizeClassControl sets _xmlPath and
                         // _customConfigXML, and InitializeLoadData reads both. SetupGrid builds
                         // columns from the _customTypeData that InitializeLoadData fills.
@@ -922,7 +918,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.LoadGridData();
                         break;
                     // データ読み込み
-                    case (int)NaviEventArgs.eventCommands.DataReloadRequest:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         // A reload rebinds data only and keeps the current column layout. Any
                         // change to the used custom types therefore needs a class change to
                         // appear.
@@ -948,13 +944,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             var al = ((NaviEventArgs)e).eventCommand;
             // 貼付処理対応(全貼）
-            if(al == (int)NaviEventArgs.eventCommands.PasteTuuchi)
+            if(al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD)
             {
                 // PasteTuuchi pastes even with no active cell. The Paste command below needs one.
-                PastMultiSelectedCellsOfGrid(ugdRight);
+                PastMultiSelectedCellsOfGrid(ugdRight, null);
             }
             // 通知表文例
-            if (al == (int)NaviEventArgs.eventCommands.TuutiBunrei)
+            if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 CloseReplaceTextWindow();
                 CloseInsertCustomBunreiWindow();
@@ -965,7 +961,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (ugdRight.ActiveCell != null)
             {
                 // コピー
-                if (al == (int)NaviEventArgs.eventCommands.CopyData)
+                if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
                 {
                     if (ugdRight.ActiveCell != null)
                     {
@@ -973,17 +969,17 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                 }
                 // 貼付け
-                if (al == (int)NaviEventArgs.eventCommands.Paste)
+                if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     // 書き込み不可な特活、道徳、体育行動を貼付け不能禁止
                     if(CheckIsOfYouroku(ugdRight, true))
                     {
                         return;
                     }
-                    PastMultiSelectedCellsOfGrid(ugdRight);
+                    PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
                 // 元に戻す
-                if (al == (int)NaviEventArgs.eventCommands.FromEmpty)
+                if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
                 {
                     // This takes back changes made with SetValue(..., true), including inserted
                     // phrases and replacements.
@@ -992,7 +988,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }  
 
             // 印刷
-            if (al == (int)NaviEventArgs.eventCommands.Print)
+            if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -1015,7 +1011,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             // 帳票出力
-            if (al == (int)NaviEventArgs.eventCommands.Excel)
+            if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -1027,14 +1023,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             // 置換
-            if(al == (int)NaviEventArgs.eventCommands.ReplaceText)
+            if(al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 CloseTuutiBunreiWindow();
                 CloseInsertCustomBunreiWindow();
                 ShowReplaceTextWindow();
             }
             // 一発貼付
-            if(al == (int)NaviEventArgs.eventCommands.AddBunrei)
+            if(al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -1201,7 +1197,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     if (!grid.ActiveCell.IsInEditMode)
                     {
                         // 複数選択セルの対象列をフィルターして選択セルの数分隠し列をガードして貼付け
-                        PastMultiSelectedCellsOfGrid(grid);
+                        PastMultiSelectedCellsOfGrid(grid, null);
                         e.Handled = true;
                     }
                 }
@@ -1489,7 +1485,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // レポート印刷設定：プレビュー表示と用紙設定ダイアログを表示するかどうかを指定する
                 quateto.TsuchihyoInput.Reports.RptHyokaCustomTypeItiran report = new quateto.TsuchihyoInput.Reports.RptHyokaCustomTypeItiran();
                 report.IsYouroku  = true;
-                report.PageType   = PAGE_INPUT_TYPE.YOUROKU;
+                report.PageType   = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
                 report.TitleName  = "総合的な学習の時間の記録";
                 report.DefaultSettingData            = HyokaSogoGakusyuJikanYourokuLogic.GetDefaultSettingData();
 
@@ -1641,7 +1637,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // 貼付
                         case ("past"):
                             {
-                                PastMultiSelectedCellsOfGrid(grid);
+                                PastMultiSelectedCellsOfGrid(grid, null);
                                 break;
                             }
                         // 削除
@@ -1697,7 +1693,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 return;
             }
             // 複数貼り付けの場合は入力チェックをスルー
-            bool isMulti =  IsColumnsSelectedCells(grid);
+            bool isMulti =  IsColumnsSelectedCells(grid, false);
 
             // A single-cell paste shows the length warning. A multi-cell paste does not. The value
             // is written in both cases.

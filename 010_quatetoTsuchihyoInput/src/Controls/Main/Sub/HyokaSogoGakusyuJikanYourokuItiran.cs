@@ -20,7 +20,6 @@ using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Exceptions;
 using zaltaZo.TsuchihyoInput.Logics;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -156,13 +155,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// 総合的な学習の時間ビジネスロジック
 		/// </summary>
 		private HyokaSogoGakusyuJikanYourokuItiranLogic HyokaSogoGakusyuJikanYourokuItiranLogic =
-			new HyokaSogoGakusyuJikanYourokuItiranLogic(BLCLSID.TSUCHIHYOINPUT_BLL_HYOKA_SOGOGAKUSYUJIKAN_ITIRAN);
+			new HyokaSogoGakusyuJikanYourokuItiranLogic(BLCLSID.HyokaSogoGakusyuJikanYourokuItiranLogic);
 
 		/// <summary>
 		/// 総合的な学習の時間型設定ビジネスロジック
 		/// </summary>
 		private SetteiSogoGakusyuJikanTypeLogic SetteiSogoGakusyuJikanTypeLogic =
-			new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SETTEI_BLL_SOGO_TYPE);
+			new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SetteiSogoGakusyuJikanTypeLogic);
 
 		#endregion
 
@@ -191,7 +190,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			// 画面独自の設定・初期化  ===========================
 			// 全部読み込みの方式を指定
-			_useCacheModeType = CACHE_MODE_TYPE.AppRecodeData;
+			_useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
 			IsUnderDevelopmentFunc = false;
 
@@ -275,13 +274,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				base.SetCurrentSettingValues();
 
 				// 文例の初期値をスクールの文例で初期化する
-				_CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.School;
+				_CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.GAKUSYU;
 
 				// タイトル更新
 				UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
 
 				// データロックシンボルを更新
-				IEnumerable<bool> _dataLockList = HyokaSogoGakusyuJikanYourokuItiranLogic.GetDataLockList(
+				List<DataLockData> _dataLockList = HyokaSogoGakusyuJikanYourokuItiranLogic.GetDataLockList(
 					_CurrentSettingValues.DataLock);
 				UpdateDataLockSymbol(_dataLockList);
 				// 要録用設定XML取得
@@ -353,7 +352,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			_rightNavi.btnFromEmpty.Visibility = Visibility.Visible;
 			_rightNavi.btnSmallPastData.Visibility = Visibility.Collapsed;
 			_rightNavi.btnReplaceText.Visibility = Visibility.Visible;
-			_rightNavi.SetSetteiPage = SETTEI_PAGE_CD.TSUCHIHYO_YUHYOHYO;
+			_rightNavi.SetSetteiPage = SETTEI_PAGE_CD.GAKUSYU_KANTEN;
 			_rightNavi.fncCursor.Visibility = Visibility.Collapsed;
 			_rightNavi.fncDispGakkiAll.Visibility = Visibility.Visible;
 			_rightNavi.fncCopyGakkiAllToYouroku.Visibility = Visibility.Visible;
@@ -1653,7 +1652,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 				// 総合的な学習の時間用
 				RptHyokaCustomTypeYourokuItiran rpt = new RptHyokaCustomTypeYourokuItiran();
-				rpt.PageType = PAGE_INPUT_TYPE.SELECT_MULTI;
+				rpt.PageType = PAGE_INPUT_TYPE.ITIRAN;
 				rpt.TitleName = "総合的な学習の時間の記録";
 				rpt.DefaultSettingData = HyokaSogoGakusyuJikanYourokuItiranLogic.GetDefaultSettingData();
 				rpt.CustomSettingXML = _customConfigXML;

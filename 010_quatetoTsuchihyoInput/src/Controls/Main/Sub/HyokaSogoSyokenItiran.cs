@@ -23,7 +23,6 @@ using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Infragistics;
 using zaltaZo.TsuchihyoInput.Logics;
 using GrapeCity.ActiveReports.Document;
 
@@ -121,13 +120,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// </summary>
 		public HyokaSogoSyokenItiran(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi) : base()
 		{
-			this.HyokaSogoSyokenItiranLogic = new HyokaSogoSyokenItiranLogic(BLCLSID.CLS084_HyokaSogoSyokenItiran);
+			this.HyokaSogoSyokenItiranLogic = new HyokaSogoSyokenItiranLogic(BLCLSID.HyokaSogoSyokenItiranLogic);
 
 			// この呼び出しはデザイナーで必要です。
 			InitializeComponent();
 
 			// ここで初期化を追加します。
-			_useCacheModeType = CACHE_MODE_TYPE.もし開いた施設のｷｬｯｼｭが最新であれば流用する;
+			_useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
 			/// グリッドのセルのクリックアクションを指定する
 			_GridCellClickAction = CellClickAction.CellSelect;
@@ -187,7 +186,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// <summary>
 		/// 総合所見ロジック
 		/// </summary>
-		private HyokaSogoSyokenItiranLogic HyokaSogoSyokenItiranLogic = new HyokaSogoSyokenItiranLogic(BLCLSID.CLS084_HyokaSogoSyokenItiran);
+		private HyokaSogoSyokenItiranLogic HyokaSogoSyokenItiranLogic = new HyokaSogoSyokenItiranLogic(BLCLSID.HyokaSogoSyokenItiranLogic);
 
 		/// <summary>
 		/// オブジェクト・コンストラクター
@@ -217,7 +216,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				_TitleInfoItems = new int[] { 1, 3 };
 				base.SetCurrentSettingValues();
 				// 文例配置
-				_CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.総合所見;
+				_CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.SOGO_SYOKEN;
 
 				// 画面タイトルの表示
 				base.UpdateTitle(TitleName, base.MakeTitleInfo(_TitleInfoItems));
@@ -621,7 +620,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			try
 			{
 				// データロック判定
-				if (base.CheckIsDataLockOfGakki())
+				if (base.CheckIsDataLockOfGakki(true))
 				{
 					return true;
 				}
@@ -849,7 +848,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 					// A class change first re-runs control init, which reloads the custom XML and
 					// length rules, before the lock check, grid setup and data load. A term change
 					// skips control init.
-					case HyokaLeftNavi.LeftNaviEventCommands.TRANSITION_CLASS:
+					case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
 						// Class変更処理
 
 						// 画面のコントロール初期化
@@ -867,7 +866,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 						this.LoadGridData();
 
 						break;
-					case HyokaLeftNavi.LeftNaviEventCommands.TRANSITION_GAKKI:
+					case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
 						// 学期変更処理
 
 						// 画面OPEN時の初期データ取得処理
@@ -902,7 +901,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		{
 
 			// 中間メニュー表示
-			if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.TransitionTuutiBunrei)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
 			{
 				base.CloseReplaceTextWindow();
 				base.CloseInsertCustomBunreiWindow();
@@ -912,7 +911,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// 保存
-			if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.Save)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SAVE)
 			{
 				base.CloseTuutiBunreiWindow();
 				base.CloseReplaceTextWindow();
@@ -941,7 +940,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// 印刷
-			if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.Print)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
 			{
 				base.CloseTuutiBunreiWindow();
 				base.CloseReplaceTextWindow();
@@ -970,7 +969,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			if (ugdRight.ActiveCell != null)
 			{
 				// コピー処理
-				if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.Copy)
+				if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
 				{
 					// データロック ﾁｪｯｸ
 					if (base.CheckIsDataLockOfGakki(true)) return;
@@ -981,15 +980,15 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				}
 
 				// 貼り付け処理
-				if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.Paste)
+				if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
 				{
 					// データロック ﾁｪｯｸ
 					if (base.CheckIsDataLockOfGakki(true)) return;
-					this.PastMultiSelectedCellsOfGrid(ugdRight);
+					this.PastMultiSelectedCellsOfGrid(ugdRight, null);
 				}
 
 				// 元に戻す(Cancel)処理
-				if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.UndoCell)
+				if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
 				{
 					// データロック ﾁｪｯｸ
 					if (base.CheckIsDataLockOfGakki(true)) return;
@@ -1000,7 +999,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
             // Excel出力
-            if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.ExcelOutput)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
 				base.CloseTuutiBunreiWindow();
 				base.CloseReplaceTextWindow();
@@ -1013,7 +1012,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// C4th反映
-			if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.OutputC4th)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
 			{
 				base.CloseTuutiBunreiWindow();
 				base.CloseReplaceTextWindow();
@@ -1052,7 +1051,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 			
 			// 置換ウィンドウ表示
-			if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.ReplaceText)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
 			{
 				base.CloseTuutiBunreiWindow();
 				base.CloseInsertCustomBunreiWindow();
@@ -1062,7 +1061,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// カスタム文例の行挿入ウィンドウを表示
-			if (((SubBase.NaviEventArgs)e).eventCommand == HyokaRightNavi.RightNaviEventCommands.InsertCustomBunrei)
+			if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
 			{
 				base.CloseTuutiBunreiWindow();
 				base.CloseReplaceTextWindow();
@@ -1208,7 +1207,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 						// 編集モード中は通常のテキストボックス操作を行うためグリッドの操作を判定
 						if (ugdControl.ActiveCell.IsInEditMode == false)
 						{
-							this.PastMultiSelectedCellsOfGrid(ugdControl);
+							this.PastMultiSelectedCellsOfGrid(ugdControl, null);
 							e.Handled = true;
 						}
 						break;
@@ -1437,7 +1436,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				// ActiveReportsのオブジェクト生成
 				var rep = new RptHyokaSogoSyokenItiran();
 				// 使用帳票の設定
-				rep.PageType = PAGE_INPUT_TYPE.Ichiran;
+				rep.PageType = PAGE_INPUT_TYPE.ITIRAN;
 				rep.TitleName = ___TITLE;
 				
 				// 帳票独自ﾌﾟﾛﾊﾟﾃｨ
@@ -1590,7 +1589,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 							this.CopyMultiSelectedCellsOfGrid(ugd);
 							break;
 						case "past":
-							this.PastMultiSelectedCellsOfGrid(ugd);
+							this.PastMultiSelectedCellsOfGrid(ugd, null);
 							break;
 						case "del":
 							this.DeleteMultiSelectedCellsOfGrid(ugd);
@@ -1641,7 +1640,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			// When whole columns are selected, the per-cell length check and its message are
 			// skipped. The value is set either way.
-			var isColmSelected = this.IsColumnsSelectedCells(grid);
+			var isColmSelected = this.IsColumnsSelectedCells(grid, false);
 			if (!isColmSelected)
 			{
 				// 入力規制ﾁｪｯｸ

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing.Printing;
+using PageSettings = System.Drawing.Printing.PageSettings;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
@@ -15,10 +16,10 @@ using Infragistics.Win.UltraWinGrid;
 using zaltaZo;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using zaltaZo.Common.Extensions;
-using WinMessageCtrl = quateto.Common.Controls.Message;
 using zaltaZo.Common.Utils;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
@@ -93,7 +94,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         /// <summary>総合所見ロジック</summary>
         private HyokaSogoSyokenJidoLogic HyokaSogoSyokenJidoLogic = 
-            new HyokaSogoSyokenJidoLogic(zaltaZo.Data.Enums.BLCLSID.BLCLSID_APP_INPUT_COMMON);
+            new HyokaSogoSyokenJidoLogic(zaltaZo.Data.Enums.BLCLSID.HyokaSogoSyokenJidoLogic);
         
         /// <summary>
         /// コンストラクタ
@@ -104,7 +105,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             this.InitializeComponent();
 
-            base._useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.APP_SYOGAIGAKU;
+            base._useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.TSUCHIHYO;
 
             base._GridCellClickAction = CellClickAction.Default;
             this.IsUnderDevelopmentFunc = false;
@@ -176,7 +177,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // 追加情報の更新
                 this.SetCurrentSettingValues();
 
-                this._CurrentSettingValues.BunreiUserType = zaltaZo.Data.Enums.BUNREI_USE_TYPE.APP_SYOGAIGAKU;
+                this._CurrentSettingValues.BunreiUserType = zaltaZo.Data.Enums.BUNREI_USE_TYPE.SOGO_SYOKEN;
 
                 this.UpdateTitle(this.TitleName, this.MakeTitleInfo(this._TitleInfoItems));
                 this.UpdateDataLockSymbol(this.HyokaSogoSyokenJidoLogic.GetDataLockList(this._CurrentSettingValues.DataLock));
@@ -781,7 +782,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     #region クラス
                     // A class change reinitialises controls and navis before rebuilding the grid.
                     // A term change rebuilds only the grid. A pupil change reloads only the data.
-                    case quateto.Common.Data.Enums.NavigateID.CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // クラスが変更された。
                         this.InitialaizeClassControl();
                         this.InitializeLoadData();
@@ -792,7 +793,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     #endregion
 
                     #region 学期
-                    case quateto.Common.Data.Enums.NavigateID.GAKKI:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         // 学期が変更された。
                         this.InitializeLoadData();
                         this.SetupGrid();
@@ -801,7 +802,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     #endregion
 
                     #region 児童
-                    case quateto.Common.Data.Enums.NavigateID.JIDO:
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:
                         // 児童が変更された。
                         this.LoadGridData();
                         break;
@@ -824,14 +825,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             #region 右ナビの活用を反映
             //右ナビ「文例読込」ﾎﾞﾀﾝからのｲﾍﾞﾝﾄは呼出フォームを開く
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.TUUTI_BUNREI)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 base.CloseReplaceTextWindow();
                 base.CloseInsertCustomBunreiWindow();
                 base.ShowTuutiBunreiWindow(this._CurrentSettingValues);
             }
 
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.PRINT)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -863,16 +864,16 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (this.ugdRight.ActiveCell != null)
             {
                 // 貼付
-                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.PAST)
+                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
-                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.COPY)
+                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
                 {
                     if (this.ugdRight.ActiveCell != null)
                         this.CopyMultiSelectedCellsOfGrid(this.ugdRight);
                 }
-                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.CLEAR)
+                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
                 {
                     // The CLEAR button is labelled "貼り付け". After the lock check it pastes, because
                     // there is no shared clear action.
@@ -884,14 +885,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     //共通クリア機能無しとして、貼り付け
                     this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
-                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.INPUT_SMALL)
+                if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD)
                 {
                     //ctrl+Y
                     this.ugdRight.PerformAction(UltraGridAction.Redo);
                 }
             }
             
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.EXCEL)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -903,13 +904,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     this.ExcelOutPut();
                 }
             }
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.REPLACE_MOJI)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseInsertCustomBunreiWindow();
                 base.ShowReplaceTextWindow();
             }
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == Common.Data.Enums.NavigateID.READ_CUSTOMBUNREI)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1308,7 +1309,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 RptHyokaSogoSyokenItiran report = new RptHyokaSogoSyokenItiran();
 
-                report.PageType = zaltaZo.Data.Enums.PAGE_INPUT_TYPE.tsuchiP2;
+                report.PageType = zaltaZo.Data.Enums.PAGE_INPUT_TYPE.JIDO;
 
                 report.TitleName = "総合所見";
 

@@ -15,7 +15,6 @@ using quateto.Common.Properties;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
-using zaltaZo.Common.Dba;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
@@ -29,14 +28,12 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using quateto.Common.Misc;
 using quateto.Common.Forms;
 using System.Transactions;
-using zaltaZo.Model;
-using quateto.TsuchihyoInput.Controls.Main.Dlg;
 using GrapeCity.ActiveReports.Document;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub {
     public class HyokaSogoSyokenYouroku : SubHasGridBase {
         #region メンバー定義
-        private HyokaSogoSyokenYourokuLogic HyokaSogoSyokenYourokuLogic = new HyokaSogoSyokenYourokuLogic(BLCLSID.総合所見要録);
+        private HyokaSogoSyokenYourokuLogic HyokaSogoSyokenYourokuLogic = new HyokaSogoSyokenYourokuLogic(BLCLSID.HyokaSogoSyokenYourokuLogic);
 
         private const string ___TITLE = "総合所見(要録)";
         private const string NOT_REPLACE_MESSAGE = "置換対象がありませんでした。";
@@ -95,7 +92,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
         public HyokaSogoSyokenYouroku(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi) {
             InitializeComponent();
 
-            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.Tsuchi;
+            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.TSUCHIHYO;
             _GridCellClickAction = CellClickAction.Default;
             IsUnderDevelopmentFunc = false; // デバッグホスト実行用
             this.TitleName = "総合所見（要録）";
@@ -156,12 +153,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 base.InterruptMode = false;
 
                 _TitleInfoItems = new int[] {
-                    (int)TITLE_INFO_ITEM.CLASS_NAME,
-                    (int)TITLE_INFO_ITEM.TIME,
+                    (int)LEFTNAVI_TYPE.CLASS,
+                    (int)LEFTNAVI_TYPE.GAKKI,
                 };
 
                 SetCurrentSettingValues();
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.YOUROKU;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.SOGO_SYOKEN;
                 base.UpdateTitle(this.TitleName, base.MakeTitleInfo(_TitleInfoItems));
 
                 // データのロック対応
@@ -439,7 +436,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
 
 
                         // キャッシュの入力チェックを行ったステータスに変更しておく
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                     }
                     else {
                         // エラーメッセージ
@@ -452,7 +449,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 // outside the scope but before DisConnect.
                 if (blNoError) {
                     int classCd = _CurrentSettingValues.ClassCd;    //総合所見(文例登録は学期が無い為)
-                    _hanamaruCache.AppRecodeData.SogoSyokenData = this.HyokaSogoSyokenYourokuLogic.GetCaheDataByClassOfSogoSyoken(_dcOfTsuchi, classCd);
+                    _quatetoCache.AppRecodeData.SogoSyokenData = this.HyokaSogoSyokenYourokuLogic.GetCaheDataByClassOfSogoSyoken(_dcOfTsuchi, classCd);
                 }
             }
             catch (Exception ex) {
@@ -499,13 +496,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                         // A failed save returns false, which keeps the user on this screen.
                         // Discarding marks the data as checked and clears IsEdit.
                         if (SaveData(false) == false) {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                             return false;
                         }
                     }
                     else {
                         // 破棄した場合
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -559,7 +556,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             }
             finally {
                 // Stored on every path, including the early return.
-                _hanamaruCache.IsValidate = result;
+                _quatetoCache.IsValidate = result;
             }
             return result;
         }
@@ -685,18 +682,18 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 switch (eventArgs.eventCommand) {
                     // SetupGrid clears the data sources and rebuilds the columns, so it must come
                     // before LoadGridData.
-                    case NaviCommands.UpdateDataForInit:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         InitialaizeClassControl(); ;
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case NaviCommands.UpdateDataForTask:
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case NaviCommands.GridCellUpdateSuccess:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         LoadGridData();
                         break;
                     default:
@@ -716,7 +713,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
         private void OnRightNaviChanged(object sender, EventArgs e) {
             #region 先生からの通知機能
             // 通知ボタン（通知文例画面を開く）。
-            if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.Tuti) {
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI) {
                 CloseReplaceTextWindow();
                 CloseInsertCustomBunreiWindow();
                 ShowTuutiBunreiWindow(_CurrentSettingValues);
@@ -726,7 +723,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
 
             #region 印刷
             // 印刷
-            if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.UpdateDataForInit) {
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE) {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
                 CloseInsertCustomBunreiWindow();
@@ -753,24 +750,24 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             // no active cell.
             if (this.ugdRight.ActiveCell != null) {
                 // 貼り付け
-                if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.CellPastValue) {
-                    PastMultiSelectedCellsOfGrid(this.ugdRight);
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA) {
+                    PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
                 // コピー
-                if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.CellCopyValue) {
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA) {
                     if (this.ugdRight.ActiveCell != null) {
                         CopyMultiSelectedCellsOfGrid(this.ugdRight);
                     }
                 }
                 // コピー貼り付け
-                if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.SmallPastCopyData) {
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD) {
                     // 良いところを伸ばす教育との併用
-                    if (CheckIsOfYouroku(this.ugdRight)) { return; }
-                    PastMultiSelectedCellsOfGrid(this.ugdRight);
+                    if (CheckIsOfYouroku(this.ugdRight, true)) { return; }
+                    PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
 
                 // 選択中のセルを削除する
-                if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.ClearCopyData) {
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA) {
                     this.ugdRight.PerformAction(UltraGridAction.ExcludeFromSelected);
                 }
             }
@@ -778,7 +775,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
 
             #region EXCEL出力
             // EXCEL出力
-            if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.UpdateDataForTask) {
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE) {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
                 CloseInsertCustomBunreiWindow();
@@ -789,7 +786,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             #endregion EXCEL出力
 
             #region 置換
-            if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.NaviOpenGridReplaceTextDlg) {
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT) {
                 CloseTuutiBunreiWindow();
                 CloseInsertCustomBunreiWindow();
                 ShowReplaceTextWindow();
@@ -797,7 +794,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             #endregion 置換
 
             #region カスタム文例追加
-            if (((SubBase.NaviEventArgs)e).eventCommand == NaviCommands.AddCustomBunrei) {
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD) {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
                 ShowInsertCustomBunreiWindow(_CurrentSettingValues.GakunenCd);
@@ -918,7 +915,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                     // CTRLキー + Vキー
                     case Keys.Control | Keys.V:
                         if (!ugd.ActiveCell.IsInEditMode) {
-                            PastMultiSelectedCellsOfGrid(ugd);
+                            PastMultiSelectedCellsOfGrid(ugd, null);
                             e.Handled = true;
                         }
                         break;
@@ -1072,7 +1069,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 int insertPoint = 0;
                 if (grid.ActiveCell != null && grid.ActiveCell.Column.Key.StartsWith("NAIYO")) {
                     // 良いところを伸ばす教育との併用
-                    if (CheckIsOfYouroku(this.ugdRight)) { return; }
+                    if (CheckIsOfYouroku(this.ugdRight, true)) { return; }
                     if (grid.ActiveCell.IsInEditMode) {
                         // While editing, text is inserted at the caret. Outside edit mode it goes
                         // at position 0, in front of the current text.
@@ -1134,12 +1131,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 var rptComment = new RptHyokaSogoSyokenItiran();
 
                 rptComment.IsYouroku = true;
-                rptComment.PageType = PAGE_INPUT_TYPE.YOSHIKI_2;
+                rptComment.PageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
                 rptComment.TitleName = "総合所見";
 
                 rptComment.DefaultSettingData = this.HyokaSogoSyokenYourokuLogic.GetDefaultSettingData();
                 rptComment.CustomSettingXML = _customConfigXML;
-                rptComment.MakeHeaderDetailObject(_CurrentSettingValues, _hanamaruCache);
+                rptComment.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache);
 
                 rptComment.DataSource = srcTable;
 
@@ -1236,7 +1233,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             _CurrentSettingValues.PrintTestInfo = base.GetClassName + "／" + base.GetGakkiName + "／";
 
             using (FrmPrintPage frmPrintPage = new FrmPrintPage()) {
-                frmPrintPage.HanamaruCache = _hanamaruCache;
+                frmPrintPage.QuatetoCache = _quatetoCache;
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 frmPrintPage.PrintCustomInfo = PrintCustomInfo;
                 frmPrintPage.PreviewCloseMode = false;
@@ -1440,7 +1437,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                             break;
                         // 貼付
                         case "past":
-                            PastMultiSelectedCellsOfGrid(ugd);
+                            PastMultiSelectedCellsOfGrid(ugd, null);
                             break;
                         // 削除
                         case "del":

@@ -15,12 +15,9 @@ using GrapeCity.ActiveReports.Document;
 
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Extensions;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Settei;
-using quateto.Settei.Controls;
-using quateto.Settei.Controls.Parts;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
@@ -60,7 +57,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private const int ___TASSEI_TEST_TYPE            = 22;
         private const int ___INPUT_MAX_LENGTH            = 400;
 
-        private HyokaSogoSyokenYourokuItiranLogic HyokaSogoSyokenYourokuItiranLogic = new HyokaSogoSyokenYourokuItiranLogic(BLCLSID.SOGOSYOKEN_INPUT_FORM);
+        private HyokaSogoSyokenYourokuItiranLogic HyokaSogoSyokenYourokuItiranLogic = new HyokaSogoSyokenYourokuItiranLogic(BLCLSID.HyokaSogoSyokenYourokuItiranLogic);
 
 
         #endregion
@@ -96,13 +93,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         public HyokaSogoSyokenYourokuItiran(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
             //　InitializeComponentより前に記述
-            HyokaSogoSyokenYourokuItiranLogic = new HyokaSogoSyokenYourokuItiranLogic(BLCLSID.SOGOSYOKEN_INPUT_FORM);
+            HyokaSogoSyokenYourokuItiranLogic = new HyokaSogoSyokenYourokuItiranLogic(BLCLSID.HyokaSogoSyokenYourokuItiranLogic);
 
             // ActiveReport の InitializeComponentよりも前に呼び出さないと
             // アドイン関連コンポーネントが動かない。
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.SOGOSYOKEN;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             _GridCellClickAction = CellClickAction.Default;
             IsUnderDevelopmentFunc = false;
             TitleName = "総合所見（要録一覧）";
@@ -189,7 +186,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 SetCurrentSettingValues();
                 // This is set after SetCurrentSettingValues so the refreshed settings carry this
                 // value.
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.SOGOSYOKEN_TUTI;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.SOGO_SYOKEN;
 
                 // タイトル更新
                 UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
@@ -856,7 +853,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // A class change reloads the settings, config XML and length limits through
                     // InitialaizeClassControl before the grid is rebuilt from that config.
-                    case NaviEventArgs.CLASSCD_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // クラスの変更
                         InitialaizeClassControl();
 
@@ -871,7 +868,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         break;
 
                     // A term change keeps the class configuration and rebuilds the grid.
-                    case NaviEventArgs.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         // 初期化処理
                         InitializeLoadData();
 
@@ -883,7 +880,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         break;
 
                     // A year change only reloads the data; the columns stay as they are.
-                    case NaviEventArgs.GAKUNEN_CHNAGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                         LoadGridData();
                         break;
                 }
@@ -905,7 +902,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             // Each command is tested in its own if. The casts assume e is a NaviEventArgs.
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.TUUTIBUNREI_DISP_CHANGE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 // テキスト置換と挿入文例を閉じてから通知文例を開く
                 this.CloseReplaceTextWindow();
@@ -913,7 +910,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ShowTuutiBunreiWindow(_CurrentSettingValues);
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.DATA_SET)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -941,7 +938,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 LoadGridData();
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.DATA_PRINT)//印刷処理
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)//印刷処理
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -965,15 +962,15 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // The grid commands below need an active cell and are ignored without one.
             if (ugdRight.ActiveCell != null)
             {
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.DATA_PASTE)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.DATA_COPY && ugdRight.ActiveCell != null)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA && ugdRight.ActiveCell != null)
                 {
                     CopyMultiSelectedCellsOfGrid(ugdRight);
                 }
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.DATA_CLEAR)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
                 {
                     // This is blocked, with a message, when the active cell is not editable.
                     if (CheckIsOfYouroku(ugdRight, true))
@@ -982,13 +979,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
-                if (((NaviEventArgs)e).eventCommand == NaviEventArgs.DATA_OMOTE)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD)
                 {
                     ugdRight.PerformAction(UltraGridAction.LastCellInRow);
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.EXCEL_CREATE) //エクセル出力処理
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL) //エクセル出力処理
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -997,7 +994,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ExcelOutPut();
             }
             // C4th出力
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.NEW_WINDOW)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -1038,7 +1035,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 学期共有化
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.COPY_GAKKI_ALL_TO_YOUROKU)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();
@@ -1046,14 +1043,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 文章置換
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.REPLACETEXT_CHANGE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseInsertCustomBunreiWindow();
                 this.ShowReplaceTextWindow();
             }
 
-            if (((NaviEventArgs)e).eventCommand == NaviEventArgs.INSERT_CUSTOM_BUNREI_CHANGE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 this.CloseTuutiBunreiWindow();
                 this.CloseReplaceTextWindow();
@@ -1610,7 +1607,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 frmProgress.Refresh();
 
                 var report = new RptHyokaSogoSyokenYourokuItiran();
-                report.PageType = PAGE_INPUT_TYPE.ALL;
+                report.PageType = PAGE_INPUT_TYPE.ITIRAN;
                 report.TitleName = "総合所見";
                 report.DefaultSettingData = HyokaSogoSyokenYourokuItiranLogic.GetDefaultSettingData();
                 report.CustomSettingXML = _customConfigXML;

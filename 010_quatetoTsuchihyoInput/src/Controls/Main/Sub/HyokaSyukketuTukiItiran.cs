@@ -15,23 +15,18 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
     using GrapeCity.ActiveReports.Document;
 
     using quateto.Common.Controls.Main;
-    using quateto.Common.Controls.Main.Interfacce;
     using quateto.Common.Controls.Main.Navi;
-    using quateto.Common.Data.Interfaces.Bl;
     using quateto.Common.Forms;
     using quateto.Common.Misc;
     using quateto.Common.Utils;
     using quateto.TsuchihyoInput.Controls.Main.Navi;
-    using quateto.TsuchihyoInput.Helpers;
     using quateto.TsuchihyoInput.Logics;
     using quateto.TsuchihyoInput.Reports;
 
     using zaltaZo.Base.Extensions;
     using zaltaZo.Common;
     using zaltaZo.Common.Extensions;
-    using zaltaZo.Common.Messages;
     using zaltaZo.Common.Utils;
-    using zaltaZo.Data.Bo;
     using zaltaZo.Data.Constants;
     using zaltaZo.Data.Enums;
     using zaltaZo.Data.Entities;
@@ -156,11 +151,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             //バリデーション制御
             this._isValid = true;
             this._isUseValidation = true;
-            this.HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.CACHE_MODE_E7);
+            this.HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
 
             this.InitializeComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.InputValueOnly;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = ___TITLE;
@@ -218,7 +213,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <summary>
         /// ロジック処理
         /// </summary>
-        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.CACHE_MODE_E7);
+        private HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
 
         /// <summary>
         /// 評価一覧テストクラスを新しく生成します。
@@ -345,9 +340,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (!isChangeClass)
                 {
                     this._rightNavi.rbtnMergeKibiki_1.IsChecked = true;
-                    this._CurrentSettingValues.MergeKibiki = BOOL_YES_NO.No;
+                    this._CurrentSettingValues.MergeKibiki = BOOL_YES_NO.NO;
                     this._rightNavi.rbtnMergeKesseki_1.IsChecked = true;
-                    this._CurrentSettingValues.MergeKesseki = BOOL_YES_NO.No;
+                    this._CurrentSettingValues.MergeKesseki = BOOL_YES_NO.NO;
                 }
 
 
@@ -401,8 +396,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // For the whole year, the merge options follow the radio buttons. For a single
                     // term they are forced off.
-                    this._CurrentSettingValues.MergeKibiki = this._rightNavi.rbtnMergeKibiki_1.IsChecked == true ? BOOL_YES_NO.No : BOOL_YES_NO.Yes;
-                    this._CurrentSettingValues.MergeKesseki = this._rightNavi.rbtnMergeKesseki_1.IsChecked == true ? BOOL_YES_NO.No : BOOL_YES_NO.Yes;
+                    this._CurrentSettingValues.MergeKibiki = this._rightNavi.rbtnMergeKibiki_1.IsChecked == true ? BOOL_YES_NO.NO : BOOL_YES_NO.YES;
+                    this._CurrentSettingValues.MergeKesseki = this._rightNavi.rbtnMergeKesseki_1.IsChecked == true ? BOOL_YES_NO.NO : BOOL_YES_NO.YES;
 
                     this._rightNavi.fncSettei.Visibility = Visibility.Visible;
                     this._rightNavi.btnCopyData.Visibility = Visibility.Collapsed;
@@ -413,8 +408,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 else
                 {
-                    this._CurrentSettingValues.MergeKibiki = BOOL_YES_NO.No;
-                    this._CurrentSettingValues.MergeKesseki = BOOL_YES_NO.No;
+                    this._CurrentSettingValues.MergeKibiki = BOOL_YES_NO.NO;
+                    this._CurrentSettingValues.MergeKesseki = BOOL_YES_NO.NO;
 
                     this._rightNavi.fncSettei.Visibility = Visibility.Collapsed;
                     this._rightNavi.btnCopyData.Visibility = Visibility.Visible;
@@ -556,7 +551,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                                        GetCacheOfJidoData,
                                                        this.GetCacheOfGakkiData,
                                                        this._CurrentSettingValues,
-                                                       out this.isOverWriteCheck);
+                                                       ref this.isOverWriteCheck);
 
                 // The grid binds through a BindingSource over the table. Edits therefore land in
                 // _dtSyukketuTukiGridData, the same table SaveData writes and the report prints.
@@ -766,12 +761,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // Remarks are measured after Trim, so surrounding spaces do not count toward
                     // the 255-character limit.
-                    if (row.Cells[GridColumns.NAIYO].Text.Trim().Length > ___INPUT_MAX_LENGTH)
+                    if (row.Cells["NAIYO"].Text.Trim().Length > ___INPUT_MAX_LENGTH)
                     {
                         // The oversized remark is activated and fully selected so the user can
                         // shorten it at once. Only the first such row is reported.
                         grid.ActiveRow = row;
-                        grid.ActiveCell = row.Cells[GridColumns.NAIYO];
+                        grid.ActiveCell = row.Cells["NAIYO"];
 
                         // セルのテキストを全選択
                         grid.PerformAction(UltraGridAction.EnterEditMode);
@@ -1898,7 +1893,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // With nothing active, this falls back to the first class-day cell of row 0. If
                 // there is no such cell, nothing is sent.
-                if (!this.SetInitialCellPosition(grid, GridColumns.JYUGYO_DAYS))
+                if (!this.SetInitialCellPosition(grid, "JYUGYO_DAYS"))
                 {
                     return;
                 }
@@ -1948,7 +1943,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
 
                 }
-                else if (key == GridColumns.NAIYO)
+                else if (key == "NAIYO")
                 {
                     komokuName = "備考内容";
                 }
@@ -2616,8 +2611,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 UltraGridCell activeCell = grid.ActiveCell;
                 foreach (UltraGridCell selCell in grid.Selected.Cells)
                 {
-                    if (selCell.Column.RowLayoutColumnInfo.LabelPosition != LabelPosition.White_Space && selCell != null && selCell.Column != grid.DisplayLayout.Bands[0].Columns[GridColumns.JIDO_NAME] &&
-                        selCell.Column != grid.DisplayLayout.Bands[0].Columns[GridColumns.SYUSSEKI_BANGO])
+                    if (selCell.Column.RowLayoutColumnInfo.LabelPosition != LabelPosition.White_Space && selCell != null && selCell.Column != grid.DisplayLayout.Bands[0].Columns["JIDO_NAME"] &&
+                        selCell.Column != grid.DisplayLayout.Bands[0].Columns["SYUSSEKI_BANGO"])
                     {
                         grid.ActiveCell = selCell;
                         switch (eventName)
@@ -2863,7 +2858,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         {
                             // The class-day label column also starts with the prefix, so it is
                             // skipped here.
-                            if (c.Column.Key.StartsWith(keyName) && c.Column.Key != GridColumns.JYUGYO_DAYS_NAME)
+                            if (c.Column.Key.StartsWith(keyName) && c.Column.Key != "JYUGYO_DAYS_NAME")
                             {
                                 c.Activate();
                                 break;
@@ -2934,7 +2929,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (IsReduce)
                 {
                     // Reduced printing is scaled to A3.
-                    this.SetIsReduce(rpt, PRINT_PAPER_SIZE.A3);
+                    this.SetIsReduce(rpt, PRINT_PAPER_SIZE.A3SIZE);
                 }
 
                 rpt.Run();

@@ -119,13 +119,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private bool _isUseValidation = true;
 
         private List<UltraGridCell> selectedCells = new List<UltraGridCell>();
-        private HyokaSyukketuJidoLogic HyokaSyukketuJidoLogic = new HyokaSyukketuJidoLogic(zaltaZo.Data.Enums.BLCLSID.BL_2010211);
-        private Logics.HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new Logics.HyokaSyukketuItiranLogic(zaltaZo.Data.Enums.BLCLSID.BL_2010201);
+        private HyokaSyukketuJidoLogic HyokaSyukketuJidoLogic = new HyokaSyukketuJidoLogic(zaltaZo.Data.Enums.BLCLSID.HyokaSyukketuJidoLogic);
+        private Logics.HyokaSyukketuItiranLogic HyokaSyukketuItiranLogic = new Logics.HyokaSyukketuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaSyukketuItiranLogic);
 
         public HyokaSyukketuTukiJido(quateto.Common.Controls.Main.Navi.LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
             InitializeComponent();
-            _useCacheModeType = CACHE_MODE_TYPE.CacheModeA;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             IsUnderDevelopmentFunc = false;
             this.TitleName = ___TITLE;
 
@@ -220,7 +220,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // 画面モードの情報取得
                 this.SetCurrentSettingValues();
-                this._TitleInfoItems = new int[] { zaltaZo.Data.Constants.Constants.TITLE_INFO_NUM1, zaltaZo.Data.Constants.Constants.TITLE_INFO_NUM3 };
+                this._TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.GAKUNEN, (int)LEFTNAVI_TYPE.GAKKI };
                 this.SetCurrentSettingValues();
 
                 // テスト種別固定表示にする
@@ -550,7 +550,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 result = true;
 
                                 //キャッシュは正しい
-                                this._hanamaruCache.IsValidate = true;
+                                this._quatetoCache.IsValidate = true;
                             }
                         }
 
@@ -559,7 +559,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             int selectedClassCd = this._CurrentSettingValues.ClassCd;
 
                             // キャッシュにクラスでの登録データを改めて取得する。
-                            this._hanamaruCache.AppRecodeData.SyukketuData = HyokaSyukketuItiranLogic.GetCaheDataByClassOfSyukketu(this._dcOfTsuchi, selectedClassCd);
+                            this._quatetoCache.AppRecodeData.SyukketuData = HyokaSyukketuItiranLogic.GetCaheDataByClassOfSyukketu(this._dcOfTsuchi, selectedClassCd);
 
                             _jidoSidoTuutiData = HyokaSyukketuItiranLogic.GetJidoSidoTuutiData(GetCacheOfSyukketuData, _CurrentSettingValues);
                             _jidoNaiyoData = HyokaSyukketuItiranLogic.GetJidoNaiyoData(GetCacheOfSyukketuData, _CurrentSettingValues);
@@ -637,14 +637,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // invalid.
                         if (SaveData(false) == false)
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // Declining discards pending edits: the edit flag is cleared and the cache
                         // is treated as valid.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -722,7 +722,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             finally
             {
                 // The cache validity flag always mirrors the outcome of this check.
-                this._hanamaruCache.IsValidate = result;
+                this._quatetoCache.IsValidate = result;
             }
 
             return result;
@@ -1011,7 +1011,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         protected override void ExcelOutPut()
         {
-            string outFileName = string.Format("{0}_{1}", this._hanamaruCache.LeftNaviInfo.CLASS_NAME, "出欠の記録（出欠簿式）");
+            string outFileName = string.Format("{0}_{1}", this._quatetoCache.LeftNaviInfo.CLASS_NAME, "出欠の記録（出欠簿式）");
 
             // ファイル保存ダイアログで初期ファイル名にクラス名を加える
             string saveFileName = zaltaZo.Common.Utils.Util.GetSaveFileName(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), outFileName, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
@@ -1092,7 +1092,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // A class switch reinitializes the controls and navis before reloading; a
                     // plain renewal only reloads.
-                    case (int)EventCommand.CALL_KIRIKAE: //組返し
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE: //組返し
                         InitialaizeClassControl();
                         // InitializeLoadData must run before LoadGridData, which reads the notice
                         // data it loads.
@@ -1100,7 +1100,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case (int)EventCommand.CALL_GRID_RENEWAL: //組
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE: //組
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -1122,12 +1122,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             // Each command is tested in turn, and a lock check returns from the whole handler.
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_INPUT_MODE)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
                 this.ShowSoftKeyWindow();
                 this.SendSoftKeybordParams(this.ugdRight);
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_PULL)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 if (CheckIsDataLockOfGakki(true) == true)
                 {
@@ -1135,7 +1135,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 this._ConvertBlankToZero();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_CLEAR)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 if (CheckIsDataLockOfGakki(true) == true)
                 {
@@ -1143,7 +1143,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 this._ConvertZeroToBlank();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_PRINT)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 if (!IsNotEntryJido()) {
 
@@ -1160,14 +1160,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_READ_BUNREI)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
                     CopyMultiSelectedCellsOfGrid(ugdRight);
                 }
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_ADD_BUNREI_ALL)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD)
             {
                 if (CheckIsDataLockOfGakki(true) == true)
                 {
@@ -1175,25 +1175,25 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 PastMultiSelectedCellsOfGrid(ugdRight, null);
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_OUTPUT_EXCEL && !IsNotEntryJido())
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !IsNotEntryJido())
             {
                 this.ExcelOutPut();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_INPUT_TYPE_1)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KIBIKI)
             {
                 this.SetupGrid();
                 this.LoadData();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_INPUT_TYPE_2)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KESSEKI)
             {
                 this.SetupGrid();
                 this.LoadData();
             }
-            if(((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_COPY_GAKKI_ALL_TO_YOUROKU)
+            if(((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
             {
                 this.CopyGakkiAllToYouroku();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)EventCommand.CALL_RENKEI && !IsNotEntryJido())
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI && !IsNotEntryJido())
             {
                 //出欠簿からの転記
                 if (isOverWriteCheck == true || IsEdit == true)
@@ -2433,7 +2433,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 quateto.TsuchihyoInput.Reports.RptHyokaSyukketuTukiJido rpt = new Reports.RptHyokaSyukketuTukiJido();
 
                 rpt.TitleName = TitleName;
-                rpt.MakeHeaderDetailObject(GetCacheOfGakkiData, _CurrentSettingValues, _hanamaruCache);
+                rpt.MakeHeaderDetailObject(GetCacheOfGakkiData, _CurrentSettingValues, _quatetoCache);
                 
                 // The report reads the grid's own table, so it prints what is on screen, saved or
                 // not.
@@ -2452,7 +2452,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 if (IsReduce == true)
                 {
-                    SetIsReduce(rpt, PRINT_PAPER_SIZE.HALF);
+                    SetIsReduce(rpt, PRINT_PAPER_SIZE.A4SIZE);
                 }
 
                 // -----------------------------------------
@@ -2520,7 +2520,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             using (var frm = new quateto.Common.Forms.FrmNonePrintRangePage())
             {
-                frm.HanamaruCache = this._hanamaruCache;
+                frm.QuatetoCache = this._quatetoCache;
 
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 frm.PrintCustomInfo = this.PrintCustomInfo;

@@ -142,7 +142,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             InitializeComponent();
 
             // Data is cached per term, and the data below is read from that cache.
-            this._useCacheModeType = CACHE_MODE_TYPE.USE_CACHE_GAKKI;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             this.IsUnderDevelopmentFunc = false;
 
             //画面表示時のラベルを初期化
@@ -591,7 +591,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         IsSaveData = true;
                         // Validity is set to true after a successful save, overriding the value
                         // the check above left behind.
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                     }
                     else
                     {
@@ -609,7 +609,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     int intSaveClassCd = _CurrentSettingValues.ClassCd;
 
                     //キャッシュ更新
-                    _hanamaruCache.AppRecodeData.TokubetuKatudoData = HyokaTokubetuKatudoItiranLogic.GetCaheDataByClassOfTokubetuKatudo(this._dcOfTsuchi, intSaveClassCd);
+                    _quatetoCache.AppRecodeData.TokubetuKatudoData = HyokaTokubetuKatudoItiranLogic.GetCaheDataByClassOfTokubetuKatudo(this._dcOfTsuchi, intSaveClassCd);
                     // This must run after the cache update, because it reads the cache that was
                     // just replaced.
                     this._jidoSidoTuutiData = HyokaTokubetuKatudoItiranLogic.GetJidoSidoTuutiData(GetCacheOfTokubetuKatudoData, _CurrentSettingValues);
@@ -688,14 +688,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         {
                             // A failed save keeps the user on the screen and marks the cache as
                             // invalid.
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                             return false;
                         }
                         return true;
                     }
                 }
 
-                _hanamaruCache.IsValidate = true;
+                _quatetoCache.IsValidate = true;
                 IsEdit = false;
 
                 return true;
@@ -772,7 +772,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // Whatever the outcome, the cache's validity flag mirrors the result of this
                 // check.
-                _hanamaruCache.IsValidate = result;
+                _quatetoCache.IsValidate = result;
             }
             return result;
         }
@@ -1687,7 +1687,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 rptHyokaitiran.DefaultSettingData = HyokaTokubetuKatudoItiranLogic.GetDefaultSettingData();
 
                 //データセット（データセットのヘッダ明細オブジェクトを作成）
-                rptHyokaitiran.MakeHeaderDetailObject(_tokubetuKatudoTypeData, _CurrentSettingValues, _hanamaruCache);
+                rptHyokaitiran.MakeHeaderDetailObject(_tokubetuKatudoTypeData, _CurrentSettingValues, _quatetoCache);
 
                 rptHyokaitiran.DataSource = this._dtTokubetuKatudoGridData;
 
@@ -1774,7 +1774,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             using (FrmNonePrintRangePage frmNPRP = new FrmNonePrintRangePage())
             {
                 //印刷ダイアログ内の学年・クラス情報にデータを渡す
-                frmNPRP.HanamaruCache = _hanamaruCache;
+                frmNPRP.QuatetoCache = _quatetoCache;
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 frmNPRP.PrintCustomInfo = this.PrintCustomInfo;
                 frmNPRP.PreviewCloseMode = false;

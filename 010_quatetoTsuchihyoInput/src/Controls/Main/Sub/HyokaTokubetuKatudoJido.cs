@@ -115,7 +115,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             InitializeComponent();
 
             // キャッシュデータ保持方式を指定
-            _useCacheModeType = CACHE_MODE_TYPE.MODE_1;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
 
             // Left false so that OnLeftNaviChanged and InitializeLeftNavi take their normal paths.
             this.IsUnderDevelopmentFunc = false;
@@ -190,7 +190,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // Set after SetCurrentSettingValues, because that call could otherwise overwrite
                 // it.
-                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.COMMON;
+                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.TOKUBETU_KATUDO;
                 // Indexes of the title-bar items passed to MakeTitleInfo; the trailing comment
                 // names them as year and class.
                 this._TitleInfoItems = new int[] { 1, 5 };	// 年度、組名
@@ -368,7 +368,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // rules below are built from it together with the type list.
                 _xelmSettei = SetteiTokubetuKatudoTypeLogic.GetSettingXML(_xmlPath);
                 _jidoSidoTuutiData = HyokaTokubetuKatudoJidoLogic.GetJidoSidoTuutiData(GetCacheOfTokubetuKatudoData, _CurrentSettingValues);
-                _tokubetuKatudoTypeData = SetteiTokubetuKatudoTypeLogic.GetCustomTypeDataXML(_xelmSettei, SetteiTokubetuKatudoTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues);
+                _tokubetuKatudoTypeData = SetteiTokubetuKatudoTypeLogic.GetCustomTypeDataXML(_xelmSettei, SetteiTokubetuKatudoTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues, false);
                 // _validateData holds the per-column limits that _IsEffectiveGridActiveValue looks
                 // up by the NAIYO_KANTEN_ key.
                 _validateData = HyokaTokubetuKatudoJidoLogic.GetValidateInputLength(_customConfigXML, _tokubetuKatudoTypeData);
@@ -963,7 +963,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         return;
                     }
-                    this.PastMultiSelectedCellsOfGrid(ugdRight);
+                    this.PastMultiSelectedCellsOfGrid(ugdRight, null);
                     
                 }
                 if (command == 54) // リセット
@@ -1296,7 +1296,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case Keys.Control | Keys.V:
                         if (!grid.ActiveCell.IsInEditMode)
                         {
-                            PastMultiSelectedCellsOfGrid(grid);
+                            PastMultiSelectedCellsOfGrid(grid, null);
                             e.Handled = true;
                         }
                         break;
@@ -1541,7 +1541,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 var ar = new RptHyokaTokubetuKatudoItiran
                 {
-                    PageType = PAGE_INPUT_TYPE.Tassei,
+                    PageType = PAGE_INPUT_TYPE.JIDO,
                     TitleName = "特別活動の記録",
                     CustomSettingXML = _customConfigXML,
                     DefaultSettingData = HyokaTokubetuKatudoJidoLogic.GetDefaultSettingData()
@@ -1683,7 +1683,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             base.CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            this.PastMultiSelectedCellsOfGrid(grid);
+                            this.PastMultiSelectedCellsOfGrid(grid, null);
                             break;
                         case "del":
                             this.DeleteMultiSelectedCellsOfGrid(grid);

@@ -21,18 +21,15 @@ using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Settei.Logics;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
-using quateto.TsuchihyoInput.Enums;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
 using zaltaZo;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Utils;
-using zaltaZo.Controls;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Extentions;
 using zaltaZo.Settei.Logics;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -66,9 +63,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private HyokaTokubetuKatudoYourokuLogic _logic = new HyokaTokubetuKatudoYourokuLogic(BLCLSID.HyokaTokubetuKatudoYourokuLogic);
 
-        private SetteiTokubetuKatudoTypeLogic _tokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(BLCLSID.SetteiTokubetuKatudoType);
+        private SetteiTokubetuKatudoTypeLogic _tokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(BLCLSID.SetteiTokubetuKatudoTypeLogic);
 
-        private SetteiAutoYourokuHyokaLogic _autoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyoka);
+        private SetteiAutoYourokuHyokaLogic _autoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
 
         /// <summary>
         ///     左グリッドの初期幅
@@ -145,7 +142,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             InitializeComponent();
 
             //<------ Cacheの取得モードを変更する場合 ------>
-            _useCacheModeType = CACHE_MODE_TYPE.YourokuTokubetuKatudo;
+            _useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             //<------ Cacheの取得モードを変更する場合 ------>
 
             IsUnderDevelopmentFunc = false;
@@ -219,7 +216,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // IsChecked counts as unchecked.
                 _CurrentSettingValues.CursorMove = _rightNavi.rbtnMoveCursor_1.IsChecked == true ? 1 : 2;
                 base.SetCurrentSettingValues();
-                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.TokubetuKatuDouTyousyoShiTsuchi;
+                _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.TOKUBETU_KATUDO;
 
                 _TitleInfoItems    = new int[] { 1, 5 };
                 _CurrentSettingValues.TestOtherCd = 1;
@@ -385,7 +382,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 _jidoSidoTuutiData     = _logic.GetJidoSidoTuutiData( GetCacheOfTokubetuKatudoData, _CurrentSettingValues );
                 _yourokuHyokaKijyunData     = _autoYourokuHyokaLogic.GetAutoYourokuHyokaKijyunData( base.GetCacheOfYourokuHyokakijyunData, _CurrentSettingValues );
 
-                _tokubetuKatudoTypeData = _tokubetuKatudoTypeLogic.GetCustomTypeDataXML( _xelmSettei, _tokubetuKatudoTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues, isGakusyuNinntei: false );
+                _tokubetuKatudoTypeData = _tokubetuKatudoTypeLogic.GetCustomTypeDataXML( _xelmSettei, _tokubetuKatudoTypeLogic.GetDefaultCustomTypeDataTypeList(), _CurrentSettingValues, initFlag: false );
 
                 // Length limits come from the report settings and the item list, so both must be
                 // loaded before this line.
@@ -516,7 +513,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 _dtTokubetuKatudoGridData = _logic.CreateTokubetuKatudoGridData(
                     this._jidoSidoTuutiData, this._tokubetuKatudoTypeData,
-                    base.GetCacheOfJidoData, this._CurrentSettingValues, isOutPutForPrint: false );
+                    base.GetCacheOfJidoData, this._CurrentSettingValues, isJidoAll: false );
 
                 ugdRight.DataSource = new BindingSource( _dtTokubetuKatudoGridData, null );
 
@@ -540,7 +537,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // table is never changed by printing.
             _dtTokubetuKatudoGridDataForPrint = _logic.CreateTokubetuKatudoGridData(
                 this._jidoSidoTuutiData, this._tokubetuKatudoTypeData,
-                base.GetCacheOfJidoData, this._CurrentSettingValues, isOutPutForPrint: true );
+                base.GetCacheOfJidoData, this._CurrentSettingValues, isJidoAll: true );
         }
 
 
@@ -571,7 +568,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // message is shown.
                 using( var scope = new TransactionScope() )
                 {
-                    _dcOfTsuchi.Connect( force: false );
+                    _dcOfTsuchi.Connect( isParallel: false );
 
                     var resultStatus = this._logic.SetTokubetuKatudoData( this._dcOfTsuchi, this._dtTokubetuKatudoGridData, this._CurrentSettingValues );
                     if( resultStatus == ResultEnumStatus.ProcessingSuccess )
@@ -580,7 +577,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         var outMsg = string.Empty;
                         // This check runs after the commit, so its failure never blocks the save.
                         // It only adds its message to the success notice.
-                        if( base._ValidateSaveData( false, ref outMsg ) )
+                        if( base.Validate() )
                             base.ShowNotifyInformationMessage( "正常に登録しました" );
                         else
                         {
@@ -1116,7 +1113,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // When CheckIsOfYouroku reports true, the double-click leaves the rating
                     // unchanged and shows no message.
-                    if( this.CheckIsOfYouroku( this.ugdRight, isShowMessage: false ) ) return;
+                    if( this.CheckIsOfYouroku( this.ugdRight, dispMsg: false ) ) return;
 
                     var cellValue = ObjectExtensions.ToNullOrString( e.Cell.Value, isTrim: true );
                     var resultValue = "";
@@ -1526,7 +1523,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 RptHyokaTokubetuKatudoItiran report = new RptHyokaTokubetuKatudoItiran();
 
                 report.IsYouroku             = true;
-                report.PageType              = PAGE_INPUT_TYPE.TokubetuKatudo;
+                report.PageType              = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
                 report.TitleName             = "特別活動の記録";
                 report.CustomSettingXML      = this._customConfigXML;
                 report.DefaultSettingData    = this._logic.GetDefaultSettingData();
@@ -1723,7 +1720,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // When a selection spans columns, or the value is valid, an empty rating is stored as
             // null. An invalid rating becomes null, while invalid text is still stored after the
             // error message.
-            if( base.IsColumnsSelectedCells( grid, isSamedColumns: false ) || this._IsEffectiveGridActiveValue( cell, value, isShowMsg: true ) )
+            if( base.IsColumnsSelectedCells( grid, isFilter: false ) || this._IsEffectiveGridActiveValue( cell, value, isShowMsg: true ) )
             {
                 if( cell.Column.Key.StartsWith( "HYOKA_" ) )
                 {

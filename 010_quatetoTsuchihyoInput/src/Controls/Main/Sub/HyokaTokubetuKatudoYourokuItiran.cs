@@ -22,10 +22,8 @@ using quateto.Common.Forms;
 using quateto.Common.Utils;
 
 using quateto.Settei.Logics;
-using quateto.Settei.Forms;
 
 using quateto.TsuchihyoInput.Logics;
-using quateto.TsuchihyoInput.Controls.Main.Content;
 using quateto.TsuchihyoInput.Controls.Main.Sub;
 using quateto.TsuchihyoInput.Controls.Main.Navi;
 using quateto.TsuchihyoInput.Reports;
@@ -43,7 +41,6 @@ using Visibility = System.Windows.Visibility;
 using zaltaZo.Settei.Logics;
 using Infragistics.Shared;
 using System.Transactions;
-using zaltaZo.Data.Entities.Datasets;
 using quateto.TsuchihyoInput.Forms;
 
 namespace quateto.TsuchihyoInput.Controls.Main.Sub
@@ -141,9 +138,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private string _xlsConvDefaultValue = "1";
         #endregion
 
-        private HyokaTokubetuKatudoYourokuItiranLogic HyokaTokubetuKatudoYourokuItiranLogic = new HyokaTokubetuKatudoYourokuItiranLogic(BLCLSID.HyokaTokubetuKatudoYourokuItiran);
-        private SetteiTokubetuKatudoTypeLogic SetteiTokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(BLCLSID.SetteiTokubetuKatudoType);
-        private SetteiAutoYourokuHyokaLogic SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyoka);
+        private HyokaTokubetuKatudoYourokuItiranLogic HyokaTokubetuKatudoYourokuItiranLogic = new HyokaTokubetuKatudoYourokuItiranLogic(BLCLSID.HyokaTokubetuKatudoYourokuItiranLogic);
+        private SetteiTokubetuKatudoTypeLogic SetteiTokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(BLCLSID.SetteiTokubetuKatudoTypeLogic);
+        private SetteiAutoYourokuHyokaLogic SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
 
         #endregion フィールド
 
@@ -151,7 +148,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         public HyokaTokubetuKatudoYourokuItiran(LeftNavi uctlLeftNavi, RightNaviHyoka uctlRightNavi)
         {
             InitializeComponent();
-            this._useCacheModeType = CACHE_MODE_TYPE.USE_MON_KIJUN_DATE;
+            this._useCacheModeType = CACHE_MODE_TYPE.TSUCHIHYO;
             // ugdExcel shares the base grid ugdLeftDL and is hidden. It is used only for Excel
             // export.
             this.ugdExcel = base.ugdLeftDL;
@@ -238,16 +235,16 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.InterruptMode = false;
 
                 // 現在の情報を取得する
-                this._CurrentSettingValues.CursorMove = (int)(this._rightNavi.rbtnMoveCursor_1.IsChecked == true ? CURSOR_MOVE.HORIZON : CURSOR_MOVE.VERTICALLY);
+                this._CurrentSettingValues.CursorMove = (int)(this._rightNavi.rbtnMoveCursor_1.IsChecked == true ? CURSOR_MOVE.RIGHT : CURSOR_MOVE.DOWN);
                 base.SetCurrentSettingValues();
 
-                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.TOKUBETU_KATUDO_TYPE;
+                this._CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.TOKUBETU_KATUDO;
 
                 // 全学期表示の設定
-                this._CurrentSettingValues.DispGakkiAll = this._rightNavi.rbtnDispGakkiAll_1.IsChecked == true ? DISP_GAKKI_ALL.YES : DISP_GAKKI_ALL.NO;
+                this._CurrentSettingValues.DispGakkiAll = this._rightNavi.rbtnDispGakkiAll_1.IsChecked == true ? DISP_GAKKI_ALL.GAKKI_ALL : DISP_GAKKI_ALL.YOUROKU_ONLY;
 
                 // タイトル情報の更新
-                this._TitleInfoItems = new int[] { (int)InputTitleInfo.TestOtherCd };
+                this._TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.GAKKI };
                 this._CurrentSettingValues.TestOtherCd = ___TEST_OTHER_CD;
                 base.UpdateTitle(this.TitleName, this.MakeTitleInfo(this._TitleInfoItems));
 
@@ -391,8 +388,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this.LoadData();
             // 要録評価の設定が変更された場合
             if (this._CurrentSettingValues.IsAutoYourokuHyoka && 
-                this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.YES &&
-                this._hanamaruCache.ClassObjectName == "SetteiAutoYourokuHyoka")
+                this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL &&
+                this._quatetoCache.ClassObjectName == "SetteiAutoYourokuHyoka")
             {
                 if (this.ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + System.Environment.NewLine + 
                     "よろしいでしょうか？"))
@@ -465,9 +462,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this.ugdExcel.DataSource = null;
 
             //要録評価リンク表示の対応
-            this._rightNavi.fncSetteiYourokuHyoka.Visibility = this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.YES ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed; 
+            this._rightNavi.fncSetteiYourokuHyoka.Visibility = this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed; 
             this._rightNavi.dispIsAutoCalc.Visibility =(this._CurrentSettingValues.IsAutoYourokuHyoka &&
-                this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.YES) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                this._CurrentSettingValues.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             // 表示倍率によるサイズ調整の結果を反映する
             this.HyokaTokubetuKatudoYourokuItiranLogic.SetScaleOfGrid(this._CurrentSettingValues);
 
@@ -586,7 +583,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.ShowNotifyInformationMessage(msg);
                         }
                         result = true;
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                     }
                     else
                     {
@@ -604,7 +601,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // After a successful save, the cache for the class is reloaded from the
                     // database. The notice data is then rebuilt from it so later loads show the
                     // saved values.
-                    this._hanamaruCache.AppRecodeData.TokubetuKatudoData = this.HyokaTokubetuKatudoYourokuItiranLogic.GetCaheDataByClassOfTokubetuKatudo(this._dcOfTsuchi, tsuchiClasCd);
+                    this._quatetoCache.AppRecodeData.TokubetuKatudoData = this.HyokaTokubetuKatudoYourokuItiranLogic.GetCaheDataByClassOfTokubetuKatudo(this._dcOfTsuchi, tsuchiClasCd);
                     this._jidoSidoTuutiData = this.HyokaTokubetuKatudoYourokuItiranLogic.GetJidoSidoTuutiData(base.GetCacheOfTokubetuKatudoData, this._CurrentSettingValues);
                 }
             }
@@ -661,14 +658,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // leaving the screen is never blocked here.
                         if (!SaveData(false))
                         {
-                            this._hanamaruCache.IsValidate = false;
+                            this._quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // Choosing not to save drops the edit flag, so the unsaved grid changes
                         // are discarded without another prompt.
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -755,7 +752,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             finally
             {
-                this._hanamaruCache.IsValidate = wkChk;
+                this._quatetoCache.IsValidate = wkChk;
             }
 
             return wkChk;
@@ -842,7 +839,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private void ExcelOutPut()
         {
-            string fullName = $"{this._hanamaruCache.LeftNaviInfo.CLASS_NAME}_特別活動の記録(要録一覧)";
+            string fullName = $"{this._quatetoCache.LeftNaviInfo.CLASS_NAME}_特別活動の記録(要録一覧)";
             var wkOutputForm = new FrmHyokaExcelConvert(fullName, this._xlsConvItems, this._xlsConvDefaultValue);
             string saveFilePath = null;
 
@@ -983,7 +980,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 NaviEventArgs args = (NaviEventArgs)e;
                 switch (args.eventCommand)
                 {
-                    case NAVI_EVENT_CMD.CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // クラス変更時に実行される各初期化
                         this.InitialaizeClassControl();
                         // After a class change, settings are reloaded before the grid columns are
@@ -992,7 +989,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
-                    case NAVI_EVENT_CMD.NENKAN:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         this.LoadGridData();
                         break;
                     default:
@@ -1012,13 +1009,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             // 通知文の表示
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.TSUUTI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 base.ShowTuutiBunreiWindow(this._CurrentSettingValues);
             }
 
             // コピー（セル複数選択）
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.COPY)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -1027,7 +1024,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 貼付け（セル複数選択）
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.PASTE)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -1035,12 +1032,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         return;
                     }
-                    base.PastMultiSelectedCellsOfGrid(this.ugdRight);
+                    base.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
                 }
             }
 
             // 元に戻す（セル複数選択）
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.RESET)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -1049,7 +1046,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 設定　要録評価の考え方
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.SETTEI_YOUROKU_HYOKA && 
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC && 
                 this._CurrentSettingValues.IsAutoYourokuHyoka &&
                 this.ShowYesNoMessage("すべての要録の評価を自動計算しますが、" + System.Environment.NewLine + 
                 "よろしいでしょうか？"
@@ -1060,7 +1057,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 教科書入力画面への移動処理
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.GOTO_KYOKASHOINPUT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.RETURN)
             {
                 if (this.IsEdit)
                 {
@@ -1085,7 +1082,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 印刷
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.PRINT && !this.IsNotEntryJido())
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !this.IsNotEntryJido())
             {
                 // 変更があった場合は保存する
                 if (this.IsEdit && this.ShowYesNoMessage("データが変更されております。保存しますか？") && !this.SaveData(false))
@@ -1099,13 +1096,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.Printout();
             }
             //Excel出力
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.EXCEL && !this.IsNotEntryJido()) //通
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !this.IsNotEntryJido()) //通
             {
                 this.ExcelOutPut();
             }
 
             // Ｃ４ｔｈに出力
-            if (((NaviEventArgs)e).eventCommand == NAVI_EVENT_CMD.C4TH) //通
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH) //通
             {
                 // 通文入力フォームを閉じる
                 base.CloseTuutiBunreiWindow();
@@ -1435,7 +1432,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             if (wkGrid.ActiveCell.IsInEditMode == false)
                             {
                                 // 貼付け
-                                base.PastMultiSelectedCellsOfGrid(wkGrid);
+                                base.PastMultiSelectedCellsOfGrid(wkGrid, null);
                                 e.Handled = true;
                             }
                         }
@@ -1675,13 +1672,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // 帳票の初期化
                 var wkReport = new RptHyokaTokubetuKatudoYourokuItiran();
 
-                wkReport.PageType = PAGE_INPUT_TYPE.NOT_USE;
+                wkReport.PageType = PAGE_INPUT_TYPE.ITIRAN;
 
                 wkReport.TitleName = "特別活動の記録";
 
                 wkReport.CustomSettingXML = this._customConfigXML;
                 wkReport.DefaultSettingData = this.HyokaTokubetuKatudoYourokuItiranLogic.GetDefaultSettingData();
-                wkReport.MakeHeaderDetailObject(this._tokubetuKatudoTypeData, this._CurrentSettingValues, this._hanamaruCache);
+                wkReport.MakeHeaderDetailObject(this._tokubetuKatudoTypeData, this._CurrentSettingValues, this._quatetoCache);
                 // データソース
                 wkReport.DataSource = this._dtTokubetuKatudoGridData;
 
@@ -1788,7 +1785,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             using (FrmNonePrintRangePage wkFrmPrintRange = new FrmNonePrintRangePage())
             {
                 //for印刷画面印刷範囲
-                wkFrmPrintRange.HanamaruCache = this._hanamaruCache;
+                wkFrmPrintRange.QuatetoCache = this._quatetoCache;
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 //ユーザカスタム表示でPDF保存のファイル名
                 wkFrmPrintRange.PrintCustomInfo = this.PrintCustomInfo;
@@ -1832,7 +1829,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             break;
                         // コンテキストメニュー（貼付）
                         case "past":
-                            base.PastMultiSelectedCellsOfGrid(grid);
+                            base.PastMultiSelectedCellsOfGrid(grid, null);
                             break;
                         // コンテキストメニュー（削除）
                         case "del":
