@@ -96,6 +96,9 @@ namespace jalleNo.Factory
                 case BLCLSID.TuutiBunreiLogic:
                     rtnValue = new CommonTuutiBunreiLogic();
                     break;
+                case BLCLSID.CommonTuutiBunreiLogic:
+                    rtnValue = new CommonTuutiBunreiLogic();
+                    break;
                 case BLCLSID.TopHomeLogic:
                     rtnValue = new TopHomeLogic();
                     break;
@@ -362,8 +365,6 @@ namespace jalleNo.Factory
                 case BLCLSID.TuutiSyoshikiLogic:
                     rtnValue = new TuutiSyoshikiLogic();
                     break;
-                // Another name mismatch: FrmInsertBunreiLogic creates FrmInsertCustomBunreiLogic.
-                // Renaming either side needs this case updated too.
                 case BLCLSID.FrmInsertCustomBunreiLogic:
                     rtnValue = new FrmInsertCustomBunreiLogic();
                     break;

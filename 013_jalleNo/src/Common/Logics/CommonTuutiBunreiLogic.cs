@@ -13,7 +13,7 @@ namespace jalleNo.Common.Logics
     /// <summary>
     /// 通知票評価Logic
     /// </summary>
-    public class CommonTuutiBunreiLogic : BaseLogic, zaltaZo.Common.Logics.ICommonTuutiBunreiLogic
+    public class CommonTuutiBunreiLogic : BaseLogic, zaltaZo.Common.Logics.ICommonTuutiBunreiLogic, zaltaZo.TsuchihyoOutput.Logics.ITuutiBunreiLogic
     {
         /// <summary>
         /// 文例使用機能一覧を取得する

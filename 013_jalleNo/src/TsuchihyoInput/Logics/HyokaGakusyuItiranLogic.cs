@@ -1,6 +1,8 @@
 using zaltaZo.Common;
 using zaltaZo.Common.Misc;
+using zaltaZo.Data;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Models;
 using zaltaZo.Data.Enums;
 using zaltaZo.TsuchihyoInput.Logics;
 using System;
@@ -386,6 +388,145 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             j++;
             return columnStructure;
+        }
+        /// <summary>
+        /// 画面種別。一覧入力(ITIRAN)で始まり、児童別・要録の派生クラスが書き換えます。
+        /// </summary>
+        protected PAGE_INPUT_TYPE pageType = PAGE_INPUT_TYPE.ITIRAN;
+
+        /// <summary>
+        /// 評価データから、児童・学期・教科・観点が一致する評価を取得します。無い場合は null。
+        /// </summary>
+        public virtual JidoTokutenData GetKantenHyokaData(List<JidoTokutenData> hyokaList, int jidoCd, int currentGakkiCd, int kyokaCd, KantenData kanten)
+        {
+            return hyokaList.FirstOrDefault(q => q.JidoData.JIDO_CD == jidoCd && q.KYOKA_CD == kyokaCd && q.GAKKI_CD == currentGakkiCd && q.KANTEN_CD == kanten.KANTEN_CD);
+        }
+
+        /// <summary>
+        /// 得点データから、児童・学期・教科・観点が一致するデータを取得します。無い場合は null。
+        /// </summary>
+        protected virtual JidoTokutenData GetKantenTokutenData(List<JidoTokutenData> tokutenList, int jidoCd, int gakkiCd, int kyokaCd, KantenData kanten)
+        {
+            return tokutenList.FirstOrDefault(q => q.JidoData.JIDO_CD == jidoCd && q.KYOKA_CD == kyokaCd && q.GAKKI_CD == gakkiCd && q.KANTEN_CD == kanten.KANTEN_CD);
+        }
+
+        /// <summary>
+        /// 同じ教科の中に、学期と観点コードが同じ観点が２つ以上あれば true。
+        /// </summary>
+        protected bool hasDuplicatedKanten(List<KantenData> kantenList, KyokaData kyoka)
+        {
+            return kantenList.Where(q => q.KYOKA_CD == kyoka.KYOKA_CD)
+                             .GroupBy(q => new { q.GAKKI_CD, q.KANTEN_CD })
+                             .Any(g => g.Count() > 1);
+        }
+
+        /// <summary>
+        /// 児童ごとの集計列を全児童分合計します。順に A, B, C, 5, 4, 3, 2, 1 の件数。
+        /// </summary>
+        protected int[] TotalCount(System.Data.DataTable gaksyuDataTable)
+        {
+            string[] keys = { "A", "B", "C", "5", "4", "3", "2", "1" };
+            int[] total = new int[keys.Length];
+            foreach (System.Data.DataRow row in gaksyuDataTable.Rows)
+            {
+                for (int i = 0; i < keys.Length; i++)
+                {
+                    object value = row["TOTAL_JIDO_COUNT_" + keys[i]];
+                    total[i] += (value == null || value is DBNull) ? 0 : Convert.ToInt32(value);
+                }
+            }
+            return total;
+        }
+
+        /// <summary>
+        /// 教科ロックデータを取得します。指定学期以前で最も新しい学期のロック状態を、指定学期の行として返します。
+        /// ロックデータが無ければ空のリスト。
+        /// </summary>
+        public List<KYOKA_LOCK_DAT> SelectKyokaLockRecord(int classCd, int gakkiCd)
+        {
+            var lockSource = AppCache.GetInstance().AppConfigInfo.IsKyokaLockList ?? new List<KYOKA_LOCK_DAT>();
+            var classRows = lockSource.Where(q => q.CLASS_CD == classCd && q.GAKKI_CD <= gakkiCd).ToList();
+            if (classRows.Count == 0)
+            {
+                return new List<KYOKA_LOCK_DAT>();
+            }
+            int latestGakkiCd = classRows.Max(q => q.GAKKI_CD);
+            return classRows.Where(q => q.GAKKI_CD == latestGakkiCd)
+                            .Select(q => new KYOKA_LOCK_DAT(q) { GAKKI_CD = gakkiCd })
+                            .ToList();
+        }
+
+        /// <summary>
+        /// 学年で使う教科ごとに、ロックしていない初期ロックデータを作成します。
+        /// </summary>
+        public List<KYOKA_LOCK_DAT> SetInitLockData(int gakunenCd, int classCd, int gakkiCd)
+        {
+            int teacherCd = AppCache.GetInstance().AppConfigInfo.TEACHER_CD;
+            return GetKyokaEachOfGakunen()
+                .Where(q => q.GAKUNEN_CD == gakunenCd)
+                .Select(q => new KYOKA_LOCK_DAT
+                {
+                    TEACHER_CD = teacherCd,
+                    KYOKA_CD = q.KYOKA_CD,
+                    GAKKI_CD = gakkiCd,
+                    CLASS_CD = classCd,
+                    LOCK = false
+                })
+                .ToList();
+        }
+
+        /// <summary>
+        /// キャッシュの教科ロックデータのうち、保存した担任・クラス・学期の行を保存した内容に置き換えたリストを返します。
+        /// </summary>
+        protected List<KYOKA_LOCK_DAT> UpdateKyokaLockRecord(List<KYOKA_LOCK_DAT> kyokaLockList)
+        {
+            var lockSource = AppCache.GetInstance().AppConfigInfo.IsKyokaLockList ?? new List<KYOKA_LOCK_DAT>();
+            var saved = kyokaLockList.Select(q => new { q.TEACHER_CD, q.CLASS_CD, q.GAKKI_CD }).Distinct().ToList();
+            var result = lockSource.Where(q => !saved.Any(s => s.TEACHER_CD == q.TEACHER_CD && s.CLASS_CD == q.CLASS_CD && s.GAKKI_CD == q.GAKKI_CD)).ToList();
+            result.AddRange(kyokaLockList.Select(q => new KYOKA_LOCK_DAT(q)));
+            return result;
+        }
+
+        /// <summary>
+        /// 入力キーを評価値に変換します。評価列(isHyoka)は A・B・C、評定列は評定段階までの数字、
+        /// どちらも「-」「/」を受け付けます。それ以外は null。
+        /// </summary>
+        public string GetWordToValue(char k, bool isHyoka, CurrentSettingValues setting)
+        {
+            string word = char.ToUpperInvariant(k).ToString();
+            if (word == "-" || word == "/")
+            {
+                return word;
+            }
+            string[] validKeys = GetArrayOfValidationKey(setting);
+            bool isLetter = word == "A" || word == "B" || word == "C";
+            if (isHyoka ? isLetter : (!isLetter && char.IsDigit(k)))
+            {
+                return validKeys.Contains(word) ? word : null;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// ダブルクリックで次の評価値に進めます。評価列は A→B→C→空、評定列は評定段階から 1 まで下がって空、
+        /// 空からは先頭の値になります。
+        /// </summary>
+        public string GetRepeatWord(string w, bool isHyoka, CurrentSettingValues setting)
+        {
+            List<string> cycle = GetArrayOfValidationKey(setting)
+                .Where(q => isHyoka ? (q == "A" || q == "B" || q == "C") : q.All(char.IsDigit))
+                .ToList();
+            cycle.Add(string.Empty);
+            int index = cycle.IndexOf(w ?? string.Empty);
+            return cycle[(index + 1) % cycle.Count];
+        }
+
+        /// <summary>
+        /// 入力できる値を知らせるメッセージを作成します。
+        /// </summary>
+        public string GetMessageOfValidation(CurrentSettingValues setting)
+        {
+            return "入力できる値は " + string.Join("・", GetArrayOfValidationKey(setting)) + " です。";
         }
     }
 }

@@ -26,7 +26,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// <summary>
         /// 学期リスト
         /// </summary>
-        private readonly GakkiData[] gakkiList = new[]
+        protected readonly GakkiData[] gakkiList = new[]
         {
             new GakkiData
             {

@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.InteropServices;
 namespace jalleNo.Shien.Logics.ManagedCred
 {
     /// <summary>
@@ -47,5 +49,21 @@ namespace jalleNo.Shien.Logics.ManagedCred
     {
         PROMPT_NOW = 2,
         USERNAME_TARGET = 4
+    }
+
+    /// <summary>
+    /// 資格情報の属性 (Win32 CREDENTIAL_ATTRIBUTE)
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct CREDENTIAL_ATTRIBUTE
+    {
+        /// <summary>属性名</summary>
+        public string Keyword;
+        /// <summary>予約済み (0)</summary>
+        public uint Flags;
+        /// <summary>Value のバイト数</summary>
+        public uint ValueSize;
+        /// <summary>属性値</summary>
+        public IntPtr Value;
     }
 }
