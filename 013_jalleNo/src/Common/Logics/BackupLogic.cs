@@ -47,17 +47,16 @@ namespace jalleNo.Common.Logics
                 foreach (string backupTarget in backupList.ToList())
                 {
                     // "db" and "reports" map to the user data folders; any other name is read from
-                    // the parent of the startup folder. Paths are joined without a separator, so
-                    // each base path must already end with "\".
+                    // the parent of the startup folder.
                     string copyPath = backupTarget.Equals("db") ? dbPath :
                                       backupTarget.Equals("reports") ? outputPathReportPath : curPath;
                     copyPath = copyPath ?? curPath;
 
                     // Targets with no folder are skipped without an error, so the zip only holds
                     // the folders that exist.
-                    if (Directory.Exists(string.Format("{0}{1}", copyPath, backupTarget)))
+                    if (Directory.Exists(Path.Combine(copyPath, backupTarget)))
                     {
-                        Util.CopyDirectory(string.Format("{0}{1}", copyPath, backupTarget)
+                        Util.CopyDirectory(Path.Combine(copyPath, backupTarget)
                                          , string.Format("{0}{1}{2}", backupWorkPath, @"\", backupTarget), true);
                     }
                 }
@@ -225,12 +224,10 @@ namespace jalleNo.Common.Logics
                                       restoreTarget.Equals("reports") ? outputPathReportPath : curPath;
                     copyPath = copyPath ?? curPath;
 
-                    // The source is joined with "\", but the destination is joined without one, as
-                    // in the backup.
                     if (Directory.Exists(string.Format("{0}{1}{2}", backupWorkPath, @"\", restoreTarget)))
                     {
                         Util.CopyDirectory(string.Format("{0}{1}{2}", backupWorkPath, @"\", restoreTarget)
-                                         , string.Format("{0}{1}", copyPath, restoreTarget), true, escapeList);
+                                         , Path.Combine(copyPath, restoreTarget), true, escapeList);
                     }
                 }
             }
