@@ -698,47 +698,47 @@ namespace jalleNo.Common.Logics
     protected const int DifferenceOfXmlGakkiCd = 3;
     protected const int InvalidCd = -1;
 
-        /// <summary>
-        /// Maps the optional gakkicd attribute to the term code used in the settings. A missing
-        /// attribute counts as full year (9). The full-year XML code also becomes 9. Under a
-        /// two-term system, XML term 1 becomes 4 and XML term 2 becomes 5, because
-        /// DifferenceOfXmlGakkiCd is 3. Under a three-term system, terms 1 to 3 pass through
-        /// unchanged. A value outside the range allowed by the term system is logged and returns
-        /// InvalidCd, so the caller skips that viewpoint.
-        /// </summary>
-        protected int ConvertToCommonGakkiCd(XElement xmlKantenData, CurrentSettingValues setting)
+    /// <summary>
+    /// Maps the optional gakkicd attribute to the term code used in the settings. A missing
+    /// attribute counts as full year (9). The full-year XML code also becomes 9. Under a
+    /// two-term system, XML term 1 becomes 4 and XML term 2 becomes 5, because
+    /// DifferenceOfXmlGakkiCd is 3. Under a three-term system, terms 1 to 3 pass through
+    /// unchanged. A value outside the range allowed by the term system is logged and returns
+    /// InvalidCd, so the caller skips that viewpoint.
+    /// </summary>
+    protected int ConvertToCommonGakkiCd(XElement xmlKantenData, CurrentSettingValues setting)
+    {
+        XAttribute gakki_cd_attr = xmlKantenData.Attribute("gakkicd");
+        int gakkiCd = 9;
+
+        if (gakki_cd_attr != null)
         {
-            XAttribute gakki_cd_attr = xmlKantenData.Attribute("gakkicd");
-            int gakkiCd = 9;
+            // Text that cannot be parsed falls back to the full-year XML code and is then
+            // treated as full year.
+            gakkiCd = gakki_cd_attr.Value.ParseInt(Constants.XmlGakkiCdNenkan);
 
-            if (gakki_cd_attr != null)
+            if ((setting.GakkiseiCd == 2 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 2)) ||
+                (setting.GakkiseiCd == 3 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 3)))
             {
-                // Text that cannot be parsed falls back to the full-year XML code and is then
-                // treated as full year.
-                gakkiCd = gakki_cd_attr.Value.ParseInt(Constants.XmlGakkiCdNenkan);
-
-                if ((setting.GakkiseiCd == 2 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 2)) ||
-                    (setting.GakkiseiCd == 3 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 3)))
+                if (gakkiCd == Constants.XmlGakkiCdNenkan)
                 {
-                    if (gakkiCd == Constants.XmlGakkiCdNenkan)
-                    {
-                        gakkiCd = 9;
-                    }
-                    else if (setting.GakkiseiCd == 2)
-                    {
-                        gakkiCd += 3;
-                    }
+                    gakkiCd = 9;
                 }
-                else
+                else if (setting.GakkiseiCd == 2)
                 {
-                    int kyokaCd = xmlKantenData.Attribute("kyokacd").Value.ParseInt(setting.TuutiKyokaCd);
-                    string kantenName = xmlKantenData.Attribute("value").Value;
-                    LoggerWrap.Warning(string.Format("学期コードに不正な値が入力されています。[学年:{0}] [教科:{1}] [観点:{2}] [学期:{3}]", setting.GakunenCd, hanamaruCache.AppRecodeData.GetKyokaName(kyokaCd), kantenName, gakkiCd));
-                    gakkiCd = InvalidCd;
+                    gakkiCd += 3;
                 }
             }
-            return gakkiCd;
+            else
+            {
+                int kyokaCd = xmlKantenData.Attribute("kyokacd").Value.ParseInt(setting.TuutiKyokaCd);
+                string kantenName = xmlKantenData.Attribute("value").Value;
+                LoggerWrap.Warning(string.Format("学期コードに不正な値が入力されています。[学年:{0}] [教科:{1}] [観点:{2}] [学期:{3}]", setting.GakunenCd, hanamaruCache.AppRecodeData.GetKyokaName(kyokaCd), kantenName, gakkiCd));
+                gakkiCd = InvalidCd;
+            }
         }
+        return gakkiCd;
+    }
 
     #endregion 学期コード変換
   }

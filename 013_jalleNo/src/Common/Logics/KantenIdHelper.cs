@@ -75,7 +75,7 @@ namespace jalleNo.Common.Logics
             // 学年設定が「観点分離」の場合 かつ 観点区分が「思考・判断・表現 観点分離」なら表示しない
             if (setting.DispKantenThinkBunkatu == KANTEN_BUNKATU.BUNKATU)
             {
-                // With viewpoint split on, GakusyuKettei is hidden only for Japanese, mirroring
+                // With viewpoint split on, ThinkingBunkatu is hidden only for Japanese, mirroring
                 // the knowledge rule above.
                 if (kanten.BUNKATU == BunkatuCd.ThinkingBunkatu && setting.KyokaCd == Constants.KyokaCdJapanese)
                 {
@@ -158,7 +158,7 @@ namespace jalleNo.Common.Logics
                     tangen.HaitenList[Constants.KantenCdKnowledgeAndSkill] = 0;
                 }
 
-                // KyokaBunri rows are summed into the knowledge-and-skill slot, not a thinking
+                // KnowledgeAndSkillTotal rows are summed into the knowledge-and-skill slot, not a thinking
                 // one; any other split code leaves the data unchanged.
                 tangen.HaitenList[Constants.KantenCdKnowledgeAndSkill] += haiten;
             }

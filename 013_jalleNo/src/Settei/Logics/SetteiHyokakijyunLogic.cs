@@ -471,7 +471,7 @@ namespace jalleNo.Settei.Logics
                     hyokaKijyunData.Columns.Add("KANTEN_KIJYUN_COUNT_C_" + kantenCdStr, typeof(int));
                 }
 
-                // One row is created per term of the current term system, in GakkiDatas order.
+                // One row is created per term of the current term system, in gakuki order.
                 // Only those terms can be saved back by SetHyokaKijyunData.
                 foreach (GakkiData gakki in gakuki.ToList().Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList())
                 {

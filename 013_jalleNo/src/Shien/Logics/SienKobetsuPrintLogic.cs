@@ -212,7 +212,7 @@ namespace jalleNo.Shien.Logics
             {
 
                 DataRow dr = dtGrid1.NewRow();
-                // First throws InvalidOperationException when no entry in aes has this unit's
+                // First throws InvalidOperationException when no entry in gakuki has this unit's
                 // GAKKI_CD, and that aborts building the whole table.
                 var gakki = gakuki.First(q => q.GAKKI_CD == tangen.GAKKI_CD); // 学期
                 // The row number counts only the filtered units, starting at 1 in term order. It

@@ -1388,7 +1388,7 @@ namespace jalleNo.ShukeiOutput.Logics
                                         // null allotment throws and the whole build fails.
                                         var tmpHaitenVal = tokutenVal.HaitenList[kanten.KANTEN_CD].Value;
 
-                                        // Only these split categories count toward totals. A Kaihi
+                                        // Only these split categories count toward totals. A KnowledgeAndSkillTotal
                                         // viewpoint is still displayed but left out of the unit
                                         // and overall sums.
                                         if (kanten.BUNKATU == BunkatuCd.KnowledgeAndSkillBunkatu || kanten.BUNKATU == BunkatuCd.ThinkingBunkatu || kanten.BUNKATU == BunkatuCd.NotBunkatu)

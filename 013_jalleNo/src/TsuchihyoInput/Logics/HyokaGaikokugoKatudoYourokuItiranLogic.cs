@@ -36,8 +36,8 @@ namespace jalleNo.TsuchihyoInput.Logics
         public HyokaGaikokugoKatudoYourokuItiranLogic()
         {
             // Marks this page as the year-end record page. The data lock check in
-            // AddDataColumnRight only applies to NYURYOKU, so lock colouring and read-only never
-            // apply here.
+            // AddDataColumnRight compares against this page type, so locked data is coloured and
+            // read-only here.
             this.pageType = PAGE_INPUT_TYPE.SHIDOU_YOUROKU;
         }
 

@@ -230,7 +230,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
 
-                // The terms come from aes filtered by the term system in the settings. This list
+                // The terms come from gakuki filtered by the term system in the settings. This list
                 // must include GAKKI_CD 9 for the "_9" columns written below to exist.
                 var gakkiCdList = gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 

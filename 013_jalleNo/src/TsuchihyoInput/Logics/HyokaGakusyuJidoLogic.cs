@@ -46,7 +46,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 dtResult.Columns.Add("SYUSSEKI_BANGO", typeof(int));
                 dtResult.Columns.Add("JIDO_NAME", typeof(string));
 
-                // Only terms of the current term system are listed, in AllGakkiList order.
+                // Only terms of the current term system are listed, in gakuki order.
                 var gakkiList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 int number = 0;

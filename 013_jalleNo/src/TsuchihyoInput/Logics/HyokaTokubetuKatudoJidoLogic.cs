@@ -34,7 +34,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 gakkiData.Columns.Add("SYUSSEKI_BANGO", typeof(Int32));
                 gakkiData.Columns.Add("JIDO_NAME", typeof(String));
 
-                // Rows are numbered 1, 2, 3… in the order of gakkiTbl, not by GAKKI_CD.
+                // Rows are numbered 1, 2, 3… in the order of gakuki, not by GAKKI_CD.
                 List<GakkiData> gakkiTypeList = this.gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 int i = 0;
