@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using zaltaZo.Common.Logics;
-using zaltaZo.Common.Presentation;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Idb.Constraint;
-using zaltaZo.Data.Idb.Dao;
-using zaltaZo.Data.Idb.Faile;
-using zaltaZo.Data.Idb.Procedure;
 using zaltaZo.Data.Models;
 using zaltaZo.Settei.Logics;
 using quateto.Common.Logics;

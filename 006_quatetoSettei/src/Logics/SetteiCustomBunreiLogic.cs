@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using zaltaZo.Data.Enums;
+using zaltaZo.Data.Entities;
 using zaltaZo.Settei.Logics;
 using quateto.Common.Logics;
 using Infragistics.Win.UltraWinGrid;

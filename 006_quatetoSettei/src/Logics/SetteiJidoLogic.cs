@@ -5,7 +5,6 @@ using System.Linq;
 using zaltaZo.Common;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
-using zaltaZo.Settei.Entities;
 using zaltaZo.Settei.Logics;
 
 using quateto.Common.Logics;

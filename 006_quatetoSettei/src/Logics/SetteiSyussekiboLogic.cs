@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Transactions;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
+using Appearance = Infragistics.Win.Appearance;
 
 using quateto.Common.Logics;
 using zaltaZo.Common.Logics;

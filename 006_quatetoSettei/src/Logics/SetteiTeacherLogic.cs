@@ -5,7 +5,6 @@ using quateto.Common.Logics;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.MsgBox;
 //使用しているbl
 using zaltaZo.Settei.Logics;
 

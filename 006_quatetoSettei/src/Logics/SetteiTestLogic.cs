@@ -10,7 +10,6 @@ using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.Util;
 //使用しているbl
 using zaltaZo.Settei.Logics;
 
@@ -190,8 +189,8 @@ namespace quateto.Settei.Logics
                     query = from o in kantenData
                             where o.KYOKA_CD == kyokaCd
                             && o.HYOKA_TYPE == 0
-                            && o.BUNKATU != BunkatuCd.Before
-                            && o.BUNKATU != BunkatuCd.NonDisplay
+                            && o.BUNKATU != BunkatuCd.KnowledgeAndSkillBunkatu
+                            && o.BUNKATU != BunkatuCd.ThinkingTotal
                             orderby o.ORDERNO
                             select o;
                 }
@@ -200,8 +199,8 @@ namespace quateto.Settei.Logics
                     query = from o in kantenData
                             where o.KYOKA_CD == kyokaCd
                             && o.HYOKA_TYPE == 0
-                            && o.BUNKATU != BunkatuCd.After
-                            && o.BUNKATU != BunkatuCd.NonDisplay
+                            && o.BUNKATU != BunkatuCd.KnowledgeAndSkillTotal
+                            && o.BUNKATU != BunkatuCd.ThinkingTotal
                             orderby o.ORDERNO
                             select o;
                 }

@@ -3,12 +3,10 @@ using System.Windows;
 using System.Windows.Controls;
 using quateto.Common;
 using quateto.Common.Controls.Main.Navi;
-using hanamaru.Bl.Zoukyou;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using quateto.Common.Misc;
 using zaltaZo.Common.Utils;
-using hanamaru.Bl;
 using quateto.Settei.Logics;
 
 namespace quateto.Settei.Controls.Main.Navi
@@ -169,14 +167,14 @@ namespace quateto.Settei.Controls.Main.Navi
                     {
                         // The second argument is always 0 for these events, so the handler has to
                         // read the threshold values from this panel itself.
-                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.KIJYUN_COPY_ALL, 0);
+                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_ALL, 0);
                     }
 
                 }else{
                     // Numeric mode picks its validator from the cached stage code; the
                     // grading-record mode (isYouroku) always forces three stages, so the same two
                     // boxes A and B are checked whatever the cache holds.
-                    int hyoteiStage = _hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD;
+                    int hyoteiStage = _quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD;
                     hyoteiStage =  isYouroku ? 3 : hyoteiStage;
                     bool flag = false;
 
@@ -197,7 +195,7 @@ namespace quateto.Settei.Controls.Main.Navi
 
                     if (flag)
                     {
-                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.KIJYUN_COPY_ALL, 0);
+                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_ALL, 0);
                     }
                 }
             }
@@ -216,7 +214,7 @@ namespace quateto.Settei.Controls.Main.Navi
             if (RightNaviPrivateButtonClick != null)
             {
                 // This raises the event with no validation, unlike the two copy buttons above.
-                RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.KIJYUN_COPY_KANTEN, 0);
+                RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_KANTEN, 0);
             }
         }
 
@@ -229,7 +227,7 @@ namespace quateto.Settei.Controls.Main.Navi
         {
             // The default thresholds come in order from the highest grade down. Index 0 goes to
             // box A, and each lower grade goes to the next box.
-            SetteiAutoHyoteiLogic autoHyoteiLogic = new SetteiAutoHyoteiLogic(BLCLSID.SETTEI_AUTO_HYOTEI_BL);
+            SetteiAutoHyoteiLogic autoHyoteiLogic = new SetteiAutoHyoteiLogic(BLCLSID.SetteiAutoHyoteiLogic);
             CurrentSettingValues currentSettingValues = new CurrentSettingValues();
             currentSettingValues.HyoteiStageCd = hyoteiStageCd;
             int[] hyoteiKijyunArr = autoHyoteiLogic.GetDefaultHyoteiKijyunByStage(currentSettingValues);
@@ -286,11 +284,11 @@ namespace quateto.Settei.Controls.Main.Navi
             // reported as vertical.
             if(rbtnMoveCursor_1.IsChecked == true)
             {
-               value = CURSOR_MOVE.HORIZONTAL;
+               value = CURSOR_MOVE.RIGHT;
             }
             else
             {
-                value = CURSOR_MOVE.VERTICAL;
+                value = CURSOR_MOVE.DOWN;
             }
         }
 
@@ -563,7 +561,7 @@ namespace quateto.Settei.Controls.Main.Navi
                 {
                     if (ValidateKijyunOfDefault())
                     {
-                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.KIJYUN_COPY, 0);
+                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_CURRENT_KYOKA, 0);
                     }
 
                 }
@@ -571,7 +569,7 @@ namespace quateto.Settei.Controls.Main.Navi
                 {
                     // This must match the stage choice in btnKijyunCopyAll_Click; if the two drift
                     // apart, one button could accept values the other rejects.
-                    int hyoteiStage = _hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD;
+                    int hyoteiStage = _quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD;
                     hyoteiStage = isYouroku ? 3 : hyoteiStage;
 
                     bool flag = false;
@@ -593,7 +591,7 @@ namespace quateto.Settei.Controls.Main.Navi
 
                     if (flag)
                     {
-                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.KIJYUN_COPY, 0);
+                        RightNaviPrivateButtonClick(RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_CURRENT_KYOKA, 0);
                     }
                 }
             }

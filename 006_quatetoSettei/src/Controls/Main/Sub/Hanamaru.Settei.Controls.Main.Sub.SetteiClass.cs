@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinEditors;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Caches;
 using zaltaZo.Common.Utils;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
@@ -290,7 +289,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
             try
             {
-                // Validation also sets _hanamaruCache.IsValidate. If it fails, nothing is saved
+                // Validation also sets _quatetoCache.IsValidate. If it fails, nothing is saved
                 // and the left navigation is not refreshed.
                 if (this._ValidateSaveData())
                 {
@@ -315,7 +314,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                     base.doCommit(ts);
                                     blnIsResult = true;
                                     //キャッシュの更新フラグ
-                                    _hanamaruCache.IsValidate = true;
+                                    _quatetoCache.IsValidate = true;
                                 }
                             }
 
@@ -323,7 +322,7 @@ namespace quateto.Settei.Controls.Main.Sub
                             if (blnIsResult)
                             {
                                 //クラス割当
-                                _hanamaruCache.AppRecodeData.ClassAssignData = SetteiClassLogic.GetCaheDataOfClassAssign(this._dcOfConfig);
+                                _quatetoCache.AppRecodeData.ClassAssignData = SetteiClassLogic.GetCaheDataOfClassAssign(this._dcOfConfig);
                             }
                         }
                         catch (Exception ex)
@@ -406,7 +405,7 @@ namespace quateto.Settei.Controls.Main.Sub
             }
             finally
             {
-                _hanamaruCache.IsValidate = result;
+                _quatetoCache.IsValidate = result;
             }
 
             return result;
@@ -434,7 +433,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         base.IsEdit = false;
                     }
                 }              

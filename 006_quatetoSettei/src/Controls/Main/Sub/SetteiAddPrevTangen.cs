@@ -8,7 +8,6 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Settei.Logics;
-using zaltaZo.Common.Settings;
 
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
@@ -72,17 +71,17 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <summary>
         /// 前学年の単元追加ロジック
         /// </summary>
-        private SetteiAddPrevTangenLogic setteiAddPrevTangenLogic = new SetteiAddPrevTangenLogic(BLCLSID.SETTEI_ADD_PREV_TANGEN_LOGIC);
+        private SetteiAddPrevTangenLogic setteiAddPrevTangenLogic = new SetteiAddPrevTangenLogic(BLCLSID.SetteiAddPrevTangenLogic);
 
         /// <summary>
         /// 設定テスト共通ロジック
         /// </summary>
-        private SetteiTestLogic setteiTestLogic = new SetteiTestLogic(BLCLSID.SETTEI_TEST_LOGIC);
+        private SetteiTestLogic setteiTestLogic = new SetteiTestLogic(BLCLSID.SetteiTestLogic);
 
         /// <summary>
         /// 左ナビゲーションロジック
         /// </summary>
-        private LeftNaviLogic leftNaviLogic = new LeftNaviLogic(BLCLSID.LEFT_NAVI_LOGIC);
+        private LeftNaviLogic leftNaviLogic = new LeftNaviLogic(BLCLSID.LeftNaviLogic);
 
         /// <summary>
         /// 追加実行中フラグ（追加ボタン押下時の行選択中フォーカス消滅処理における再度追加回避用）
@@ -135,7 +134,7 @@ namespace quateto.Settei.Controls.Main.Sub
 				this._CurrentSettingValues.TestOtherCd = ___TEST_OTHER_CD;
 				// The grade name is set from the previous grade before the title is built. It is
 				// overwritten with the current grade once the title and value lists are done.
-				this._hanamaruCache.LeftNaviInfo.GAKUNEN_NAME = this.setteiAddPrevTangenLogic.GetGakunenName(this._CurrentSettingValues.GakunenCd - 1);
+				this._quatetoCache.LeftNaviInfo.GAKUNEN_NAME = this.setteiAddPrevTangenLogic.GetGakunenName(this._CurrentSettingValues.GakunenCd - 1);
 
 				//タイトル項目の情報
 				_TitleInfoItems = new int[] { 2, 4 };
@@ -146,7 +145,7 @@ namespace quateto.Settei.Controls.Main.Sub
 				this.setteiTestLogic.SetValueLists(this.GetCacheOfKantenMaster, this.ugdLeft);
 
                 //2011/02/15左ナビゲーション表示変更バグ対応
-                this._hanamaruCache.LeftNaviInfo.GAKUNEN_NAME = this.setteiAddPrevTangenLogic.GetGakunenName(this._CurrentSettingValues.GakunenCd);
+                this._quatetoCache.LeftNaviInfo.GAKUNEN_NAME = this.setteiAddPrevTangenLogic.GetGakunenName(this._CurrentSettingValues.GakunenCd);
 			}
 			catch (Exception ex)
 			{
@@ -216,7 +215,7 @@ namespace quateto.Settei.Controls.Main.Sub
             }
             else
             {
-                this._hanamaruCache.IsValidate = true;
+                this._quatetoCache.IsValidate = true;
             }
 			return true;
 		}
@@ -386,11 +385,11 @@ namespace quateto.Settei.Controls.Main.Sub
 			switch (args.eventCommand)
 			{
 				// 追加ボタンが押されたら、単元追加処理を行う
-				case NaviCommand.FUNCTION1:
+				case (int)RIGHTNAVI_COMMON_EVENT_TYPE.ADD:
 					AddTangen();
 					break;
 				// 戻るボタンクリック時
-				case NaviCommand.RETURN:
+				case (int)RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
 					// Validate reads this flag to choose between the add-only prompt and the
 					// add-and-save prompt.
 					_isReturnPressed = true;
@@ -477,7 +476,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     ShowNotifyInformationMessage("単元を選択していません。");
                     // 選択単元なしの為、バリデート強制通過させない
-                    _hanamaruCache.IsValidate = false;
+                    _quatetoCache.IsValidate = false;
                     // With nothing ticked, IsValidate is forced false. Validate sees isAddPressed
                     // and leaves it false, so the screen does not pass validation.
                     return;
@@ -496,13 +495,13 @@ namespace quateto.Settei.Controls.Main.Sub
                         // 9 is the same value InitializeLoadData stores in GakkiCd. When the left
                         // navi holds it, the term is worked out from the school's term settings
                         // instead of being taken from the navi.
-                        if (this._hanamaruCache.LeftNaviInfo.GAKKI_CD != 9)
+                        if (this._quatetoCache.LeftNaviInfo.GAKKI_CD != 9)
                         {
-                            gakkiCd = this._hanamaruCache.LeftNaviInfo.GAKKI_CD;
+                            gakkiCd = this._quatetoCache.LeftNaviInfo.GAKKI_CD;
                         }
                         else
                         {
-                            gakkiCd = this.baseForm.GetNowGakki(this._hanamaruCache.AppRecodeData.GakkiSettingData, this._CurrentSettingValues.GakkiseiCd);
+                            gakkiCd = this.baseForm.GetNowGakki(this._quatetoCache.AppRecodeData.GakkiSettingData, this._CurrentSettingValues.GakkiseiCd);
                         }
 
                         string gakkiName = this.setteiTestLogic.GetGakkiNameOfValue(gakkiCd);
@@ -521,7 +520,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                 });
 
-                this._hanamaruCache.IsValidate = true;
+                this._quatetoCache.IsValidate = true;
             }
             catch (Exception ex)
             {

@@ -66,7 +66,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
         #region
         private Logics.SetteiAutoHyoteiLogic SetteiAutoHyoteiLogic = new Logics.SetteiAutoHyoteiLogic(
-                (zaltaZo.Data.Enums.BLCLSID.AutoHyoteiLogic));
+                (zaltaZo.Data.Enums.BLCLSID.SetteiAutoHyoteiLogic));
         #endregion
 
         #region イベンドハンドラ
@@ -84,7 +84,7 @@ namespace quateto.Settei.Controls.Main.Sub
             // events are subscribed at the end.
             InitializeCustomComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.CLI_SRV;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
             IsUnderDevelopmentFunc = false;
 
@@ -474,9 +474,9 @@ namespace quateto.Settei.Controls.Main.Sub
                                     // The caches are refreshed from both databases only after a
                                     // successful commit. ClassCd is read before
                                     // base.SetCurrentSettingValues reloads the current settings.
-                                    _hanamaruCache.AppConfigInfo.SetDataSource(
+                                    _quatetoCache.AppConfigInfo.SetDataSource(
                                         SetteiAutoHyoteiLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
-                                    _hanamaruCache.AppRecodeData.HyoteikijyunData =
+                                    _quatetoCache.AppRecodeData.HyoteikijyunData =
                                         SetteiAutoHyoteiLogic.GetCaheDataByClassOfHyoteikijyun(_dcOfTsuchi, ClassCd);
 
                                     base.SetCurrentSettingValues();
@@ -552,7 +552,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     // reflects this attempt only, not the outcome of any retry started below.
                     if (tsuchiDBResult && configDBResult)
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
 
                         isSaved = true;
                     }
@@ -561,25 +561,25 @@ namespace quateto.Settei.Controls.Main.Sub
                         // A lock error takes precedence over a deleted error, and any other
                         // failure falls to the generic NG prompt. A retry is a fresh recursive
                         // save whose result is not returned from this call.
-                        if (configErrState == CONNECT_ERR.LOCK ||
-                            tsuchiErrState == CONNECT_ERR.LOCK)
+                        if (configErrState == CONNECT_ERR.EXCLUSION_DB ||
+                            tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                         {
-                            if (DbLockUtil.RetryMessage(CONNECT_ERR.LOCK))
+                            if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                             {
                                 SaveData(true);
                             }
                         }
-                        else if (configErrState == CONNECT_ERR.DEL ||
-                            tsuchiErrState == CONNECT_ERR.DEL)
+                        else if (configErrState == CONNECT_ERR.UNFOUND_DB ||
+                            tsuchiErrState == CONNECT_ERR.UNFOUND_DB)
                         {
-                            if (DbLockUtil.RetryMessage(CONNECT_ERR.DEL))
+                            if (DbLockUtil.RetryMessage(CONNECT_ERR.UNFOUND_DB))
                             {
                                 SaveData(true);
                             }
                         }
                         else
                         {
-                            if (DbLockUtil.RetryMessage(CONNECT_ERR.NG))
+                            if (DbLockUtil.RetryMessage(CONNECT_ERR.UNKNOWN_CAUSE_DB))
                             {
                                 SaveData(true);
                             }
@@ -650,12 +650,12 @@ namespace quateto.Settei.Controls.Main.Sub
                         // 更新処理を行う
                         if (!SaveData(false))
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -682,7 +682,7 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // The result is also written to the cache flag. It is set in finally so it is
                 // written even if a check throws.
-                _hanamaruCache.IsValidate = valid;
+                _quatetoCache.IsValidate = valid;
             }
             return valid;
         }

@@ -1,5 +1,4 @@
 using quateto.Common.Misc;
-using quateto.Common.Structures;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

@@ -10,14 +10,12 @@ using System.Drawing;
 using zaltaZo;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Utils;
-using zaltaZo.Controls.Model;
 using zaltaZo.Data;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using quateto.Common.Misc;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Utils.Cache;
 using quateto.Settei.Reports;
 using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Logics;
@@ -90,12 +88,12 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <param name="uctlRightNavi"></param>
         public SetteiAutoYourokuHyoka(LeftNavi uctlLeftNavi, RightNaviSettei uctlRightNavi)
         {
-            SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyoka);
+            SetteiAutoYourokuHyokaLogic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
             InitializeComponent();
 
             InitializeCustomComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.USE_ALL_CACHE_MODE;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             this.IsUnderDevelopmentFunc = false;
 
             this.TitleName = "要録評価の設定";
@@ -174,7 +172,7 @@ namespace quateto.Settei.Controls.Main.Sub
             try
             {
                 pnlSubControl.Visible = true;
-				OnDockSyokiCenter(ugdLeft, ugdRight);
+				ugdLeft.Dock = ugdRight.Dock = DockStyle.None;
 
                 //① システム・制御に関する情報を初期化する
                 this.InterruptMode = false;
@@ -578,27 +576,27 @@ namespace quateto.Settei.Controls.Main.Sub
                         this._quatetoCache.IsValidate = true;
                         retValue = true;
                     }
-                    else if (connectErr == CONNECT_ERR.CONNECTION_ERROR || tsuchiErrState == CONNECT_ERR.CONNECTION_ERROR)
+                    else if (connectErr == CONNECT_ERR.UNFOUND_DB || tsuchiErrState == CONNECT_ERR.UNFOUND_DB)
                     {
                         // Connection errors are checked before exclusion errors, and either
                         // database's state triggers the branch. Any other failure is treated as a
                         // data change. Each accepted retry calls SaveData() again, which starts a
                         // new pair of transactions.
-                        if (DbLockUtil.RetryMessage(CONNECT_ERR.CONNECTION_ERROR))
+                        if (DbLockUtil.RetryMessage(CONNECT_ERR.UNFOUND_DB))
                         {
                             this.SaveData();//保存再帰処理
                         }
                     }
-                    else if (connectErr == CONNECT_ERR.EXCLUSION_ERR || tsuchiErrState == CONNECT_ERR.EXCLUSION_ERR)
+                    else if (connectErr == CONNECT_ERR.EXCLUSION_DB || tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                     {
-                        if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_ERR))
+                        if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                         {
                             this.SaveData();//保存再帰処理
                         }
                     }
                     else
                     {
-                        if (DbLockUtil.RetryMessage(CONNECT_ERR.DATA_CHANGE_ERR)) //データ変更確認ライン
+                        if (DbLockUtil.RetryMessage(CONNECT_ERR.UNKNOWN_CAUSE_DB)) //データ変更確認ライン
                         {
                             this.SaveData();//保存再帰処理
                         }
@@ -900,7 +898,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 switch (p.eventCommand)
                 {
-                    case LEFTNAVI_EVENT_CODE.YEAR_OR_CLASS_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         {
                             // A year or class change rebuilds everything in this order: load the
                             // table, prepare, build the columns, then bind. A plain data change
@@ -913,7 +911,7 @@ namespace quateto.Settei.Controls.Main.Sub
                             this.LoadGridData();
                             break;
                         }
-                    case LEFTNAVI_EVENT_CODE.DATA_CHANGED:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         {
                             this.PreLoadData();
                             this.SetupGrid();
@@ -937,7 +935,7 @@ namespace quateto.Settei.Controls.Main.Sub
             NaviEventArgs p = (NaviEventArgs)e;
             switch (p.eventCommand)
             {
-                case RIGHTNAVI_EVENT_CODE.HYOKAKIJYUN_INIT_VALUE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
                     this.ugdLeft_InitYourokuHyoukaKijyunValue(sender, e);
                     break;
             }

@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using System.Windows;
 using quateto.Common;
 using zaltaZo.Data.Enums;
-using zaltaZo.uti;
 
 
 namespace quateto.Settei.Controls.Main.Sub {

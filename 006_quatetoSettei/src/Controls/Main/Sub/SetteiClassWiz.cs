@@ -6,16 +6,13 @@ using System.Windows.Forms;
 
 using quateto.Common.Controls.Main;
 
-using zaltaZo.Common.Exceptions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 
 using quateto.Common.Utils;
-using quateto.Common.Data;
 using quateto.Settei.Logics;
 using quateto.Settei.Controls.Main.Navi;
-using quateto.Settei.Controls.Common;
 using zaltaZo.Data.Models;
 
 using System.Transactions;
@@ -35,7 +32,7 @@ namespace quateto.Settei.Controls.Main.Sub
         #region フィールド
         protected RightNaviSettei _rightNavi = null;
 
-        private SetteiClassLogic SetteiClassLogic = new SetteiClassLogic(zaltaZo.Data.Enums.BLCLSID.SETTEI_CLASS_LOGIC);
+        private SetteiClassLogic SetteiClassLogic = new SetteiClassLogic(zaltaZo.Data.Enums.BLCLSID.SetteiClassLogic);
 
         private List<KyokaData> _kyokdaData = null;
         private List<ClassAssignData> _kumiList = null;
@@ -507,7 +504,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 if (ShowYesNoMessage("クラス設定をしない場合には先生の登録情報も登録されませんが、よろしいですか？"))
                 {
                     SetteiTeacherLogic logic =
-                        new SetteiTeacherLogic(zaltaZo.Data.Enums.BLCLSID.SETTEI_TEACHER_LOGIC);
+                        new SetteiTeacherLogic(zaltaZo.Data.Enums.BLCLSID.SetteiTeacherLogic);
                     try
                     {
                         base.PreSaveData();

@@ -19,15 +19,11 @@ using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Sub;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Settei.Controls.Main.Navi;
-using quateto.Settei.Data.Dac;
-using quateto.Settei.Data.PrintInfo;
 using quateto.Settei.Logics;
 
 using jalleNo.Common;
-using jalleNo.Data;
 
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Dac;
 using zaltaZo.Common.Utils;
 
 using quateto.Common.Controls;
@@ -100,14 +96,14 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 {"1年"}, {"2年"}, {"3年"}, {"4年"}, {"5年"},{"6年"}
             };
-            setteiCustomBunreiLogic = new SetteiCustomBunreiLogic(BLCLSID.SETTEI_CUSTOM_BUNREI);
+            setteiCustomBunreiLogic = new SetteiCustomBunreiLogic(BLCLSID.SetteiCustomBunreiLogic);
             InitializeComponent();
 
             // 説明ラベルの設置
             InitializeCustomComponent();
 
             // キャッシュ項目をセットする。
-            this._useCacheModeType = CACHE_MODE_TYPE.GENERAL;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
             IsUnderDevelopmentFunc = false;
 
@@ -724,7 +720,7 @@ namespace quateto.Settei.Controls.Main.Sub
             if (saveSucc)
             {
                 ShowNotifyInformationMessage(SAVE_SUCCESS_MESSAGE);
-                _hanamaruCache.IsValidate = true;
+                _quatetoCache.IsValidate = true;
                 IsEdit = false;
             }
             else
@@ -753,12 +749,12 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             // A failed save marks the cache invalid but still lets the switch go
                             // ahead, because the method returns true either way.
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }

@@ -19,10 +19,7 @@ using quateto.Common;
 using quateto.Common.Controls;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Controls.CustomControl.Dialog;
-using zaltaZo.Common.Exceptions;
 using zaltaZo.Common.Utils;
-using zaltaZo.Common.Values;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using quateto.Settei.Logics;
@@ -57,10 +54,10 @@ namespace quateto.Settei.Controls.Main.Sub
         private List<UserCustomKomokuData> _userCustomKomokuData = new List<UserCustomKomokuData>();
 
         /// <summary>行動の記録設定ロジック</summary>
-        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoType);
+        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
 
         /// <summary>その他の項目設定ロジック</summary>
-        private SetteiCustomTypeLogic SetteiCustomTypeLogic = new SetteiCustomTypeLogic(BLCLSID.SetteiCustomType);
+        private SetteiCustomTypeLogic SetteiCustomTypeLogic = new SetteiCustomTypeLogic(BLCLSID.SetteiCustomTypeLogic);
 
         #endregion
 
@@ -77,7 +74,7 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.SUB_GRIDTYPE;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             IsUnderDevelopmentFunc = false;
 
             this.TitleName = "その他の項目の項目設定"; //コントロールのタイトル名
@@ -85,7 +82,7 @@ namespace quateto.Settei.Controls.Main.Sub
             this._rightNavi = uctlRightNavi;
 
             //個票所見設定はアプリケーションIDを0でセットする。
-            this._rightNavi.subPageCode = (int)P000010Kind.None;
+            this._rightNavi.subPageCode = 0;
 
             //コントロールのサイズ変更時にイベントを作成する
             this.Resize += new EventHandler(this.OnResize);
@@ -141,7 +138,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 this.ugdRight.Dock = DockStyle.None;
                 this.InterruptMode = false;
 
-                this._TitleInfoItems = new int[] { (int)LAST_SELECT_INFO.Sex };
+                this._TitleInfoItems = new int[] { 2 };
                 
                 // SetCurrentSettingValues has to run before the title is built and before any
                 // load. The year and grade in _CurrentSettingValues choose which items are read
@@ -300,7 +297,7 @@ namespace quateto.Settei.Controls.Main.Sub
             SetteiCustomTypeLogic.SetIsUseColumnText(false);
 
             // バンド取得
-            UltraGridBand bandLeft = ugdLeft.DisplayLayout.Bands[BAND_INDEX.BAND0]; //バンド0
+            UltraGridBand bandLeft = ugdLeft.DisplayLayout.Bands[0]; //バンド0
             // レアアウトスタイル
             bandLeft.RowLayoutStyle = RowLayoutStyle.ColumnLayout;
             // 左側バンドをグリッドコントロールに貼り付け
@@ -466,7 +463,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     else
                     {
                         // セットされていた値をクリア
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -527,7 +524,7 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // The cache flag always receives the outcome, even when the loop throws. flag only
                 // turns false on a failed row, so after an exception it stays true.
-                this._hanamaruCache.IsValidate = flag;
+                this._quatetoCache.IsValidate = flag;
             }
 
             return flag;
@@ -622,7 +619,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
             switch (rnaveEe.eventCommand)
             {
-                case (int)NavigationEventCommands.ChangedControlEvent:
+                case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                     //コントロールの初期化
                     this.InitializeLoadData();
                     //グリッドの初期化
@@ -651,23 +648,23 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 switch (((NaviEventArgs)e).eventCommand)
                 {
-                    case (Int32)GridEventCommands.AddNewEvent:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:
                         this.ugdLeft_AddNewRow(sender, e);
                         break;
 
-                    case (Int32)GridEventCommands.DeleteEvent:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:
                         this.ugdLeft_DeleteRow(sender, e);
                         break;
 
-                    case (Int32)GridEventCommands.MoveUpEvent:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
                         this.ugdLeft_MoveUpRow(sender, e);
                         break;
 
-                    case (Int32)GridEventCommands.MoveDownEvent:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
                         this.ugdLeft_MoveDownRow(sender, e);
                         break;
 
-                    case (Int32)SetteiCustomTypeNavigationEventCommands.InitValue:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
                         this._InitKantenHyokaData();
                         break;
                 }
@@ -676,11 +673,11 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 switch (((NaviEventArgs)e).eventCommand)
                 {
-                    case (Int32)GridEventCommands.AddNewEvent:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:
                         this.ugdLeft_AddNewRow(sender, e);
                         break;
 
-                    case (Int32)SetteiCustomTypeNavigationEventCommands.InitValue:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
                         this._InitKantenHyokaData();
                         break;
 
@@ -942,7 +939,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 if (!object.Equals(grid.ActiveRow, null))
                 {
-                    if ((grid.Rows.Count - CONTROL_RANGE.MIN_VALUE) > grid.ActiveRow.Index)
+                    if ((grid.Rows.Count - 1) > grid.ActiveRow.Index)
                     {
                         this._SwapGridRowData(grid.ActiveRow.Index, grid.ActiveRow.Index + 1);
 
@@ -979,7 +976,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 if (!object.Equals(grid.ActiveRow, null))
                 {
-                    if ((grid.Rows.Count - CONTROL_RANGE.MIN_VALUE) > grid.ActiveRow.Index)
+                    if ((grid.Rows.Count - 1) > grid.ActiveRow.Index)
                     {
                         this._SwapGridRowData(grid.ActiveRow.Index, grid.ActiveRow.Index + 1);
 
@@ -1116,15 +1113,15 @@ namespace quateto.Settei.Controls.Main.Sub
             // グリッドのデータを取得する
             int minr = 0;
             // minr..maxr and minc..maxc bound the cells GetNextMoveCell may choose.
-            int maxr = grid.Rows.Count - CONTROL_RANGE.MIN_VALUE;
+            int maxr = grid.Rows.Count - 1;
 
             int minc = 0;
-            UltraGridColumn[] columns = base.GetColumnsCollectionArray(grid.DisplayLayout.Bands[BAND_INDEX.BAND0].Columns);
+            UltraGridColumn[] columns = base.GetColumnsCollectionArray(grid.DisplayLayout.Bands[0].Columns);
             // Only columns that show a label and whose key does not start with HEAD_ take part in
             // cursor movement.
             UltraGridColumn[] actColumns = columns.Where(q => q.RowLayoutColumnInfo.LabelPosition != LabelPosition.None && !q.Key.StartsWith("HEAD_")).ToArray();
 
-            int maxc = (actColumns.Count() - CONTROL_RANGE.MIN_VALUE);
+            int maxc = (actColumns.Count() - 1);
             // Trailing hidden columns are dropped from the range. Index 0 is never tested, so the
             // first column always stays in range.
             for (int i = maxc; i > 0; i--)
@@ -1214,8 +1211,8 @@ namespace quateto.Settei.Controls.Main.Sub
                             // tabMax counts every column of band 0, hidden ones included. Tab
                             // therefore leaves the grid only from the cell in the last column of
                             // the last row.
-                            int tabMax = (grid.DisplayLayout.Bands[BAND_INDEX.BAND0].Columns.Count - CONTROL_RANGE.MIN_VALUE);
-                            int rowMax = (grid.Rows.Count - CONTROL_RANGE.MIN_VALUE);
+                            int tabMax = (grid.DisplayLayout.Bands[0].Columns.Count - 1);
+                            int rowMax = (grid.Rows.Count - 1);
                             
                             if (targetCell.Column.Index.Equals(tabMax))
                             {
@@ -1277,7 +1274,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         // Entering the grid with no active cell activates the first cell of the
                         // first row, so typing has a target. An empty grid is left as it is.
-                        grid.ActiveCell = grid.Rows[INDEX.ZERO].Cells[INDEX.ZERO];
+                        grid.ActiveCell = grid.Rows[0].Cells[0];
                     }
                 }
             }
@@ -1305,7 +1302,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                     // Underbars are removed before the check, so they do not count toward the
                     // length.
-                    string targetText = grid.ActiveCell.Text.Replace(CHARACTER.UNDERBAR, String.Empty);
+                    string targetText = grid.ActiveCell.Text.Replace("_", String.Empty);
 
                     // On failure the cursor stays in the cell instead of moving on.
                     if (this._IsEffectiveGridActiveValue(grid.ActiveCell, targetText, true))

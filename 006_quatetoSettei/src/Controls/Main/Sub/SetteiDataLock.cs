@@ -25,7 +25,7 @@ namespace quateto.Settei.Controls.Main.Sub
         private SetteiDataLockElem _elmDataLock;
 
         private IContainer components;
-        private SetteiDataLockLogic SetteiDataLockLogic = new SetteiDataLockLogic(BLCLSID.BLID22_入力データの保護);
+        private SetteiDataLockLogic SetteiDataLockLogic = new SetteiDataLockLogic(BLCLSID.SetteiDataLockLogic);
 
         public SetteiDataLock(LeftNavi uctlLeftNavi, RightNaviSettei uctlRightNavi)
         {
@@ -33,7 +33,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
             InitializeCustomComponent();
 
-            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.NotUseCache;
+            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.CONFIG;
 
             TitleName = "入力データの保護";
             pnlSubControl.Visible = false;
@@ -173,7 +173,7 @@ namespace quateto.Settei.Controls.Main.Sub
                             doCommit(scope);
 
                             svOK = true;
-                            _hanamaruCache.IsValidate = true;
+                            _quatetoCache.IsValidate = true;
                             _elmDataLock.ResetEditMode();
                         }
                     }
@@ -181,7 +181,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     // successful commit, so it reads the stored settings outside the transaction.
                     if (svOK)
                     {
-                        _hanamaruCache.AppConfigInfo.SetDataSource(SetteiDataLockLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
+                        _quatetoCache.AppConfigInfo.SetDataSource(SetteiDataLockLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
 
                         _dataLockData = SetteiDataLockLogic.GetDataLockList(GetCacheOfConfigInfoDataBySettingDataLock);
                     }
@@ -226,7 +226,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         //キャッシュ情報更新を抑制しているので
                         //検証メソッド実行フラグをリフレッシュする 
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
 
                         // Clearing the edit state stops the same discarded changes from being
                         // asked about again.

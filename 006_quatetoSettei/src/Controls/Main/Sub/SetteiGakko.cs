@@ -11,22 +11,17 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using quateto.Common.Common.Utils;
 using quateto.Common;
 using quateto.Settei.Logics;
 using zaltaZo;
 using zaltaZo.Config;
-using zaltaZo.Event;
 using zaltaZo.Common;
-using zaltaZo.Common.Resources;
-using zaltaZo.Common.Exceptions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Controls.SubForm;
 using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Controls.Main.Sub;
 namespace quateto.Settei.Controls.Main.Sub {
@@ -53,7 +48,7 @@ namespace quateto.Settei.Controls.Main.Sub {
 
 	#region イベント
 
-        private SetteiGakkoLogic SetteiGakkoLogic = new SetteiGakkoLogic(BLCLSID.SettingGakko);
+        private SetteiGakkoLogic SetteiGakkoLogic = new SetteiGakkoLogic(BLCLSID.SetteiGakkoLogic);
 
 	#endregion
 
@@ -66,7 +61,7 @@ namespace quateto.Settei.Controls.Main.Sub {
             InitializeComponent();
             this.InitializeCustomComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.NONE;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             _leftNavi = uctlLeftNavi;
             _rightNavi = uctlRightNavi;
 
@@ -84,7 +79,7 @@ namespace quateto.Settei.Controls.Main.Sub {
             InitializeComponent();
             InitializeCustomComponent();
             this.IsWizardFrom = true;
-            _hanamaruCache.WizardSettingInfo.IsWizardNextPage = false;
+            _quatetoCache.WizardSettingInfo.IsWizardNextPage = false;
 
             _rightNavi = uctlRightNavi;
             this.TitleName = "学校情報の設定";
@@ -219,7 +214,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                 // fails and the load throws.
                 foreach (GakkiStartEndData data in _gakkiList)
                 {
-                    if (data.GAKKI_CD >= (int)enmGakki.Gakki1 && data.GAKKI_CD <= (int)enmGakki.Gakki3)
+                    if (data.GAKKI_CD >= (int)GAKKI_TYPE.GAKKI_1 && data.GAKKI_CD <= (int)GAKKI_TYPE.GAKKI_3)
                     {
                         //３学期制
                          ((UltraDateTimeEditor)this.ugbGakkiSetting3.Controls["udtGakkiFrom" + data.GAKKI_CD.ToString()]).Value = data.START_DATE;
@@ -283,7 +278,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                         }
                         // Compares the values as text so the cached code and the option value
                         // still match even when their types differ.
-                        if (_hanamaruCache.AppConfigInfo.HYOTEI_STAGE_CD.ToString() != this.uoptHyoteiStage.Value.ToString())
+                        if (_quatetoCache.AppConfigInfo.HYOTEI_STAGE_CD.ToString() != this.uoptHyoteiStage.Value.ToString())
                         {
                             isReset = true;
                         }
@@ -307,14 +302,14 @@ namespace quateto.Settei.Controls.Main.Sub {
                     DateTime to = new DateTime(1900, 1, 1);
                     DateTime buf = new DateTime(1900, 1, 1);
                     //学期
-                    if ((int)this.uoptGakkisei.Value == (int)enmGakkisei.SangakkiSei)
+                    if ((int)this.uoptGakkisei.Value == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                     {
                         // Each term must start strictly after the previous term's end. For
                         // example, term 1 running 4/6 to 7/20 requires term 2 to start on 7/21 or
                         // later. A term starting on 7/20 is rejected because buf >= from.
-                        for (int cnt = (Int16)enmGakki.Gakki1; cnt <= (Int16)enmGakki.Gakki3; cnt++)
+                        for (int cnt = (Int16)GAKKI_TYPE.GAKKI_1; cnt <= (Int16)GAKKI_TYPE.GAKKI_3; cnt++)
                         {
-                            if (cnt >= (Int16)enmGakki.Gakki1 && cnt <= (Int16)enmGakki.Gakki3)
+                            if (cnt >= (Int16)GAKKI_TYPE.GAKKI_1 && cnt <= (Int16)GAKKI_TYPE.GAKKI_3)
                             {
                                 //３学期制
                                 from = (DateTime)((UltraDateTimeEditor)this.ugbGakkiSetting3.Controls["udtGakkiFrom" + cnt.ToString()]).Value;
@@ -346,7 +341,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                         // Under the two-term system the terms and the holidays form two separate
                         // chains. Holidays are checked against each other but not against the
                         // terms.
-                        for (int cnt = (Int16)enmGakki.Gakki4; cnt <= (Int16)enmGakki.Gakki5; cnt++)
+                        for (int cnt = (Int16)GAKKI_TYPE.GAKKI_4; cnt <= (Int16)GAKKI_TYPE.GAKKI_5; cnt++)
                         {
                             //2学期制
                             from = (DateTime)((UltraDateTimeEditor)this.ugbGakkiSetting2.Controls["udtGakkiFrom" + cnt.ToString()]).Value;
@@ -368,9 +363,9 @@ namespace quateto.Settei.Controls.Main.Sub {
                         // Resets the chain so the first holiday is not compared with the end of
                         // the second term.
                         buf = new DateTime(1900, 1, 1);
-                        for (int cnt = (Int16)enmGakki.Gakki6; cnt <= (Int16)enmGakki.Gakki7; cnt++)
+                        for (int cnt = 6; cnt <= 7; cnt++)
                         {
-                            if (cnt >= (Int16)enmGakki.Gakki1 && cnt <= (Int16)enmGakki.Gakki3)
+                            if (cnt >= (Int16)GAKKI_TYPE.GAKKI_1 && cnt <= (Int16)GAKKI_TYPE.GAKKI_3)
                             {
                                 from = (DateTime)((UltraDateTimeEditor)this.ugbGakkiSetting3.Controls["udtGakkiFrom" + cnt.ToString()]).Value;
                                 to = (DateTime)((UltraDateTimeEditor)this.ugbGakkiSetting3.Controls["udtGakkiTo" + cnt.ToString()]).Value;
@@ -423,7 +418,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                                 // already present in _gakkiList are written back.
                                 foreach (GakkiStartEndData data in _gakkiList)
                                 {
-                                    if (data.GAKKI_CD >= (int)enmGakki.Gakki1 && data.GAKKI_CD <= (int)enmGakki.Gakki3)
+                                    if (data.GAKKI_CD >= (int)GAKKI_TYPE.GAKKI_1 && data.GAKKI_CD <= (int)GAKKI_TYPE.GAKKI_3)
                                     {
                                         //３学期制
                                         data.START_DATE = (DateTime)((UltraDateTimeEditor)this.ugbGakkiSetting3.Controls["udtGakkiFrom" + data.GAKKI_CD.ToString()]).Value;
@@ -443,8 +438,8 @@ namespace quateto.Settei.Controls.Main.Sub {
 
                                     if (this.IsWizardFrom)
                                     {
-                                        _hanamaruCache.WizardSettingInfo.GakkiseiCd = Convert.ToInt16(this.uoptGakkisei.Value);
-                                        _hanamaruCache.WizardSettingInfo.IsWizardNextPage = true;
+                                        _quatetoCache.WizardSettingInfo.GakkiseiCd = Convert.ToInt16(this.uoptGakkisei.Value);
+                                        _quatetoCache.WizardSettingInfo.IsWizardNextPage = true;
 
                                     }
 
@@ -455,7 +450,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                                     this.doCommit(hanamaruDataTransaction);
 
                                     blnResTmp = true;
-                                    _hanamaruCache.IsValidate = true;                        
+                                    _quatetoCache.IsValidate = true;                        
                                 }
 
 
@@ -466,13 +461,13 @@ namespace quateto.Settei.Controls.Main.Sub {
                         // so they reflect what was actually stored.
                         if (blnResTmp)
                         {
-                            _hanamaruCache.AppConfigInfo.SetDataSource(SetteiGakkoLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
-                            _hanamaruCache.AppRecodeData.GakkiSettingData = SetteiGakkoLogic.GetCaheDataOfGakkiSetting(_dcOfConfig);
+                            _quatetoCache.AppConfigInfo.SetDataSource(SetteiGakkoLogic.GetCaheDataOfConfigInfo(_dcOfConfig));
+                            _quatetoCache.AppRecodeData.GakkiSettingData = SetteiGakkoLogic.GetCaheDataOfGakkiSetting(_dcOfConfig);
 
                             //学期の初期化をした場合にはテスト日程初期化
                             if (isInitData)
                             {
-                                _hanamaruCache.AppRecodeData.TestSettingData = SetteiGakkoLogic.GetCaheDataOfTestSetting(_dcOfConfig);
+                                _quatetoCache.AppRecodeData.TestSettingData = SetteiGakkoLogic.GetCaheDataOfTestSetting(_dcOfConfig);
                             }
                         }
                     }
@@ -604,7 +599,7 @@ namespace quateto.Settei.Controls.Main.Sub {
         void uoptGakkisei_ValueChanged(object sender, EventArgs e)
         {
             //学期コードを求める
-            if ((int)this.uoptGakkisei.Value == (int)enmGakkisei.SangakkiSei)
+            if ((int)this.uoptGakkisei.Value == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
             {
                 ugbGakkiSetting3.Visible = true;
                 ugbGakkiSetting2.Visible = false;

@@ -1,4 +1,3 @@
-using quateto.Common.Common;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Settei.Logics;
@@ -60,7 +59,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// </summary>
         protected quateto.Settei.Controls.Main.Navi.RightNaviSettei _rightNavi;
         private List<UserCustomKomokuData> _userCustomKomokuData = new List<UserCustomKomokuData>();
-        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SET_Gakusyu_KANTEN);
+        private SetteiGakusyuKantenLogic SetteiGakusyuKantenLogic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
         private string _xmlPath; // 観点設定用のXMLファイルパス
         private XElement _xelmSettei; // 観点設定用のXML
         private System.ComponentModel.IContainer components;
@@ -77,7 +76,7 @@ namespace quateto.Settei.Controls.Main.Sub
             this.InitializeComponent();
 
             // 各プロパティ設定
-            _useCacheModeType = CACHE_MODE_TYPE.KANTEN_MASTER;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             // 個別対応のため。
             this.IsUnderDevelopmentFunc = false;
 
@@ -470,7 +469,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         IsEdit = false;
                     }
                 }
@@ -519,7 +518,7 @@ namespace quateto.Settei.Controls.Main.Sub
             finally
             {
                 // Set in finally so the cache records the outcome even when the check throws.
-                _hanamaruCache.IsValidate = rtnValue;
+                _quatetoCache.IsValidate = rtnValue;
             }
 
             return rtnValue;
@@ -627,8 +626,8 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // Only grade or subject changes reload the XML and rebuild the grid. Other
                 // navigation events only refresh the title.
-                case (int)NaviEventArgs.EventPattern.GradeListChanged:
-                case (int)NaviEventArgs.EventPattern.KyokaListChanged:
+                case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
+                case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                     InitializeLoadData();
                     PreLoadData();
                     SetupGrid();
@@ -652,23 +651,23 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 switch (((NaviEventArgs)e).eventCommand)
                 {
-                    case (int)NaviEventArgs.EventPattern.AddNewRow: // 行追加
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW: // 行追加
                         ugdLeft_AddNewRow(sender, e);
                         break;
 
-                    case (int)NaviEventArgs.EventPattern.DeleteRow: // 行削除
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE: // 行削除
                         ugdLeft_DeleteRow(sender, e);
                         break;
 
-                    case (int)NaviEventArgs.EventPattern.MoveUpRow: // 行上移動
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP: // 行上移動
                         ugdLeft_MoveUpRow(sender, e);
                         break;
 
-                    case (int)NaviEventArgs.EventPattern.MoveDownRow: // 行下移動
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN: // 行下移動
                         ugdLeft_MoveDownRow(sender, e);
                         break;
 
-                    case (int)NaviEventArgs.EventPattern.InitializeValue: // 初期値に戻す
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE: // 初期値に戻す
                         // Reset reloads the defaults into memory and sets IsEdit. The file changes
                         // only when the user saves.
                         _InitKantenHyokaData();

@@ -71,11 +71,11 @@ namespace quateto.Settei.Controls.Main.Sub {
             // Starts true so the first SetupGrid fills the right-navi text boxes.
             this.isSave = true;
 
-            this.SetteiHyokakijyunLogic = new SetteiHyokakijyunLogic(BLCLSID.Settei_SetteiHyokakijyun);
+            this.SetteiHyokakijyunLogic = new SetteiHyokakijyunLogic(BLCLSID.SetteiHyokakijyunLogic);
             
             this.InitializeComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.NIKAI_LOAD_MYDATA;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             this.IsUnderDevelopmentFunc = false;
 
             // 画面共通設定
@@ -349,10 +349,10 @@ namespace quateto.Settei.Controls.Main.Sub {
                         // After a successful save, the class's cache is reloaded from the database
                         // and the grid is rebuilt, so the screen shows the stored values.
                         if(status) {
-                            this._hanamaruCache.IsValidate = true;
+                            this._quatetoCache.IsValidate = true;
 
                             var claCd = this._CurrentSettingValues.ClassCd;
-                            this._hanamaruCache.AppRecodeData.HyokakijyunData = this.SetteiHyokakijyunLogic.GetCaheDataByClassOfHyokakijyun(this._dcOfShukei, claCd);
+                            this._quatetoCache.AppRecodeData.HyokakijyunData = this.SetteiHyokakijyunLogic.GetCaheDataByClassOfHyokakijyun(this._dcOfShukei, claCd);
 
                             this.LoadGridData();
                         }
@@ -391,7 +391,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                         this.SaveData(true);
                         this.isSave = true;
                     } else {
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                         this.isSave = false;
                     }
@@ -412,7 +412,7 @@ namespace quateto.Settei.Controls.Main.Sub {
             
             try {
             } finally {
-                this._hanamaruCache.IsValidate = status;
+                this._quatetoCache.IsValidate = status;
             }
 
             return status;

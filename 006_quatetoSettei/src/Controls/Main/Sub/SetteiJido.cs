@@ -17,7 +17,6 @@ using quateto.Settei;
 using quateto.Settei.Controls.Main;
 using quateto.Settei.Controls.Main.Navi;
 using zaltaZo.Common.Utils;
-using zaltaZo.Data.Derived;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Properties;
@@ -25,6 +24,7 @@ using zaltaZo.Data.Constants;
 using System.IO;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
+using Constants = zaltaZo.Data.Constants.Constants;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Drawing;
@@ -124,7 +124,7 @@ namespace quateto.Settei.Controls.Main.Sub
         //グリッド上でのセル選択状態の保持
         private List<UltraGridCell> selectedCells = new List<UltraGridCell>();
 
-        private SetteiJidoLogic SetteiJidoLogic = new SetteiJidoLogic(BLCLSID.JIDO);
+        private SetteiJidoLogic SetteiJidoLogic = new SetteiJidoLogic(BLCLSID.SetteiJidoLogic);
 
         private System.ComponentModel.IContainer components;
         #endregion
@@ -143,7 +143,7 @@ namespace quateto.Settei.Controls.Main.Sub
             this.InitializeCustomComponent();
 
             // The left navi must be set before the right navi, as the region below states.
-            _useCacheModeType = CACHE_MODE_TYPE.USE_MEMORY;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             pnlSubControl.Visible = true;
             IsUnderDevelopmentFunc = false;
 
@@ -207,7 +207,7 @@ namespace quateto.Settei.Controls.Main.Sub
             this.IsWizardFrom = true;
             // The wizard cannot move on until a save succeeds, or until the masked-roster branch
             // of OnUpdateData sets this flag again.
-            _hanamaruCache.WizardSettingInfo.IsWizardNextPage = false;
+            _quatetoCache.WizardSettingInfo.IsWizardNextPage = false;
             // The wizard screen starts as edited, so Update always asks to save or refreshes the
             // cache, instead of saying the data is already saved.
             this.IsEdit = true;
@@ -294,11 +294,10 @@ namespace quateto.Settei.Controls.Main.Sub
             base.InitializeLeftNavi();
 
             // モード判断
-            if (this._hanamaruCache.IsJidoOrTangenSetting)
+            if (this._quatetoCache.IsJidoOrTangenSetting)
             {
                 // レフトナビ表示モードの変更
-                _leftNavi.grdTitle.Visibility = Visibility.Collapsed;
-                _leftNavi.grdGrade.Visibility = Visibility.Collapsed;
+                _leftNavi.grdGakunen.Visibility = Visibility.Collapsed;
                 _leftNavi.grdClass.Visibility = Visibility.Collapsed;
             }
             else
@@ -375,8 +374,8 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         _dcOfConfig.Connect(false);
 
-                        int wClassCd = this._hanamaruCache.WizardSettingInfo.ClassCd;
-                        this._hanamaruCache.AppRecodeData.JidoData = 
+                        int wClassCd = this._quatetoCache.WizardSettingInfo.ClassCd;
+                        this._quatetoCache.AppRecodeData.JidoData = 
                             SetteiJidoLogic.GetCaheDataByClassOfJido(_dcOfConfig, wClassCd);
                     }
                     catch (Exception exc)
@@ -540,10 +539,10 @@ namespace quateto.Settei.Controls.Main.Sub
                                             base.doCommit(scope2, false);
                                             base.doCommit(scope);
                                             IsUpdateResult = true;
-                                            this._hanamaruCache.IsValidate = true;
+                                            this._quatetoCache.IsValidate = true;
                                             if (IsWizardFrom)
                                             {
-                                                _hanamaruCache.WizardSettingInfo.IsWizardNextPage = true;
+                                                _quatetoCache.WizardSettingInfo.IsWizardNextPage = true;
                                             }
                                         }
                                     }
@@ -556,11 +555,11 @@ namespace quateto.Settei.Controls.Main.Sub
                         if (IsUpdateResult)
                         {
                             // キャッシュ再読込
-                            this._hanamaruCache.AppRecodeData.JidoData =
+                            this._quatetoCache.AppRecodeData.JidoData =
                                 SetteiJidoLogic.GetCaheDataByClassOfJido(this._dcOfConfig, this._CurrentSettingValues.ClassCd);
-                            this._hanamaruCache.AppConfigInfo.SetDataSource(SetteiJidoLogic.GetCaheDataOfConfigInfo(this._dcOfConfig));
-                            this._hanamaruCache.AppRecodeData.UpdataInChargeData(this._dcOfConfig.JIDO_DAT.FindLlst<JIDO_DAT>(), 
-                                                                                 this._hanamaruCache.LoginInfo.TEACHER_CD);
+                            this._quatetoCache.AppConfigInfo.SetDataSource(SetteiJidoLogic.GetCaheDataOfConfigInfo(this._dcOfConfig));
+                            this._quatetoCache.AppRecodeData.UpdataInChargeData(this._dcOfConfig.JIDO_DAT.FindLlst<JIDO_DAT>(), 
+                                                                                 this._quatetoCache.LoginInfo.TEACHER_CD);
                         }
 
                     }
@@ -635,7 +634,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         // Declining marks the screen as valid and clears IsEdit, so the same
                         // unsaved edits are not asked about again. The grid keeps the edited
                         // values.
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -742,7 +741,7 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // The cache flag always ends up matching the last validation result, even when the
                 // check threw.
-                this._hanamaruCache.IsValidate = _IsValidateResult;
+                this._quatetoCache.IsValidate = _IsValidateResult;
             }
 
             return _IsValidateResult;
@@ -833,7 +832,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 // before saving. In the wizard with masked names, nothing is saved. The caches are
                 // only reloaded and the wizard is allowed to move on.
                 if (!base.IsWizardFrom ||
-                    !_hanamaruCache.AppConfigInfo.IS_JIDO_MASK)
+                    !_quatetoCache.AppConfigInfo.IS_JIDO_MASK)
                 {
 
                     if (this.ShowYesNoMessage("表示されている児童の設定を登録しますか？"))
@@ -850,12 +849,12 @@ namespace quateto.Settei.Controls.Main.Sub
                         // If Connect or any reload throws here, the exception is not caught in
                         // this method. Only the disconnect in finally runs.
                         this._dcOfConfig.Connect(false);
-                        this._hanamaruCache.IsValidate = true;
-                        this._hanamaruCache.WizardSettingInfo.IsWizardNextPage = true;
+                        this._quatetoCache.IsValidate = true;
+                        this._quatetoCache.WizardSettingInfo.IsWizardNextPage = true;
 
-                        this._hanamaruCache.AppRecodeData.JidoData = SetteiJidoLogic.GetCaheDataByClassOfJido(this._dcOfConfig, this._CurrentSettingValues.ClassCd);
-                        this._hanamaruCache.AppConfigInfo.SetDataSource(SetteiJidoLogic.GetCaheDataOfConfigInfo(this._dcOfConfig));
-                        this._hanamaruCache.AppRecodeData.UpdataInChargeData(this._dcOfConfig.JIDO_DAT.FindLlst<JIDO_DAT>(), this._hanamaruCache.LoginInfo.TEACHER_CD);
+                        this._quatetoCache.AppRecodeData.JidoData = SetteiJidoLogic.GetCaheDataByClassOfJido(this._dcOfConfig, this._CurrentSettingValues.ClassCd);
+                        this._quatetoCache.AppConfigInfo.SetDataSource(SetteiJidoLogic.GetCaheDataOfConfigInfo(this._dcOfConfig));
+                        this._quatetoCache.AppRecodeData.UpdataInChargeData(this._dcOfConfig.JIDO_DAT.FindLlst<JIDO_DAT>(), this._quatetoCache.LoginInfo.TEACHER_CD);
                     }
                     finally
                     {
@@ -885,7 +884,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 switch (args.eventCommand)
                 {
-                    case (int)ActionLeftNavi.ChangeSyubetsuOrClass:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         this.InitializeRightNavi();
                         this.InitializeLoadData();
                         this.PreLoadData();
@@ -910,14 +909,14 @@ namespace quateto.Settei.Controls.Main.Sub
 
             switch (wArgs.eventCommand)
             {
-                case (int)ActionRightNaviOfGrid.AddData:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:
                     ugdLeft_AddNewRow(sender, e);
 
                     break;
-                case (int)ActionRightNaviOfGrid.DeleteData:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:
                     // While student names are masked, delete, move and paste are refused with the
                     // same message. Adding rows and toggling the code column still go through.
-                    if (!_hanamaruCache.AppConfigInfo.IS_JIDO_MASK)
+                    if (!_quatetoCache.AppConfigInfo.IS_JIDO_MASK)
                     {
                         ugdLeft_DeleteRow(sender, e);
                     }
@@ -927,8 +926,8 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     break;
 
-                case (int)SubHasGridBase.ActionRightNaviOfGrid.MoveUpData: 
-                    if (!_hanamaruCache.AppConfigInfo.IS_JIDO_MASK)
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP: 
+                    if (!_quatetoCache.AppConfigInfo.IS_JIDO_MASK)
                     {
                         this.ugdLeft_MoveUpRow(sender, e); // 上方向に行移動
                     }
@@ -937,8 +936,8 @@ namespace quateto.Settei.Controls.Main.Sub
                         this.ShowNotifyErrorMessage(Constants.JIDO_NAME_ENCRYPTION_ERROR_MESSAGE);
                     }
                     break;
-                case (int)SubHasGridBase.ActionRightNaviOfGrid.MoveDownData: 
-                    if (!_hanamaruCache.AppConfigInfo.IS_JIDO_MASK)
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN: 
+                    if (!_quatetoCache.AppConfigInfo.IS_JIDO_MASK)
                     {
                         this.ugdLeft_MoveDownRow(sender, e); // 下方向に行移動
                     }
@@ -947,8 +946,8 @@ namespace quateto.Settei.Controls.Main.Sub
                         this.ShowNotifyErrorMessage(Constants.JIDO_NAME_ENCRYPTION_ERROR_MESSAGE);
                     }
                     break;
-                case (int)SubHasGridBase.ActionRightNaviOfGrid.ChangeToPastData: // ﾃｷｽﾄBOXの貼り付け 転送対応'17/11/16
-                    if (!_hanamaruCache.AppConfigInfo.IS_JIDO_MASK)
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA: // ﾃｷｽﾄBOXの貼り付け 転送対応'17/11/16
+                    if (!_quatetoCache.AppConfigInfo.IS_JIDO_MASK)
                     {
                         ulbtnExcelPaste_Click(sender, e);
                     }
@@ -959,8 +958,8 @@ namespace quateto.Settei.Controls.Main.Sub
                     break;
 
                 // 児童管理コードの表示⇔非表示を切り替え
-                case (int)SubHasGridBase.ActionRightNaviOfGrid.ChangeToDisplayJidoKanricode:
-                    if (!_hanamaruCache.AppConfigInfo.IS_JIDO_MASK)
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_JIDO_KANRI_CD:
+                    if (!_quatetoCache.AppConfigInfo.IS_JIDO_MASK)
                     {
                         IsEdit = true;
                     }

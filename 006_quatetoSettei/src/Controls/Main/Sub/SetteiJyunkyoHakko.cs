@@ -18,7 +18,6 @@ using quateto.Common.Controls.Main.Sub;
 using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Logics;
 
-using zaltaZo.Common.Attributes;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
@@ -81,8 +80,8 @@ namespace quateto.Settei.Controls.Main.Sub
 
 		#region SubRelated
 
-		private quateto.Settei.Logics.SetteiJyunkyoHakkoLogic SetteiJyunkyoHakkoLogic = new Logics.SetteiJyunkyoHakkoLogic(BLCLSID.KYOJHM);
-		private quateto.Common.Logics.LeftNaviLogic LeftNaviLogic = new Common.Logics.LeftNaviLogic(BLCLSID.LFTNAV);
+		private quateto.Settei.Logics.SetteiJyunkyoHakkoLogic SetteiJyunkyoHakkoLogic = new Logics.SetteiJyunkyoHakkoLogic(BLCLSID.SetteiJyunkyoHakkoLogic);
+		private quateto.Common.Logics.LeftNaviLogic LeftNaviLogic = new Common.Logics.LeftNaviLogic(BLCLSID.LeftNaviLogic);
 
 		#endregion SubRelated
 
@@ -111,7 +110,7 @@ namespace quateto.Settei.Controls.Main.Sub
 			{
 				this.prefBox.Enabled = false;
 			}
-			_useCacheModeType = CACHE_MODE_TYPE.NOT_LOAD;
+			_useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 			this.IsUnderDevelopmentFunc = false; // !この機能をまだ構築中の場合にはtruに
 			this.TitleName = "テスト・教科書の設定";
 			// 左札
@@ -171,7 +170,7 @@ namespace quateto.Settei.Controls.Main.Sub
 			this.IsWizardFrom = true; // #ウィザード画面からの呼び出し
 			// Cleared here and set back to true only after a successful save, so the wizard
 			// advances only once data is stored.
-			_hanamaruCache.WizardSettingInfo.IsWizardNextPage = false;
+			_quatetoCache.WizardSettingInfo.IsWizardNextPage = false;
 			this.IsEdit = true;
 			this.TitleName = "テスト・教科書の設定";
 			// 右札
@@ -278,7 +277,7 @@ namespace quateto.Settei.Controls.Main.Sub
 				this._leftNavi.suspendMode = true;
 				base.InitializeLeftNavi();
 				this._leftNavi.IsEnableGakunenListBox = true;
-				if (!_hanamaruCache.IsJidoOrTangenSetting) //その他
+				if (!_quatetoCache.IsJidoOrTangenSetting) //その他
 				{
 					this._leftNavi.grdGakunen.Visibility = Visibility.Visible;
 				}
@@ -320,7 +319,7 @@ namespace quateto.Settei.Controls.Main.Sub
 					try
 					{
 						// 最新リストのキャッシュを更新
-						_hanamaruCache.AppRecodeData.TestSettingData = this.SetteiJyunkyoHakkoLogic.GetCaheDataOfTestSetting(_dcOfConfig);
+						_quatetoCache.AppRecodeData.TestSettingData = this.SetteiJyunkyoHakkoLogic.GetCaheDataOfTestSetting(_dcOfConfig);
 					}
 					catch (Exception ex)
 					{
@@ -377,7 +376,7 @@ namespace quateto.Settei.Controls.Main.Sub
 		protected void SetupComboBoxes()
 		{
 			prefBox.DataSource = SetteiJyunkyoHakkoLogic.GetPrefectureList(___XML_RELATIVE_PATH);
-			prefBox.Text = _hanamaruCache.AppConfigInfo.PREFECTURE;
+			prefBox.Text = _quatetoCache.AppConfigInfo.PREFECTURE;
 			// If the configured prefecture is empty, the first prefecture row is used.
 			if (prefBox.Text.Equals(string.Empty)) prefBox.SelectedRow = prefBox.Rows[0];
 			// The city list must be built before the city row is chosen, because SetCityList
@@ -388,7 +387,7 @@ namespace quateto.Settei.Controls.Main.Sub
 			// carry extra text before or after them. The +1 is needed because the combo has
 			// ___UNSELECTED_ITEM inserted at row 0. A city at list index 2 becomes row 3, and no
 			// match (-1) becomes row 0, the unselected item.
-			var cityRow = cityList.FindIndex(x => _hanamaruCache.AppConfigInfo.CITY.Contains(x) || x.Contains(_hanamaruCache.AppConfigInfo.CITY)) + 1; // 市名の前か後ろに「0以下の間」や「〜」などが含まれている場合がある為contains(部分一致による判定)していちおう対応
+			var cityRow = cityList.FindIndex(x => _quatetoCache.AppConfigInfo.CITY.Contains(x) || x.Contains(_quatetoCache.AppConfigInfo.CITY)) + 1; // 市名の前か後ろに「0以下の間」や「〜」などが含まれている場合がある為contains(部分一致による判定)していちおう対応
 			cityBox.SelectedRow = cityBox.Rows[cityRow];
 			batchSetBtn.Enabled = cityBox.Text != ___UNSELECTED_ITEM;
 		}
@@ -572,7 +571,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
 								// ▼2019/04/02 追加START
 								// 修正状態フラグ
-								_hanamaruCache.IsValidate = true;
+								_quatetoCache.IsValidate = true;
 								// ▲2019/04/02 追加END
 
 								// ▼2019/06/03 ADD START
@@ -580,7 +579,7 @@ namespace quateto.Settei.Controls.Main.Sub
 								if (this.IsWizardFrom)
 								{
 									// ウィザードの次のページ（初期設定の作業状況）を表示する
-									_hanamaruCache.WizardSettingInfo.IsWizardNextPage = true;
+									_quatetoCache.WizardSettingInfo.IsWizardNextPage = true;
 								}
 								// ▲2019/06/03 ADD END
 							}
@@ -590,7 +589,7 @@ namespace quateto.Settei.Controls.Main.Sub
 						{
 							// ▼2017/06/03 修正START
 							// 最新リストのキャッシュを更新
-							_hanamaruCache.AppRecodeData.TestSettingData = this.SetteiJyunkyoHakkoLogic.GetCaheDataOfTestSetting(_dcOfConfig);
+							_quatetoCache.AppRecodeData.TestSettingData = this.SetteiJyunkyoHakkoLogic.GetCaheDataOfTestSetting(_dcOfConfig);
 							//最新リストのキャッシュを更新
 							_testSettingData = base.GetCacheOfTestSettingData;
 							// ▲2017/06/03 修正END
@@ -650,7 +649,7 @@ namespace quateto.Settei.Controls.Main.Sub
 					else
 					{
 						// データが更新されていない状態に
-						_hanamaruCache.IsValidate = true;
+						_quatetoCache.IsValidate = true;
 						// 変更済フラグクリア
 						IsEdit = false;
 					}
@@ -674,7 +673,7 @@ namespace quateto.Settei.Controls.Main.Sub
 		/// <summary>
 		/// Checks every row for each term marked in use. If any of publisher, issuer or test type
 		/// is chosen, all three are required. Stops at the first failure, shows a message and
-		/// focuses that cell. The result is also stored in _hanamaruCache.IsValidate.
+		/// focuses that cell. The result is also stored in _quatetoCache.IsValidate.
 		/// </summary>
 		private Boolean _ValidateSaveData()
 		{
@@ -757,7 +756,7 @@ namespace quateto.Settei.Controls.Main.Sub
 			finally
 			{
 				// 最新状態かどうかフラグ
-				_hanamaruCache.IsValidate = ret;
+				_quatetoCache.IsValidate = ret;
 			}
 			return ret;
 		}

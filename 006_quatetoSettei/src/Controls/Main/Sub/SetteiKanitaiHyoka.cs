@@ -12,11 +12,7 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data;
-using zaltaZo.Message;
-using zaltaZo.Common.Exception;
-using zaltaZo.Data.Chosas;
 using quateto.Common.Controls.Main.Navi;
-using zaltaZo.Common.Utils.ControlUtilities;
 using zaltaZo.Data.Models;
 using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Logics;
@@ -76,7 +72,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <summary>
         /// SetteiKanitaiHyokaLogicへの参照
         /// </summary>
-        private SetteiKanitaiHyokaLogic SetteiKanitaiHyokaLogic = new SetteiKanitaiHyokaLogic(BLCLSID.SETTEI_KANITAI_HYOKA_LOGIC);
+        private SetteiKanitaiHyokaLogic SetteiKanitaiHyokaLogic = new SetteiKanitaiHyokaLogic(BLCLSID.SetteiKanitaiHyokaLogic);
 
         /// <summary>
         /// 右側ナビゲーションへの参照
@@ -94,7 +90,7 @@ namespace quateto.Settei.Controls.Main.Sub
             // 内部コンポーネント初期化
             this.InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.APP;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = "主体的態度の評価項目設定";
 
@@ -145,7 +141,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 this.InterruptMode = false;
 
                 // The title shows the setting for this item code.
-                this._TitleInfoItems = new int[] { (int)SetChosaLogic.ITEM_CODE.KANAME_HYOKA_KIJUN };
+                this._TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.CLASS };
 
                 // Settings are captured here; loading, grid setup and the title all read
                 // _CurrentSettingValues afterwards.
@@ -356,7 +352,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                 base.doCommit(scope);
                                 ret = true;
 
-                                this._hanamaruCache.IsValidate = true;
+                                this._quatetoCache.IsValidate = true;
                             }
                         }
 
@@ -367,8 +363,8 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             // The cache is refreshed for the class selected at save time.
                             int classCd = this._CurrentSettingValues.ClassCd;
-                            this._hanamaruCache.AppRecodeData.KanitaiHyokaData = this.SetteiKanitaiHyokaLogic.GetCaheDataByClassOfKanitaiHyoka(this._dcOfShukei, classCd);
-                            this._hanamaruCache.AppRecodeData.TokutenKanitaiData = this.SetteiKanitaiHyokaLogic.GetCaheDataByClassOfTokutenKanitai(this._dcOfShukei, classCd);
+                            this._quatetoCache.AppRecodeData.KanitaiHyokaData = this.SetteiKanitaiHyokaLogic.GetCaheDataByClassOfKanitaiHyoka(this._dcOfShukei, classCd);
+                            this._quatetoCache.AppRecodeData.TokutenKanitaiData = this.SetteiKanitaiHyokaLogic.GetCaheDataByClassOfTokutenKanitai(this._dcOfShukei, classCd);
                             _kanitaiHyokaData = this.SetteiKanitaiHyokaLogic.GetKanitaiHyokaDataByKyoka(base.GetCacheOfKanitaiHyokaData, _CurrentSettingValues, false);
                         }
                     }
@@ -429,14 +425,14 @@ namespace quateto.Settei.Controls.Main.Sub
                         // データ保存処理
                         if (!this.SaveData(false))
                         {
-                            this._hanamaruCache.IsValidate = false;
+                            this._quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
                         // Declining clears the edit flag and marks the cache valid, so the unsaved
                         // changes are no longer treated as pending.
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -487,7 +483,7 @@ namespace quateto.Settei.Controls.Main.Sub
             }
             finally
             {
-                _hanamaruCache.IsValidate = ret;
+                _quatetoCache.IsValidate = ret;
             }
 
             return ret;
@@ -576,7 +572,7 @@ namespace quateto.Settei.Controls.Main.Sub
             this.SetCurrentSettingValues();
             switch (naviEventArgs.eventCommand)
             {
-                case NaviStatus.学年:
+                case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                     // Data is reloaded only when the grade changes. A class change reuses the list
                     // already loaded.
                     this.InitializeLoadData();
@@ -585,7 +581,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     this.LoadGridData();
 
                     break;
-                case NaviStatus.組:
+                case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                     this.PreLoadData();
                     this.SetupGrid();
                     this.LoadGridData();
@@ -614,40 +610,40 @@ namespace quateto.Settei.Controls.Main.Sub
 
             switch (naviEventArgs.eventCommand)
             {
-                case NaviStatus.行追加:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:
                     this.ugdLeft_AddNewRow(sender, e);
                     break;
 
-                case NaviStatus.行削除:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:
                     this.ugdLeft_DeleteRow(sender, e);
                     break;
 
-                case NaviStatus.行移動_UP:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
                     this.ugdLeft_MoveUpRow(sender, e);
                     break;
 
-                case NaviStatus.行移動_DOWN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
                     this.ugdLeft_MoveDownRow(sender, e);
                     break;
 
-                case NaviStatus.汎用1:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.RELOAD_DATA:
 
                     break;
 
-                case NaviStatus.汎用2:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA:
 
                     break;
 
-                case NaviStatus.汎用3:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA:
 
                     break;
 
-                case NaviStatus.汎用4:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA:
 
                     break;
 
                 // 汎用5 is the reset-to-defaults button.
-                case NaviStatus.汎用5:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
                     _InitKantenHyokaData();
                     break;
             }

@@ -18,8 +18,6 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
-using zaltaZo.DB;
-using zaltaZo.UI;
 
 using System.Drawing;
 using System.Xml.Linq;
@@ -116,7 +114,7 @@ namespace quateto.Settei.Controls.Main.Sub
             InitializeComponent();
 
 
-            _useCacheModeType = CACHE_MODE_TYPE.SETTEI;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
             IsUnderDevelopmentFunc = false;
             this.TitleName = "行動の記録の項目設定";
@@ -152,7 +150,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <summary>
         /// 行動の記録項目設定ロジック
         /// </summary>
-        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SETTEI_KODO_TYPE_LOGIC);
+        private SetteiKodoTypeLogic SetteiKodoTypeLogic = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
 
         /// <summary>
         /// コンストラクタ
@@ -466,7 +464,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     else
                     {
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -530,7 +528,7 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // The result is recorded in the shared cache even when an exception leaves the
                 // method.
-                this._hanamaruCache.IsValidate = ret;
+                this._quatetoCache.IsValidate = ret;
             }
 
             return ret;

@@ -9,14 +9,12 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Controls.Main;
-using quateto.Common.Controls.Main.SubBase;
+using static quateto.Common.Controls.Main.SubBase;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using quateto.Common.Controls.Main.Navi;
-using hanamaru.Naibu.Common;
-using hanamaru.Naibu.Controls;
 using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Logics;
 
@@ -47,8 +45,8 @@ namespace quateto.Settei.Controls.Main.Sub
         private List<TangenData> _tangenOmomiMaster;  //単元マスター参照   
         private List<SetteiOmomiGridData> _tangenDataForGrid;     //単元マスターのグリッド用データ
 
-        SetteiJyunkyoHakkoLogic SetteiJyunkyoHakkoLogic = new SetteiJyunkyoHakkoLogic( BLCLSID.SetteiJyunkyoHakko );
-        SetteiOmomiLogic SetteiOmomiLogic  = new SetteiOmomiLogic( BLCLSID.SetteiOmomi );
+        SetteiJyunkyoHakkoLogic SetteiJyunkyoHakkoLogic = new SetteiJyunkyoHakkoLogic( BLCLSID.SetteiJyunkyoHakkoLogic );
+        SetteiOmomiLogic SetteiOmomiLogic  = new SetteiOmomiLogic( BLCLSID.SetteiOmomiLogic );
 
         #endregion
 
@@ -61,13 +59,13 @@ namespace quateto.Settei.Controls.Main.Sub
         public SetteiOmomi(LeftNavi uctlLeftNavi, RightNaviSettei uctlRightNavi)
         {
             InitializeComponent();
-            this._useCacheModeType  = CACHE_MODE_TYPE.試験種別;
+            this._useCacheModeType  = CACHE_MODE_TYPE.CONFIG;
             this.IsUnderDevelopmentFunc = false;
 
             this.TitleName          = ___TITLE;
             this._leftNavi          = uctlLeftNavi;
             this._rightNavi         = uctlRightNavi;
-            _rightNavi.subPageCode  = SUB_PAGE_CODE.定期テスト_単元重みの設定;              // 右ナビのサブページ画面コード
+            _rightNavi.subPageCode  = (int)SUB_PAGE_CODE.NO_USE;              // 右ナビのサブページ画面コード
 
             // コントロールのイベントを登録
             this.Resize += new EventHandler(OnResize);
@@ -102,7 +100,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 // The current settings are read before the title is built from them.
                 base.SetCurrentSettingValues();
 
-                _TitleInfoItems = new[] { SETTING_COND_ITEM.学年, SETTING_COND_ITEM.学期 };
+                _TitleInfoItems = new[] { (int)LEFTNAVI_TYPE.GAKUNEN, (int)LEFTNAVI_TYPE.GAKKI };
                 base.UpdateTitle(this.TitleName, base.MakeTitleInfo(_TitleInfoItems));
             }
             catch (Exception ex)
@@ -328,7 +326,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                 result = true;
                                 // IsValidate is set to true only when the save has reached
                                 // doCommit.
-                                this._hanamaruCache.IsValidate = true;
+                                this._quatetoCache.IsValidate = true;
                             }
                         }
 
@@ -340,13 +338,13 @@ namespace quateto.Settei.Controls.Main.Sub
                             // The cache refresh runs only after a successful save and before
                             // DisConnect in the finally block, because it reads through the same
                             // _dcOfShukei.
-                            this._hanamaruCache.AppRecodeData.TangenData = this.SetteiOmomiLogic.GetCaheDataByClassOfTangen(this._dcOfShukei,_classCode );
-                            this._hanamaruCache.AppRecodeData.HyokakijyunData = this.SetteiOmomiLogic.GetCaheDataByClassOfHyokakijyun(this._dcOfShukei, _classCode);
+                            this._quatetoCache.AppRecodeData.TangenData = this.SetteiOmomiLogic.GetCaheDataByClassOfTangen(this._dcOfShukei,_classCode );
+                            this._quatetoCache.AppRecodeData.HyokakijyunData = this.SetteiOmomiLogic.GetCaheDataByClassOfHyokakijyun(this._dcOfShukei, _classCode);
                             // This must follow the assignment to AppRecodeData.TangenData so that
                             // _tangenData picks up the refreshed unit data rather than the
                             // pre-save copy.
                             this._tangenData = GetCacheOfTangenData;
-                            this._hanamaruCache.AppRecodeData.UpdataInChargeData( this._dcOfShukei.TANGEN_DAT.FindLlst<TANGEN_DAT>(),this._hanamaruCache.LoginInfo.TEACHER_CD);
+                            this._quatetoCache.AppRecodeData.UpdataInChargeData( this._dcOfShukei.TANGEN_DAT.FindLlst<TANGEN_DAT>(),this._quatetoCache.LoginInfo.TEACHER_CD);
                         }
                     }
                     catch (Exception ex)
@@ -405,12 +403,12 @@ namespace quateto.Settei.Controls.Main.Sub
                         // returns true unless an exception is rethrown.
                         if (!this.SaveData(false))
                         {
-                            this._hanamaruCache.IsValidate = false;
+                            this._quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
-                        this._hanamaruCache.IsValidate = true;
+                        this._quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }
@@ -439,7 +437,7 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // IsValidate receives the result in the finally block, so it is set even if a
                 // check throws.
-                this._hanamaruCache.IsValidate = isOk;  // PreSaveもClickイベント中において、
+                this._quatetoCache.IsValidate = isOk;  // PreSaveもClickイベント中において、
             }
 
             return isOk;
@@ -510,14 +508,14 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     // A grade change also reloads the caches and masters; a term or subject change
                     // only rebuilds and reloads the grid.
-                    case DATA_CHANGE_BY_NAVI.学年が変更された:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                         this.InitializeLoadData();
                         this.PreLoadData();
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
-                    case DATA_CHANGE_BY_NAVI.学期が変更された:
-                    case DATA_CHANGE_BY_NAVI.教科が変更された:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
@@ -539,7 +537,7 @@ namespace quateto.Settei.Controls.Main.Sub
             NaviEventArgs naviEventArgs = (NaviEventArgs)e;
             switch (naviEventArgs.eventCommand)
             {
-                case FUNCTION_BY_NAVI.単元重み_初期値に設定:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
 
                     this.ugdLeft_InitOmomiValue(sender, e);
                     // Writing the defaults through code does not go through the user-edit path, so

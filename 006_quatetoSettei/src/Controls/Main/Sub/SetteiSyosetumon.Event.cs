@@ -12,9 +12,7 @@ using quateto.Common;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Settei.Controls.Main.Navi;
-using quateto.Settei.Data.Constants;
 using quateto.Settei.Logics;
-using zaltaZo.Common.UI;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
@@ -101,13 +99,13 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             // The logic object is created before InitializeComponent and the event wiring, so
             // every handler below can use it.
-            SetteiSyosetumonLogic = new SetteiSyosetumonLogic(BLCLSID.CLS0033_SetteiSyosetumon_Lgc);
+            SetteiSyosetumonLogic = new SetteiSyosetumonLogic(BLCLSID.SetteiSyosetumonLogic);
 
             this.InitializeComponent();
 
             // This screen always takes its unit, sub-question and viewpoint data from the cache
             // (the GetCacheOf... members). PreLoadData reads these on every navigation change.
-            this._useCacheModeType = CACHE_MODE_TYPE.Always;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
             // レフトサブメニューコントロールの参照取得
             this._leftNavi = uctlLeftNavi;
@@ -158,7 +156,7 @@ namespace quateto.Settei.Controls.Main.Sub
             try
             {
                 // カーソル移動を横に設定
-                this._CurrentSettingValues.CursorMove = CursorMoveMode.Yoko;
+                this._CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.RIGHT;
                
                 // サブ画面用コントロールを非表示
                 this.pnlSubControl.Visible = false;
@@ -675,14 +673,14 @@ namespace quateto.Settei.Controls.Main.Sub
             // rebuilds the grids and rebinds.
             switch (((NaviEventArgs)e).eventCommand)
             {
-                case EventCommand.ChangedClass:       // クラス
-                case EventCommand.ChangedGakki:       // 学期
-                case EventCommand.ChangedKyoka:       // 教科
+                case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:       // クラス
+                case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:       // 学期
+                case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:       // 教科
                     this.PreLoadData();       // 新規データの取得(キャッシュ使用)
                     this.SetupGrid();           // グリッドのクリアとサイズ変更
                     this.LoadGridData();        // グリッドへのデータセット
                     break;
-                case EventCommand.ChangedTangen:       // 単元
+                case (int)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:       // 単元
                     this.PreLoadData();       // 新規データの取得(キャッシュ使用)
                     this.SetupGrid();
                     this.LoadGridData();        // グリッドへのデータセット
@@ -708,18 +706,18 @@ namespace quateto.Settei.Controls.Main.Sub
                 switch (((NaviEventArgs)e).eventCommand)
                 {
                     // 行の追加・削除を実装
-                    case EventCommand.GridAddNewRow:            // 行の追加
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:            // 行の追加
                         // Row commands reach the grid only for self-made units. For publisher
                         // units the else branch only shows a notice.
                         this.ugdRight_AddNewRow(sender, e);
                         break;
-                    case EventCommand.GridDeleteRow:            // 行の削除
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:            // 行の削除
                         this.ugdRight_DeleteRow(sender, e);
                         break;
-                    case EventCommand.GridMoveUpRow:            // 行の移動(前に)
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:            // 行の移動(前に)
                         this.ugdRight_MoveUpRow(sender, e);
                         break;
-                    case EventCommand.GridMoveDownRow:          // 行の移動(後ろに)
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:          // 行の移動(後ろに)
                         this.ugdRight_MoveDownRow(sender, e);
                         break;
                 }

@@ -147,7 +147,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <summary>
         /// 出席簿入力ロジッククラス
         /// </summary>
-        private SetteiSyussekiboLogic setteiSyussekiboLogic = new SetteiSyussekiboLogic(BLCLSID.SETTEI_SYUSSEKIBO);
+        private SetteiSyussekiboLogic setteiSyussekiboLogic = new SetteiSyussekiboLogic(BLCLSID.SetteiSyussekiboLogic);
 
         #endregion
 
@@ -174,7 +174,7 @@ namespace quateto.Settei.Controls.Main.Sub
             //インボキー部品が作成される
             InitializeComponent();
             pnlSubControl.Visible = false;
-            this._useCacheModeType = CACHE_MODE_TYPE.FULLAPPDATA;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             this.IsUnderDevelopmentFunc = false;
             //グリッドコンテキスト
             this.GridContextMenuStrip = new ContextMenuStrip();
@@ -276,13 +276,13 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 this.InterruptMode = false;
                 base.SetCurrentSettingValues();
-                _TitleInfoItems = new int[] { (int)HanamaruSettei.ClassGakkiInfoType.KUMEI_NM,
-                                              (int)HanamaruSettei.ClassGakkiInfoType.GAKKI_NM};
+                _TitleInfoItems = new int[] { (int)LEFTNAVI_TYPE.CLASS,
+                                              (int)LEFTNAVI_TYPE.GAKKI};
 
                 //右ナビの出欠入力カーソルを初期化する
 
                 _rightNavi.rbtnMoveCursor2.IsChecked = true;
-                _CurrentSettingValues.CursorMove = (int)HanamaruSettei.CursorMoveValueType.RIGHTDOWN;
+                _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.DOWN;
                 base.SetCurrentSettingValues();
 
                 // 印刷ダイアログ情報を初期化する
@@ -403,10 +403,10 @@ namespace quateto.Settei.Controls.Main.Sub
                     _dcOfShukei.Connect(false);
                     try
                     {
-                        _hanamaruCache.AppRecodeData.JidoShusekiData = setteiSyussekiboLogic.GetCaheDataOfShusekibo(_dcOfShukei,
+                        _quatetoCache.AppRecodeData.JidoShusekiData = setteiSyussekiboLogic.GetCaheDataOfShusekibo(_dcOfShukei,
                                                                _CurrentSettingValues.ClassCd);
 
-                        _hanamaruCache.AppRecodeData.MonthlyShusekiData = setteiSyussekiboLogic.GetCaheDataOfMonthlyShusekibo(_dcOfShukei,
+                        _quatetoCache.AppRecodeData.MonthlyShusekiData = setteiSyussekiboLogic.GetCaheDataOfMonthlyShusekibo(_dcOfShukei,
                                                                       _CurrentSettingValues.ClassCd);
 
                     }
@@ -471,11 +471,11 @@ namespace quateto.Settei.Controls.Main.Sub
             switch (naviEventArgs.eventCommand)
             {
                 //自動出欠入力
-                case (int)HanamaruSettei.EventCommand.EXECUTE_INPUT_JIDO:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKI_INPUT:
                     InputSyussekiData();
                     break;
                 //入力符号設定
-                case (int)HanamaruSettei.EventCommand.INPUTSIGN_SETTING:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_INPUT_SYMBOL:
                     if (File.Exists(settingInputSignPath))
                     {
                         var frmsetInputSign = new FrmSetteiInputSign();
@@ -516,15 +516,15 @@ namespace quateto.Settei.Controls.Main.Sub
                         base.ShowNotifyErrorMessage("settingInputSign.xmlが見つかりません。");
                     break;
                 //やわらかいキーボード
-                case (int)HanamaruSettei.EventCommand.SOFTKEYBORD_VIEW:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD:
 
-                    base.ShowSoftKeyWindow(SOFTKEYBORD_MODE.SYUSSEKIBO, false, null);
+                    base.ShowSoftKeyWindow(SOFTKEYBORD_MODE.SYUSSEKI, false, null);
 
                     SendSoftKeybordParams(ugdRight);
                     break;
 
                 //エクセル出力
-                case (int)HanamaruSettei.EventCommand.EXCEL_OUTPUT:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL:
                     base.CloseReplaceTextWindow();
                     base.CloseInsertCustomBunreiWindow();
 
@@ -551,7 +551,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     break;
 
                 //印刷
-                case (int)HanamaruSettei.EventCommand.PRINT:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
                     base.CloseReplaceTextWindow();
                     base.CloseInsertCustomBunreiWindow();
                     if (!IsNotEntryJido())
@@ -591,7 +591,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 var leftValues = (NaviEventArgs)e;
                 switch (leftValues.eventCommand)
                 {
-                    case (int)HanamaruSettei.EventCommand.CLASS_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         //処理中のコントロールを初期化する
                         this.InitialaizeClassControl();
                         //データセットを再読み込みする
@@ -606,7 +606,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         this.LoadGridData();
 
                         break;
-                    case (int)HanamaruSettei.EventCommand.MONTH_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.MONTH_CHANGE:
                         //データセットを再読み込みする
                         this.InitializeLoadData();
                         //初期化
@@ -828,7 +828,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             if (ugd.ActiveCell.IsInEditMode == false)
                             {
-                                PastMultiSelectedCellsOfGrid(ugd);
+                                PastMultiSelectedCellsOfGrid(ugd, null, false);
                                 e.Handled = true;
                             }
                         }
@@ -925,7 +925,7 @@ namespace quateto.Settei.Controls.Main.Sub
             finally
             {
                 // キャッシュには最後に設定する
-                _hanamaruCache.IsValidate = result_flg;
+                _quatetoCache.IsValidate = result_flg;
 
             }
         }
@@ -1056,7 +1056,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         case "past":
                             if (CheckClipText())
                             {
-                                PastMultiSelectedCellsOfGrid(grd);
+                                PastMultiSelectedCellsOfGrid(grd, null, false);
                                 _monthlySyukketu = setteiSyussekiboLogic.UpdataDataTable(dtJidoSysseki, dtTotalSyusseki, currentMonth, inputSignTable);
                                 _syussekiDateOfjido = setteiSyussekiboLogic.UpdataDataTableOfDay(dtJidoSysseki, currentMonth, inputSignTable);
 
@@ -1395,7 +1395,7 @@ namespace quateto.Settei.Controls.Main.Sub
             ugdRight.Refresh();
             ugdRightB.Refresh();
             // ファイルダイアログに出す時の初期値を取得する
-            string fileName = string.Format("出席簿_{0}_{1}月", _hanamaruCache.LeftNaviInfo.CLASS_NAME, currentMonth);
+            string fileName = string.Format("出席簿_{0}_{1}月", _quatetoCache.LeftNaviInfo.CLASS_NAME, currentMonth);
             // ファイルダイアログから保存先のファイルのパスを受け取る
 
             string excelPath = Util.GetSaveFileName(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), fileName, ".xls"
@@ -1516,9 +1516,9 @@ namespace quateto.Settei.Controls.Main.Sub
                                 doCommit(scope);
                                 result_flg = true;
                                 // アプリケーションキャシュ　バリデート状態情報は、OK
-                                _hanamaruCache.IsValidate = true;
+                                _quatetoCache.IsValidate = true;
                                 if (IsWizardFrom)
-                                    _hanamaruCache.WizardSettingInfo.IsWizardNextPage = true;
+                                    _quatetoCache.WizardSettingInfo.IsWizardNextPage = true;
 
                             }
                         }
@@ -1530,9 +1530,9 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             // The cache is reloaded after the commit but before the finally block
                             // disconnects, so it still uses the open connection.
-                            _hanamaruCache.AppRecodeData.JidoShusekiData = setteiSyussekiboLogic.GetCaheDataOfShusekibo(_dcOfShukei,
+                            _quatetoCache.AppRecodeData.JidoShusekiData = setteiSyussekiboLogic.GetCaheDataOfShusekibo(_dcOfShukei,
                                                               _CurrentSettingValues.ClassCd);
-                            _hanamaruCache.AppRecodeData.MonthlyShusekiData = setteiSyussekiboLogic.GetCaheDataOfMonthlyShusekibo(_dcOfShukei,
+                            _quatetoCache.AppRecodeData.MonthlyShusekiData = setteiSyussekiboLogic.GetCaheDataOfMonthlyShusekibo(_dcOfShukei,
                                                           _CurrentSettingValues.ClassCd);
 
                         }
@@ -1552,7 +1552,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 if (result_flg)
                 {
                     if (messageDisp == true)
-                        base.ShowNotifyInformationMessage(MessageResourceNotifyTypes.NewMessageResourceNotifyTypes["INFO_REGIST_END"]);
+                        base.ShowNotifyInformationMessage("正常に登録しました");
 
 
                     // The edited flag is cleared only after a successful save.
@@ -1607,7 +1607,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 blankReport.DefaultSettingData = setteiSyussekiboLogic.GetDefaultSettingData();
                 blankReport.CustomSettingXML = customConfigXML;
                 _CurrentSettingValues.ClassName = GetClassName;
-                blankReport.MakeHeaderDetailObject(_CurrentSettingValues, _hanamaruCache, _printSyussekiboData, dtJidoSysseki);
+                blankReport.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache, _printSyussekiboData, dtJidoSysseki);
                 blankReport.DataSource = dtJidoSysseki;
                 ////////////// 印刷設定
                 if (pageSettings != null)
@@ -1624,7 +1624,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 // リデュース印刷の場合はリデュース対象にする
                 ///////////
                 if (isReduce)
-                    SetIsReduce(blankReport, PRINT_PAPER_SIZE.A3);
+                    SetIsReduce(blankReport, PRINT_PAPER_SIZE.A3SIZE);
 
                 blankReport.Run();
 
@@ -1707,7 +1707,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
             using (FrmNonePrintRangePage frm = new FrmNonePrintRangePage())
             {
-                frm.HanamaruCache = this._hanamaruCache;
+                frm.QuatetoCache = this._quatetoCache;
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 this.PrintCustomInfo.IsReduce = false;
                 this.PrintCustomInfo.Orientatio = 2;
@@ -1824,7 +1824,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <param name="mode"></param>
         protected override void OnSoftKeyCursorSetRequest(CURSOR_MOVE mode)
         {
-            if (mode == CURSOR_MOVE.Right)
+            if (mode == CURSOR_MOVE.RIGHT)
             {
                 _rightNavi.rbtnMoveCursor_1.IsChecked = true;
             }
@@ -2026,18 +2026,18 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             if (!this.SaveData(false))
                             {
-                                _hanamaruCache.IsValidate = false;
+                                _quatetoCache.IsValidate = false;
                             }
                         }
                         else
                         {
-                            _hanamaruCache.IsValidate = true;
+                            _quatetoCache.IsValidate = true;
                             this.IsEdit = false;
                         }
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         this.IsEdit = false;
                     }
                 }

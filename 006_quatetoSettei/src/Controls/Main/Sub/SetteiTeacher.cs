@@ -8,8 +8,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Controls.Main;
-using quateto.Common.Controls.Main.Editors;
-using zaltaZo.Common.Cache;
 using zaltaZo.Common.Utils;
 using zaltaZo.Config;
 using zaltaZo.Data.Entities;
@@ -17,7 +15,6 @@ using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using quateto.Settei.Controls.Main.Navi;
 using quateto.Settei.Logics;
-using zaltaZo.Validation;
 using System.Transactions;
 using System.IO;
 using System.Security.AccessControl;
@@ -118,7 +115,7 @@ namespace quateto.Settei.Controls.Main.Sub
         #endregion
 
         #region 先生設定のロジックのインスタンスを保持
-        private SetteiTeacherLogic SetteiTeacherLogic = new SetteiTeacherLogic(BLCLSID.SETTEI_TEACHER_BL);
+        private SetteiTeacherLogic SetteiTeacherLogic = new SetteiTeacherLogic(BLCLSID.SetteiTeacherLogic);
         #endregion
 
         #region Constructor
@@ -134,14 +131,14 @@ namespace quateto.Settei.Controls.Main.Sub
             InitializeComponent();
             InitializeCustomComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.AllData;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
             this._leftNavi = uctlLeftNavi;
             this._rightNavi = uctlRightNavi;
 
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = "先生情報の設定";
-            this._rightNavi.subPageCode = HanamaruSessionKeyName.SettingSubPageCode.SETTING_TEACHER;
+            this._rightNavi.subPageCode = 0;
             this.UpdateData += new EventHandler(OnUpdateData);
             // Handlers are attached after InitializeComponent, so the designer defaults do not
             // trigger them.
@@ -169,17 +166,17 @@ namespace quateto.Settei.Controls.Main.Sub
             InitializeComponent();
             InitializeCustomComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.AllData;
+            this._useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             this.IsWizardFrom = true;
             // The wizard next page stays blocked until SaveData succeeds.
-            this._hanamaruCache.WizardSettingInfo.IsWizardNextPage = false;
+            this._quatetoCache.WizardSettingInfo.IsWizardNextPage = false;
 
             this._rightNavi = uctlRightNavi;
             this.TitleName = "先生情報の設定";
 
             this.IsUnderDevelopmentFunc = false;
             this.IsWizardFrom = true;
-            this._rightNavi.subPageCode = HanamaruSessionKeyName.SettingSubPageCode.SETTING_TEACHER;
+            this._rightNavi.subPageCode = 0;
             this.UpdateData += new EventHandler(OnUpdateData);
             this.chkIsUsePassword.CheckedChanged += new EventHandler(this.chkIsUsePassword_CheckedChanged);
             this.chkIsAdmin.CheckedChanged += new EventHandler(this.chkIsAdmin_CheckedChanged);
@@ -494,10 +491,10 @@ namespace quateto.Settei.Controls.Main.Sub
                                 if (this.IsWizardFrom)
                                 {
                                     // 登録した先生コードをウィザードのセッションに保持
-                                    this._hanamaruCache.WizardSettingInfo.TeacherCd = _dcOfConfig.TEACHER_DAT.GetLastInserId(); // 先生データを登録したら、そのデータのPKを発番してセッションに保持
+                                    this._quatetoCache.WizardSettingInfo.TeacherCd = _dcOfConfig.TEACHER_DAT.GetLastInserId(); // 先生データを登録したら、そのデータのPKを発番してセッションに保持
                                     // The wizard may go to its next page only after a successful
                                     // save. The wizard constructor resets this flag to false.
-                                    this._hanamaruCache.WizardSettingInfo.IsWizardNextPage = true;
+                                    this._quatetoCache.WizardSettingInfo.IsWizardNextPage = true;
                                 }
                                 else
                                 {
@@ -508,7 +505,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                 base.doCommit(tran);
 
                                 ret = true;
-                                this._hanamaruCache.IsValidate = true;
+                                this._quatetoCache.IsValidate = true;
                             }
                         }
 
@@ -517,7 +514,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             //ログアウトとして例外落ち防止
                             TeacherData resultTeacherData = this.SetteiTeacherLogic.GetTeacherSetteingData(this.SetteiTeacherLogic.GetCaheDataOfTeacher(this._dcOfConfig, this._teacherData.TEACHER_CD));
-                            this._hanamaruCache.LoginInfo.SetTeacherData(resultTeacherData);
+                            this._quatetoCache.LoginInfo.SetTeacherData(resultTeacherData);
                         }
                     }
                     catch (Exception ex)
@@ -729,7 +726,7 @@ namespace quateto.Settei.Controls.Main.Sub
             finally
             {
                 // ニーズに合わせて、ここにプロパティを更新する処理
-                _hanamaruCache.IsValidate = ret;
+                _quatetoCache.IsValidate = ret;
             }
 
             return ret;

@@ -12,7 +12,6 @@ using zaltaZo.Config;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
-using zaltaZo.UiParts.Grids.CustomColumns;
 using jalleNo.Common.Logics;
 using zaltaZo.Settei.Logics;
 using quateto.Settei.Logics;
@@ -108,12 +107,12 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <summary>
         /// 教科書発行ロジック
         /// </summary>
-        SetteiJyunkyoHakkoLogic SetteiJyunkyoHakkoLogic = new SetteiJyunkyoHakkoLogic(BLCLSID.SetteiSetteiJyunkyoHakkoLogic);
+        SetteiJyunkyoHakkoLogic SetteiJyunkyoHakkoLogic = new SetteiJyunkyoHakkoLogic(BLCLSID.SetteiJyunkyoHakkoLogic);
 
         /// <summary>
         /// テスト設定ロジック
         /// </summary>
-        SetteiTestLogic SetteiTestLogic = new SetteiTestLogic(BLCLSID.SetteiSetteiTest);
+        SetteiTestLogic SetteiTestLogic = new SetteiTestLogic(BLCLSID.SetteiTestLogic);
 
         /// <summary>
         /// この機能のコンストラクタです
@@ -123,7 +122,7 @@ namespace quateto.Settei.Controls.Main.Sub
             // この呼び出しはデザイナーで必要です。
             InitializeComponent();
             // The screen uses the Chart cache mode.
-            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.Chart;
+            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.CONFIG;
             _leftNavi = uctlLeftNavi;
             _rightNavi = uctlRightNavi;
             this.TitleName = ___TITLE;
@@ -163,8 +162,8 @@ namespace quateto.Settei.Controls.Main.Sub
                 InterruptMode = false;
 
                 _TitleInfoItems = new int[] { 
-					(int)GridInfoItems.ClassGakunen,
-					(int)GridInfoItems.Kyoka
+					(int)LEFTNAVI_TYPE.CLASS,
+					(int)LEFTNAVI_TYPE.KYOKA
 				};
 
                 SetCurrentSettingValues();
@@ -463,12 +462,12 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         // The connection joins the ambient TransactionScope rather than opening
                         // its own transaction.
-                        _dcOfShukei.Connect(isTransaction: false);
+                        _dcOfShukei.Connect(isParallel: false);
                         if (SetteiTestLogic.SetTangenData(_dcOfShukei, _tangenDataForGrid, InitDataByTangen, _CurrentSettingValues))
                         {
                             base.doCommit(ts, messageDisp);
                             result = true;
-                            _hanamaruCache.IsValidate = true;
+                            _quatetoCache.IsValidate = true;
                         }
                     }
                     #region 教材情報修正権限再設定
@@ -477,20 +476,20 @@ namespace quateto.Settei.Controls.Main.Sub
                     if (result)
                     {
                         int classCd = _CurrentSettingValues.ClassCd;
-                        _hanamaruCache.AppRecodeData.TangenData = SetteiTestLogic.GetCaheDataByClassOfTangen(_dcOfShukei, classCd);
-                        _hanamaruCache.AppRecodeData.TangenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTangenSyosetumon(_dcOfShukei, classCd);
-                        _hanamaruCache.AppRecodeData.TokutenData = SetteiTestLogic.GetCaheDataByClassOfTokuten(_dcOfShukei, classCd);
-                        _hanamaruCache.AppRecodeData.TokutenKanitaiData = SetteiTestLogic.GetCaheDataByClassOfTokutenKanitai(_dcOfShukei, classCd);
-                        _hanamaruCache.AppRecodeData.TokutenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTokutenSyosetumon(_dcOfShukei, classCd);
+                        _quatetoCache.AppRecodeData.TangenData = SetteiTestLogic.GetCaheDataByClassOfTangen(_dcOfShukei, classCd);
+                        _quatetoCache.AppRecodeData.TangenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTangenSyosetumon(_dcOfShukei, classCd);
+                        _quatetoCache.AppRecodeData.TokutenData = SetteiTestLogic.GetCaheDataByClassOfTokuten(_dcOfShukei, classCd);
+                        _quatetoCache.AppRecodeData.TokutenKanitaiData = SetteiTestLogic.GetCaheDataByClassOfTokutenKanitai(_dcOfShukei, classCd);
+                        _quatetoCache.AppRecodeData.TokutenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTokutenSyosetumon(_dcOfShukei, classCd);
 
                         // Reloaded from the refreshed cache so later grid loads show what was
                         // saved.
                         _tangenData = SetteiTestLogic.GetTangenData(base.GetCacheOfTangenData, _CurrentSettingValues);
                         // ここを変更しないと、再セットした日は教師命令書でエラーになる。
-                        _hanamaruCache.AppRecodeData.UpdataInChargeData(
+                        _quatetoCache.AppRecodeData.UpdataInChargeData(
                             _dcOfShukei.TANGEN_DAT.FindLlst<TANGEN_DAT>(),
                             _dcOfShukei.TANGEN_SYOSETUMON_DAT.FindLlst<TANGEN_SYOSETUMON_DAT>(),
-                            _hanamaruCache.LoginInfo.TEACHER_CD
+                            _quatetoCache.LoginInfo.TEACHER_CD
                         );
                     }
                     #endregion
@@ -550,7 +549,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     if (_CurrentSettingValues.GakunenCd == 1 ||
                         !SetteiTestLogic.IsHandleKyoka(inpGkknCd, _CurrentSettingValues.KyokaCd))
                     {
-                        _hanamaruCache.IsValidate = false;
+                        _quatetoCache.IsValidate = false;
                         ShowNotifyWarningMessage("単元を追加できません");
                         return false;
                     }
@@ -564,20 +563,20 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         if (!this.SaveData(false))
                         {
-                            _hanamaruCache.IsValidate = false;
+                            _quatetoCache.IsValidate = false;
                         }
                     }
                     else
                     {
-                        _hanamaruCache.IsValidate = true;
+                        _quatetoCache.IsValidate = true;
                         // ほかの画面への行き来に関連する特殊なキャンセル機能…
-                        _hanamaruCache.IsPageMoveCancel = true;
+                        _quatetoCache.IsPageMoveCancel = true;
                         IsEdit = false;
                     }
                 }
                 else
                 {
-                    _hanamaruCache.IsValidate = true;
+                    _quatetoCache.IsValidate = true;
                 }
 
                 return true;
@@ -845,7 +844,7 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // The cache flag mirrors the check result, so other screens see a failed
                 // validation as a blocked move.
-                _hanamaruCache.IsValidate = result;
+                _quatetoCache.IsValidate = result;
             }
 
             return result;
@@ -918,7 +917,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 string basePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                 // The default name is class name, screen title, subject and term joined by "_". A
                 // cancelled dialog returns null and nothing is written.
-                string initFileName = string.Format("{0}_" + this.TitleName, _hanamaruCache.LeftNaviInfo.CLASS_NAME);
+                string initFileName = string.Format("{0}_" + this.TitleName, _quatetoCache.LeftNaviInfo.CLASS_NAME);
 
                 string title = initFileName + "_" + GetKyokaName + "_" + GetGakkiName;
 
@@ -1114,7 +1113,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     if (_CurrentSettingValues.GakkiCd == 9)
                     {
                         // 現在の学期を取得する
-                        gakki = GetNowGakki(_hanamaruCache.AppRecodeData.GakkiSettingData, _CurrentSettingValues.GakkiseiCd);
+                        gakki = GetNowGakki(_quatetoCache.AppRecodeData.GakkiSettingData, _CurrentSettingValues.GakkiseiCd);
                     }
 
                     string index = "";
@@ -1460,7 +1459,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         // The connection is closed in finally even when the score check fails. A
                         // failed check leaves the plain deletion message.
-                        _dcOfShukei.Connect(isTransaction: false);
+                        _dcOfShukei.Connect(isParallel: false);
                         // 得点情報確認
                         isExistsTokutenData = SetteiTestLogic.IsExistTokutenDataByTangen(
                         _dcOfShukei, base.GetCacheOfJidoData, _CurrentSettingValues);
@@ -1757,7 +1756,7 @@ namespace quateto.Settei.Controls.Main.Sub
             try
             {
                 // 初期化処理を走らせるかどうか
-                bool ynResult = ShowAlertYesNoMessage("初期値に戻します。登録の際、登録済みの単元情報は、\n得点情報等とともに削除されますがよろしいですか？", defBtn: false);
+                bool ynResult = ShowAlertYesNoMessage("初期値に戻します。登録の際、登録済みの単元情報は、\n得点情報等とともに削除されますがよろしいですか？", isYes: false);
 
                 if (ynResult)
                 {
@@ -2106,7 +2105,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                                     using (TransactionScope ts = new TransactionScope())
                                     {
-                                        _dcOfShukei.Connect(isTransaction: false);
+                                        _dcOfShukei.Connect(isParallel: false);
 
                                         ResultEnumStatus resultEnum = SetteiTestLogic.SetImportTangenData(
                                             _dcOfShukei, fileName, _tangenData, _testSettingData, _CurrentSettingValues);
@@ -2117,7 +2116,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                         {
                                             base.doCommit(ts);
                                             blnResult = true;
-                                            _hanamaruCache.IsValidate = true;
+                                            _quatetoCache.IsValidate = true;
                                         }
                                         else if (!String.IsNullOrEmpty(resultEnum.Message))
                                         {
@@ -2133,20 +2132,20 @@ namespace quateto.Settei.Controls.Main.Sub
                                     if (blnResult)
                                     {
                                         int classCd = _CurrentSettingValues.ClassCd;
-                                        _hanamaruCache.AppRecodeData.TangenData = SetteiTestLogic.GetCaheDataByClassOfTangen(_dcOfShukei, classCd);
-                                        _hanamaruCache.AppRecodeData.TangenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTangenSyosetumon(_dcOfShukei, classCd);
-                                        _hanamaruCache.AppRecodeData.TokutenData = SetteiTestLogic.GetCaheDataByClassOfTokuten(_dcOfShukei, classCd);
-                                        _hanamaruCache.AppRecodeData.TokutenKanitaiData = SetteiTestLogic.GetCaheDataByClassOfTokutenKanitai(_dcOfShukei, classCd);
-                                        _hanamaruCache.AppRecodeData.TokutenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTokutenSyosetumon(_dcOfShukei, classCd);
+                                        _quatetoCache.AppRecodeData.TangenData = SetteiTestLogic.GetCaheDataByClassOfTangen(_dcOfShukei, classCd);
+                                        _quatetoCache.AppRecodeData.TangenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTangenSyosetumon(_dcOfShukei, classCd);
+                                        _quatetoCache.AppRecodeData.TokutenData = SetteiTestLogic.GetCaheDataByClassOfTokuten(_dcOfShukei, classCd);
+                                        _quatetoCache.AppRecodeData.TokutenKanitaiData = SetteiTestLogic.GetCaheDataByClassOfTokutenKanitai(_dcOfShukei, classCd);
+                                        _quatetoCache.AppRecodeData.TokutenSyosetumonData = SetteiTestLogic.GetCaheDataByClassOfTokutenSyosetumon(_dcOfShukei, classCd);
 
                                         // Unlike after a save, _tangenData takes the whole cache
                                         // here; PreLoadData below filters it again on success.
                                         _tangenData = base.GetCacheOfTangenData;
                                         // ここを変更しないと、再セットした日は教師命令書でエラーになる。
-                                        _hanamaruCache.AppRecodeData.UpdataInChargeData(
+                                        _quatetoCache.AppRecodeData.UpdataInChargeData(
                                             _dcOfShukei.TANGEN_DAT.FindLlst<TANGEN_DAT>(),
                                             _dcOfShukei.TANGEN_SYOSETUMON_DAT.FindLlst<TANGEN_SYOSETUMON_DAT>(),
-                                            _hanamaruCache.LoginInfo.TEACHER_CD
+                                            _quatetoCache.LoginInfo.TEACHER_CD
                                         );
                                     }
                                     #endregion

@@ -7,8 +7,6 @@ using quateto.Common.Controls.Main.Navi;
 using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Controls.Main;
 using quateto.Settei.Logics;
-using quateto.Common.Common.Util.Convertor;
-using quateto.Settei.Controls.Main.Sub.Dialog;
 using quateto.Settei.Controls.Main.Navi;
 using System.Xml.Linq;
 using zaltaZo.Base.Extensions;
@@ -56,7 +54,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
         #endregion
 
-        private SetteiTokubetuKatudoTypeLogic SetteiTokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(zaltaZo.Data.Enums.BLCLSID.学習評価の観点の設定部分);
+        private SetteiTokubetuKatudoTypeLogic SetteiTokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(zaltaZo.Data.Enums.BLCLSID.SetteiTokubetuKatudoTypeLogic);
 
         List<UserCustomKomokuData> _userCustomKomokuData = new List<UserCustomKomokuData>();
         #region プロパティ
@@ -74,12 +72,12 @@ namespace quateto.Settei.Controls.Main.Sub
         #region ***** 表示関連 *****
         public SetteiTokubetuKatudoType(LeftNavi uctlLeftNavi, RightNaviSettei uctlRightNavi)
         {
-            SetteiTokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(zaltaZo.Data.Enums.BLCLSID.学習評価の観点の設定部分);
+            SetteiTokubetuKatudoTypeLogic = new SetteiTokubetuKatudoTypeLogic(zaltaZo.Data.Enums.BLCLSID.SetteiTokubetuKatudoTypeLogic);
             // コンポーネント初期化
             InitializeComponent();
 
             // メイン画面キャッシュモード設定
-            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.TRUEnFALSE;
+            _useCacheModeType = zaltaZo.Data.Enums.CACHE_MODE_TYPE.CONFIG;
 
             #region フレーム作成
 

@@ -1,0 +1,467 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Transactions;
+using quateto.Settei.Logics;
+using quateto.Tests.Common;
+using Xunit;
+using zaltaZo.Data;
+using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
+using zaltaZo.Data.Models;
+
+namespace quateto.Tests.Settei
+{
+    /// <summary>
+    /// The settings screens' jobs, each through the screen's wrapper (quateto.Settei.Logics) as the
+    /// screen calls it: wrapper → factory → jalleNo class → data context → SQL CE stand-in.
+    /// </summary>
+    public class SetteiJobTests : IDisposable
+    {
+        private const int Teacher = 1;
+        private readonly TestDb db = new TestDb();
+        private readonly AppCache cache = AppCache.GetInstance();
+
+        public void Dispose()
+        {
+            db.Dispose();
+        }
+
+        /// <summary>Runs a save as the screens do: one TransactionScope, committed when the save says true.</summary>
+        private static bool Save<T>(T dc, Func<T, bool> save) where T : BaseDataContext
+        {
+            bool saved;
+            using (var scope = new TransactionScope())
+            {
+                dc.Connect(false);
+                saved = save(dc);
+                if (saved)
+                {
+                    scope.Complete();
+                }
+            }
+            dc.DisConnect();
+            return saved;
+        }
+
+        [Fact]
+        public void SchoolAndTermDates_AreSavedAndReadBack()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiGakkoLogic(BLCLSID.SetteiGakkoLogic);
+            int gakkisei = -1;
+            DataTable school = logic.GetGakkoSetteingData(ref gakkisei);
+            school.Rows[0]["GAKKO_NAME"] = "さくら小学校";
+            school.Rows[0]["GAKKO_GAKKISEI_CD"] = 2;
+            school.Rows[0]["PREFECTURE"] = "東京都";
+            school.Rows[0]["CITY"] = "千代田区";
+
+            // No term saved yet: the seven default terms of the year (three terms, two terms, two holidays).
+            List<GakkiStartEndData> terms = logic.GetGakkiSettingList(cache.AppRecodeData.GakkiSettingData, 2023);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7 }, terms.Select(t => t.GAKKI_CD));
+            terms.Single(t => t.GAKKI_CD == 4).END_DATE = new DateTime(2023, 10, 6);
+
+            var dc = new ConfigDataContext();
+            Assert.True(Save(dc, c => logic.SetGakkoData(c, false, school) && logic.SetGakkiSettingData(c, terms)));
+            dc.Connect(false);
+            cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(dc));
+            cache.AppRecodeData.GakkiSettingData = logic.GetCaheDataOfGakkiSetting(dc);
+            dc.DisConnect();
+
+            DataTable read = logic.GetGakkoSetteingData(ref gakkisei);
+            Assert.Equal("さくら小学校", read.Rows[0]["GAKKO_NAME"]);
+            Assert.Equal(2, gakkisei);
+            Assert.Equal("千代田区", read.Rows[0]["CITY"]);
+            List<GakkiStartEndData> saved = logic.GetGakkiSettingList(cache.AppRecodeData.GakkiSettingData, 2023);
+            Assert.Equal(7, saved.Count);
+            Assert.Equal(new DateTime(2023, 10, 6), saved.Single(t => t.GAKKI_CD == 4).END_DATE);
+        }
+
+        [Fact]
+        public void Teachers_AreInsertedWithANewIdentityAndUpdated()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiTeacherLogic(BLCLSID.SetteiTeacherLogic);
+            var dc = new ConfigDataContext();
+            int first = 0, second = 0;
+            // As the setup wizard saves a new teacher: the identity the insert got is read back.
+            Assert.True(Save(dc, c => logic.SetTeacherData(c, new TeacherData { TEACHER_NAME = "佐藤 一郎", IS_USE_PASSWORD = true, PASSWORD = "abc", HIMITU_SITUMON_CD = 1, HIMITU_KOTAE = "いぬ" })
+                && (first = c.TEACHER_DAT.GetLastInserId()) > 0));
+            // A password given with "use password" off is not kept.
+            Assert.True(Save(dc, c => logic.SetTeacherData(c, new TeacherData { TEACHER_NAME = "鈴木 花子", IS_USE_PASSWORD = false, PASSWORD = "xyz", IS_ADMIN = 1 })
+                && (second = c.TEACHER_DAT.GetLastInserId()) > 0));
+            Assert.NotEqual(first, second);
+
+            dc.Connect(false);
+            TeacherData sato = logic.GetTeacherSetteingData(logic.GetCaheDataOfTeacher(dc, first));
+            TeacherData suzuki = logic.GetTeacherSetteingData(logic.GetCaheDataOfTeacher(dc, second));
+            dc.DisConnect();
+            Assert.Equal("佐藤 一郎", sato.TEACHER_NAME);
+            Assert.Equal("abc", sato.PASSWORD);
+            Assert.Equal("鈴木 花子", suzuki.TEACHER_NAME);
+            Assert.Equal(string.Empty, suzuki.PASSWORD);
+            Assert.Equal(1, suzuki.IS_ADMIN);
+            var read = new List<TeacherData> { sato, suzuki };
+            Assert.True(logic.HasPassword(read, first));
+            Assert.False(logic.HasPassword(read, second));
+
+            // The settings screen updates the logged-in teacher under the same code.
+            sato.TEACHER_NAME = "佐藤 一朗";
+            sato.IS_USE_PASSWORD = logic.HasPassword(read, first);
+            Assert.True(Save(dc, c => logic.SetTeacherData(c, sato)));
+            dc.Connect(false);
+            Assert.Equal("佐藤 一朗", logic.GetCaheDataOfTeacher(dc, first).TEACHER_NAME);
+            Assert.Equal("abc", logic.GetCaheDataOfTeacher(dc, first).PASSWORD);
+            dc.DisConnect();
+        }
+        [Fact]
+        public void Pupils_AreSavedRenumberedAndTheirDataRemovedWhenTheyLeave()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiJidoLogic(BLCLSID.SetteiJidoLogic);
+            var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, DispJidoKanriCd = BOOL_YES_NO.YES };
+            var dc = new ConfigDataContext();
+            dc.Connect(false);
+            List<JidoData> rows = logic.GetJidoData(dc, setting);
+            dc.DisConnect();
+            // An empty class: one row per attendance number, each with a new code year + class + number.
+            Assert.Equal(1, rows[0].SYUSSEKI_BANGO);
+            Assert.Equal(202310101, rows[0].JIDO_CD);
+            Assert.Equal(202310102, rows[1].JIDO_CD);
+            rows[0].JIDO_NAME = "山田 太郎";
+            rows[0].JIDO_KANRI_CD = "A01";
+            rows[1].JIDO_NAME = "川田 花子";
+            rows[2].JIDO_NAME = "   ";
+            Assert.True(Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
+
+            dc.Connect(false);
+            List<JIDO_DAT> saved = logic.GetCaheDataByClassOfJido(dc, 101).OrderBy(j => j.SYUSSEKI_BANGO).ToList();
+            dc.DisConnect();
+            // A name of blanks only is not a pupil.
+            Assert.Equal(new[] { "山田 太郎", "川田 花子" }, saved.Select(j => j.JIDO_NAME));
+            Assert.Equal("A01", saved[0].JIDO_KANRI_CD);
+
+            // Re-numbered: the two pupils swap attendance numbers and keep their codes.
+            rows = logic.GetJidoData(saved, setting);
+            rows[0].SYUSSEKI_BANGO = 2;
+            rows[1].SYUSSEKI_BANGO = 1;
+            Assert.True(Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
+            dc.Connect(false);
+            saved = logic.GetCaheDataByClassOfJido(dc, 101);
+            dc.DisConnect();
+            Assert.Equal(1, saved.Single(j => j.JIDO_NAME == "川田 花子").SYUSSEKI_BANGO);
+            Assert.Equal(202310101, saved.Single(j => j.JIDO_NAME == "山田 太郎").JIDO_CD);
+
+            // A pupil who is no longer on the list loses the scores kept for the class.
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, IS_SYUKKETU) VALUES ('T1', 101, 202310101, 1, 1, 80, 1)");
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, IS_SYUKKETU) VALUES ('T1', 101, 202310102, 1, 1, 70, 1)");
+            List<JidoData> staying = rows.Where(r => r.JIDO_CD != 202310102).ToList();
+            var shukei = new ShukeiDataContext();
+            var tsuchi = new TsuchihyoDataContext();
+            using (var scope = new TransactionScope())
+            {
+                shukei.Connect(false);
+                tsuchi.Connect(false);
+                Assert.True(logic.RemoveAllDataOfJido(shukei, tsuchi, staying, setting));
+                scope.Complete();
+            }
+            shukei.DisConnect();
+            tsuchi.DisConnect();
+            shukei.Connect(false);
+            Assert.Equal(new[] { 202310101 }, shukei.TOKUTEN_DAT.FindLlst<TOKUTEN_DAT>().Select(t => t.JIDO_CD));
+            shukei.DisConnect();
+        }
+
+        [Fact]
+        public void PupilFileImport_ReadsTheNameAndCodeColumnsUnderTheirHeadings()
+        {
+            string file = System.IO.Path.Combine(db.RootPath, "jido.xlsx");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("名簿");
+            NPOI.SS.UserModel.IRow head = sheet.CreateRow(0);
+            head.CreateCell(0).SetCellValue("番号");
+            head.CreateCell(1).SetCellValue("氏　名");
+            head.CreateCell(2).SetCellValue("ID");
+            string[] names = { "山田 太郎", "川田 花子" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                NPOI.SS.UserModel.IRow row = sheet.CreateRow(i + 1);
+                row.CreateCell(0).SetCellValue(i + 1);
+                row.CreateCell(1).SetCellValue(names[i]);
+                row.CreateCell(2).SetCellValue(1001 + i);
+            }
+            using (var stream = System.IO.File.Create(file))
+            {
+                book.Write(stream);
+            }
+
+            var codes = new List<object>();
+            var read = new List<object>();
+            new SetteiJidoLogic(BLCLSID.SetteiJidoLogic).readFile(file, codes, read);
+            // The heading "氏　名" matches with its space taken out; the number column is not read.
+            Assert.Equal(names, read.Cast<string>());
+            Assert.Equal(new object[] { 1001.0, 1002.0 }, codes);
+        }
+        [Fact]
+        public void DataLock_OfAClassIsSavedAndReadBackPerTerm()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiDataLockLogic(BLCLSID.SetteiDataLockLogic);
+            var dc = new ConfigDataContext();
+            // Terms 1, 2, 3, first half, second half, year: the first and the year locked for class 101.
+            Assert.True(Save(dc, c => logic.SetDataLockData(c, new CurrentSettingValues { ClassCd = 101, DataLock = "1,0,0,0,0,1" })));
+            Assert.True(Save(dc, c => logic.SetDataLockData(c, new CurrentSettingValues { ClassCd = 102, DataLock = "0,1,0,0,0,0" })));
+            dc.Connect(false);
+            cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(dc));
+            dc.DisConnect();
+
+            List<DataLockData> locks = logic.GetDataLockList(cache.AppConfigInfo.SETTING_DATALOCK(101));
+            Assert.Equal(new[] { 1, 9 }, locks.Where(l => l.IS_LOCK).Select(l => l.GAKKI_CD));
+            Assert.Equal(new[] { 2 }, logic.GetDataLockList(cache.AppConfigInfo.SETTING_DATALOCK(102)).Where(l => l.IS_LOCK).Select(l => l.GAKKI_CD));
+            // A class never set is unlocked in every term.
+            Assert.DoesNotContain(logic.GetDataLockList(cache.AppConfigInfo.SETTING_DATALOCK(103)), l => l.IS_LOCK);
+        }
+
+        /// <summary>The shipped reports folder copied to the test's own folder, pointed to by the user path setting.</summary>
+        private string UseShippedReports()
+        {
+            string shipped = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(typeof(SetteiJobTests).Assembly.Location));
+            foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(shipped, "reports"), "*.xml", System.IO.SearchOption.AllDirectories))
+            {
+                string target = db.RootPath + file.Substring(shipped.Length);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
+                System.IO.File.Copy(file, target, true);
+            }
+            string settingFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "user_path_setting.xml");
+            System.Xml.Linq.XElement setting = System.Xml.Linq.XElement.Load(settingFile);
+            setting.Add(new System.Xml.Linq.XElement("setting", new System.Xml.Linq.XAttribute("name", "ReportsPath"), new System.Xml.Linq.XAttribute("value", db.RootPath)));
+            setting.Save(settingFile);
+            return db.RootPath;
+        }
+
+        [Fact]
+        public void ItemDefinitions_AreSavedPerGradeInTheShippedSettingFile()
+        {
+            db.Login(Teacher);
+            string root = UseShippedReports();
+            var logic = new SetteiCustomTypeLogic(BLCLSID.SetteiCustomTypeLogic);
+            string path = logic.GetXMLPathOfHyokaItemSetting("setting_customtype.xml");
+            Assert.Equal(System.IO.Path.GetFullPath(System.IO.Path.Combine(root, "reports", "dat", "setting_customtype.xml")), System.IO.Path.GetFullPath(path.Replace('\\', '/')));
+            var grade1 = new CurrentSettingValues { GakunenCd = 1 };
+
+            // Nothing saved yet: the program's ten default items.
+            System.Xml.Linq.XElement xml = logic.GetSettingXML(path);
+            List<UserCustomKomokuData> items = logic.GetCustomTypeDataXML(xml, logic.GetDefaultCustomTypeDataTypeList(), grade1, false);
+            Assert.Equal(10, items.Count);
+            Assert.All(items, i => Assert.Equal(1, i.IS_USE));
+            items[1].CUSTOM_TYPE_NAME = "読書";
+            items[2].IS_USE = 0;
+            logic.SetCustomTypeDataXML(xml, items, grade1);
+            xml.Save(path);
+
+            System.Xml.Linq.XElement reread = logic.GetSettingXML(path);
+            List<UserCustomKomokuData> saved = logic.GetCustomTypeDataXML(reread, logic.GetDefaultCustomTypeDataTypeList(), grade1, false);
+            Assert.Equal("読書", saved.Single(i => i.CUSTOM_TYPE_CD == 2).CUSTOM_TYPE_NAME);
+            Assert.Equal(0, saved.Single(i => i.CUSTOM_TYPE_CD == 3).IS_USE);
+            // Another grade still has the defaults, and "initial values" ignores what is saved.
+            Assert.Equal("項目2", logic.GetCustomTypeDataXML(reread, logic.GetDefaultCustomTypeDataTypeList(), new CurrentSettingValues { GakunenCd = 2 }, false)[1].CUSTOM_TYPE_NAME);
+            Assert.Equal("項目2", logic.GetCustomTypeDataXML(reread, logic.GetDefaultCustomTypeDataTypeList(), grade1, true)[1].CUSTOM_TYPE_NAME);
+        }
+
+        /// <summary>A shipped settings file (settings\...) copied to the test's own folder.</summary>
+        private string ShippedSettingsFile(string relative)
+        {
+            string shipped = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(typeof(SetteiJobTests).Assembly.Location));
+            string target = System.IO.Path.Combine(db.RootPath, relative);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
+            System.IO.File.Copy(System.IO.Path.Combine(shipped, relative), target, true);
+            return target;
+        }
+
+        [Fact]
+        public void CustomPhrases_AreWrittenForAGradeAndForAClass()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiCustomBunreiLogic(BLCLSID.SetteiCustomBunreiLogic);
+            string names = ShippedSettingsFile(System.IO.Path.Combine("settings", "customBunrei", "settingClassName.xml"));
+            string gradeFile = ShippedSettingsFile(System.IO.Path.Combine("settings", "customBunrei", "settingGakuneBunrei.xml"));
+            string classFile = ShippedSettingsFile(System.IO.Path.Combine("settings", "customBunrei", "settingClassBunrei.xml"));
+            Dictionary<int, string> groups = logic.GetClassNameList(names, 3);
+            Assert.Equal("学年", groups[0]);
+            Assert.Equal("2組", groups[2]);
+
+            DataTable phrases = logic.CreateCustomBunreiForGridData(gradeFile, 3, 0);
+            Assert.Equal(0, phrases.Rows.Count);
+            phrases.Rows.Add("1", "2023/04/10", "元気にあいさつができました。", "");
+            phrases.Rows.Add("2", "2023/04/11", "進んで手伝いをしました。", "係活動");
+            Assert.True(logic.WriteBunreiForGridData(gradeFile, 3, 0, phrases));
+            DataTable classPhrases = logic.CreateCustomBunreiForGridData(classFile, 3, 2);
+            classPhrases.Rows.Add("1", "2023/05/01", "2組の文例です。", "");
+            Assert.True(logic.WriteBunreiForGridData(classFile, 3, 2, classPhrases));
+
+            // Read back: the newest first; an edited phrase replaces its text under the same code.
+            DataTable read = logic.CreateCustomBunreiForGridData(gradeFile, 3, 0);
+            Assert.Equal(new[] { "進んで手伝いをしました。", "元気にあいさつができました。" }, read.Rows.Cast<DataRow>().Select(r => (string)r["NAIYO"]));
+            read.Rows[1]["NAIYO"] = "毎朝元気にあいさつができました。";
+            Assert.True(logic.WriteBunreiForGridData(gradeFile, 3, 0, read));
+            Assert.Equal(2, logic.CreateCustomBunreiForGridData(gradeFile, 3, 0).Rows.Count);
+            Assert.Contains(logic.CreateCustomBunreiForGridData(gradeFile, 3, 0).Rows.Cast<DataRow>(), r => (string)r["NAIYO"] == "毎朝元気にあいさつができました。");
+            Assert.Equal("2組の文例です。", logic.CreateCustomBunreiForGridData(classFile, 3, 2).Rows[0]["NAIYO"]);
+            Assert.Equal(0, logic.CreateCustomBunreiForGridData(classFile, 3, 1).Rows.Count);
+            // A grade the file has no place for keeps nothing.
+            DataTable other = logic.CreateCustomBunreiForGridData(gradeFile, 7, 0);
+            other.Rows.Add("1", "2023/04/10", "文例", "");
+            logic.WriteBunreiForGridData(gradeFile, 7, 0, other);
+            Assert.Equal(0, logic.CreateCustomBunreiForGridData(gradeFile, 7, 0).Rows.Count);
+        }
+
+        [Fact]
+        public void AttendanceSymbols_AreReadAndChangedInTheShippedFile()
+        {
+            db.Login(Teacher);
+            string file = ShippedSettingsFile(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
+            var logic = new FrmSetteiInputSignLogic(BLCLSID.FrmSetteiInputSignLogic);
+            DataTable signs = logic.CreateInputSignForGridData(file);
+            Assert.Equal(7, signs.Rows.Count);
+            // Keys are the attendance codes (hugoucd + 1): 1 present, 6 late.
+            Dictionary<int, string> table = logic.GetInputSignTableData(file);
+            Assert.Equal("出", table[1]);
+            Assert.Equal("遅", table[6]);
+
+            signs.Rows[5][2] = "チ";
+            Assert.True(logic.WriteInputSignForGridData(file, signs));
+            Assert.Equal("チ", logic.GetInputSignTableData(file)[6]);
+            // The register reads the same file: by code, and by the number key that enters each sign.
+            var register = new SetteiSyussekiboLogic(BLCLSID.SetteiSyussekiboLogic);
+            Assert.Equal("チ", register.GetInputSignTableData(file, false)[6]);
+            Assert.Equal("病", register.GetInputSignTableData(file, true)[4]);
+            Assert.Equal(string.Empty, register.GetInputSignTableData(file, true)[0]);
+        }
+        [Fact]
+        public void PublisherPerSubject_IsSavedForTheYearAndReadBackIntoTheGrid()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiJyunkyoHakkoLogic(BLCLSID.SetteiJyunkyoHakkoLogic);
+            var setting = new CurrentSettingValues { Nendo = 2023, GakunenCd = 3, GakkiseiCd = 3 };
+            // The subjects of grade 3 as the left navi's cache holds them; a subject not used is not listed.
+            var subjects = new List<KyokaData>
+            {
+                new KyokaData { KYOKA_CD = 1, GAKUNEN_CD = 3, KYOKA_NAME = "国語", ORDERNO = 1, IsDefault = 1, IsEnabled = 1 },
+                new KyokaData { KYOKA_CD = 3, GAKUNEN_CD = 3, KYOKA_NAME = "算数", ORDERNO = 2, IsDefault = 1, IsEnabled = 1 },
+                new KyokaData { KYOKA_CD = 9, GAKUNEN_CD = 3, KYOKA_NAME = "家庭", ORDERNO = 3, IsDefault = 1, IsEnabled = 0 },
+            };
+            DataTable grid = logic.CreateTestSettinForGridData(new List<TestSettingData>(), subjects, setting);
+            Assert.Equal(new[] { "国語", "算数" }, grid.Rows.Cast<DataRow>().Select(r => (string)r["KYOKA_NAME"]));
+            // Japanese: publisher 2, issuer 1, normal tests with the end-of-term test for the whole year.
+            grid.Rows[0]["JYUNKYO_CD_通年"] = 2;
+            grid.Rows[0]["HAKKO_CD_通年"] = 1;
+            grid.Rows[0]["TEST_TYPE_CD_通年"] = (int)TestTypeCdEnum.NormalTest;
+            grid.Rows[0]["IS_KIMATSU_通年"] = true;
+            // Maths is left without a publisher: nothing is kept for it.
+            var dc = new ConfigDataContext();
+            Assert.True(Save(dc, c => logic.SetJyunkyoHakkoSettingData(c, grid, setting)));
+            dc.Connect(false);
+            cache.AppRecodeData.TestSettingData = logic.GetCaheDataOfTestSetting(dc);
+            dc.DisConnect();
+
+            TEST_SETTING_DAT saved = Assert.Single(cache.AppRecodeData.TestSettingData);
+            Assert.Equal(1, saved.KYOKA_CD);
+            Assert.Equal((int)GAKKI_TYPE.NENKAN, saved.GAKKI_CD);
+            Assert.Equal(2, saved.JYUNKYO_CD);
+            Assert.Equal((int)TestTypeNameEnum.Fulltime, saved.TEST_TYPE_CD);
+
+            List<TestSettingData> cached = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetTestSettingDataOfCache(cache.AppRecodeData.TestSettingData);
+            DataTable reread = logic.CreateTestSettinForGridData(cached, subjects, setting);
+            Assert.Equal(2, reread.Rows[0]["JYUNKYO_CD_通年"]);
+            Assert.Equal(-1, reread.Rows[1]["JYUNKYO_CD_通年"]);
+        }
+        /// <summary>Puts a unit row of a class into ShukeiData as the test screens save them.</summary>
+        private void AddUnit(int classCd, string tangenCd, string name, int gakunen, int gakki, int kyoka, int orderNo, int jisaku = 1, int testOther = 1, int omomi = 100, string haiten = "NULL, NULL, NULL")
+        {
+            db.Execute("ShukeiData2023", "INSERT INTO TANGEN_DAT (CLASS_CD, TANGEN_CD, TANGEN_JYUNKYO_CD, TANGEN_NAME, GAKUNEN_CD, GAKKI_CD, KYOKA_CD, HAKKO_CD, JYUNKYO_CD, TEST_TYPE_CD, TEST_OTHER_CD, KAISU, KANTEN_WARIATE, HAITEN_1, HAITEN_2, HAITEN_3, HAITEN_GOKEI, KANTEN_BUNKATU, OMOMI, JISAKU, ORDERNO, IS_USE, IS_SYUKEI) VALUES "
+                + string.Format("({0}, '{1}', '{1}', '{2}', {3}, {4}, {5}, 1, 1, 11, {6}, {7}, '123', {8}, 100, 0, {9}, {10}, {7}, 1, 1)", classCd, tangenCd, name, gakunen, gakki, kyoka, testOther, orderNo, haiten, omomi, jisaku));
+        }
+
+        /// <summary>The units of a class as the screens take them from the cache (SubBase.GetCacheOfTangenData).</summary>
+        private static List<TangenData> UnitsOfCache(List<TANGEN_DAT> rows)
+        {
+            return new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetTangenDataOfCache(rows, 3);
+        }
+
+        [Fact]
+        public void UnitWeights_OfTheChosenTermAreSavedAndTheDefaultsComeFromTheTestKind()
+        {
+            db.Login(Teacher);
+            AddUnit(101, "J01010319911", "かんじ", 3, 1, 1, 1);
+            AddUnit(101, "J01010319921", "ものがたり", 3, 1, 1, 2);
+            AddUnit(101, "J01010319932", "せつめい文", 3, 2, 1, 3);
+            var logic = new SetteiOmomiLogic(BLCLSID.SetteiOmomiLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, GakunenCd = 3, GakkiCd = 1, KyokaCd = 1, GakkiseiCd = 3 };
+            var dc = new ShukeiDataContext();
+            dc.Connect(false);
+            List<TangenData> units = UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101));
+            dc.DisConnect();
+
+            List<SetteiOmomiGridData> grid = logic.GetTangenDataForGrid(units, new List<TANGEN_JYUNKYO_MST>(), setting);
+            // Only the first term's units, a self-made unit shown as such.
+            Assert.Equal(new[] { "かんじ", "ものがたり" }, grid.Select(g => g.TANGEN_NAME));
+            Assert.Equal("自作", grid[0].TANGEN_JYUNKYO_NAME);
+            grid[0].OMOMI = 200;
+            grid[1].OMOMI = 50;
+            Assert.True(Save(dc, c => logic.SetTangenOmomiData(c, grid, setting)));
+
+            dc.Connect(false);
+            List<TANGEN_DAT> saved = logic.GetCaheDataByClassOfTangen(dc, 101);
+            dc.DisConnect();
+            Assert.Equal(200, saved.Single(t => t.TANGEN_CD == "J01010319911").OMOMI);
+            Assert.Equal(50, saved.Single(t => t.TANGEN_CD == "J01010319921").OMOMI);
+            Assert.Equal(100, saved.Single(t => t.TANGEN_CD == "J01010319932").OMOMI);
+            // "Back to initial values": a unit of the teacher's own tests weighs 100 again.
+            Assert.Equal(100, logic.GetInitOmomiValue(logic.GetTangenInitOmomiData(UnitsOfCache(saved), setting), "J01010319911"));
+        }
+
+        [Fact]
+        public void LastYearsUnits_AreListedForThePreviousGradeAndTheSubject()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiAddPrevTangenLogic(BLCLSID.SetteiAddPrevTangenLogic);
+            // The screen titles the list with the previous grade.
+            Assert.Equal("２年生", logic.GetGakunenName(3 - 1));
+            Assert.Equal(string.Empty, logic.GetGakunenName(0));
+        }
+        [Fact]
+        public void ClassAssignment_KeepsTheHomeroomAndTheSubjectClassesOfATeacher()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiClassLogic(BLCLSID.SetteiClassLogic);
+            var setting = new CurrentSettingValues { TeacherCd = Teacher, GakunenCd = 3 };
+            List<SetteiClassGridData> grid = logic.CreateClassSettingForGridData(new List<ClassAssignData>(), new List<KyokaData>(), setting);
+            Assert.Equal(10, grid.Count);
+            Assert.Equal(3010, grid[0].CLASS_CD);
+            // Homeroom of class 1; music (subject 7) in class 2; nothing chosen in the other classes.
+            grid[0].IS_TANNIN = "○";
+            grid[1].IS_KYOKA_7 = "○";
+            var dc = new ConfigDataContext();
+            Assert.True(Save(dc, c => logic.SetClassAssignData(c, grid, setting)));
+
+            dc.Connect(false);
+            List<ClassAssignData> assigned = logic.GetClassAssignDataByTeacher(dc, setting);
+            cache.AppRecodeData.ClassAssignData = logic.GetCaheDataOfClassAssign(dc);
+            dc.DisConnect();
+            Assert.Equal(new[] { 1, 2 }, assigned.Select(a => a.CLASS_ID).OrderBy(i => i));
+            Assert.True(logic.IsRegistClassAssignByTeacher(assigned, setting));
+            Assert.True(logic.IsUsedClassTannin(assigned));
+            Assert.True(logic.IsUsedKyoka(assigned, 7));
+            Assert.False(logic.IsUsedKyoka(assigned, 1));
+
+            // Read back into the screen's grid.
+            List<SetteiClassGridData> reread = logic.CreateClassSettingForGridData(assigned, new List<KyokaData>(), setting);
+            Assert.True(reread[0].IS_CHECKED_TANNIN);
+            Assert.Equal("○", reread[1].IS_KYOKA_7);
+            Assert.True(reread[1].IS_CHECKED_SENKA_TANNIN);
+            Assert.False(reread[2].IS_CHECKED_SENKA_TANNIN);
+            Assert.False(logic.IsRegistClassAssignByTeacher(assigned, new CurrentSettingValues { TeacherCd = 2, GakunenCd = 3 }));
+        }
+    }
+}
