@@ -131,9 +131,10 @@ namespace jalleNo.TsuchihyoOutput.Logics
         /// </summary>
         public List<MeiboData> GetMeiboDataThisYear(CurrentSettingValues setting)
         {
+            var dc = new ConfigDataContext();
             try
             {
-                var dc = new ConfigDataContext();
+                dc.Connect(false);
                 return dc.JIDO_DAT.FindLlstByClassCd(setting.ClassCd)
                          .Where(q => q.TENSYUTU == 0)
                          .OrderBy(q => q.SYUSSEKI_BANGO)
@@ -150,6 +151,10 @@ namespace jalleNo.TsuchihyoOutput.Logics
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
                 throw new ApplicationException("名簿の取得処理に失敗しました。", ex);
+            }
+            finally
+            {
+                dc.DisConnect();
             }
         }
 
