@@ -69,12 +69,21 @@ namespace quateto.Tests.Logic
             Assert.Equal(0, calc.GetNowGakki(inSecondTerm.Take(5).ToList(), 3));
 
             // Term codes of the settings XML: the two-term system's 1 and 2 are 4 and 5, 0 is the year.
+            // An out-of-range code is logged with the subject's name, as at login the cache holds the subjects.
+            var kyokaBefore = AppCache.GetInstance().AppRecodeData.KyokaData;
             AppCache.GetInstance().AppRecodeData.KyokaData = calc.GetKyokaData();
-            Assert.Equal(4, calc.CommonGakkiCd("1", 2));
-            Assert.Equal(5, calc.CommonGakkiCd("2", 2));
-            Assert.Equal(2, calc.CommonGakkiCd("2", 3));
-            Assert.Equal(9, calc.CommonGakkiCd("0", 3));
-            Assert.Equal(-1, calc.CommonGakkiCd("3", 2));
+            try
+            {
+                Assert.Equal(4, calc.CommonGakkiCd("1", 2));
+                Assert.Equal(5, calc.CommonGakkiCd("2", 2));
+                Assert.Equal(2, calc.CommonGakkiCd("2", 3));
+                Assert.Equal(9, calc.CommonGakkiCd("0", 3));
+                Assert.Equal(-1, calc.CommonGakkiCd("3", 2));
+            }
+            finally
+            {
+                AppCache.GetInstance().AppRecodeData.KyokaData = kyokaBefore;
+            }
         }
 
         [Fact]
