@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
 using quateto.Common.Logics;
-using quateto.Common.Models;
 using quateto.Common.Misc;
 using zaltaZo.Common.Logics;
-using zaltaZo.Common.Models;
 using zaltaZo.Common.Misc;
-using zaltaZo.Constant;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;

@@ -12,7 +12,6 @@ using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
-using zaltaZo.Data.Settings;
 
 namespace quateto.ShukeiOutput.Reports
 {
@@ -41,7 +40,7 @@ namespace quateto.ShukeiOutput.Reports
 
 		private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
-		private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(zaltaZo.Data.Enums.BLCLSID.SHUKEI_OUTPUT);
+		private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(zaltaZo.Data.Enums.BLCLSID.ReportBaseLogic);
 		private bool _isSP;
 		private List<OutputHannoSPData> _problemScoreData;
 		private List<OutputHannoSPData> _studentScoreData;
@@ -683,7 +682,7 @@ namespace quateto.ShukeiOutput.Reports
 						if (row == currentValue1 - 1)
 						{
 							ctlTextBox.Border.BottomColor = Color.Blue;
-							ctlTextBox.Border.BottomStyle = BorderLineStyle.ExtraThickSolid;
+							ctlTextBox.Border.BottomStyle = BorderLineStyle.ThickSolid;
 						}
 						else
 						{
@@ -710,7 +709,7 @@ namespace quateto.ShukeiOutput.Reports
 							if (row > nextWidthValue - 1 && row < currentValue1)
 							{
 								ctlTextBox.Border.RightColor = Color.Blue;
-								ctlTextBox.Border.RightStyle = BorderLineStyle.ExtraThickSolid;
+								ctlTextBox.Border.RightStyle = BorderLineStyle.ThickSolid;
 							}
 							else
 							{
@@ -727,7 +726,7 @@ namespace quateto.ShukeiOutput.Reports
 						if (currentValue2 != null && setumonNum + 1 == currentValue2)
 						{
 							ctlTextBox.Border.RightColor = Color.Red;
-							ctlTextBox.Border.RightStyle = BorderLineStyle.ExtraThickSolid;
+							ctlTextBox.Border.RightStyle = BorderLineStyle.ThickSolid;
 						}
 						else
 						{
@@ -750,7 +749,7 @@ namespace quateto.ShukeiOutput.Reports
 							if (nextValue != null && setumonNum > nextValue - 1 && setumonNum < currentValue2)
 							{
 								ctlTextBox.Border.BottomColor = Color.Red;
-								ctlTextBox.Border.BottomStyle = BorderLineStyle.ExtraThickSolid;
+								ctlTextBox.Border.BottomStyle = BorderLineStyle.ThickSolid;
 							}
 							else
 							{

@@ -13,7 +13,6 @@ using zaltaZo.Base.Extensions;
 using zaltaZo.Data.Entities;
 using zaltaZo.Common.Extensions;
 using zaltaZo.Data.Constants;
-using jalleNo.Common.Logics;
 using quateto.ShukeiOutput.Logics;
 
 namespace quateto.ShukeiOutput.Reports
@@ -46,8 +45,8 @@ namespace quateto.ShukeiOutput.Reports
         #endregion
         #region メンバ
 
-        private OutputKantenLogic OutputKantenLogic = new OutputKantenLogic(BLCLSID.Data_KantenBlLogic_CLSID);
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportCommon_CLSID);
+        private OutputKantenLogic OutputKantenLogic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         private int m_Row = 0;
 
@@ -70,7 +69,7 @@ namespace quateto.ShukeiOutput.Reports
             int haitenValue = 0;
             ((TextBox)this.reportHeader.Controls["KYOKA_NAME"]).Text = setting.KyokaName;
 
-            bool isDispGakki = (setting.GakkiCd == (int)GAKKI_CD.YEARS) ? true : false;
+            bool isDispGakki = (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN) ? true : false;
 
             /*------------------------------------------------------------------*/
             /* 観点一覧のヘッダから配置していく
@@ -320,7 +319,7 @@ namespace quateto.ShukeiOutput.Reports
                 }
 
                 // 選択した観点のみ出力する
-                if (!KantenIdHelper.ShouldShowKanten(k, setting))
+                if (!jalleNo.Common.Logics.KantenIdHelper.ShouldShowKanten(k, setting))
                 {
                     continue;
                 }
@@ -351,7 +350,7 @@ namespace quateto.ShukeiOutput.Reports
                     string gakkiCd = gakki.GAKKI_CD.ToString();
                     // In whole-year mode, only a term-name header box is added here and no unit
                     // columns are created. The per-term summary columns below still follow.
-                    if (setting.GakkiCd == (int)GAKKI_CD.YEARS)
+                    if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                     {
                         addTextBox = new TextBox();
                         addTextBox.CopyFromObject(BASE_BOX, new string[] { "Name" });

@@ -422,7 +422,7 @@ namespace quateto.ShukeiOutput.Reports
             };
 
         private FormCommonLogic FormCommonLogic = new FormCommonLogic();
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.COLUTIE_RPTDATASET);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         public RptOutputSeiseki()
         {
@@ -472,7 +472,7 @@ namespace quateto.ShukeiOutput.Reports
             // 配置優先順位；
             // 評価方法=５；５，４、３、２、１
             // 評価方法≠５；A,B,C
-            TextAlignment textAlignment = setting.DispModeType == DISP_MODE.FIVE ? TextAlignment.Center : TextAlignment.Right;
+            TextAlignment textAlignment = setting.DispModeType == DISP_MODE.TOKUTEN ? TextAlignment.Center : TextAlignment.Right;
 
             float height = this.HYOKA.Top;
             foreach (GakkiData g in gakkiList.ToList())

@@ -14,7 +14,6 @@ using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Inside.Entities;
 
 namespace quateto.ShukeiOutput.Reports
 {
@@ -60,7 +59,7 @@ namespace quateto.ShukeiOutput.Reports
         private int m_Row = 0;
 
         FormCommonLogic FormCommonLogic = new FormCommonLogic();
-        ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ShukeiOutputTangen);
+        ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(BLCLSID.ReportBaseLogic);
 
         #endregion
 
@@ -85,7 +84,7 @@ namespace quateto.ShukeiOutput.Reports
             bool dispSum = setting.DispKantenGokei == BOOL_YES_NO.YES;
             bool disp_Attitude = setting.DispKanitai == BOOL_YES_NO.YES;
             bool dispAvarage = setting.DispClassAvg == BOOL_YES_NO.YES;
-            var alignStyle = setting.DispModeType == DISP_MODE.Number ? TextAlignment.Right : TextAlignment.Center;
+            var alignStyle = setting.DispModeType == DISP_MODE.TOKUTEN ? TextAlignment.Right : TextAlignment.Center;
             // The class-average footer is only printed when the setting asks for it. The same rule
             // is applied again at the end of the method.
             this.reportFooter.Visible = setting.DispClassAvg == BOOL_YES_NO.YES;
@@ -132,15 +131,15 @@ namespace quateto.ShukeiOutput.Reports
                 for (int x = 0; x < item.KantenData.Count; x++)
                 {
                     // 教科が国語の場合
-                    if (setting.DispKantenBunkatu == KANTEN_BUNKATU.RYOIKI_GOKEI && item.KYOKA_CD == Constants.KyokaCdJapanese)
+                    if (setting.DispKantenBunkatu == KANTEN_BUNKATU.BUNKATU && item.KYOKA_CD == Constants.KyokaCdJapanese)
                     {
                         // 国語：分野３⇒観点非表示
-                        if (item.KantenData[x].BUNKATU == BunkatuCd.Bunya3)
+                        if (item.KantenData[x].BUNKATU == BunkatuCd.KnowledgeAndSkillBunkatu)
                         {
                             item.KantenData[x].DISP_FLG = false;
                         }
                     }
-                    else if (item.KantenData[x].BUNKATU == BunkatuCd.Bunya1)
+                    else if (item.KantenData[x].BUNKATU == BunkatuCd.KnowledgeAndSkillTotal)
                     {
                         // 分野１⇒観点非表示
                         item.KantenData[x].DISP_FLG = false;

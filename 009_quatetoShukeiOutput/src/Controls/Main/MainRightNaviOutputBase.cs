@@ -4,18 +4,10 @@ using System.Windows.Forms;
 using  System.Windows.Forms.Integration;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Controls.Sub;
 using quateto.Common.Misc;
-using quateto.Common.Misc.Dialog;
 using quateto.ShukeiOutput.Controls.Main.Navi;
-using quateto.ShukeiOutput.Controls.Sub;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Hashs;
-using zaltaZo.Data.Lists;
-using jalleNo.Data.DALs;
 using zaltaZo.Data;
-using quateto.Common.Controls.Sub.DataMainte.ChouhyouMeisai;
-using quateto.Common.Data.Hashs;
 
 
 using System.Windows.Documents;
@@ -136,7 +128,7 @@ namespace quateto.ShukeiOutput.Controls.Main {
                     // Only page-switch clicks go to the content page. The busy flag stays set
                     // during that dispatch, so any right-navi click arriving meanwhile fails the
                     // check above and is dropped.
-                    case RIGHTNAVI_COMMON_EVENT_TYPE.OTHER_PAGE_SWITCH:
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.PAGE_SELECT:
                         // 子コントロールで処理
                         this._uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
                         break;

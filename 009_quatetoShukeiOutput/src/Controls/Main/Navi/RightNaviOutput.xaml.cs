@@ -3,7 +3,6 @@ using System.Data;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using zaltaZo.Data.Enums;
-using zaltaZo.PropertySets;
 using quateto.Common.Controls.Main.Navi;
 
 namespace quateto.ShukeiOutput.Controls.Main.Navi
@@ -127,8 +126,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Navi
         {
             // Every state other than option 1 being checked, including neither button checked,
             // maps to KANA.
-            if (this.rbtnDispOrderBy_1.IsChecked == true) { value = DISP_ORDER.NO; }
-            else                                          { value = DISP_ORDER.KANA; }
+            if (this.rbtnDispOrderBy_1.IsChecked == true) { value = DISP_ORDER.SYUSSEKI_BANGO; }
+            else                                          { value = DISP_ORDER.TOKUTEN; }
         }
         #endregion
     
@@ -138,8 +137,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Navi
         {
             // In this group option 1 is labelled 表示しない, so it maps to MIHYOJI, the reverse of the
             // 表示する-first groups below.
-            if (this.rbtnDispKyoka_1.IsChecked == true) { value = DISP_KYOKA.MIHYOJI; }
-            else                                        { value = DISP_KYOKA.HYOJI;    }
+            if (this.rbtnDispKyoka_1.IsChecked == true) { value = DISP_KYOKA.HYOJYUN; }
+            else                                        { value = DISP_KYOKA.ALL;    }
         }
         #endregion
     
@@ -147,8 +146,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Navi
     
         protected override void OnDispModeChecked(ref DISP_MODE value)
         {
-            if (this.rbtnDispMode_1.IsChecked == true) { value = DISP_MODE.ITIRAN;  }
-            else                                       { value = DISP_MODE.GAKKI;   }
+            if (this.rbtnDispMode_1.IsChecked == true) { value = DISP_MODE.TOTATUDO;  }
+            else                                       { value = DISP_MODE.ALPHABET;   }
         }
         #endregion
     
@@ -262,8 +261,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Navi
         /// </summary>
         protected override void OnDispGengoChecked(ref KANTEN_BUNKATU value)
         {
-            if (this.rbtnDispGengo_1.IsChecked == true) { value = KANTEN_BUNKATU.KANTEN;    }
-            else                                        { value = KANTEN_BUNKATU.HYOKAJYU; }
+            if (this.rbtnDispGengo_1.IsChecked == true) { value = KANTEN_BUNKATU.BUNKATU;    }
+            else                                        { value = KANTEN_BUNKATU.NORMAL; }
         }
         #endregion
         
@@ -274,8 +273,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Navi
         /// </summary>
         protected override void OnDispThinkChecked(ref KANTEN_BUNKATU value)
         {
-            if (this.rbtnDispThink_1.IsChecked == true) { value = KANTEN_BUNKATU.HYOKAJYU; }
-            else                                        { value = KANTEN_BUNKATU.KANTEN;   }
+            if (this.rbtnDispThink_1.IsChecked == true) { value = KANTEN_BUNKATU.NORMAL; }
+            else                                        { value = KANTEN_BUNKATU.BUNKATU;   }
         }
         #endregion
         

@@ -11,11 +11,9 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolTip;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 
-using quateto.Common.Common;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Forms;
@@ -104,8 +102,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         /// the right grids take theirs from OutputKantenLogic. SetupGrid scales both, so the two
         /// halves stay the same size.
         /// </summary>
-        OutputGakunenLogic OutputGakunenLogic = new OutputGakunenLogic(BLCLSID.OUTPUT_GAKUNEN);
-        OutputKantenLogic OutputKantenLogic = new OutputKantenLogic(BLCLSID.OUTPUT_KANTEN);
+        OutputGakunenLogic OutputGakunenLogic = new OutputGakunenLogic(BLCLSID.OutputGakunenLogic);
+        OutputKantenLogic OutputKantenLogic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
         #endregion
         #region コンストラクタ
 
@@ -122,7 +120,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             InitializeComponent();
 
             // This screen reads the annual cache.
-            this._useCacheModeType = CACHE_MODE_TYPE.NENKAN;
+            this._useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
             this.TitleName = ___TITLE;
 
             this._leftNavi = uctlLeftNavi;
@@ -180,15 +178,15 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             {
                 // These defaults are applied first. SetCurrentSettingValues below may replace
                 // them, and DispKantenBunkatu is then taken from the configuration in any case.
-                _CurrentSettingValues.GengoKanten = (int)GENGO_KANTEN_STAR.ALL;
-                _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.TATE;
-                _CurrentSettingValues.KantenDispOrder = (int)KANTEN_DISP_ORDER.KANTEN;
-                _CurrentSettingValues.DispJidoOrder = DISP_ORDER.CLASS;
-                _CurrentSettingValues.DispModeType = DISP_MODE.KANTEN;
+                _CurrentSettingValues.GengoKanten = 2;
+                _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.DOWN;
+                _CurrentSettingValues.KantenDispOrder = (int)KANTEN_ORDER.YOUROKU_ORDER;
+                _CurrentSettingValues.DispJidoOrder = DISP_ORDER.SYUSSEKI_BANGO;
+                _CurrentSettingValues.DispModeType = DISP_MODE.TOKUTEN;
                 _CurrentSettingValues.DispKantenGokei = BOOL_YES_NO.YES;
                 _CurrentSettingValues.DispKanitai = BOOL_YES_NO.YES;
-                _CurrentSettingValues.DispKantenBunkatu = KANTEN_BUNKATU.ZOUKA;
-                _CurrentSettingValues.DispKantenThinkBunkatu = KANTEN_BUNKATU.SHINTEN;
+                _CurrentSettingValues.DispKantenBunkatu = KANTEN_BUNKATU.BUNKATU;
+                _CurrentSettingValues.DispKantenThinkBunkatu = KANTEN_BUNKATU.NORMAL;
                 _CurrentSettingValues.TestOtherCd = 1;
                 _CurrentSettingValues.DispClassAvg = BOOL_YES_NO.YES;
                 _CurrentSettingValues.DispShukeiToutatudo = BOOL_YES_NO.YES;
@@ -312,7 +310,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             // button follows the configured split value: 1 selects the first button, and any other
             // value selects the second. OnLeftNaviChanged applies the same rule after a subject
             // change.
-            if (_hanamaruCache.LeftNaviInfo.KYOKA_CD == 1)
+            if (_quatetoCache.LeftNaviInfo.KYOKA_CD == 1)
             {
                 if (GetCacheOfConfigInfoDataByGengoBunkatu == 1)
                 {
@@ -607,7 +605,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         {
             // This gives "<class name>_学年別集計表". TitleName is placed into the format string itself,
             // so it must not contain braces.
-            string fileName = string.Format("{0}_" + TitleName, _hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            string fileName = string.Format("{0}_" + TitleName, _quatetoCache.LeftNaviInfo.CLASS_NAME);
             string saveFile = Util.GetSaveFileName(
                                     Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
                                     fileName, ".xls",
@@ -1010,7 +1008,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
             try
             {
-                frmNonePrintRangePage.HanamaruCache = _hanamaruCache;
+                frmNonePrintRangePage.QuatetoCache = _quatetoCache;
 
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 frmNonePrintRangePage.PrintCustomInfo = this.PrintCustomInfo;

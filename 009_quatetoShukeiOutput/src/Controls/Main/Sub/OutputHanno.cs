@@ -54,9 +54,9 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 		private List<Entities.OutputHannoSPData> _tyuuiKeisuData;
 		private Entities.OutputHannoSPData _heikinData;
 
-		private SetteiSyosetumonLogic SetteiSyosetumonLogic = new SetteiSyosetumonLogic(Enums.BLCLSID.SETTEI_SYO_SETUMON);
-		private InputMarubatuJidoLogic InputMarubatuJidoLogic = new InputMarubatuJidoLogic(Enums.BLCLSID.INPUT_MARUBATU_JIDO);
-		private OutputHannoSPLogic OutputHannoSPLogic = new OutputHannoSPLogic(Enums.BLCLSID.OUTPUT_HANNO_SP);
+		private SetteiSyosetumonLogic SetteiSyosetumonLogic = new SetteiSyosetumonLogic(Enums.BLCLSID.SetteiSyosetumonLogic);
+		private InputMarubatuJidoLogic InputMarubatuJidoLogic = new InputMarubatuJidoLogic(Enums.BLCLSID.InputMarubatuJidoLogic);
+		private OutputHannoSPLogic OutputHannoSPLogic = new OutputHannoSPLogic(Enums.BLCLSID.OutputHannoSPLogic);
 
 		private DataTable _dtJidoTokuten;
 
@@ -75,7 +75,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 			InitializeComponent();
 
 			// キャッシュを利用するように変更
-			_useCacheModeType = Enums.CACHE_MODE_TYPE.USE;
+			_useCacheModeType = Enums.CACHE_MODE_TYPE.SHUKEI;
 
 			IsUnderDevelopmentFunc = false;
 
@@ -673,7 +673,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
 				RptOutputHannoSP report = new RptOutputHannoSP();
 
-				report.MakeHeaderDetailObject(_problemScoreData, _studentScoreData, _heikinData, _CurrentSettingValues, _hanamaruCache, _isSP);
+				report.MakeHeaderDetailObject(_problemScoreData, _studentScoreData, _heikinData, _CurrentSettingValues, _quatetoCache, _isSP);
 
 				report.DataSource = _dtJidoTokuten;
 
@@ -744,7 +744,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 			_CurrentSettingValues.PrintTestInfo = (GetClassName + "／" + GetGakkiName) + "／" + GetKyokaName;
 			using (var form = new FrmNonePrintRangePage())
 			{
-				form.HanamaruCache = _hanamaruCache;
+				form.QuatetoCache = _quatetoCache;
 				
 				PrintCustomInfo.PdfSaveName = TitleName;
 				form.PrintCustomInfo = PrintCustomInfo;

@@ -81,7 +81,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             InitializeComponent();
 
             // ---フォーム（画面）が使用可能なリソースを追加---
-            _useCacheModeType = CACHE_MODE_TYPE.OutputInput_ClassMasterLarge;
+            _useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
             //タイトルの設定
             TitleName = ___TITLE;
 
@@ -147,12 +147,12 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     _CurrentSettingValues.GengoKanten = 2;
                     _CurrentSettingValues.CursorMove = 1;
                     _CurrentSettingValues.KantenDispOrder = 1;
-                    _CurrentSettingValues.DispJidoOrder = DISP_ORDER.Number;
-                    _CurrentSettingValues.DispModeType = DISP_MODE.ResultOnly;
+                    _CurrentSettingValues.DispJidoOrder = DISP_ORDER.SYUSSEKI_BANGO;
+                    _CurrentSettingValues.DispModeType = DISP_MODE.TOKUTEN;
                     _CurrentSettingValues.DispKantenGokei = BOOL_YES_NO.YES;
                     _CurrentSettingValues.DispKanitai = BOOL_YES_NO.YES;
-                    _CurrentSettingValues.DispKantenBunkatu = KANTEN_BUNKATU.SujiKanten; //｢ABCD｣はコンフィグを見て変更を行う
-                    _CurrentSettingValues.DispKantenThinkBunkatu = KANTEN_BUNKATU.KanjiKanten;
+                    _CurrentSettingValues.DispKantenBunkatu = KANTEN_BUNKATU.BUNKATU; //｢ABCD｣はコンフィグを見て変更を行う
+                    _CurrentSettingValues.DispKantenThinkBunkatu = KANTEN_BUNKATU.NORMAL;
                     _CurrentSettingValues.TestOtherCd = ___TEST_OTHER_CD;
                     _CurrentSettingValues.DispClassAvg = BOOL_YES_NO.YES;   //クラス平均表示
                     _CurrentSettingValues.DispShukeiHantei = BOOL_YES_NO.YES; //状況判定
@@ -286,14 +286,14 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                
                //日本語の場合
-               if (_hanamaruCache.LeftNaviInfo.KYOKA_CD == Constants.KyokaCdJapanese)
+               if (_quatetoCache.LeftNaviInfo.KYOKA_CD == Constants.KyokaCdJapanese)
                {
                    _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
 
                    _rightNavi.fncDispThink.Visibility = Visibility.Visible;
                    // For Japanese, the radio button is chosen from the configured division so that
                    // it agrees with DispKantenBunkatu.
-                   if (GetCacheOfConfigInfoDataByGengoBunkatu == (int)KANTEN_BUNKATU.SujiKanten)
+                   if (GetCacheOfConfigInfoDataByGengoBunkatu == (int)KANTEN_BUNKATU.BUNKATU)
                    {
                        _rightNavi.rbtnDispGengo_1.IsChecked = true;
                    }
@@ -646,7 +646,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         {
             //デフォルト保存パス内容で返すように
 
-            var title = string.Format("{0}_観点別得点集計表", _hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            var title = string.Format("{0}_観点別得点集計表", _quatetoCache.LeftNaviInfo.CLASS_NAME);
 
             string saveFileName = Util.GetSaveFileName(System.Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), title, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
 
@@ -739,7 +739,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 {
                     // A grade change runs the full sequence, including the navi setup. A term or
                     // subject change only reloads the data and viewpoints.
-                    case LeftNaviEventCommand.GakkyuCode:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         //学度 
                         InitialaizeClassControl();
                         InitializeLoadData();
@@ -747,8 +747,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case LeftNaviEventCommand.GakkiCode:
-                    case LeftNaviEventCommand.KyokaCode:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         // 学期   教科
                         InitializeLoadData();
                         PreLoadData();
@@ -757,7 +757,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                         break;
                     // A class change reloads the data but skips PreLoadData, so the current
                     // viewpoint grouping is kept.
-                    case LeftNaviEventCommand.ClassCode:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                         //組まい
                         InitializeLoadData();
                         SetupGrid();
@@ -806,62 +806,62 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         
             switch (((NaviEventArgs) e).eventCommand)
             {
-                case RightNaviEventCommand.DispKantenGokei:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_GOKEI:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.DispKanitai:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANITAI:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.GakniZenkan:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.Gakni_First:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_ONE:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.Gakni_Second:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_TWO:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.Gakni_Three:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_THREE:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.GakniNenkan:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_NENKAN:
                     SetupGrid();
                     LoadData();
                     break;
-                case RightNaviEventCommand.DispThink:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_THINK_BUNKATU:
                     SetupGrid();
                     LoadData();
                     break;
                 // The display-type commands must call PreLoadData before SetupGrid, because they
                 // change the viewpoint grouping that the columns are built from. The other rebuild
                 // commands reuse the existing grouping.
-                case RightNaviEventCommand.ShowType_BunshouKanten:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_LANG_BUNKATU:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break; 
-                case RightNaviEventCommand.ShowType_KandoKanten:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break; 
-                case RightNaviEventCommand.DispItiranKyokaGoukei:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_GOUKEI:
                     break;
-                case RightNaviEventCommand.DispItiranKyokaGoukeiHaiten:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_KANITAI:
                     break;
-                case RightNaviEventCommand.DispItiranTestItemName:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_HANTEI:
                     break;
-                case RightNaviEventCommand.DispItiranTestItemHaiten:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_TOUTATUDO:
                     break;
-                case RightNaviEventCommand.DispItiranKyokaHaiten:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KYOKA:
                     break;
-                case RightNaviEventCommand.DispItiranKyokaTokutenHyouka:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HYOTEI:
                     break;
                 default:
                     //処理なし
@@ -870,14 +870,14 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             
 
             // Printing and Excel output run only when IsNotEntryJidoOrTangen returns false.
-            if (((NaviEventArgs) e).eventCommand == RightNaviEventCommand.Print)
+            if (((NaviEventArgs) e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 if (!IsNotEntryJidoOrTangen())
                 {
                     Printout();
                 }
             }
-            if (((NaviEventArgs) e).eventCommand == RightNaviEventCommand.ExcelOutput)
+            if (((NaviEventArgs) e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 if (!IsNotEntryJidoOrTangen())
                 {
@@ -1064,7 +1064,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             //フォームは分けます。
             using (var frm = new FrmNonePrintRangePage())
             {
-                frm.HanamaruCache = _hanamaruCache;
+                frm.QuatetoCache = _quatetoCache;
 
                 PrintCustomInfo.PdfSaveName = TitleName;
                 frm.PrintCustomInfo = PrintCustomInfo;

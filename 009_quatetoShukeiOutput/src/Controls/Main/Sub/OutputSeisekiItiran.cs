@@ -12,6 +12,7 @@ using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 using quateto.Common;
 using quateto.Common.Controls.Main;
+using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Common.Utils;
@@ -19,7 +20,6 @@ using quateto.ShukeiOutput.Logics;
 using quateto.ShukeiOutput.Controls.Main.Navi;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using jalleNo;
 using zaltaZo.Common.Utils;
 using Visibility = System.Windows.Visibility;
 
@@ -109,10 +109,10 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         /// </summary>
         public OutputSeisekiItiran(LeftNavi uctlLeftNavi, RightNaviOutput uctlRightNavi)
         {
-            OutputSeisekiItiranLogic = new OutputSeisekiItiranLogic(BLCLSID.SCREEN_EVALUATION_TABLE);
+            OutputSeisekiItiranLogic = new OutputSeisekiItiranLogic(BLCLSID.OutputSeisekiItiranLogic);
             this.InitializeComponent();
 
-            this._useCacheModeType = CACHE_MODE_TYPE.LOAD_NEW_DATA;
+            this._useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
             IsUnderDevelopmentFunc = false;
             this.TitleName = "成績一覧表";
 
@@ -160,8 +160,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 //管理者設定の設定値
                 SetCurrentSettingValues();
                 _CurrentSettingValues.TestOtherCd = 1;
-                _CurrentSettingValues.DispKyoka = DISP_KYOKA.DISP;
-                _CurrentSettingValues.DispKantenBunkatu = GetCacheOfConfigInfoDataByGengoBunkatu == 1 ? KANTEN_BUNKATU.DISP : KANTEN_BUNKATU.NONE_DISP;
+                _CurrentSettingValues.DispKyoka = DISP_KYOKA.ALL;
+                _CurrentSettingValues.DispKantenBunkatu = GetCacheOfConfigInfoDataByGengoBunkatu == 1 ? KANTEN_BUNKATU.BUNKATU : KANTEN_BUNKATU.NORMAL;
                 _CurrentSettingValues.DispItiranGoukei = BOOL_YES_NO.YES;
                 _CurrentSettingValues.DispItiranKanitai = BOOL_YES_NO.YES;
                 _CurrentSettingValues.DispGakki_One = BOOL_YES_NO.YES;
@@ -169,7 +169,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 _CurrentSettingValues.DispGakki_Three = BOOL_YES_NO.YES;
                 _CurrentSettingValues.DispGakki_Nenkan = BOOL_YES_NO.YES;
                 _CurrentSettingValues.DispKantenBunkatu = (KANTEN_BUNKATU)GetCacheOfConfigInfoDataByGengoBunkatu;
-                _CurrentSettingValues.DispModeType = DISP_MODE.MODE_SHIKIICHI;
+                _CurrentSettingValues.DispModeType = DISP_MODE.ALPHABET;
                 UpdateTitle(this.TitleName, MakeTitleInfo(this._TitleInfoItems));
             }
             catch (Exception ex)
@@ -237,7 +237,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 this._rightNavi.rbtnDispMode_2.Content = "A・B・C";
                 // The initial DispModeType is MODE_SHIKIICHI, not MODE_TOUTATURITU, so the A・B・C
                 // button starts checked.
-                if (_CurrentSettingValues.DispModeType == DISP_MODE.MODE_TOUTATURITU)
+                if (_CurrentSettingValues.DispModeType == DISP_MODE.TOTATUDO)
                 {
                     this._rightNavi.rbtnDispMode_1.IsChecked = true;
                 }
@@ -472,7 +472,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 {
                     // A class change reruns the full setup: settings and both navis, then load,
                     // preprocess, grid and data.
-                    case NaviCommand.CHANGED_CURRENT_CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // ﾘﾀｰﾝ実行時の初期化
                         this.InitialaizeClassControl();
                                               
@@ -504,47 +504,47 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             // InitializeLoadData are kept from the last load.
             switch ((e as NaviEventArgs).eventCommand)
             {
-                case NaviCommand.DISP_ITIRAN_KANITAI:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_KANITAI:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.DISP_ITIRAN_GOUKEI:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_ITIRAN_GOUKEI:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.CHANGE_DISPMODE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.DISP_GAKKI_ONE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_ONE:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.DISP_GAKKI_TWO:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_TWO:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.DISP_GAKKI_THREE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_THREE:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.DISP_GAKKI_NENKAN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_GAKKI_NENKAN:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.CHANGE_TESTOTHERCD:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.OUTPUT_TYPE:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case NaviCommand.DISP_HYOKA_CHANGED:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_LANG_BUNKATU:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
@@ -552,7 +552,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             }
 
             // 印刷プレビュー
-            if ((e as NaviEventArgs).eventCommand == NaviCommand.PRINTOUT)
+            if ((e as NaviEventArgs).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 // Printing and Excel output run only when IsNotEntryJidoOrTangen returns false.
                 if (!this.IsNotEntryJidoOrTangen())
@@ -562,7 +562,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             }
 
             // excel出力
-            if ((e as NaviEventArgs).eventCommand == NaviCommand.EXCEL_OUT_KANNOTIRAN)
+            if ((e as NaviEventArgs).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 if (!this.IsNotEntryJidoOrTangen())
                 {
@@ -604,7 +604,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         {
             // A class named 1-A gives "1-A_成績一覧表". TitleName becomes part of the format string, so
             // it must contain no braces.
-            var defaultName = string.Format("{0}_" + this.TitleName, _hanamaruCache.LeftNaviInfo.CLASS_NAME);
+            var defaultName = string.Format("{0}_" + this.TitleName, _quatetoCache.LeftNaviInfo.CLASS_NAME);
             string path = zaltaZo.Common.Utils.Util.GetSaveFileName(
                 Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), defaultName, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
 
@@ -652,7 +652,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 var report = new Reports.RptOutputSeiseki();
 
                 // レポート作成
-                report.MakeHeaderDetailObject(_kantenEachOfKyoka, this._CurrentSettingValues, this._hanamaruCache);
+                report.MakeHeaderDetailObject(_kantenEachOfKyoka, this._CurrentSettingValues, this._quatetoCache);
                 // The report prints the same table the right grid shows, as built by the last
                 // LoadGridData.
                 report.DataSource = _dtTokutenHyoka;
@@ -741,7 +741,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         {
             using (FrmNonePrintRangePage popup = new FrmNonePrintRangePage())
             {
-                popup.HanamaruCache = this._hanamaruCache;
+                popup.QuatetoCache = this._quatetoCache;
                 this.PrintCustomInfo.PdfSaveName = this.TitleName;
                 popup.PrintCustomInfo = this.PrintCustomInfo;
                 popup.PreviewCloseMode = false;

@@ -13,7 +13,6 @@ using quateto.Common;
 using quateto.Common.Controls;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
-using quateto.Common.Controls.Misc;
 using quateto.Common.Forms;
 using quateto.Common.Logics;
 using quateto.Common.Misc;
@@ -23,14 +22,10 @@ using quateto.ShukeiOutput.Reports;
 
 using zaltaZo;
 using zaltaZo.Common;
-using zaltaZo.Common.ExceptionWrap;
-using zaltaZo.Controls;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.SystemBoundaryManager;
-using zaltaZo.Status;
 using zaltaZo.Common.Utils;
 #endregion
 
@@ -115,7 +110,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         private List<JidoTokutenData> _jidoKanitaiData;
         private bool _isInitPage = true;
         private OutputTangenLogic OutputTangenLogic =
-            new OutputTangenLogic((BLCLSID)BLCLSID.EI_OUTPUT_TANGEN);
+            new OutputTangenLogic((BLCLSID)BLCLSID.OutputTangenLogic);
         #endregion
 
         #region <メソッド定義>
@@ -130,12 +125,12 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.DYNAMIC;
+            _useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
             TitleName = ___TITLE;
             _leftNavi = uctlLeftNavi;
             _rightNavi = uctlRightNavi;
             // Tells the right navigation bar which page it is serving.
-            _rightNavi.subPageCode = (int)ScreenMapping.ScreenPageNoInfo.Output_Page;
+            _rightNavi.subPageCode = (int)SUB_PAGE_CODE.NO_USE;
             _PrintDialog = new PrintDialog();
             // イベントハンドラの結びつけ
             this.Resize += new System.EventHandler(this.OnResize);
@@ -186,15 +181,15 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 {
                     _CurrentSettingValues.GengoKanten = 2;
                     _CurrentSettingValues.CursorMove =
-                        (int)CursorMoveType.Enter_Self;
+                        (int)CURSOR_MOVE.RIGHT;
                     _CurrentSettingValues.KantenDispOrder = 1;
-                    _CurrentSettingValues.DispJidoOrder = DISP_ORDER.NAME;
-                    _CurrentSettingValues.DispModeType = DISP_MODE.SUIHEI;
-                    _CurrentSettingValues.DispTangenType = TANGEN_TYPE.HYOJYUN;
+                    _CurrentSettingValues.DispJidoOrder = DISP_ORDER.SYUSSEKI_BANGO;
+                    _CurrentSettingValues.DispModeType = DISP_MODE.TOKUTEN;
+                    _CurrentSettingValues.DispTangenType = TANGEN_TYPE.TEST;
                     _CurrentSettingValues.DispKanitai = BOOL_YES_NO.NO;
                     _CurrentSettingValues.DispKantenGokei = BOOL_YES_NO.YES;
                     _CurrentSettingValues.DispKantenBunkatu =
-                        KANTEN_BUNKATU.HANTEI;
+                        KANTEN_BUNKATU.BUNKATU;
                     _CurrentSettingValues.DispKantenThinkBunkatu =
                         KANTEN_BUNKATU.NORMAL;
                     _CurrentSettingValues.TestOtherCd = ___TEST_OTHER_CD;
@@ -214,8 +209,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                 InterruptMode = false;
                 _TitleInfoItems = new int[] {
-					(int) TInfoItems.ClassName,
-					(int) TInfoItems.KyokaName
+					(int) LEFTNAVI_TYPE.CLASS,
+					(int) LEFTNAVI_TYPE.KYOKA
 				};
                 SetCurrentSettingValues();
 
@@ -331,7 +326,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                 // The era-display option is shown only when the subject code is 1. The checked
                 // button then follows the cached configuration, where 1 selects button 1.
-                if (_hanamaruCache.LeftNaviInfo.KYOKA_CD == 1)
+                if (_quatetoCache.LeftNaviInfo.KYOKA_CD == 1)
                 {
                     _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
 
@@ -390,7 +385,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 _hyokaKijyunData = GetCacheOfHyokakijyunData;
 
                 // カスタム単元を取得
-                if (_CurrentSettingValues.DispTangenType == TANGEN_TYPE.HYOJYUN)
+                if (_CurrentSettingValues.DispTangenType == TANGEN_TYPE.TEST)
                 {
                     // For the standard unit type, the cached unit list itself is used, not a
                     // filtered copy.
@@ -683,7 +678,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         {
 
             // Suggested file name is the class name, an underscore, then the screen title.
-            string fileName = string.Format("{0}_" + TitleName, _hanamaruCache.LeftNaviInfo.CLASS_NAME);	       
+            string fileName = string.Format("{0}_" + TitleName, _quatetoCache.LeftNaviInfo.CLASS_NAME);	       
             string choosenFile = Util.GetSaveFileName(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
                                                     fileName, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
             
@@ -761,7 +756,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 switch (eNavi.eventCommand)
                 {
                     // クラス
-                    case CommandEvents.CMD_CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // A class change reinitialises the controls and reloads all data. A
                         // subject or term change only rebuilds the unit-viewpoint list and the
                         // grids from data already held.
@@ -773,9 +768,9 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                         break;
 
                     // 教科
-                    case CommandEvents.CMD_KYOKA:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                     // 学期
-                    case CommandEvents.CMD_KISSEKI_DATE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -811,56 +806,56 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             switch (eNavi.eventCommand)
             {
                 // 順序設定
-                case CommandEvents.CMD_ORDER:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.ORDERBY:
                     SetupGrid();
                     LoadData();
                     break;
                 // 児童点一覧表 四捨五入
-                case CommandEvents.CMD_ITIRAN_MARUME:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE:
                     SetupGrid();
                     LoadData();
                     break;
                 // 並べ順
-                case CommandEvents.CMD_COLUMN_ORDER:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.KANTEN_ORDER:
                     SetupGrid();
                     LoadData();
                     break;
                 // 単元の種類
-                case CommandEvents.CMD_CARD_DISP_RANGE:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_TANGEN_TYPE:
                     // An event value of 1 selects the standard units and any other value selects
                     // KATEI. The change needs a full reload because _customTangenData depends on
                     // it.
                     _CurrentSettingValues.DispTangenType = (eNavi.eventValue == 1)
-                        ? TANGEN_TYPE.HYOJYUN : TANGEN_TYPE.KATEI;
+                        ? TANGEN_TYPE.TEST : TANGEN_TYPE.JYUNKYO;
                     InitializeLoadData();
                     PreLoadData();
                     SetupGrid();
                     LoadGridData();
                     break;
                 // 評価基準設定
-                case CommandEvents.CMD_HYOKA_KIJYUN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_TOUTATUDO:
                     SetupGrid();
                     LoadData();
                     break;
-                case CommandEvents.CMD_CARD_DISP_KANITAI:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANITAI:
                     SetupGrid();
                     LoadData();
                     break;
 
                 // 集計判定
-                case CommandEvents.CMD_CARD_DISP_HANTEI:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_SHUKEI_HANTEI:
                     SetupGrid();
                     LoadData();
                     break;
 
                 // These options change which viewpoint columns exist, so the unit-viewpoint list
                 // is rebuilt before the grids.
-                case CommandEvents.CMD_CARD_DISP_CLASS_AVG:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_HEIKINTEN:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
                     break;
-                case CommandEvents.CMD_CARD_DISP_KANTEN:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_KANTEN_GOKEI:
                     PreLoadData();
                     SetupGrid();
                     LoadData();
@@ -869,11 +864,11 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
             // Printing and Excel output run only when IsNotEntryJidoOrTangen returns false, i.e.
             // when there are pupils and units to output.
-            if (eNavi.eventCommand == CommandEvents.CMD_PRINT && !IsNotEntryJidoOrTangen())
+            if (eNavi.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !IsNotEntryJidoOrTangen())
             {
                 Printout();
             }
-            if (eNavi.eventCommand == CommandEvents.CMD_EXCEL && !IsNotEntryJidoOrTangen())
+            if (eNavi.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !IsNotEntryJidoOrTangen())
             {
                 ExcelOutPut();
             }
@@ -958,7 +953,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 rpt.TitleName = "単元別得点集計表";
                 rpt.dtHeikinTokuten = _dtHeikinTokuten;
                 rpt.MakeHeaderDetailObject(_tangenHasKantenData, _CurrentSettingValues
-                    , _hanamaruCache);
+                    , _quatetoCache);
 
                 rpt.DataSource = _dtJidoTokuten;
                 if (PageSettings != null)
@@ -1037,7 +1032,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             FrmNonePrintRangePage frm = new FrmNonePrintRangePage();
             try
             {
-                frm.HanamaruCache = _hanamaruCache;
+                frm.QuatetoCache = _quatetoCache;
                 PrintCustomInfo.PdfSaveName = TitleName;
                 frm.PrintCustomInfo = PrintCustomInfo;
                 frm.PreviewCloseMode = false;

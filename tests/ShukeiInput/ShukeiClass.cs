@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Transactions;
+using System.Windows.Forms;
+using quateto.Common.Logics;
+using quateto.Tests.Common;
+using zaltaZo.Data;
+using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
+using zaltaZo.Data.Models;
+
+namespace quateto.Tests.ShukeiInput
+{
+    /// <summary>
+    /// One class as the score screens see it after login and the class choice: three pupils, two math
+    /// units of term 1 (T1: viewpoint 1 out of 20, viewpoint 2 out of 30, five questions;
+    /// T2: 10 and 10), and the viewpoint master beside the program (Masters\KantenMaster.dat, the
+    /// installer's file, written here for math's three viewpoints) loaded as the main form loads it.
+    /// </summary>
+    public class ShukeiClass : IDisposable
+    {
+        public const int Teacher = 1, ClassCd = 101, Kyoka = 3;
+        private static readonly string MasterFile = Path.Combine(Path.Combine(Application.StartupPath, "Masters"), "KantenMaster.dat");
+        public readonly TestDb Db = new TestDb();
+        public readonly AppCache Cache = AppCache.GetInstance();
+        public readonly BaseLogic BaseLogic;
+
+        public ShukeiClass()
+        {
+            Seed(Db);
+            WriteKantenMaster();
+            Db.Login(Teacher);
+            BaseLogic = new BaseLogic(BLCLSID.BaseLogic);
+            SelectClass();
+        }
+
+        public void Dispose()
+        {
+            File.Delete(MasterFile);
+            Db.Dispose();
+        }
+
+        /// <summary>The teacher, the class, its pupils, two units and the questions of T1.</summary>
+        private static void Seed(TestDb db)
+        {
+            db.Execute("ConfigData2023", "INSERT INTO TEACHER_DAT (TEACHER_NAME, IS_ADMIN) VALUES ('山田', 1)");
+            db.Execute("ConfigData2023", "INSERT INTO CLASS_ASSIGN_DAT (CLASS_CD, CLASS_NAME, TEACHER_CD, GAKUNEN_CD, CLASS_ID, CLASS_TYPE_CD) VALUES (101, '1組', 1, 3, 1, 0)");
+            string[] names = { "青木", "井上", "上田" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                db.Execute("ConfigData2023", string.Format("INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES ({0}, 101, '{1}', {0}, 0)", i + 1, names[i]));
+            }
+            const string tangen = "INSERT INTO TANGEN_DAT (CLASS_CD, TANGEN_CD, TANGEN_JYUNKYO_CD, TANGEN_NAME, GAKUNEN_CD, GAKKI_CD, KYOKA_CD, HAKKO_CD, JYUNKYO_CD, TEST_TYPE_CD, TEST_OTHER_CD, KAISU, KANTEN_WARIATE, HAITEN_1, HAITEN_2, HAITEN_GOKEI, KANTEN_BUNKATU, OMOMI, JISAKU, ORDERNO, IS_USE, IS_SYUKEI) "
+                + "VALUES (101, '{0}', 'J{0}', '{1}', 3, 1, 3, 1, 1, 2, 1, 1, '12', {2}, {3}, {4}, 0, 100, 0, {5}, 1, 1)";
+            db.Execute("ShukeiData2023", string.Format(tangen, "T1", "かけ算", 20, 30, 50, 1));
+            db.Execute("ShukeiData2023", string.Format(tangen, "T2", "わり算", 10, 10, 20, 2));
+            db.Execute("ShukeiData2023", "INSERT INTO TANGEN_SYOSETUMON_DAT (TANGEN_CD, CLASS_CD, KYOKA_CD, SYOSETUMON_DATA) VALUES ('T1', 101, 3, '1:10,1:10,2:10,2:10,2:10')");
+        }
+
+        /// <summary>The cache as the left navi fills it when the class is chosen (subjects, terms, the class's records).</summary>
+        public void SelectClass()
+        {
+            var left = new LeftNaviLogic(BLCLSID.LeftNaviLogic);
+            var cdc = new ConfigDataContext();
+            cdc.Connect(false);
+            Cache.AppRecodeData.JidoData = left.GetCaheDataByClassOfJido(cdc, ClassCd);
+            cdc.DisConnect();
+            var dc = new ShukeiDataContext();
+            dc.Connect(false);
+            Cache.AppRecodeData.TangenData = left.GetCaheDataByClassOfTangen(dc, ClassCd);
+            Cache.AppRecodeData.TokutenData = left.GetCaheDataByClassOfTokuten(dc, ClassCd);
+            Cache.AppRecodeData.HyokakijyunData = left.GetCaheDataByClassOfHyokakijyun(dc, ClassCd);
+            Cache.AppRecodeData.TokutenKanitaiData = left.GetCaheDataByClassOfTokutenKanitai(dc, ClassCd);
+            Cache.AppRecodeData.TokutenSyosetumonData = left.GetCaheDataByClassOfTokutenSyosetumon(dc, ClassCd);
+            Cache.AppRecodeData.TangenSyosetumonData = left.GetCaheDataByClassOfTangenSyosetumon(dc, ClassCd);
+            Cache.AppRecodeData.KanitaiHyokaData = left.GetCaheDataByClassOfKanitaiHyoka(dc, ClassCd);
+            dc.DisConnect();
+            Cache.AppRecodeData.KantenData = BaseLogic.GetKantenMaster();
+            Cache.AppRecodeData.KyokaData = BaseLogic.GetKyokaData();
+            Cache.LeftNaviInfo.GakkiList = BaseLogic.GetGakkiDataByGakkisei(GAKKISEI_TYPE.GAKKI_TYPE_3, true);
+        }
+
+        private static void WriteKantenMaster()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(MasterFile));
+            var master = new List<KANTEN_MST>
+            {
+                new KANTEN_MST { KANTEN_CD = 1, KYOKA_CD = Kyoka, ORDERNO = 1, KANTEN_NAME = "知識・技能", KANTEN_SMALL_NAME = "知", BUNKATU = BunkatuCd.NotBunkatu },
+                new KANTEN_MST { KANTEN_CD = 2, KYOKA_CD = Kyoka, ORDERNO = 2, KANTEN_NAME = "思考・判断・表現", KANTEN_SMALL_NAME = "思", BUNKATU = BunkatuCd.NotBunkatu },
+                new KANTEN_MST { KANTEN_CD = 3, KYOKA_CD = Kyoka, ORDERNO = 3, KANTEN_NAME = "主体的に学習に取り組む態度", KANTEN_SMALL_NAME = "主", BUNKATU = BunkatuCd.NotBunkatu, HYOKA_TYPE = 1 },
+            };
+            using (var file = File.Create(MasterFile))
+            {
+                new BinaryFormatter().Serialize(file, master);
+            }
+        }
+
+        public List<JidoData> Jido => BaseLogic.GetJidoDataOfCache(Cache.AppRecodeData.JidoData);
+
+        public List<TangenData> Tangen => BaseLogic.GetTangenDataOfCache(Cache.AppRecodeData.TangenData, Cache.AppConfigInfo.GAKKISEI_CD);
+
+        public List<TangenSetumonData> Setumon(string tangenCd) => BaseLogic.GetTangenSyosetumonDataOfCache(Cache.AppRecodeData.TangenSyosetumonData, tangenCd, Cache.AppRecodeData.KantenData);
+
+        /// <summary>The screen's settings for class 101, term 1, math, unit tests, test order.</summary>
+        public static CurrentSettingValues Setting(string tangenCd)
+        {
+            return new CurrentSettingValues
+            {
+                Nendo = 2023, TeacherCd = Teacher, ClassCd = ClassCd, GakunenCd = 3, GakkiseiCd = 3, GakkiCd = 1, KyokaCd = Kyoka,
+                TangenCd = tangenCd, TestOtherCd = 1, KantenDispOrder = (int)KANTEN_ORDER.TEST_ORDER,
+                DispKantenBunkatu = KANTEN_BUNKATU.NORMAL, DispKantenThinkBunkatu = KANTEN_BUNKATU.NORMAL,
+                AppRecodeData = AppCache.GetInstance().AppRecodeData,
+            };
+        }
+
+        /// <summary>Runs a save as the screens do: one TransactionScope, committed when the save says true.</summary>
+        public static bool Save(Func<ShukeiDataContext, bool> save)
+        {
+            var dc = new ShukeiDataContext();
+            bool saved;
+            using (var scope = new TransactionScope())
+            {
+                dc.Connect(false);
+                saved = save(dc);
+                if (saved)
+                {
+                    scope.Complete();
+                }
+            }
+            dc.DisConnect();
+            return saved;
+        }
+
+        public static T Read<T>(Func<ShukeiDataContext, T> read)
+        {
+            var dc = new ShukeiDataContext();
+            dc.Connect(false);
+            try
+            {
+                return read(dc);
+            }
+            finally
+            {
+                dc.DisConnect();
+            }
+        }
+    }
+}

@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using quateto.ShukeiInput.Logics;
+using quateto.ShukeiOutput.Logics;
+using quateto.Tests.ShukeiInput;
+using Xunit;
+using zaltaZo.Data;
+using zaltaZo.Data.Constants;
+using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
+using zaltaZo.Data.Models;
+
+namespace quateto.Tests.ShukeiOutput
+{
+    /// <summary>
+    /// The summary screens' jobs, each through the screen's wrappers (quateto.ShukeiOutput.Logics)
+    /// in the order the screen calls them (InitializeLoadData, PreLoadData, SetupGrid, LoadGridData),
+    /// on scores the test enters for the class of ShukeiClass: T1 青木 15+25, 井上 12+30, 上田 absent;
+    /// T2 青木 10+7, 井上 5+5; and right/wrong marks for T1's five questions.
+    /// </summary>
+    public class ShukeiOutputJobTests : IDisposable
+    {
+        private readonly ShukeiClass klass = new ShukeiClass();
+        private readonly AppCache cache = AppCache.GetInstance();
+        private readonly CurrentSettingValues setting = ShukeiClass.Setting("T1");
+
+        public ShukeiOutputJobTests()
+        {
+            EnterScore(ShukeiClass.ClassCd, 1, "T1", 15, 25);
+            EnterScore(ShukeiClass.ClassCd, 2, "T1", 12, 30);
+            klass.Db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, IS_SYUKKETU) VALUES ('T1', 'JT1', 101, 3, 3, 3, 1)");
+            EnterScore(ShukeiClass.ClassCd, 1, "T2", 10, 7);
+            EnterScore(ShukeiClass.ClassCd, 2, "T2", 5, 5);
+            int[][] marks = { new[] { 10, 0, 10, 5, 10 }, new[] { 10, 10, 0, 0, 0 }, new[] { 0, 0, 10, 0, 0 } };
+            for (int jido = 1; jido <= 3; jido++)
+            {
+                for (int q = 1; q <= 5; q++)
+                {
+                    klass.Db.Execute("ShukeiData2023", string.Format("INSERT INTO TOKUTEN_SYOSETUMON_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, KYOKA_CD, TOKUTEN, ORDERNO, IS_SYUKKETU) VALUES ('T1', 101, {0}, 3, {1}, {2}, 0)", jido, marks[jido - 1][q - 1], q));
+                }
+            }
+            klass.SelectClass();
+            setting.DispTangenType = TANGEN_TYPE.TEST;
+            setting.DispModeType = DISP_MODE.TOKUTEN;
+            setting.DispKyoka = DISP_KYOKA.ALL;
+            setting.DispKanitai = BOOL_YES_NO.NO;
+            setting.DispKantenGokei = BOOL_YES_NO.YES;
+            setting.DispClassAvg = BOOL_YES_NO.YES;
+            setting.DispShukeiHantei = BOOL_YES_NO.YES;
+        }
+
+        public void Dispose()
+        {
+            klass.Dispose();
+        }
+
+        private void EnterScore(int classCd, int jidoCd, string tangenCd, int tokuten1, int tokuten2)
+        {
+            klass.Db.Execute("ShukeiData2023", string.Format(
+                "INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('{0}', 'J{0}', {1}, {2}, 3, 3, {3}, {4}, {5}, 0)",
+                tangenCd, classCd, jidoCd, tokuten1, tokuten2, tokuten1 + tokuten2));
+        }
+
+        private static DataRow Row(DataTable table, int jidoCd) => table.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == jidoCd);
+
+        private List<HyokakijyunData> Kijyun => klass.BaseLogic.GetHyokaKijyunDataOfCache(cache.AppRecodeData.HyokakijyunData);
+
+        [Fact]
+        public void ViewpointSummary_TotalsEachViewpointOverTheTermsUnits()
+        {
+            var logic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
+            List<TangenData> tangen = klass.Tangen;
+            List<JidoTokutenData> tokuten = logic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> totatudo = logic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> kanitai = logic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting);
+            List<KantenHasTangenEachOfKantenData> kanten = logic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
+            logic.SetScaleOfGrid(setting);
+            DataTable table = logic.CreateTokutenForGridDataWithNenkan(kanten, kanitai, tokuten, totatudo, klass.Jido, Kijyun, setting);
+
+            // 青木: viewpoint 1 is 15 + 10 of 30 (83 %), viewpoint 2 25 + 7 of 40 (80 %), 57 of 70 overall.
+            Assert.Equal("25", Row(table, 1)["KANTEN_GOKEI_1_01"]);
+            Assert.Equal("83", Row(table, 1)["KANTEN_TOTATU_1_01"]);
+            Assert.Equal("B", Row(table, 1)["KANTEN_HANTEI_1_01"]);
+            Assert.Equal("32", Row(table, 1)["KANTEN_GOKEI_1_02"]);
+            Assert.Equal("57", Row(table, 1)["SOGO_GOKEI_1"]);
+            Assert.Equal("81", Row(table, 1)["SOGO_TOTATU_1"]);
+            // 井上: 17 of 30 on viewpoint 1 is below 60 %.
+            Assert.Equal("C", Row(table, 2)["KANTEN_HANTEI_1_01"]);
+            Assert.Equal(Constants.KESSEKI_KIGO, Row(table, 3)["TOKUTEN_1_01_T1"]);
+            Assert.Equal(DBNull.Value, Row(table, 3)["SOGO_GOKEI_1"]);
+
+            // The class averages leave the absent pupil out: (25 + 17) / 2, (57 + 52) / 2.
+            DataTable heikin = logic.CreateHeikinForGridData(table, setting);
+            Assert.Equal("21", heikin.Rows[0]["RAW_KANTEN_GOKEI_1_01"]);
+            Assert.Equal("55", heikin.Rows[0]["SOGO_GOKEI_1"]);
+            DataTable count = logic.GetCountBySogoHantei(table, Kijyun, setting);
+            Assert.Equal(new object[] { "0", "2", "0" }, new[] { count.Rows[0]["COUNT_KIJYUN_A"], count.Rows[0]["COUNT_KIJYUN_B"], count.Rows[0]["COUNT_KIJYUN_C"] });
+        }
+
+        [Fact]
+        public void UnitSummary_TotalsAndJudgesEachUnit()
+        {
+            var logic = new OutputTangenLogic(BLCLSID.OutputTangenLogic);
+            List<TangenData> tangen = klass.Tangen;
+            List<JidoTokutenData> tokuten = logic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> kanitai = logic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting);
+            List<TangenHasKantenData> units = logic.GetTangenHasKantenEachOfTangenData(tangen, cache.AppRecodeData.KantenData, setting);
+            logic.SetScaleOfGrid(setting);
+            DataTable table = logic.CreateTokutenForGridData(units, kanitai, tokuten, klass.Jido, Kijyun, setting);
+
+            Assert.Equal("40", Row(table, 1)["TANGEN_GOKEI_T1"]);
+            Assert.Equal("B", Row(table, 1)["TANGEN_HANTEI_T1"]);
+            Assert.Equal("17", Row(table, 1)["TANGEN_GOKEI_T2"]);
+            // 井上's 10 of 20 on T2 is below 60 %.
+            Assert.Equal("C", Row(table, 2)["TANGEN_HANTEI_T2"]);
+            Assert.Equal("52", Row(table, 2)["SOGO_GOKEI"]);
+            Assert.Equal(Constants.KESSEKI_KIGO, Row(table, 3)["TOKUTEN_01_T1"]);
+            DataTable heikin = logic.CreateHeikinForGridData(table, setting);
+            Assert.Equal("41", heikin.Rows[0]["RAW_TANGEN_GOKEI_T1"]);
+            Assert.Equal("14", heikin.Rows[0]["RAW_TANGEN_GOKEI_T2"]);
+        }
+
+        [Fact]
+        public void ResultsList_ShowsEachSubjectsAttainmentPerTerm()
+        {
+            var logic = new OutputSeisekiItiranLogic(BLCLSID.OutputSeisekiItiranLogic);
+            List<TangenData> tangen = klass.Tangen;
+            List<JidoTokutenData> tokuten = logic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> kanitai = logic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting);
+            List<TangenOrKantenEachOfOther> kyoka = logic.GetKantenEachOfKyoka(cache.AppRecodeData.KyokaData, cache.AppRecodeData.KantenData, setting);
+            Assert.Contains(kyoka, k => k.KYOKA_CD == ShukeiClass.Kyoka);
+            // The whole year, as the screen opens (every term of the left navi's list).
+            DataTable table = logic.CreateTokutenForGridData(kyoka, cache.LeftNaviInfo.GakkiList, tokuten, kanitai, klass.Jido, Kijyun, setting);
+
+            Assert.Equal("83", Row(table, 1)["TOKUTEN_3_1_1"]);
+            Assert.Equal("80", Row(table, 1)["TOKUTEN_3_2_1"]);
+            Assert.Equal("81", Row(table, 1)["TOKUTEN_3_GOKEI_1"]);
+            Assert.Equal("81", Row(table, 1)["TOKUTEN_3_GOKEI_9"]);
+            Assert.Equal("74", Row(table, 2)["TOKUTEN_3_GOKEI_1"]);
+            // Terms without scores and the absent pupil stay empty.
+            Assert.Equal(DBNull.Value, Row(table, 1)["TOKUTEN_3_GOKEI_2"]);
+            Assert.Equal(DBNull.Value, Row(table, 3)["TOKUTEN_3_GOKEI_1"]);
+        }
+
+        [Fact]
+        public void SPTable_OrdersPupilsByScoreAndQuestionsByCorrectAnswers()
+        {
+            var logic = new OutputHannoSPLogic(BLCLSID.OutputHannoSPLogic);
+            var marubatu = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic);
+            List<TangenSetumonData> setumon = klass.Setumon("T1");
+            List<JidoTokutenData> tokuten = marubatu.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, klass.Jido, setting);
+            List<OutputHannoSPData> problems = logic.GetProblemScoreData(setumon, tokuten, setting, true);
+            List<OutputHannoSPData> students = logic.GetStudentScoreData(klass.Jido, tokuten, problems, setting, true);
+            List<OutputHannoSPData> caution = logic.GetTyuuiKeisuData(klass.Jido, tokuten, students, problems, setting, true);
+            Assert.NotNull(logic.GetHeikinStudentScoreData(students, caution));
+
+            DataTable pupils = logic.CreateJidoForGridData(students, caution);
+            Assert.Equal(new[] { "青木", "井上", "上田" }, pupils.Rows.Cast<DataRow>().Select(r => r["JIDO_NAME"]));
+            Assert.Equal(new object[] { "35", "3", "60" }, new[] { pupils.Rows[0]["TOKUTEN"], pupils.Rows[0]["SEITOSU"], pupils.Rows[0]["SEITORITU"] }.Select(v => v.ToString()));
+            // 井上 answers the hard question 2 but misses the easy question 3: a caution index of 0.50.
+            Assert.Equal("0.50", pupils.Rows[1]["TYUUI"].ToString());
+
+            DataTable marks = logic.CreateTokutenForGridData(students, problems, tokuten);
+            string[] questionColumns = marks.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c.StartsWith("TOKUTEN_")).ToArray();
+            Assert.Equal(new[] { "TOKUTEN_1", "TOKUTEN_3", "TOKUTEN_2", "TOKUTEN_5", "TOKUTEN_4" }, questionColumns);
+            Assert.Equal(new object[] { "○", "○", "×", "○", "△" }, questionColumns.Select(c => marks.Rows[0][c]));
+        }
+
+        [Fact]
+        public void GradeSummary_TakesEveryClassOfTheGrade()
+        {
+            klass.Db.Execute("ConfigData2023", "INSERT INTO CLASS_ASSIGN_DAT (CLASS_CD, CLASS_NAME, TEACHER_CD, GAKUNEN_CD, CLASS_ID, CLASS_TYPE_CD) VALUES (102, '2組', 2, 3, 2, 0)");
+            klass.Db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (4, 102, '江藤', 1, 0)");
+            EnterScore(102, 4, "T1", 20, 30);
+            var kantenLogic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
+            var logic = new OutputGakunenLogic(BLCLSID.OutputGakunenLogic);
+            var dc = new ShukeiDataContext();
+            var cdc = new ConfigDataContext();
+            DataTable table;
+            try
+            {
+                cdc.Connect(false);
+                dc.Connect(false);
+                List<TangenData> tangen = kantenLogic.GetTangenDataByClass(dc, setting);
+                List<JidoData> jido = logic.GetJidoDataByGakunen(cdc, setting);
+                Assert.Equal(4, jido.Count);
+                List<JidoTokutenData> tokuten = kantenLogic.GetJidoTokutenOfOmomiData(dc, tangen, jido, setting);
+                List<JidoTokutenData> totatudo = kantenLogic.GetJidoTotatudoDataWithNenkan(dc, tangen, jido, setting);
+                List<JidoTokutenData> kanitai = kantenLogic.GetJidoKanitaiData(dc, tangen, jido, setting);
+                List<KantenHasTangenEachOfKantenData> kanten = logic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
+                logic.SetScaleOfGrid(setting);
+                table = kantenLogic.CreateTokutenForGridDataWithNenkan(kanten, kanitai, tokuten, totatudo, jido, Kijyun, setting);
+            }
+            finally
+            {
+                dc.DisConnect();
+                cdc.DisConnect();
+            }
+
+            Assert.Equal(2, Row(table, 4)["CLASS_ID"]);
+            Assert.Equal("100", Row(table, 4)["KANTEN_TOTATU_1_01"]);
+            Assert.Equal("A", Row(table, 4)["SOGO_HANTEI_1"]);
+            Assert.Equal("57", Row(table, 1)["SOGO_GOKEI_1"]);
+            // The grade's averages: (25 + 17 + 20) / 3 on viewpoint 1, (57 + 52 + 50) / 3 overall.
+            DataTable heikin = kantenLogic.CreateHeikinForGridData(table, setting);
+            Assert.Equal("21", heikin.Rows[0]["RAW_KANTEN_GOKEI_1_01"]);
+            Assert.Equal("53", heikin.Rows[0]["SOGO_GOKEI_1"]);
+        }
+    }
+}
