@@ -463,5 +463,77 @@ namespace quateto.Tests.Settei
             Assert.False(reread[2].IS_CHECKED_SENKA_TANNIN);
             Assert.False(logic.IsRegistClassAssignByTeacher(assigned, new CurrentSettingValues { TeacherCd = 2, GakunenCd = 3 }));
         }
+        [Fact]
+        public void GradingThresholds_ArePerTermAndViewpointAndCountThePupilsInEachBand()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiHyokakijyunLogic(BLCLSID.SetteiHyokakijyunLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, KyokaCd = 3, GakkiseiCd = 3 };
+            var master = new List<KantenData>
+            {
+                new KantenData { KANTEN_CD = 1, KYOKA_CD = 3, KANTEN_NAME = "知識・技能", ORDERNO = 1 },
+                new KantenData { KANTEN_CD = 2, KYOKA_CD = 3, KANTEN_NAME = "思考・判断・表現", ORDERNO = 2 },
+                new KantenData { KANTEN_CD = 1, KYOKA_CD = 1, KANTEN_NAME = "国語の観点", ORDERNO = 1 },
+            };
+            List<KantenData> kanten = logic.GetKantenDataByKyoka(master, setting);
+            // The subject's viewpoints and the overall column.
+            Assert.Equal(new[] { 1, 2, 99 }, kanten.Select(k => k.KANTEN_CD));
+            // Three pupils' attainment in viewpoint 1, term 1.
+            var attainment = new[] { 95, 70, 40 }.Select(t => new JidoTokutenData { KYOKA_CD = 3, GAKKI_CD = 1, KANTEN_CD = 1, TOTATUDO = t }).ToList();
+
+            DataTable table = logic.GetHyokaKijyunData(new List<HYOKA_KIJYUN_DAT>(), kanten, attainment, setting, 80, 60);
+            Assert.Equal(new[] { 1, 2, 3, 9 }, table.Rows.Cast<DataRow>().Select(r => (int)r["GAKKI_CD"]));
+            DataRow term1 = table.Rows[0];
+            Assert.Equal(80, term1["KANTEN_KIJYUN_A_1"]);
+            Assert.Equal(new object[] { 1, 1, 1 }, new[] { term1["KANTEN_KIJYUN_COUNT_A_1"], term1["KANTEN_KIJYUN_COUNT_B_1"], term1["KANTEN_KIJYUN_COUNT_C_1"] });
+            term1["KANTEN_KIJYUN_A_1"] = 65;
+            term1["KANTEN_KIJYUN_B_1"] = 30;
+            var dc = new ShukeiDataContext();
+            Assert.True(Save(dc, c => logic.SetHyokaKijyunData(c, table, setting)));
+
+            dc.Connect(false);
+            List<HYOKA_KIJYUN_DAT> saved = logic.GetCaheDataByClassOfHyokakijyun(dc, 101);
+            dc.DisConnect();
+            // Every term and viewpoint of the subject is kept, the changed one with its new values.
+            Assert.Equal(12, saved.Count);
+            DataTable reread = logic.GetHyokaKijyunData(saved, kanten, attainment, setting, 80, 60);
+            Assert.Equal(65, reread.Rows[0]["KANTEN_KIJYUN_A_1"]);
+            Assert.Equal(new object[] { 2, 1, 0 }, new[] { reread.Rows[0]["KANTEN_KIJYUN_COUNT_A_1"], reread.Rows[0]["KANTEN_KIJYUN_COUNT_B_1"], reread.Rows[0]["KANTEN_KIJYUN_COUNT_C_1"] });
+            Assert.Equal(80, reread.Rows[1]["KANTEN_KIJYUN_A_1"]);
+            // Another subject still has the defaults.
+            DataTable japanese = logic.GetHyokaKijyunData(saved, logic.GetKantenDataByKyoka(master, new CurrentSettingValues { ClassCd = 101, KyokaCd = 1, GakkiseiCd = 3 }), attainment, new CurrentSettingValues { ClassCd = 101, KyokaCd = 1, GakkiseiCd = 3 }, 80, 60);
+            Assert.Equal(80, japanese.Rows[0]["KANTEN_KIJYUN_A_1"]);
+        }
+        [Fact]
+        public void AttitudeItems_AreSavedPerSubjectAndAnItemTakenAwayTakesItsMarks()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiKanitaiHyokaLogic(BLCLSID.SetteiKanitaiHyokaLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, KyokaCd = 3 };
+            var items = new List<KanitaiHyokaData>
+            {
+                new KanitaiHyokaData { CLASS_CD = 101, KYOKA_CD = 3, KANITAI_HYOKA_CD = 1, KANITAI_HYOKA_NAME = "ノート", IS_USE = 1, ORDERNO = 1 },
+                new KanitaiHyokaData { CLASS_CD = 101, KYOKA_CD = 3, KANITAI_HYOKA_CD = 2, KANITAI_HYOKA_NAME = "発表", IS_USE = 1, ORDERNO = 2 },
+            };
+            var dc = new ShukeiDataContext();
+            Assert.True(Save(dc, c => logic.SetKanitaiHyokaData(c, items, setting)));
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_KANITAI_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKKI_CD, KYOKA_CD, KANITAI_HYOKA_CD, HYOKA) VALUES ('T1', 101, 1, 1, 3, 1, 3)");
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_KANITAI_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKKI_CD, KYOKA_CD, KANITAI_HYOKA_CD, HYOKA) VALUES ('T1', 101, 1, 1, 3, 2, 2)");
+
+            dc.Connect(false);
+            List<KanitaiHyokaData> read = logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(dc, 101), setting, false);
+            dc.DisConnect();
+            Assert.Equal(new[] { "ノート", "発表" }, read.Select(i => i.KANITAI_HYOKA_NAME));
+
+            // "発表" is taken away: its marks go, the other item's stay.
+            read.RemoveAt(1);
+            Assert.True(Save(dc, c => logic.SetKanitaiHyokaData(c, read, setting)));
+            dc.Connect(false);
+            Assert.Equal(new[] { "ノート" }, logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(dc, 101), setting, false).Select(i => i.KANITAI_HYOKA_NAME));
+            Assert.Equal(new[] { 1 }, logic.GetCaheDataByClassOfTokutenKanitai(dc, 101).Select(t => t.KANITAI_HYOKA_CD));
+            // Another subject of the class has none of these items.
+            Assert.Empty(logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(dc, 101), new CurrentSettingValues { ClassCd = 101, KyokaCd = 1 }, false));
+            dc.DisConnect();
+        }
     }
 }
