@@ -50,6 +50,9 @@ namespace jalleNo.TsuchihyoOutput.Logics
         /// <summary>最後に通知表(指導要録)データを作成したクラスのキャッシュ。要録一覧の作成に使います。</summary>
         private TuutiCacheDataOfClass lastSidoCacheData;
 
+        /// <summary>最後に通知表(指導要録)データを作成した児童</summary>
+        private List<JidoData> lastSidoJidoData;
+
         #endregion
 
         #region 補助処理
@@ -168,11 +171,13 @@ namespace jalleNo.TsuchihyoOutput.Logics
             foreach (DataRow row in dtTuutiSidoData.Rows)
             {
                 int jidoCd = Convert.ToInt32(row["JIDO_CD"]);
+                var pupil = (lastSidoJidoData ?? new List<JidoData>()).FirstOrDefault(q => q.JIDO_CD == jidoCd);
                 var jido = new YourokuItiranDataOfJido
                 {
                     CurrentJidoCd = jidoCd,
                     CurrentSyussekiBango = row.IsNull("SYUSSEKI_BANGO") ? 0 : Convert.ToInt32(row["SYUSSEKI_BANGO"]),
-                    JidoName = dtTuutiSidoData.Columns.Contains("JIDO_NAME") ? row["JIDO_NAME"].ToNullOrString(true) : string.Empty,
+                    JidoName = pupil != null ? pupil.JIDO_NAME
+                             : dtTuutiSidoData.Columns.Contains("JIDO_NAME") ? row["JIDO_NAME"].ToNullOrString(true) : string.Empty,
                     MeiboData = (cache.CacheOfMeiboData ?? new List<MeiboData>()).Where(q => q.JidoCd == jidoCd).ToList(),
                     GakusyuData = (cache.CacheOfGakusyuData ?? new List<GAKUSYU_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
                     DoutokuData = (cache.CacheOfDoutokuData ?? new List<DOUTOKU_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
@@ -223,6 +228,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
         public DataTable GetSidoYourokuData(TuutiCacheDataOfClass tuutiCacheData, string[] fileNames, List<JidoData> jidoData, CurrentSettingValues setting)
         {
             lastSidoCacheData = tuutiCacheData;
+            lastSidoJidoData = jidoData;
             return GetTuutiData(tuutiCacheData, fileNames, jidoData, new TuutiSetteiData(), setting);
         }
 
