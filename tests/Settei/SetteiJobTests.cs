@@ -535,5 +535,46 @@ namespace quateto.Tests.Settei
             Assert.Empty(logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(dc, 101), new CurrentSettingValues { ClassCd = 101, KyokaCd = 1 }, false));
             dc.DisConnect();
         }
+        [Fact]
+        public void AutomaticGrades_ThresholdsOfAClassAreSavedAndGradeTheCountOfEvaluations()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiAutoHyoteiLogic(BLCLSID.SetteiAutoHyoteiLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, HyoteiStageCd = 3, AppRecodeData = cache.AppRecodeData };
+            Func<int, int, KyokaHasKantenData> subject = (cd, kanten) => new KyokaHasKantenData
+            {
+                KYOKA_CD = cd,
+                KYOKA_NAME = "教科" + cd,
+                KantenData = Enumerable.Range(1, kanten).Select(k => new KantenData { KANTEN_CD = k, KYOKA_CD = cd }).ToList(),
+            };
+            var subjects = new List<KyokaHasKantenData> { subject(3, 3), subject(4, 2) };
+
+            // Three stages: with three viewpoints (9 at most) the defaults are 80 % and 50 % of it.
+            DataTable table = logic.GetAutoHyoteiDataEachOfGakunen(new List<HYOTEI_KIJYUN_DAT>(), subjects, setting);
+            Assert.Equal(9, table.Rows[0]["HYOTEI_SOKEI"]);
+            Assert.Equal(7, table.Rows[0]["HYOTEI_KIJYUN_A"]);
+            Assert.Equal(5, table.Rows[0]["HYOTEI_KIJYUN_B"]);
+            table.Rows[0]["HYOTEI_KIJYUN_A"] = 8;
+            var tsuchi = new TsuchihyoDataContext();
+            Assert.True(Save(tsuchi, c => logic.SetAutoHyoteiData(c, table, setting)));
+            var config = new ConfigDataContext();
+            Assert.True(Save(config, c => logic.SetAutoHyoteiSetting(c, true, setting)));
+
+            tsuchi.Connect(false);
+            List<HyoteikijyunData> kijyun = logic.GetAutoHyoteiKijyunData(logic.GetCaheDataByClassOfHyoteikijyun(tsuchi, 101), subjects, setting);
+            tsuchi.DisConnect();
+            config.Connect(false);
+            cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(config));
+            config.DisConnect();
+            Assert.True(cache.AppConfigInfo.IS_AUTO_HYOTEI(101));
+            Assert.False(cache.AppConfigInfo.IS_AUTO_HYOTEI(102));
+            Assert.Equal(8, kijyun.Single(k => k.KYOKA_CD == 3).KIJYUN_A);
+            // A pupil's count of evaluations graded by the saved thresholds.
+            Assert.Equal("3", logic.GetValueHyoteiByAutoCalc(kijyun, 3, 8, setting));
+            Assert.Equal("2", logic.GetValueHyoteiByAutoCalc(kijyun, 3, 7, setting));
+            Assert.Equal("1", logic.GetValueHyoteiByAutoCalc(kijyun, 3, 4, setting));
+            // A subject without thresholds gives no grade.
+            Assert.Null(logic.GetValueHyoteiByAutoCalc(kijyun, 9, 8, setting));
+        }
     }
 }
