@@ -47,10 +47,10 @@ namespace quateto.Shien.Controls.Main
             pnlMainRight.Controls.Add(host);
 
 
-            // The page type is looked up by name under hanamaru.Shien.Controls.Main.Sub, so
+            // The page type is looked up by name under quateto.Shien.Controls.Main.Sub, so
             // uctlContent must match a class name there exactly. Type.GetType returns null when no
             // such type is found.
-            var mainBodyType = System.Type.GetType("hanamaru.Shien.Controls.Main.Sub." + uctlContent);
+            var mainBodyType = System.Type.GetType("quateto.Shien.Controls.Main.Sub." + uctlContent);
 
             SwitchToContentBodyPage2(uctlContent, _uctlLeftNavi,
                                 _uctlRightNavi, mainBodyType);
@@ -94,7 +94,7 @@ namespace quateto.Shien.Controls.Main
 
                 switch (eventType)
                 {
-                    case RIGHTNAVI_COMMON_EVENT_TYPE.O_RIGHTNAVI_LATEST_CLICK:
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.OUTPUT_TYPE:
                         // The page switch runs before the dispatch, so the event goes to whatever
                         // _uctlSubBody holds after the switch.
                         _switchPage(value);

@@ -1,4 +1,3 @@
-using jalleNo.Service;
 using zaltaZo.Data.Entities;
 using System;
 using System.Windows;
@@ -93,11 +92,11 @@ namespace quateto.Shien.Controls.Main.Navi
             // IsChecked is nullable, so an unchecked or null state falls through to Vertical.
             if (this.rbtnMoveCursor_1.IsChecked == true)
             {
-                value = zaltaZo.Data.Enums.CURSOR_MOVE.Horizontal;
+                value = zaltaZo.Data.Enums.CURSOR_MOVE.RIGHT;
             }
             else
             {
-                value = zaltaZo.Data.Enums.CURSOR_MOVE.Vertical;
+                value = zaltaZo.Data.Enums.CURSOR_MOVE.DOWN;
             }
         }
 

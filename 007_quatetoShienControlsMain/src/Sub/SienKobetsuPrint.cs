@@ -14,7 +14,7 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
-using jalleNo.Shien.Logics;
+using SienPrintLogicBase = jalleNo.Shien.Logics.SienPrintLogicBase;
 
 namespace quateto.Shien.Controls.Main.Sub
 {
@@ -53,7 +53,7 @@ namespace quateto.Shien.Controls.Main.Sub
         /// デフォルトコンストラクタ
         /// </summary>
         public SienKobetsuPrint()
-            :base(new SienKobetsuPrintLogic(BLCLSID.SienKobetsuPrint), TANGEN_CELL_NUM)
+            :base(new SienKobetsuPrintLogic(BLCLSID.SienKobetsuPrintLogic), TANGEN_CELL_NUM)
         {
             InitializeComponent();
         }
@@ -64,7 +64,7 @@ namespace quateto.Shien.Controls.Main.Sub
         /// <param name="uctlLeftNavi"></param>
         /// <param name="uctlRightNavi"></param>
         public SienKobetsuPrint(LeftNavi uctlLeftNavi, RightNaviSien uctlRightNavi)
-            :base(new SienKobetsuPrintLogic(BLCLSID.SienKobetsuPrint), TANGEN_CELL_NUM)
+            :base(new SienKobetsuPrintLogic(BLCLSID.SienKobetsuPrintLogic), TANGEN_CELL_NUM)
         {
             InitializeComponent();
 
@@ -214,7 +214,7 @@ namespace quateto.Shien.Controls.Main.Sub
 
                     // When sending fails, a message is shown and nothing else changes. A
                     // successful send shows no message here.
-                    if (sienPrintLogic.PostPrintData(BLCLSID.SienKobetsuPrint, hd, jd) == false)
+                    if (sienPrintLogic.PostPrintData(BLCLSID.SienKobetsuPrintLogic, hd, jd) == false)
                     {
                         this.ShowInformationMessage("プリントデータ送信に失敗しました");
                         return;

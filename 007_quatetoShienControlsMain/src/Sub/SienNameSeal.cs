@@ -12,26 +12,19 @@ using quateto.Common.Controls;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Common.Misc;
-using quateto.Common.Outputs;
-using quateto.Shien.Data;
 using quateto.Shien.Controls.Main.Navi;
-using quateto.Common.Common.Utils;
 
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.DataSources;
 using zaltaZo.Common.Utils;
-using zaltaZo.Data.DataSources.DacMysqlDs;
 using quateto.Shien.Logics;
 using quateto.Shien.Reports;
 
 using GrapeCity.ActiveReports;
 using System.Drawing.Printing;
-using quateto.Shien.Data.Tmp;
-using quateto.Common.Outputs.Logics;
 using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.Document;
-using quateto.Shien.Reports.Sub;
+using PageSettings = System.Drawing.Printing.PageSettings;
 
 namespace quateto.Shien.Controls.Main.Sub
 {
@@ -60,9 +53,9 @@ namespace quateto.Shien.Controls.Main.Sub
 
         private NameSealSettingValue _nameSealSettingValue = new NameSealSettingValue();
         /// <summary>
-        /// Logic bound to BLCLSID.NAMESEAL; supplies formats and builds the seal data.
+        /// Logic bound to BLCLSID.SienNameSealLogic; supplies formats and builds the seal data.
         /// </summary>
-        private SienNameSealLogic SienNameSealLogic = new SienNameSealLogic(BLCLSID.NAMESEAL);
+        private SienNameSealLogic SienNameSealLogic = new SienNameSealLogic(BLCLSID.SienNameSealLogic);
         private List<LabelSealTypeData> _labelSealTypeList = null;
         private List<int> _selJidoList = null;
         /// <summary>
@@ -89,7 +82,7 @@ namespace quateto.Shien.Controls.Main.Sub
         public SienNameSeal(LeftNavi uctlLeftNavi, RightNaviSien uctlRightNavi)
         {
             InitializeComponent();
-            _useCacheModeType = CACHE_MODE_TYPE.CACHE; //SQLからキャシュを使用するかどうか
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG; //SQLからキャシュを使用するかどうか
             IsUnderDevelopmentFunc = false; //開発中表示
 
             this.TitleName = "名前シール";
@@ -299,7 +292,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 _TitleInfoItems = new int[] { 3, 1 };        //左情報選択状態
                 // Settings must be seeded before any PreLoadData call reads them.
                 InitaializeNameSealSetting();
-                _selJidoList = _hanamaruCache.LeftNaviInfo.MULTI_JIDO_CD;
+                _selJidoList = _quatetoCache.LeftNaviInfo.MULTI_JIDO_CD;
                 this.SetCurrentSettingValues();
                 // Set after SetCurrentSettingValues has refreshed _CurrentSettingValues.
                 this._CurrentSettingValues.ClassName = this.GetClassName;
@@ -580,14 +573,14 @@ namespace quateto.Shien.Controls.Main.Sub
                     case 2:
                     case 3:
                         //クラスコンボボックス切り替え時にする処理
-                        _selJidoList = _hanamaruCache.LeftNaviInfo.MULTI_JIDO_CD;
+                        _selJidoList = _quatetoCache.LeftNaviInfo.MULTI_JIDO_CD;
                         InitializeLoadData();
                         PreviewData();
                         this.ResumeLayout(false); //ボタン押下後、画面見えないバグ対応
                         break;
 
                     case 6:
-                        _selJidoList = _hanamaruCache.LeftNaviInfo.MULTI_JIDO_CD;
+                        _selJidoList = _quatetoCache.LeftNaviInfo.MULTI_JIDO_CD;
                         // The selected-pupil filter in PreLoadData reads JidoCdList, so the new
                         // selection must be copied in before rebuilding.
                         _CurrentSettingValues.JidoCdList = _selJidoList;
@@ -758,7 +751,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 GrapeCity.ActiveReports.Viewer.Win.Viewer myViewer = GetPreview();
                 if (myViewer.Document.Pages.Count < 1) return;                      //プレビューにページが無い場合に印刷しようとすると落ちる為除外
 
-                frm.HanamaruCache = this._hanamaruCache;
+                frm.QuatetoCache = this._quatetoCache;
 
                 // The saved PDF is named after the screen title.
                 PrintCustomInfo.PdfSaveName = this.TitleName;

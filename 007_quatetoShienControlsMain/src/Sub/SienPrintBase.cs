@@ -3,17 +3,14 @@ namespace quateto.Shien.Controls.Main.Sub
     using quateto.Common.Controls;
     using quateto.Common.Controls.Main;
     using quateto.Common.Controls.Main.Navi;
-    using quateto.Common.Controls.Main.Sub.Down.TabUserCtrl;
     using quateto.Shien.Controls.Main.Navi;
     using quateto.Shien.Logics;
-    using jalleNo.Shien.Logics;
+    using SienPrintLogicBase = jalleNo.Shien.Logics.SienPrintLogicBase;
     using zaltaZo.Common;
     using zaltaZo.Common.Utils;
     using zaltaZo.Data.Constants;
     using zaltaZo.Data.Entities;
     using zaltaZo.Data.Enums;
-    using zaltaZo.Data.Types;
-    using zaltaZo.Model.Models;
     using Infragistics.Win.UltraWinGrid;
     using System;
     using System.Collections.Generic;
@@ -56,14 +53,14 @@ namespace quateto.Shien.Controls.Main.Sub
         /// </summary>
         protected void InitializeProperties(string titleName, LeftNavi uctlLeftNavi, RightNaviSien uctlRightNavi)
         {
-            SubBase._useCacheModeType = CACHE_MODE_TYPE.CLASS_MODE;
+            _useCacheModeType = CACHE_MODE_TYPE.SHUKEI;
             pnlSubBody.Dock = DockStyle.Fill;
 
             this.IsUnderDevelopmentFunc = false;
             this.TitleName = titleName;
             this._leftNavi = uctlLeftNavi;
             this._rightNavi = uctlRightNavi;
-            this._rightNavi.subPageCode = (int)CommonConst.PageSubCodeEvaluateCheckList.NoSubPage;
+            this._rightNavi.subPageCode = (int)SUB_PAGE_CODE.NO_USE;
 
             base.Resize += new EventHandler(this.OnResize);
            
@@ -97,14 +94,14 @@ namespace quateto.Shien.Controls.Main.Sub
                 if (!hasNeedKyoka)
                 {
                     this._TitleInfoItems = new int[] {
-                        (int) (TitleGrid.ComboItemClass)
+                        (int) (LEFTNAVI_TYPE.CLASS)
                     };
                 }
                 else
                 {
                     this._TitleInfoItems = new int[] {
-                        (int) (TitleGrid.ComboItemClass),
-                        (int) (TitleGrid.ComboItemKyoka)
+                        (int) (LEFTNAVI_TYPE.CLASS),
+                        (int) (LEFTNAVI_TYPE.KYOKA)
                     };
                 }
 
@@ -419,7 +416,7 @@ namespace quateto.Shien.Controls.Main.Sub
         /// <summary>
         /// 「作成」チェックボックスの制御.
         /// </summary>
-        private void SetupIsCreate()
+        protected void SetupIsCreate()
         {
             var rows = this.ugdLeftB.Rows;
 
@@ -460,17 +457,17 @@ namespace quateto.Shien.Controls.Main.Sub
         private string getSemester(DateTime date)
         {
             /* 学校設定ロジック */
-            quateto.Settei.Logics.SetteiGakkoLogic get = new quateto.Settei.Logics.SetteiGakkoLogic(BLCLSID.hanamaru_Settei_SetteiGakko);
+            quateto.Settei.Logics.SetteiGakkoLogic get = new quateto.Settei.Logics.SetteiGakkoLogic(BLCLSID.SetteiGakkoLogic);
 
             /* キャッシュデータ取得 */
-            List<GakkiStartEndData> cmbGakkiList = get.GetGakkiSettingList(this.GetCacheOfGakkiSettingData, Constants.CURRENT_NENDO);
+            List<GakkiStartEndData> cmbGakkiList = get.GetGakkiSettingList(this.GetCacheOfGakkiSettingData, int.Parse(Constants.CURRENT_NENDO));
 
             int gakkoSetteiId = 0;
             // The setting id is filled through ref and stays 0 if nothing is written. Any id other
             // than the two handled types skips both branches.
             get.GetGakkoSetteingData(ref gakkoSetteiId);
 
-            if (gakkoSetteiId == (int)GAKKI_FLG_TYPE.ZenkohanSemiAnually)
+            if (gakkoSetteiId == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
             {
 
                 // Semi-annual schools use entries 3 and 4 of the term list as the first and second
@@ -490,7 +487,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 }
 
             }
-            else if (gakkoSetteiId == (int)GAKKI_FLG_TYPE.Trimester)
+            else if (gakkoSetteiId == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
             {
 
                 // Trimester schools use entries 0 to 2. With starts of Apr 6, Sep 1 and Jan 8,
@@ -530,15 +527,15 @@ namespace quateto.Shien.Controls.Main.Sub
         {
             switch (((SubBase.NaviEventArgs)e).eventCommand)
             {
-                case CommonConst.EVENT_BTN_CREATE_PRINT:        //印刷イベントがコール
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.CREATE_PRINT:        //印刷イベントがコール
                     ShowErrorMsgFromActiveRow(() => this.ClickCreatePrint());
                     break;
 
-                case TabUCEvaluateGrid.EVENT_BTN_COPY_DATA:        //プリントひな型を配布
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA:        //プリントひな型を配布
                     ShowErrorMsgFromActiveRow(() => this.ClickCopyData());
                     break;
 
-                case SubBase.EVENT_BTN_HELP:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_HELP:
                     LinkToHelpDocument();
                     break;
             }
@@ -590,7 +587,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     // A class change reinitializes the navis and title and reloads data before the
                     // grids are rebuilt. SetupGrid clears the data sources, so LoadGridData has to
                     // follow it.
-                    case CommonConst.EVENT_CLASS:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         InitialaizeClassControl();
                         InitializeLoadData();
                         ResumeLayout(false);
@@ -598,7 +595,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         this.LoadGridData();
                         break;
 
-                    case CommonConst.EVENT_KYOKA:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         // A subject change keeps the class state and only rebuilds and refills the
                         // grids.
                         this.SetupGrid();

@@ -9,7 +9,6 @@ using Microsoft.VisualBasic;
 using quateto.Shien.Logics;
 using quateto.Common.Utils;
 using quateto.Common.Forms;
-using zaltaZo.Controls.Utils;
 using zaltaZo.Common.Utils;
 using quateto.Shien.Reports;
 using zaltaZo.Data.Enums;
@@ -116,7 +115,7 @@ namespace quateto.Shien.Controls.Main.Sub
         #endregion
 
         #region ビジネスロジック
-        private SienSyoujouLogic SienSyoujouLogic = new SienSyoujouLogic(BLCLSID.BL04002002);
+        private SienSyoujouLogic SienSyoujouLogic = new SienSyoujouLogic(BLCLSID.SienSyoujouLogic);
         #endregion
 
         #region プロパティ(共通)
@@ -132,7 +131,7 @@ namespace quateto.Shien.Controls.Main.Sub
         {
             InitializeComponent();
 
-            _useCacheModeType = CACHE_MODE_TYPE.ALL;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
             IsUnderDevelopmentFunc = false;
 
             TitleName = "賞状作成";
@@ -1171,7 +1170,7 @@ namespace quateto.Shien.Controls.Main.Sub
             {
                 switch (status.eventCommand)
                 {
-                    case (int)RightNaviSien.NaviEventCommand.Print:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
 
                         if (IsNotEntryJido())
                         {
@@ -1182,7 +1181,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         break;
 
 
-                    case (int)RightNaviSien.NaviEventCommand.PreviewModeShow:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_PREVIEWMODE:
 
                         // Returning to editing unlocks the groups locked by PreviewModeHide and
                         // goes back to one per sheet.
@@ -1211,7 +1210,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         _leftNavi.grdJido.IsEnabled = true;
                         _leftNavi.fncAllJidoCheck.IsEnabled = true;
                         break;
-                    case (int)RightNaviSien.NaviEventCommand.PreviewModeHide:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_EDITMODE:
                         _leftNavi.btnCheckAllJido.IsEnabled = false;
                         _leftNavi.btnCheckAllJidoRemove.IsEnabled = false;
 
@@ -1270,7 +1269,7 @@ namespace quateto.Shien.Controls.Main.Sub
 
                 switch (status.eventCommand)
                 {
-                    case (int)LeftNavi.NaviEventCommand.ClassSelected:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
 
                         // A class change while preview type 2 is shown resets the count to one per
                         // sheet and switches back to type 1.
@@ -1311,7 +1310,7 @@ namespace quateto.Shien.Controls.Main.Sub
 
                         CreateReports();
                         break;
-                    case (int)LeftNavi.NaviEventCommand.ClassNotSelected:
+                    case (int)LEFTNAVI_EVENT_TYPE.CHKJIDO_CHANGE:
                         _selJidoList = _quatetoCache.LeftNaviInfo.CHK_JIDO_CD;
                         _CurrentSettingValues.JidoCdList = _selJidoList;
 

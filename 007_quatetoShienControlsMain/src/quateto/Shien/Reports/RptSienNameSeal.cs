@@ -34,7 +34,7 @@ namespace quateto.Shien.Reports
         public bool IsReduce { get; set; }
         /// <summary>報告書のタイトル</summary>
         public string TitleName { get; set; }
-        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(zaltaZo.Data.Enums.BLCLSID.CMPE0107);
+        private ReportBaseLogic ReportBaseLogic = new ReportBaseLogic(zaltaZo.Data.Enums.BLCLSID.ReportBaseLogic);
 
         public RptSienNameSeal()
         {
