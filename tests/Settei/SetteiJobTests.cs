@@ -576,5 +576,45 @@ namespace quateto.Tests.Settei
             // A subject without thresholds gives no grade.
             Assert.Null(logic.GetValueHyoteiByAutoCalc(kijyun, 9, 8, setting));
         }
+        [Fact]
+        public void RecordEvaluation_RulesOfTheTermMarksAreSavedForTheRecordPageThatOpenedThem()
+        {
+            db.Login(Teacher);
+            var logic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
+            // Opened from the learning record list: its rules are kept under that page's key.
+            string page = cache.AppConfigInfo.TransitionsPageName;
+            cache.AppConfigInfo.TransitionsPageName = "HyokaGakusyuYourokuItiran";
+            var setting = new CurrentSettingValues { ClassCd = 101, GakkiseiCd = 3, TransitionsPageName = "HyokaGakusyuYourokuItiran", AppRecodeData = cache.AppRecodeData };
+            cache.AppRecodeData.YourokuHyokakijyunData = new List<YOUROKU_HYOKA_KIJYUN_DAT>();
+
+            // The initial rules: each combination of the three terms' marks gives a record mark.
+            DataTable rules = logic.GetInitAutoYourokuHyoukaData(setting);
+            Assert.Equal(YourokuHyokaModeEnum.ABC.ModeNo, setting.YourokuHyokaMode);
+            DataRow aab = rules.Rows.Cast<DataRow>().Single(r => (string)r["DISP_HYOKA_GAKKI_1"] + r["DISP_HYOKA_GAKKI_2"] + r["DISP_HYOKA_GAKKI_3"] == "AAB");
+            Assert.Equal("A", aab["YOUROKU_HYOKA_KIJYUN"]);
+            aab["YOUROKU_HYOKA_KIJYUN"] = "B";
+            var tsuchi = new TsuchihyoDataContext();
+            Assert.True(Save(tsuchi, c => logic.SetAutoYourokuHyokaData(c, rules, setting)));
+            var config = new ConfigDataContext();
+            Assert.True(Save(config, c => logic.SetAutoYourokuHyokaSetting(c, true, setting) && logic.SetModeYourokuHyokaSetting(c, true, setting)));
+
+            tsuchi.Connect(false);
+            cache.AppRecodeData.YourokuHyokakijyunData = logic.GetCaheDataByClassOfYourokuHyokakijyun(tsuchi, 101);
+            tsuchi.DisConnect();
+            config.Connect(false);
+            cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(config));
+            config.DisConnect();
+            Assert.Equal(rules.Rows.Count, cache.AppRecodeData.YourokuHyokakijyunData.Count);
+            DataTable saved = logic.GetAutoYourokuHyoukaDataOfGakunen(cache.AppRecodeData.YourokuHyokakijyunData, setting);
+            Assert.Equal("B", saved.Rows.Cast<DataRow>().Single(r => (string)r["DISP_HYOKA_GAKKI_1"] + r["DISP_HYOKA_GAKKI_2"] + r["DISP_HYOKA_GAKKI_3"] == "AAB")["YOUROKU_HYOKA_KIJYUN"]);
+            Assert.Equal("A", saved.Rows.Cast<DataRow>().Single(r => (string)r["DISP_HYOKA_GAKKI_1"] + r["DISP_HYOKA_GAKKI_2"] + r["DISP_HYOKA_GAKKI_3"] == "AAA")["YOUROKU_HYOKA_KIJYUN"]);
+            Assert.True(cache.AppConfigInfo.GetIsAutoYourokuHyoka(101));
+            Assert.Equal(YourokuHyokaModeEnum.ABC.ModeNo, cache.AppConfigInfo.GetYourokuHyokaCalcMode(101));
+
+            // Opened from no record page, the setting has no key to go under and is not saved.
+            cache.AppConfigInfo.TransitionsPageName = "SetteiGakko";
+            Assert.False(Save(config, c => logic.SetAutoYourokuHyokaSetting(c, false, setting)));
+            cache.AppConfigInfo.TransitionsPageName = page;
+        }
     }
 }
