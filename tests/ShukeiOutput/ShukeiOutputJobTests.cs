@@ -4,6 +4,8 @@ using System.Data;
 using System.Linq;
 using quateto.ShukeiInput.Logics;
 using quateto.ShukeiOutput.Logics;
+using quateto.ShukeiOutput.Reports;
+using GrapeCity.ActiveReports.SectionReportModel;
 using quateto.Tests.ShukeiInput;
 using Xunit;
 using zaltaZo.Data;
@@ -65,6 +67,17 @@ namespace quateto.Tests.ShukeiOutput
 
         private static DataRow Row(DataTable table, int jidoCd) => table.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == jidoCd);
 
+        /// <summary>Runs a report and gives the text of one detail field as each detail line is formatted.</summary>
+        private static List<string> Printed(GrapeCity.ActiveReports.SectionReport report, string field)
+        {
+            Detail detail = report.Sections.OfType<Detail>().Single();
+            var printed = new List<string>();
+            detail.Format += (sender, e) => printed.Add(((TextBox)detail.Controls[field]).Text);
+            report.Run();
+            Assert.NotEmpty(report.Document.Pages);
+            return printed;
+        }
+
         private List<HyokakijyunData> Kijyun => klass.BaseLogic.GetHyokaKijyunDataOfCache(cache.AppRecodeData.HyokakijyunData);
 
         [Fact]
@@ -100,6 +113,24 @@ namespace quateto.Tests.ShukeiOutput
         }
 
         [Fact]
+        public void ViewpointSummary_PrintsOneLinePerPupilWithTheClassAverages()
+        {
+            var logic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
+            List<TangenData> tangen = klass.Tangen;
+            List<KantenHasTangenEachOfKantenData> kanten = logic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
+            DataTable table = logic.CreateTokutenForGridDataWithNenkan(kanten,
+                logic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting),
+                logic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting),
+                logic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting), klass.Jido, Kijyun, setting);
+
+            // As the screen's print preview builds it.
+            var report = new RptOutputKanten { TitleName = "観点別得集計表", dtHeikinTokuten = logic.CreateHeikinForGridData(table, setting) };
+            report.MakeHeaderDetailObject(kanten, logic.GetHaitenGokeiEachOfGakki(tangen, setting), setting);
+            report.DataSource = table;
+            Assert.Equal(new[] { "25", "17", "" }, Printed(report, "KANTEN_GOKEI_1_01"));
+        }
+
+        [Fact]
         public void UnitSummary_TotalsAndJudgesEachUnit()
         {
             var logic = new OutputTangenLogic(BLCLSID.OutputTangenLogic);
@@ -120,6 +151,12 @@ namespace quateto.Tests.ShukeiOutput
             DataTable heikin = logic.CreateHeikinForGridData(table, setting);
             Assert.Equal("41", heikin.Rows[0]["RAW_TANGEN_GOKEI_T1"]);
             Assert.Equal("14", heikin.Rows[0]["RAW_TANGEN_GOKEI_T2"]);
+
+            // Printed as the screen's preview builds it.
+            var report = new RptOutputTangen { TitleName = "単元別得点集計表", dtHeikinTokuten = heikin };
+            report.MakeHeaderDetailObject(units, setting, cache);
+            report.DataSource = table;
+            Assert.Equal(new[] { "40", "42", "" }, Printed(report, "TANGEN_GOKEI_T1"));
         }
 
         [Fact]
@@ -142,6 +179,11 @@ namespace quateto.Tests.ShukeiOutput
             // Terms without scores and the absent pupil stay empty.
             Assert.Equal(DBNull.Value, Row(table, 1)["TOKUTEN_3_GOKEI_2"]);
             Assert.Equal(DBNull.Value, Row(table, 3)["TOKUTEN_3_GOKEI_1"]);
+
+            var report = new RptOutputSeiseki();
+            report.MakeHeaderDetailObject(kyoka, setting, cache);
+            report.DataSource = table;
+            Assert.Equal(new[] { "81", "74", "" }, Printed(report, "TOKUTEN_3_GOKEI_1"));
         }
 
         [Fact]
@@ -166,6 +208,11 @@ namespace quateto.Tests.ShukeiOutput
             string[] questionColumns = marks.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c.StartsWith("TOKUTEN_")).ToArray();
             Assert.Equal(new[] { "TOKUTEN_1", "TOKUTEN_3", "TOKUTEN_2", "TOKUTEN_5", "TOKUTEN_4" }, questionColumns);
             Assert.Equal(new object[] { "○", "○", "×", "○", "△" }, questionColumns.Select(c => marks.Rows[0][c]));
+
+            var report = new RptOutputHannoSP();
+            report.MakeHeaderDetailObject(problems, students, logic.GetHeikinStudentScoreData(students, caution), setting, cache, true);
+            report.DataSource = marks;
+            Assert.Equal(new[] { "35", "20", "10" }, Printed(report, "TOKUTEN"));
         }
 
         [Fact]
