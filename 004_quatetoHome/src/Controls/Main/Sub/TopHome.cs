@@ -19,7 +19,6 @@ using zaltaZo.Data.Models;
 using NPOI.SS.UserModel;
 using System.IO;
 using System.Windows;
-using zaltaZo.Extensions;
 using quateto.Common.Forms;
 using quateto.Common.Misc;
 using quateto.Home.Forms;
@@ -46,9 +45,9 @@ namespace quateto.Home.Controls.Main.Sub
         private const int MaxNumOfViewFile = 25;
 
         //Mutable Field
-        private BaseLogic baseLogic = new BaseLogic(BLCLSID.COM);
-        private TopHomeLogic topHomeLogic = new TopHomeLogic(BLCLSID.TOP);
-        private InputMarubatuJidoLogic inputMarubatuJidoLogic = new InputMarubatuJidoLogic(BLCLSID.SAI);
+        private BaseLogic baseLogic = new BaseLogic(BLCLSID.BaseLogic);
+        private TopHomeLogic topHomeLogic = new TopHomeLogic(BLCLSID.TopHomeLogic);
+        private InputMarubatuJidoLogic inputMarubatuJidoLogic = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic);
 
         //Fields
         protected RightNaviHome _rightNavi;
@@ -66,7 +65,7 @@ namespace quateto.Home.Controls.Main.Sub
         public TopHome(LeftNavi uctlLeftNavi, RightNaviHome uctlRightNavi)
         {
             this.InitializeComponent();
-            _useCacheModeType = CACHE_MODE_TYPE.UseCacheOnly;
+            _useCacheModeType = CACHE_MODE_TYPE.CONFIG;
 
             //スーパークラスにタイトルを渡す。
             this.TitleName = @"ホーム";
@@ -106,7 +105,7 @@ namespace quateto.Home.Controls.Main.Sub
                 this.SeDtDateToBlakBord();
 
                 //画面サイズ切替
-                this.topHomeNavi1.SetFontSizeNormalOrLargeOnInit(_hanamaruCache.AppRecodeData.IsLargeFontMode);
+                this.topHomeNavi1.SetFontSizeNormalOrLargeOnInit(_quatetoCache.AppRecodeData.IsLargeFontMode);
 
                 //タイトルパーツの表示
                 _TitleInfoItems = new int[] { };
@@ -144,7 +143,7 @@ namespace quateto.Home.Controls.Main.Sub
             this._leftNavi.grdJido.Visibility = Visibility.Collapsed;
 
             // 画面消費用データ読み込み処理（初回ログインのみ処理して、ログアウトを実行した場合は、次回ログイン時に、再度処理をする必要あり）
-            if (_hanamaruCache.IsLogin && !_hanamaruCache.IsDoLogout)
+            if (_quatetoCache.IsLogin && !_quatetoCache.IsDoLogout)
             {
                 // Imports only while logged in and not logged out. After a logout the files are
                 // read again on the next login.
@@ -247,7 +246,7 @@ namespace quateto.Home.Controls.Main.Sub
         {
             // Stored in the cache so that InitializeControl restores the same radio choice the
             // next time the screen is initialised.
-            _hanamaruCache.AppRecodeData.IsLargeFontMode = isBool;
+            _quatetoCache.AppRecodeData.IsLargeFontMode = isBool;
             _leftNavi.SwitchNormaOrLargeFontSize(isBool);
         }
 
@@ -275,9 +274,9 @@ namespace quateto.Home.Controls.Main.Sub
 
             // An empty path in the teacher data selects the default folder under
             // LocalApplicationData.
-            var saitenFolderPath = _hanamaruCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH.Equals(string.Empty)
+            var saitenFolderPath = _quatetoCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH.Equals(string.Empty)
                 ? fixedSaitenFolderPath //空欄または設定がない場合は初期値
-                : _hanamaruCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH; //教師データから取得
+                : _quatetoCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH; //教師データから取得
 
             if (!Directory.Exists(saitenFolderPath))
             {
@@ -313,9 +312,9 @@ namespace quateto.Home.Controls.Main.Sub
                 setting.TangenName = saitenFile.TangenName;
                 
                 // 処理中のデータが担当するデータベースに登録されていないのであれば、スキップする
-                var existsJido = _hanamaruCache.AppRecodeData.InChargeJidoData.Where(dat => dat.CLASS_CD == saitenFile.ClassCd).Count() > 0;
-                var existsTangen = _hanamaruCache.AppRecodeData.InChargeTangenData.Where(dat => dat.CLASS_CD == saitenFile.ClassCd).Count() > 0;
-                var existsSyosetsumon = _hanamaruCache.AppRecodeData.InChargeSyosetumonData.Where(dat => dat.CLASS_CD == saitenFile.ClassCd).Count() > 0;
+                var existsJido = _quatetoCache.AppRecodeData.InChargeJidoData.Where(dat => dat.CLASS_CD == saitenFile.ClassCd).Count() > 0;
+                var existsTangen = _quatetoCache.AppRecodeData.InChargeTangenData.Where(dat => dat.CLASS_CD == saitenFile.ClassCd).Count() > 0;
+                var existsSyosetsumon = _quatetoCache.AppRecodeData.InChargeSyosetumonData.Where(dat => dat.CLASS_CD == saitenFile.ClassCd).Count() > 0;
                 // A class lacking pupil, unit or subquestion data in the cache is skipped and its
                 // file stays in the folder. It is neither imported nor deleted.
                 if (!existsJido || !existsTangen || !existsSyosetsumon)
@@ -325,7 +324,7 @@ namespace quateto.Home.Controls.Main.Sub
                 }
 
                 // 各キャッシュデータ取得
-                var jidoList = _hanamaruCache.AppRecodeData.InChargeJidoData
+                var jidoList = _quatetoCache.AppRecodeData.InChargeJidoData
                                 .Where(dat => (dat.CLASS_CD == setting.ClassCd))
                                 .ToList();
                 var jidoDataOfCache = this.baseLogic.GetJidoDataOfCache(jidoList);
@@ -354,7 +353,7 @@ namespace quateto.Home.Controls.Main.Sub
                     fileNameList.Add(string.Format("{0}年{1}組 {2} {3}\n"
                         , file.GakunenCd
                         , file.ClassId
-                        , _hanamaruCache.AppRecodeData.GetKyokaName(file.KyokaCd)
+                        , _quatetoCache.AppRecodeData.GetKyokaName(file.KyokaCd)
                         , file.TangenName));
 
                     // The check runs after adding, so 26 names are listed before "..." is
@@ -423,9 +422,9 @@ namespace quateto.Home.Controls.Main.Sub
 
             // Must resolve to the same folder as SelectReadFiles, or the chosen files would be
             // looked up in the wrong place.
-            var saitenFolderPath = _hanamaruCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH.Equals(string.Empty)
+            var saitenFolderPath = _quatetoCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH.Equals(string.Empty)
                 ? fixedSaitenFolderPath //空欄または設定がない場合は初期値
-                : _hanamaruCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH; //教師データから取得
+                : _quatetoCache.LoginInfo.TeacherData.SAITEN_FOLDER_PATH; //教師データから取得
 
             //取込
             foreach (SaitenFileNameData saitenFile in saitenFileList)
@@ -442,7 +441,7 @@ namespace quateto.Home.Controls.Main.Sub
                 // is never listed in the import message.
                 saitenFile.IsRead = false;
                 
-                var tmpTangenDat = _hanamaruCache.AppRecodeData.InChargeTangenData
+                var tmpTangenDat = _quatetoCache.AppRecodeData.InChargeTangenData
                                 .FirstOrDefault(dat => dat.TANGEN_CD == setting.TangenCd);
                 setting.TestOtherCd = tmpTangenDat.TEST_OTHER_CD;                //テストその他コード
 
@@ -459,11 +458,11 @@ namespace quateto.Home.Controls.Main.Sub
                     // Only pupils whose TENSYUTU is 0 are counted. All row-count checks below
                     // compare against this filtered list, not the full class used in
                     // SelectReadFiles.
-                    var jidoList = _hanamaruCache.AppRecodeData.InChargeJidoData
+                    var jidoList = _quatetoCache.AppRecodeData.InChargeJidoData
                                     .Where(dat => (dat.CLASS_CD == setting.ClassCd) && (dat.TENSYUTU == 0))
                                     .ToList();
-                    List<KantenData> kantenDataList = _hanamaruCache.AppRecodeData.KantenData;
-                    var syosetsumonData = _hanamaruCache.AppRecodeData.InChargeSyosetumonData
+                    List<KantenData> kantenDataList = _quatetoCache.AppRecodeData.KantenData;
+                    var syosetsumonData = _quatetoCache.AppRecodeData.InChargeSyosetumonData
                                             .Where(dat => (dat.CLASS_CD == setting.ClassCd))
                                             .ToList();
                     var tangenSetumonData = this.baseLogic
@@ -494,7 +493,7 @@ namespace quateto.Home.Controls.Main.Sub
                                                                                      + "{0}年{1}組 {2} {3}"
                                                                                      , setting.GakunenCd
                                                                                      , setting.ClassId
-                                                                                     , _hanamaruCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
+                                                                                     , _quatetoCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
                                                                                      , setting.TangenName));
 
                         if (saitenFile.IsAbsenceProc)
@@ -513,7 +512,7 @@ namespace quateto.Home.Controls.Main.Sub
                                                                                        + "{0}年{1}組 {2} {3}"
                                                                                        , setting.GakunenCd
                                                                                        , setting.ClassId
-                                                                                       , _hanamaruCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
+                                                                                       , _quatetoCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
                                                                                        , setting.TangenName));
                                 continue;
                             }
@@ -544,7 +543,7 @@ namespace quateto.Home.Controls.Main.Sub
                                                                        + "{0}年{1}組 {2} {3}"
                                                                        , setting.GakunenCd
                                                                        , setting.ClassId
-                                                                       , _hanamaruCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
+                                                                       , _quatetoCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
                                                                        , setting.TangenName));
 
                         if (answer)
@@ -577,7 +576,7 @@ namespace quateto.Home.Controls.Main.Sub
                                                               + "{0}年{1}組 {2} {3}"
                                                               , setting.GakunenCd
                                                               , setting.ClassId
-                                                              , _hanamaruCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
+                                                              , _quatetoCache.AppRecodeData.GetKyokaName(setting.KyokaCd)
                                                               , setting.TangenName));
 
                         if (answer)
@@ -661,7 +660,7 @@ namespace quateto.Home.Controls.Main.Sub
                     fileNameList.Add(string.Format("{0}年{1}組 {2} {3}\n"
                         , file.GakunenCd
                         , file.ClassId
-                        , _hanamaruCache.AppRecodeData.GetKyokaName(file.KyokaCd)
+                        , _quatetoCache.AppRecodeData.GetKyokaName(file.KyokaCd)
                         , file.TangenName));
 
                     // Same cap as in SelectReadFiles: 26 names, then "...".
@@ -685,7 +684,7 @@ namespace quateto.Home.Controls.Main.Sub
         /// </summary>
         private void VisibleChangedEvent(object sender, EventArgs e)
         {
-            if (_hanamaruCache.IsLogin == false)  //認証されていなければ
+            if (_quatetoCache.IsLogin == false)  //認証されていなければ
             {
                 // VisibleChanged also fires when the screen is hidden, so only the shown state is
                 // acted on.
@@ -693,7 +692,7 @@ namespace quateto.Home.Controls.Main.Sub
                 {
                     // Set before reading, so that later visibility changes do not start another
                     // import.
-                    _hanamaruCache.IsLogin = true;
+                    _quatetoCache.IsLogin = true;
 
                     var saitenFileList = this.SelectReadFiles();
                     if (saitenFileList.Count() > 0)   //読み込むファイルがあれば

@@ -58,7 +58,7 @@ namespace quateto.Home.Controls.Main.Sub.Elements
         public void SetFontSizeNormalOrLargeOnInit(bool IsLargeFont)
         {
             //コールバック中なので処理はせずに正しい値を選択化のみ行う
-            _isBusyEvent = !_hanamaruCache.AppRecodeData.IsInitLargeFontChange;
+            _isBusyEvent = !_quatetoCache.AppRecodeData.IsInitLargeFontChange;
             // Setting IsChecked raises Checked at once, so the flag set above decides whether
             // listeners hear this value. They are silenced unless IsInitLargeFontChange is set. If
             // the button is already checked, no event is raised.
