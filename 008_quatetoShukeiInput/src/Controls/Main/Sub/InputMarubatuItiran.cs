@@ -34,7 +34,6 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             this._rightNavi = uctlRightNavi;
             this._rightNavi.subPageCode = (int)SUB_PAGE_CODE.INPUT_MARUBATU;
             this.LeftNaviChanged += new EventHandler(OnLeftNaviChanged);
-            this.RightNaviChanged += new EventHandler(OnRightNaviChanged);
             this.UpdateData += new EventHandler(OnUpdateData);
         }
 
@@ -42,7 +41,6 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         {
             this._rightNavi.InitializeRightNavi();
             this._rightNavi.fncSave.Visibility = Visibility.Visible;
-            this._rightNavi.fncMiniKeybord.Visibility = Visibility.Visible;
         }
 
         protected override UltraGrid[] FormGrids
@@ -118,21 +116,6 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             this.SetCurrentSettingValues();
             this.SetupGrid();
             this.LoadGridData();
-        }
-
-        /// <summary>
-        /// ミニキーボード：○△×を選択セルへ入力する
-        /// </summary>
-        private void OnRightNaviChanged(object sender, EventArgs e)
-        {
-            NaviEventArgs args = (NaviEventArgs)e;
-            if (args.eventCommand != (int)RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT || this.ugdRight.ActiveCell == null) return;
-            switch ((MARUBATU_TYPE)args.eventValue)
-            {
-                case MARUBATU_TYPE.MARU: this.ugdRight.ActiveCell.Value = "○"; break;
-                case MARUBATU_TYPE.SANKAKU: this.ugdRight.ActiveCell.Value = "△"; break;
-                case MARUBATU_TYPE.BATU: this.ugdRight.ActiveCell.Value = "×"; break;
-            }
         }
     }
 }
