@@ -3,12 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using zaltaZo.Data.Enums;
-using zaltaZo.Data.Rows;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using quateto.Common.Controls.Main.Sub;
 using quateto.Common.Misc;
-using quateto.Common.Controls.Sub;
 using quateto.Common.Forms;
 using quateto.Common.Controls.Main.Navi;
 using System.Windows.Forms.Integration;
@@ -24,7 +22,7 @@ namespace quateto.Wizard.Controls
         private RightNaviSettei _uctlRightNavi = null;
 
         /// <summary>
-        /// uctlContent is a class name in hanamaru.Settei.Controls.Main.Sub in the hanamaru.Settei
+        /// uctlContent is a class name in quateto.Settei.Controls.Main.Sub in the quateto.Settei
         /// assembly, and it is the first page shown. A name that matches no type makes Type.GetType
         /// return null.
         /// </summary>
@@ -50,7 +48,7 @@ namespace quateto.Wizard.Controls
             pnlMainRight.Controls.Add(elementHostRightNavi);
 
             // フォーム Body 作成
-            Type gettype = Type.GetType("hanamaru.Settei.Controls.Main.Sub." + uctlContent + ", hanamaru.Settei");
+            Type gettype = Type.GetType("quateto.Settei.Controls.Main.Sub." + uctlContent + ", quateto.Settei");
             SwitchToContentBodyPageOfWizard<RightNaviSettei>(uctlContent, _uctlRightNavi, gettype);
 
             ResumeLayout();
@@ -83,23 +81,23 @@ namespace quateto.Wizard.Controls
 
                 switch (eventType)
                 {
-                    case RIGHTNAVI_COMMON_EVENT_TYPE.R_BUTTON_CLICK:
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.SAVE:
                         // ボタン
                         _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
                         // The wizard advances only if the shared cache flag is set after the page
                         // has handled the click. Otherwise it stays on the current page.
-                        if (_hanamaruCache.WizardSettingInfo.IsWizardNextPage)
+                        if (_quatetoCache.WizardSettingInfo.IsWizardNextPage)
                         {
                             _switchWizardPage(_uctlSubBody.Name);
                         }
                         break;
-                    case RIGHTNAVI_COMMON_EVENT_TYPE.R_RETURN:
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.EXIT:
                         // 戻る
                         if (this._uctlSubBody.Name == "SetteiClassWiz")
                         {
                             // Going back from the class page clears the teacher, so closing then
                             // ends in Cancel with no login.
-                            _hanamaruCache.WizardSettingInfo.TeacherCd = -1;
+                            _quatetoCache.WizardSettingInfo.TeacherCd = -1;
                             btnCancel_Click();
                         }
                         else
@@ -189,7 +187,7 @@ namespace quateto.Wizard.Controls
 
             if (switchTo != "")
             {
-                Type gettype = Type.GetType("hanamaru.Settei.Controls.Main.Sub." + switchTo + ", hanamaru.Settei");
+                Type gettype = Type.GetType("quateto.Settei.Controls.Main.Sub." + switchTo + ", quateto.Settei");
                 SwitchToContentBodyPageOfWizard<RightNaviSettei>(switchTo, _uctlRightNavi, gettype);
 
                 // The newly shown page sets up its own navigation buttons after it has replaced

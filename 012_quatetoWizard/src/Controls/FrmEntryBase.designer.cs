@@ -49,7 +49,7 @@ namespace quateto.Wizard.Controls
             // 
             this.pnlWizardBody.BackColor = System.Drawing.Color.White;
             this.pnlWizardBody.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(236)))), ((int)(((byte)(212)))), ((int)(((byte)(226)))));
-            this.pnlWizardBody.BorderStyle = quateto.Common.Controls.BorderStyle.Line3D;
+            this.pnlWizardBody.BorderStyle = quateto.Common.Controls.BorderStyle.Solid;
             this.pnlWizardBody.BorderWidth = 3;
             this.pnlWizardBody.Curvature = 20;
             this.pnlWizardBody.Dock = System.Windows.Forms.DockStyle.Fill;
