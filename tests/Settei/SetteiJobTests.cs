@@ -616,5 +616,60 @@ namespace quateto.Tests.Settei
             Assert.False(Save(config, c => logic.SetAutoYourokuHyokaSetting(c, false, setting)));
             cache.AppConfigInfo.TransitionsPageName = page;
         }
+        [Fact]
+        public void AttendanceRegister_DaysAreSavedCountedForTheMonthAndPrinted()
+        {
+            db.Login(Teacher);
+            string signFile = ShippedSettingsFile(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
+            var logic = new SetteiSyussekiboLogic(BLCLSID.SetteiSyussekiboLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, ClassName = "3年1組" };
+            Dictionary<int, string> signs = logic.GetInputSignTableData(signFile, false);
+            var pupils = new List<JidoData>
+            {
+                new JidoData { JIDO_CD = 1, JIDO_NAME = "山田 太郎", SYUSSEKI_BANGO = 1 },
+                new JidoData { JIDO_CD = 2, JIDO_NAME = "川田 花子", SYUSSEKI_BANGO = 2 },
+            };
+            const int June = 6;
+            List<DataTable> tables = logic.GetSyussekiboDataTable(pupils, new List<ShusekiboData>(), new List<MonthlyShusekiData>(), June, signs);
+            DataTable days = tables[0];
+            Assert.Equal(2, days.Rows.Count);
+            // Two school days of the month (holidays are ticked in CHECKBOX_n).
+            int[] schoolDays = Enumerable.Range(1, 30).Where(d => (int)days.Rows[0]["CHECKBOX_" + d] == 0).Take(2).ToArray();
+            days.Rows[0]["SYUSSEKI_VALUE_" + schoolDays[0]] = "病";
+            days.Rows[0]["SYUSSEKI_VALUE_" + schoolDays[1]] = "遅";
+            days.Rows[1]["SYUSSEKI_VALUE_" + schoolDays[0]] = "出";
+            days.Rows[1]["SYUSSEKI_VALUE_" + schoolDays[1]] = "出";
+            // The screen counts the month on each edit, before it saves.
+            logic.UpdataDataTable(days, tables[1], June, signs);
+            var dc = new ShukeiDataContext();
+            Assert.True(Save(dc, c => logic.SetSyussekiboData(c, days, setting, June, signs)));
+
+            dc.Connect(false);
+            var cacheLogic = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic);
+            List<ShusekiboData> saved = cacheLogic.GetShusekiboDataOfCashe(logic.GetCaheDataOfShusekibo(dc, 101));
+            List<MonthlyShusekiData> monthly = cacheLogic.GetMonthlyShusekiDataOfCashe(logic.GetCaheDataOfMonthlyShusekibo(dc, 101));
+            dc.DisConnect();
+            Assert.Equal(1, monthly.Single(m => m.JIDO_CD == 1 && m.MONTH == June).BYOUKETSU);
+            tables = logic.GetSyussekiboDataTable(pupils, saved, monthly, June, signs);
+            Assert.Equal("病", tables[0].Rows[0]["SYUSSEKI_VALUE_" + schoolDays[0]]);
+            Assert.Equal("遅", tables[0].Rows[0]["SYUSSEKI_VALUE_" + schoolDays[1]]);
+            // The month's totals: one day off sick and one late (present); the other pupil present on both days.
+            logic.UpdataDataTable(tables[0], tables[1], June, signs);
+            DataRow taro = tables[0].Rows[0];
+            Assert.Equal(1, taro["TOTAL_SICKNESS"]);
+            Assert.Equal(1, taro["TOTAL_DELAY"]);
+            Assert.Equal(1, taro["TOTAL_SYUSSEKI"]);
+            Assert.Equal(0, tables[0].Rows[1]["TOTAL_SICKNESS"]);
+            Assert.Equal(2, tables[0].Rows[1]["TOTAL_SYUSSEKI"]);
+
+            // Printed as the screen prints it.
+            List<SyussekiboPrintData> printData = logic.CreateSyussekiDataGridForPrint(tables[0], June, signs);
+            var report = new quateto.Settei.Reports.RptSyussekiItiran();
+            report.DefaultSettingData = logic.GetDefaultSettingData();
+            report.MakeHeaderDetailObject(setting, cache, printData, tables[0]);
+            report.DataSource = tables[0];
+            report.Run();
+            Assert.NotEmpty(report.Document.Pages);
+        }
     }
 }
