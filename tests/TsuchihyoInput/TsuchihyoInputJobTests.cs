@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Transactions;
+using quateto.Settei.Logics;
 using quateto.Tests.Common;
 using quateto.TsuchihyoInput.Logics;
 using Xunit;
@@ -131,6 +132,257 @@ namespace quateto.Tests.TsuchihyoInput
             term1.DataLock = "1,0,0,0,0,0";
             Assert.True(itiran.IsDataLockOfGakki(term1));
             Assert.False(jido.IsDataLockOfGakki(term1, 2));
+        }
+        [Fact]
+        public void SogoSyoken_ClassTermPupilAndRecordList_AreSavedAndReadBack()
+        {
+            List<JidoData> pupils = Pupils();
+            var itiran = new HyokaSogoSyokenItiranLogic(BLCLSID.HyokaSogoSyokenItiranLogic);
+            CurrentSettingValues term2 = Setting(2);
+            DataTable grid = itiran.CreateSogoSyokenForGridData(new List<SOGO_SYOKEN_DAT>(), pupils, term2);
+            grid.Rows[0]["NAIYO"] = "学習に意欲的に取り組みました。";
+            grid.Rows[1]["NAIYO"] = "読書の量が増えました。";
+            Assert.True(Save(dc => itiran.SetSogoSyokenData(dc, grid, term2) == ResultEnumStatus.ProcessingSuccess));
+            List<SOGO_SYOKEN_DAT> saved = Read(dc => itiran.GetCaheDataByClassOfSogoSyoken(dc, Klass));
+            Assert.Equal(new[] { "学習に意欲的に取り組みました。", "読書の量が増えました。", "" }, Column(itiran.CreateSogoSyokenForGridData(saved, pupils, term2), "NAIYO"));
+
+            // One pupil, every term: saving it keeps the other pupils' terms.
+            var jido = new HyokaSogoSyokenJidoLogic(BLCLSID.HyokaSogoSyokenJidoLogic);
+            CurrentSettingValues pupil = Setting(2, 13);
+            DataTable terms = jido.CreateSogoSyokenForGridData(saved, pupils, pupil, false);
+            Assert.Equal("読書の量が増えました。", terms.Rows.Cast<DataRow>().Single(r => (int)r["GAKKI_CD"] == 2)["NAIYO"]);
+            terms.Rows.Cast<DataRow>().Single(r => (int)r["GAKKI_CD"] == 3)["NAIYO"] = "発表の回数が増えました。";
+            Assert.True(Save(dc => jido.SetSogoSyokenData(dc, terms, pupil) == ResultEnumStatus.ProcessingSuccess));
+            saved = Read(dc => itiran.GetCaheDataByClassOfSogoSyoken(dc, Klass));
+            Assert.Equal(new[] { null, "発表の回数が増えました。", null }, Column(itiran.CreateSogoSyokenForGridData(saved, pupils, Setting(3)), "NAIYO"));
+            Assert.Equal("学習に意欲的に取り組みました。", itiran.CreateSogoSyokenForGridData(saved, pupils, term2).Rows[0]["NAIYO"]);
+
+            // Guidance-record list of the class, record column only (HyokaSogoSyokenYourokuItiran).
+            var list = new HyokaSogoSyokenYourokuItiranLogic(BLCLSID.HyokaSogoSyokenYourokuItiranLogic);
+            CurrentSettingValues record = Setting(99);
+            record.DispGakkiAll = DISP_GAKKI_ALL.GAKKI_ALL;
+            DataTable records = list.CreateSogoSyokenForGridData(saved, pupils, record, true);
+            Assert.False(records.Columns.Contains("NAIYO_2"));
+            records.Rows[0]["NAIYO_99"] = "責任感が強く、係活動に励んだ。";
+            records.Rows[2]["NAIYO_99"] = "思いやりがあり、友達から信頼されている。";
+            Assert.True(Save(dc => list.SetSogoSyokenData(dc, records, record) == ResultEnumStatus.ProcessingSuccess));
+            saved = Read(dc => itiran.GetCaheDataByClassOfSogoSyoken(dc, Klass));
+            Assert.Equal(new[] { "責任感が強く、係活動に励んだ。", null, "思いやりがあり、友達から信頼されている。" },
+                Column(list.CreateSogoSyokenForGridData(saved, pupils, record, true), "NAIYO_99"));
+            // The terms are kept beside the record.
+            Assert.Equal(3, saved.Count(d => d.GAKKI_CD != 99 && !string.IsNullOrEmpty(d.NAIYO)));
+
+            // One pupil's guidance record (HyokaSogoSyokenYouroku) shows the record first, then the terms.
+            var youroku = new HyokaSogoSyokenYourokuLogic(BLCLSID.HyokaSogoSyokenYourokuLogic);
+            DataTable one = youroku.CreateSogoSyokenForGridData(saved, pupils, Setting(99, 14), false);
+            Assert.Equal("99", one.Rows[0]["GAKKI_CD"].ToString());
+            Assert.Equal("思いやりがあり、友達から信頼されている。", one.Rows[0]["NAIYO"]);
+
+            // Text longer than the limit the screens check against is refused (default 1024 characters).
+            ValidateData limit = itiran.GetValidateValue(itiran.GetValidateInputLength(null), "NAIYO");
+            Assert.Equal("1024", limit.VALUE);
+        }
+        [Fact]
+        public void Kodo_ClassTermPupilAndRecord_AreSavedAndReadBack()
+        {
+            List<JidoData> pupils = Pupils();
+            var type = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
+            List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(type.GetSettingXML(type.GetXMLPathOfHyokaItemSetting("setting_kodotype.xml")), type.GetDefaultCustomTypeDataTypeList(), Setting(1), false);
+            Assert.Equal(10, items.Count);
+            var itiran = new HyokaKodoItiranLogic(BLCLSID.HyokaKodoItiranLogic);
+            Func<CurrentSettingValues, DataTable> classGrid = s => itiran.CreateKodoForGridData(Read(dc => itiran.GetCaheDataByClassOfKodo(dc, Klass)), items, pupils, s);
+
+            // Class list, term 1: marks are entered as A, B or C (or 3, 2, 1); a mark the code does not know is not kept.
+            CurrentSettingValues term1 = Setting(1);
+            DataTable grid = classGrid(term1);
+            grid.Rows[0]["HYOKA_1"] = "A";
+            grid.Rows[0]["HYOKA_2"] = "A";
+            grid.Rows[1]["HYOKA_1"] = "2";
+            grid.Rows[2]["HYOKA_1"] = "Z";
+            Assert.True(Save(dc => itiran.SetHyokaData(dc, grid, term1)));
+            DataTable read = classGrid(term1);
+            Assert.Equal(new[] { "A", "B", null }, Column(read, "HYOKA_1").Select(v => v == "" ? null : v));
+            Assert.Equal("2", read.Rows[0]["TOTAL_JIDO_COUNT_A"].ToString());
+
+            // One pupil, every term.
+            var jido = new HyokaKodoJidoLogic(BLCLSID.HyokaKodoJidoLogic);
+            CurrentSettingValues pupil = Setting(1, 13);
+            DataTable terms = jido.CreateKodoForGridData(Read(dc => itiran.GetCaheDataByClassOfKodo(dc, Klass)), items, pupils, pupil, false);
+            Assert.Equal("B", terms.Rows[0]["HYOKA_1"]);
+            terms.Rows[1]["HYOKA_4"] = "C";
+            Assert.True(Save(dc => jido.SetHyokaData(dc, terms, pupil)));
+            Assert.Equal(new[] { null, "C", null }, Column(classGrid(Setting(2)), "HYOKA_4").Select(v => v == "" ? null : v));
+            Assert.Equal(new[] { "A", "B", null }, Column(classGrid(term1), "HYOKA_1").Select(v => v == "" ? null : v));
+
+            // One pupil's guidance record.
+            var youroku = new HyokaKodoYourokuLogic(BLCLSID.HyokaKodoYourokuLogic);
+            CurrentSettingValues record = Setting(99, 11);
+            DataTable rows = youroku.CreateKodoForGridData(Read(dc => itiran.GetCaheDataByClassOfKodo(dc, Klass)), items, pupils, record, false);
+            Assert.Equal("99", rows.Rows[0]["GAKKI_CD"].ToString());
+            rows.Rows[0]["HYOKA_6"] = "A";
+            Assert.True(Save(dc => youroku.SetHyokaData(dc, rows, record)));
+            List<KODO_DAT> saved = Read(dc => itiran.GetCaheDataByClassOfKodo(dc, Klass));
+            Assert.Equal(3, saved.Single(k => k.JIDO_CD == 11 && k.GAKKI_CD == 99 && k.KODO_TYPE_CD == 6).HYOKA);
+            Assert.Equal(3, saved.Single(k => k.JIDO_CD == 11 && k.GAKKI_CD == 1 && k.KODO_TYPE_CD == 1).HYOKA);
+        }
+
+        [Fact]
+        public void SyukketuTuki_MonthsAreSavedAndSumToTermTotals()
+        {
+            List<JidoData> pupils = Pupils();
+            List<GakkiData> gakki = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetGakkiDataByGakkisei(GAKKISEI_TYPE.GAKKI_TYPE_3, true);
+            var itiran = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
+            Func<CurrentSettingValues, DataTable> grid = s =>
+            {
+                bool exists = false;
+                List<JidoSidoTuutiData> saved = itiran.GetJidoSidoTuutiData(Read(dc => itiran.GetCaheDataByClassOfSyukketu(dc, Klass)), s);
+                return itiran.CreateSyukketuForGridData(saved, pupils, gakki, s, ref exists);
+            };
+
+            // Term 1 of the class, by month (April to August).
+            CurrentSettingValues term1 = Setting(1);
+            DataTable months = grid(term1);
+            Assert.Contains("JYUGYO_DAYS_1_08", months.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            foreach (DataRow row in months.Rows)
+            {
+                row["JYUGYO_DAYS_1_04"] = 18;
+                row["JYUGYO_DAYS_1_05"] = 20;
+            }
+            months.Rows[0]["KESSEKI_BYOKI_DAYS_1_04"] = 1;
+            months.Rows[0]["KESSEKI_BYOKI_DAYS_1_05"] = 2;
+            months.Rows[1]["TIKOKU_DAYS_1_05"] = 1;
+            Assert.True(Save(dc => itiran.SetSyukketuData(dc, months, gakki, term1)));
+            DataTable read = grid(term1);
+            Assert.Equal(new[] { "18", "18", "18" }, Column(read, "JYUGYO_DAYS_1_04"));
+            Assert.Equal(new[] { "2", null, null }, Column(read, "KESSEKI_BYOKI_DAYS_1_05"));
+
+            // One pupil's screen (HyokaSyukketuTukiJido) holds the class's rows too and saves them all: a June entry for pupil 13.
+            var jido = new HyokaSyukketuJidoLogic(BLCLSID.HyokaSyukketuJidoLogic);
+            CurrentSettingValues pupil = Setting(1, 13);
+            bool found = false;
+            DataTable one = jido.CreateSyukketuForGridData(itiran.GetJidoSidoTuutiData(Read(dc => itiran.GetCaheDataByClassOfSyukketu(dc, Klass)), pupil), pupils, gakki, pupil, ref found);
+            DataRow row13 = one.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == 13);
+            Assert.Equal("20", row13["JYUGYO_DAYS_1_05"].ToString());
+            row13["JYUGYO_DAYS_1_06"] = 21;
+            row13["KESSEKI_KEGA_DAYS_1_06"] = 3;
+            Assert.True(Save(dc => jido.SetSyukketuData(dc, one, gakki, pupil)));
+
+            // The year view totals each term's months per pupil; a term with no month entered stays empty.
+            DataTable year = grid(Setting(9));
+            Assert.Equal(new[] { "38", "59", "38" }, Column(year, "JYUGYO_DAYS_9_01"));
+            Assert.Equal(new[] { "3", null, null }, Column(year, "KESSEKI_BYOKI_DAYS_9_01"));
+            Assert.Equal(new[] { null, "3", null }, Column(year, "KESSEKI_KEGA_DAYS_9_01"));
+            Assert.Equal(new[] { null, "1", null }, Column(year, "TIKOKU_DAYS_9_01"));
+            Assert.Equal(new string[] { null, null, null }, Column(year, "JYUGYO_DAYS_9_03"));
+        }
+
+
+        /// <summary>
+        /// One area's item screens as they save and reload: the class list of a term (Itiran), one
+        /// pupil's terms (Jido) and one pupil's guidance record (Youroku), each grid built from what
+        /// the screen reloads after the save before.
+        /// </summary>
+        private void ItemsAreSavedAndReadBack(string column, Func<TsuchihyoDataContext, CurrentSettingValues, List<JidoSidoTuutiData>> read,
+            Func<List<JidoSidoTuutiData>, CurrentSettingValues, DataTable> classGrid, Func<TsuchihyoDataContext, DataTable, CurrentSettingValues, ResultEnumStatus> saveClass,
+            Func<List<JidoSidoTuutiData>, CurrentSettingValues, DataTable> pupilGrid, Func<TsuchihyoDataContext, DataTable, CurrentSettingValues, ResultEnumStatus> savePupil,
+            Func<List<JidoSidoTuutiData>, CurrentSettingValues, DataTable> recordGrid, Func<TsuchihyoDataContext, DataTable, CurrentSettingValues, ResultEnumStatus> saveRecord)
+        {
+            Func<CurrentSettingValues, string[]> classColumn = s => Column(classGrid(Read(dc => read(dc, s)), s), column).Select(v => v == "" ? null : v).ToArray();
+
+            CurrentSettingValues term1 = Setting(1);
+            DataTable grid = classGrid(Read(dc => read(dc, term1)), term1);
+            Assert.Equal(new[] { 11, 13, 14 }, grid.Rows.Cast<DataRow>().Select(r => (int)r["JIDO_CD"]));
+            grid.Rows[0][column] = "進んで取り組んだ。";
+            grid.Rows[1][column] = "友達と協力した。";
+            Assert.Equal(ResultEnumStatus.ProcessingSuccess, SaveStatus(dc => saveClass(dc, grid, term1)));
+            Assert.Equal(new[] { "進んで取り組んだ。", "友達と協力した。", null }, classColumn(term1));
+            Assert.Equal(new string[] { null, null, null }, classColumn(Setting(2)));
+
+            CurrentSettingValues pupil = Setting(1, 14);
+            DataTable terms = pupilGrid(Read(dc => read(dc, pupil)), pupil);
+            Assert.Equal(new[] { "1", "2", "3", "9" }, Column(terms, "GAKKI_CD"));
+            terms.Rows[1][column] = "最後までやり遂げた。";
+            Assert.Equal(ResultEnumStatus.ProcessingSuccess, SaveStatus(dc => savePupil(dc, terms, pupil)));
+            Assert.Equal(new[] { null, null, "最後までやり遂げた。" }, classColumn(Setting(2)));
+            Assert.Equal(new[] { "進んで取り組んだ。", "友達と協力した。", null }, classColumn(term1));
+
+            if (recordGrid == null)
+            {
+                return;
+            }
+            CurrentSettingValues record = Setting(99, 11);
+            DataTable rows = recordGrid(Read(dc => read(dc, record)), record);
+            Assert.Equal("99", rows.Rows[0]["GAKKI_CD"].ToString());
+            rows.Rows[0][column] = "意欲的に活動した。";
+            Assert.Equal(ResultEnumStatus.ProcessingSuccess, SaveStatus(dc => saveRecord(dc, rows, record)));
+            Assert.Equal("意欲的に活動した。", recordGrid(Read(dc => read(dc, record)), record).Rows[0][column]);
+            Assert.Equal(new[] { "進んで取り組んだ。", "友達と協力した。", null }, classColumn(term1));
+        }
+
+        private static ResultEnumStatus SaveStatus(Func<TsuchihyoDataContext, ResultEnumStatus> save)
+        {
+            var status = ResultEnumStatus.ProcessingSuccess;
+            Save(dc => (status = save(dc)) == ResultEnumStatus.ProcessingSuccess);
+            return status;
+        }
+
+        [Fact]
+        public void GaikokugoKatudo_ClassTermPupilAndRecord_AreSavedAndReadBack()
+        {
+            List<JidoData> pupils = Pupils();
+            var type = new SetteiGaikokugoKatudoTypeLogic(BLCLSID.SetteiGaikokugoKatudoTypeLogic);
+            List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(type.GetSettingXML(type.GetXMLPathOfHyokaItemSetting("setting_gaikokugo_katudotype.xml")), type.GetDefaultCustomTypeDataTypeList(), Setting(1), false);
+            var itiran = new HyokaGaikokugoKatudoItiranLogic(BLCLSID.HyokaGaikokugoKatudoItiranLogic);
+            var jido = new HyokaGaikokugoKatudoJidoLogic(BLCLSID.HyokaGaikokugoKatudoJidoLogic);
+            var youroku = new HyokaGaikokugoKatudoYourokuLogic(BLCLSID.HyokaGaikokugoKatudoYourokuLogic);
+            ItemsAreSavedAndReadBack("NAIYO_CUSTOM_1", (dc, s) => itiran.GetJidoSidoTuutiData(itiran.GetCaheDataByClassOfGaikokugoKatudo(dc, Klass), s),
+                (d, s) => itiran.CreateCustomTuutiKomokuForGridData(d, items, pupils, s), itiran.SetGaikokugoKatudoData,
+                (d, s) => jido.CreateCustomTuutiKomokuForGridData(d, items, pupils, s, false), jido.SetGaikokugoKatudoData,
+                (d, s) => youroku.CreateCustomTuutiKomokuForGridData(d, items, pupils, s, false), youroku.SetGaikokugoKatudoData);
+        }
+
+        [Fact]
+        public void SogoGakusyuJikan_ClassTermPupilAndRecord_AreSavedAndReadBack()
+        {
+            List<JidoData> pupils = Pupils();
+            var type = new SetteiSogoGakusyuJikanTypeLogic(BLCLSID.SetteiSogoGakusyuJikanTypeLogic);
+            List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(type.GetSettingXML(type.GetXMLPathOfHyokaItemSetting("setting_sogogakusyu_jikantype.xml")), type.GetDefaultCustomTypeDataTypeList(), Setting(1), false);
+            var itiran = new HyokaSogoGakusyuJikanItiranLogic(BLCLSID.HyokaSogoGakusyuJikanItiranLogic);
+            var jido = new HyokaSogoGakusyuJikanJidoLogic(BLCLSID.HyokaSogoGakusyuJikanJidoLogic);
+            var youroku = new HyokaSogoGakusyuJikanYourokuLogic(BLCLSID.HyokaSogoGakusyuJikanYourokuLogic);
+            ItemsAreSavedAndReadBack("NAIYO_CUSTOM_2", (dc, s) => itiran.GetJidoSidoTuutiData(itiran.GetCaheDataByClassOfSogoGakusyuJikan(dc, Klass), s),
+                (d, s) => itiran.CreateCustomTuutiKomokuForGridData(d, items, pupils, s), itiran.SetSogoGakusyuJikanData,
+                (d, s) => jido.CreateCustomTuutiKomokuForGridData(d, items, pupils, s, false), jido.SetSogoGakusyuJikanData,
+                (d, s) => youroku.CreateCustomTuutiKomokuForGridData(d, items, pupils, s, false), youroku.SetSogoGakusyuJikanData);
+        }
+
+        [Fact]
+        public void TokubetuKatudo_ClassTermPupilAndRecord_AreSavedAndReadBack()
+        {
+            List<JidoData> pupils = Pupils();
+            var type = new SetteiTokubetuKatudoTypeLogic(BLCLSID.SetteiTokubetuKatudoTypeLogic);
+            List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(type.GetSettingXML(type.GetXMLPathOfHyokaItemSetting("setting_tokubetu_katudotype.xml")), type.GetDefaultCustomTypeDataTypeList(), Setting(1), false);
+            var itiran = new HyokaTokubetuKatudoItiranLogic(BLCLSID.HyokaTokubetuKatudoItiranLogic);
+            var jido = new HyokaTokubetuKatudoJidoLogic(BLCLSID.HyokaTokubetuKatudoJidoLogic);
+            var youroku = new HyokaTokubetuKatudoYourokuLogic(BLCLSID.HyokaTokubetuKatudoYourokuLogic);
+            ItemsAreSavedAndReadBack("NAIYO_3", (dc, s) => itiran.GetJidoSidoTuutiData(itiran.GetCaheDataByClassOfTokubetuKatudo(dc, Klass), s),
+                (d, s) => itiran.CreateTokubetuKatudoGridData(d, items, pupils, s), itiran.SetTokubetuKatudoData,
+                (d, s) => jido.CreateTokubetuKatudoGridData(d, items, pupils, s, false), jido.SetTokubetuKatudoData,
+                (d, s) => youroku.CreateTokubetuKatudoGridData(d, items, pupils, s, false), youroku.SetTokubetuKatudoData);
+        }
+
+        [Fact]
+        public void CustomType_ClassTermAndPupil_AreSavedAndReadBack()
+        {
+            List<JidoData> pupils = Pupils();
+            var type = new SetteiCustomTypeLogic(BLCLSID.SetteiCustomTypeLogic);
+            List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(type.GetSettingXML(type.GetXMLPathOfHyokaItemSetting("setting_customtype.xml")), type.GetDefaultCustomTypeDataTypeList(), Setting(1), false);
+            var itiran = new HyokaCustomTypeItiranLogic(BLCLSID.HyokaCustomTypeItiranLogic);
+            var jido = new HyokaCustomTypeJidoLogic(BLCLSID.HyokaCustomTypeJidoLogic);
+            // The user-defined items are on the report card only: no guidance record.
+            ItemsAreSavedAndReadBack("NAIYO_CUSTOM_4", (dc, s) => itiran.GetJidoSidoTuutiData(itiran.GetCaheDataByClassOfCustomTuutiKomoku(dc, Klass), s),
+                (d, s) => itiran.CreateCustomTuutiKomokuForGridData(d, items, pupils, s), itiran.SetCustomKomokuData,
+                (d, s) => jido.CreateCustomTuutiKomokuForGridData(d, items, pupils, s, false), jido.SetCustomKomokuData, null, null);
         }
     }
 }
