@@ -361,5 +361,53 @@ namespace quateto.Tests.TsuchihyoOutput
             Assert.Equal(File.ReadAllText(Path.Combine(grade2, "tuuti_2.rpx")), File.ReadAllText(Path.Combine(grade3Dir, "tuuti_2.rpx")));
             Assert.Equal(2, Directory.GetFiles(grade2, "*.rpx").Length);
         }
+        [Fact]
+        public void LearningStatusList_HasEachPupilsBehaviourAndAttendanceForTheTerm()
+        {
+            EnterPupils("山田 太郎", "川田 花子");
+            var dc = new TsuchihyoDataContext();
+            using (var scope = new TransactionScope())
+            {
+                dc.Connect(false);
+                // Term 1's attendance totals (month 99) and the first behaviour item's rating.
+                dc.SYUKKETU_DAT.SetPrepareOfInsert();
+                Assert.True(dc.SYUKKETU_DAT.ExecuteParametrerOfInsert(new SYUKKETU_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 1, GAKUNEN_CD = 3, GAKKI_CD = 1, TUKI_CD = 99, JYUGYO_DAYS = 70, SYUSSEKI_DAYS = 70, IS_USE = 1 }));
+                Assert.True(dc.SYUKKETU_DAT.ExecuteParametrerOfInsert(new SYUKKETU_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 2, GAKUNEN_CD = 3, GAKKI_CD = 1, TUKI_CD = 99, JYUGYO_DAYS = 70, SYUSSEKI_DAYS = 68, KESSEKI_BYOKI_DAYS = 2, IS_USE = 1 }));
+                dc.KODO_DAT.SetPrepareOfInsert();
+                Assert.True(dc.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 1, GAKUNEN_CD = 3, GAKKI_CD = 1, KODO_TYPE_CD = 1, HYOKA = 3 }));
+                scope.Complete();
+            }
+            dc.DisConnect();
+            List<JidoData> jido;
+            TuutiCacheDataOfClass classData = LoadClass(out jido);
+            CurrentSettingValues setting = Setting();
+            var masters = new BaseLogic(BLCLSID.BaseLogic);
+            // The menu records the page it opens (MainLeftNaviBase).
+            cache.AppConfigInfo.TransitionsPageName = "TuutiGakusyuJyokyoItiran";
+
+            // As TuutiGakusyuJyokyoItiran loads its data (InitializeLoadData) and builds the print table (LoadPrintData).
+            var kanten = new quateto.Settei.Logics.SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
+            var kodoType = new quateto.Settei.Logics.SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
+            var gakusyu = new quateto.TsuchihyoInput.Logics.HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
+            var syukketu = new quateto.TsuchihyoInput.Logics.HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
+            var logic = new TuutiGakusyuJyokyoItiranLogic(BLCLSID.TuutiGakusyuJyokyoItiranLogic);
+            List<KyokaHasKantenData> kyoka = gakusyu.GetKyokaHasKantenData(kanten.GetSettingXML(kanten.GetXMLPathOfHyokaItemSetting("setting_gakusyukanten.xml")), masters.GetKyokaEachOfGakunen(), masters.GetKantenMaster(), setting, false);
+            List<UserCustomKomokuData> kodo = kodoType.GetCustomTypeDataXML(kodoType.GetSettingXML(kodoType.GetXMLPathOfHyokaItemSetting("setting_kodotype.xml")), kodoType.GetDefaultCustomTypeDataTypeList(), setting, false)
+                .Where(q => q.IS_USE == 1).OrderBy(o => o.ORDERNO).ToList();
+            List<JidoTokutenData> hantei = gakusyu.GetJidoHyokaHanteiData(classData.CacheOfGakusyuData, jido, setting);
+            List<JidoSidoTuutiData> jidoKodo = logic.GetJidoKodoData(classData.CacheOfKodoData, kodo, jido, setting);
+            List<JidoSidoTuutiData> jidoSyukketu = logic.GetJidoSyukketuData(classData.CacheOfSyukketuData, setting);
+            List<JidoData> withSums = logic.GetJidoDataWithSumCount(jido, setting);
+            DataTable table = logic.CreateGakusyuJyokyoReportData(kyoka, kodo, syukketu.GetSyukketuKomokuDataList(), withSums, hantei, jidoKodo, jidoSyukketu, setting);
+
+            DataRow[] pupils = table.Rows.Cast<DataRow>().Where(r => jido.Any(j => j.JIDO_CD == (int)r["JIDO_CD"])).ToArray();
+            Assert.Equal(new[] { "山田 太郎", "川田 花子" }, pupils.Select(r => (string)r["JIDO_NAME"]));
+            Assert.Equal(new object[] { "70", "68" }, pupils.Select(r => r["SYUSSEKI_DAYS_1"]));
+            Assert.Equal(new object[] { DBNull.Value, "2" }, pupils.Select(r => r["KESSEKI_BYOKI_DAYS_1"]));
+            Assert.Equal("A", pupils[0]["KODO_" + kodo[0].CUSTOM_TYPE_CD + "_1"]);
+            Assert.Equal(DBNull.Value, pupils[1]["KODO_" + kodo[0].CUSTOM_TYPE_CD + "_1"]);
+            // The class's count rows follow the pupils, starting with the count of A.
+            Assert.Equal(9999, table.Rows[pupils.Length]["JIDO_CD"]);
+        }
     }
 }
