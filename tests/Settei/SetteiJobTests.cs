@@ -671,5 +671,47 @@ namespace quateto.Tests.Settei
             report.Run();
             Assert.NotEmpty(report.Document.Pages);
         }
+        [Fact]
+        public void SubQuestions_OfAUnitAreSavedAndSumToItsViewpointPoints()
+        {
+            db.Login(Teacher);
+            // A self-made unit: 30 points for viewpoint 1 and 70 for viewpoint 2.
+            AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");
+            var logic = new SetteiSyosetumonLogic(BLCLSID.SetteiSyosetumonLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, KyokaCd = 3, GakkiCd = 1, TangenCd = "J03010399011" };
+            var kanten = new List<KantenData>
+            {
+                new KantenData { KANTEN_CD = 1, KYOKA_CD = 3, KANTEN_NAME = "知識・技能", ORDERNO = 1 },
+                new KantenData { KANTEN_CD = 2, KYOKA_CD = 3, KANTEN_NAME = "思考・判断・表現", ORDERNO = 2 },
+            };
+            var dc = new ShukeiDataContext();
+            dc.Connect(false);
+            TangenData unit = logic.GetTangenOneData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
+            dc.DisConnect();
+            Assert.Equal((byte?)1, unit.JISAKU);
+            Assert.Null(logic.GetTangenOneData(UnitsOfCache(new List<TANGEN_DAT>()), setting));
+
+            var questions = new List<SetteiSyosetumonGridData>
+            {
+                new SetteiSyosetumonGridData { KANTEN_CD = 1, HAITEN = 10 },
+                new SetteiSyosetumonGridData { KANTEN_CD = 1, HAITEN = 20 },
+                new SetteiSyosetumonGridData { KANTEN_CD = 2, HAITEN = 70 },
+            };
+            Assert.True(Save(dc, c => logic.SetSyosetumonData(c, questions, setting)));
+            // No sub-question at all is refused, and what was saved stays.
+            Assert.False(Save(dc, c => logic.SetSyosetumonData(c, new List<SetteiSyosetumonGridData>(), setting)));
+
+            dc.Connect(false);
+            List<TANGEN_SYOSETUMON_DAT> saved = logic.GetCaheDataByClassOfTangenSyosetumon(dc, 101);
+            dc.DisConnect();
+            Assert.Equal("1:10,1:20,2:70", Assert.Single(saved).SYOSETUMON_DATA);
+            List<TangenSetumonData> read = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetTangenSyosetumonDataOfCache(saved, setting.TangenCd, kanten);
+            List<SetteiSyosetumonGridData> grid = logic.CreateSyosetumonForGridData(read, setting);
+            Assert.Equal(new[] { 10, 20, 70 }, grid.Select(g => g.HAITEN));
+            // The left grid: each viewpoint's sub-question points against the unit's points.
+            List<SetteiSyosetumonLeftGridData> sums = logic.CreateHaitenSumForGridData(grid, kanten, unit, setting);
+            Assert.Equal(new int?[] { 30, 70 }, sums.Select(x => x.HAITEN));
+            Assert.Equal(new int?[] { 30, 70 }, sums.Select(x => x.TANGEN_HAITEN));
+        }
     }
 }
