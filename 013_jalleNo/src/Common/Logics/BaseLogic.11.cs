@@ -24,7 +24,7 @@ namespace jalleNo.Common.Logics
             {
                 // Prepares the update-or-insert before the parameters are built and executed
                 // below.
-                dc.CONFIG_INFO_DAT.SetPrepareOfUpdateOrInsertByDefault();
+                dc.CONFIG_INFO_DAT.SetPrepareOfUpdateOrInsertByTeacher();
 
                 var param = new CONFIG_INFO_DAT();
                 param.TYPE_CD = 3;

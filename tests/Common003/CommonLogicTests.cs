@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using quateto.Common.Logics;
+using quateto.Tests.Common;
+using Xunit;
+using zaltaZo.Data;
+using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
+using zaltaZo.Data.Models;
+
+namespace quateto.Tests.Common003
+{
+    /// <summary>
+    /// The UI-side wrappers of 003 as the left navi and the dialogs call them: created with their
+    /// BLCLSID, through BLLogicLoader's factory to the jalleNo class, on a db folder made from the
+    /// shipped schema and on the shipped settings XML.
+    /// </summary>
+    public class CommonLogicTests : IDisposable
+    {
+        private readonly TestDb db = new TestDb();
+        private readonly string work = Path.Combine(Path.GetTempPath(), "quateto-003-" + Guid.NewGuid().ToString("N"));
+
+        public CommonLogicTests()
+        {
+            Directory.CreateDirectory(work);
+        }
+
+        public void Dispose()
+        {
+            db.Dispose();
+            Directory.Delete(work, true);
+        }
+
+        /// <summary>A copy of a settings file as the build ships it beside the start-up folder's parent.</summary>
+        private string ShippedCopy(string relative)
+        {
+            string shipped = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "settings", relative);
+            string copy = Path.Combine(work, Path.GetFileName(relative));
+            File.Copy(shipped, copy);
+            return copy;
+        }
+
+        [Fact]
+        public void LeftNavi_ListsAClassPupilsInSeatOrder_WithoutTransferredPupils_AndNamesClassesWithTheirGrade()
+        {
+            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (1, 10, '山田 太郎', 12, 0)");
+            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (2, 10, '川田 花子', 3, 0)");
+            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (3, 10, '森 一郎', 5, 1)");
+            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (4, 11, '林 次郎', 1, 0)");
+
+            var logic = new LeftNaviLogic(BLCLSID.LeftNaviLogic);
+            var ctx = new ConfigDataContext();
+            ctx.Connect(false);
+            try
+            {
+                List<JidoData> pupils = logic.GetJidoDataByClass(ctx, 10);
+                Assert.Equal(new[] { " 3 川田 花子", "12 山田 太郎" }, pupils.Select(p => p.JIDO_NAME_BANGO));
+            }
+            finally
+            {
+                ctx.DisConnect();
+            }
+
+            var classes = new List<ClassAssignData>
+            {
+                new ClassAssignData { CLASS_CD = 20, GAKUNEN_CD = 2, CLASS_ID = 1, CLASS_NAME = "1組" },
+                new ClassAssignData { CLASS_CD = 10, GAKUNEN_CD = 1, CLASS_ID = 2, CLASS_NAME = null },
+            };
+            Assert.Equal(new[] { "1年 ", "2年1組" }, logic.GetRenameListOfClassAssign(classes).Select(c => c.CLASS_NAME));
+            Assert.Equal(2, logic.GetGakunenCode(classes, 20));
+            Assert.Equal(0, logic.GetClassCode(classes, 6));
+        }
+
+        [Fact]
+        public void LargeFontSetting_IsSavedPerTeacher_AndReadAtLogin()
+        {
+            var logic = new BaseLogic(BLCLSID.BaseLogic);
+            var ctx = new ConfigDataContext();
+            ctx.Connect(false);
+            try
+            {
+                Assert.True(logic.SetConfigInfoDataOfIsLargeFontMode(ctx, true, 5));
+                Assert.True(logic.SetConfigInfoDataOfIsLargeFontMode(ctx, false, 6));
+            }
+            finally
+            {
+                ctx.DisConnect();
+            }
+            db.Login(5);
+            Assert.True(AppCache.GetInstance().AppRecodeData.IsLargeFontMode);
+            db.Login(6);
+            Assert.False(AppCache.GetInstance().AppRecodeData.IsLargeFontMode);
+
+            // Switching back updates teacher 5's row rather than adding a second one.
+            ctx.Connect(false);
+            try
+            {
+                Assert.True(logic.SetConfigInfoDataOfIsLargeFontMode(ctx, false, 5));
+                Assert.Single(ctx.CONFIG_INFO_DAT.FindLlst<CONFIG_INFO_DAT>().Where(c => c.TEACHER_CD == 5 && c.KEY_NAME == "IS_LARGE_FONT_MODE"));
+            }
+            finally
+            {
+                ctx.DisConnect();
+            }
+            db.Login(5);
+            Assert.False(AppCache.GetInstance().AppRecodeData.IsLargeFontMode);
+        }
+
+        [Fact]
+        public void PhraseTemplates_AreTheGradesPhrasesOfTheUseType_InOrder_WithTheirKeys()
+        {
+            string masters = Path.Combine(Application.StartupPath, "Masters");
+            Directory.CreateDirectory(masters);
+            string file = Path.Combine(masters, "SyokenBunreiMaster.dat");
+            var rows = new List<SYOKENBUNREI_MST>
+            {
+                new SYOKENBUNREI_MST { GAKUNEN_CD = 2, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.SOGO_SYOKEN, BUNREI_KOMOKU_KEY = "生活", BUNREI_COMMENT = "進んであいさつができました。", ORDERNO = 2 },
+                new SYOKENBUNREI_MST { GAKUNEN_CD = 2, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.SOGO_SYOKEN, BUNREI_KOMOKU_KEY = "学習", BUNREI_COMMENT = "計算が速く正確です。", ORDERNO = 1 },
+                new SYOKENBUNREI_MST { GAKUNEN_CD = 2, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.SOGO_SYOKEN, BUNREI_KOMOKU_KEY = "生活", BUNREI_COMMENT = "係の仕事を続けました。", ORDERNO = 3 },
+                new SYOKENBUNREI_MST { GAKUNEN_CD = 2, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.DOUTOKU, BUNREI_KOMOKU_KEY = "道徳", BUNREI_COMMENT = "友達の考えを聞きました。", ORDERNO = 4 },
+                new SYOKENBUNREI_MST { GAKUNEN_CD = 3, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.SOGO_SYOKEN, BUNREI_KOMOKU_KEY = "学習", BUNREI_COMMENT = "三年の文例", ORDERNO = 1 },
+            };
+            using (var fs = File.Create(file))
+            {
+                new BinaryFormatter().Serialize(fs, rows);
+            }
+            try
+            {
+                var logic = new CommonTuutiBunreiLogic(BLCLSID.CommonTuutiBunreiLogic);
+                var setting = new CurrentSettingValues { GakunenCd = 2, BunreiUserType = BUNREI_USE_TYPE.SOGO_SYOKEN };
+                List<TuutiBunreiData> phrases = logic.GetTuutiBunreiData(setting);
+                Assert.Equal(new[] { "計算が速く正確です。", "進んであいさつができました。", "係の仕事を続けました。" }, phrases.Select(p => p.BUNREI_COMMENT));
+                Assert.Equal(new[] { "学習", "生活" }, logic.GetBunreiKeyList(phrases).Select(k => k.BUNREI_KOMOKU_NAME));
+                Assert.Equal("総合所見", logic.GetBunreiUseTypeName(setting));
+
+                // The custom item takes every use type of the grade.
+                setting.BunreiUserType = BUNREI_USE_TYPE.CUSTOM_KOMOKU;
+                Assert.Equal(4, logic.GetTuutiBunreiData(setting).Count);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CustomPhraseInsertion_ListsTheGradesClasses_AndShowsOnlyThePhrasesOfTheChosenClass()
+        {
+            var logic = new FrmInsertCustomBunreiLogic(BLCLSID.FrmInsertCustomBunreiLogic);
+            Dictionary<int, string> classNames = logic.GetClassNameList(ShippedCopy(@"customBunrei/settingClassName.xml"), 2);
+            Assert.Equal(new[] { "学年", "1組", "2組", "3組" }, classNames.Values);
+
+            // Phrases as the custom-phrase settings page writes them into the shipped class file.
+            string classFile = ShippedCopy(@"customBunrei/settingClassBunrei.xml");
+            var doc = System.Xml.Linq.XDocument.Load(classFile);
+            var grade2Class1 = doc.Root.Elements("setting").Single(s => (string)s.Attribute("gakunencd") == "2" && (string)s.Attribute("classcd") == "1");
+            grade2Class1.Add(new System.Xml.Linq.XElement("data", new System.Xml.Linq.XAttribute("targetcd", "1"), new System.Xml.Linq.XAttribute("date", "2023/05/01"), new System.Xml.Linq.XAttribute("text", "よく発表しました。"), new System.Xml.Linq.XAttribute("memo", "国語")));
+            doc.Save(classFile);
+
+            DataTable phrases = logic.CreateCustomBunreiForGridData(classFile, 2, 1);
+            Assert.Equal(new[] { "よく発表しました。" }, phrases.Rows.Cast<DataRow>().Select(r => (string)r["NAIYO"]));
+            Assert.Equal(0, logic.CreateCustomBunreiForGridData(classFile, 2, 2).Rows.Count);
+        }
+
+        [Fact]
+        public void BulkReplaceList_ReadsTheShippedSlots_SavesTheEditedPairs_AndAddsNoUnknownCode()
+        {
+            var logic = new FrmYourokuIkkatsuReplaceTextLogic(BLCLSID.FrmYourokuIkkatsuReplaceTextLogic);
+            string file = ShippedCopy(@"replaceText/yourokuReplaceText.xml");
+            DataTable pairs = logic.CreateReplaceTextGridData(file);
+            Assert.Equal(10, pairs.Rows.Count);
+            Assert.All(pairs.Rows.Cast<DataRow>(), r => Assert.Equal(string.Empty, r["BEFORE_TEXT"]));
+
+            pairs.Rows[0]["BEFORE_TEXT"] = "がんばった";
+            pairs.Rows[0]["AFTER_TEXT"] = "努力した";
+            DataRow unknown = pairs.NewRow();
+            unknown["TARGET_CODE"] = "99";
+            unknown["BEFORE_TEXT"] = "x";
+            unknown["AFTER_TEXT"] = "y";
+            pairs.Rows.Add(unknown);
+            Assert.True(logic.WriteReplaceTextForGridData(file, pairs));
+
+            DataTable saved = logic.CreateReplaceTextGridData(file);
+            Assert.Equal(10, saved.Rows.Count);
+            Assert.Equal("がんばった", saved.Rows[0]["BEFORE_TEXT"]);
+            Assert.Equal("努力した", saved.Rows[0]["AFTER_TEXT"]);
+        }
+    }
+}
