@@ -713,5 +713,55 @@ namespace quateto.Tests.Settei
             Assert.Equal(new int?[] { 30, 70 }, sums.Select(x => x.HAITEN));
             Assert.Equal(new int?[] { 30, 70 }, sums.Select(x => x.TANGEN_HAITEN));
         }
+        [Fact]
+        public void TestsAndUnits_SelfMadeUnitsAreSavedExportedAndImportedIntoAnotherClass()
+        {
+            db.Login(Teacher);
+            AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");
+            AddUnit(101, "J03010399021", "わり算", 3, 1, 3, 2, haiten: "50, 50, NULL");
+            var logic = new SetteiTestLogic(BLCLSID.SetteiTestLogic);
+            var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
+            var dc = new ShukeiDataContext();
+            dc.Connect(false);
+            List<TangenData> units = logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
+            dc.DisConnect();
+            List<zaltaZo.Settei.Logics.SetteiTestGridData> grid = logic.CreateTangenDataForGrid(units, new List<TANGEN_SYOSETUMON_DAT>(), setting, false, false);
+            Assert.Equal(new[] { "かけ算", "わり算" }, grid.Select(g => g.TANGEN_NAME));
+            grid[1].TANGEN_NAME = "わり算のしかた";
+            grid[1].HAITEN_2 = 40;
+            Assert.True(Save(dc, c => logic.SetTangenData(c, grid, false, setting)));
+
+            dc.Connect(false);
+            units = logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
+            dc.DisConnect();
+            Assert.Equal(new[] { "かけ算", "わり算のしかた" }, units.Select(u => u.TANGEN_NAME));
+            Assert.Equal(90, units[1].HAITEN_GOKEI);
+
+            // Export: one line a self-made unit (term, subject, order, name, viewpoint and points).
+            string csv = logic.GetExportTangenData(new List<TANGEN_SYOSETUMON_DAT>(), units, setting);
+            string[] lines = csv.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("1,3,1,かけ算,1,30,2,70", lines[0]);
+            string file = System.IO.Path.Combine(db.RootPath, "tangen.csv");
+            System.IO.File.WriteAllText(file, csv, System.Text.Encoding.GetEncoding("shift_jis"));
+
+            // Import into class 102, whose maths has a publisher set for the year.
+            var testSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 9, KYOKA_CD = 3, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
+            var class102 = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
+            ResultEnumStatus result = null;
+            Assert.True(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), testSetting, class102)) == ResultEnumStatus.ProcessingSuccess));
+            dc.Connect(false);
+            List<TANGEN_DAT> imported = logic.GetCaheDataByClassOfTangen(dc, 102);
+            dc.DisConnect();
+            Assert.Equal(new[] { "かけ算", "わり算のしかた" }, imported.OrderBy(t => t.ORDERNO).Select(t => t.TANGEN_NAME));
+            Assert.All(imported, t => Assert.Equal((byte)1, t.JISAKU));
+            Assert.Equal(90, imported.Single(t => t.TANGEN_NAME == "わり算のしかた").HAITEN_GOKEI);
+
+            // A file of another subject is refused.
+            var japanese = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 1, GakkiseiCd = 3, TestOtherCd = 1 };
+            var japaneseSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 9, KYOKA_CD = 1, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
+            Assert.False(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), japaneseSetting, japanese)) == ResultEnumStatus.ProcessingSuccess));
+            Assert.Equal(ResultEnumStatus.NotMatchKyoka, result);
+        }
     }
 }
