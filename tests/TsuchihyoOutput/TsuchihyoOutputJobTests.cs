@@ -409,5 +409,41 @@ namespace quateto.Tests.TsuchihyoOutput
             // The class's count rows follow the pupils, starting with the count of A.
             Assert.Equal(9999, table.Rows[pupils.Length]["JIDO_CD"]);
         }
+        [Fact]
+        public void PupilWorkbook_ForAnAttendanceRangeHoldsThosePupils_AndARangeWithNoPupilSavesNothing()
+        {
+            EnterPupils("山田 太郎", "川田 花子", "森 一郎");
+            CurrentSettingValues setting = Setting(gakunen: 2);
+            var sido = new TuutiSidoLogic(BLCLSID.TuutiSidoLogic);
+            DataTable data;
+            string[] layouts;
+            List<JidoData> jido;
+            LoadYouroku(sido, setting, out data, out layouts, out jido);
+            var excel = new ExcelBaseLogic(BLCLSID.ExcelBaseLogic);
+            excel.SetJidoData(jido);
+            excel.SetDataSource(data);
+            var info = new ExcelCustomInfo
+            {
+                SelectReportPage = layouts.Select(f => new ReportFileData { FILENAME = f, IS_USE = true }).ToList(),
+                JidoRange = (int)PRINT_SELECT_TYPE.FROM_TO, JidoFrom = 2, JidoTo = 3,
+                TargetPath = Path.Combine(work, "range.xls")
+            };
+            excel.SetExcelCustomInfo(info);
+            Assert.True(excel.ExportExcelOfTuutiSido("指導要録テンプレート.xls", setting));
+            using (var stream = File.OpenRead(info.TargetPath))
+            {
+                IWorkbook book = WorkbookFactory.Create(stream);
+                Assert.Equal(new[] { "2番_P1", "2番_P2", "3番_P1", "3番_P2" }, Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)));
+                Assert.Equal("森 一郎", book.GetSheet("3番_P1").GetRow(0).GetCell(1).StringCellValue);
+            }
+
+            // Attendance numbers 5 to 6: nobody; no workbook, and the reason for the screen's message.
+            info.JidoFrom = 5;
+            info.JidoTo = 6;
+            info.TargetPath = Path.Combine(work, "none.xls");
+            Assert.False(excel.ExportExcelOfTuutiSido("指導要録テンプレート.xls", setting));
+            Assert.False(File.Exists(info.TargetPath));
+            Assert.Equal("出力する有効な児童が選択されていません。", excel.GetResultMessage());
+        }
     }
 }
