@@ -44,19 +44,19 @@ namespace quateto.Main
             string[] assemblyNames = new string[]
             {
               // 従来から
-              "hanamaru.Home",
+              "quateto.Home",
               "Infragistics2.Shared.v12.1",
               "Infragistics2.Win.Misc.v12.1",
               "Infragistics2.Win.v12.1",
               "jalleNo",
 
-              "hanamaru.ShukeiInput",
-              "hanamaru.ShukeiOutput",
-              "hanamaru.Bunseki",
-              "hanamaru.Settei",
-              "hanamaru.TsuchihyoInput",
-              "hanamaru.TsuchihyoOutput",
-              "hanamaru.Shien",
+              "quateto.ShukeiInput",
+              "quateto.ShukeiOutput",
+              "quateto.Bunseki",
+              "quateto.Settei",
+              "quateto.TsuchihyoInput",
+              "quateto.TsuchihyoOutput",
+              "quateto.Shien",
 
               // system Dll
               "Accessibility",

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinGrid;
 using zaltaZo.Utils;
 using zaltaZo.Data;
 using zaltaZo.Base;
-using zaltaZo.Base.Constants;
 using zaltaZo.Config;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
@@ -24,7 +23,6 @@ using quateto.Common.Misc;
 using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using quateto.Main.Logics;
-using ClassConst = zaltaZo.Base.Constants.Const;
 using WizardCls = quateto.Wizard;
 using WizardFrm = quateto.Wizard.Forms;
 using zaltaZo.Common.Utils;
@@ -88,9 +86,9 @@ namespace quateto.Main.Forms
 
         // ロジッククラスのインスタンス生成
         /// <summary>共通ロジック</summary>
-        private BaseLogic BaseLogic = new BaseLogic(BLCLSID.Base);
+        private BaseLogic BaseLogic = new BaseLogic(BLCLSID.BaseLogic);
         /// <summary>メインロジック</summary>
-        private MainLogic MainLogic = new MainLogic(BLCLSID.Main);
+        private MainLogic MainLogic = new MainLogic(BLCLSID.MainLogic);
         /// <summary>MessageEx</summary>
         private MessageEx MessageEx = new MessageEx();
 
@@ -593,48 +591,48 @@ namespace quateto.Main.Forms
             switch (baseCtrl)
             {
                 case "MainRightNaviHomeBase":
-                    baseCtrl = "hanamaru.Home.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.Home";
+                    baseCtrl = "quateto.Home.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.Home";
                     break;
                 case "MainRightNaviInputBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「得点入力」の画面遷移開始");
-                    baseCtrl = "hanamaru.ShukeiInput.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.ShukeiInput";
+                    baseCtrl = "quateto.ShukeiInput.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.ShukeiInput";
                     break;
                 case "MainRightNaviOutputBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「得点集計」の画面遷移開始");
-                    baseCtrl = "hanamaru.ShukeiOutput.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.ShukeiOutput";
+                    baseCtrl = "quateto.ShukeiOutput.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.ShukeiOutput";
                     break;
                 case "MainRightNaviBunsekiBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「成績分析」の画面遷移開始");
-                    baseCtrl = "hanamaru.Bunseki.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.Bunseki";
+                    baseCtrl = "quateto.Bunseki.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.Bunseki";
                     break;
                 case "MainRightNaviSetteiBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「集計設定」の画面遷移開始");
-                    baseCtrl = "hanamaru.Settei.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.Settei";
+                    baseCtrl = "quateto.Settei.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.Settei";
                     break;
                 case "MainRightNaviHyokaBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「入力通知表/要録」の画面遷移開始");
-                    baseCtrl = "hanamaru.TsuchihyoInput.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.TsuchihyoInput";
+                    baseCtrl = "quateto.TsuchihyoInput.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.TsuchihyoInput";
                     break;
                 case "MainRightNaviReportBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「出力通知表/要録」の画面遷移開始");
-                    baseCtrl = "hanamaru.TsuchihyoOutput.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.TsuchihyoOutput";
+                    baseCtrl = "quateto.TsuchihyoOutput.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.TsuchihyoOutput";
                     break;
                 case "MainRightNaviSienBase":
                     LoggerWrap.Performance(PerformanceEnum.Move, "「校務支援」の画面遷移開始");
-                    baseCtrl = "hanamaru.Shien.Controls.Main." + baseCtrl;
-                    dllModuleName = "hanamaru.Shien";
+                    baseCtrl = "quateto.Shien.Controls.Main." + baseCtrl;
+                    dllModuleName = "quateto.Shien";
                     break;
             }
 
             // The result is an assembly-qualified name such as
-            // "hanamaru.Home.Controls.Main.MainRightNaviHomeBase, hanamaru.Home". A name missing
+            // "quateto.Home.Controls.Main.MainRightNaviHomeBase, quateto.Home". A name missing
             // from the switch gets no namespace prefix and an empty assembly part.
             string fullTypeName = string.Format("{0}, {1}", baseCtrl, dllModuleName);
 
@@ -704,7 +702,7 @@ namespace quateto.Main.Forms
                 case SETTEI_PAGE_CD.GAKKO:
                     nextC = "SetteiGakko";
                     break;
-                case SETTEI_PAGE_CD.JYUNKYO_HAKKO:
+                case SETTEI_PAGE_CD.JYUNKYO:
                     nextC = "SetteiJyunkyoHakko";
                     break;
                 case SETTEI_PAGE_CD.CLASS:
@@ -716,36 +714,36 @@ namespace quateto.Main.Forms
                 case SETTEI_PAGE_CD.TEACHER:
                     nextC = "SetteiTeacher";
                     break;
-                case SETTEI_PAGE_CD.DATA_LOCK:
+                case SETTEI_PAGE_CD.DATALOCK:
                     nextC = "SetteiDataLock";
                     break;
-                case SETTEI_PAGE_CD.YOBIKAE_HYOKA:
+                case SETTEI_PAGE_CD.KANITAI:
                     nextC = "SetteiKanitaiHyoka";
                     break;
-                case SETTEI_PAGE_CD.KIJUN_HYOKA:
+                case SETTEI_PAGE_CD.HYOKA_KIJYUN:
                     nextC = "SetteiHyokakijyun";
                     break;
                 // Both codes open the same page.
                 case SETTEI_PAGE_CD.OMOMI:
-                case SETTEI_PAGE_CD.SPECIAL_TOKUTEN:
+                case SETTEI_PAGE_CD.TANGEN_OMOMI:
                     nextC = "SetteiOmomi";
                     break;
-                case SETTEI_PAGE_CD.KODO_HYOKA_TEIGI:
+                case SETTEI_PAGE_CD.KODO_TYPE:
                     nextC = "SetteiKodoType";
                     break;
-                case SETTEI_PAGE_CD.GAKUSHU_KEIKAKU_SETTEI:
+                case SETTEI_PAGE_CD.GAKUSYU_KANTEN:
                     nextC = "SetteiGakusyuKanten";
                     break;
-                case SETTEI_PAGE_CD.JIDO_HYOTEI:
+                case SETTEI_PAGE_CD.GAKUSYU_HYOTEI:
                     nextC = "SetteiAutoHyotei";
                     break;
-                case SETTEI_PAGE_CD.TOKU_KATSU_TEIGI:
+                case SETTEI_PAGE_CD.TOKUBETU_KATUDO_TYPE:
                     nextC = "SetteiTokubetuKatudoType";
                     break;
-                case SETTEI_PAGE_CD.CUSTOM_TEIGI:
+                case SETTEI_PAGE_CD.CUSTOM_TYPE:
                     nextC = "SetteiCustomType";
                     break;
-                case SETTEI_PAGE_CD.AUTO_YOROKU_HYOKA:
+                case SETTEI_PAGE_CD.YOUROKU_HYOUKA:
                     nextC = "SetteiAutoYourokuHyoka";
                     break;
 
@@ -753,15 +751,15 @@ namespace quateto.Main.Forms
                     nextC = "SetteiHyokaTangen";
                     break;
 
-                case SETTEI_PAGE_CD.BUNREI:
+                case SETTEI_PAGE_CD.CREATE_CUSTOM_BUNREI:
                     nextC = "SetteiCustomBunrei";
                     break;
 
-                case SETTEI_PAGE_CD.SYUSSEKIBO:
+                case SETTEI_PAGE_CD.INPUT_SYUSSEKIBO:
                     nextC = "SetteiSyussekibo";
                     break;
 
-                case SETTEI_PAGE_CD.OLD_TANGEN:
+                case SETTEI_PAGE_CD.ADD_PREV_TANGEN:
                     nextC = "SetteiAddPrevTangen";
                     break;
             }
