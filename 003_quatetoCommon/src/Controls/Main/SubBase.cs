@@ -90,7 +90,7 @@ namespace quateto.Common.Controls.Main
         {
             InitializeComponent();
 
-            // The defaults are block cursor movement and viewpoint display by code, until the
+            // The defaults are rightward cursor movement and viewpoints in test order, until the
             // right navi reports something else.
             _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.RIGHT;
             _CurrentSettingValues.KantenDispOrder = (int)KANTEN_ORDER.TEST_ORDER;
@@ -676,6 +676,46 @@ namespace quateto.Common.Controls.Main
                             }
                             break;
                         case RIGHTNAVI_COMMON_EVENT_TYPE.SET_InstructionChange:
+                            if (RightNaviChanged != null)
+                            {
+                                RightNaviChanged(sender, args);
+                            }
+                            break;
+                        // The buttons of the right navis that the pages read from NaviEventArgs.
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.C4TH:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.INPUT_TYPE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.OUTPUT_TYPE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.RELOAD_DATA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.PLOT_DATA:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TO_EMPTY:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_JIDO_ERROR:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_TEST_ERROR:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_HYOKA_LOCK_ERROR:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_EDITMODE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_PREVIEWMODE:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKI_INPUT:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.SETTING_INPUT_SYMBOL:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.CREATE_PRINT:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.ADD:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.TO_HELP:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
