@@ -148,9 +148,9 @@ namespace quateto.Common.Controls.Main.Navi {
 	  _subMenuList.Add(new SubMenu(810, 8, "小問の設定", "MainRightNaviSetteiBase", "SetteiSyosetumon"));
 	  #endregion
 	  #region ユーザー管理
-	  _subMenuList.Add(new SubMenu(901, 9, "ユーザ管理", "MainRightNaviTopBase", "TopHome"));
-	  _subMenuList.Add(new SubMenu(902, 9, "通知表作成", "MainRightNaviTopBase", "TopHome"));
-	  _subMenuList.Add(new SubMenu(903, 9, "学校集計", "MainRightNaviTopBase", "TopHome"));
+	  _subMenuList.Add(new SubMenu(901, 9, "ユーザ管理", "MainRightNaviHomeBase", "TopHome"));
+	  _subMenuList.Add(new SubMenu(902, 9, "通知表作成", "MainRightNaviHomeBase", "TopHome"));
+	  _subMenuList.Add(new SubMenu(903, 9, "学校集計", "MainRightNaviHomeBase", "TopHome"));
 	  #endregion
 	  #region 個別プリント
 	  _subMenuList.Add(new SubMenu(1001, 10, "個別プリント", "MainRightNaviSienBase", "SienKobetsuPrint"));
@@ -411,7 +411,7 @@ namespace quateto.Common.Controls.Main.Navi {
 			  navigController = _getControlName(_subMenuList, _selSubMenu);
 			} else {
 			  // TOP
-			  navigController = new String[] { "MainRightNaviTopBase", "TopHome" };
+			  navigController = new String[] { "MainRightNaviHomeBase", "TopHome" };
 			}
 
             // Pages listed in escapePage always open with their own control name, even when a
