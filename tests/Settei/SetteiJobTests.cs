@@ -367,7 +367,7 @@ namespace quateto.Tests.Settei
 
             TEST_SETTING_DAT saved = Assert.Single(cache.AppRecodeData.TestSettingData);
             Assert.Equal(1, saved.KYOKA_CD);
-            Assert.Equal((int)GAKKI_TYPE.NENKAN, saved.GAKKI_CD);
+            Assert.Equal((int)GAKKI_TYPE.GAKKI_1, saved.GAKKI_CD);
             Assert.Equal(2, saved.JYUNKYO_CD);
             Assert.Equal((int)TestTypeNameEnum.Fulltime, saved.TEST_TYPE_CD);
 
@@ -422,13 +422,47 @@ namespace quateto.Tests.Settei
         }
 
         [Fact]
-        public void LastYearsUnits_AreListedForThePreviousGradeAndTheSubject()
+        public void LastYearsUnits_AreListedFromThePreviousGradesUnitMasterForTheTerm()
         {
             db.Login(Teacher);
             var logic = new SetteiAddPrevTangenLogic(BLCLSID.SetteiAddPrevTangenLogic);
+            var testLogic = new SetteiTestLogic(BLCLSID.SetteiTestLogic);
             // The screen titles the list with the previous grade.
             Assert.Equal("２年生", logic.GetGakunenName(3 - 1));
             Assert.Equal(string.Empty, logic.GetGakunenName(0));
+
+            // The unit master of grade 2's maths by publisher 1, as the installer puts it in Masters.
+            string masters = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Masters");
+            string master = System.IO.Path.Combine(masters, "M03012.dat");
+            System.IO.Directory.CreateDirectory(masters);
+            Func<string, string, string, int, TANGEN_MST> unit = (cd, name, gakki, order) => new TANGEN_MST
+            {
+                TANGEN_CD = cd, TANGEN_JYUNKYO_CD = cd, TANGEN_NAME = name, GAKUNEN_CD = 2, KYOKA_CD = 3, JYUNKYO_CD = 1,
+                GAKKI_ASSIGN = gakki, TEST_TYPE_ASSIGN = "11", TEST_OTHER_CD = 1, ORDERNO = order, OMOMI = 100, KANTEN_WARIATE = "12", HAITEN_1 = 50, HAITEN_2 = 50, HAITEN_GOKEI = 100,
+            };
+            using (var stream = System.IO.File.Create(master))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new List<TANGEN_MST>
+                {
+                    unit("M0301021101", "たし算", "1", 1), unit("M0301021102", "ひき算", "1", 2), unit("M0301021201", "かけ算九九", "2", 3),
+                });
+            }
+            try
+            {
+                var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, GakunenCd = 2, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
+                var testSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 2, GAKKI_CD = 1, KYOKA_CD = 3, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
+                List<TangenData> units = testLogic.GetUpdateTangenData(new List<TangenData>(), testSetting, false, setting);
+                List<zaltaZo.Settei.Logics.SetteiTestGridData> grid = testLogic.CreateTangenDataForGrid(units, new List<TANGEN_SYOSETUMON_DAT>(), setting, false, false);
+                // The first term's units of last year's grade, with their points, to tick and add.
+                Assert.Equal(new[] { "たし算", "ひき算" }, grid.Select(g => g.TANGEN_NAME));
+                Assert.Equal(new int?[] { 50, 50 }, new[] { grid[0].HAITEN_1, grid[0].HAITEN_2 });
+                // Without a publisher set for the subject there is nothing to list.
+                Assert.Empty(testLogic.GetUpdateTangenData(new List<TangenData>(), new List<TestSettingData>(), false, setting));
+            }
+            finally
+            {
+                System.IO.File.Delete(master);
+            }
         }
         [Fact]
         public void ClassAssignment_KeepsTheHomeroomAndTheSubjectClassesOfATeacher()
@@ -746,7 +780,7 @@ namespace quateto.Tests.Settei
             System.IO.File.WriteAllText(file, csv, System.Text.Encoding.GetEncoding("shift_jis"));
 
             // Import into class 102, whose maths has a publisher set for the year.
-            var testSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 9, KYOKA_CD = 3, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
+            var testSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 1, KYOKA_CD = 3, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
             var class102 = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
             ResultEnumStatus result = null;
             Assert.True(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), testSetting, class102)) == ResultEnumStatus.ProcessingSuccess));
@@ -759,7 +793,7 @@ namespace quateto.Tests.Settei
 
             // A file of another subject is refused.
             var japanese = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 1, GakkiseiCd = 3, TestOtherCd = 1 };
-            var japaneseSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 9, KYOKA_CD = 1, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
+            var japaneseSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 1, KYOKA_CD = 1, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
             Assert.False(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), japaneseSetting, japanese)) == ResultEnumStatus.ProcessingSuccess));
             Assert.Equal(ResultEnumStatus.NotMatchKyoka, result);
         }

@@ -55,7 +55,7 @@ namespace jalleNo.Settei.Logics
         {
             new GakkiData{
                 GAKKI_TYPE_CD=(int)GAKKISEI_TYPE.GAKKI_TYPE_3,
-                GAKKI_CD=(int)GAKKI_TYPE.NENKAN,
+                GAKKI_CD=(int)GAKKI_TYPE.GAKKI_1,
                 GAKKI_NAME = "通年",
             },
             new GakkiData{
@@ -741,7 +741,7 @@ namespace jalleNo.Settei.Logics
                                 if (gakkiStrCd.Equals("通年"))
                                 {
                                     testSettingDat.GAKKI_CD = 
-                                                    (int)GAKKI_TYPE.NENKAN;
+                                                    (int)GAKKI_TYPE.GAKKI_1;
                                     if(setting.GakkiseiCd
                                         == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
                                     {
