@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Transactions;
+using System.Xml.Linq;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using NPOI.SS.UserModel;
 using quateto.Settei.Logics;
 using quateto.Tests.Common;
 using quateto.TsuchihyoInput.Logics;
@@ -274,6 +278,102 @@ namespace quateto.Tests.TsuchihyoInput
             Assert.Equal(new[] { null, "3", null }, Column(year, "KESSEKI_KEGA_DAYS_9_01"));
             Assert.Equal(new[] { null, "1", null }, Column(year, "TIKOKU_DAYS_9_01"));
             Assert.Equal(new string[] { null, null, null }, Column(year, "JYUGYO_DAYS_9_03"));
+        }
+
+
+        /// <summary>What the learning-record list (HyokaGakusyuItiran) holds for term 1: two viewpoints of Japanese, of arithmetic and of social studies, with grades.</summary>
+        private static DataTable LearningGrid(List<KyokaHasKantenData> subjects, List<JidoData> pupils)
+        {
+            var grid = new DataTable();
+            grid.Columns.Add("JIDO_CD", typeof(int));
+            foreach (KyokaHasKantenData subject in subjects)
+            {
+                subject.KantenData.ForEach(k => grid.Columns.Add(string.Format("HYOKA_{0}_{1}_{2}", k.KYOKA_CD, k.GAKKI_CD, k.KANTEN_CD), typeof(string)));
+                grid.Columns.Add("HANTEI_" + subject.KYOKA_CD, typeof(string));
+            }
+            string[] marks = { "A", "B", "C" };
+            for (int i = 0; i < pupils.Count; i++)
+            {
+                DataRow row = grid.NewRow();
+                row["JIDO_CD"] = pupils[i].JIDO_CD;
+                foreach (DataColumn column in grid.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("HYOKA_")))
+                {
+                    row[column] = marks[i];
+                }
+                foreach (DataColumn column in grid.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("HANTEI_")))
+                {
+                    row[column] = (3 - i).ToString();
+                }
+                grid.Rows.Add(row);
+            }
+            return grid;
+        }
+
+        [Fact]
+        public void LearningList_IsExportedForC4thAndIntoTheGradesTemplate()
+        {
+            List<JidoData> pupils = Pupils();
+            var subjects = new List<KyokaHasKantenData>();
+            foreach (var subject in new[] { new { Cd = 1, Name = "国語" }, new { Cd = 2, Name = "社会" }, new { Cd = 3, Name = "算数" } })
+            {
+                subjects.Add(new KyokaHasKantenData { KYOKA_CD = subject.Cd, KYOKA_NAME = subject.Name,
+                    KantenData = new[] { 1, 2 }.Select(k => new KantenData { KYOKA_CD = subject.Cd, KANTEN_CD = k, GAKKI_CD = 1, KANTEN_NAME = "観点" + k, DISP_FLG = true }).ToList() });
+            }
+            CurrentSettingValues term1 = Setting(1);
+            term1.ClassId = 1;
+            term1.IsDispHyotei = true;
+            DataTable grid = LearningGrid(subjects, pupils);
+
+            // The output settings the dialog starts from: the shipped marks, the subjects of the subject master.
+            var itiran = new HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
+            XElement settings = itiran.GetSettingXML(itiran.GetXMLPathOfExcelOutputItemSetting("setting_excelout.xml"));
+            Assert.NotNull(settings);
+            var export = new ExportC4thLogic { myGrid = new UltraGrid() };
+            export.ConvertHyokaSymbolData = export.GetExcelHyokaSymbolDataXML(settings, term1);
+            export.ConvertHyokaSymbolData.Single(s => s.symbolKey == "A").symbolValue = "◎";
+            export.ConvertKyokaData = export.GetC4thExcelKyokaDataXML(settings, new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetKyokaData(), term1);
+            Assert.DoesNotContain(export.ConvertKyokaData, k => k.KYOKA_CD == 12);
+            // Social studies is left out of the output in the dialog.
+            export.ConvertKyokaData.ForEach(k => k.IsOutput = k.KYOKA_CD != 2);
+
+            string c4th = System.IO.Path.Combine(db.RootPath, "c4th.xlsx");
+            Assert.True(export.CreateC4thWorkBook(c4th, new UltraGridExcelExporter(), pupils, subjects, grid, term1));
+            using (var stream = System.IO.File.OpenRead(c4th))
+            {
+                IWorkbook book = WorkbookFactory.Create(stream);
+                Assert.Equal(new[] { "国語", "算数" }, Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)));
+                // Each sheet: a header line, then one line per pupil; the mark A is written as chosen.
+                Func<string, int, string, string> cell = (name, r, header) =>
+                {
+                    ISheet sheet = book.GetSheet(name);
+                    int c = Enumerable.Range(0, sheet.GetRow(0).LastCellNum).Last(i => sheet.GetRow(0).GetCell(i)?.ToString() == header);
+                    return sheet.GetRow(r).GetCell(c)?.ToString();
+                };
+                Assert.Equal(new[] { "1", "3", "4" }, new[] { 1, 2, 3 }.Select(r => cell("国語", r, "番号")));
+                Assert.Equal(new[] { "青木 花", "3年", "1組" }, new[] { "氏名", "学年", "組" }.Select(h => cell("国語", 1, h)));
+                Assert.Equal(new[] { "◎", "B", "C" }, new[] { 1, 2, 3 }.Select(r => cell("国語", r, "観点2")));
+                Assert.Equal(new[] { "3", "2", "1" }, new[] { 1, 2, 3 }.Select(r => cell("算数", r, "評定")));
+                Assert.Equal("◎", cell("算数", 1, "観点1"));
+            }
+
+            // The same term into the grade's own template (reports\excel), its $ cells filled from the list.
+            string deleteFlag = null;
+            string template = export.readCustomExcelExportXml(XElement.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"..\reports\excel\setting_gakusyuitiran_excelout.xml")),
+                "3", "0", @"\reports\excel", ref deleteFlag);
+            Assert.EndsWith("gakusyuitiran_3.xlsx", template);
+            var map = new Dictionary<string, string> { { "SYUSSEKI_BANGO_1", "1" }, { "JIDO_NAME_1", "青木 花" }, { "SYUKEI_1_3_1", "A" }, { "SYUKEI_1_3_2", "/" }, { "SYUKEI_1_3_3", "Z" } };
+            string custom = System.IO.Path.Combine(db.RootPath, "custom.xlsx");
+            Assert.True(export.OutputCustomExcelFile(template, map, custom));
+            using (var stream = System.IO.File.OpenRead(custom))
+            {
+                ISheet sheet = WorkbookFactory.Create(stream).GetSheetAt(0);
+                IRow pupil1 = sheet.GetRow(3);
+                Assert.Equal("青木 花", pupil1.GetCell(1).ToString());
+                // Arithmetic is the second subject of grade 3: A becomes the chosen mark, "/" stays, an unknown mark is left blank.
+                Assert.Equal(new[] { "◎", "/", "" }, new[] { 8, 9, 10 }.Select(c => pupil1.GetCell(c).ToString()));
+                // A cell the list has no value for is emptied.
+                Assert.Equal("", sheet.GetRow(4).GetCell(1).ToString());
+            }
         }
 
 
