@@ -716,6 +716,8 @@ namespace quateto.Common.Controls.Main
                         case RIGHTNAVI_COMMON_EVENT_TYPE.CREATE_PRINT:
                         case RIGHTNAVI_COMMON_EVENT_TYPE.ADD:
                         case RIGHTNAVI_COMMON_EVENT_TYPE.TO_HELP:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.YOUROKU_OUTPUT:
+                        case RIGHTNAVI_COMMON_EVENT_TYPE.YOUROKU_INPUT:
                             if (RightNaviChanged != null)
                             {
                                 RightNaviChanged(sender, args);
@@ -976,8 +978,30 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
+                        // The report navi's display switches, read by the report pages from NaviEventArgs.
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SWAP:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_NENKAN_HYOKA:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_HYOTEI:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_ABC:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_KODO:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SYUKKETU:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_NENKAN:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_TOKUBETU:
+                        case RIGHTNAVI_REPORT_EVENT_TYPE.DISP_SONOTA:
+                            if (RightNaviChanged != null)
+                            {
+                                RightNaviChanged(sender, args);
+                            }
+                            break;
                         default:
                             break;
+                    }
+                    break;
+                // The report-card template page's file buttons (edit, copy, export, import, help).
+                case "RIGHTNAVI_TUUTI_EVENT_TYPE":
+                    if (RightNaviChanged != null)
+                    {
+                        RightNaviChanged(sender, args);
                     }
                     break;
                 case "RIGHTNAVI_SIEN_EVENT_TYPE":
