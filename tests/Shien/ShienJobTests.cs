@@ -84,10 +84,9 @@ namespace quateto.Tests.Shien
             Assert.Equal("3年1組", sheets.Rows[0]["CLASS_NAME_1"]);
         }
 
-        [Fact]
-        public void KobetsuPrint_UnitDataOfTwoPupils_IsSentToThePrintService_SelfMadeUnitIsMarked()
+        /// <summary>A self-made unit (発行 99) beside the class's units, and answers of two pupils to T1.</summary>
+        private void SeedPrintClass()
         {
-            // A self-made unit (発行 99) beside the class's units, and answers of two pupils to T1.
             c.Db.Execute("ShukeiData2023", "INSERT INTO TANGEN_DAT (CLASS_CD, TANGEN_CD, TANGEN_JYUNKYO_CD, TANGEN_NAME, GAKUNEN_CD, GAKKI_CD, KYOKA_CD, HAKKO_CD, JYUNKYO_CD, TEST_TYPE_CD, TEST_OTHER_CD, KAISU, KANTEN_WARIATE, HAITEN_1, HAITEN_2, HAITEN_GOKEI, KANTEN_BUNKATU, OMOMI, JISAKU, ORDERNO, IS_USE, IS_SYUKEI) "
                 + "VALUES (101, 'T3', 'JT3', '自作テスト', 3, 1, 3, 99, 99, 2, 1, 1, '1', 10, 0, 10, 0, 100, 1, 3, 1, 1)");
             int[][] answers = { new[] { 10, 5, 10, 0, 10 }, new[] { 0, 10, 10, 10, 5 } };
@@ -99,6 +98,12 @@ namespace quateto.Tests.Shien
                 }
             }
             c.SelectClass();
+        }
+
+        [Fact]
+        public void KobetsuPrint_UnitDataOfTwoPupils_IsSentToThePrintService_SelfMadeUnitIsMarked()
+        {
+            SeedPrintClass();
             var cache = c.Cache.AppRecodeData;
             CurrentSettingValues setting = Setting(null);
             var logic = new SienKobetsuPrintLogic(BLCLSID.SienKobetsuPrintLogic);
@@ -138,6 +143,34 @@ namespace quateto.Tests.Shien
             }
             // With no service listening the send fails and the screen says so.
             Assert.False(logic.PostPrintData(BLCLSID.SienKobetsuPrintLogic, header, data));
+        }
+            [Fact]
+        public void BookPrint_CheckedUnitsAreSentAsOneBook()
+        {
+            SeedPrintClass();
+            var cache = c.Cache.AppRecodeData;
+            CurrentSettingValues setting = Setting(null);
+            // SienBookPrint uses the print wrapper with the book's logic id.
+            var logic = new SienKobetsuPrintLogic(BLCLSID.SienBookPrintLogic);
+            DataTable units = logic.GetTangenDataTable(c.Tangen, setting, c.Jido, cache.TokutenData, cache.TokutenSyosetumonData, cache.TangenSyosetumonData);
+            Assert.Equal("IS_CREATE", units.Columns[0].ColumnName);
+            Assert.All(units.Rows.Cast<DataRow>(), r => Assert.False((bool)r["IS_CREATE"]));
+            // The book's unit cell is column 5.
+            Assert.Equal(99, units.Rows.Cast<DataRow>().Single(r => (string)r["TANGEN_CD"] == "T3")[5]);
+            List<DataRow> book = units.Rows.Cast<DataRow>().Where(r => (string)r["TANGEN_CD"] != "T3").OrderBy(r => (string)r["TANGEN_CD"]).ToList();
+
+            SendHeaderData header = logic.CreateSendData(book[0], 2023, book.Count);
+            SendJidoData data = logic.CreateSendingJidoData(false, c.Tangen, cache.TokutenData, c.Jido, cache.TokutenSyosetumonData,
+                cache.TangenSyosetumonData, book, setting);
+            Assert.Equal("2", header.TangenCount);
+            Assert.Equal(new[] { "T1", "T2" }, data.Tangens.Select(t => t.TangenCd));
+            // Without names only the attendance numbers go.
+            Assert.Equal(new[] { "1", "" }, data.Jidos[0]);
+            using (var service = new PrintServiceStandIn(Settings.Default.DownloadServiceURL))
+            {
+                Assert.True(logic.PostPrintData(BLCLSID.SienBookPrintLogic, header, data));
+                Assert.EndsWith("/print/SienBookPrintLogic", service.Received.Single().Key);
+            }
         }
     }
 }
