@@ -209,6 +209,9 @@ namespace Infragistics.Win
     // Base of the stand-in controls: holds the appearance and the designer's init calls.
     public class UltraControlBase : Control, ISupportInitialize
     {
+        // The designers set a transparent BackColor on these controls.
+        public UltraControlBase() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         Appearance appearance;
         public Appearance Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
         public bool UseAppStyling { get; set; } = true;
