@@ -421,6 +421,19 @@ namespace quateto.Tests.Settei
             Assert.Equal(100, logic.GetInitOmomiValue(logic.GetTangenInitOmomiData(UnitsOfCache(saved), setting), "J01010319911"));
         }
 
+        /// <summary>Writes a master file as the installer puts them beside the program (Masters\), for one test.</summary>
+        private static string WriteMaster<T>(string fileName, List<T> rows)
+        {
+            string masters = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Masters");
+            System.IO.Directory.CreateDirectory(masters);
+            string file = System.IO.Path.Combine(masters, fileName);
+            using (var stream = System.IO.File.Create(file))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, rows);
+            }
+            return file;
+        }
+
         [Fact]
         public void LastYearsUnits_AreListedFromThePreviousGradesUnitMasterForTheTerm()
         {
@@ -431,22 +444,13 @@ namespace quateto.Tests.Settei
             Assert.Equal("２年生", logic.GetGakunenName(3 - 1));
             Assert.Equal(string.Empty, logic.GetGakunenName(0));
 
-            // The unit master of grade 2's maths by publisher 1, as the installer puts it in Masters.
-            string masters = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Masters");
-            string master = System.IO.Path.Combine(masters, "M03012.dat");
-            System.IO.Directory.CreateDirectory(masters);
+            // The unit master of grade 2's maths by publisher 1.
             Func<string, string, string, int, TANGEN_MST> unit = (cd, name, gakki, order) => new TANGEN_MST
             {
                 TANGEN_CD = cd, TANGEN_JYUNKYO_CD = cd, TANGEN_NAME = name, GAKUNEN_CD = 2, KYOKA_CD = 3, JYUNKYO_CD = 1,
                 GAKKI_ASSIGN = gakki, TEST_TYPE_ASSIGN = "11", TEST_OTHER_CD = 1, ORDERNO = order, OMOMI = 100, KANTEN_WARIATE = "12", HAITEN_1 = 50, HAITEN_2 = 50, HAITEN_GOKEI = 100,
             };
-            using (var stream = System.IO.File.Create(master))
-            {
-                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new List<TANGEN_MST>
-                {
-                    unit("M0301021101", "たし算", "1", 1), unit("M0301021102", "ひき算", "1", 2), unit("M0301021201", "かけ算九九", "2", 3),
-                });
-            }
+            string master = WriteMaster("M03012.dat", new List<TANGEN_MST> { unit("M0301021101", "たし算", "1", 1), unit("M0301021102", "ひき算", "1", 2), unit("M0301021201", "かけ算九九", "2", 3) });
             try
             {
                 var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, GakunenCd = 2, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
@@ -796,6 +800,58 @@ namespace quateto.Tests.Settei
             var japaneseSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 1, KYOKA_CD = 1, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
             Assert.False(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), japaneseSetting, japanese)) == ResultEnumStatus.ProcessingSuccess));
             Assert.Equal(ResultEnumStatus.NotMatchKyoka, result);
+        }
+        [Fact]
+        public void EvaluationFromUnits_GradesEachViewpointFromTheChosenUnitsScores()
+        {
+            db.Login(Teacher);
+            AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");
+            AddUnit(101, "J03010399022", "わり算", 3, 2, 3, 2, haiten: "50, 50, NULL");
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('J03010399011', 101, 1, 3, 3, 27, 63, 90, 1)");
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('J03010399011', 101, 2, 3, 3, 12, 28, 40, 1)");
+            cache.AppRecodeData.HyokakijyunData = new List<HYOKA_KIJYUN_DAT>();
+            // Maths' viewpoints in the viewpoint master: the points of each count towards the unit's total.
+            string kantenMaster = WriteMaster("KantenMaster.dat", new List<KANTEN_MST>
+            {
+                new KANTEN_MST { KANTEN_CD = 1, KYOKA_CD = 3, KANTEN_NAME = "知識・技能", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 1 },
+                new KANTEN_MST { KANTEN_CD = 2, KYOKA_CD = 3, KANTEN_NAME = "思考・判断・表現", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 2 },
+            });
+            try
+            {
+                GradeFromUnits();
+            }
+            finally
+            {
+                System.IO.File.Delete(kantenMaster);
+            }
+        }
+
+        private void GradeFromUnits()
+        {
+            var logic = new SetteiHyokaTangenLogic(BLCLSID.SetteiHyokaTangenLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
+            var pupils = new List<JidoData> { new JidoData { JIDO_CD = 1, JIDO_NAME = "山田 太郎", SYUSSEKI_BANGO = 1 }, new JidoData { JIDO_CD = 2, JIDO_NAME = "川田 花子", SYUSSEKI_BANGO = 2 } };
+            var shukei = new ShukeiDataContext();
+            shukei.Connect(false);
+            // The units the screen offers: the subject's units of the chosen term.
+            List<TangenData> units = logic.GetKyokaHasTangenListData(UnitsOfCache(shukei.TANGEN_DAT.FindLlst<TANGEN_DAT>()), 3, 1);
+            Assert.Equal(new[] { "かけ算" }, units.Select(u => u.TANGEN_NAME));
+            List<JidoTokutenData> scores = logic.GetJidoTokutenOfOmomiData(shukei.TOKUTEN_DAT.FindLlst<TOKUTEN_DAT>(), units, pupils, setting);
+            // Both viewpoints graded from the unit "かけ算".
+            var pairs = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("1", "J03010399011"), new KeyValuePair<string, string>("2", "J03010399011") };
+            List<GAKUSYU_DAT> grades = logic.ArrengeGakusyuList(pairs, scores, shukei, setting, units);
+            shukei.DisConnect();
+            var tsuchi = new TsuchihyoDataContext();
+            Assert.True(Save(tsuchi, c => logic.SetTangenHyoka(c, grades, setting)));
+
+            tsuchi.Connect(false);
+            List<GAKUSYU_DAT> saved = logic.GetCaheDataByClassOfGakusyu(tsuchi, 101);
+            tsuchi.DisConnect();
+            Assert.Equal(4, saved.Count);
+            // 90 % of the unit's points is A, 40 % is C (no thresholds of the class: 90 and 60).
+            Assert.All(saved.Where(g => g.JIDO_CD == 1), g => Assert.Equal((int)HANI_TENSU.A, g.HYOKA_HANTEI));
+            Assert.All(saved.Where(g => g.JIDO_CD == 2), g => Assert.Equal((int)HANI_TENSU.C, g.HYOKA_HANTEI));
+            Assert.All(saved, g => Assert.Equal(1, g.GAKKI_CD));
         }
     }
 }
