@@ -319,6 +319,20 @@ namespace quateto.Tests.TsuchihyoOutput
             Assert.Equal(new object[] { "読書に親しみました。", "" }, report.Rows.Cast<DataRow>().Select(r => r["P508_NAIYO_2"]));
             // The year-end column is shown only when DispNenkan is set.
             Assert.False(report.Columns.Contains("P508_NAIYO_9"));
+
+            // Printed as TuutiShokenbunItiran previews it: one detail row per pupil, a remarks cell per term.
+            var printed = new List<string>();
+            using (var rpt = new RptTuutiShokenbunItiran())
+            {
+                rpt.ShokenbunItiranItemData = items.Where(i => i.SHOKENBUN_CD == "508").ToList();
+                rpt.MakeHeaderDetailObject(setting, cache);
+                rpt.DataSource = report;
+                Section detail = rpt.Sections.OfType<Detail>().Single();
+                detail.Format += (s, e) => printed.Add(detail.Controls.OfType<TextBox>().Single(c => c.DataField == "P508_NAIYO_1").Text);
+                rpt.Run();
+                Assert.True(rpt.Document.Pages.Count > 0);
+            }
+            Assert.Equal(new[] { "よく頑張りました。", "友達に優しく接しました。" }, printed);
         }
         [Fact]
         public void TemplateCopy_ReplacesAGradesLayoutsWithTheNearestGradesAfterABackup()
