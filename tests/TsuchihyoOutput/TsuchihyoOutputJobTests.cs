@@ -422,6 +422,23 @@ namespace quateto.Tests.TsuchihyoOutput
             Assert.Equal(DBNull.Value, pupils[1]["KODO_" + kodo[0].CUSTOM_TYPE_CD + "_1"]);
             // The class's count rows follow the pupils, starting with the count of A.
             Assert.Equal(9999, table.Rows[pupils.Length]["JIDO_CD"]);
+
+            // Printed as the page previews the class view (swap type 1, every section shown).
+            var attendance = new List<string>();
+            using (var rpt = new RptTuutiGakusyuJyokyoItiran())
+            {
+                rpt.SettingDispReport = new RightNaviInfo { SwapType = 1, IsDispNenkanHyoka = true, IsDispHyotei = true, IsDispABC = true, IsDispKodo = true, IsDispSyukketu = true };
+                rpt.KyokaHasKantenData = kyoka;
+                rpt.KodoTypeData = kodo;
+                rpt.SyukketuKomokuData = syukketu.GetSyukketuKomokuDataList();
+                rpt.MakeHeaderDetailObject(setting, cache);
+                rpt.DataSource = table.Select(string.Empty);
+                Section detail = rpt.Sections.OfType<Detail>().Single();
+                detail.Format += (s, e) => attendance.Add(detail.Controls.OfType<TextBox>().Single(c => c.DataField == "SYUSSEKI_DAYS_1").Text);
+                rpt.Run();
+                Assert.True(rpt.Document.Pages.Count > 0);
+            }
+            Assert.Equal(new[] { "70", "68" }, attendance.Take(2));
         }
         [Fact]
         public void PupilWorkbook_ForAnAttendanceRangeHoldsThosePupils_AndARangeWithNoPupilSavesNothing()
