@@ -132,6 +132,14 @@ namespace quateto.Tests.Bunseki
             Assert.Null(output[2].Single(o => o.LabelName == "かけ算").AttitudeAverage);
             Assert.Equal(50, output[2].Single(o => o.LabelName == "かけ算").KnowledgeTotatudo);
             Assert.Equal(3, logic.ConvertGraphData(output[1]).Count);
+
+            // The year (学期 9) shows one line a term, from every unit of the term.
+            setting.GakkiCd = 9;
+            List<BunsekiAttitudeAndResultOutputData> year = logic.CreateNenkanOutput(c.Tangen, c.Cache.AppRecodeData.TokutenData,
+                c.Cache.AppRecodeData.TokutenKanitaiData, c.Jido, setting)[1];
+            Assert.Equal(3, year.Count);
+            Assert.Equal(70, year[0].KnowledgeTotatudo);
+            Assert.Null(year[1].KnowledgeTotatudo);
         }
 
         [Fact]
