@@ -439,6 +439,24 @@ namespace quateto.Tests.TsuchihyoOutput
                 Assert.True(rpt.Document.Pages.Count > 0);
             }
             Assert.Equal(new[] { "70", "68" }, attendance.Take(2));
+
+            // The by-pupil view (swap type 2): a row per item, a column per pupil and term.
+            DataTable byJido = logic.CreateGakusyuJyokyoReportDataByJido(kyoka, kodo, syukketu.GetSyukketuKomokuDataList(), withSums, hantei, jidoKodo, jidoSyukketu, setting);
+            DataRow days = byJido.Select("DISP_TYPE = 'HYOKA_SYUKKETU' AND SUB_COLUMNS_NAME = '出席日数'").Single();
+            Assert.Equal(new object[] { "70", "68" }, jido.Select(j => days["VALUE_" + j.JIDO_CD + "_1"]));
+            var perPupil = new List<string>();
+            using (var rpt = new RptTuutiGakusyuJyokyoJido())
+            {
+                rpt.SettingDispReport = new RightNaviInfo { SwapType = 2, IsDispNenkanHyoka = true, IsDispHyotei = true, IsDispABC = true, IsDispKodo = true, IsDispSyukketu = true };
+                rpt.SyukketuKomokuData = syukketu.GetSyukketuKomokuDataList();
+                rpt.JidoData = withSums;
+                rpt.MakeHeaderDetailObject(setting, cache);
+                rpt.DataSource = byJido.Select(string.Empty);
+                Section detail = rpt.Sections.OfType<Detail>().Single();
+                detail.Format += (s, e) => perPupil.Add(detail.Controls.OfType<TextBox>().Single(c => c.DataField == "VALUE_" + jido[1].JIDO_CD + "_1").Text);
+                rpt.Run();
+            }
+            Assert.Contains("68", perPupil);
         }
         [Fact]
         public void PupilWorkbook_ForAnAttendanceRangeHoldsThosePupils_AndARangeWithNoPupilSavesNothing()
