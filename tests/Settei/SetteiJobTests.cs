@@ -375,6 +375,12 @@ namespace quateto.Tests.Settei
             DataTable reread = logic.CreateTestSettinForGridData(cached, subjects, setting);
             Assert.Equal(2, reread.Rows[0]["JYUNKYO_CD_通年"]);
             Assert.Equal(-1, reread.Rows[1]["JYUNKYO_CD_通年"]);
+
+            // The batch setting's list ships with the school settings' locations and no city data.
+            string adoption = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(SetteiJobTests).Assembly.Location), "system", "bin", "Masters", "TestAutoInput.xml");
+            Assert.Contains("東京都", logic.GetPrefectureList(adoption));
+            Assert.Empty(logic.GetCityList(adoption, "東京都"));
+            Assert.Empty(logic.GetTestSetting(adoption, "東京都", "千代田区"));
         }
         /// <summary>Puts a unit row of a class into ShukeiData as the test screens save them.</summary>
         private void AddUnit(int classCd, string tangenCd, string name, int gakunen, int gakki, int kyoka, int orderNo, int jisaku = 1, int testOther = 1, int omomi = 100, string haiten = "NULL, NULL, NULL")
