@@ -859,5 +859,37 @@ namespace quateto.Tests.Settei
             Assert.All(saved.Where(g => g.JIDO_CD == 2), g => Assert.Equal((int)HANI_TENSU.C, g.HYOKA_HANTEI));
             Assert.All(saved, g => Assert.Equal(1, g.GAKKI_CD));
         }
+        [Fact]
+        public void LearningViewpointDefinitions_AreRenamedPerGradeAndSubjectAndATermCodeOutOfRangeIsSkipped()
+        {
+            db.Login(Teacher);
+            UseShippedReports();
+            var logic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
+            string path = logic.GetXMLPathOfHyokaItemSetting("setting_gakusyukanten.xml");
+            var setting = new CurrentSettingValues { GakunenCd = 3, KyokaCd = 3, TuutiKyokaCd = 3 };
+            var kanten = new List<KantenData>
+            {
+                new KantenData { KANTEN_CD = 1, KYOKA_CD = 3, KANTEN_NAME = "知識・技能", ORDERNO = 1, YOROKU_ORDERNO = 1 },
+                new KantenData { KANTEN_CD = 2, KYOKA_CD = 3, KANTEN_NAME = "思考・判断・表現", ORDERNO = 2, YOROKU_ORDERNO = 2 },
+                new KantenData { KANTEN_CD = 1, KYOKA_CD = 1, KANTEN_NAME = "国語の観点", ORDERNO = 1, YOROKU_ORDERNO = 1 },
+            };
+            System.Xml.Linq.XElement xml = logic.GetSettingXML(path);
+            // Nothing saved: the subject's viewpoints from the master.
+            List<UserCustomKomokuData> items = logic.GetCustomTypeDataXML(xml, kanten, setting, false);
+            Assert.Equal(new[] { "知識・技能", "思考・判断・表現" }, items.Select(i => i.CUSTOM_TYPE_NAME));
+            items[1].CUSTOM_TYPE_RENAME = "考える力";
+            logic.SetCustomTypeDataXML(xml, items, setting);
+            xml.Save(path);
+
+            System.Xml.Linq.XElement reread = logic.GetSettingXML(path);
+            List<UserCustomKomokuData> saved = logic.GetCustomTypeDataXML(reread, kanten, setting, false);
+            Assert.Equal(new[] { "知識・技能", "考える力" }, saved.Select(i => i.CUSTOM_TYPE_RENAME));
+            // A hand-edited entry with a term code other than 0 to 3 is left out (and logged with its subject's name).
+            cache.AppRecodeData.KyokaData = new List<KyokaData> { new KyokaData { KYOKA_CD = 3, KYOKA_NAME = "算数" } };
+            reread.Elements("setting").Last().SetAttributeValue("gakkicd", "7");
+            Assert.Single(logic.GetCustomTypeDataXML(reread, kanten, setting, false));
+            // Another subject of the grade keeps the master's viewpoints.
+            Assert.Equal(new[] { "国語の観点" }, logic.GetCustomTypeDataXML(reread, kanten, new CurrentSettingValues { GakunenCd = 3, KyokaCd = 1, TuutiKyokaCd = 1 }, false).Select(i => i.CUSTOM_TYPE_NAME));
+        }
     }
 }
