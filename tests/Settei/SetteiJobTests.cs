@@ -885,9 +885,11 @@ namespace quateto.Tests.Settei
             List<UserCustomKomokuData> saved = logic.GetCustomTypeDataXML(reread, kanten, setting, false);
             Assert.Equal(new[] { "知識・技能", "考える力" }, saved.Select(i => i.CUSTOM_TYPE_RENAME));
             // A hand-edited entry with a term code other than 0 to 3 is left out (and logged with its subject's name).
+            List<KyokaData> subjects = cache.AppRecodeData.KyokaData;
             cache.AppRecodeData.KyokaData = new List<KyokaData> { new KyokaData { KYOKA_CD = 3, KYOKA_NAME = "算数" } };
             reread.Elements("setting").Last().SetAttributeValue("gakkicd", "7");
             Assert.Single(logic.GetCustomTypeDataXML(reread, kanten, setting, false));
+            cache.AppRecodeData.KyokaData = subjects;
             // Another subject of the grade keeps the master's viewpoints.
             Assert.Equal(new[] { "国語の観点" }, logic.GetCustomTypeDataXML(reread, kanten, new CurrentSettingValues { GakunenCd = 3, KyokaCd = 1, TuutiKyokaCd = 1 }, false).Select(i => i.CUSTOM_TYPE_NAME));
         }
