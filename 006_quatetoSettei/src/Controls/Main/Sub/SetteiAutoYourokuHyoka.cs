@@ -911,7 +911,7 @@ namespace quateto.Settei.Controls.Main.Sub
                             this.LoadGridData();
                             break;
                         }
-                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         {
                             this.PreLoadData();
                             this.SetupGrid();
