@@ -11,6 +11,7 @@ using quateto.Settei.Logics;
 using quateto.Tests.Common;
 using quateto.TsuchihyoInput.Logics;
 using Xunit;
+using zaltaZo.Data;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
@@ -373,6 +374,85 @@ namespace quateto.Tests.TsuchihyoInput
                 Assert.Equal(new[] { "◎", "/", "" }, new[] { 8, 9, 10 }.Select(c => pupil1.GetCell(c).ToString()));
                 // A cell the list has no value for is emptied.
                 Assert.Equal("", sheet.GetRow(4).GetCell(1).ToString());
+            }
+        }
+
+
+        [Fact]
+        public void Gakusyu_ViewpointMarksAndGradesOfClassAndPupil_AreSavedAndCounted()
+        {
+            List<JidoData> pupils = Pupils();
+            db.Login(1);
+            AppCache cache = AppCache.GetInstance();
+            string page = cache.AppConfigInfo.TransitionsPageName;
+            try
+            {
+                // The screen sets its page name when it is made; the viewpoint set-up reads it.
+                cache.AppConfigInfo.TransitionsPageName = "HyokaGakusyuItiran";
+                // Three viewpoints of Japanese and of arithmetic, as the viewpoint master gives them,
+                // set up for grade 3 as the viewpoint settings screen saves them.
+                var master = new List<KantenData>();
+                foreach (int kyoka in new[] { 1, 3 })
+                {
+                    master.AddRange(new[] { 1, 2, 3 }.Select(k => new KantenData { KYOKA_CD = kyoka, KANTEN_CD = k, ORDERNO = k, YOROKU_ORDERNO = k, HYOKA_TYPE = k == 3 ? 1 : 0, KANTEN_NAME = "観点" + k }));
+                }
+                var kantenSetting = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
+                var items = new XElement("root");
+                foreach (int kyoka in new[] { 1, 3 })
+                {
+                    var settei = new CurrentSettingValues { GakunenCd = 3, ClassCd = Klass, GakkiseiCd = 3, TuutiKyokaCd = kyoka, KyokaCd = kyoka };
+                    kantenSetting.SetCustomTypeDataXML(items, kantenSetting.GetCustomTypeDataXML(items, master, settei, true), settei);
+                }
+
+                var itiran = new HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
+                CurrentSettingValues term1 = Setting(1);
+                List<KyokaHasKantenData> subjects = itiran.GetKyokaHasKantenData(items, new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetKyokaEachOfGakunen(), master, term1, false);
+                Assert.Equal(new[] { 1, 2, 3 }, subjects.Single(s => s.KYOKA_CD == 3).KantenData.Select(k => k.KANTEN_CD));
+                Assert.Empty(subjects.Single(s => s.KYOKA_CD == 2).KantenData);
+                string[] japanese = subjects.Single(s => s.KYOKA_CD == 1).KantenData.Select(k => string.Format("HYOKA_1_{0}_{1}", k.GAKKI_CD, k.KANTEN_CD)).ToArray();
+
+                Func<CurrentSettingValues, DataTable> classGrid = s => itiran.CreateHanteiForGridData(subjects, itiran.GetJidoTotatudoDataWithNenkan(new List<TOKUTEN_DAT>(), new List<TangenData>(), pupils, s),
+                    itiran.GetJidoKanitaiData(new List<TOKUTEN_KANITAI_DAT>(), new List<TangenData>(), pupils, s),
+                    itiran.GetJidoHyokaHanteiData(Read(dc => itiran.GetCaheDataByClassOfGakusyu(dc, Klass)), pupils, s), new List<HyokakijyunData>(), pupils, s);
+
+                // Class list: marks per viewpoint and a grade per subject; the counts of A per pupil follow the marks.
+                DataTable grid = classGrid(term1);
+                foreach (string column in japanese)
+                {
+                    grid.Rows[0][column] = "A";
+                    grid.Rows[1][column] = "B";
+                }
+                grid.Rows[1][japanese[2]] = "C";
+                grid.Rows[0]["HANTEI_1"] = "3";
+                grid.Rows[1]["HANTEI_1"] = "2";
+                itiran.ReTotalCountEachOfJido(grid);
+                Assert.Equal(new[] { "3", "0", "0" }, Column(grid, "TOTAL_JIDO_COUNT_A"));
+                Assert.Equal(new[] { "0", "1", "0" }, Column(grid, "TOTAL_JIDO_COUNT_C"));
+                Assert.True(Save(dc => itiran.SetHyokaHanteiData(dc, grid, term1)));
+                DataTable read = classGrid(term1);
+                Assert.Equal(new[] { "A", "B", null }, Column(read, japanese[0]).Select(v => v == "" ? null : v));
+                Assert.Equal(new[] { "A", "C", null }, Column(read, japanese[2]).Select(v => v == "" ? null : v));
+                Assert.Equal(new[] { "3", "2", null }, Column(read, "HANTEI_1").Select(v => v == "" ? null : v));
+
+                // One pupil (HyokaGakusyuJido), a line per term: pupil 14's term-1 marks of arithmetic; the class's stay.
+                var jido = new HyokaGakusyuJidoLogic(BLCLSID.HyokaGakusyuJidoLogic);
+                CurrentSettingValues pupil = Setting(1, 14);
+                DataTable one = jido.CreateHanteiForGridData(subjects, new List<JidoTokutenData>(), new List<JidoTokutenData>(),
+                    jido.GetJidoHyokaHanteiData(Read(dc => jido.GetCaheDataByClassOfGakusyu(dc, Klass)), pupils, pupil), new List<HyokakijyunData>(), pupils, pupil, false);
+                Assert.Equal(new[] { "1", "2", "3", "9" }, Column(one, "GAKKI_CD"));
+                DataRow row14 = one.Rows.Cast<DataRow>().Single(r => (int)r["GAKKI_CD"] == 1);
+                foreach (KantenData k in subjects.Single(s => s.KYOKA_CD == 3).KantenData)
+                {
+                    row14[string.Format("HYOKA_3_{0}_{1}", k.GAKKI_CD, k.KANTEN_CD)] = "B";
+                }
+                Assert.True(Save(dc => jido.SetHyokaHanteiData(dc, one, pupil)));
+                read = classGrid(term1);
+                Assert.Equal(new[] { null, null, "B" }, Column(read, "HYOKA_3_" + subjects.Single(s => s.KYOKA_CD == 3).KantenData[0].GAKKI_CD + "_1").Select(v => v == "" ? null : v));
+                Assert.Equal(new[] { "A", "B", null }, Column(read, japanese[0]).Select(v => v == "" ? null : v));
+            }
+            finally
+            {
+                cache.AppConfigInfo.TransitionsPageName = page;
             }
         }
 
