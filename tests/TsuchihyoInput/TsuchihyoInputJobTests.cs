@@ -379,7 +379,7 @@ namespace quateto.Tests.TsuchihyoInput
 
 
         [Fact]
-        public void Gakusyu_ViewpointMarksAndGradesOfClassAndPupil_AreSavedAndCounted()
+        public void Gakusyu_ViewpointMarksAndAutomaticGradesOfClassAndPupil_AreSavedAndCounted()
         {
             List<JidoData> pupils = Pupils();
             db.Login(1);
@@ -423,8 +423,21 @@ namespace quateto.Tests.TsuchihyoInput
                     grid.Rows[1][column] = "B";
                 }
                 grid.Rows[1][japanese[2]] = "C";
-                grid.Rows[0]["HANTEI_1"] = "3";
-                grid.Rows[1]["HANTEI_1"] = "2";
+                // With automatic grades on, a mark entered in the grid sets the subject's grade from
+                // the viewpoint marks against the grade thresholds (A/B/C count 3/2/1): 9 gives 3, 5 gives 2.
+                term1.IsAutoHyotei = true;
+                term1.AppRecodeData = cache.AppRecodeData;
+                var autoGrade = new SetteiAutoHyoteiLogic(BLCLSID.SetteiAutoHyoteiLogic);
+                List<HyoteikijyunData> thresholds = autoGrade.GetAutoHyoteiKijyunData(new List<HYOTEI_KIJYUN_DAT>(), subjects, term1);
+                // The screen's right grid: the subject columns laid out by the wrapper, then bound to the list.
+                var ugd = new UltraGrid();
+                ugd.DisplayLayout.Bands[0].RowLayoutStyle = RowLayoutStyle.ColumnLayout;
+                itiran.SetScaleOfGrid(term1);
+                itiran.AddDataColumnRight(ugd.DisplayLayout.Bands[0], null, false, false, subjects, term1);
+                ugd.DataSource = grid;
+                autoGrade.SetAutoCalcOfHyoteiValue(ugd.Rows[0].Cells[japanese[2]], thresholds, term1);
+                autoGrade.SetAutoCalcOfHyoteiValue(ugd.Rows[1].Cells[japanese[2]], thresholds, term1);
+                Assert.Equal(new[] { "3", "2", null }, Column(grid, "HANTEI_1").Select(v => v == "" ? null : v));
                 itiran.ReTotalCountEachOfJido(grid);
                 Assert.Equal(new[] { "3", "0", "0" }, Column(grid, "TOTAL_JIDO_COUNT_A"));
                 Assert.Equal(new[] { "0", "1", "0" }, Column(grid, "TOTAL_JIDO_COUNT_C"));
