@@ -379,7 +379,7 @@ namespace quateto.Tests.TsuchihyoInput
 
 
         [Fact]
-        public void Gakusyu_ViewpointMarksAndAutomaticGradesOfClassAndPupil_AreSavedAndCounted()
+        public void Gakusyu_ViewpointMarksAndAutomaticGradesOfClassPupilAndRecord_AreSavedAndCounted()
         {
             List<JidoData> pupils = Pupils();
             db.Login(1);
@@ -462,6 +462,24 @@ namespace quateto.Tests.TsuchihyoInput
                 read = classGrid(term1);
                 Assert.Equal(new[] { null, null, "B" }, Column(read, "HYOKA_3_" + subjects.Single(s => s.KYOKA_CD == 3).KantenData[0].GAKKI_CD + "_1").Select(v => v == "" ? null : v));
                 Assert.Equal(new[] { "A", "B", null }, Column(read, japanese[0]).Select(v => v == "" ? null : v));
+
+                // One pupil's guidance record (HyokaGakusyuYouroku).
+                var youroku = new HyokaGakusyuYourokuLogic(BLCLSID.HyokaGakusyuYourokuLogic);
+                CurrentSettingValues record = Setting(99, 11);
+                record.AppRecodeData = cache.AppRecodeData;
+                List<KyokaHasKantenData> recordSubjects = youroku.GetKyokaHasKantenData(items, new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetKyokaEachOfGakunen(), master, record, false);
+                Func<DataTable> recordRows = () => youroku.CreateHanteiForGridData(recordSubjects, new List<JidoTokutenData>(), new List<JidoTokutenData>(),
+                    youroku.GetJidoHyokaHanteiData(Read(dc => youroku.GetCaheDataByClassOfGakusyu(dc, Klass)), pupils, record), new List<HyokakijyunData>(), pupils, record, false);
+                // The record line comes first, then the terms; term 1 shows what the class list saved.
+                DataTable rows = recordRows();
+                Assert.Equal(new[] { "99", "1", "2", "3", "9" }, Column(rows, "GAKKI_CD"));
+                Assert.Equal(new[] { "A", "3" }, new[] { Column(rows, "HYOKA_1_1")[1], Column(rows, "HANTEI_1")[1] });
+                new[] { "HYOKA_1_1", "HYOKA_1_2", "HYOKA_1_3" }.ToList().ForEach(c => rows.Rows[0][c] = "B");
+                rows.Rows[0]["HANTEI_1"] = "2";
+                Assert.True(Save(dc => youroku.SetHyokaHanteiData(dc, rows, record)));
+                DataTable again = recordRows();
+                Assert.Equal(new[] { "B", "A" }, Column(again, "HYOKA_1_2").Take(2));
+                Assert.Equal(new[] { "2", "3" }, Column(again, "HANTEI_1").Take(2));
             }
             finally
             {
