@@ -488,6 +488,56 @@ namespace quateto.Tests.TsuchihyoInput
         }
 
 
+        [Fact]
+        public void KodoRecordList_RecordIsSetFromTheTermsByTheSavedCriteriaAndSaved()
+        {
+            List<JidoData> pupils = Pupils();
+            db.Login(1);
+            AppCache cache = AppCache.GetInstance();
+            string page = cache.AppConfigInfo.TransitionsPageName;
+            try
+            {
+                // The screen sets its page name when it is made; the record criteria are kept per page.
+                cache.AppConfigInfo.TransitionsPageName = "HyokaKodoYourokuItiran";
+                CurrentSettingValues record = Setting(99);
+                record.DispGakkiAll = DISP_GAKKI_ALL.YOUROKU_ONLY;
+                record.AppRecodeData = cache.AppRecodeData;
+
+                // The criteria (three term marks → record mark) as the record-evaluation settings screen first saves them.
+                var criteria = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
+                Assert.True(Save(dc => criteria.SetAutoYourokuHyokaData(dc, criteria.GetInitAutoYourokuHyoukaData(record), record)));
+                List<zaltaZo.Settei.Logics.AutoYourokuHyokaData> rules = Read(dc => criteria.GetAutoYourokuHyokaKijyunData(dc, record));
+
+                var type = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
+                List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(null, type.GetDefaultCustomTypeDataTypeList(), record, false);
+                var list = new HyokaKodoYourokuItiranLogic(BLCLSID.HyokaKodoYourokuItiranLogic);
+                DataTable grid = list.CreateKodoForGridData(new List<KODO_DAT>(), items, pupils, record, true);
+                grid.Rows[0]["HYOKA_1_1"] = "A";
+                grid.Rows[0]["HYOKA_1_2"] = "A";
+                grid.Rows[0]["HYOKA_1_3"] = "B";
+                grid.Rows[1]["HYOKA_1_1"] = "C";
+                grid.Rows[1]["HYOKA_1_2"] = "C";
+                grid.Rows[1]["HYOKA_1_3"] = "B";
+                // Pupil 14 has marks for two terms only: no record mark, and the run reports it is incomplete.
+                grid.Rows[2]["HYOKA_1_1"] = "B";
+                grid.Rows[2]["HYOKA_1_2"] = "B";
+                criteria.SetAutoReCalcOfYourokuHyokaValue(new UltraGrid { DataSource = grid }, items, rules, record);
+                Assert.False(criteria.IsCompleteAutoCalcOfYourokuHyoka);
+                Assert.Equal(new[] { "A", "C", null }, Column(grid, "HYOKA_1_99").Select(v => v == "" ? null : v));
+
+                Assert.True(Save(dc => list.SetHyokaData(dc, grid, record)));
+                List<KODO_DAT> saved = Read(dc => list.GetCaheDataByClassOfKodo(dc, Klass));
+                Assert.Equal(new int?[] { 3, 1 }, new[] { 11, 13 }.Select(j => saved.Single(k => k.JIDO_CD == j && k.GAKKI_CD == 99 && k.KODO_TYPE_CD == 1).HYOKA));
+                // The record list writes the record only; the terms belong to the term screens.
+                Assert.All(saved, k => Assert.Equal(99, k.GAKKI_CD));
+            }
+            finally
+            {
+                cache.AppConfigInfo.TransitionsPageName = page;
+            }
+        }
+
+
         /// <summary>
         /// One area's item screens as they save and reload: the class list of a term (Itiran), one
         /// pupil's terms (Jido) and one pupil's guidance record (Youroku), each grid built from what
