@@ -88,7 +88,7 @@ namespace quateto.TsuchihyoInput.Reports
 
 			if(this.PageType == PAGE_INPUT_TYPE.JIDO)
 			{
-				// Teacher mode groups rows by pupil code and starts a new page before each group,
+				// JIDO mode groups rows by pupil code and starts a new page before each group,
 				// so each pupil gets their own page. The name column then shows the term name, so
 				// each detail row is one term.
 				this.groupHeader.BeforePrint += new EventHandler(groupHeader_BeforePrint);
@@ -153,7 +153,7 @@ namespace quateto.TsuchihyoInput.Reports
 				COUNT_CNT = 3;
 			}
 
-			// The footer count labels on the left are built only in the class-wide mode (NONE).
+			// The footer count labels on the left are built only in the class-wide mode (ITIRAN).
 			// Teacher pages have no footer totals.
 			if (this.PageType == PAGE_INPUT_TYPE.ITIRAN)
 			{
@@ -399,8 +399,8 @@ namespace quateto.TsuchihyoInput.Reports
 			DMY_TEXT_BOX2.Text = "総評定数";
 			DMY_TEXT_BOX2.Left = y + this.HYOKA.Width * 3;
 			DMY_TEXT_BOX2.BackColor = System.Drawing.Color.FromArgb(0xC0, 0xFF, 0xFF);
-			// COUNT_CNT now equals the number of grade stages (3, 4 or 5). In NONE mode the inner
-			// loops leave it at the label count. In teacher mode it keeps the value set above.
+			// COUNT_CNT now equals the number of grade stages (3, 4 or 5). In ITIRAN mode the inner
+			// loops leave it at the label count. In JIDO mode it keeps the value set above.
 			DMY_TEXT_BOX2.Width = this.HYOKA.Width * COUNT_CNT;
 			DMY_TEXT_BOX2.Visible = true;
 			this.groupHeader.Controls.Add(DMY_TEXT_BOX2);
@@ -652,7 +652,7 @@ namespace quateto.TsuchihyoInput.Reports
 			this.R_HEAD_BOX_JIDO_NAME.Visible = true;
 
 			string jidoLabelName = string.Empty;
-			// In NONE mode the label starts with the term name, or 要録. In teacher mode it starts
+			// In ITIRAN mode the label starts with the term name, or 要録. In JIDO mode it starts
 			// with 要録 only for the record sheet, since each row already names its term.
 			if (PageType == PAGE_INPUT_TYPE.ITIRAN)
 			{

@@ -203,8 +203,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Navi
 		protected void OnDispGakkiAllChecked(ref DISP_GAKKI_ALL value)
 		{
 
-			// The first button is "all", so FULL; anything else, including nothing checked, gives
-			// DISP_KIND.
+			// The first button is "all", so GAKKI_ALL; anything else, including nothing checked, gives
+			// YOUROKU_ONLY.
 			if (this.rbtnDispGakkiAll_1.IsChecked == true) value = DISP_GAKKI_ALL.GAKKI_ALL;
 			else value = DISP_GAKKI_ALL.YOUROKU_ONLY;
 

@@ -630,7 +630,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         }
                         finally
                         {
-                            // The connection error is captured before disconnecting. A Locked
+                            // The connection error is captured before disconnecting. An EXCLUSION_DB
                             // state here or on the config side triggers the retry prompt further
                             // down.
                             tsuchiErrState = _dcOfTsuchi.ConectionErr;

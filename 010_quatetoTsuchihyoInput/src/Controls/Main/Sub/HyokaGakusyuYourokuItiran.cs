@@ -1163,7 +1163,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             string fileName = null;
             if (frmExcelConv.ShowDialog() == DialogResult.OK)
             {
-                // AUTO_PAST is the default, and a selection other than 1 to 3 keeps it.
+                // DEFAULT is the default, and a selection other than 1 to 3 keeps it.
                 var pastMode = EXCELOUTEPUT_TYPE.HANTEI_RIGHT;
                 pastMode = EXCELOUTEPUT_TYPE.DEFAULT;
                 switch (frmExcelConv.GetSelectedValue ())
