@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using C1.Win.C1Chart;
 using quateto.Bunseki.Logics;
-using quateto.Tests.ShukeiInput;
+using quateto.Tests.Common;
 using Xunit;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
@@ -27,11 +27,11 @@ namespace quateto.Tests.Bunseki
         public BunsekiJobTests()
         {
             // viewpoint 1 / viewpoint 2 of T1 and T2; pupil 3 missed T2.
-            Score("T1", 1, 16, 24);
-            Score("T1", 2, 10, 15);
-            Score("T1", 3, 20, 30);
-            Score("T2", 1, 5, 5);
-            Score("T2", 2, 10, 10);
+            c.Score("T1", 1, 16, 24);
+            c.Score("T1", 2, 10, 15);
+            c.Score("T1", 3, 20, 30);
+            c.Score("T2", 1, 5, 5);
+            c.Score("T2", 2, 10, 10);
             c.SelectClass();
         }
 
@@ -39,12 +39,6 @@ namespace quateto.Tests.Bunseki
         {
             chart.Dispose();
             c.Dispose();
-        }
-
-        private void Score(string tangenCd, int jidoCd, int knowledge, int thinking)
-        {
-            c.Db.Execute("ShukeiData2023", string.Format("INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('{0}', 'J{0}', 101, {1}, 3, 3, {2}, {3}, {4}, 0)",
-                tangenCd, jidoCd, knowledge, thinking, knowledge + thinking));
         }
 
         private static CurrentSettingValues Setting(int jidoCd)

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Transactions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using zaltaZo.Data;
@@ -18,7 +22,7 @@ namespace quateto.Tests.Common
     {
         public static readonly string[] DbNames = { "ConfigData2023", "ShukeiData2023", "TsuchihyoData2023" };
 
-        private readonly string _settingFile = Path.Combine(Application.StartupPath, "user_path_setting.xml");
+        private static readonly string _settingFile = Path.Combine(Application.StartupPath, "user_path_setting.xml");
         private readonly string _previousSetting;
 
         public TestDb()
@@ -62,6 +66,74 @@ namespace quateto.Tests.Common
                 cmd.CommandText = sql;
                 return cmd.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>Puts a pupil of a class into ConfigData.</summary>
+        public void AddPupil(int jidoCd, int classCd, string name, int bango, int tensyutu = 0)
+        {
+            Execute("ConfigData2023", string.Format("INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES ({0}, {1}, '{2}', {3}, {4})", jidoCd, classCd, name, bango, tensyutu));
+        }
+
+        /// <summary>Runs a save as the screens do: one TransactionScope, committed when the save says true.</summary>
+        public static bool Save<T>(T dc, Func<T, bool> save) where T : BaseDataContext
+        {
+            bool saved;
+            using (var scope = new TransactionScope())
+            {
+                dc.Connect(false);
+                saved = save(dc);
+                if (saved)
+                {
+                    scope.Complete();
+                }
+            }
+            dc.DisConnect();
+            return saved;
+        }
+
+        /// <summary>Reads through a data context, as a screen reloads its cache after a save.</summary>
+        public static TResult Read<T, TResult>(T dc, Func<T, TResult> read) where T : BaseDataContext
+        {
+            dc.Connect(false);
+            try
+            {
+                return read(dc);
+            }
+            finally
+            {
+                dc.DisConnect();
+            }
+        }
+
+        /// <summary>Sets one path of user_path_setting.xml beside the running program (e.g. ReportsPath); Dispose puts the file back.</summary>
+        public void SetUserPath(string name, string value)
+        {
+            XElement settings = XElement.Load(_settingFile);
+            settings.Elements("setting").Where(s => (string)s.Attribute("name") == name).Remove();
+            settings.Add(new XElement("setting", new XAttribute("name", name), new XAttribute("value", value)));
+            settings.Save(_settingFile);
+        }
+
+        /// <summary>A copy in the test's folder, under the same relative path, of a file the build ships beside the start-up folder's parent (settings\..., reports\...).</summary>
+        public string CopyShipped(string relative)
+        {
+            string target = Path.Combine(RootPath, relative);
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(Path.Combine(Path.GetDirectoryName(Application.StartupPath), relative), target, true);
+            return target;
+        }
+
+        /// <summary>Writes a master file where the installer puts them beside the program (Masters\); the caller deletes it.</summary>
+        public static string WriteMaster<T>(string fileName, List<T> rows)
+        {
+            string masters = Path.Combine(Application.StartupPath, "Masters");
+            Directory.CreateDirectory(masters);
+            string file = Path.Combine(masters, fileName);
+            using (var stream = File.Create(file))
+            {
+                new BinaryFormatter().Serialize(stream, rows);
+            }
+            return file;
         }
 
         /// <summary>

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Forms;
 using quateto.Common.Logics;
 using quateto.Tests.Common;
 using Xunit;
@@ -23,35 +21,19 @@ namespace quateto.Tests.Common003
     public class CommonLogicTests : IDisposable
     {
         private readonly TestDb db = new TestDb();
-        private readonly string work = Path.Combine(Path.GetTempPath(), "quateto-003-" + Guid.NewGuid().ToString("N"));
-
-        public CommonLogicTests()
-        {
-            Directory.CreateDirectory(work);
-        }
 
         public void Dispose()
         {
             db.Dispose();
-            Directory.Delete(work, true);
-        }
-
-        /// <summary>A copy of a settings file as the build ships it beside the start-up folder's parent.</summary>
-        private string ShippedCopy(string relative)
-        {
-            string shipped = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "settings", relative);
-            string copy = Path.Combine(work, Path.GetFileName(relative));
-            File.Copy(shipped, copy);
-            return copy;
         }
 
         [Fact]
         public void LeftNavi_ListsAClassPupilsInSeatOrder_WithoutTransferredPupils_AndNamesClassesWithTheirGrade()
         {
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (1, 10, '山田 太郎', 12, 0)");
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (2, 10, '川田 花子', 3, 0)");
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (3, 10, '森 一郎', 5, 1)");
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (4, 11, '林 次郎', 1, 0)");
+            db.AddPupil(1, 10, "山田 太郎", 12);
+            db.AddPupil(2, 10, "川田 花子", 3);
+            db.AddPupil(3, 10, "森 一郎", 5, 1);
+            db.AddPupil(4, 11, "林 次郎", 1);
 
             var logic = new LeftNaviLogic(BLCLSID.LeftNaviLogic);
             var ctx = new ConfigDataContext();
@@ -114,9 +96,6 @@ namespace quateto.Tests.Common003
         [Fact]
         public void PhraseTemplates_AreTheGradesPhrasesOfTheUseType_InOrder_WithTheirKeys()
         {
-            string masters = Path.Combine(Application.StartupPath, "Masters");
-            Directory.CreateDirectory(masters);
-            string file = Path.Combine(masters, "SyokenBunreiMaster.dat");
             var rows = new List<SYOKENBUNREI_MST>
             {
                 new SYOKENBUNREI_MST { GAKUNEN_CD = 2, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.SOGO_SYOKEN, BUNREI_KOMOKU_KEY = "生活", BUNREI_COMMENT = "進んであいさつができました。", ORDERNO = 2 },
@@ -125,10 +104,7 @@ namespace quateto.Tests.Common003
                 new SYOKENBUNREI_MST { GAKUNEN_CD = 2, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.DOUTOKU, BUNREI_KOMOKU_KEY = "道徳", BUNREI_COMMENT = "友達の考えを聞きました。", ORDERNO = 4 },
                 new SYOKENBUNREI_MST { GAKUNEN_CD = 3, BUNREI_USE_TYPE = (int)BUNREI_USE_TYPE.SOGO_SYOKEN, BUNREI_KOMOKU_KEY = "学習", BUNREI_COMMENT = "三年の文例", ORDERNO = 1 },
             };
-            using (var fs = File.Create(file))
-            {
-                new BinaryFormatter().Serialize(fs, rows);
-            }
+            string file = TestDb.WriteMaster("SyokenBunreiMaster.dat", rows);
             try
             {
                 var logic = new CommonTuutiBunreiLogic(BLCLSID.CommonTuutiBunreiLogic);
@@ -152,11 +128,11 @@ namespace quateto.Tests.Common003
         public void CustomPhraseInsertion_ListsTheGradesClasses_AndShowsOnlyThePhrasesOfTheChosenClass()
         {
             var logic = new FrmInsertCustomBunreiLogic(BLCLSID.FrmInsertCustomBunreiLogic);
-            Dictionary<int, string> classNames = logic.GetClassNameList(ShippedCopy(@"customBunrei/settingClassName.xml"), 2);
+            Dictionary<int, string> classNames = logic.GetClassNameList(db.CopyShipped(@"settings/customBunrei/settingClassName.xml"), 2);
             Assert.Equal(new[] { "学年", "1組", "2組", "3組" }, classNames.Values);
 
             // Phrases as the custom-phrase settings page writes them into the shipped class file.
-            string classFile = ShippedCopy(@"customBunrei/settingClassBunrei.xml");
+            string classFile = db.CopyShipped(@"settings/customBunrei/settingClassBunrei.xml");
             var doc = System.Xml.Linq.XDocument.Load(classFile);
             var grade2Class1 = doc.Root.Elements("setting").Single(s => (string)s.Attribute("gakunencd") == "2" && (string)s.Attribute("classcd") == "1");
             grade2Class1.Add(new System.Xml.Linq.XElement("data", new System.Xml.Linq.XAttribute("targetcd", "1"), new System.Xml.Linq.XAttribute("date", "2023/05/01"), new System.Xml.Linq.XAttribute("text", "よく発表しました。"), new System.Xml.Linq.XAttribute("memo", "国語")));
@@ -171,7 +147,7 @@ namespace quateto.Tests.Common003
         public void BulkReplaceList_ReadsTheShippedSlots_SavesTheEditedPairs_AndAddsNoUnknownCode()
         {
             var logic = new FrmYourokuIkkatsuReplaceTextLogic(BLCLSID.FrmYourokuIkkatsuReplaceTextLogic);
-            string file = ShippedCopy(@"replaceText/yourokuReplaceText.xml");
+            string file = db.CopyShipped(@"settings/replaceText/yourokuReplaceText.xml");
             DataTable pairs = logic.CreateReplaceTextGridData(file);
             Assert.Equal(10, pairs.Rows.Count);
             Assert.All(pairs.Rows.Cast<DataRow>(), r => Assert.Equal(string.Empty, r["BEFORE_TEXT"]));

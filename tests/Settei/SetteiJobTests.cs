@@ -28,23 +28,6 @@ namespace quateto.Tests.Settei
             db.Dispose();
         }
 
-        /// <summary>Runs a save as the screens do: one TransactionScope, committed when the save says true.</summary>
-        private static bool Save<T>(T dc, Func<T, bool> save) where T : BaseDataContext
-        {
-            bool saved;
-            using (var scope = new TransactionScope())
-            {
-                dc.Connect(false);
-                saved = save(dc);
-                if (saved)
-                {
-                    scope.Complete();
-                }
-            }
-            dc.DisConnect();
-            return saved;
-        }
-
         [Fact]
         public void SchoolAndTermDates_AreSavedAndReadBack()
         {
@@ -63,7 +46,7 @@ namespace quateto.Tests.Settei
             terms.Single(t => t.GAKKI_CD == 4).END_DATE = new DateTime(2023, 10, 6);
 
             var dc = new ConfigDataContext();
-            Assert.True(Save(dc, c => logic.SetGakkoData(c, false, school) && logic.SetGakkiSettingData(c, terms)));
+            Assert.True(TestDb.Save(dc, c => logic.SetGakkoData(c, false, school) && logic.SetGakkiSettingData(c, terms)));
             dc.Connect(false);
             cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(dc));
             cache.AppRecodeData.GakkiSettingData = logic.GetCaheDataOfGakkiSetting(dc);
@@ -86,10 +69,10 @@ namespace quateto.Tests.Settei
             var dc = new ConfigDataContext();
             int first = 0, second = 0;
             // As the setup wizard saves a new teacher: the identity the insert got is read back.
-            Assert.True(Save(dc, c => logic.SetTeacherData(c, new TeacherData { TEACHER_NAME = "佐藤 一郎", IS_USE_PASSWORD = true, PASSWORD = "abc", HIMITU_SITUMON_CD = 1, HIMITU_KOTAE = "いぬ" })
+            Assert.True(TestDb.Save(dc, c => logic.SetTeacherData(c, new TeacherData { TEACHER_NAME = "佐藤 一郎", IS_USE_PASSWORD = true, PASSWORD = "abc", HIMITU_SITUMON_CD = 1, HIMITU_KOTAE = "いぬ" })
                 && (first = c.TEACHER_DAT.GetLastInserId()) > 0));
             // A password given with "use password" off is not kept.
-            Assert.True(Save(dc, c => logic.SetTeacherData(c, new TeacherData { TEACHER_NAME = "鈴木 花子", IS_USE_PASSWORD = false, PASSWORD = "xyz", IS_ADMIN = 1 })
+            Assert.True(TestDb.Save(dc, c => logic.SetTeacherData(c, new TeacherData { TEACHER_NAME = "鈴木 花子", IS_USE_PASSWORD = false, PASSWORD = "xyz", IS_ADMIN = 1 })
                 && (second = c.TEACHER_DAT.GetLastInserId()) > 0));
             Assert.NotEqual(first, second);
 
@@ -109,7 +92,7 @@ namespace quateto.Tests.Settei
             // The settings screen updates the logged-in teacher under the same code.
             sato.TEACHER_NAME = "佐藤 一朗";
             sato.IS_USE_PASSWORD = logic.HasPassword(read, first);
-            Assert.True(Save(dc, c => logic.SetTeacherData(c, sato)));
+            Assert.True(TestDb.Save(dc, c => logic.SetTeacherData(c, sato)));
             dc.Connect(false);
             Assert.Equal("佐藤 一朗", logic.GetCaheDataOfTeacher(dc, first).TEACHER_NAME);
             Assert.Equal("abc", logic.GetCaheDataOfTeacher(dc, first).PASSWORD);
@@ -133,7 +116,7 @@ namespace quateto.Tests.Settei
             rows[0].JIDO_KANRI_CD = "A01";
             rows[1].JIDO_NAME = "川田 花子";
             rows[2].JIDO_NAME = "   ";
-            Assert.True(Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
 
             dc.Connect(false);
             List<JIDO_DAT> saved = logic.GetCaheDataByClassOfJido(dc, 101).OrderBy(j => j.SYUSSEKI_BANGO).ToList();
@@ -146,7 +129,7 @@ namespace quateto.Tests.Settei
             rows = logic.GetJidoData(saved, setting);
             rows[0].SYUSSEKI_BANGO = 2;
             rows[1].SYUSSEKI_BANGO = 1;
-            Assert.True(Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
             dc.Connect(false);
             saved = logic.GetCaheDataByClassOfJido(dc, 101);
             dc.DisConnect();
@@ -210,8 +193,8 @@ namespace quateto.Tests.Settei
             var logic = new SetteiDataLockLogic(BLCLSID.SetteiDataLockLogic);
             var dc = new ConfigDataContext();
             // Terms 1, 2, 3, first half, second half, year: the first and the year locked for class 101.
-            Assert.True(Save(dc, c => logic.SetDataLockData(c, new CurrentSettingValues { ClassCd = 101, DataLock = "1,0,0,0,0,1" })));
-            Assert.True(Save(dc, c => logic.SetDataLockData(c, new CurrentSettingValues { ClassCd = 102, DataLock = "0,1,0,0,0,0" })));
+            Assert.True(TestDb.Save(dc, c => logic.SetDataLockData(c, new CurrentSettingValues { ClassCd = 101, DataLock = "1,0,0,0,0,1" })));
+            Assert.True(TestDb.Save(dc, c => logic.SetDataLockData(c, new CurrentSettingValues { ClassCd = 102, DataLock = "0,1,0,0,0,0" })));
             dc.Connect(false);
             cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(dc));
             dc.DisConnect();
@@ -226,17 +209,12 @@ namespace quateto.Tests.Settei
         /// <summary>The shipped reports folder copied to the test's own folder, pointed to by the user path setting.</summary>
         private string UseShippedReports()
         {
-            string shipped = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(typeof(SetteiJobTests).Assembly.Location));
+            string shipped = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath);
             foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(shipped, "reports"), "*.xml", System.IO.SearchOption.AllDirectories))
             {
-                string target = db.RootPath + file.Substring(shipped.Length);
-                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
-                System.IO.File.Copy(file, target, true);
+                db.CopyShipped(file.Substring(shipped.Length + 1));
             }
-            string settingFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "user_path_setting.xml");
-            System.Xml.Linq.XElement setting = System.Xml.Linq.XElement.Load(settingFile);
-            setting.Add(new System.Xml.Linq.XElement("setting", new System.Xml.Linq.XAttribute("name", "ReportsPath"), new System.Xml.Linq.XAttribute("value", db.RootPath)));
-            setting.Save(settingFile);
+            db.SetUserPath("ReportsPath", db.RootPath);
             return db.RootPath;
         }
 
@@ -269,24 +247,14 @@ namespace quateto.Tests.Settei
             Assert.Equal("項目2", logic.GetCustomTypeDataXML(reread, logic.GetDefaultCustomTypeDataTypeList(), grade1, true)[1].CUSTOM_TYPE_NAME);
         }
 
-        /// <summary>A shipped settings file (settings\...) copied to the test's own folder.</summary>
-        private string ShippedSettingsFile(string relative)
-        {
-            string shipped = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(typeof(SetteiJobTests).Assembly.Location));
-            string target = System.IO.Path.Combine(db.RootPath, relative);
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
-            System.IO.File.Copy(System.IO.Path.Combine(shipped, relative), target, true);
-            return target;
-        }
-
         [Fact]
         public void CustomPhrases_AreWrittenForAGradeAndForAClass()
         {
             db.Login(Teacher);
             var logic = new SetteiCustomBunreiLogic(BLCLSID.SetteiCustomBunreiLogic);
-            string names = ShippedSettingsFile(System.IO.Path.Combine("settings", "customBunrei", "settingClassName.xml"));
-            string gradeFile = ShippedSettingsFile(System.IO.Path.Combine("settings", "customBunrei", "settingGakuneBunrei.xml"));
-            string classFile = ShippedSettingsFile(System.IO.Path.Combine("settings", "customBunrei", "settingClassBunrei.xml"));
+            string names = db.CopyShipped(System.IO.Path.Combine("settings", "customBunrei", "settingClassName.xml"));
+            string gradeFile = db.CopyShipped(System.IO.Path.Combine("settings", "customBunrei", "settingGakuneBunrei.xml"));
+            string classFile = db.CopyShipped(System.IO.Path.Combine("settings", "customBunrei", "settingClassBunrei.xml"));
             Dictionary<int, string> groups = logic.GetClassNameList(names, 3);
             Assert.Equal("学年", groups[0]);
             Assert.Equal("2組", groups[2]);
@@ -320,7 +288,7 @@ namespace quateto.Tests.Settei
         public void AttendanceSymbols_AreReadAndChangedInTheShippedFile()
         {
             db.Login(Teacher);
-            string file = ShippedSettingsFile(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
+            string file = db.CopyShipped(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
             var logic = new FrmSetteiInputSignLogic(BLCLSID.FrmSetteiInputSignLogic);
             DataTable signs = logic.CreateInputSignForGridData(file);
             Assert.Equal(7, signs.Rows.Count);
@@ -360,7 +328,7 @@ namespace quateto.Tests.Settei
             grid.Rows[0]["IS_KIMATSU_通年"] = true;
             // Maths is left without a publisher: nothing is kept for it.
             var dc = new ConfigDataContext();
-            Assert.True(Save(dc, c => logic.SetJyunkyoHakkoSettingData(c, grid, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetJyunkyoHakkoSettingData(c, grid, setting)));
             dc.Connect(false);
             cache.AppRecodeData.TestSettingData = logic.GetCaheDataOfTestSetting(dc);
             dc.DisConnect();
@@ -415,7 +383,7 @@ namespace quateto.Tests.Settei
             Assert.Equal("自作", grid[0].TANGEN_JYUNKYO_NAME);
             grid[0].OMOMI = 200;
             grid[1].OMOMI = 50;
-            Assert.True(Save(dc, c => logic.SetTangenOmomiData(c, grid, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetTangenOmomiData(c, grid, setting)));
 
             dc.Connect(false);
             List<TANGEN_DAT> saved = logic.GetCaheDataByClassOfTangen(dc, 101);
@@ -425,19 +393,6 @@ namespace quateto.Tests.Settei
             Assert.Equal(100, saved.Single(t => t.TANGEN_CD == "J01010319932").OMOMI);
             // "Back to initial values": a unit of the teacher's own tests weighs 100 again.
             Assert.Equal(100, logic.GetInitOmomiValue(logic.GetTangenInitOmomiData(UnitsOfCache(saved), setting), "J01010319911"));
-        }
-
-        /// <summary>Writes a master file as the installer puts them beside the program (Masters\), for one test.</summary>
-        private static string WriteMaster<T>(string fileName, List<T> rows)
-        {
-            string masters = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Masters");
-            System.IO.Directory.CreateDirectory(masters);
-            string file = System.IO.Path.Combine(masters, fileName);
-            using (var stream = System.IO.File.Create(file))
-            {
-                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, rows);
-            }
-            return file;
         }
 
         [Fact]
@@ -456,7 +411,7 @@ namespace quateto.Tests.Settei
                 TANGEN_CD = cd, TANGEN_JYUNKYO_CD = cd, TANGEN_NAME = name, GAKUNEN_CD = 2, KYOKA_CD = 3, JYUNKYO_CD = 1,
                 GAKKI_ASSIGN = gakki, TEST_TYPE_ASSIGN = "11", TEST_OTHER_CD = 1, ORDERNO = order, OMOMI = 100, KANTEN_WARIATE = "12", HAITEN_1 = 50, HAITEN_2 = 50, HAITEN_GOKEI = 100,
             };
-            string master = WriteMaster("M03012.dat", new List<TANGEN_MST> { unit("M0301021101", "たし算", "1", 1), unit("M0301021102", "ひき算", "1", 2), unit("M0301021201", "かけ算九九", "2", 3) });
+            string master = TestDb.WriteMaster("M03012.dat", new List<TANGEN_MST> { unit("M0301021101", "たし算", "1", 1), unit("M0301021102", "ひき算", "1", 2), unit("M0301021201", "かけ算九九", "2", 3) });
             try
             {
                 var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, GakunenCd = 2, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
@@ -487,7 +442,7 @@ namespace quateto.Tests.Settei
             grid[0].IS_TANNIN = "○";
             grid[1].IS_KYOKA_7 = "○";
             var dc = new ConfigDataContext();
-            Assert.True(Save(dc, c => logic.SetClassAssignData(c, grid, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetClassAssignData(c, grid, setting)));
 
             dc.Connect(false);
             List<ClassAssignData> assigned = logic.GetClassAssignDataByTeacher(dc, setting);
@@ -533,7 +488,7 @@ namespace quateto.Tests.Settei
             term1["KANTEN_KIJYUN_A_1"] = 65;
             term1["KANTEN_KIJYUN_B_1"] = 30;
             var dc = new ShukeiDataContext();
-            Assert.True(Save(dc, c => logic.SetHyokaKijyunData(c, table, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetHyokaKijyunData(c, table, setting)));
 
             dc.Connect(false);
             List<HYOKA_KIJYUN_DAT> saved = logic.GetCaheDataByClassOfHyokakijyun(dc, 101);
@@ -560,7 +515,7 @@ namespace quateto.Tests.Settei
                 new KanitaiHyokaData { CLASS_CD = 101, KYOKA_CD = 3, KANITAI_HYOKA_CD = 2, KANITAI_HYOKA_NAME = "発表", IS_USE = 1, ORDERNO = 2 },
             };
             var dc = new ShukeiDataContext();
-            Assert.True(Save(dc, c => logic.SetKanitaiHyokaData(c, items, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetKanitaiHyokaData(c, items, setting)));
             db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_KANITAI_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKKI_CD, KYOKA_CD, KANITAI_HYOKA_CD, HYOKA) VALUES ('T1', 101, 1, 1, 3, 1, 3)");
             db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_KANITAI_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKKI_CD, KYOKA_CD, KANITAI_HYOKA_CD, HYOKA) VALUES ('T1', 101, 1, 1, 3, 2, 2)");
 
@@ -571,7 +526,7 @@ namespace quateto.Tests.Settei
 
             // "発表" is taken away: its marks go, the other item's stay.
             read.RemoveAt(1);
-            Assert.True(Save(dc, c => logic.SetKanitaiHyokaData(c, read, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetKanitaiHyokaData(c, read, setting)));
             dc.Connect(false);
             Assert.Equal(new[] { "ノート" }, logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(dc, 101), setting, false).Select(i => i.KANITAI_HYOKA_NAME));
             Assert.Equal(new[] { 1 }, logic.GetCaheDataByClassOfTokutenKanitai(dc, 101).Select(t => t.KANITAI_HYOKA_CD));
@@ -600,9 +555,9 @@ namespace quateto.Tests.Settei
             Assert.Equal(5, table.Rows[0]["HYOTEI_KIJYUN_B"]);
             table.Rows[0]["HYOTEI_KIJYUN_A"] = 8;
             var tsuchi = new TsuchihyoDataContext();
-            Assert.True(Save(tsuchi, c => logic.SetAutoHyoteiData(c, table, setting)));
+            Assert.True(TestDb.Save(tsuchi, c => logic.SetAutoHyoteiData(c, table, setting)));
             var config = new ConfigDataContext();
-            Assert.True(Save(config, c => logic.SetAutoHyoteiSetting(c, true, setting)));
+            Assert.True(TestDb.Save(config, c => logic.SetAutoHyoteiSetting(c, true, setting)));
 
             tsuchi.Connect(false);
             List<HyoteikijyunData> kijyun = logic.GetAutoHyoteiKijyunData(logic.GetCaheDataByClassOfHyoteikijyun(tsuchi, 101), subjects, setting);
@@ -638,9 +593,9 @@ namespace quateto.Tests.Settei
             Assert.Equal("A", aab["YOUROKU_HYOKA_KIJYUN"]);
             aab["YOUROKU_HYOKA_KIJYUN"] = "B";
             var tsuchi = new TsuchihyoDataContext();
-            Assert.True(Save(tsuchi, c => logic.SetAutoYourokuHyokaData(c, rules, setting)));
+            Assert.True(TestDb.Save(tsuchi, c => logic.SetAutoYourokuHyokaData(c, rules, setting)));
             var config = new ConfigDataContext();
-            Assert.True(Save(config, c => logic.SetAutoYourokuHyokaSetting(c, true, setting) && logic.SetModeYourokuHyokaSetting(c, true, setting)));
+            Assert.True(TestDb.Save(config, c => logic.SetAutoYourokuHyokaSetting(c, true, setting) && logic.SetModeYourokuHyokaSetting(c, true, setting)));
 
             tsuchi.Connect(false);
             cache.AppRecodeData.YourokuHyokakijyunData = logic.GetCaheDataByClassOfYourokuHyokakijyun(tsuchi, 101);
@@ -657,14 +612,14 @@ namespace quateto.Tests.Settei
 
             // Opened from no record page, the setting has no key to go under and is not saved.
             cache.AppConfigInfo.TransitionsPageName = "SetteiGakko";
-            Assert.False(Save(config, c => logic.SetAutoYourokuHyokaSetting(c, false, setting)));
+            Assert.False(TestDb.Save(config, c => logic.SetAutoYourokuHyokaSetting(c, false, setting)));
             cache.AppConfigInfo.TransitionsPageName = page;
         }
         [Fact]
         public void AttendanceRegister_DaysAreSavedCountedForTheMonthAndPrinted()
         {
             db.Login(Teacher);
-            string signFile = ShippedSettingsFile(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
+            string signFile = db.CopyShipped(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
             var logic = new SetteiSyussekiboLogic(BLCLSID.SetteiSyussekiboLogic);
             var setting = new CurrentSettingValues { ClassCd = 101, ClassName = "3年1組" };
             Dictionary<int, string> signs = logic.GetInputSignTableData(signFile, false);
@@ -686,7 +641,7 @@ namespace quateto.Tests.Settei
             // The screen counts the month on each edit, before it saves.
             logic.UpdataDataTable(days, tables[1], June, signs);
             var dc = new ShukeiDataContext();
-            Assert.True(Save(dc, c => logic.SetSyussekiboData(c, days, setting, June, signs)));
+            Assert.True(TestDb.Save(dc, c => logic.SetSyussekiboData(c, days, setting, June, signs)));
 
             dc.Connect(false);
             var cacheLogic = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic);
@@ -741,9 +696,9 @@ namespace quateto.Tests.Settei
                 new SetteiSyosetumonGridData { KANTEN_CD = 1, HAITEN = 20 },
                 new SetteiSyosetumonGridData { KANTEN_CD = 2, HAITEN = 70 },
             };
-            Assert.True(Save(dc, c => logic.SetSyosetumonData(c, questions, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetSyosetumonData(c, questions, setting)));
             // No sub-question at all is refused, and what was saved stays.
-            Assert.False(Save(dc, c => logic.SetSyosetumonData(c, new List<SetteiSyosetumonGridData>(), setting)));
+            Assert.False(TestDb.Save(dc, c => logic.SetSyosetumonData(c, new List<SetteiSyosetumonGridData>(), setting)));
 
             dc.Connect(false);
             List<TANGEN_SYOSETUMON_DAT> saved = logic.GetCaheDataByClassOfTangenSyosetumon(dc, 101);
@@ -773,7 +728,7 @@ namespace quateto.Tests.Settei
             Assert.Equal(new[] { "かけ算", "わり算" }, grid.Select(g => g.TANGEN_NAME));
             grid[1].TANGEN_NAME = "わり算のしかた";
             grid[1].HAITEN_2 = 40;
-            Assert.True(Save(dc, c => logic.SetTangenData(c, grid, false, setting)));
+            Assert.True(TestDb.Save(dc, c => logic.SetTangenData(c, grid, false, setting)));
 
             dc.Connect(false);
             units = logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
@@ -793,7 +748,7 @@ namespace quateto.Tests.Settei
             var testSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 1, KYOKA_CD = 3, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
             var class102 = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
             ResultEnumStatus result = null;
-            Assert.True(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), testSetting, class102)) == ResultEnumStatus.ProcessingSuccess));
+            Assert.True(TestDb.Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), testSetting, class102)) == ResultEnumStatus.ProcessingSuccess));
             dc.Connect(false);
             List<TANGEN_DAT> imported = logic.GetCaheDataByClassOfTangen(dc, 102);
             dc.DisConnect();
@@ -804,7 +759,7 @@ namespace quateto.Tests.Settei
             // A file of another subject is refused.
             var japanese = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 1, GakkiseiCd = 3, TestOtherCd = 1 };
             var japaneseSetting = new List<TestSettingData> { new TestSettingData { NENDO = 2023, GAKUNEN_CD = 3, GAKKI_CD = 1, KYOKA_CD = 1, JYUNKYO_CD = 1, HAKKO_CD = 1, TEST_TYPE_CD = 11, IS_USE = 1 } };
-            Assert.False(Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), japaneseSetting, japanese)) == ResultEnumStatus.ProcessingSuccess));
+            Assert.False(TestDb.Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), japaneseSetting, japanese)) == ResultEnumStatus.ProcessingSuccess));
             Assert.Equal(ResultEnumStatus.NotMatchKyoka, result);
         }
         [Fact]
@@ -817,7 +772,7 @@ namespace quateto.Tests.Settei
             db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('J03010399011', 101, 2, 3, 3, 12, 28, 40, 1)");
             cache.AppRecodeData.HyokakijyunData = new List<HYOKA_KIJYUN_DAT>();
             // Maths' viewpoints in the viewpoint master: the points of each count towards the unit's total.
-            string kantenMaster = WriteMaster("KantenMaster.dat", new List<KANTEN_MST>
+            string kantenMaster = TestDb.WriteMaster("KantenMaster.dat", new List<KANTEN_MST>
             {
                 new KANTEN_MST { KANTEN_CD = 1, KYOKA_CD = 3, KANTEN_NAME = "知識・技能", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 1 },
                 new KANTEN_MST { KANTEN_CD = 2, KYOKA_CD = 3, KANTEN_NAME = "思考・判断・表現", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 2 },
@@ -848,7 +803,7 @@ namespace quateto.Tests.Settei
             List<GAKUSYU_DAT> grades = logic.ArrengeGakusyuList(pairs, scores, shukei, setting, units);
             shukei.DisConnect();
             var tsuchi = new TsuchihyoDataContext();
-            Assert.True(Save(tsuchi, c => logic.SetTangenHyoka(c, grades, setting)));
+            Assert.True(TestDb.Save(tsuchi, c => logic.SetTangenHyoka(c, grades, setting)));
 
             tsuchi.Connect(false);
             List<GAKUSYU_DAT> saved = logic.GetCaheDataByClassOfGakusyu(tsuchi, 101);

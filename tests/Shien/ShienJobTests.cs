@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using PrintService;
 using quateto.Shien.Logics;
-using quateto.Tests.ShukeiInput;
+using quateto.Tests.Common;
 using Xunit;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
@@ -89,14 +89,8 @@ namespace quateto.Tests.Shien
         {
             c.Db.Execute("ShukeiData2023", "INSERT INTO TANGEN_DAT (CLASS_CD, TANGEN_CD, TANGEN_JYUNKYO_CD, TANGEN_NAME, GAKUNEN_CD, GAKKI_CD, KYOKA_CD, HAKKO_CD, JYUNKYO_CD, TEST_TYPE_CD, TEST_OTHER_CD, KAISU, KANTEN_WARIATE, HAITEN_1, HAITEN_2, HAITEN_GOKEI, KANTEN_BUNKATU, OMOMI, JISAKU, ORDERNO, IS_USE, IS_SYUKEI) "
                 + "VALUES (101, 'T3', 'JT3', '自作テスト', 3, 1, 3, 99, 99, 2, 1, 1, '1', 10, 0, 10, 0, 100, 1, 3, 1, 1)");
-            int[][] answers = { new[] { 10, 5, 10, 0, 10 }, new[] { 0, 10, 10, 10, 5 } };
-            for (int j = 0; j < 2; j++)
-            {
-                for (int q = 0; q < 5; q++)
-                {
-                    c.Db.Execute("ShukeiData2023", string.Format("INSERT INTO TOKUTEN_SYOSETUMON_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, KYOKA_CD, TOKUTEN, ORDERNO, IS_SYUKKETU) VALUES ('T1', 101, {0}, 3, {1}, {2}, 0)", j + 1, answers[j][q], q + 1));
-                }
-            }
+            c.Answers(1, 10, 5, 10, 0, 10);
+            c.Answers(2, 0, 10, 10, 10, 5);
             c.SelectClass();
         }
 
@@ -144,7 +138,8 @@ namespace quateto.Tests.Shien
             // With no service listening the send fails and the screen says so.
             Assert.False(logic.PostPrintData(BLCLSID.SienKobetsuPrintLogic, header, data));
         }
-            [Fact]
+
+        [Fact]
         public void BookPrint_CheckedUnitsAreSentAsOneBook()
         {
             SeedPrintClass();

@@ -6,6 +6,7 @@ using System.Transactions;
 using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Logics;
 using quateto.ShukeiInput.Logics;
+using quateto.Tests.Common;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;

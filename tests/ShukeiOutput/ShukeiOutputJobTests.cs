@@ -6,7 +6,7 @@ using quateto.ShukeiInput.Logics;
 using quateto.ShukeiOutput.Logics;
 using quateto.ShukeiOutput.Reports;
 using GrapeCity.ActiveReports.SectionReportModel;
-using quateto.Tests.ShukeiInput;
+using quateto.Tests.Common;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
@@ -30,19 +30,14 @@ namespace quateto.Tests.ShukeiOutput
 
         public ShukeiOutputJobTests()
         {
-            EnterScore(ShukeiClass.ClassCd, 1, "T1", 15, 25);
-            EnterScore(ShukeiClass.ClassCd, 2, "T1", 12, 30);
+            klass.Score("T1", 1, 15, 25);
+            klass.Score("T1", 2, 12, 30);
             klass.Db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, IS_SYUKKETU) VALUES ('T1', 'JT1', 101, 3, 3, 3, 1)");
-            EnterScore(ShukeiClass.ClassCd, 1, "T2", 10, 7);
-            EnterScore(ShukeiClass.ClassCd, 2, "T2", 5, 5);
-            int[][] marks = { new[] { 10, 0, 10, 5, 10 }, new[] { 10, 10, 0, 0, 0 }, new[] { 0, 0, 10, 0, 0 } };
-            for (int jido = 1; jido <= 3; jido++)
-            {
-                for (int q = 1; q <= 5; q++)
-                {
-                    klass.Db.Execute("ShukeiData2023", string.Format("INSERT INTO TOKUTEN_SYOSETUMON_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, KYOKA_CD, TOKUTEN, ORDERNO, IS_SYUKKETU) VALUES ('T1', 101, {0}, 3, {1}, {2}, 0)", jido, marks[jido - 1][q - 1], q));
-                }
-            }
+            klass.Score("T2", 1, 10, 7);
+            klass.Score("T2", 2, 5, 5);
+            klass.Answers(1, 10, 0, 10, 5, 10);
+            klass.Answers(2, 10, 10, 0, 0, 0);
+            klass.Answers(3, 0, 0, 10, 0, 0);
             klass.SelectClass();
             setting.DispTangenType = TANGEN_TYPE.TEST;
             setting.DispModeType = DISP_MODE.TOKUTEN;
@@ -56,13 +51,6 @@ namespace quateto.Tests.ShukeiOutput
         public void Dispose()
         {
             klass.Dispose();
-        }
-
-        private void EnterScore(int classCd, int jidoCd, string tangenCd, int tokuten1, int tokuten2)
-        {
-            klass.Db.Execute("ShukeiData2023", string.Format(
-                "INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('{0}', 'J{0}', {1}, {2}, 3, 3, {3}, {4}, {5}, 0)",
-                tangenCd, classCd, jidoCd, tokuten1, tokuten2, tokuten1 + tokuten2));
         }
 
         private static DataRow Row(DataTable table, int jidoCd) => table.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == jidoCd);
@@ -219,8 +207,8 @@ namespace quateto.Tests.ShukeiOutput
         public void GradeSummary_TakesEveryClassOfTheGrade()
         {
             klass.Db.Execute("ConfigData2023", "INSERT INTO CLASS_ASSIGN_DAT (CLASS_CD, CLASS_NAME, TEACHER_CD, GAKUNEN_CD, CLASS_ID, CLASS_TYPE_CD) VALUES (102, '2組', 2, 3, 2, 0)");
-            klass.Db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (4, 102, '江藤', 1, 0)");
-            EnterScore(102, 4, "T1", 20, 30);
+            klass.Db.AddPupil(4, 102, "江藤", 1);
+            klass.Score("T1", 4, 20, 30, 102);
             var kantenLogic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
             var logic = new OutputGakunenLogic(BLCLSID.OutputGakunenLogic);
             var dc = new ShukeiDataContext();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Transactions;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -36,14 +35,11 @@ namespace quateto.Tests.TsuchihyoInput
         /// <summary>Three pupils of class 3-1 and one who moved away, as the left navi hands them to a screen.</summary>
         private List<JidoData> Pupils()
         {
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (11, 301, '青木 花', 1, 0)");
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (12, 301, '井上 翔', 2, 1)");
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (13, 301, '上田 陽', 3, 0)");
-            db.Execute("ConfigData2023", "INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES (14, 301, '江藤 凛', 4, 0)");
-            var config = new ConfigDataContext();
-            config.Connect(false);
-            List<JIDO_DAT> rows = config.JIDO_DAT.FindLlst<JIDO_DAT>();
-            config.DisConnect();
+            db.AddPupil(11, Klass, "青木 花", 1);
+            db.AddPupil(12, Klass, "井上 翔", 2, 1);
+            db.AddPupil(13, Klass, "上田 陽", 3);
+            db.AddPupil(14, Klass, "江藤 凛", 4);
+            List<JIDO_DAT> rows = TestDb.Read(new ConfigDataContext(), config => config.JIDO_DAT.FindLlst<JIDO_DAT>());
             return new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetJidoDataOfCache(rows);
         }
 
@@ -54,37 +50,10 @@ namespace quateto.Tests.TsuchihyoInput
         }
 
         /// <summary>Runs a save as the screens do: one TransactionScope, committed when the save says so.</summary>
-        private static bool Save(Func<TsuchihyoDataContext, bool> save)
-        {
-            var dc = new TsuchihyoDataContext();
-            bool saved;
-            using (var scope = new TransactionScope())
-            {
-                dc.Connect(false);
-                saved = save(dc);
-                if (saved)
-                {
-                    scope.Complete();
-                }
-            }
-            dc.DisConnect();
-            return saved;
-        }
+        private static bool Save(Func<TsuchihyoDataContext, bool> save) => TestDb.Save(new TsuchihyoDataContext(), save);
 
         /// <summary>Reads what a screen reloads into the cache after a save.</summary>
-        private static T Read<T>(Func<TsuchihyoDataContext, T> read)
-        {
-            var dc = new TsuchihyoDataContext();
-            dc.Connect(false);
-            try
-            {
-                return read(dc);
-            }
-            finally
-            {
-                dc.DisConnect();
-            }
-        }
+        private static T Read<T>(Func<TsuchihyoDataContext, T> read) => TestDb.Read(new TsuchihyoDataContext(), read);
 
         private static string[] Column(DataTable table, string column)
         {

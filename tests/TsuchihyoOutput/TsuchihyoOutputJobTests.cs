@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Transactions;
-using System.Xml.Linq;
 using GrapeCity.ActiveReports.SectionReportModel;
 using NPOI.SS.UserModel;
 using quateto.Common.Logics;
@@ -78,18 +76,15 @@ namespace quateto.Tests.TsuchihyoOutput
         /// <summary>A term's general remarks for each pupil in attendance order, as the remarks input screen saves them.</summary>
         private void EnterSogoSyoken(int gakki, params string[] texts)
         {
-            var dc = new TsuchihyoDataContext();
-            using (var scope = new TransactionScope())
+            Assert.True(TestDb.Save(new TsuchihyoDataContext(), dc =>
             {
-                dc.Connect(false);
                 dc.SOGO_SYOKEN_DAT.SetPrepareOfInsert();
                 for (int i = 0; i < texts.Length; i++)
                 {
                     Assert.True(dc.SOGO_SYOKEN_DAT.ExecuteParametrerOfInsert(new SOGO_SYOKEN_DAT { GAKUNEN_CD = 3, CLASS_CD = ClassCd, GAKKI_CD = gakki, JIDO_CD = ClassCd * 100 + i + 1, NAIYO = texts[i] }));
                 }
-                scope.Complete();
-            }
-            dc.DisConnect();
+                return true;
+            }));
         }
 
         /// <summary>The class's pupils and records as the left navi loads them into the cache the screens read.</summary>
@@ -339,10 +334,7 @@ namespace quateto.Tests.TsuchihyoOutput
         {
             // The user's report folder (ReportsPath), where the template screen keeps each grade's layouts.
             string root = Path.Combine(db.RootPath, "userreports");
-            string setting = Path.Combine(System.Windows.Forms.Application.StartupPath, "user_path_setting.xml");
-            XElement paths = XElement.Load(setting);
-            paths.Add(new XElement("setting", new XAttribute("name", "ReportsPath"), new XAttribute("value", root)));
-            paths.Save(setting);
+            db.SetUserPath("ReportsPath", root);
             CurrentSettingValues grade3 = Setting(gakunen: 3);
             var syoshiki = new TuutiSyoshikiLogic(BLCLSID.TuutiSyoshikiLogic);
             var sido = new TuutiSidoLogic(BLCLSID.TuutiSidoLogic);
@@ -379,19 +371,16 @@ namespace quateto.Tests.TsuchihyoOutput
         public void LearningStatusList_HasEachPupilsBehaviourAndAttendanceForTheTerm()
         {
             EnterPupils("山田 太郎", "川田 花子");
-            var dc = new TsuchihyoDataContext();
-            using (var scope = new TransactionScope())
+            Assert.True(TestDb.Save(new TsuchihyoDataContext(), dc =>
             {
-                dc.Connect(false);
                 // Term 1's attendance totals (month 99) and the first behaviour item's rating.
                 dc.SYUKKETU_DAT.SetPrepareOfInsert();
                 Assert.True(dc.SYUKKETU_DAT.ExecuteParametrerOfInsert(new SYUKKETU_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 1, GAKUNEN_CD = 3, GAKKI_CD = 1, TUKI_CD = 99, JYUGYO_DAYS = 70, SYUSSEKI_DAYS = 70, IS_USE = 1 }));
                 Assert.True(dc.SYUKKETU_DAT.ExecuteParametrerOfInsert(new SYUKKETU_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 2, GAKUNEN_CD = 3, GAKKI_CD = 1, TUKI_CD = 99, JYUGYO_DAYS = 70, SYUSSEKI_DAYS = 68, KESSEKI_BYOKI_DAYS = 2, IS_USE = 1 }));
                 dc.KODO_DAT.SetPrepareOfInsert();
                 Assert.True(dc.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 1, GAKUNEN_CD = 3, GAKKI_CD = 1, KODO_TYPE_CD = 1, HYOKA = 3 }));
-                scope.Complete();
-            }
-            dc.DisConnect();
+                return true;
+            }));
             List<JidoData> jido;
             TuutiCacheDataOfClass classData = LoadClass(out jido);
             CurrentSettingValues setting = Setting();

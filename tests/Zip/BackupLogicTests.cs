@@ -1,7 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using System.Xml.Linq;
 using quateto.Common.Logics;
 using quateto.Tests.Common;
 using zaltaZo.Data.Enums;
@@ -31,8 +29,7 @@ namespace quateto.Tests.Zip
                 // Restore with the user's db setting pointing at an empty folder.
                 var restored = Path.Combine(db.RootPath, "restored");
                 Directory.CreateDirectory(restored);
-                new XElement("settings", new XElement("setting", new XAttribute("name", "QuatetoDbPath"), new XAttribute("value", restored)))
-                    .Save(Path.Combine(Application.StartupPath, "user_path_setting.xml"));
+                db.SetUserPath("QuatetoDbPath", restored);
                 Assert.Same(ResultEnumStatus.ProcessingSuccess, logic.IsRestoreDataFull(zipPath, work, new[] { "db" }, new string[0]));
 
                 var names = TestDb.DbNames.Select(n => n + ".sdf").ToArray();

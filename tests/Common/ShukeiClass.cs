@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Transactions;
-using System.Windows.Forms;
 using quateto.Common.Logics;
-using quateto.Tests.Common;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 
-namespace quateto.Tests.ShukeiInput
+namespace quateto.Tests.Common
 {
     /// <summary>
     /// One class as the score screens see it after login and the class choice: three pupils, two math
@@ -22,7 +18,7 @@ namespace quateto.Tests.ShukeiInput
     public class ShukeiClass : IDisposable
     {
         public const int Teacher = 1, ClassCd = 101, Kyoka = 3;
-        private static readonly string MasterFile = Path.Combine(Path.Combine(Application.StartupPath, "Masters"), "KantenMaster.dat");
+        private readonly string _masterFile;
         public readonly TestDb Db = new TestDb();
         public readonly AppCache Cache = AppCache.GetInstance();
         public readonly BaseLogic BaseLogic;
@@ -30,7 +26,7 @@ namespace quateto.Tests.ShukeiInput
         public ShukeiClass()
         {
             Seed(Db);
-            WriteKantenMaster();
+            _masterFile = WriteKantenMaster();
             Db.Login(Teacher);
             BaseLogic = new BaseLogic(BLCLSID.BaseLogic);
             SelectClass();
@@ -38,7 +34,7 @@ namespace quateto.Tests.ShukeiInput
 
         public void Dispose()
         {
-            File.Delete(MasterFile);
+            File.Delete(_masterFile);
             Db.Dispose();
         }
 
@@ -50,7 +46,7 @@ namespace quateto.Tests.ShukeiInput
             string[] names = { "青木", "井上", "上田" };
             for (int i = 0; i < names.Length; i++)
             {
-                db.Execute("ConfigData2023", string.Format("INSERT INTO JIDO_DAT (JIDO_CD, CLASS_CD, JIDO_NAME, SYUSSEKI_BANGO, TENSYUTU) VALUES ({0}, 101, '{1}', {0}, 0)", i + 1, names[i]));
+                db.AddPupil(i + 1, ClassCd, names[i], i + 1);
             }
             const string tangen = "INSERT INTO TANGEN_DAT (CLASS_CD, TANGEN_CD, TANGEN_JYUNKYO_CD, TANGEN_NAME, GAKUNEN_CD, GAKKI_CD, KYOKA_CD, HAKKO_CD, JYUNKYO_CD, TEST_TYPE_CD, TEST_OTHER_CD, KAISU, KANTEN_WARIATE, HAITEN_1, HAITEN_2, HAITEN_GOKEI, KANTEN_BUNKATU, OMOMI, JISAKU, ORDERNO, IS_USE, IS_SYUKEI) "
                 + "VALUES (101, '{0}', 'J{0}', '{1}', 3, 1, 3, 1, 1, 2, 1, 1, '12', {2}, {3}, {4}, 0, 100, 0, {5}, 1, 1)";
@@ -82,18 +78,31 @@ namespace quateto.Tests.ShukeiInput
             Cache.LeftNaviInfo.GakkiList = BaseLogic.GetGakkiDataByGakkisei(GAKKISEI_TYPE.GAKKI_TYPE_3, true);
         }
 
-        private static void WriteKantenMaster()
+        private static string WriteKantenMaster()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(MasterFile));
             var master = new List<KANTEN_MST>
             {
                 new KANTEN_MST { KANTEN_CD = 1, KYOKA_CD = Kyoka, ORDERNO = 1, KANTEN_NAME = "知識・技能", KANTEN_SMALL_NAME = "知", BUNKATU = BunkatuCd.NotBunkatu },
                 new KANTEN_MST { KANTEN_CD = 2, KYOKA_CD = Kyoka, ORDERNO = 2, KANTEN_NAME = "思考・判断・表現", KANTEN_SMALL_NAME = "思", BUNKATU = BunkatuCd.NotBunkatu },
                 new KANTEN_MST { KANTEN_CD = 3, KYOKA_CD = Kyoka, ORDERNO = 3, KANTEN_NAME = "主体的に学習に取り組む態度", KANTEN_SMALL_NAME = "主", BUNKATU = BunkatuCd.NotBunkatu, HYOKA_TYPE = 1 },
             };
-            using (var file = File.Create(MasterFile))
+            return TestDb.WriteMaster("KantenMaster.dat", master);
+        }
+
+        /// <summary>A pupil's scores on the two viewpoints of a math unit, as the score screens save them.</summary>
+        public void Score(string tangenCd, int jidoCd, int tokuten1, int tokuten2, int classCd = ClassCd)
+        {
+            Db.Execute("ShukeiData2023", string.Format(
+                "INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('{0}', 'J{0}', {1}, {2}, 3, 3, {3}, {4}, {5}, 0)",
+                tangenCd, classCd, jidoCd, tokuten1, tokuten2, tokuten1 + tokuten2));
+        }
+
+        /// <summary>A pupil's points on T1's questions in order, as the right/wrong screens save them.</summary>
+        public void Answers(int jidoCd, params int[] points)
+        {
+            for (int q = 0; q < points.Length; q++)
             {
-                new BinaryFormatter().Serialize(file, master);
+                Db.Execute("ShukeiData2023", string.Format("INSERT INTO TOKUTEN_SYOSETUMON_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, KYOKA_CD, TOKUTEN, ORDERNO, IS_SYUKKETU) VALUES ('T1', 101, {0}, 3, {1}, {2}, 0)", jidoCd, points[q], q + 1));
             }
         }
 
@@ -116,35 +125,8 @@ namespace quateto.Tests.ShukeiInput
         }
 
         /// <summary>Runs a save as the screens do: one TransactionScope, committed when the save says true.</summary>
-        public static bool Save(Func<ShukeiDataContext, bool> save)
-        {
-            var dc = new ShukeiDataContext();
-            bool saved;
-            using (var scope = new TransactionScope())
-            {
-                dc.Connect(false);
-                saved = save(dc);
-                if (saved)
-                {
-                    scope.Complete();
-                }
-            }
-            dc.DisConnect();
-            return saved;
-        }
+        public static bool Save(Func<ShukeiDataContext, bool> save) => TestDb.Save(new ShukeiDataContext(), save);
 
-        public static T Read<T>(Func<ShukeiDataContext, T> read)
-        {
-            var dc = new ShukeiDataContext();
-            dc.Connect(false);
-            try
-            {
-                return read(dc);
-            }
-            finally
-            {
-                dc.DisConnect();
-            }
-        }
+        public static T Read<T>(Func<ShukeiDataContext, T> read) => TestDb.Read(new ShukeiDataContext(), read);
     }
 }
