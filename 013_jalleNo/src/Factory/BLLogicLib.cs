@@ -90,13 +90,11 @@ namespace jalleNo.Factory
                 case BLCLSID.ReportBaseLogic:
                     rtnValue = new ReportBaseLogic();
                     break;
+                case BLCLSID.CommonTuutiBunreiLogic:
                 // The enum name and the class name differ here. TuutiBunreiLogic creates
                 // CommonTuutiBunreiLogic, so a search by class name alone will not find this
                 // mapping.
                 case BLCLSID.TuutiBunreiLogic:
-                    rtnValue = new CommonTuutiBunreiLogic();
-                    break;
-                case BLCLSID.CommonTuutiBunreiLogic:
                     rtnValue = new CommonTuutiBunreiLogic();
                     break;
                 case BLCLSID.TopHomeLogic:
