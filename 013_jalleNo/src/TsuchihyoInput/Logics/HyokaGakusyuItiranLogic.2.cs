@@ -52,8 +52,7 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
 
             // On the list page (ITIRAN), the subject header gets a header checkbox
             // synchronised per page. On every other page, the header is plain.
-            if (pageType == PAGE_INPUT_TYPE.ITIRAN ||
-                pageType == PAGE_INPUT_TYPE.ITIRAN)
+            if (pageType == PAGE_INPUT_TYPE.ITIRAN)
             {
                 // The header spans every viewpoint pair and the 評定 slot, at level 0 above the
                 // names.

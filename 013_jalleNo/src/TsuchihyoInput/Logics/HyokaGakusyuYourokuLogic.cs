@@ -132,7 +132,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 // On the yearly-record pages, the subject header also carries a check box that is
                 // synchronised across the band.
-                if (pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU || pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU)
+                if (pageType == PAGE_INPUT_TYPE.SHIDOU_YOUROKU)
                 {
                     addGridColumnSettings.Add(
                         new AddGridColumnSetting
