@@ -151,6 +151,7 @@ namespace jalleNo.Settei.Logics
             {
                 byte isYouroku = (byte)(setting.AppRecodeData.AutoHyoteiType == AUTO_HYOTEI_TYPE.YOUROKU ? 1 : 0);
                 int[] defaults = GetDefaultHyoteiKijyunByStage(setting);
+                int stage = GetStageCount(setting);
                 foreach (var kyoka in kyokaData)
                 {
                     var saved = cacheData.FirstOrDefault(q => q.CLASS_CD == setting.ClassCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.IS_YOUROKU == isYouroku);
@@ -168,7 +169,6 @@ namespace jalleNo.Settei.Logics
                         continue;
                     }
                     int sokei = GetSokei(kyoka);
-                    int stage = GetStageCount(setting);
                     ret.Add(new HyoteikijyunData
                     {
                         CLASS_CD = setting.ClassCd,
