@@ -1,3 +1,4 @@
+using zaltaZo.Base.Extensions;
 using zaltaZo.Common;
 using zaltaZo.Common.Misc;
 using zaltaZo.Data;
@@ -432,7 +433,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 for (int i = 0; i < keys.Length; i++)
                 {
                     object value = row["TOTAL_JIDO_COUNT_" + keys[i]];
-                    total[i] += (value == null || value is DBNull) ? 0 : Convert.ToInt32(value);
+                    total[i] += value.IsNullValue() ? 0 : Convert.ToInt32(value);
                 }
             }
             return total;
