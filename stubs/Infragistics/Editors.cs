@@ -45,7 +45,6 @@ namespace Infragistics.Win.UltraWinEditors
     {
         public string MaskInput { get; set; }
         public IFormatProvider FormatProvider { get; set; }
-        public string FormatString { get; set; }
         public DateTime DateTime { get => Value is DateTime d ? d : DateTime.Today; set => Value = value; }
     }
 
@@ -68,12 +67,10 @@ namespace Infragistics.Win.UltraWinEditors
         public bool Checked { get => Value is bool b && b; set => Value = value; }
         public object CheckedValue { get => Value; set => Value = value is bool ? value : value == null || value == DBNull.Value ? null : (object)Convert.ToBoolean(value); }
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckedValueChanged;
         protected override void OnValueChanged(EventArgs e)
         {
             base.OnValueChanged(e);
             CheckedChanged?.Invoke(this, e);
-            CheckedValueChanged?.Invoke(this, e);
         }
     }
 
@@ -83,7 +80,6 @@ namespace Infragistics.Win.UltraWinEditors
         public object Image { get => image; set => image = value as Image; }
         public Color ImageTransparentColor { get; set; }
         public Color BorderShadowColor { get; set; }
-        public event EventHandler ImageChanged;
     }
 
     // A list editor: the items, or the rows of a bound DataSource, with a selected index whose item gives Value and Text.
@@ -153,7 +149,6 @@ namespace Infragistics.Win.UltraWinEditors
     {
         Appearance itemAppearance;
         public int CheckedIndex { get => SelectedIndex; set => SelectedIndex = value; }
-        public ValueListItem CheckedItem { get => SelectedItem; set => SelectedItem = value; }
         public Appearance ItemAppearance { get => itemAppearance ?? (itemAppearance = new Appearance()); set => itemAppearance = value; }
         public int ItemSpacingVertical { get; set; }
         public int ItemSpacingHorizontal { get; set; }
@@ -164,5 +159,5 @@ namespace Infragistics.Win.UltraWinEditors
 
 namespace Infragistics.Win.UltraWinMaskedEdit
 {
-    public enum MaskMode { Raw, IncludeLiterals, IncludePromptChars, IncludeBoth, IncludeLiteralsWithPadding }
+    public enum MaskMode { Raw, IncludeBoth }
 }

@@ -14,23 +14,18 @@ using NPOI.XSSF.UserModel;
 namespace Infragistics.Documents.Excel
 {
     public enum ExcelDefaultableBoolean { Default, True, False }
-    public enum WorkbookFormat { Excel97To2003, Excel2007 }
 
     public class Workbook
     {
         internal IWorkbook Book;
         public Workbook() : this(new HSSFWorkbook()) { }
-        public Workbook(WorkbookFormat format) : this(format == WorkbookFormat.Excel2007 ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook()) { }
         Workbook(IWorkbook book) { Book = book; Worksheets = new WorksheetCollection(this); }
         public WorksheetCollection Worksheets { get; }
-        public WorkbookFormat CurrentFormat => Book is XSSFWorkbook ? WorkbookFormat.Excel2007 : WorkbookFormat.Excel97To2003;
 
         public static Workbook Load(string fileName)
         {
-            using (var stream = File.OpenRead(fileName)) return Load(stream);
+            using (var stream = File.OpenRead(fileName)) return new Workbook(WorkbookFactory.Create(stream));
         }
-
-        public static Workbook Load(Stream stream) => new Workbook(WorkbookFactory.Create(stream));
 
         // Saves in the format the file name asks for; a workbook made in the other format is copied cell by cell.
         public void Save(string fileName)
@@ -55,12 +50,6 @@ namespace Infragistics.Documents.Excel
             using (var stream = new FileStream(fileName, FileMode.Create, FileAccess.Write)) book.Write(stream);
         }
 
-        public void Save(Stream stream)
-        {
-            if (Book.NumberOfSheets == 0) Book.CreateSheet("Sheet1");
-            Book.Write(stream);
-        }
-
         public IWorksheetCellFormat CreateNewWorksheetCellFormat() => new WorksheetCellFormat(this, null, null);
     }
 
@@ -73,8 +62,6 @@ namespace Infragistics.Documents.Excel
         public Worksheet this[string name] => new Worksheet(workbook, workbook.Book.GetSheet(name) ?? throw new KeyNotFoundException(name));
         public Worksheet Add(string name) => new Worksheet(workbook, workbook.Book.CreateSheet(name));
         public void RemoveAt(int index) => workbook.Book.RemoveSheetAt(index);
-        public void Remove(Worksheet sheet) => RemoveAt(sheet.Index);
-        public bool Exists(string name) => workbook.Book.GetSheet(name) != null;
         public IEnumerator<Worksheet> GetEnumerator()
         {
             for (int i = 0; i < Count; i++) yield return this[i];
@@ -115,7 +102,7 @@ namespace Infragistics.Documents.Excel
     {
         internal readonly IRow Row;
         internal WorksheetRow(Worksheet worksheet, IRow row) { Worksheet = worksheet; Row = row; }
-        public Worksheet Worksheet { get; }
+        internal Worksheet Worksheet { get; }
         public int Index => Row.RowNum;
         public WorksheetCellCollection Cells => new WorksheetCellCollection(this);
         public int Height { get => Row.Height; set => Row.Height = (short)value; }
@@ -139,7 +126,6 @@ namespace Infragistics.Documents.Excel
         internal WorksheetCell(WorksheetRow row, ICell cell) { this.row = row; Cell = cell; }
         public int RowIndex => Cell.RowIndex;
         public int ColumnIndex => Cell.ColumnIndex;
-        public Worksheet Worksheet => row.Worksheet;
         public string Formula => Cell.CellType == CellType.Formula ? "=" + Cell.CellFormula : null;
         public object Value { get => Get(Cell); set => Set(Cell, value); }
         public IWorksheetCellFormat CellFormat => new WorksheetCellFormat(row.Worksheet.Workbook, Cell.CellStyle, s => Cell.CellStyle = s);
@@ -229,7 +215,6 @@ namespace Infragistics.Documents.Excel
     public interface IWorksheetCellFormat
     {
         ExcelDefaultableBoolean Locked { get; set; }
-        ExcelDefaultableBoolean WrapText { get; set; }
         CellBorderLineStyle LeftBorderStyle { get; set; }
         CellBorderLineStyle TopBorderStyle { get; set; }
         CellBorderLineStyle RightBorderStyle { get; set; }
@@ -237,8 +222,8 @@ namespace Infragistics.Documents.Excel
         void SetFormatting(IWorksheetCellFormat source);
     }
 
-    // Excel's paper size codes.
-    public enum PaperSize { Undefined = 0, Letter = 1, A3 = 8, A4 = 9, A5 = 11, B4 = 12, B5 = 13 }
+    // Excel's paper size code.
+    public enum PaperSize { A4 = 9 }
 
     public class PrintOptions
     {
@@ -270,7 +255,6 @@ namespace Infragistics.Documents.Excel
         }
         static ExcelDefaultableBoolean Flag(bool value) => value ? ExcelDefaultableBoolean.True : ExcelDefaultableBoolean.False;
         public ExcelDefaultableBoolean Locked { get => Flag(Read.IsLocked); set => Write().IsLocked = value != ExcelDefaultableBoolean.False; }
-        public ExcelDefaultableBoolean WrapText { get => Flag(Read.WrapText); set => Write().WrapText = value == ExcelDefaultableBoolean.True; }
         static CellBorderLineStyle From(BorderStyle style) => (CellBorderLineStyle)Enum.Parse(typeof(CellBorderLineStyle), style.ToString());
         static BorderStyle To(CellBorderLineStyle style) => style == CellBorderLineStyle.Default ? BorderStyle.None : (BorderStyle)Enum.Parse(typeof(BorderStyle), style.ToString());
         public CellBorderLineStyle LeftBorderStyle { get => From(Read.BorderLeft); set => Write().BorderLeft = To(value); }

@@ -24,24 +24,22 @@ namespace Infragistics.Win.UltraWinGrid
 
         public abstract UltraGridRow ActiveRow { get; set; }
         public RowScrollRegion ActiveRowScrollRegion => DisplayLayout.RowScrollRegions[0];
-        public ColScrollRegion ActiveColScrollRegion => DisplayLayout.ColScrollRegions[0];
+        public ColScrollRegion ActiveColScrollRegion => DisplayLayout.ColScrollRegion;
         public UltraGridLayout DisplayLayout => layout ?? (layout = new UltraGridLayout(this));
         public RowsCollection Rows => DisplayLayout.Bands[0].rows;
-        public string DataMember { get; set; }
         public IUIElementDrawFilter DrawFilter { get; set; }
-        public UltraGridLayout Layouts => DisplayLayout;
 
         public object DataSource
         {
             get => dataSource;
-            set { SetDataBinding(value, DataMember); }
+            set { SetDataBinding(value); }
         }
 
-        public void SetDataBinding(object source, string member)
+        void SetDataBinding(object source)
         {
             if (list is IBindingList old) old.ListChanged -= OnListChanged;
-            dataSource = source; DataMember = member;
-            list = source == null ? null : ResolveList(source, member);
+            dataSource = source;
+            list = source == null ? null : ResolveList(source);
             var band = DisplayLayout.Bands[0];
             activeCell = null; activeRow = null;
             band.rows.Clear();
@@ -60,9 +58,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (list is IBindingList bl) bl.ListChanged += OnListChanged;
         }
 
-        static IList ResolveList(object source, string member)
+        static IList ResolveList(object source)
         {
-            if (source is DataSet ds && !string.IsNullOrEmpty(member)) return ds.Tables[member].DefaultView;
             if (source is IListSource ls) return ls.GetList();
             if (source is IList l) return l;
             if (source is IEnumerable e) return e.Cast<object>().ToList();
@@ -131,12 +128,11 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         internal virtual void OnCellValueChanged(UltraGridCell cell) { }
-        internal virtual bool OnBeforeCellUpdate(UltraGridCell cell, object newValue) => true;
 
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public void EndUpdate(bool invalidate) { }
-        public UltraGridRow GetRow(ChildRow which) => Rows.Count == 0 ? null : which == ChildRow.First ? Rows[0] : Rows[Rows.Count - 1];
+        public UltraGridRow GetRow(ChildRow which) => Rows.FirstOrDefault();
         public void SuspendSummaryUpdates() { }
         public void SuspendRowSynchronization() { }
         public void ResumeRowSynchronization() { }
@@ -200,7 +196,6 @@ namespace Infragistics.Win.UltraWinGrid
             switch (action)
             {
                 case UltraGridAction.EnterEditMode:
-                case UltraGridAction.EnterEditModeAndDropdown:
                     return EnterEditMode();
                 case UltraGridAction.ExitEditMode:
                     return ExitEditMode(false);
@@ -223,8 +218,6 @@ namespace Infragistics.Win.UltraWinGrid
                     foreach (var c in Selected.Cells.Count > 0 ? Selected.Cells.ToList() : cell == null ? new List<UltraGridCell>() : new List<UltraGridCell> { cell })
                         if (c.CanEdit) c.Value = null;
                     return true;
-                case UltraGridAction.DeleteRows:
-                    return ActiveRow != null && ActiveRow.Delete(true);
                 case UltraGridAction.Copy:
                 case UltraGridAction.Cut:
                     if (cell == null) return false;
@@ -241,13 +234,10 @@ namespace Infragistics.Win.UltraWinGrid
                 case UltraGridAction.AboveCellInEditMode:
                     return MoveVertical(-1, action == UltraGridAction.AboveCellInEditMode);
                 case UltraGridAction.BelowCell:
-                case UltraGridAction.BelowCellInEditMode:
-                    return MoveVertical(1, action == UltraGridAction.BelowCellInEditMode);
-                case UltraGridAction.NextCell:
+                    return MoveVertical(1, false);
                 case UltraGridAction.NextCellByTab:
                 case UltraGridAction.NextCellByTabKey:
                     return MoveTab(1);
-                case UltraGridAction.PrevCell:
                 case UltraGridAction.PrevCellByTab:
                 case UltraGridAction.PrevCellByTabKey:
                     return MoveTab(-1);
@@ -256,15 +246,6 @@ namespace Infragistics.Win.UltraWinGrid
                     var last = VisibleColumns(cell.Band).LastOrDefault();
                     if (last != null) ActiveCell = cell.Row.Cells[last];
                     return activeCell == cell.Row.Cells[last];
-                case UltraGridAction.FirstRowInGrid:
-                    if (Rows.Count == 0) return false;
-                    ActiveRow = Rows[0]; return true;
-                case UltraGridAction.NextRow:
-                case UltraGridAction.PrevRow:
-                    if (ActiveRow == null) return false;
-                    var sib = ActiveRow.GetSibling(action == UltraGridAction.NextRow ? SiblingRow.Next : SiblingRow.Previous);
-                    if (sib == null) return false;
-                    ActiveRow = sib; return true;
             }
             return false;
         }
@@ -331,7 +312,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             var cell = activeCell;
             if (cell == null || !cell.IsInEditMode) return false;
-            var be = new BeforeExitEditModeEventArgs(false, cancel);
+            var be = new BeforeExitEditModeEventArgs(cancel);
             BeforeExitEditMode?.Invoke(this, be);
             if (be.Cancel) return false;
             if (!cancel && !cell.CommitEdit(out var error))
@@ -345,13 +326,6 @@ namespace Infragistics.Win.UltraWinGrid
             return true;
         }
 
-        internal override bool OnBeforeCellUpdate(UltraGridCell cell, object newValue)
-        {
-            var e = new BeforeCellUpdateEventArgs(cell, newValue);
-            BeforeCellUpdate?.Invoke(this, e);
-            return !e.Cancel;
-        }
-
         internal override void OnCellValueChanged(UltraGridCell cell) => AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
         internal void OnCellChange(UltraGridCell cell) => CellChange?.Invoke(this, new CellEventArgs(cell));
         internal void OnCellListSelect(UltraGridCell cell) => CellListSelect?.Invoke(this, new CellEventArgs(cell));
@@ -363,22 +337,11 @@ namespace Infragistics.Win.UltraWinGrid
         }
         internal void OnAfterRowRegionScroll(RowScrollRegion region) => AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(region));
         internal void OnAfterColRegionScroll(ColScrollRegion region) => AfterColRegionScroll?.Invoke(this, new ColScrollRegionEventArgs(region));
-        internal void OnAfterRowUpdate(UltraGridRow row) => AfterRowUpdate?.Invoke(this, new RowEventArgs(row));
         internal bool OnBeforeRowsDeleted(UltraGridRow[] rows, bool prompt)
         {
             var e = new BeforeRowsDeletedEventArgs(rows, prompt);
             BeforeRowsDeleted?.Invoke(this, e);
             return !e.Cancel;
-        }
-        internal void OnHeaderCheck(UltraGridColumn column, CheckState state)
-        {
-            var e = new BeforeHeaderCheckStateChangedEventArgs(column, state, column.Header.CheckState);
-            BeforeHeaderCheckStateChanged?.Invoke(this, e);
-            if (e.Cancel) return;
-            column.Header.checkState = state;
-            if (column.Header.CheckBoxSynchronization != HeaderCheckBoxSynchronization.None)
-                foreach (var row in column.Band.rows) row.Cells[column].Value = state == CheckState.Checked;
-            AfterHeaderCheckStateChanged?.Invoke(this, new AfterHeaderCheckStateChangedEventArgs(column));
         }
 
         protected override void OnClick(EventArgs e)
@@ -400,19 +363,16 @@ namespace Infragistics.Win.UltraWinGrid
         public event EventHandler AfterEnterEditMode;
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         public event EventHandler AfterExitEditMode;
-        public event BeforeCellUpdateEventHandler BeforeCellUpdate;
         public event CellEventHandler AfterCellUpdate;
         public event CellEventHandler CellChange;
         public event CellEventHandler CellListSelect;
         public event EventHandler AfterRowActivate;
         public event CellDataErrorEventHandler CellDataError;
         public event CancelableRowEventHandler BeforeRowUpdate;
-        public event RowEventHandler AfterRowUpdate;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
         public event DoubleClickCellEventHandler DoubleClickCell;
         public event ClickCellEventHandler ClickCell;
         public event BeforeHeaderCheckStateChangedEventHandler BeforeHeaderCheckStateChanged;
-        public event AfterHeaderCheckStateChangedEventHandler AfterHeaderCheckStateChanged;
         public event RowScrollRegionEventHandler AfterRowRegionScroll;
         public event ColScrollRegionEventHandler AfterColRegionScroll;
     }
@@ -444,7 +404,6 @@ namespace Infragistics.Win.UltraWinGrid
                 activeRow = value;
                 base.Text = value == null ? "" : Member(value, DisplayMember)?.ToString() ?? "";
                 SetValue(value == null ? null : Member(value, ValueMember));
-                RowSelected?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -475,7 +434,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public event EventHandler ValueChanged;
-        public event EventHandler RowSelected;
     }
 
     public class CheckedListSettings { public string CheckStateMember { get; set; } }
@@ -486,7 +444,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             Grid = grid; Bands = new BandsCollection(this);
             RowScrollRegions = new List<RowScrollRegion> { new RowScrollRegion(grid) };
-            ColScrollRegions = new List<ColScrollRegion> { new ColScrollRegion(grid) };
+            ColScrollRegion = new ColScrollRegion(grid);
         }
         UltraGridOverride over;
         Appearance appearance;
@@ -501,7 +459,7 @@ namespace Infragistics.Win.UltraWinGrid
         public EmptyRowSettings EmptyRowSettings => emptyRowSettings ?? (emptyRowSettings = new EmptyRowSettings());
         public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
         public List<RowScrollRegion> RowScrollRegions { get; }
-        public List<ColScrollRegion> ColScrollRegions { get; }
+        internal ColScrollRegion ColScrollRegion { get; }
         public UIElementBorderStyle BorderStyle { get; set; }
         public DefaultableBoolean CaptionVisible { get; set; }
         public int MaxColScrollRegions { get; set; }
@@ -644,7 +602,6 @@ namespace Infragistics.Win.UltraWinGrid
         public int ColHeaderLines { get; set; } = 1;
         public int CardWidthResolved => Columns.Where(c => !c.Hidden).Sum(c => c.Width);
         public int TotalHeaderHeight => ColHeadersVisible ? 20 : 0;
-        public UltraGridColumn[] SortedColumns => Columns.Where(c => c.SortIndicator != SortIndicator.None).ToArray();
     }
 
     public class BandHeader
@@ -685,7 +642,6 @@ namespace Infragistics.Win.UltraWinGrid
         public void Remove(UltraGridColumn column) => columns.Remove(column);
         public void Remove(string key) => columns.RemoveAll(c => c.Key == key);
         public void Clear() => columns.Clear();
-        public void ClearUnbound() => columns.RemoveAll(c => c.Property == null);
         public IEnumerator<UltraGridColumn> GetEnumerator() => columns.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -702,7 +658,6 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; set; }
         public UltraGridBand Band { get; internal set; }
         public int Index => Band?.Columns.IndexOf(this) ?? -1;
-        public bool IsBound => Property != null;
         public ColumnHeader Header => header ?? (header = new ColumnHeader(this));
         public RowLayoutColumnInfo RowLayoutColumnInfo => rowLayoutColumnInfo ?? (rowLayoutColumnInfo = new RowLayoutColumnInfo(this));
         public Appearance CellAppearance { get => cellAppearance ?? (cellAppearance = new Appearance()); set => cellAppearance = value; }
@@ -732,12 +687,8 @@ namespace Infragistics.Win.UltraWinGrid
         public EmbeddableEditorBase EditorResolved => Editor ?? defaultEditor ?? (defaultEditor = DataType == typeof(bool) || DataType == typeof(bool?) || Style == ColumnStyle.CheckBox
             ? new EmbeddableEditorBase() : new EditorWithText());
         public DefaultableBoolean CellMultiLine { get; set; }
-        public DefaultableBoolean AutoSizeEdit { get; set; }
         public MergedCellStyle MergedCellStyle { get; set; }
-        public MergedCellContentArea MergedCellContentArea { get; set; }
-        public SortIndicator SortIndicator { get; set; }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
-        public object DefaultCellValue { get; set; }
         public int TabIndex { get; set; }
         public ImeMode ImeMode { get; set; }
         public char PromptChar { get; set; }
@@ -745,13 +696,11 @@ namespace Infragistics.Win.UltraWinGrid
         public IComparer SortComparer { get; set; }
         public MergedCellEvaluationType MergedCellEvaluationType { get; set; }
         public Size CellSizeResolved => new Size(Width, Band?.Override.DefaultRowHeight > 0 ? Band.Override.DefaultRowHeight : 20);
-        public void PerformAutoResize() { }
     }
 
     public class ColumnHeader
     {
         Appearance appearance;
-        internal CheckState checkState;
         internal ColumnHeader(UltraGridColumn column) { Column = column; }
         public UltraGridColumn Column { get; }
         public UltraGridBand Band => Column.Band;
@@ -762,9 +711,6 @@ namespace Infragistics.Win.UltraWinGrid
         public HeaderCheckBoxAlignment CheckBoxAlignment { get; set; }
         public HeaderCheckBoxVisibility CheckBoxVisibility { get; set; }
         public HeaderCheckBoxSynchronization CheckBoxSynchronization { get; set; }
-        public CheckState CheckState => checkState;
-        public void SetHeaderCheckedState(RowsCollection rows, bool check) => (Band.Layout.Grid as UltraGrid)?.OnHeaderCheck(Column, check ? CheckState.Checked : CheckState.Unchecked);
-        public CheckState GetHeaderCheckedState(RowsCollection rows) => checkState;
     }
 
     public class RowLayoutColumnInfo
@@ -780,8 +726,6 @@ namespace Infragistics.Win.UltraWinGrid
         public Size PreferredLabelSize { get; set; }
         public Size PreferredCellSize { get; set; }
         public RowLayoutSizing AllowLabelSizing { get; set; }
-        public RowLayoutSizing AllowCellSizing { get; set; }
-        public string ParentGroupKeyResolved { get; set; }
     }
 
     public class RowsCollection : List<UltraGridRow>
@@ -789,15 +733,11 @@ namespace Infragistics.Win.UltraWinGrid
         internal RowsCollection(UltraGridBand band) { Band = band; }
         public UltraGridBand Band { get; }
         public UltraGridRow[] All => ToArray();
-        public UltraGridRow GetRowWithListIndex(int index) => this.FirstOrDefault(r => r.ListIndex == index);
         public void Move(UltraGridRow row, int index) { Remove(row); Insert(index, row); }
-        public IEnumerable<UltraGridRow> GetAllNonGroupByRows() => this;
-        public void Refresh(RefreshRow action) { foreach (var r in this) r.Refresh(action); }
     }
 
-    public enum SiblingRow { First, Last, Next, Previous }
-    public enum ChildRow { First, Last }
-    public enum RefreshRow { RefreshDisplay, ReinitializeRow, FireInitializeRow }
+    public enum SiblingRow { Next, Previous }
+    public enum ChildRow { First }
 
     public class UltraGridRow
     {
@@ -808,20 +748,12 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand Band { get; }
         public object ListObject { get; internal set; }
         public int Index => Band.rows.IndexOf(this);
-        public int VisibleIndex => Band.rows.Where(r => !r.Hidden).ToList().IndexOf(this);
-        public int ListIndex => Index;
         public CellsCollection Cells => cells ?? (cells = new CellsCollection(this));
         public Appearance Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
         public Appearance CellAppearance { get => cellAppearance ?? (cellAppearance = new Appearance()); set => cellAppearance = value; }
         public Activation Activation { get; set; }
         public bool Hidden { get; set; }
         public int Height { get; set; }
-        public bool IsDataRow => true;
-        public bool IsGroupByRow => false;
-        public bool IsActiveRow => Grid?.ActiveRow == this;
-        public bool IsAddRow => false;
-        public bool DataChanged => dirty;
-        public UltraGridRow ParentRow => null;
         public object Tag { get; set; }
         UltraGrid Grid => Band.Layout?.Grid as UltraGrid;
 
@@ -838,18 +770,10 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridRow GetSibling(SiblingRow which)
         {
-            var rows = Band.rows;
-            int i = Index;
-            switch (which)
-            {
-                case SiblingRow.First: return rows.FirstOrDefault();
-                case SiblingRow.Last: return rows.LastOrDefault();
-                case SiblingRow.Next: return i + 1 < rows.Count ? rows[i + 1] : null;
-                default: return i > 0 ? rows[i - 1] : null;
-            }
+            int i = Index + (which == SiblingRow.Next ? 1 : -1);
+            return i >= 0 && i < Band.rows.Count ? Band.rows[i] : null;
         }
 
-        public UltraGridCell GetCellValue(UltraGridColumn column) => Cells[column];
         public bool Activate() { if (Grid == null) return false; Grid.ActiveRow = this; return Grid.ActiveRow == this; }
         public bool Delete() => Delete(true);
         public bool Delete(bool displayPrompt)
@@ -867,7 +791,6 @@ namespace Infragistics.Win.UltraWinGrid
             dirty = false;
             if (ListObject is IEditableObject e && !(ListObject is DataRowView)) e.EndEdit();
             foreach (var c in Cells.created) c.original = null;
-            Grid?.OnAfterRowUpdate(this);
             return true;
         }
 
@@ -879,11 +802,7 @@ namespace Infragistics.Win.UltraWinGrid
             return true;
         }
 
-        public void Refresh() => Refresh(RefreshRow.RefreshDisplay);
-        public void Refresh(RefreshRow action)
-        {
-            if (action != RefreshRow.RefreshDisplay) Band.Layout?.Grid.OnInitializeRow(new InitializeRowEventArgs(this, true));
-        }
+        public void Refresh() { }
     }
 
     public class CellsCollection : IEnumerable<UltraGridCell>
@@ -935,8 +854,6 @@ namespace Infragistics.Win.UltraWinGrid
         public bool IsInEditMode => editText != null;
         public bool IsActiveCell => Grid?.ActiveCell == this;
         public bool Activated => IsActiveCell;
-        public bool DataChanged => original != null;
-        public bool IsMergedWith(UltraGridCell cell) => false;
         UltraGrid Grid => Row.Band.Layout?.Grid as UltraGrid;
         internal bool CanEdit => Activation == Activation.AllowEdit && Column.CellActivation == Activation.AllowEdit && Row.Activation == Activation.AllowEdit && !Column.IsReadOnly;
 
@@ -960,7 +877,6 @@ namespace Infragistics.Win.UltraWinGrid
             catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
             { throw new ArgumentException("Unable to convert '" + value + "' to " + Column.DataType.Name, ex); }
             var grid = Row.Band.Layout?.Grid;
-            if (grid != null && !grid.OnBeforeCellUpdate(this, converted)) return false;
             if (original == null) original = Value ?? DBNull.Value;
             Store(converted);
             Row.dirty = true;
@@ -1080,13 +996,10 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class Selected
     {
-        public SelectedRowsCollection Rows { get; } = new SelectedRowsCollection();
-        public SelectedCellsCollection Cells { get; } = new SelectedCellsCollection();
-        public SelectedColsCollection Columns { get; } = new SelectedColsCollection();
+        public List<UltraGridRow> Rows { get; } = new List<UltraGridRow>();
+        public List<UltraGridCell> Cells { get; } = new List<UltraGridCell>();
+        public List<ColumnHeader> Columns { get; } = new List<ColumnHeader>();
     }
-    public class SelectedRowsCollection : List<UltraGridRow> { }
-    public class SelectedCellsCollection : List<UltraGridCell> { }
-    public class SelectedColsCollection : List<ColumnHeader> { }
 
     public class ValueListsCollection : List<ValueList>
     {
@@ -1101,10 +1014,8 @@ namespace Infragistics.Win.UltraWinGrid
     // Event arguments and handlers.
     public class CellEventArgs : EventArgs { public CellEventArgs(UltraGridCell cell) { Cell = cell; } public UltraGridCell Cell { get; } }
     public class CancelableCellEventArgs : CancelEventArgs { public CancelableCellEventArgs(UltraGridCell cell) { Cell = cell; } public UltraGridCell Cell { get; } }
-    public class BeforeCellUpdateEventArgs : CancelableCellEventArgs { public BeforeCellUpdateEventArgs(UltraGridCell cell, object newValue) : base(cell) { NewValue = newValue; } public object NewValue { get; } }
     public class DoubleClickCellEventArgs : CellEventArgs { public DoubleClickCellEventArgs(UltraGridCell cell) : base(cell) { } }
     public class ClickCellEventArgs : CellEventArgs { public ClickCellEventArgs(UltraGridCell cell) : base(cell) { } }
-    public class RowEventArgs : EventArgs { public RowEventArgs(UltraGridRow row) { Row = row; } public UltraGridRow Row { get; } }
     public class CancelableRowEventArgs : CancelEventArgs { public CancelableRowEventArgs(UltraGridRow row) { Row = row; } public UltraGridRow Row { get; } }
     public class InitializeRowEventArgs : EventArgs
     {
@@ -1115,8 +1026,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class InitializeLayoutEventArgs : EventArgs { public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; } public UltraGridLayout Layout { get; } }
     public class BeforeExitEditModeEventArgs : CancelEventArgs
     {
-        public BeforeExitEditModeEventArgs(bool forceExit, bool cancellingEditOperation) { ForceExit = forceExit; CancellingEditOperation = cancellingEditOperation; }
-        public bool ForceExit { get; }
+        public BeforeExitEditModeEventArgs(bool cancellingEditOperation) { CancellingEditOperation = cancellingEditOperation; }
         public bool CancellingEditOperation { get; }
     }
     public class CellDataErrorEventArgs : EventArgs
@@ -1140,16 +1050,14 @@ namespace Infragistics.Win.UltraWinGrid
         public CheckState NewCheckState { get; set; }
         public CheckState CurrentCheckState { get; }
     }
-    public class AfterHeaderCheckStateChangedEventArgs : EventArgs { public AfterHeaderCheckStateChangedEventArgs(UltraGridColumn column) { Column = column; } public UltraGridColumn Column { get; } }
+    public class AfterHeaderCheckStateChangedEventArgs : EventArgs { }
     public class RowScrollRegionEventArgs : EventArgs { public RowScrollRegionEventArgs(RowScrollRegion region) { RowScrollRegion = region; } public RowScrollRegion RowScrollRegion { get; } }
     public class ColScrollRegionEventArgs : EventArgs { public ColScrollRegionEventArgs(ColScrollRegion region) { ColScrollRegion = region; } public ColScrollRegion ColScrollRegion { get; } }
 
     public delegate void CellEventHandler(object sender, CellEventArgs e);
     public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
-    public delegate void BeforeCellUpdateEventHandler(object sender, BeforeCellUpdateEventArgs e);
     public delegate void DoubleClickCellEventHandler(object sender, DoubleClickCellEventArgs e);
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
     public delegate void CancelableRowEventHandler(object sender, CancelableRowEventArgs e);
     public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
@@ -1157,7 +1065,6 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void CellDataErrorEventHandler(object sender, CellDataErrorEventArgs e);
     public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
     public delegate void BeforeHeaderCheckStateChangedEventHandler(object sender, BeforeHeaderCheckStateChangedEventArgs e);
-    public delegate void AfterHeaderCheckStateChangedEventHandler(object sender, AfterHeaderCheckStateChangedEventArgs e);
     public delegate void RowScrollRegionEventHandler(object sender, RowScrollRegionEventArgs e);
     public delegate void ColScrollRegionEventHandler(object sender, ColScrollRegionEventArgs e);
 
@@ -1165,41 +1072,38 @@ namespace Infragistics.Win.UltraWinGrid
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
     public enum UltraGridAction
     {
-        AboveCell, AboveCellInEditMode, ActivateCell, BelowCell, BelowCellInEditMode, CancelRow, Copy, Cut, DeactivateCell, DeleteCells, DeleteRows,
-        EditUndo, EnterEditMode, EnterEditModeAndDropdown, ExcludeFromSelected, ExitEditMode, ExitEditModeWithUndo, FirstRowInGrid, LastCellInRow,
-        NextCell, NextCellByTab, NextCellByTabKey, NextRow, Paste, PrevCell, PrevCellByTab, PrevCellByTabKey, PrevRow, Redo, SelectAllText,
-        ToggleCellSel, Undo, UndoCell
+        AboveCell, AboveCellInEditMode, ActivateCell, BelowCell, CancelRow, Copy, Cut, DeactivateCell, DeleteCells, EditUndo, EnterEditMode,
+        ExcludeFromSelected, ExitEditMode, ExitEditModeWithUndo, LastCellInRow, NextCellByTab, NextCellByTabKey, Paste, PrevCellByTab,
+        PrevCellByTabKey, Redo, SelectAllText, ToggleCellSel, Undo, UndoCell
     }
     public enum RowLayoutStyle { None, ColumnLayout, GroupLayout }
     public enum Scrollbars { Default, None, Horizontal, Vertical, Both, Automatic }
     public enum LabelPosition { Default, None, Top, Bottom, Left, Right, LabelOnly, White_Space }
-    public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
+    public enum SelectType { Default, None, Single, Extended }
     public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, CellSelect }
     public enum CellDisplayStyle { Default, FullEditorDisplay, FullEditing, FormattedText, PlainText }
     public enum TipStyle { Default, Show, Hide }
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
+    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
     public enum ScrollStyle { Deferred, Immediate }
-    public enum ViewStyleBand { Horizontal, Vertical, OutlookGroupBy }
+    public enum ViewStyleBand { Horizontal, OutlookGroupBy }
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
-    public enum ColumnStyle { Default, Edit, EditButton, CheckBox, TriStateCheckBox, DropDown, DropDownList, DropDownValidate, Button, DropDownCalendar, Date, DateWithoutDropDown, DateTime, Time, Integer, Double, Currency, URL, FormattedText }
-    public enum MergedCellStyle { Default, Never, Always, OnlyWhenSorted }
-    public enum MergedCellEvaluationType { Default, MergeSameValue, MergeSameText }
-    public enum MergedCellContentArea { Default, VirtualRect, VisibleRect }
+    public enum ColumnStyle { Default, EditButton, CheckBox, DropDown, DropDownList, Date, DateWithoutDropDown }
+    public enum MergedCellStyle { Default, Never, Always }
+    public enum MergedCellEvaluationType { Default, MergeSameText }
     public enum HeaderCheckBoxAlignment { Default, Left, Right, Top, Bottom, Center }
     public enum HeaderCheckBoxVisibility { Default, Never, Always, WhenUsingCheckEditor }
     public enum HeaderCheckBoxSynchronization { Default, None, RowsCollection, Band }
-    public enum AllowColSizing { Default, None, Free, Synchronized }
-    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum RowSizing { Default, Fixed, Free, Synchronized, AutoFixed, AutoFree }
-    public enum MultiCellSelectionMode { Default, Standard, Snaking }
-    public enum RowLayoutSizing { Default, None, Horizontal, Vertical, Both }
-    [Flags] public enum AllowMultiCellOperation { None = 0, Copy = 1, Cut = 2, Delete = 4, Paste = 8, Undo = 16, Redo = 32, Reserved = 64, Default = 128, All = Copy | Cut | Delete | Paste | Undo | Redo }
-    public enum Nullable { Automatic, Null, EmptyString, Nothing, Disallow }
+    public enum AllowColSizing { Default, None }
+    public enum AllowColMoving { Default, NotAllowed }
+    public enum RowSizing { Default, Fixed }
+    public enum MultiCellSelectionMode { Default, Standard }
+    public enum RowLayoutSizing { Default, None }
+    [Flags] public enum AllowMultiCellOperation { None = 0, Copy = 1, Undo = 16, Redo = 32 }
+    public enum Nullable { Automatic, Nothing }
     public enum ExcludeFromColumnChooser { Default, True, False }
-    public enum SortIndicator { None, Ascending, Descending, Disabled }
-    public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand }
+    public enum ColumnAutoSizeMode { Default, None }
     public enum UltraComboStyle { DropDown, DropDownList }
-    public enum Scrollbar { Default, Show, ShowIfNeeded, Hide }
-    public enum ButtonDisplayStyle { Default, Always, OnMouseEnter, OnCellActivate, OnRowActivate }
+    public enum Scrollbar { Default, Show }
+    public enum ButtonDisplayStyle { Default, Always }
 }

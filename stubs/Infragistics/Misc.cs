@@ -9,8 +9,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-    public enum GroupBoxBorderStyle { Default, None, Rectangular3D, RectangularSolid, HeaderSolid, Rounded }
-    public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton }
+    public enum GroupBoxBorderStyle { Default, None, HeaderSolid }
 
     public class UltraLabel : UltraControlBase
     {
@@ -23,9 +22,6 @@ namespace Infragistics.Win.Misc
         Infragistics.Win.Appearance appearance, hotTrack;
         public new Infragistics.Win.Appearance Appearance { get => appearance ?? (appearance = new Infragistics.Win.Appearance()); set => appearance = value; }
         public Infragistics.Win.Appearance HotTrackAppearance { get => hotTrack ?? (hotTrack = new Infragistics.Win.Appearance()); set => hotTrack = value; }
-        public UIElementButtonStyle ButtonStyle { get; set; }
-        public bool UseAppStyling { get; set; } = true;
-        public DefaultableBoolean UseOsThemes { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -44,7 +40,7 @@ namespace Infragistics.Win.Misc
 
 namespace Infragistics.Win.UltraWinToolTip
 {
-    public enum ToolTipDisplayStyle { Default, Standard, BalloonTip, Office2007, WindowsVista }
+    public enum ToolTipDisplayStyle { Default, Office2007 }
 
     public class UltraToolTipInfo
     {

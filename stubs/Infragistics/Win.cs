@@ -10,45 +10,40 @@ using System.Windows.Forms;
 namespace Infragistics.Win
 {
     public enum DefaultableBoolean { Default, True, False }
-    public enum UIElementBorderStyle { Default, None, Solid, Dotted, Dashed, Raised, Inset, RaisedSoft, InsetSoft, Etched, Rounded1, Rounded4, WindowsXPCommand, WindowsVista }
-    public enum GradientStyle { Default, None, Vertical, Horizontal, VerticalBump, HorizontalBump, Circular, Elliptical }
-    public enum GradientAlignment { Default, Element, Client, Container, Form }
+    public enum UIElementBorderStyle { Default, None, Solid, Dotted, Raised, Inset, WindowsXPCommand, WindowsVista }
+    public enum GradientStyle { Default, None, Vertical, Horizontal, VerticalBump }
+    public enum GradientAlignment { Default, Element }
     public enum HAlign { Default, Left, Center, Right }
     public enum VAlign { Default, Top, Middle, Bottom }
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath, Path, WordWrapping, HyphenationCharacter, HyphenationCharacterNoEllipsis, HyphenationWord, HyphenationWordNoEllipsis }
-    public enum HeaderStyle { Default, Standard, XPThemed, WindowsXPCommand, WindowsVista }
-    public enum ImageBackgroundStyle { Default, Centered, Stretched, Tiled }
-    public enum EmbeddableElementDisplayStyle { Default, Standard, Flat, FlatBorder, WindowsVista, Office2007 }
-    public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
-    [Flags] public enum DrawPhase { None = 0, BeforeDrawElement = 1, AfterDrawElement = 2, BeforeDrawBackColor = 4, AfterDrawBackColor = 8, BeforeDrawForeground = 16, AfterDrawForeground = 32, BeforeDrawBorders = 64, AfterDrawBorders = 128, BeforeDrawElementText = 256, AfterDrawElementText = 512 }
-    public enum TextRenderingMode { Default, GDI, GDIPlus }
-    public enum ConversionDirection { EditorToOwner, OwnerToEditor, DisplayToEditor, EditorToDisplay }
-    public enum DropDownStyle { Default, DropDown, DropDownList }
+    public enum HeaderStyle { Default, Standard, XPThemed, WindowsXPCommand }
+    public enum ImageBackgroundStyle { Default, Centered, Stretched }
+    public enum EmbeddableElementDisplayStyle { Default, FlatBorder, WindowsVista }
+    public enum Alpha { Default, Opaque, UseAlphaLevel }
+    [Flags] public enum DrawPhase { None = 0, AfterDrawElement = 2, BeforeDrawElementText = 256 }
+    public enum TextRenderingMode { Default, GDIPlus }
+    public enum ConversionDirection { OwnerToEditor }
+    public enum DropDownStyle { Default, DropDownList }
     public enum TextAlignment { Default, Left, Center, Right }
-    public enum ToolTipImage { Default, None, Info, Warning, Error, Custom }
+    public enum ToolTipImage { Default, Info, Warning, Error }
 
+    // The header text orientations the code sets; nothing is drawn, so each is only a distinct value.
     public class TextOrientationInfo
     {
-        public TextOrientationInfo(int degrees, TextFlowDirection flow) { Degrees = degrees; FlowDirection = flow; }
-        public int Degrees { get; }
-        public TextFlowDirection FlowDirection { get; }
-        public static readonly TextOrientationInfo Horizontal = new TextOrientationInfo(0, TextFlowDirection.Horizontal);
-        public static readonly TextOrientationInfo Vertical = new TextOrientationInfo(0, TextFlowDirection.Vertical);
-        public static readonly TextOrientationInfo Horizontal45Degrees = new TextOrientationInfo(45, TextFlowDirection.Horizontal);
-        public static readonly TextOrientationInfo Horizontal90Degrees = new TextOrientationInfo(90, TextFlowDirection.Horizontal);
-        public static readonly TextOrientationInfo HorizontalNegative45Degrees = new TextOrientationInfo(-45, TextFlowDirection.Horizontal);
-        public static readonly TextOrientationInfo HorizontalNegative90Degrees = new TextOrientationInfo(-90, TextFlowDirection.Horizontal);
+        TextOrientationInfo() { }
+        public static readonly TextOrientationInfo Horizontal = new TextOrientationInfo();
+        public static readonly TextOrientationInfo Vertical = new TextOrientationInfo();
+        public static readonly TextOrientationInfo Horizontal45Degrees = new TextOrientationInfo();
+        public static readonly TextOrientationInfo Horizontal90Degrees = new TextOrientationInfo();
+        public static readonly TextOrientationInfo HorizontalNegative45Degrees = new TextOrientationInfo();
+        public static readonly TextOrientationInfo HorizontalNegative90Degrees = new TextOrientationInfo();
     }
-    public enum TextFlowDirection { Horizontal, Vertical }
 
     public class FontData
     {
         public string Name { get; set; }
         public float SizeInPoints { get; set; }
         public DefaultableBoolean Bold { get; set; }
-        public DefaultableBoolean Italic { get; set; }
-        public DefaultableBoolean Underline { get; set; }
-        public DefaultableBoolean Strikeout { get; set; }
     }
 
     public abstract class AppearanceBase
@@ -72,7 +67,6 @@ namespace Infragistics.Win
         public string TextVAlignAsString { get => TextVAlign.ToString(); set => TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value); }
         public TextTrimming TextTrimming { get; set; }
         public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
-        public Image ImageBackground { get; set; }
         public object Image { get; set; }
         public void ResetBackColor() => BackColor = Color.Empty;
         public void ResetForeColor() => ForeColor = Color.Empty;
@@ -122,8 +116,7 @@ namespace Infragistics.Win
         public string Key { get; set; }
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
         public ValueListDisplayStyle DisplayStyle { get; set; }
-        public ValueListItem FindByDataValue(object dataValue) => ValueListItems.Find(i => Equals(i.DataValue, dataValue) || (i.DataValue != null && dataValue != null && i.DataValue.ToString() == dataValue.ToString()));
-        public ValueListItem FindStringExact(string text) => ValueListItems.Find(i => i.DisplayText == text);
+        ValueListItem FindByDataValue(object dataValue) => ValueListItems.Find(i => Equals(i.DataValue, dataValue) || (i.DataValue != null && dataValue != null && i.DataValue.ToString() == dataValue.ToString()));
         public int ItemCount => ValueListItems.Count;
         public int SelectedItemIndex { get; set; } = -1;
         public object GetValue(int index) => ValueListItems[index].DataValue;
@@ -137,7 +130,7 @@ namespace Infragistics.Win
         }
     }
 
-    public enum ValueListDisplayStyle { Default, DisplayText, DataValue, Picture, DisplayTextAndPicture }
+    public enum ValueListDisplayStyle { Default, DisplayTextAndPicture }
 
     public class EditorDataFilterConvertArgs : EventArgs
     {
@@ -173,7 +166,6 @@ namespace Infragistics.Win
     {
         public UIElement Parent { get; set; }
         public Rectangle Rect { get; set; }
-        public Rectangle RectInsideBorders => Rect;
         public object GetContext(Type type) => null;
     }
 
@@ -214,8 +206,6 @@ namespace Infragistics.Win
 
         Appearance appearance;
         public Appearance Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
-        public bool UseAppStyling { get; set; } = true;
-        public DefaultableBoolean UseOsThemes { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }
         public TextRenderingMode TextRenderingMode { get; set; }
         public void BeginInit() { }
