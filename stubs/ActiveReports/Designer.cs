@@ -13,9 +13,9 @@ using System.Xml;
 
 namespace GrapeCity.ActiveReports.Design
 {
-    public enum MeasurementUnits { Inches, Centimeters }
+    public enum MeasurementUnits { Centimeters }
     public enum DesignerToolStrips { Menu, Edit, Undo, Zoom, Format, Layout, Report }
-    public enum DesignerReportType { Section, Page }
+    public enum DesignerReportType { Section }
     public enum DesignerAction { EditDataSource, ReportSettings }
 
     public class Designer : Control

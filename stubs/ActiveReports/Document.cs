@@ -20,7 +20,7 @@ namespace GrapeCity.ActiveReports.Document
         public SectionDocument(string name) { Name = name; }
 
         public string Name { get; set; }
-        public PagesCollection Pages { get; } = new PagesCollection();
+        public List<Page> Pages { get; } = new List<Page>();
         public Printer Printer => _printer ?? (_printer = new Printer());
 
         public bool Print(bool showPrintDialog, bool showPrintProgressDialog) => Print(showPrintDialog, showPrintProgressDialog, true);
@@ -37,11 +37,9 @@ namespace GrapeCity.ActiveReports.Document
 namespace GrapeCity.ActiveReports.Document.Section
 {
     public enum PageOrientation { Default, Portrait, Landscape }
-    public enum TextAlignment { Left, Right, Center, Justify }
-    public enum VerticalTextAlignment { Top, Middle, Bottom }
-    public enum WrapMode { WordWrap, CharWrap, NoWrap }
-
-    public class PagesCollection : List<Page> { }
+    public enum TextAlignment { Left, Right, Center }
+    public enum VerticalTextAlignment { Top, Middle }
+    public enum WrapMode { WordWrap, NoWrap }
 
     public class Page
     {

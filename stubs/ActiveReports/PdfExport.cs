@@ -7,15 +7,15 @@ using GrapeCity.ActiveReports.Document;
 
 namespace GrapeCity.ActiveReports.Export.Pdf.Section
 {
-    public enum ImageQuality { Lowest, Medium, Highest }
-    public enum PdfVersion { Pdf11, Pdf12, Pdf13, Pdf14, Pdf15, Pdf16, Pdf17 }
+    public enum ImageQuality { Highest }
+    public enum PdfVersion { Pdf16 = 6, Pdf17 = 7 }
 
     public class PdfExport
     {
         public ImageQuality ImageQuality { get; set; }
         public bool ConvertMetaToPng { get; set; }
         public int ImageResolution { get; set; }
-        public PdfVersion Version { get; set; } = PdfVersion.Pdf14;
+        public PdfVersion Version { get; set; }
 
         public void Export(SectionDocument document, string filePath)
         {
@@ -34,7 +34,7 @@ namespace GrapeCity.ActiveReports.Export.Pdf.Section
             }
             objects[1] = "<< /Type /Pages /Kids [" + kids + "] /Count " + document.Pages.Count + " >>";
             var ascii = Encoding.ASCII;
-            var text = new StringBuilder("%PDF-1." + (int)(Version + 1) + "\n");
+            var text = new StringBuilder("%PDF-1." + (int)Version + "\n");
             var offsets = new List<int>();
             for (int i = 0; i < objects.Count; i++)
             {

@@ -12,9 +12,9 @@ using GrapeCity.ActiveReports.Document.Section;
 namespace GrapeCity.ActiveReports.SectionReportModel
 {
     public enum RepeatStyle { None, OnPage, OnColumn, All, OnPageIncludeNoDetail }
-    public enum NewPage { None, Before, After, BeforeAfter }
+    public enum NewPage { None, Before, After }
     public enum SizeModes { Clip, Stretch, Zoom }
-    public enum ShapeType { Rectangle, Ellipse, RoundRect }
+    public enum ShapeType { Rectangle, RoundRect }
 
 }
 
@@ -83,7 +83,7 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public GroupKeepTogether GroupKeepTogether { get; set; }
     }
 
-    public enum GroupKeepTogether { None, FirstDetail, All }
+    public enum GroupKeepTogether { None, FirstDetail }
 
     public class GroupFooter : Section
     {

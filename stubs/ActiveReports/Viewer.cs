@@ -70,7 +70,7 @@ namespace GrapeCity.Viewer.Common
 
 namespace GrapeCity.Viewer.Common.Model
 {
-    public enum ViewType { Normal, SinglePage, Continuous, MultiPage }
+    public enum ViewType { Normal, SinglePage }
 }
 
 namespace GrapeCity.Viewer.Common.ViewModel
