@@ -16,16 +16,15 @@ namespace System.Data.SqlServerCe
         // Files held in exclusive mode by this process: path -> (descriptor holding the flock, open count).
         private static readonly Dictionary<string, int[]> _exclusiveFiles = new Dictionary<string, int[]>();
 
+        private readonly string _connectionString;
         private string _lockedPath;
         private Enlistment _enlistment;
         private bool _closeWhenTransactionEnds;
 
         public SqlCeConnection(string connectionString)
         {
-            ConnectionString = connectionString;
+            _connectionString = connectionString;
         }
-
-        public string ConnectionString { get; set; }
 
         public ConnectionState State { get; private set; } = ConnectionState.Closed;
 
@@ -39,7 +38,7 @@ namespace System.Data.SqlServerCe
             }
             string path = null;
             bool exclusive = false;
-            foreach (KeyValuePair<string, string> pair in ParseConnectionString(ConnectionString))
+            foreach (KeyValuePair<string, string> pair in ParseConnectionString(_connectionString))
             {
                 if (string.Equals(pair.Key, "Data Source", StringComparison.OrdinalIgnoreCase))
                 {
