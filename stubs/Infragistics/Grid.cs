@@ -794,7 +794,7 @@ namespace Infragistics.Win.UltraWinGrid
             return true;
         }
 
-        public bool CancelUpdate()
+        internal bool CancelUpdate()
         {
             if (!dirty) return false;
             foreach (var c in Cells.created.Where(c => c.original != null)) c.Store(c.original == DBNull.Value ? null : c.original);

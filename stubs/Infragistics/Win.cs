@@ -141,7 +141,6 @@ namespace Infragistics.Win
         public Type DestinationType { get; }
         public object Context { get; }
         public bool Handled { get; set; }
-        public bool IsValid { get; set; } = true;
     }
 
     public interface IEditorDataFilter
@@ -164,7 +163,6 @@ namespace Infragistics.Win
 
     public class UIElement
     {
-        public UIElement Parent { get; set; }
         public Rectangle Rect { get; set; }
         public object GetContext(Type type) => null;
     }
