@@ -69,7 +69,7 @@ namespace quateto.Tests.ShukeiOutput
         private List<HyokakijyunData> Kijyun => klass.BaseLogic.GetHyokaKijyunDataOfCache(cache.AppRecodeData.HyokakijyunData);
 
         [Fact]
-        public void ViewpointSummary_TotalsEachViewpointOverTheTermsUnits()
+        public void ViewpointSummary_TotalsEachViewpointOverTheTermsUnitsAndPrintsThem()
         {
             var logic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
             List<TangenData> tangen = klass.Tangen;
@@ -98,21 +98,9 @@ namespace quateto.Tests.ShukeiOutput
             Assert.Equal("55", heikin.Rows[0]["SOGO_GOKEI_1"]);
             DataTable count = logic.GetCountBySogoHantei(table, Kijyun, setting);
             Assert.Equal(new object[] { "0", "2", "0" }, new[] { count.Rows[0]["COUNT_KIJYUN_A"], count.Rows[0]["COUNT_KIJYUN_B"], count.Rows[0]["COUNT_KIJYUN_C"] });
-        }
 
-        [Fact]
-        public void ViewpointSummary_PrintsOneLinePerPupilWithTheClassAverages()
-        {
-            var logic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
-            List<TangenData> tangen = klass.Tangen;
-            List<KantenHasTangenEachOfKantenData> kanten = logic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
-            DataTable table = logic.CreateTokutenForGridDataWithNenkan(kanten,
-                logic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting),
-                logic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting),
-                logic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting), klass.Jido, Kijyun, setting);
-
-            // As the screen's print preview builds it.
-            var report = new RptOutputKanten { TitleName = "観点別得集計表", dtHeikinTokuten = logic.CreateHeikinForGridData(table, setting) };
+            // Printed as the screen's print preview builds it: one line per pupil, with the class averages.
+            var report = new RptOutputKanten { TitleName = "観点別得集計表", dtHeikinTokuten = heikin };
             report.MakeHeaderDetailObject(kanten, logic.GetHaitenGokeiEachOfGakki(tangen, setting), setting);
             report.DataSource = table;
             Assert.Equal(new[] { "25", "17", "" }, Printed(report, "KANTEN_GOKEI_1_01"));
