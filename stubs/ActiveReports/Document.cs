@@ -48,7 +48,6 @@ namespace GrapeCity.ActiveReports.Document.Section
         public PageOrientation Orientation { get; set; }
         public Margins Margins { get; } = new Margins();
 
-        public void Draw(Graphics graphics, RectangleF bounds) { }
         public void Draw(Graphics graphics, RectangleF bounds, float zoomX, float zoomY, bool fitToPrintableArea) { }
     }
 }

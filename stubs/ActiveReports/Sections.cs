@@ -170,9 +170,8 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
     public class Picture : ARControl
     {
-        private Image _image;
-        public Image Image { get => _image; set => _image = value; }
-        public Stream ImageData { set { _image = value == null ? null : Image.FromStream(value); } }
+        public Image Image { get; set; }
+        public Stream ImageData { set { Image = value == null ? null : Image.FromStream(value); } }
         public SizeModes SizeMode { get; set; }
         public string HyperLink { get; set; }
 

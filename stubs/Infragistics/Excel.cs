@@ -59,7 +59,6 @@ namespace Infragistics.Documents.Excel
         internal WorksheetCollection(Workbook workbook) { this.workbook = workbook; }
         public int Count => workbook.Book.NumberOfSheets;
         public Worksheet this[int index] => new Worksheet(workbook, workbook.Book.GetSheetAt(index));
-        public Worksheet this[string name] => new Worksheet(workbook, workbook.Book.GetSheet(name) ?? throw new KeyNotFoundException(name));
         public Worksheet Add(string name) => new Worksheet(workbook, workbook.Book.CreateSheet(name));
         public void RemoveAt(int index) => workbook.Book.RemoveSheetAt(index);
         public IEnumerator<Worksheet> GetEnumerator()

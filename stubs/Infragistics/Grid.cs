@@ -131,7 +131,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void BeginUpdate() { }
         public void EndUpdate() { }
-        public void EndUpdate(bool invalidate) { }
         public UltraGridRow GetRow(ChildRow which) => Rows.FirstOrDefault();
         public void SuspendSummaryUpdates() { }
         public void SuspendRowSynchronization() { }
@@ -577,7 +576,6 @@ namespace Infragistics.Win.UltraWinGrid
             return bands[0];
         }
         public UltraGridBand this[int index] => index == 0 ? Root() : bands[index];
-        public UltraGridBand this[string key] => bands.First(b => b.Key == key);
         public int Count => Math.Max(1, bands.Count);
         public void Add(UltraGridBand band) { band.Layout = layout; band.Index = bands.Count; bands.Add(band); }
         public IEnumerator<UltraGridBand> GetEnumerator() { Root(); return bands.GetEnumerator(); }
@@ -621,7 +619,6 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count => columns.Count;
         public UltraGridColumn this[int index] => columns[index];
         public UltraGridColumn this[string key] => columns.FirstOrDefault(c => c.Key == key) ?? throw new ArgumentException("Key not found: " + key, nameof(key));
-        public UltraGridColumn this[UltraGridColumn column] => column;
         public UltraGridColumn[] All => columns.ToArray();
         public bool Exists(string key) => columns.Any(c => c.Key == key);
         public bool Contains(UltraGridColumn column) => columns.Contains(column);
@@ -637,10 +634,7 @@ namespace Infragistics.Win.UltraWinGrid
             columns.Add(col);
             return col;
         }
-        public UltraGridColumn Add() => Add((string)null);
-        public void Add(UltraGridColumn column) { column.Band = Band; columns.Add(column); }
         public void Remove(UltraGridColumn column) => columns.Remove(column);
-        public void Remove(string key) => columns.RemoveAll(c => c.Key == key);
         public void Clear() => columns.Clear();
         public IEnumerator<UltraGridColumn> GetEnumerator() => columns.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -654,7 +648,7 @@ namespace Infragistics.Win.UltraWinGrid
         Type dataType;
         EmbeddableEditorBase defaultEditor;
         internal PropertyDescriptor Property;
-        public UltraGridColumn(string key) { Key = key; }
+        internal UltraGridColumn(string key) { Key = key; }
         public string Key { get; set; }
         public UltraGridBand Band { get; internal set; }
         public int Index => Band?.Columns.IndexOf(this) ?? -1;
@@ -822,7 +816,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
         public UltraGridCell this[string key] => this[row.Band.Columns[key]];
         public UltraGridCell this[int index] => this[row.Band.Columns[index]];
-        public bool Exists(string key) => row.Band.Columns.Exists(key);
         public UltraGridCell[] All => this.ToArray();
         public IEnumerator<UltraGridCell> GetEnumerator() => row.Band.Columns.Select(c => this[c]).ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -1005,7 +998,6 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public ValueList this[string key] => Find(v => v.Key == key);
         public ValueList Add(string key) { var v = new ValueList { Key = key }; Add(v); return v; }
-        public bool Exists(string key) => Exists(v => v.Key == key);
     }
 
 

@@ -54,7 +54,6 @@ namespace Infragistics.Win.UltraWinToolTip
         readonly Dictionary<Control, UltraToolTipInfo> tips = new Dictionary<Control, UltraToolTipInfo>();
         ToolTip tip;
         Control shown;
-        public UltraToolTipManager() { }
         public UltraToolTipManager(IContainer container) { container?.Add(this); }
         public Control ContainingControl { get; set; }
         public ToolTipDisplayStyle DisplayStyle { get; set; }

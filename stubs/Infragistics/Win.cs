@@ -76,7 +76,6 @@ namespace Infragistics.Win
     public class Appearance : AppearanceBase
     {
         public Appearance() { }
-        public Appearance(string key) { Key = key; }
         public string Key { get; set; }
     }
 
@@ -93,7 +92,6 @@ namespace Infragistics.Win
     public class ValueListItem
     {
         public ValueListItem() { }
-        public ValueListItem(object dataValue) : this(dataValue, dataValue?.ToString()) { }
         public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
@@ -106,13 +104,11 @@ namespace Infragistics.Win
     {
         public ValueListItem Add(object dataValue, string displayText) { var item = new ValueListItem(dataValue, displayText); Add(item); return item; }
         public ValueListItem Add(object dataValue) => Add(dataValue, dataValue?.ToString());
-        public ValueListItem ValueListItem(int index) => this[index];
     }
 
     public class ValueList : IValueList
     {
         public ValueList() { }
-        public ValueList(int id) { }
         public string Key { get; set; }
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
         public ValueListDisplayStyle DisplayStyle { get; set; }
