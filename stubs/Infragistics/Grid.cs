@@ -697,7 +697,6 @@ namespace Infragistics.Win.UltraWinGrid
         Appearance appearance;
         internal ColumnHeader(UltraGridColumn column) { Column = column; }
         public UltraGridColumn Column { get; }
-        public UltraGridBand Band => Column.Band;
         public string Caption { get; set; }
         public Appearance Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
         public int VisiblePosition { get; set; }
