@@ -1,3 +1,4 @@
+// Stand-in for the outside print service that SienKobetsuPrint and SienBookPrint post to (a server that can't be had).
 using System;
 using System.Collections.Generic;
 using System.IO;

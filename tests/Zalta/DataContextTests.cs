@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Transactions;
 using quateto.Tests.Common;
 using Xunit;
 using zaltaZo.Data;
@@ -63,6 +64,25 @@ namespace quateto.Tests.Zalta
         }
 
         [Fact]
+        public void TeacherInsert_ReadsBackTheIdentityAndLoginFindsTheTeacher()
+        {
+            var ctx = new ConfigDataContext();
+            ctx.Connect(false);
+            Assert.True(ctx.TEACHER_DAT.SetPrepareOfUpdateOrInsert());
+            Assert.True(ctx.TEACHER_DAT.ExecuteParametrerOfUpdateOrInsert(new TEACHER_DAT { TEACHER_NAME = "佐藤", PASSWORD = "", IS_ADMIN = 1 }));
+            int first = ctx.TEACHER_DAT.GetLastInserId();
+            Assert.True(ctx.TEACHER_DAT.ExecuteParametrerOfUpdateOrInsert(new TEACHER_DAT { TEACHER_NAME = "鈴木", PASSWORD = "", IS_ADMIN = 0 }));
+            int second = ctx.TEACHER_DAT.GetLastInserId();
+            ctx.DisConnect();
+
+            Assert.Equal(first + 1, second);
+            db.Login(second);
+            Assert.Equal(second, AppCache.GetInstance().LoginInfo.TEACHER_CD);
+            Assert.Equal("鈴木", AppCache.GetInstance().LoginInfo.TEACHER_NAME);
+            Assert.Equal(db.DbPath, AppCache.GetInstance().BaseDbPath);
+        }
+
+        [Fact]
         public void ConfigMigration_WidensANarrowKeyValueAndLeavesAWideOneAlone()
         {
             var ctx = new ConfigDataContext();
@@ -81,6 +101,28 @@ namespace quateto.Tests.Zalta
             Assert.True(ctx.ExcuteMigrationOfConfigData());
             ctx.DisConnect();
             Assert.Equal(1024, KeyValueLength());
+        }
+
+        [Fact]
+        public void TransactionScope_LeftUncompletedLeavesNoRow_CompletedKeepsIt()
+        {
+            var ctx = new ConfigDataContext();
+            using (new TransactionScope())
+            {
+                ctx.Connect(false);
+                ctx.CONFIG_INFO_DAT.Update(new CONFIG_INFO_DAT { TYPE_CD = (int)CONFIG_INFO_TYPE.TEACHER, TEACHER_CD = 1, KEY_NAME = "A", KEY_VALUE = "rolled back" });
+                ctx.DisConnect();
+            }
+            using (var ts = new TransactionScope())
+            {
+                ctx.Connect(false);
+                ctx.CONFIG_INFO_DAT.Update(new CONFIG_INFO_DAT { TYPE_CD = (int)CONFIG_INFO_TYPE.TEACHER, TEACHER_CD = 1, KEY_NAME = "B", KEY_VALUE = "committed" });
+                ctx.DisConnect();
+                ts.Complete();
+            }
+            ctx.Connect(false);
+            Assert.Equal(new[] { "committed" }, ctx.CONFIG_INFO_DAT.FindLlstByAll().Select(r => r.KEY_VALUE));
+            ctx.DisConnect();
         }
 
         [Fact]
