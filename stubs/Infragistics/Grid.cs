@@ -45,6 +45,7 @@ namespace Infragistics.Win.UltraWinGrid
             band.rows.Clear();
             if (list == null) return;
             PropertyDescriptorCollection props = list is ITypedList typed ? typed.GetItemProperties(null) : ItemProperties(list);
+            var wasBound = band.Columns.Where(c => c.Property != null).ToList();
             foreach (var col in band.Columns) col.Property = null;
             foreach (PropertyDescriptor pd in props)
             {
@@ -53,6 +54,8 @@ namespace Infragistics.Win.UltraWinGrid
                 col.Property = pd;
                 col.DataType = pd.PropertyType;
             }
+            // columns of the previous source that the new one lacks go with it; the code's own unbound columns stay
+            foreach (var col in wasBound.Where(c => c.Property == null)) band.Columns.Remove(col);
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             SyncRows(band);
             if (list is IBindingList bl) bl.ListChanged += OnListChanged;
