@@ -798,6 +798,8 @@ namespace quateto.Common.Controls.Main
                                 RightNaviChanged(sender, args);
                             }
                             break;
+                        case RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT:
+                        case RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT:
                         case RIGHTNAVI_INPUT_EVENT_TYPE.SAVE:
                             if (RightNaviChanged != null)
                             {

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Windows;
 using quateto.Common.Controls.Main.Navi;
 using quateto.ShukeiInput.Controls.Main.Navi;
 using quateto.ShukeiInput.Logics;
+using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 
@@ -21,6 +23,13 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         public InputMarubatuItiran(LeftNavi uctlLeftNavi, RightNaviInput uctlRightNavi)
             : base(uctlLeftNavi, uctlRightNavi, "○×入力（一覧）", SUB_PAGE_CODE.INPUT_MARUBATU)
         {
+            this.RightNaviChanged += (sender, e) => PasteKeyboardValue(e, RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, Constants.MARU_KIGO, Constants.BATU_KIGO, Constants.SANKAKU_KIGO);
+        }
+
+        public override void InitializeRightNavi()
+        {
+            base.InitializeRightNavi();
+            this._rightNavi.fncMiniKeybord.Visibility = Visibility.Visible;
         }
 
         protected override void SetupGrid()

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using quateto.Common.Controls.Main.Navi;
 using quateto.ShukeiInput.Controls.Main.Navi;
 using quateto.ShukeiInput.Logics;
+using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 
@@ -20,6 +22,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         public InputMarubatuJido(LeftNavi uctlLeftNavi, RightNaviInput uctlRightNavi)
             : base(uctlLeftNavi, uctlRightNavi, "○×入力（個人）", SUB_PAGE_CODE.INPUT_MARUBATU)
         {
+            this.RightNaviChanged += (sender, e) => PasteKeyboardValue(e, RIGHTNAVI_INPUT_EVENT_TYPE.MARUBATU_INPUT, Constants.MARU_KIGO, Constants.BATU_KIGO, Constants.SANKAKU_KIGO);
         }
 
         /// <summary>
@@ -28,6 +31,12 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         private List<JidoData> SelectJidoData
         {
             get { return GetCacheOfJidoData.Where(q => q.JIDO_CD == _CurrentSettingValues.JidoCd).ToList(); }
+        }
+
+        public override void InitializeRightNavi()
+        {
+            base.InitializeRightNavi();
+            this._rightNavi.fncMiniKeybord.Visibility = Visibility.Visible;
         }
 
         protected override void SetupGrid()

@@ -22,6 +22,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         public InputTensuItiran(LeftNavi uctlLeftNavi, RightNaviInput uctlRightNavi)
             : base(uctlLeftNavi, uctlRightNavi, "得点入力（一覧入力）", SUB_PAGE_CODE.INPUT_TENSU)
         {
+            this.RightNaviChanged += (sender, e) => PasteKeyboardValue(e, RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, "1", "2", "3", "4");
         }
 
         protected override void InitializeLoadData()

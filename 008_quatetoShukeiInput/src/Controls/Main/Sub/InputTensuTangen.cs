@@ -21,6 +21,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         public InputTensuTangen(LeftNavi uctlLeftNavi, RightNaviInput uctlRightNavi)
             : base(uctlLeftNavi, uctlRightNavi, "得点入力（単元入力）", SUB_PAGE_CODE.INPUT_TENSU)
         {
+            this.RightNaviChanged += (sender, e) => PasteKeyboardValue(e, RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, "1", "2", "3", "4");
         }
 
         protected override void InitializeLoadData()

@@ -151,6 +151,26 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             }
         }
 
+        /// <summary>
+        /// 右ナビのキーボード：keyboardの値1～values.Lengthを選択セルへ貼り付ける（「全て」・空欄を○の値は入れない）
+        /// </summary>
+        protected void PasteKeyboardValue(EventArgs e, RIGHTNAVI_INPUT_EVENT_TYPE keyboard, params string[] values)
+        {
+            NaviEventArgs args = (NaviEventArgs)e;
+            if (args.eventCommand != (int)keyboard || args.eventValue < 1 || args.eventValue > values.Length || this.ugdRight.ActiveCell == null) return;
+            this.PastMultiSelectedCellsOfGrid(this.ugdRight, values[args.eventValue - 1]);
+        }
+
+        /// <summary>
+        /// 貼り付け：入力できるセルだけに値を入れる
+        /// </summary>
+        protected override void SetCellPastData(UltraGrid grid, int row, UltraGridColumn column, string value)
+        {
+            if (grid.Rows.Count <= row) return;
+            UltraGridCell cell = grid.Rows[row].Cells[column.Key];
+            if (column.CellActivation == Activation.AllowEdit && cell.Activation == Activation.AllowEdit) cell.Value = value;
+        }
+
         private void OnUpdateData(object sender, EventArgs e)
         {
             this.SaveData();
