@@ -155,6 +155,8 @@ namespace quateto.Tests.ShukeiOutput
             // Terms without scores and the absent pupil stay empty.
             Assert.Equal(DBNull.Value, Row(table, 1)["TOKUTEN_3_GOKEI_2"]);
             Assert.Equal(DBNull.Value, Row(table, 3)["TOKUTEN_3_GOKEI_1"]);
+            // A subject without scores (science) has no year value of its own.
+            Assert.Equal(DBNull.Value, Row(table, 1)["TOKUTEN_4_GOKEI_9"]);
 
             var report = new RptOutputSeiseki();
             report.MakeHeaderDetailObject(kyoka, setting, cache);

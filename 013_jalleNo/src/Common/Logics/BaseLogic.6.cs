@@ -375,9 +375,6 @@ namespace jalleNo.Common.Logics
                         // The year row is built only after all term rows for the subject have been
                         // added, because it is derived from retJidoData.
                         if (isNenkan) {
-                            // CreateNenkanData is handed everything gathered so far, including
-                            // rows for subjects already processed, together with this subject's
-                            // code.
                             retJidoData.AddRange(this.CreateNenkanData(retJidoData, jidoData, kyoka.KYOKA_CD));
                         }
                     }

@@ -192,9 +192,7 @@ namespace jalleNo.Common.Logics
                 yearData.JidoData = jido;
                 yearData.KYOKA_CD = kyokaCd;
                 yearData.GAKKI_CD = 9;
-                // The term rows are matched by pupil only, not by subject, so every row already in
-                // the list passed in counts towards this year.
-                var jidoGakka = gakkiTokutenData.Where(x => x.JidoData.JIDO_CD == jido.JIDO_CD).ToList();
+                var jidoGakka = gakkiTokutenData.Where(x => x.JidoData.JIDO_CD == jido.JIDO_CD && x.KYOKA_CD == kyokaCd).ToList();
                 for (int i = 1; i <= Constants.KantenCount; i++)
                 {
                     // 配点もしくは素点がnullの場合はnullにする
