@@ -58,7 +58,7 @@ namespace zaltaZo.Data.Models
             LoggerWrap.Analyze(PerformanceEnum.Load, "AppCache.GetInstance().SeDbBasePath_S");
             // A user-configured path comes first. The startup folder is passed alongside it,
             // presumably as the fallback.
-            AppCache.GetInstance().SeDbBasePath(Util.GetUserCustomPathValue("QuatetoDbPath"), Application.StartupPath);
+            AppCache.GetInstance().SeDbBasePath(Util.GetUserDbPath(), Application.StartupPath);
             LoggerWrap.Analyze(PerformanceEnum.Load, "AppCache.GetInstance().SeDbBasePath_E");
 
             LoggerWrap.Analyze(PerformanceEnum.Load, "AppCache.GetInstance().BaseDbPath_S");
