@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinEditors
             get => base.Value;
             set
             {
-                int i = Items.FindIndex(x => Equals(x.DataValue, value) || (x.DataValue != null && value != null && x.DataValue.ToString() == value.ToString()));
+                int i = Items.IndexOfDataValue(value);
                 if (i >= 0) SelectedIndex = i;
                 else { selected = -1; base.Value = value; }
             }

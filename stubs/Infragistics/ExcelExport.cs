@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         public Worksheet Export(UltraGrid grid, Worksheet worksheet, int startRow, int startColumn)
         {
             var band = grid.DisplayLayout.Bands[0];
-            var columns = band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ThenBy(c => c.Index).ToList();
+            var columns = UltraGrid.VisibleColumns(band).ToList();
             int row = startRow;
             if (band.ColHeadersVisible)
             {

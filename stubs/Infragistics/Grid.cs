@@ -252,7 +252,7 @@ namespace Infragistics.Win.UltraWinGrid
             return false;
         }
 
-        static IEnumerable<UltraGridColumn> VisibleColumns(UltraGridBand band) =>
+        internal static IEnumerable<UltraGridColumn> VisibleColumns(UltraGridBand band) =>
             band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ThenBy(c => c.Index);
 
         bool MoveVertical(int step, bool edit)

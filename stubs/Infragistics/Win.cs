@@ -104,6 +104,7 @@ namespace Infragistics.Win
     {
         public ValueListItem Add(object dataValue, string displayText) { var item = new ValueListItem(dataValue, displayText); Add(item); return item; }
         public ValueListItem Add(object dataValue) => Add(dataValue, dataValue?.ToString());
+        internal int IndexOfDataValue(object dataValue) => FindIndex(i => Equals(i.DataValue, dataValue) || (i.DataValue != null && dataValue != null && i.DataValue.ToString() == dataValue.ToString()));
     }
 
     public class ValueList : IValueList
@@ -112,7 +113,6 @@ namespace Infragistics.Win
         public string Key { get; set; }
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
         public ValueListDisplayStyle DisplayStyle { get; set; }
-        ValueListItem FindByDataValue(object dataValue) => ValueListItems.Find(i => Equals(i.DataValue, dataValue) || (i.DataValue != null && dataValue != null && i.DataValue.ToString() == dataValue.ToString()));
         public int ItemCount => ValueListItems.Count;
         public int SelectedItemIndex { get; set; } = -1;
         public object GetValue(int index) => ValueListItems[index].DataValue;
@@ -120,9 +120,8 @@ namespace Infragistics.Win
         public int FindIndex(string text) => ValueListItems.FindIndex(i => i.DisplayText == text);
         public string GetText(object dataValue, ref int index)
         {
-            var item = FindByDataValue(dataValue);
-            index = ValueListItems.IndexOf(item);
-            return item?.DisplayText;
+            index = ValueListItems.IndexOfDataValue(dataValue);
+            return index >= 0 ? ValueListItems[index].DisplayText : null;
         }
     }
 

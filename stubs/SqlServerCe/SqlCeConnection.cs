@@ -4,6 +4,7 @@
 // password is SQL CE's file encryption, which this stand-in does not do.
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Transactions;
@@ -36,19 +37,9 @@ namespace System.Data.SqlServerCe
             {
                 throw new InvalidOperationException("The connection is already open.");
             }
-            string path = null;
-            bool exclusive = false;
-            foreach (KeyValuePair<string, string> pair in ParseConnectionString(_connectionString))
-            {
-                if (string.Equals(pair.Key, "Data Source", StringComparison.OrdinalIgnoreCase))
-                {
-                    path = pair.Value;
-                }
-                else if (string.Equals(pair.Key, "mode", StringComparison.OrdinalIgnoreCase))
-                {
-                    exclusive = string.Equals(pair.Value, "Exclusive", StringComparison.OrdinalIgnoreCase);
-                }
-            }
+            var pairs = new DbConnectionStringBuilder { ConnectionString = _connectionString ?? "" };
+            string path = pairs.TryGetValue("Data Source", out object source) ? source as string : null;
+            bool exclusive = pairs.TryGetValue("mode", out object mode) && string.Equals(mode as string, "Exclusive", StringComparison.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(path))
             {
                 throw new ArgumentException("The connection string has no Data Source.");
@@ -141,55 +132,6 @@ namespace System.Data.SqlServerCe
                     Close();
                 }
             }
-        }
-
-        /// <summary>Splits "key=value;key=value" pairs; values may be quoted with ' or ".</summary>
-        private static List<KeyValuePair<string, string>> ParseConnectionString(string text)
-        {
-            var pairs = new List<KeyValuePair<string, string>>();
-            int i = 0;
-            text = text ?? "";
-            while (i < text.Length)
-            {
-                int eq = text.IndexOf('=', i);
-                if (eq < 0)
-                {
-                    break;
-                }
-                string key = text.Substring(i, eq - i).Trim(' ', ';');
-                i = eq + 1;
-                while (i < text.Length && text[i] == ' ')
-                {
-                    i++;
-                }
-                string value;
-                if (i < text.Length && (text[i] == '\'' || text[i] == '"'))
-                {
-                    int close = text.IndexOf(text[i], i + 1);
-                    if (close < 0)
-                    {
-                        close = text.Length;
-                    }
-                    value = text.Substring(i + 1, close - i - 1);
-                    i = close + 1;
-                }
-                else
-                {
-                    int semi = text.IndexOf(';', i);
-                    if (semi < 0)
-                    {
-                        semi = text.Length;
-                    }
-                    value = text.Substring(i, semi - i).Trim();
-                    i = semi;
-                }
-                while (i < text.Length && text[i] == ';')
-                {
-                    i++;
-                }
-                pairs.Add(new KeyValuePair<string, string>(key, value));
-            }
-            return pairs;
         }
 
         // Exclusive mode: another process holding the file gets native error 25035. Connections of

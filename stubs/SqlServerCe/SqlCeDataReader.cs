@@ -3,7 +3,6 @@
 // int -> Int32, tinyint -> Byte, bit -> Boolean, datetime -> DateTime, nvarchar -> String;
 // a computed integer such as COUNT(*) -> Int32.
 using System;
-using System.Globalization;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -48,38 +47,9 @@ namespace System.Data.SqlServerCe
 
         public object GetValue(int ordinal)
         {
+            // Mono.Data.Sqlite already converts by the declared type; only its Int64 for INTEGER and computed integers is narrowed
             object value = _reader.GetValue(ordinal);
-            if (value == null || value is DBNull)
-            {
-                return DBNull.Value;
-            }
-            string declared = _reader.GetDataTypeName(ordinal) ?? "";
-            int paren = declared.IndexOf('(');
-            if (paren >= 0)
-            {
-                declared = declared.Substring(0, paren);
-            }
-            switch (declared.Trim().ToLowerInvariant())
-            {
-                case "int":
-                case "integer":
-                    return Convert.ToInt32(value, CultureInfo.InvariantCulture);
-                case "tinyint":
-                    return Convert.ToByte(value, CultureInfo.InvariantCulture);
-                case "bit":
-                    return Convert.ToBoolean(value, CultureInfo.InvariantCulture);
-                case "datetime":
-                    return value is string s ? DateTime.Parse(s, CultureInfo.InvariantCulture) : Convert.ToDateTime(value, CultureInfo.InvariantCulture);
-                case "nvarchar":
-                case "nchar":
-                case "ntext":
-                    return Convert.ToString(value, CultureInfo.InvariantCulture);
-            }
-            if (value is long l && l >= int.MinValue && l <= int.MaxValue)
-            {
-                return (int)l;
-            }
-            return value;
+            return value is long l && l >= int.MinValue && l <= int.MaxValue ? (int)l : value;
         }
 
         public void Close()
