@@ -1930,19 +1930,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case 1:
                         code = 3;
                         break;
-                    case 3:
+                    case 2:
                         code = 1;
                         break;
-                    case 2:
+                    case 3:
                         code = 2;
                         break;
                     case 4:
                         code = 4; // 全部
                         break;
-                    case 8:
+                    case 5:
                         code = 5; // 全部
                         break;
-                    case 5:
+                    case 8:
                         code = 6; // 評価無し
                         break;
                 }
@@ -1955,7 +1955,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     pushKigo = Constants.HANTEI_TYPE_NAME[code];
                 }
 
-                // This relies on every single-cell SymbolType value being below All3_1.
+                // This relies on every single-cell MARUBATU_TYPE value being below MARU_ALL.
                 if (((NaviEventArgs)e).eventValue < 4) // 単一セルへの入力
                 {
                     // 教科ロック中

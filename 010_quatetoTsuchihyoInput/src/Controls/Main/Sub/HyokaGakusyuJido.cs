@@ -1281,8 +1281,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     colPrefix = Constants.HANTEI_TYPE_NAME[intABC];
                 }
 
-                // This relies on MINIKEYBOARD_TYPE declaring the three single-cell buttons before
-                // A_All, B_All and C_All. Reordering the enum would turn single-cell input into
+                // This relies on MARUBATU_TYPE declaring the three single-cell buttons before
+                // MARU_ALL, BATU_ALL and SANKAKU_ALL. Reordering the enum would turn single-cell input into
                 // bulk input.
                 if (((NaviEventArgs)e).eventValue < 4) // 単独
                 {

@@ -447,7 +447,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (((NaviEventArgs)e).eventValue)
                 {
                     case 1:
-                        hyokaTypeCode = 1;
+                        hyokaTypeCode = 3;
                         break;
                     case 4:
                         hyokaTypeCode = 4;
@@ -456,19 +456,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         hyokaTypeCode = 2;
                         break;
                     case 8:
-                        hyokaTypeCode = 5;
+                        hyokaTypeCode = 6;
                         break;
                     case 2:
-                        hyokaTypeCode = 3;
+                        hyokaTypeCode = 1;
                         break;
                     case 5:
-                        hyokaTypeCode = 8;
+                        hyokaTypeCode = 5;
                         break;
                 }
                 string inputData = Constants.HYOKA_TYPE_NAME[hyokaTypeCode];
 
                 // Values below COMMON_MARU_ZEN are treated as one value for the selected cells,
-                // and the rest as fill buttons. This relies on the numeric order of RADIO_BTN.
+                // and the rest as fill buttons. This relies on the numeric order of MARUBATU_TYPE.
                 if (((NaviEventArgs)e).eventValue < 4)
                 {
                     // 入力欄の選択チェック

@@ -577,7 +577,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         var outMsg = string.Empty;
                         // This check runs after the commit, so its failure never blocks the save.
                         // It only adds its message to the success notice.
-                        if( base.Validate() )
+                        if( _ValidateSaveData( false, ref outMsg ) )
                             base.ShowNotifyInformationMessage( "正常に登録しました" );
                         else
                         {
