@@ -342,7 +342,7 @@ namespace quateto.Tests.TsuchihyoOutput
             // No grade has layouts yet: nothing to copy from.
             Assert.False(syoshiki.IsCanCopyTuutiSyoshikiFile(grade3));
 
-            string shipped = Path.Combine(System.Windows.Forms.Application.StartupPath, "reports", "tuuti", "2", "1");
+            string shipped = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath), "reports", "tuuti", "2", "1");
             string grade2 = Path.Combine(root, "reports", "tuuti", "2", "1");
             string grade3Dir = Path.Combine(root, "reports", "tuuti", "3", "1");
             Directory.CreateDirectory(grade2);

@@ -119,7 +119,7 @@ namespace quateto.TsuchihyoInput.Reports
             this.R_HEAD_BOX_JIDO_NAME.Text = ("要録" + "　" + hanamaruCache.LeftNaviInfo.CLASS_NAME);
 
             this.R_HEAD_BOX_TEACHER_NAME.Text = hanamaruCache.LoginInfo.TEACHER_NAME;
-            // DispGakkiAll == YOROKU_ONLY keeps only the yearly-record row (GAKKI_CD 99) of the
+            // DispGakkiAll == GAKKI_ALL keeps only the yearly-record row (GAKKI_CD 99) of the
             // current term system. Otherwise every row whose GAKKI_TYPE_CD matches
             // setting.GakkiseiCd is kept, so type 3 gives 4 rows and type 2 gives 3. If GakkiseiCd
             // matches no entry, the list is empty and no rows or value cells are built.

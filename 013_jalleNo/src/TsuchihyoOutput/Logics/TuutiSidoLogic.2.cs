@@ -283,11 +283,11 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
         /// <summary>
         /// 学年・学期の通知表レイアウトを置くフォルダ (基準フォルダ\reports\tuuti\学年\学期)。
-        /// 基準フォルダが空ならプログラムのフォルダ。
+        /// 基準フォルダが空ならプログラムのフォルダの親 (Util.GetEasyInstallReportPath などと同じ reports フォルダ)。
         /// </summary>
         public static string GetTuutiReportDirectory(string basePath, int gakunenCd, int gakkiCd)
         {
-            string root = string.IsNullOrEmpty(basePath) ? Application.StartupPath : basePath;
+            string root = string.IsNullOrEmpty(basePath) ? Path.GetDirectoryName(Application.StartupPath) : basePath;
             return Path.Combine(root, "reports", "tuuti", gakunenCd.ToString(), gakkiCd.ToString());
         }
 

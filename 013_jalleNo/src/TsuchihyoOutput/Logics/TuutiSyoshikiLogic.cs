@@ -36,7 +36,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
         private string GetReportRoot()
         {
             string userPath = Util.GetUserReportPath();
-            return string.IsNullOrEmpty(userPath) ? Application.StartupPath : userPath;
+            return string.IsNullOrEmpty(userPath) ? Path.GetDirectoryName(Application.StartupPath) : userPath;
         }
 
         /// <summary>通知表書式ファイルの基準フォルダ</summary>
