@@ -1576,6 +1576,9 @@ namespace quateto.Common.Controls.Main {
         protected virtual void PastMultiSelectedCellsOfGrid(UltraGrid grid, string directValue) {
             PastMultiSelectedCellsOfGrid(grid, directValue, false);
         }
+        protected void PastMultiSelectedCellsOfGrid(UltraGrid grid) {
+            PastMultiSelectedCellsOfGrid(grid, null);
+        }
         /// <summary>
         /// Grid選択したセルの値を削除すること
         /// </summary>

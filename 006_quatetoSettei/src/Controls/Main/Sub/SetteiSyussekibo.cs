@@ -828,7 +828,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             if (ugd.ActiveCell.IsInEditMode == false)
                             {
-                                PastMultiSelectedCellsOfGrid(ugd, null, false);
+                                PastMultiSelectedCellsOfGrid(ugd);
                                 e.Handled = true;
                             }
                         }
@@ -1056,7 +1056,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         case "past":
                             if (CheckClipText())
                             {
-                                PastMultiSelectedCellsOfGrid(grd, null, false);
+                                PastMultiSelectedCellsOfGrid(grd);
                                 _monthlySyukketu = setteiSyussekiboLogic.UpdataDataTable(dtJidoSysseki, dtTotalSyusseki, currentMonth, inputSignTable);
                                 _syussekiDateOfjido = setteiSyussekiboLogic.UpdataDataTableOfDay(dtJidoSysseki, currentMonth, inputSignTable);
 

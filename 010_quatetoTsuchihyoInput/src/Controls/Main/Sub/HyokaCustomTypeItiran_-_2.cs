@@ -864,7 +864,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
 
                     // 選択セルへの貼り付けを行う
-                    PastMultiSelectedCellsOfGrid(ugdRight, null);
+                    PastMultiSelectedCellsOfGrid(ugdRight);
                 }
 
                 if (((SubBase.NaviEventArgs)e).eventCommand == 54)
@@ -1090,7 +1090,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         //貼り付け
                         if (grid.ActiveCell.IsInEditMode == false)
                         {
-                            PastMultiSelectedCellsOfGrid(grid, null);
+                            PastMultiSelectedCellsOfGrid(grid);
                             e.Handled = true;
                         }
                         break;
@@ -1648,7 +1648,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.CopyMultiSelectedCellsOfGrid(grid);
                         break;
                     case "past":
-                        this.PastMultiSelectedCellsOfGrid(grid, null);
+                        this.PastMultiSelectedCellsOfGrid(grid);
                         break;
                     case "del":
                         this.DeleteMultiSelectedCellsOfGrid(grid);

@@ -981,7 +981,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
           if (ugdRight.ActiveCell != null)
           {
-            this.PastMultiSelectedCellsOfGrid(ugdRight, null);
+            this.PastMultiSelectedCellsOfGrid(ugdRight);
           }
         }
 
@@ -1241,7 +1241,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
           case (Keys.Control | Keys.V): // Ctrl + V
             if (!grid.ActiveCell.IsInEditMode)
             {
-              this.PastMultiSelectedCellsOfGrid(grid, null);
+              this.PastMultiSelectedCellsOfGrid(grid);
               e.Handled = true;
             }
             break;
@@ -1905,7 +1905,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
               break;
             case "past":
               // 貼り付け
-              this.PastMultiSelectedCellsOfGrid(grid, null);
+              this.PastMultiSelectedCellsOfGrid(grid);
               break;
             case "del":
               // 削除

@@ -787,7 +787,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 //学期ロック中ならreturn
                 if (this.CheckIsDataLockOfGakki(true) == true) return;
                 //貼付けと同じ処理とする
-                this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                this.PastMultiSelectedCellsOfGrid(this.ugdRight);
             }
 
             // These command checks are separate ifs and a switch. A command that matches none of
@@ -848,7 +848,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         //貼付け
                         //学期ロック中ならreturn
                         if (this.CheckIsDataLockOfGakki(true) == true) return;
-                        this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                        this.PastMultiSelectedCellsOfGrid(this.ugdRight);
                         break;
                     case (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA:
                         //セルを貼付け前の値に戻す
@@ -1016,7 +1016,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         if (ugdControl.ActiveCell.IsInEditMode == false) { this.CopyMultiSelectedCellsOfGrid(ugdControl); e.Handled = true; }
                         break;
                     case Keys.Control | Keys.V:
-                        if (ugdControl.ActiveCell.IsInEditMode == false) { this.PastMultiSelectedCellsOfGrid(ugdControl, null); e.Handled = true; }
+                        if (ugdControl.ActiveCell.IsInEditMode == false) { this.PastMultiSelectedCellsOfGrid(ugdControl); e.Handled = true; }
                         break;
                     case Keys.Delete:
                         if (ugdControl.ActiveCell.IsInEditMode == false) { this.DeleteMultiSelectedCellsOfGrid(ugdControl); e.Handled = true; }
@@ -1341,7 +1341,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.CopyMultiSelectedCellsOfGrid(this.ActiveGrid);
                             break;
                         case "past":
-                            this.PastMultiSelectedCellsOfGrid(this.ActiveGrid, null);
+                            this.PastMultiSelectedCellsOfGrid(this.ActiveGrid);
                             break;
                         case "del":
                             this.DeleteMultiSelectedCellsOfGrid(this.ActiveGrid);

@@ -878,7 +878,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // own message when given true.
                 if (this.CheckIsDataLockOfGakki(true)) return;
 
-                this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                this.PastMultiSelectedCellsOfGrid(this.ugdRight);
             }
 
             //観点指定文例参照
@@ -926,7 +926,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // Paste stops when CheckIsOfYouroku returns true.
                     if (this.CheckIsOfYouroku(ugdRight, true)) return;
 
-                    this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                    this.PastMultiSelectedCellsOfGrid(this.ugdRight);
                 }
 
                 //クリア
@@ -1093,7 +1093,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case (Keys.V | Keys.Control):
                         if (!grid.ActiveCell.IsInEditMode)
                         {
-                            this.PastMultiSelectedCellsOfGrid(grid, null);
+                            this.PastMultiSelectedCellsOfGrid(grid);
                             e.Handled = true;
                         }
                         break;
@@ -1489,7 +1489,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            this.PastMultiSelectedCellsOfGrid(grid, null);
+                            this.PastMultiSelectedCellsOfGrid(grid);
                             break;
                         case "del":
                             this.DeleteMultiSelectedCellsOfGrid(grid);

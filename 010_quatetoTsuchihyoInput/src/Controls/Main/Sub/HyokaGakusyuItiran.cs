@@ -2033,7 +2033,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 //貼り付けメソッド
-                PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                PastMultiSelectedCellsOfGrid(this.ugdRight);
             }
             #endregion 貼り付け
 
@@ -2451,7 +2451,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             return;
                         }
 
-                        this.PastMultiSelectedCellsOfGrid(ugd, null);
+                        this.PastMultiSelectedCellsOfGrid(ugd);
                         UpdataAggregateGrid();
                         e.Handled = true;
                         break;
@@ -3371,7 +3371,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 return;
                             }
 
-                            this.PastMultiSelectedCellsOfGrid(grid, null);
+                            this.PastMultiSelectedCellsOfGrid(grid);
                             this.UpdataAggregateGrid();
                             break;
                         case "del":

@@ -1345,7 +1345,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 && ugdRight.ActiveCell != null) { CopyMultiSelectedCellsOfGrid(ugdRight); }
 
             if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)//クリップボードから貼り付け
-            { PastMultiSelectedCellsOfGrid(ugdRight, null); }
+            { PastMultiSelectedCellsOfGrid(ugdRight); }
 
             // Bulk fill writes symbols without passing through the grid's input path, so the font
             // colours are reapplied afterwards.
@@ -1672,7 +1672,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         return;
 
                     case Keys.Control | Keys.V: //ペースト
-                        PastMultiSelectedCellsOfGrid(grid, null);
+                        PastMultiSelectedCellsOfGrid(grid);
                         UpdataAggregateGrid();
 
                         e.Handled = true;
@@ -2652,7 +2652,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            PastMultiSelectedCellsOfGrid(grid, null);
+                            PastMultiSelectedCellsOfGrid(grid);
                             break;
                         case "del":
                             DeleteMultiSelectedCellsOfGrid(grid);

@@ -1064,7 +1064,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case Keys.V | Keys.Control:
                         if (!grd.ActiveCell.IsInEditMode)
                         {
-                            base.PastMultiSelectedCellsOfGrid(grd, null);
+                            base.PastMultiSelectedCellsOfGrid(grd);
                             e.Handled = true;
                         }
 
@@ -1515,7 +1515,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             break;
                         // 貼り付け
                         case "past":
-                            base.PastMultiSelectedCellsOfGrid(grid, null);
+                            base.PastMultiSelectedCellsOfGrid(grid);
                             break;
                         // 削除
                         case "del":

@@ -947,7 +947,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if(al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD)
             {
                 // PasteTuuchi pastes even with no active cell. The Paste command below needs one.
-                PastMultiSelectedCellsOfGrid(ugdRight, null);
+                PastMultiSelectedCellsOfGrid(ugdRight);
             }
             // 通知表文例
             if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
@@ -976,7 +976,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         return;
                     }
-                    PastMultiSelectedCellsOfGrid(ugdRight, null);
+                    PastMultiSelectedCellsOfGrid(ugdRight);
                 }
                 // 元に戻す
                 if (al == (int)RIGHTNAVI_COMMON_EVENT_TYPE.FROM_EMPTY)
@@ -1197,7 +1197,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     if (!grid.ActiveCell.IsInEditMode)
                     {
                         // 複数選択セルの対象列をフィルターして選択セルの数分隠し列をガードして貼付け
-                        PastMultiSelectedCellsOfGrid(grid, null);
+                        PastMultiSelectedCellsOfGrid(grid);
                         e.Handled = true;
                     }
                 }
@@ -1637,7 +1637,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // 貼付
                         case ("past"):
                             {
-                                PastMultiSelectedCellsOfGrid(grid, null);
+                                PastMultiSelectedCellsOfGrid(grid);
                                 break;
                             }
                         // 削除

@@ -984,7 +984,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				{
 					// データロック ﾁｪｯｸ
 					if (base.CheckIsDataLockOfGakki(true)) return;
-					this.PastMultiSelectedCellsOfGrid(ugdRight, null);
+					this.PastMultiSelectedCellsOfGrid(ugdRight);
 				}
 
 				// 元に戻す(Cancel)処理
@@ -1207,7 +1207,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 						// 編集モード中は通常のテキストボックス操作を行うためグリッドの操作を判定
 						if (ugdControl.ActiveCell.IsInEditMode == false)
 						{
-							this.PastMultiSelectedCellsOfGrid(ugdControl, null);
+							this.PastMultiSelectedCellsOfGrid(ugdControl);
 							e.Handled = true;
 						}
 						break;
@@ -1589,7 +1589,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 							this.CopyMultiSelectedCellsOfGrid(ugd);
 							break;
 						case "past":
-							this.PastMultiSelectedCellsOfGrid(ugd, null);
+							this.PastMultiSelectedCellsOfGrid(ugd);
 							break;
 						case "del":
 							this.DeleteMultiSelectedCellsOfGrid(ugd);

@@ -751,7 +751,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             if (this.ugdRight.ActiveCell != null) {
                 // 貼り付け
                 if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA) {
-                    PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                    PastMultiSelectedCellsOfGrid(this.ugdRight);
                 }
                 // コピー
                 if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA) {
@@ -763,7 +763,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TO_CLIPBOARD) {
                     // 良いところを伸ばす教育との併用
                     if (CheckIsOfYouroku(this.ugdRight, true)) { return; }
-                    PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                    PastMultiSelectedCellsOfGrid(this.ugdRight);
                 }
 
                 // 選択中のセルを削除する
@@ -915,7 +915,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                     // CTRLキー + Vキー
                     case Keys.Control | Keys.V:
                         if (!ugd.ActiveCell.IsInEditMode) {
-                            PastMultiSelectedCellsOfGrid(ugd, null);
+                            PastMultiSelectedCellsOfGrid(ugd);
                             e.Handled = true;
                         }
                         break;
@@ -1437,7 +1437,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                             break;
                         // 貼付
                         case "past":
-                            PastMultiSelectedCellsOfGrid(ugd, null);
+                            PastMultiSelectedCellsOfGrid(ugd);
                             break;
                         // 削除
                         case "del":

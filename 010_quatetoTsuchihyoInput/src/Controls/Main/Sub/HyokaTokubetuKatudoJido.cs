@@ -963,7 +963,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         return;
                     }
-                    this.PastMultiSelectedCellsOfGrid(ugdRight, null);
+                    this.PastMultiSelectedCellsOfGrid(ugdRight);
                     
                 }
                 if (command == 54) // リセット
@@ -1296,7 +1296,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     case Keys.Control | Keys.V:
                         if (!grid.ActiveCell.IsInEditMode)
                         {
-                            PastMultiSelectedCellsOfGrid(grid, null);
+                            PastMultiSelectedCellsOfGrid(grid);
                             e.Handled = true;
                         }
                         break;
@@ -1683,7 +1683,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             base.CopyMultiSelectedCellsOfGrid(grid);
                             break;
                         case "past":
-                            this.PastMultiSelectedCellsOfGrid(grid, null);
+                            this.PastMultiSelectedCellsOfGrid(grid);
                             break;
                         case "del":
                             this.DeleteMultiSelectedCellsOfGrid(grid);

@@ -1032,7 +1032,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         return;
                     }
-                    base.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
+                    base.PastMultiSelectedCellsOfGrid(this.ugdRight);
                 }
             }
 
@@ -1432,7 +1432,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             if (wkGrid.ActiveCell.IsInEditMode == false)
                             {
                                 // 貼付け
-                                base.PastMultiSelectedCellsOfGrid(wkGrid, null);
+                                base.PastMultiSelectedCellsOfGrid(wkGrid);
                                 e.Handled = true;
                             }
                         }
@@ -1829,7 +1829,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             break;
                         // コンテキストメニュー（貼付）
                         case "past":
-                            base.PastMultiSelectedCellsOfGrid(grid, null);
+                            base.PastMultiSelectedCellsOfGrid(grid);
                             break;
                         // コンテキストメニュー（削除）
                         case "del":
