@@ -46,7 +46,6 @@ namespace quateto.Settei.Controls.Main.Sub
 
             this.LeftNaviChanged += new EventHandler(this.OnLeftNaviChanged);
             this.UpdateData += new EventHandler(this.OnUpdateData);
-            this.ugdLeft.AfterCellUpdate += new CellEventHandler(this.ugdLeft_AfterCellUpdate);
         }
 
         public override void InitializeControl()
@@ -113,10 +112,6 @@ namespace quateto.Settei.Controls.Main.Sub
             }
         }
 
-        protected override void PreLoadData()
-        {
-        }
-
         /// <summary>観点名の列と、評価のもとにする単元を選ぶ列</summary>
         protected override void SetupGrid()
         {
@@ -124,6 +119,8 @@ namespace quateto.Settei.Controls.Main.Sub
             base.SetupGrid();
             ugdLeft.DataSource = null;
 
+            // 左ナビを切り替えるたびに作り直す: 前の単元リストは捨て、列は既にあれば使う
+            ugdLeft.DisplayLayout.ValueLists.Clear();
             ValueList tangenValueList = ugdLeft.DisplayLayout.ValueLists.Add("TANGEN");
             tangenValueList.ValueListItems.Add(string.Empty, ___UNSELECTED);
             foreach (TangenData tangen in _tangenList.OrderBy(q => q.GAKKI_CD).ThenBy(q => q.ORDERNO))
@@ -132,12 +129,12 @@ namespace quateto.Settei.Controls.Main.Sub
             }
 
             UltraGridBand band = ugdLeft.DisplayLayout.Bands[0];
-            UltraGridColumn kantenCd = band.Columns.Add("KANTEN_CD");
+            UltraGridColumn kantenCd = band.Columns.Exists("KANTEN_CD") ? band.Columns["KANTEN_CD"] : band.Columns.Add("KANTEN_CD");
             kantenCd.Hidden = true;
-            UltraGridColumn kantenName = band.Columns.Add("KANTEN_NAME", "観点");
+            UltraGridColumn kantenName = band.Columns.Exists("KANTEN_NAME") ? band.Columns["KANTEN_NAME"] : band.Columns.Add("KANTEN_NAME", "観点");
             kantenName.CellActivation = Activation.NoEdit;
             kantenName.Width = 240;
-            UltraGridColumn tangenCd = band.Columns.Add("TANGEN_CD", "評価に使う単元");
+            UltraGridColumn tangenCd = band.Columns.Exists("TANGEN_CD") ? band.Columns["TANGEN_CD"] : band.Columns.Add("TANGEN_CD", "評価に使う単元");
             tangenCd.ValueList = tangenValueList;
             tangenCd.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             tangenCd.Width = 320;
@@ -229,11 +226,6 @@ namespace quateto.Settei.Controls.Main.Sub
         private void OnUpdateData(object sender, EventArgs e)
         {
             this.SaveData();
-        }
-
-        private void ugdLeft_AfterCellUpdate(object sender, CellEventArgs e)
-        {
-            this.IsEdit = true;
         }
 
         protected override void Dispose(bool disposing)

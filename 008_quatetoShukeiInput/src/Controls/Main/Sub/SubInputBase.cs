@@ -70,8 +70,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
                     result = this.SaveTokutenData();
                     if (result)
                     {
-                        doCommit(scope, false);
-                        base.ShowNotifyInformationMessage("正常に登録しました");
+                        doCommit(scope);
                     }
                 }
                 if (result)
@@ -157,7 +156,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         protected void PasteKeyboardValue(EventArgs e, RIGHTNAVI_INPUT_EVENT_TYPE keyboard, params string[] values)
         {
             NaviEventArgs args = (NaviEventArgs)e;
-            if (args.eventCommand != (int)keyboard || args.eventValue < 1 || args.eventValue > values.Length || this.ugdRight.ActiveCell == null) return;
+            if (args.eventCommand != (int)keyboard || args.eventValue < 1 || args.eventValue > values.Length) return;
             this.PastMultiSelectedCellsOfGrid(this.ugdRight, values[args.eventValue - 1]);
         }
 
