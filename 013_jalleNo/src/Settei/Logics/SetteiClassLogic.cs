@@ -251,19 +251,8 @@ namespace jalleNo.Settei.Logics
                     return false;
                 }
                 dc.CLASS_ASSIGN_DAT.SetPrepareOfInsert();
-                var data = new CLASS_ASSIGN_DAT
-                {
-                    CLASS_CD = classSetting.CLASS_CD,
-                    CLASS_NAME = classSetting.CLASS_NAME,
-                    TEACHER_CD = classSetting.TEACHER_CD,
-                    GAKUNEN_CD = classSetting.GAKUNEN_CD,
-                    CLASS_ID = classSetting.CLASS_ID,
-                    CLASS_TYPE_CD = classSetting.CLASS_TYPE_CD
-                };
-                for (int kyokaCd = 1; kyokaCd <= KyokaFlagCount; kyokaCd++)
-                {
-                    data.SetPropertyValue("IS_KYOKA_" + kyokaCd, classSetting.GetPropertyValue("IS_KYOKA_" + kyokaCd));
-                }
+                var data = new CLASS_ASSIGN_DAT();
+                data.CopyFromObject(classSetting, null);
                 return dc.CLASS_ASSIGN_DAT.ExecuteParametrerOfInsert(data);
             }
             catch (Exception ex)

@@ -32,17 +32,11 @@ namespace jalleNo.TsuchihyoOutput.Logics
         /// <summary>学年の全角数字 (添字が学年)</summary>
         private static readonly string[] zenkakuNum = { "０", "１", "２", "３", "４", "５", "６", "７", "８", "９" };
 
-        /// <summary>学期名 (半角数字)</summary>
-        private static readonly Dictionary<int, string> hankakuGakki = new Dictionary<int, string>
-        {
-            { 1, "1学期" }, { 2, "2学期" }, { 3, "3学期" }, { 4, "前期" }, { 5, "後期" }, { 9, "年間" }
-        };
+        /// <summary>学期名 (半角数字): 学期マスタ gakuki の名前</summary>
+        private Dictionary<int, string> hankakuGakki => gakuki.GroupBy(q => q.GAKKI_CD).ToDictionary(g => g.Key, g => g.First().GAKKI_NAME);
 
-        /// <summary>学期名 (全角数字)</summary>
-        private static readonly Dictionary<int, string> zenkakuGakki = new Dictionary<int, string>
-        {
-            { 1, "１学期" }, { 2, "２学期" }, { 3, "３学期" }, { 4, "前期" }, { 5, "後期" }, { 9, "年間" }
-        };
+        /// <summary>学期名 (全角数字): GetGakkiNameOfValue の名前</summary>
+        private Dictionary<int, string> zenkakuGakki => hankakuGakki.Keys.ToDictionary(k => k, GetGakkiNameOfValue);
 
         /// <summary>通知表レイアウトの拡張子</summary>
         private const string RpxSearchPattern = "*.rpx";

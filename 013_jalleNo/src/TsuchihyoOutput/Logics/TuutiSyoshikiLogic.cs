@@ -92,7 +92,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
         /// <summary>書式を作る学期。学期ごと(GAKKI)は学期制の学期、全学期共通は年間も含めた全部。</summary>
         public List<GakkiData> GetGakkiDataOfTuutiSyoshiki(CurrentSettingValues setting)
         {
-            return gakuki.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+            return GetGakkiDataByGakkisei((GAKKISEI_TYPE)setting.GakkiseiCd, true);
         }
 
         public bool CreateReportsBaseDirectory()
