@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using quateto.Common.Logics;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
@@ -128,5 +130,8 @@ namespace quateto.Tests.Common
         public static bool Save(Func<ShukeiDataContext, bool> save) => TestDb.Save(new ShukeiDataContext(), save);
 
         public static T Read<T>(Func<ShukeiDataContext, T> read) => TestDb.Read(new ShukeiDataContext(), read);
+
+        /// <summary>The row of one pupil in a screen's table.</summary>
+        public static DataRow Row(DataTable table, int jidoCd) => table.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == jidoCd);
     }
 }

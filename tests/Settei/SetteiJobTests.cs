@@ -23,6 +23,11 @@ namespace quateto.Tests.Settei
         private readonly TestDb db = new TestDb();
         private readonly AppCache cache = AppCache.GetInstance();
 
+        public SetteiJobTests()
+        {
+            db.Login(Teacher);
+        }
+
         public void Dispose()
         {
             db.Dispose();
@@ -31,7 +36,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void SchoolAndTermDates_AreSavedAndReadBack()
         {
-            db.Login(Teacher);
             var logic = new SetteiGakkoLogic(BLCLSID.SetteiGakkoLogic);
             int gakkisei = -1;
             DataTable school = logic.GetGakkoSetteingData(ref gakkisei);
@@ -64,7 +68,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void Teachers_AreInsertedWithANewIdentityAndUpdated()
         {
-            db.Login(Teacher);
             var logic = new SetteiTeacherLogic(BLCLSID.SetteiTeacherLogic);
             var dc = new ConfigDataContext();
             int first = 0, second = 0;
@@ -101,13 +104,10 @@ namespace quateto.Tests.Settei
         [Fact]
         public void Pupils_AreSavedRenumberedAndTheirDataRemovedWhenTheyLeave()
         {
-            db.Login(Teacher);
             var logic = new SetteiJidoLogic(BLCLSID.SetteiJidoLogic);
             var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, DispJidoKanriCd = BOOL_YES_NO.YES };
             var dc = new ConfigDataContext();
-            dc.Connect(false);
-            List<JidoData> rows = logic.GetJidoData(dc, setting);
-            dc.DisConnect();
+            List<JidoData> rows = TestDb.Read(dc, c => logic.GetJidoData(c, setting));
             // An empty class: one row per attendance number, each with a new code year + class + number.
             Assert.Equal(1, rows[0].SYUSSEKI_BANGO);
             Assert.Equal(202310101, rows[0].JIDO_CD);
@@ -130,9 +130,7 @@ namespace quateto.Tests.Settei
             rows[0].SYUSSEKI_BANGO = 2;
             rows[1].SYUSSEKI_BANGO = 1;
             Assert.True(TestDb.Save(dc, c => logic.SetJidoData(c, rows, false, setting)));
-            dc.Connect(false);
-            saved = logic.GetCaheDataByClassOfJido(dc, 101);
-            dc.DisConnect();
+            saved = TestDb.Read(dc, c => logic.GetCaheDataByClassOfJido(c, 101));
             Assert.Equal(1, saved.Single(j => j.JIDO_NAME == "川田 花子").SYUSSEKI_BANGO);
             Assert.Equal(202310101, saved.Single(j => j.JIDO_NAME == "山田 太郎").JIDO_CD);
 
@@ -189,7 +187,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void DataLock_OfAClassIsSavedAndReadBackPerTerm()
         {
-            db.Login(Teacher);
             var logic = new SetteiDataLockLogic(BLCLSID.SetteiDataLockLogic);
             var dc = new ConfigDataContext();
             // Terms 1, 2, 3, first half, second half, year: the first and the year locked for class 101.
@@ -221,7 +218,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void ItemDefinitions_AreSavedPerGradeInTheShippedSettingFile()
         {
-            db.Login(Teacher);
             string root = UseShippedReports();
             var logic = new SetteiCustomTypeLogic(BLCLSID.SetteiCustomTypeLogic);
             string path = logic.GetXMLPathOfHyokaItemSetting("setting_customtype.xml");
@@ -250,7 +246,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void CustomPhrases_AreWrittenForAGradeAndForAClass()
         {
-            db.Login(Teacher);
             var logic = new SetteiCustomBunreiLogic(BLCLSID.SetteiCustomBunreiLogic);
             string names = db.CopyShipped(System.IO.Path.Combine("settings", "customBunrei", "settingClassName.xml"));
             string gradeFile = db.CopyShipped(System.IO.Path.Combine("settings", "customBunrei", "settingGakuneBunrei.xml"));
@@ -287,7 +282,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void AttendanceSymbols_AreReadAndChangedInTheShippedFile()
         {
-            db.Login(Teacher);
             string file = db.CopyShipped(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
             var logic = new FrmSetteiInputSignLogic(BLCLSID.FrmSetteiInputSignLogic);
             DataTable signs = logic.CreateInputSignForGridData(file);
@@ -309,7 +303,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void PublisherPerSubject_IsSavedForTheYearAndReadBackIntoTheGrid()
         {
-            db.Login(Teacher);
             var logic = new SetteiJyunkyoHakkoLogic(BLCLSID.SetteiJyunkyoHakkoLogic);
             var setting = new CurrentSettingValues { Nendo = 2023, GakunenCd = 3, GakkiseiCd = 3 };
             // The subjects of grade 3 as the left navi's cache holds them; a subject not used is not listed.
@@ -329,9 +322,7 @@ namespace quateto.Tests.Settei
             // Maths is left without a publisher: nothing is kept for it.
             var dc = new ConfigDataContext();
             Assert.True(TestDb.Save(dc, c => logic.SetJyunkyoHakkoSettingData(c, grid, setting)));
-            dc.Connect(false);
-            cache.AppRecodeData.TestSettingData = logic.GetCaheDataOfTestSetting(dc);
-            dc.DisConnect();
+            cache.AppRecodeData.TestSettingData = TestDb.Read(dc, c => logic.GetCaheDataOfTestSetting(c));
 
             TEST_SETTING_DAT saved = Assert.Single(cache.AppRecodeData.TestSettingData);
             Assert.Equal(1, saved.KYOKA_CD);
@@ -366,16 +357,13 @@ namespace quateto.Tests.Settei
         [Fact]
         public void UnitWeights_OfTheChosenTermAreSavedAndTheDefaultsComeFromTheTestKind()
         {
-            db.Login(Teacher);
             AddUnit(101, "J01010319911", "かんじ", 3, 1, 1, 1);
             AddUnit(101, "J01010319921", "ものがたり", 3, 1, 1, 2);
             AddUnit(101, "J01010319932", "せつめい文", 3, 2, 1, 3);
             var logic = new SetteiOmomiLogic(BLCLSID.SetteiOmomiLogic);
             var setting = new CurrentSettingValues { ClassCd = 101, GakunenCd = 3, GakkiCd = 1, KyokaCd = 1, GakkiseiCd = 3 };
             var dc = new ShukeiDataContext();
-            dc.Connect(false);
-            List<TangenData> units = UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101));
-            dc.DisConnect();
+            List<TangenData> units = TestDb.Read(dc, c => UnitsOfCache(logic.GetCaheDataByClassOfTangen(c, 101)));
 
             List<SetteiOmomiGridData> grid = logic.GetTangenDataForGrid(units, new List<TANGEN_JYUNKYO_MST>(), setting);
             // Only the first term's units, a self-made unit shown as such.
@@ -385,9 +373,7 @@ namespace quateto.Tests.Settei
             grid[1].OMOMI = 50;
             Assert.True(TestDb.Save(dc, c => logic.SetTangenOmomiData(c, grid, setting)));
 
-            dc.Connect(false);
-            List<TANGEN_DAT> saved = logic.GetCaheDataByClassOfTangen(dc, 101);
-            dc.DisConnect();
+            List<TANGEN_DAT> saved = TestDb.Read(dc, c => logic.GetCaheDataByClassOfTangen(c, 101));
             Assert.Equal(200, saved.Single(t => t.TANGEN_CD == "J01010319911").OMOMI);
             Assert.Equal(50, saved.Single(t => t.TANGEN_CD == "J01010319921").OMOMI);
             Assert.Equal(100, saved.Single(t => t.TANGEN_CD == "J01010319932").OMOMI);
@@ -398,7 +384,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void LastYearsUnits_AreListedFromThePreviousGradesUnitMasterForTheTerm()
         {
-            db.Login(Teacher);
             var logic = new SetteiAddPrevTangenLogic(BLCLSID.SetteiAddPrevTangenLogic);
             var testLogic = new SetteiTestLogic(BLCLSID.SetteiTestLogic);
             // The screen titles the list with the previous grade.
@@ -432,7 +417,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void ClassAssignment_KeepsTheHomeroomAndTheSubjectClassesOfATeacher()
         {
-            db.Login(Teacher);
             var logic = new SetteiClassLogic(BLCLSID.SetteiClassLogic);
             var setting = new CurrentSettingValues { TeacherCd = Teacher, GakunenCd = 3 };
             List<SetteiClassGridData> grid = logic.CreateClassSettingForGridData(new List<ClassAssignData>(), new List<KyokaData>(), setting);
@@ -465,7 +449,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void GradingThresholds_ArePerTermAndViewpointAndCountThePupilsInEachBand()
         {
-            db.Login(Teacher);
             var logic = new SetteiHyokakijyunLogic(BLCLSID.SetteiHyokakijyunLogic);
             var setting = new CurrentSettingValues { ClassCd = 101, KyokaCd = 3, GakkiseiCd = 3 };
             var master = new List<KantenData>
@@ -490,9 +473,7 @@ namespace quateto.Tests.Settei
             var dc = new ShukeiDataContext();
             Assert.True(TestDb.Save(dc, c => logic.SetHyokaKijyunData(c, table, setting)));
 
-            dc.Connect(false);
-            List<HYOKA_KIJYUN_DAT> saved = logic.GetCaheDataByClassOfHyokakijyun(dc, 101);
-            dc.DisConnect();
+            List<HYOKA_KIJYUN_DAT> saved = TestDb.Read(dc, c => logic.GetCaheDataByClassOfHyokakijyun(c, 101));
             // Every term and viewpoint of the subject is kept, the changed one with its new values.
             Assert.Equal(12, saved.Count);
             DataTable reread = logic.GetHyokaKijyunData(saved, kanten, attainment, setting, 80, 60);
@@ -506,7 +487,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void AttitudeItems_AreSavedPerSubjectAndAnItemTakenAwayTakesItsMarks()
         {
-            db.Login(Teacher);
             var logic = new SetteiKanitaiHyokaLogic(BLCLSID.SetteiKanitaiHyokaLogic);
             var setting = new CurrentSettingValues { ClassCd = 101, KyokaCd = 3 };
             var items = new List<KanitaiHyokaData>
@@ -519,9 +499,7 @@ namespace quateto.Tests.Settei
             db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_KANITAI_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKKI_CD, KYOKA_CD, KANITAI_HYOKA_CD, HYOKA) VALUES ('T1', 101, 1, 1, 3, 1, 3)");
             db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_KANITAI_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKKI_CD, KYOKA_CD, KANITAI_HYOKA_CD, HYOKA) VALUES ('T1', 101, 1, 1, 3, 2, 2)");
 
-            dc.Connect(false);
-            List<KanitaiHyokaData> read = logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(dc, 101), setting, false);
-            dc.DisConnect();
+            List<KanitaiHyokaData> read = TestDb.Read(dc, c => logic.GetKanitaiHyokaDataByKyoka(logic.GetCaheDataByClassOfKanitaiHyoka(c, 101), setting, false));
             Assert.Equal(new[] { "ノート", "発表" }, read.Select(i => i.KANITAI_HYOKA_NAME));
 
             // "発表" is taken away: its marks go, the other item's stay.
@@ -537,7 +515,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void AutomaticGrades_ThresholdsOfAClassAreSavedAndGradeTheCountOfEvaluations()
         {
-            db.Login(Teacher);
             var logic = new SetteiAutoHyoteiLogic(BLCLSID.SetteiAutoHyoteiLogic);
             var setting = new CurrentSettingValues { ClassCd = 101, HyoteiStageCd = 3, AppRecodeData = cache.AppRecodeData };
             Func<int, int, KyokaHasKantenData> subject = (cd, kanten) => new KyokaHasKantenData
@@ -559,9 +536,7 @@ namespace quateto.Tests.Settei
             var config = new ConfigDataContext();
             Assert.True(TestDb.Save(config, c => logic.SetAutoHyoteiSetting(c, true, setting)));
 
-            tsuchi.Connect(false);
-            List<HyoteikijyunData> kijyun = logic.GetAutoHyoteiKijyunData(logic.GetCaheDataByClassOfHyoteikijyun(tsuchi, 101), subjects, setting);
-            tsuchi.DisConnect();
+            List<HyoteikijyunData> kijyun = TestDb.Read(tsuchi, c => logic.GetAutoHyoteiKijyunData(logic.GetCaheDataByClassOfHyoteikijyun(c, 101), subjects, setting));
             config.Connect(false);
             cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(config));
             config.DisConnect();
@@ -578,7 +553,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void RecordEvaluation_RulesOfTheTermMarksAreSavedForTheRecordPageThatOpenedThem()
         {
-            db.Login(Teacher);
             var logic = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
             // Opened from the learning record list: its rules are kept under that page's key.
             string page = cache.AppConfigInfo.TransitionsPageName;
@@ -597,9 +571,7 @@ namespace quateto.Tests.Settei
             var config = new ConfigDataContext();
             Assert.True(TestDb.Save(config, c => logic.SetAutoYourokuHyokaSetting(c, true, setting) && logic.SetModeYourokuHyokaSetting(c, true, setting)));
 
-            tsuchi.Connect(false);
-            cache.AppRecodeData.YourokuHyokakijyunData = logic.GetCaheDataByClassOfYourokuHyokakijyun(tsuchi, 101);
-            tsuchi.DisConnect();
+            cache.AppRecodeData.YourokuHyokakijyunData = TestDb.Read(tsuchi, c => logic.GetCaheDataByClassOfYourokuHyokakijyun(c, 101));
             config.Connect(false);
             cache.AppConfigInfo.SetDataSource(logic.GetCaheDataOfConfigInfo(config));
             config.DisConnect();
@@ -618,7 +590,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void AttendanceRegister_DaysAreSavedCountedForTheMonthAndPrinted()
         {
-            db.Login(Teacher);
             string signFile = db.CopyShipped(System.IO.Path.Combine("settings", "syussekibo", "settingInputSign.xml"));
             var logic = new SetteiSyussekiboLogic(BLCLSID.SetteiSyussekiboLogic);
             var setting = new CurrentSettingValues { ClassCd = 101, ClassName = "3年1組" };
@@ -673,7 +644,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void SubQuestions_OfAUnitAreSavedAndSumToItsViewpointPoints()
         {
-            db.Login(Teacher);
             // A self-made unit: 30 points for viewpoint 1 and 70 for viewpoint 2.
             AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");
             var logic = new SetteiSyosetumonLogic(BLCLSID.SetteiSyosetumonLogic);
@@ -684,9 +654,7 @@ namespace quateto.Tests.Settei
                 new KantenData { KANTEN_CD = 2, KYOKA_CD = 3, KANTEN_NAME = "思考・判断・表現", ORDERNO = 2 },
             };
             var dc = new ShukeiDataContext();
-            dc.Connect(false);
-            TangenData unit = logic.GetTangenOneData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
-            dc.DisConnect();
+            TangenData unit = TestDb.Read(dc, c => logic.GetTangenOneData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(c, 101)), setting));
             Assert.Equal((byte?)1, unit.JISAKU);
             Assert.Null(logic.GetTangenOneData(UnitsOfCache(new List<TANGEN_DAT>()), setting));
 
@@ -700,9 +668,7 @@ namespace quateto.Tests.Settei
             // No sub-question at all is refused, and what was saved stays.
             Assert.False(TestDb.Save(dc, c => logic.SetSyosetumonData(c, new List<SetteiSyosetumonGridData>(), setting)));
 
-            dc.Connect(false);
-            List<TANGEN_SYOSETUMON_DAT> saved = logic.GetCaheDataByClassOfTangenSyosetumon(dc, 101);
-            dc.DisConnect();
+            List<TANGEN_SYOSETUMON_DAT> saved = TestDb.Read(dc, c => logic.GetCaheDataByClassOfTangenSyosetumon(c, 101));
             Assert.Equal("1:10,1:20,2:70", Assert.Single(saved).SYOSETUMON_DATA);
             List<TangenSetumonData> read = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetTangenSyosetumonDataOfCache(saved, setting.TangenCd, kanten);
             List<SetteiSyosetumonGridData> grid = logic.CreateSyosetumonForGridData(read, setting);
@@ -715,24 +681,19 @@ namespace quateto.Tests.Settei
         [Fact]
         public void TestsAndUnits_SelfMadeUnitsAreSavedExportedAndImportedIntoAnotherClass()
         {
-            db.Login(Teacher);
             AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");
             AddUnit(101, "J03010399021", "わり算", 3, 1, 3, 2, haiten: "50, 50, NULL");
             var logic = new SetteiTestLogic(BLCLSID.SetteiTestLogic);
             var setting = new CurrentSettingValues { Nendo = 2023, ClassCd = 101, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
             var dc = new ShukeiDataContext();
-            dc.Connect(false);
-            List<TangenData> units = logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
-            dc.DisConnect();
+            List<TangenData> units = TestDb.Read(dc, c => logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(c, 101)), setting));
             List<zaltaZo.Settei.Logics.SetteiTestGridData> grid = logic.CreateTangenDataForGrid(units, new List<TANGEN_SYOSETUMON_DAT>(), setting, false, false);
             Assert.Equal(new[] { "かけ算", "わり算" }, grid.Select(g => g.TANGEN_NAME));
             grid[1].TANGEN_NAME = "わり算のしかた";
             grid[1].HAITEN_2 = 40;
             Assert.True(TestDb.Save(dc, c => logic.SetTangenData(c, grid, false, setting)));
 
-            dc.Connect(false);
-            units = logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(dc, 101)), setting);
-            dc.DisConnect();
+            units = TestDb.Read(dc, c => logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(c, 101)), setting));
             Assert.Equal(new[] { "かけ算", "わり算のしかた" }, units.Select(u => u.TANGEN_NAME));
             Assert.Equal(90, units[1].HAITEN_GOKEI);
 
@@ -749,9 +710,7 @@ namespace quateto.Tests.Settei
             var class102 = new CurrentSettingValues { Nendo = 2023, ClassCd = 102, GakunenCd = 3, GakkiCd = 1, KyokaCd = 3, GakkiseiCd = 3, TestOtherCd = 1 };
             ResultEnumStatus result = null;
             Assert.True(TestDb.Save(dc, c => (result = logic.SetImportTangenData(c, file, new List<TangenData>(), testSetting, class102)) == ResultEnumStatus.ProcessingSuccess));
-            dc.Connect(false);
-            List<TANGEN_DAT> imported = logic.GetCaheDataByClassOfTangen(dc, 102);
-            dc.DisConnect();
+            List<TANGEN_DAT> imported = TestDb.Read(dc, c => logic.GetCaheDataByClassOfTangen(c, 102));
             Assert.Equal(new[] { "かけ算", "わり算のしかた" }, imported.OrderBy(t => t.ORDERNO).Select(t => t.TANGEN_NAME));
             Assert.All(imported, t => Assert.Equal((byte)1, t.JISAKU));
             Assert.Equal(90, imported.Single(t => t.TANGEN_NAME == "わり算のしかた").HAITEN_GOKEI);
@@ -765,7 +724,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void EvaluationFromUnits_GradesEachViewpointFromTheChosenUnitsScores()
         {
-            db.Login(Teacher);
             AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");
             AddUnit(101, "J03010399022", "わり算", 3, 2, 3, 2, haiten: "50, 50, NULL");
             db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('J03010399011', 101, 1, 3, 3, 27, 63, 90, 1)");
@@ -805,9 +763,7 @@ namespace quateto.Tests.Settei
             var tsuchi = new TsuchihyoDataContext();
             Assert.True(TestDb.Save(tsuchi, c => logic.SetTangenHyoka(c, grades, setting)));
 
-            tsuchi.Connect(false);
-            List<GAKUSYU_DAT> saved = logic.GetCaheDataByClassOfGakusyu(tsuchi, 101);
-            tsuchi.DisConnect();
+            List<GAKUSYU_DAT> saved = TestDb.Read(tsuchi, c => logic.GetCaheDataByClassOfGakusyu(c, 101));
             Assert.Equal(4, saved.Count);
             // 90 % of the unit's points is A, 40 % is C (no thresholds of the class: 90 and 60).
             Assert.All(saved.Where(g => g.JIDO_CD == 1), g => Assert.Equal((int)HANI_TENSU.A, g.HYOKA_HANTEI));
@@ -817,7 +773,6 @@ namespace quateto.Tests.Settei
         [Fact]
         public void LearningViewpointDefinitions_AreRenamedPerGradeAndSubjectAndATermCodeOutOfRangeIsSkipped()
         {
-            db.Login(Teacher);
             UseShippedReports();
             var logic = new SetteiGakusyuKantenLogic(BLCLSID.SetteiGakusyuKantenLogic);
             string path = logic.GetXMLPathOfHyokaItemSetting("setting_gakusyukanten.xml");

@@ -33,33 +33,19 @@ namespace quateto.Tests.ShukeiInput
             klass.Dispose();
         }
 
-        private List<JidoData> Jido => klass.Jido;
-
-        private List<TangenData> Tangen => klass.Tangen;
-
-        private List<TangenSetumonData> Setumon(string tangenCd) => klass.Setumon(tangenCd);
-
-        private static CurrentSettingValues Setting(string tangenCd) => ShukeiClass.Setting(tangenCd);
-
-        private static bool Save(Func<ShukeiDataContext, bool> save) => ShukeiClass.Save(save);
-
-        private static T Read<T>(Func<ShukeiDataContext, T> read) => ShukeiClass.Read(read);
-
-        private static DataRow Row(DataTable table, int jidoCd) => table.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == jidoCd);
-
         [Fact]
         public void ClassScores_AreSavedAndReadBackWithTotals()
         {
             var itiran = new InputTensuItiranLogic(BLCLSID.InputTensuItiranLogic);
             var tangenLogic = new InputTensuTangenLogic(BLCLSID.InputTensuTangenLogic);
-            CurrentSettingValues setting = Setting(null);
-            List<TangenHasKantenData> tangenKanten = tangenLogic.GetTangenHasKantenData(Tangen, cache.AppRecodeData.KantenData, setting);
+            CurrentSettingValues setting = ShukeiClass.Setting(null);
+            List<TangenHasKantenData> tangenKanten = tangenLogic.GetTangenHasKantenData(klass.Tangen, cache.AppRecodeData.KantenData, setting);
             Assert.Equal(new[] { "T1", "T2" }, tangenKanten.Select(t => t.TANGEN_CD));
 
-            DataTable table = itiran.GetTokutenData(itiran.GetJidoRawTokutenData(Tangen, cache.AppRecodeData.TokutenData, Jido, setting), Jido, tangenKanten, setting);
+            DataTable table = itiran.GetTokutenData(itiran.GetJidoRawTokutenData(klass.Tangen, cache.AppRecodeData.TokutenData, klass.Jido, setting), klass.Jido, tangenKanten, setting);
             Assert.Equal(3, table.Rows.Count);
             // The grid's entries, with the read-only totals the screen fills in.
-            DataRow aoki = Row(table, 1), inoue = Row(table, 2), ueda = Row(table, 3);
+            DataRow aoki = ShukeiClass.Row(table, 1), inoue = ShukeiClass.Row(table, 2), ueda = ShukeiClass.Row(table, 3);
             aoki["HAITEN_01_T1"] = "15"; aoki["HAITEN_02_T1"] = "25"; aoki["HAITEN_GOKEI_T1"] = "40";
             aoki["HAITEN_01_T2"] = "10"; aoki["HAITEN_02_T2"] = "7"; aoki["HAITEN_GOKEI_T2"] = "17";
             inoue["HAITEN_01_T1"] = "12"; inoue["HAITEN_02_T1"] = "30"; inoue["HAITEN_GOKEI_T1"] = "42";
@@ -67,27 +53,27 @@ namespace quateto.Tests.ShukeiInput
             {
                 ueda[column] = Constants.KESSEKI_KIGO;
             }
-            Assert.True(Save(dc => itiran.SetTokutenData(dc, table, setting, false, false)));
+            Assert.True(ShukeiClass.Save(dc => itiran.SetTokutenData(dc, table, setting, false, false)));
 
-            cache.AppRecodeData.TokutenData = Read(dc => itiran.GetCaheDataByClassOfTokuten(dc, ClassCd));
+            cache.AppRecodeData.TokutenData = ShukeiClass.Read(dc => itiran.GetCaheDataByClassOfTokuten(dc, ClassCd));
             List<TOKUTEN_DAT> saved = cache.AppRecodeData.TokutenData;
             Assert.Equal(40, saved.Single(t => t.JIDO_CD == 1 && t.TANGEN_CD == "T1").TOKUTEN_GOKEI);
             Assert.Equal(1, saved.Single(t => t.JIDO_CD == 3 && t.TANGEN_CD == "T1").IS_SYUKKETU);
-            DataTable read = itiran.GetTokutenData(itiran.GetJidoRawTokutenData(Tangen, saved, Jido, setting), Jido, tangenKanten, setting);
-            Assert.Equal("15", Row(read, 1)["HAITEN_01_T1"]);
-            Assert.Equal("40", Row(read, 1)["HAITEN_GOKEI_T1"]);
-            Assert.Equal("17", Row(read, 1)["HAITEN_GOKEI_T2"]);
-            Assert.Equal("42", Row(read, 2)["HAITEN_GOKEI_T1"]);
-            Assert.Equal(DBNull.Value, Row(read, 2)["HAITEN_GOKEI_T2"]);
-            Assert.Equal(Constants.KESSEKI_KIGO, Row(read, 3)["HAITEN_GOKEI_T1"]);
+            DataTable read = itiran.GetTokutenData(itiran.GetJidoRawTokutenData(klass.Tangen, saved, klass.Jido, setting), klass.Jido, tangenKanten, setting);
+            Assert.Equal("15", ShukeiClass.Row(read, 1)["HAITEN_01_T1"]);
+            Assert.Equal("40", ShukeiClass.Row(read, 1)["HAITEN_GOKEI_T1"]);
+            Assert.Equal("17", ShukeiClass.Row(read, 1)["HAITEN_GOKEI_T2"]);
+            Assert.Equal("42", ShukeiClass.Row(read, 2)["HAITEN_GOKEI_T1"]);
+            Assert.Equal(DBNull.Value, ShukeiClass.Row(read, 2)["HAITEN_GOKEI_T2"]);
+            Assert.Equal(Constants.KESSEKI_KIGO, ShukeiClass.Row(read, 3)["HAITEN_GOKEI_T1"]);
         }
 
         [Fact]
         public void UnitScores_AreSavedAndReadBack_AndTheGridRefusesMoreThanFullMarks()
         {
             var logic = new InputTensuTangenLogic(BLCLSID.InputTensuTangenLogic);
-            CurrentSettingValues setting = Setting("T1");
-            TangenHasKantenData unit = logic.GetTangenHasKantenSelect(logic.GetTangenHasKantenData(Tangen, cache.AppRecodeData.KantenData, setting), "T1");
+            CurrentSettingValues setting = ShukeiClass.Setting("T1");
+            TangenHasKantenData unit = logic.GetTangenHasKantenSelect(logic.GetTangenHasKantenData(klass.Tangen, cache.AppRecodeData.KantenData, setting), "T1");
             var tangenKanten = new List<TangenHasKantenData> { unit };
 
             // The score columns the screen builds take 0 to the viewpoint's full marks only.
@@ -97,17 +83,17 @@ namespace quateto.Tests.ShukeiInput
             Assert.Equal(20, band.Columns["HAITEN_01"].MaxValue);
             Assert.Equal(30, band.Columns["HAITEN_02"].MaxValue);
 
-            DataTable table = logic.GetTokutenData(logic.GetJidoRawTokutenData(Tangen, cache.AppRecodeData.TokutenData, Jido, setting), Jido, tangenKanten, setting);
-            Row(table, 1)["HAITEN_01"] = "18"; Row(table, 1)["HAITEN_02"] = "21"; Row(table, 1)["HAITEN_GOKEI"] = "39";
-            Row(table, 2)["HAITEN_01"] = "9"; Row(table, 2)["HAITEN_GOKEI"] = "9";
-            Assert.True(Save(dc => logic.SetTokutenData(dc, table, setting)));
+            DataTable table = logic.GetTokutenData(logic.GetJidoRawTokutenData(klass.Tangen, cache.AppRecodeData.TokutenData, klass.Jido, setting), klass.Jido, tangenKanten, setting);
+            ShukeiClass.Row(table, 1)["HAITEN_01"] = "18"; ShukeiClass.Row(table, 1)["HAITEN_02"] = "21"; ShukeiClass.Row(table, 1)["HAITEN_GOKEI"] = "39";
+            ShukeiClass.Row(table, 2)["HAITEN_01"] = "9"; ShukeiClass.Row(table, 2)["HAITEN_GOKEI"] = "9";
+            Assert.True(ShukeiClass.Save(dc => logic.SetTokutenData(dc, table, setting)));
 
-            List<TOKUTEN_DAT> saved = Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd));
-            DataTable read = logic.GetTokutenData(logic.GetJidoRawTokutenData(Tangen, saved, Jido, setting), Jido, tangenKanten, setting);
-            Assert.Equal("21", Row(read, 1)["HAITEN_02"]);
-            Assert.Equal("39", Row(read, 1)["HAITEN_GOKEI"]);
-            Assert.Equal("9", Row(read, 2)["HAITEN_GOKEI"]);
-            Assert.Equal(DBNull.Value, Row(read, 3)["HAITEN_GOKEI"]);
+            List<TOKUTEN_DAT> saved = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd));
+            DataTable read = logic.GetTokutenData(logic.GetJidoRawTokutenData(klass.Tangen, saved, klass.Jido, setting), klass.Jido, tangenKanten, setting);
+            Assert.Equal("21", ShukeiClass.Row(read, 1)["HAITEN_02"]);
+            Assert.Equal("39", ShukeiClass.Row(read, 1)["HAITEN_GOKEI"]);
+            Assert.Equal("9", ShukeiClass.Row(read, 2)["HAITEN_GOKEI"]);
+            Assert.Equal(DBNull.Value, ShukeiClass.Row(read, 3)["HAITEN_GOKEI"]);
         }
 
         [Fact]
@@ -115,27 +101,27 @@ namespace quateto.Tests.ShukeiInput
         {
             var itiran = new InputMarubatuItiranLogic(BLCLSID.InputMarubatuItiranLogic);
             var jidoLogic = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic);
-            CurrentSettingValues setting = Setting("T1");
-            List<TangenSetumonData> setumon = Setumon("T1");
+            CurrentSettingValues setting = ShukeiClass.Setting("T1");
+            List<TangenSetumonData> setumon = klass.Setumon("T1");
             Assert.Equal(5, setumon.Count);
 
-            DataTable table = itiran.CreateTokutenForGridData(jidoLogic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, Jido, setting), setumon, Jido, setting);
+            DataTable table = itiran.CreateTokutenForGridData(jidoLogic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, klass.Jido, setting), setumon, klass.Jido, setting);
             // Questions 1-2 are viewpoint 1 (10 each), 3-5 viewpoint 2 (10 each).
             string[] aoki = { "○", "×", "○", "△", "○" }, inoue = { "○", "○", "×", "×", "abc" };
             for (int q = 0; q < 5; q++)
             {
                 string column = "TOKUTEN_" + setumon[q].KANTEN_CD.ToString("00") + "_" + setumon[q].ORDERNO.ToString("00");
-                Row(table, 1)[column] = aoki[q];
-                Row(table, 2)[column] = inoue[q];
+                ShukeiClass.Row(table, 1)[column] = aoki[q];
+                ShukeiClass.Row(table, 2)[column] = inoue[q];
             }
-            Assert.True(Save(dc => itiran.SetTokutenData(dc, Jido, table, setting)
-                && jidoLogic.SetTokutenSyomonToTensuData(dc, cache.AppRecodeData.KantenData, Jido, jidoLogic.GetJidoTokutenData(dc, Jido, setting), setumon, Tangen.Single(t => t.TANGEN_CD == "T1"), setting)));
+            Assert.True(ShukeiClass.Save(dc => itiran.SetTokutenData(dc, klass.Jido, table, setting)
+                && jidoLogic.SetTokutenSyomonToTensuData(dc, cache.AppRecodeData.KantenData, klass.Jido, jidoLogic.GetJidoTokutenData(dc, klass.Jido, setting), setumon, klass.Tangen.Single(t => t.TANGEN_CD == "T1"), setting)));
 
-            List<TOKUTEN_SYOSETUMON_DAT> perQuestion = Read(dc => jidoLogic.GetCaheDataByClassOfTokutenSyosetumon(dc, ClassCd));
+            List<TOKUTEN_SYOSETUMON_DAT> perQuestion = ShukeiClass.Read(dc => jidoLogic.GetCaheDataByClassOfTokutenSyosetumon(dc, ClassCd));
             Assert.Equal(new int?[] { 10, 0, 10, 5, 10 }, perQuestion.Where(t => t.JIDO_CD == 1).OrderBy(t => t.ORDERNO).Select(t => t.TOKUTEN));
             // A mark that is not a score is not stored.
             Assert.Null(perQuestion.Single(t => t.JIDO_CD == 2 && t.ORDERNO == 5).TOKUTEN);
-            List<TOKUTEN_DAT> totals = Read(dc => jidoLogic.GetCaheDataByClassOfTokuten(dc, ClassCd));
+            List<TOKUTEN_DAT> totals = ShukeiClass.Read(dc => jidoLogic.GetCaheDataByClassOfTokuten(dc, ClassCd));
             TOKUTEN_DAT aokiTotal = totals.Single(t => t.JIDO_CD == 1 && t.TANGEN_CD == "T1");
             Assert.Equal(10, aokiTotal.TOKUTEN_1);
             Assert.Equal(25, aokiTotal.TOKUTEN_2);
@@ -146,10 +132,10 @@ namespace quateto.Tests.ShukeiInput
         public void RightOrWrongForOnePupil_IsSavedAndReadBack()
         {
             var logic = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic);
-            CurrentSettingValues setting = Setting("T1");
+            CurrentSettingValues setting = ShukeiClass.Setting("T1");
             setting.JidoCd = 2;
-            List<JidoData> pupil = Jido.Where(j => j.JIDO_CD == 2).ToList();
-            List<TangenSetumonData> setumon = Setumon("T1");
+            List<JidoData> pupil = klass.Jido.Where(j => j.JIDO_CD == 2).ToList();
+            List<TangenSetumonData> setumon = klass.Setumon("T1");
 
             List<InputMarubatuGridData> rows = logic.CreateTokutenForGridData(logic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, pupil, setting), setumon, pupil, setting);
             Assert.Equal(5, rows.Count);
@@ -158,13 +144,13 @@ namespace quateto.Tests.ShukeiInput
             {
                 rows[q].TOKUTEN = marks[q];
             }
-            Assert.True(Save(dc => logic.SetTokutenData(dc, pupil, rows, setting)
-                && logic.SetTokutenSyomonToTensuData(dc, cache.AppRecodeData.KantenData, pupil, logic.GetJidoTokutenData(dc, pupil, setting), setumon, Tangen.Single(t => t.TANGEN_CD == "T1"), setting)));
+            Assert.True(ShukeiClass.Save(dc => logic.SetTokutenData(dc, pupil, rows, setting)
+                && logic.SetTokutenSyomonToTensuData(dc, cache.AppRecodeData.KantenData, pupil, logic.GetJidoTokutenData(dc, pupil, setting), setumon, klass.Tangen.Single(t => t.TANGEN_CD == "T1"), setting)));
 
-            cache.AppRecodeData.TokutenSyosetumonData = Read(dc => logic.GetCaheDataByClassOfTokutenSyosetumon(dc, ClassCd));
+            cache.AppRecodeData.TokutenSyosetumonData = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokutenSyosetumon(dc, ClassCd));
             List<InputMarubatuGridData> read = logic.CreateTokutenForGridData(logic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, pupil, setting), setumon, pupil, setting);
             Assert.Equal(new[] { "10", "10", "5", "0", "7" }, read.Select(r => r.TOKUTEN));
-            TOKUTEN_DAT total = Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd)).Single(t => t.JIDO_CD == 2);
+            TOKUTEN_DAT total = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd)).Single(t => t.JIDO_CD == 2);
             Assert.Equal(20, total.TOKUTEN_1);
             Assert.Equal(12, total.TOKUTEN_2);
             // The other pupils' marks are untouched.
@@ -179,26 +165,26 @@ namespace quateto.Tests.ShukeiInput
             klass.SelectClass();
             var logic = new InputKanitaiLogic(BLCLSID.InputKanitaiLogic);
             var settei = (ISetteiKanitaiHyokaLogic)BLLogicLoader.GetBLFactory().CreateObject(BLCLSID.SetteiKanitaiHyokaLogic);
-            CurrentSettingValues setting = Setting(null);
+            CurrentSettingValues setting = ShukeiClass.Setting(null);
             List<KanitaiHyokaData> hyoka = settei.GetKanitaiHyokaDataByKyoka(cache.AppRecodeData.KanitaiHyokaData, setting, false);
 
-            DataTable table = logic.CreateTokutenForGridData(logic.GetJidoTokutenKanitaiData(cache.AppRecodeData.TokutenKanitaiData, Jido, setting), hyoka, Jido, Tangen, setting);
+            DataTable table = logic.CreateTokutenForGridData(logic.GetJidoTokutenKanitaiData(cache.AppRecodeData.TokutenKanitaiData, klass.Jido, setting), hyoka, klass.Jido, klass.Tangen, setting);
             Assert.Equal(3, table.Rows.Count);
-            Row(table, 1)["KANITAI_HYOKA_1_T1"] = logic.GetDisplayHyokaMark(1);
-            Row(table, 2)["KANITAI_HYOKA_1_T1"] = logic.GetDisplayHyokaMark(3);
-            Row(table, 2)["KANITAI_HYOKA_2_T1"] = "B";
+            ShukeiClass.Row(table, 1)["KANITAI_HYOKA_1_T1"] = logic.GetDisplayHyokaMark(1);
+            ShukeiClass.Row(table, 2)["KANITAI_HYOKA_1_T1"] = logic.GetDisplayHyokaMark(3);
+            ShukeiClass.Row(table, 2)["KANITAI_HYOKA_2_T1"] = "B";
             // A mark that is not an evaluation is stored as none (0), not as a grade.
-            Row(table, 3)["KANITAI_HYOKA_1_T1"] = "abc";
-            Assert.True(Save(dc => logic.SetTokutenData(dc, table, setting, Tangen, hyoka)));
+            ShukeiClass.Row(table, 3)["KANITAI_HYOKA_1_T1"] = "abc";
+            Assert.True(ShukeiClass.Save(dc => logic.SetTokutenData(dc, table, setting, klass.Tangen, hyoka)));
 
-            cache.AppRecodeData.TokutenKanitaiData = Read(dc => logic.GetCaheDataByClassOfTokutenKanitai(dc, ClassCd));
-            List<JidoTokutenData> read = logic.GetJidoTokutenKanitaiData(cache.AppRecodeData.TokutenKanitaiData, Jido, setting);
+            cache.AppRecodeData.TokutenKanitaiData = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokutenKanitai(dc, ClassCd));
+            List<JidoTokutenData> read = logic.GetJidoTokutenKanitaiData(cache.AppRecodeData.TokutenKanitaiData, klass.Jido, setting);
             Assert.Equal(1, read.Single(r => r.JidoData.JIDO_CD == 1 && r.TANGEN_CD == "T1" && r.KANITAI_HYOKA_CD == 1).HYOKA);
             Assert.Equal(3, read.Single(r => r.JidoData.JIDO_CD == 2 && r.TANGEN_CD == "T1" && r.KANITAI_HYOKA_CD == 1).HYOKA);
             Assert.Equal(2, read.Single(r => r.JidoData.JIDO_CD == 2 && r.TANGEN_CD == "T1" && r.KANITAI_HYOKA_CD == 2).HYOKA);
             Assert.Equal(0, read.Single(r => r.JidoData.JIDO_CD == 3 && r.TANGEN_CD == "T1" && r.KANITAI_HYOKA_CD == 1).HYOKA);
-            DataTable shown = logic.CreateTokutenForGridData(read, hyoka, Jido, Tangen, setting);
-            Assert.Equal("3", Row(shown, 2)["KANITAI_HYOKA_1_T1"]);
+            DataTable shown = logic.CreateTokutenForGridData(read, hyoka, klass.Jido, klass.Tangen, setting);
+            Assert.Equal("3", ShukeiClass.Row(shown, 2)["KANITAI_HYOKA_1_T1"]);
         }
     }
 }

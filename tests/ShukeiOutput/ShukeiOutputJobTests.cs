@@ -53,8 +53,6 @@ namespace quateto.Tests.ShukeiOutput
             klass.Dispose();
         }
 
-        private static DataRow Row(DataTable table, int jidoCd) => table.Rows.Cast<DataRow>().Single(r => (int)r["JIDO_CD"] == jidoCd);
-
         /// <summary>Runs a report and gives the text of one detail field as each detail line is formatted.</summary>
         private static List<string> Printed(GrapeCity.ActiveReports.SectionReport report, string field)
         {
@@ -81,16 +79,16 @@ namespace quateto.Tests.ShukeiOutput
             DataTable table = logic.CreateTokutenForGridDataWithNenkan(kanten, kanitai, tokuten, totatudo, klass.Jido, Kijyun, setting);
 
             // 青木: viewpoint 1 is 15 + 10 of 30 (83 %), viewpoint 2 25 + 7 of 40 (80 %), 57 of 70 overall.
-            Assert.Equal("25", Row(table, 1)["KANTEN_GOKEI_1_01"]);
-            Assert.Equal("83", Row(table, 1)["KANTEN_TOTATU_1_01"]);
-            Assert.Equal("B", Row(table, 1)["KANTEN_HANTEI_1_01"]);
-            Assert.Equal("32", Row(table, 1)["KANTEN_GOKEI_1_02"]);
-            Assert.Equal("57", Row(table, 1)["SOGO_GOKEI_1"]);
-            Assert.Equal("81", Row(table, 1)["SOGO_TOTATU_1"]);
+            Assert.Equal("25", ShukeiClass.Row(table, 1)["KANTEN_GOKEI_1_01"]);
+            Assert.Equal("83", ShukeiClass.Row(table, 1)["KANTEN_TOTATU_1_01"]);
+            Assert.Equal("B", ShukeiClass.Row(table, 1)["KANTEN_HANTEI_1_01"]);
+            Assert.Equal("32", ShukeiClass.Row(table, 1)["KANTEN_GOKEI_1_02"]);
+            Assert.Equal("57", ShukeiClass.Row(table, 1)["SOGO_GOKEI_1"]);
+            Assert.Equal("81", ShukeiClass.Row(table, 1)["SOGO_TOTATU_1"]);
             // 井上: 17 of 30 on viewpoint 1 is below 60 %.
-            Assert.Equal("C", Row(table, 2)["KANTEN_HANTEI_1_01"]);
-            Assert.Equal(Constants.KESSEKI_KIGO, Row(table, 3)["TOKUTEN_1_01_T1"]);
-            Assert.Equal(DBNull.Value, Row(table, 3)["SOGO_GOKEI_1"]);
+            Assert.Equal("C", ShukeiClass.Row(table, 2)["KANTEN_HANTEI_1_01"]);
+            Assert.Equal(Constants.KESSEKI_KIGO, ShukeiClass.Row(table, 3)["TOKUTEN_1_01_T1"]);
+            Assert.Equal(DBNull.Value, ShukeiClass.Row(table, 3)["SOGO_GOKEI_1"]);
 
             // The class averages leave the absent pupil out: (25 + 17) / 2, (57 + 52) / 2.
             DataTable heikin = logic.CreateHeikinForGridData(table, setting);
@@ -117,13 +115,13 @@ namespace quateto.Tests.ShukeiOutput
             logic.SetScaleOfGrid(setting);
             DataTable table = logic.CreateTokutenForGridData(units, kanitai, tokuten, klass.Jido, Kijyun, setting);
 
-            Assert.Equal("40", Row(table, 1)["TANGEN_GOKEI_T1"]);
-            Assert.Equal("B", Row(table, 1)["TANGEN_HANTEI_T1"]);
-            Assert.Equal("17", Row(table, 1)["TANGEN_GOKEI_T2"]);
+            Assert.Equal("40", ShukeiClass.Row(table, 1)["TANGEN_GOKEI_T1"]);
+            Assert.Equal("B", ShukeiClass.Row(table, 1)["TANGEN_HANTEI_T1"]);
+            Assert.Equal("17", ShukeiClass.Row(table, 1)["TANGEN_GOKEI_T2"]);
             // 井上's 10 of 20 on T2 is below 60 %.
-            Assert.Equal("C", Row(table, 2)["TANGEN_HANTEI_T2"]);
-            Assert.Equal("52", Row(table, 2)["SOGO_GOKEI"]);
-            Assert.Equal(Constants.KESSEKI_KIGO, Row(table, 3)["TOKUTEN_01_T1"]);
+            Assert.Equal("C", ShukeiClass.Row(table, 2)["TANGEN_HANTEI_T2"]);
+            Assert.Equal("52", ShukeiClass.Row(table, 2)["SOGO_GOKEI"]);
+            Assert.Equal(Constants.KESSEKI_KIGO, ShukeiClass.Row(table, 3)["TOKUTEN_01_T1"]);
             DataTable heikin = logic.CreateHeikinForGridData(table, setting);
             Assert.Equal("41", heikin.Rows[0]["RAW_TANGEN_GOKEI_T1"]);
             Assert.Equal("14", heikin.Rows[0]["RAW_TANGEN_GOKEI_T2"]);
@@ -147,16 +145,16 @@ namespace quateto.Tests.ShukeiOutput
             // The whole year, as the screen opens (every term of the left navi's list).
             DataTable table = logic.CreateTokutenForGridData(kyoka, cache.LeftNaviInfo.GakkiList, tokuten, kanitai, klass.Jido, Kijyun, setting);
 
-            Assert.Equal("83", Row(table, 1)["TOKUTEN_3_1_1"]);
-            Assert.Equal("80", Row(table, 1)["TOKUTEN_3_2_1"]);
-            Assert.Equal("81", Row(table, 1)["TOKUTEN_3_GOKEI_1"]);
-            Assert.Equal("81", Row(table, 1)["TOKUTEN_3_GOKEI_9"]);
-            Assert.Equal("74", Row(table, 2)["TOKUTEN_3_GOKEI_1"]);
+            Assert.Equal("83", ShukeiClass.Row(table, 1)["TOKUTEN_3_1_1"]);
+            Assert.Equal("80", ShukeiClass.Row(table, 1)["TOKUTEN_3_2_1"]);
+            Assert.Equal("81", ShukeiClass.Row(table, 1)["TOKUTEN_3_GOKEI_1"]);
+            Assert.Equal("81", ShukeiClass.Row(table, 1)["TOKUTEN_3_GOKEI_9"]);
+            Assert.Equal("74", ShukeiClass.Row(table, 2)["TOKUTEN_3_GOKEI_1"]);
             // Terms without scores and the absent pupil stay empty.
-            Assert.Equal(DBNull.Value, Row(table, 1)["TOKUTEN_3_GOKEI_2"]);
-            Assert.Equal(DBNull.Value, Row(table, 3)["TOKUTEN_3_GOKEI_1"]);
+            Assert.Equal(DBNull.Value, ShukeiClass.Row(table, 1)["TOKUTEN_3_GOKEI_2"]);
+            Assert.Equal(DBNull.Value, ShukeiClass.Row(table, 3)["TOKUTEN_3_GOKEI_1"]);
             // A subject without scores (science) has no year value of its own.
-            Assert.Equal(DBNull.Value, Row(table, 1)["TOKUTEN_4_GOKEI_9"]);
+            Assert.Equal(DBNull.Value, ShukeiClass.Row(table, 1)["TOKUTEN_4_GOKEI_9"]);
 
             var report = new RptOutputSeiseki();
             report.MakeHeaderDetailObject(kyoka, setting, cache);
@@ -224,10 +222,10 @@ namespace quateto.Tests.ShukeiOutput
                 cdc.DisConnect();
             }
 
-            Assert.Equal(2, Row(table, 4)["CLASS_ID"]);
-            Assert.Equal("100", Row(table, 4)["KANTEN_TOTATU_1_01"]);
-            Assert.Equal("A", Row(table, 4)["SOGO_HANTEI_1"]);
-            Assert.Equal("57", Row(table, 1)["SOGO_GOKEI_1"]);
+            Assert.Equal(2, ShukeiClass.Row(table, 4)["CLASS_ID"]);
+            Assert.Equal("100", ShukeiClass.Row(table, 4)["KANTEN_TOTATU_1_01"]);
+            Assert.Equal("A", ShukeiClass.Row(table, 4)["SOGO_HANTEI_1"]);
+            Assert.Equal("57", ShukeiClass.Row(table, 1)["SOGO_GOKEI_1"]);
             // The grade's averages: (25 + 17 + 20) / 3 on viewpoint 1, (57 + 52 + 50) / 3 overall.
             DataTable heikin = kantenLogic.CreateHeikinForGridData(table, setting);
             Assert.Equal("21", heikin.Rows[0]["RAW_KANTEN_GOKEI_1_01"]);

@@ -60,17 +60,13 @@ namespace quateto.Tests.TsuchihyoOutput
             };
         }
 
-        /// <summary>Pupils of the class, as the settings screen registers them.</summary>
+        /// <summary>Pupils of the class in attendance order.</summary>
         private void EnterPupils(params string[] names)
         {
-            var dc = new ConfigDataContext();
-            dc.Connect(false);
-            dc.JIDO_DAT.SetPrepareOfInsert();
             for (int i = 0; i < names.Length; i++)
             {
-                Assert.True(dc.JIDO_DAT.ExecuteParametrerOfInsert(new JIDO_DAT { JIDO_CD = ClassCd * 100 + i + 1, CLASS_CD = ClassCd, JIDO_NAME = names[i], SYUSSEKI_BANGO = i + 1, TENSYUTU = 0 }));
+                db.AddPupil(ClassCd * 100 + i + 1, ClassCd, names[i], i + 1);
             }
-            dc.DisConnect();
         }
 
         /// <summary>A term's general remarks for each pupil in attendance order, as the remarks input screen saves them.</summary>
@@ -92,31 +88,20 @@ namespace quateto.Tests.TsuchihyoOutput
         {
             var leftNavi = new LeftNaviLogic(BLCLSID.LeftNaviLogic);
             var config = new ConfigDataContext();
-            config.Connect(false);
-            List<JIDO_DAT> pupils = leftNavi.GetCaheDataByClassOfJido(config, ClassCd);
-            config.DisConnect();
+            List<JIDO_DAT> pupils = TestDb.Read(config, c => leftNavi.GetCaheDataByClassOfJido(c, ClassCd));
             jido = leftNavi.GetJidoDataOfCache(pupils).OrderBy(j => j.SYUSSEKI_BANGO).ToList();
-            var dc = new TsuchihyoDataContext();
-            dc.Connect(false);
-            try
+            return TestDb.Read(new TsuchihyoDataContext(), dc => new TuutiCacheDataOfClass
             {
-                return new TuutiCacheDataOfClass
-                {
-                    CacheOfCustomTuutiKomokuData = leftNavi.GetCaheDataByClassOfCustomTuutiKomoku(dc, ClassCd),
-                    CacheOfGakusyuData = leftNavi.GetCaheDataByClassOfGakusyu(dc, ClassCd),
-                    CacheOfDoutokuData = leftNavi.GetCaheDataByClassOfDoutoku(dc, ClassCd),
-                    CacheOfGaikokugoKatudoData = leftNavi.GetCaheDataByClassOfGaikokugoKatudo(dc, ClassCd),
-                    CacheOfSogoGakusyuJikanData = leftNavi.GetCaheDataByClassOfSogoGakusyuJikan(dc, ClassCd),
-                    CacheOfTokubetuKatudoData = leftNavi.GetCaheDataByClassOfTokubetuKatudo(dc, ClassCd),
-                    CacheOfKodoData = leftNavi.GetCaheDataByClassOfKodo(dc, ClassCd),
-                    CacheOfSogoSyokenData = leftNavi.GetCaheDataByClassOfSogoSyoken(dc, ClassCd),
-                    CacheOfSyukketuData = leftNavi.GetCaheDataByClassOfSyukketu(dc, ClassCd)
-                };
-            }
-            finally
-            {
-                dc.DisConnect();
-            }
+                CacheOfCustomTuutiKomokuData = leftNavi.GetCaheDataByClassOfCustomTuutiKomoku(dc, ClassCd),
+                CacheOfGakusyuData = leftNavi.GetCaheDataByClassOfGakusyu(dc, ClassCd),
+                CacheOfDoutokuData = leftNavi.GetCaheDataByClassOfDoutoku(dc, ClassCd),
+                CacheOfGaikokugoKatudoData = leftNavi.GetCaheDataByClassOfGaikokugoKatudo(dc, ClassCd),
+                CacheOfSogoGakusyuJikanData = leftNavi.GetCaheDataByClassOfSogoGakusyuJikan(dc, ClassCd),
+                CacheOfTokubetuKatudoData = leftNavi.GetCaheDataByClassOfTokubetuKatudo(dc, ClassCd),
+                CacheOfKodoData = leftNavi.GetCaheDataByClassOfKodo(dc, ClassCd),
+                CacheOfSogoSyokenData = leftNavi.GetCaheDataByClassOfSogoSyoken(dc, ClassCd),
+                CacheOfSyukketuData = leftNavi.GetCaheDataByClassOfSyukketu(dc, ClassCd)
+            });
         }
 
         /// <summary>Runs one layout over the data as the print preview does and returns each page's bound text boxes.</summary>
