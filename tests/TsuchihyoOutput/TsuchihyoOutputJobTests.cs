@@ -69,7 +69,7 @@ namespace quateto.Tests.TsuchihyoOutput
             }
         }
 
-        /// <summary>A term's general remarks for each pupil in attendance order, as the remarks input screen saves them.</summary>
+        /// <summary>A term's general remarks for each pupil in attendance order, as the remarks input screen saves them for the left navi's grade.</summary>
         private void EnterSogoSyoken(int gakki, params string[] texts)
         {
             Assert.True(TestDb.Save(new TsuchihyoDataContext(), dc =>
@@ -77,7 +77,7 @@ namespace quateto.Tests.TsuchihyoOutput
                 dc.SOGO_SYOKEN_DAT.SetPrepareOfInsert();
                 for (int i = 0; i < texts.Length; i++)
                 {
-                    Assert.True(dc.SOGO_SYOKEN_DAT.ExecuteParametrerOfInsert(new SOGO_SYOKEN_DAT { GAKUNEN_CD = 3, CLASS_CD = ClassCd, GAKKI_CD = gakki, JIDO_CD = ClassCd * 100 + i + 1, NAIYO = texts[i] }));
+                    Assert.True(dc.SOGO_SYOKEN_DAT.ExecuteParametrerOfInsert(new SOGO_SYOKEN_DAT { GAKUNEN_CD = cache.LeftNaviInfo.GAKUNEN_CD, CLASS_CD = ClassCd, GAKKI_CD = gakki, JIDO_CD = ClassCd * 100 + i + 1, NAIYO = texts[i] }));
                 }
                 return true;
             }));
@@ -167,7 +167,19 @@ namespace quateto.Tests.TsuchihyoOutput
         public void GuidanceRecord_IsWrittenToTheClassListWorkbookAndToEachPupilsWorkbook()
         {
             EnterPupils("山田 太郎", "川田 花子");
+            // Grade 2's term-1 records and the year's guidance record (GAKKI 99): remarks, and Japanese's rating for the first pupil.
+            cache.LeftNaviInfo.GAKUNEN_CD = 2;
             EnterSogoSyoken(1, "よく頑張りました。", "友達に優しく接しました。");
+            EnterSogoSyoken(Constants.GakkiCdYouroku, "学習に意欲的に取り組んだ。", "係活動に熱心だった。");
+            Assert.True(TestDb.Save(new TsuchihyoDataContext(), dc =>
+            {
+                dc.GAKUSYU_DAT.SetPrepareOfInsert();
+                foreach (int gakki in new[] { 1, Constants.GakkiCdYouroku })
+                {
+                    Assert.True(dc.GAKUSYU_DAT.ExecuteParametrerOfInsert(new GAKUSYU_DAT { CLASS_CD = ClassCd, JIDO_CD = ClassCd * 100 + 1, GAKUNEN_CD = 2, GAKKI_CD = gakki, KYOKA_CD = 1, KANTEN_CD = Constants.KantenCdRating, HYOKA_HANTEI = gakki == 1 ? 2 : 3 }));
+                }
+                return true;
+            }));
             CurrentSettingValues setting = Setting(gakunen: 2);
             var sido = new TuutiSidoLogic(BLCLSID.TuutiSidoLogic);
             DataTable data;
@@ -188,6 +200,9 @@ namespace quateto.Tests.TsuchihyoOutput
                 // Grade 2's row of each block: class 1, attendance numbers 1 and 2.
                 Assert.Equal(new[] { 1.0, 1.0 }, new[] { meibo.GetRow(3).GetCell(3).NumericCellValue, meibo.GetRow(3).GetCell(4).NumericCellValue });
                 Assert.Equal(2.0, meibo.GetRow(9).GetCell(4).NumericCellValue);
+                // Grade 2's row holds the guidance record, not term 1's values.
+                Assert.Equal(new[] { "学習に意欲的に取り組んだ。", "係活動に熱心だった。" }, new[] { 3, 9 }.Select(r => book.GetSheet("道徳・外国語・総合学習・総合所見").GetRow(r).GetCell(8).StringCellValue));
+                Assert.Equal(3.0, book.GetSheet("学習の記録").GetRow(3).GetCell(6).NumericCellValue);
             }
 
             // Each pupil's workbook (指導要録資料): the template's two pages per pupil with its "$" cells filled.

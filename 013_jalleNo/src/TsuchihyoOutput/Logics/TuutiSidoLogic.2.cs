@@ -156,12 +156,14 @@ namespace jalleNo.TsuchihyoOutput.Logics
         }
 
         /// <summary>
-        /// 通知表(指導要録)データの児童ごとに、最後に作成したクラスのキャッシュから今年度の要録データをまとめます。
+        /// 通知表(指導要録)データの児童ごとに、最後に作成したクラスのキャッシュから今年度の要録データ (学期コード 99 の行。
+        /// 出欠は備考を持つ学期コード 9 の行も) をまとめます。
         /// </summary>
         public List<YourokuItiranDataOfJido> GetYourokuOfClassThisYear(CurrentSettingValues setting, DataTable dtTuutiSidoData)
         {
             var ret = new List<YourokuItiranDataOfJido>();
             var cache = lastSidoCacheData ?? new TuutiCacheDataOfClass();
+            int youroku = Constants.GakkiCdYouroku;
             foreach (DataRow row in dtTuutiSidoData.Rows)
             {
                 int jidoCd = Convert.ToInt32(row["JIDO_CD"]);
@@ -173,14 +175,14 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     JidoName = pupil != null ? pupil.JIDO_NAME
                              : dtTuutiSidoData.Columns.Contains("JIDO_NAME") ? row["JIDO_NAME"].ToNullOrString(true) : string.Empty,
                     MeiboData = (cache.CacheOfMeiboData ?? new List<MeiboData>()).Where(q => q.JidoCd == jidoCd).ToList(),
-                    GakusyuData = (cache.CacheOfGakusyuData ?? new List<GAKUSYU_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    DoutokuData = (cache.CacheOfDoutokuData ?? new List<DOUTOKU_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    GaikokugoKatudoData = (cache.CacheOfGaikokugoKatudoData ?? new List<GAIKOKUGO_KATUDO_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    SogoGakusyuJikanData = (cache.CacheOfSogoGakusyuJikanData ?? new List<SOGO_GAKUSYU_JIKAN_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    TokubetuKatudoData = (cache.CacheOfTokubetuKatudoData ?? new List<TOKUBETU_KATUDO_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    KodoData = (cache.CacheOfKodoData ?? new List<KODO_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    SogoSyokenData = (cache.CacheOfSogoSyokenData ?? new List<SOGO_SYOKEN_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList(),
-                    SyukketuData = (cache.CacheOfSyukketuData ?? new List<SYUKKETU_DAT>()).Where(q => q.JIDO_CD == jidoCd).ToList()
+                    GakusyuData = (cache.CacheOfGakusyuData ?? new List<GAKUSYU_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    DoutokuData = (cache.CacheOfDoutokuData ?? new List<DOUTOKU_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    GaikokugoKatudoData = (cache.CacheOfGaikokugoKatudoData ?? new List<GAIKOKUGO_KATUDO_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    SogoGakusyuJikanData = (cache.CacheOfSogoGakusyuJikanData ?? new List<SOGO_GAKUSYU_JIKAN_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    TokubetuKatudoData = (cache.CacheOfTokubetuKatudoData ?? new List<TOKUBETU_KATUDO_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    KodoData = (cache.CacheOfKodoData ?? new List<KODO_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    SogoSyokenData = (cache.CacheOfSogoSyokenData ?? new List<SOGO_SYOKEN_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
+                    SyukketuData = (cache.CacheOfSyukketuData ?? new List<SYUKKETU_DAT>()).Where(q => q.JIDO_CD == jidoCd && (q.GAKKI_CD == youroku || q.GAKKI_CD == 9)).ToList()
                 };
                 ret.Add(jido);
             }
