@@ -237,6 +237,8 @@ namespace quateto.Tests.TsuchihyoOutput
         public void GuidanceRecordImport_LinksLastYearsListToThePupilsByNameAndLeavesAnUnknownPupilUnlinked()
         {
             EnterPupils("山田 太郎", "川田 花子");
+            cache.LeftNaviInfo.GAKUNEN_CD = 2;
+            EnterSogoSyoken(Constants.GakkiCdYouroku, "学習に意欲的に取り組んだ。", "係活動に熱心だった。");
             var sido = new TuutiSidoLogic(BLCLSID.TuutiSidoLogic);
             DataTable data;
             string[] layouts;
@@ -244,7 +246,8 @@ namespace quateto.Tests.TsuchihyoOutput
             string list = Path.Combine(work, "2年1組_指導要録一覧.xlsx");
             Assert.True(new OutputYourokuItiranLogic(BLCLSID.OutputYourokuItiranLogic).OutputYourokuItiran(LoadYouroku(sido, Setting(gakunen: 2), out data, out layouts, out jido), list));
 
-            // A year on, in grade 3, the second pupil has left and a new one has come.
+            // A year on, in grade 3, the second pupil has left and a new one has come; the new year's records start empty.
+            db.Execute("TsuchihyoData2023", "DELETE FROM SOGO_SYOKEN_DAT");
             var dc = new ConfigDataContext();
             dc.Connect(false);
             dc.JIDO_DAT.SetPrepareOfUpdateOrInsert();
@@ -267,6 +270,11 @@ namespace quateto.Tests.TsuchihyoOutput
             MeiboData grade2 = imported[0].MeiboData.Single(m => m.GakunenCd == 2);
             Assert.Equal(new[] { 1, 1 }, new[] { grade2.ClassId, grade2.SyussekiBango });
             Assert.DoesNotContain(imported[1].MeiboData, m => m.GakunenCd == 2);
+
+            // The screen's refresh after the import: the preview shows the first pupil's imported guidance-record remark.
+            data = sido.GetSidoYourokuData(input.ConvertToTuutiCacheData(imported), layouts, jido, Setting(gakunen: 3));
+            int pages;
+            Assert.Equal(new[] { "学習に意欲的に取り組んだ。", "" }, RunLayout(layouts[1], data, out pages).Select(p => p["YOUROKU_SOGOSYOKEN"]));
         }
 
         [Fact]

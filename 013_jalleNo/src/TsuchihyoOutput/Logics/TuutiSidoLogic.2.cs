@@ -219,13 +219,60 @@ namespace jalleNo.TsuchihyoOutput.Logics
         }
 
         /// <summary>
-        /// 通知表(指導要録)データを、クラスのキャッシュから作成します。通知表設定(表題・校長名など)は使いません。
+        /// 通知表(指導要録)データを、クラスのキャッシュから作成します。通知表の項目に要録(学期コード 99)の項目を加え、
+        /// 通知表設定(表題・校長名など)は使いません。要録一覧の取り込みから作ったキャッシュ(通知表項目なし)も受け取ります。
         /// </summary>
         public DataTable GetSidoYourokuData(TuutiCacheDataOfClass tuutiCacheData, string[] fileNames, List<JidoData> jidoData, CurrentSettingValues setting)
         {
             lastSidoCacheData = tuutiCacheData;
             lastSidoJidoData = jidoData;
-            return GetTuutiData(tuutiCacheData, fileNames, jidoData, new TuutiSetteiData(), setting);
+            tuutiCacheData.CacheOfCustomTuutiKomokuData = tuutiCacheData.CacheOfCustomTuutiKomokuData ?? new List<CUSTOM_TUUTI_KOMOKU_DAT>();
+            DataTable sidoData = GetTuutiData(tuutiCacheData, fileNames, jidoData, new TuutiSetteiData(), setting);
+            SetSidoYourokuData(ref sidoData, tuutiCacheData, jidoData, setting);
+            return sidoData;
+        }
+
+        /// <summary>
+        /// 児童の行に、要録(学期コード 99)の学習の評定・総合所見・道徳・行動の評価を設定します。
+        /// 項目名は YOUROKU_GAKUSYU_教科_観点、YOUROKU_SOGOSYOKEN、YOUROKU_DOUTOKU、YOUROKU_KODO_項目 です。
+        /// </summary>
+        public void SetSidoYourokuData(ref DataTable sidoData, TuutiCacheDataOfClass tuutiCahceData, List<JidoData> jidoData,
+            CurrentSettingValues setting)
+        {
+            int youroku = Constants.GakkiCdYouroku;
+            foreach (DataRow row in sidoData.Rows)
+            {
+                int jidoCd = Convert.ToInt32(row["JIDO_CD"]);
+                if (!jidoData.Any(q => q.JIDO_CD == jidoCd))
+                {
+                    continue;
+                }
+                DataRow dr = row;
+                foreach (var gakusyu in (tuutiCahceData.CacheOfGakusyuData ?? new List<GAKUSYU_DAT>())
+                                        .Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku && q.HYOKA_HANTEI.HasValue))
+                {
+                    int hantei = gakusyu.HYOKA_HANTEI.Value;
+                    string value = hantei < 0 ? GetInvalidSign(hantei) : Constants.TUUTI_HYOKA_NAME_NUM[hantei];
+                    SetTuutiData(string.Format("YOUROKU_GAKUSYU_{0}_{1}", gakusyu.KYOKA_CD, gakusyu.KANTEN_CD), value, sidoData, ref dr);
+                }
+                var sogoSyoken = (tuutiCahceData.CacheOfSogoSyokenData ?? new List<SOGO_SYOKEN_DAT>())
+                                    .FirstOrDefault(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku);
+                if (sogoSyoken != null)
+                {
+                    SetTuutiData("YOUROKU_SOGOSYOKEN", sogoSyoken.NAIYO, sidoData, ref dr);
+                }
+                var doutoku = (tuutiCahceData.CacheOfDoutokuData ?? new List<DOUTOKU_DAT>())
+                                    .FirstOrDefault(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku);
+                if (doutoku != null)
+                {
+                    SetTuutiData("YOUROKU_DOUTOKU", doutoku.NAIYO, sidoData, ref dr);
+                }
+                foreach (var kodo in (tuutiCahceData.CacheOfKodoData ?? new List<KODO_DAT>())
+                                        .Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku && q.HYOKA.HasValue))
+                {
+                    SetTuutiData(string.Format("YOUROKU_KODO_{0}", kodo.KODO_TYPE_CD), kodo.HYOKA.Value > 0 ? "○" : string.Empty, sidoData, ref dr);
+                }
+            }
         }
 
         /// <summary>
