@@ -1,5 +1,5 @@
 // Stand-in for GrapeCity ActiveReports' end-user report designer (a report designer, not rebuilt): the controls hold
-// what is set; the designer loads and saves the report layout (ReportLayout's form) and draws no design surface.
+// what is set; the designer loads and saves the report layout (the .rpx form, ReportLayout) and draws no design surface.
 using System;
 using System.Collections;
 using System.Collections.Generic;

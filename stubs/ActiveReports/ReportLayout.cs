@@ -1,10 +1,10 @@
-// Stand-in for GrapeCity ActiveReports' layout files (a report renderer, not rebuilt). The stand-in's own plain form:
-// the root element's attributes set the report's properties; a child named as a section type (PageHeader, Detail,
-// GroupHeader, ...) adds that section, a section's child named as a control type (TextBox, Label, Picture, Shape, Line)
-// adds that control; any other child sets the properties of the object property of that name (PageSettings, Margins, Border).
-// The layout files' own form is read too: <Sections><Section Type="Detail"><Control Type="AR.Field" DataField="..."/>.
-// For example: <SectionReport PrintWidth="7"><PageSettings Orientation="Landscape"/><Detail Name="detail" Height="10">
-// <TextBox Name="JIDO_NAME" DataField="JIDO_NAME" Left="1" Top="1" Width="3" Height="0.3"/></Detail></SectionReport>
+// Stand-in for GrapeCity ActiveReports' layout files (a report renderer, not rebuilt), in the form of the shipped .rpx
+// files that the business logic reads: the root element's attributes set the report's properties; <Sections> holds
+// <Section Type="Detail" ...>, a section holds <Control Type="AR.Field" DataField="..." .../> (AR.Field is a TextBox,
+// AR.Label a Label, ...); any other child sets the properties of the object property of that name (PageSettings, Margins,
+// Border). For example: <ActiveReportsLayout PrintWidth="10800"><PageSettings Orientation="Landscape"/><Sections>
+// <Section Type="Detail" Name="Detail" Height="15000"><Control Type="AR.Field" Name="JIDO_NAME" DataField="JIDO_NAME"/>
+// </Section></Sections></ActiveReportsLayout>
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -30,13 +30,9 @@ namespace GrapeCity.ActiveReports
             }
             foreach (var child in element.Elements())
             {
-                // The layout file's own form as the business logic reads it: <Sections> holds <Section Type="Detail">,
-                // and a section holds <Control Type="AR.Field" DataField="..."> (AR.Field is a TextBox).
                 if (child.Name.LocalName == "Sections") { Apply(target, child); continue; }
-                string typeName = child.Name.LocalName;
-                if ((typeName == "Section" || typeName == "Control") && child.Attribute("Type") != null)
-                    typeName = child.Attribute("Type").Value.Replace("AR.", "").Replace("Field", "TextBox");
-                var type = typeof(Section).Assembly.GetType(typeof(Section).Namespace + "." + typeName);
+                string typeName = child.Name.LocalName == "Section" || child.Name.LocalName == "Control" ? (string)child.Attribute("Type") : null;
+                var type = typeName == null ? null : typeof(Section).Assembly.GetType(typeof(Section).Namespace + "." + typeName.Replace("AR.", "").Replace("Field", "TextBox"));
                 object item = type != null && !type.IsAbstract && (typeof(Section).IsAssignableFrom(type) || typeof(ARControl).IsAssignableFrom(type)) ? Activator.CreateInstance(type) : null;
                 if (item is Section section && target is SectionReport report) report.Sections.Add(section);
                 else if (item is ARControl control && target is Section parent) parent.Controls.Add(control);
@@ -47,12 +43,14 @@ namespace GrapeCity.ActiveReports
 
         public static void Write(SectionReport report, string path)
         {
-            new XDocument(ToElement(report, "SectionReport")).Save(path);
+            new XDocument(ToElement(report, "ActiveReportsLayout")).Save(path);
         }
 
         private static XElement ToElement(object source, string name)
         {
             var element = new XElement(name);
+            if (source is Section) element.SetAttributeValue("Type", source.GetType().Name);
+            if (source is ARControl) element.SetAttributeValue("Type", "AR." + source.GetType().Name.Replace("TextBox", "Field"));
             foreach (var property in source.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (property.GetIndexParameters().Length > 0 || property.GetGetMethod() == null) continue;
@@ -63,8 +61,8 @@ namespace GrapeCity.ActiveReports
                 else if (value is PageSettings || value is Margins || value is Border)
                     element.Add(ToElement(value, property.Name));
             }
-            if (source is SectionReport report) element.Add(report.Sections.Select(s => ToElement(s, s.GetType().Name)));
-            if (source is Section section) element.Add(section.Controls.Select(c => ToElement(c, c.GetType().Name)));
+            if (source is SectionReport report) element.Add(new XElement("Sections", report.Sections.Select(s => ToElement(s, "Section"))));
+            if (source is Section section) element.Add(section.Controls.Select(c => ToElement(c, "Control")));
             return element;
         }
 

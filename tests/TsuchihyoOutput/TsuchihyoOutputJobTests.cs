@@ -153,6 +153,40 @@ namespace quateto.Tests.TsuchihyoOutput
             // No remarks entered for the second term: the field is bound but empty.
             Assert.All(back, p => Assert.Equal("", p["SOGOSYOKEN_2"]));
         }
+        [Fact]
+        public void ReportCardLayout_EditedAndSavedInTheDesigner_PrintsItsOldAndNewFields()
+        {
+            EnterPupils("山田 太郎", "川田 花子");
+            List<JidoData> jido;
+            TuutiCacheDataOfClass classData = LoadClass(out jido);
+            CurrentSettingValues setting = Setting();
+            var sido = new TuutiSidoLogic(BLCLSID.TuutiSidoLogic);
+            string rpx = Path.Combine(work, "tuuti_1.rpx");
+            File.Copy(sido.GetTuutiRpxPath(true, 0, "", setting)[0], rpx);
+
+            // As the template screen opens the designer on a layout: load, add a field, save from the tool strip.
+            zaltaZo.Config.AppConfig.Initialize();
+            using (var form = new quateto.Common.Forms.FrmTuutiDesigner(rpx, setting))
+            {
+                form.Show();
+                var controls = new List<System.Windows.Forms.Control> { form };
+                for (int i = 0; i < controls.Count; i++)
+                {
+                    controls.AddRange(controls[i].Controls.Cast<System.Windows.Forms.Control>());
+                }
+                var designer = controls.OfType<GrapeCity.ActiveReports.Design.Designer>().Single();
+                designer.Report.Sections["Detail"].Controls.Add(new TextBox { Name = "CLASS_NO", DataField = "CLASS_NO", Left = 720, Top = 5820, Width = 9360, Height = 360 });
+                controls.OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.OfType<System.Windows.Forms.ToolStripButton>()).Single(b => b.ToolTipText == "保存").PerformClick();
+            }
+
+            // The next print reads the saved layout: the old fields and the new one are filled.
+            DataTable data = sido.GetTuutiData(classData, new[] { rpx }, jido, new TuutiSetteiData(), setting);
+            int pages;
+            List<Dictionary<string, string>> printed = RunLayout(rpx, data, out pages);
+            Assert.Equal(new[] { "山田 太郎", "川田 花子" }, printed.Select(p => p["JIDO_NAME"]));
+            Assert.All(printed, p => Assert.Equal("1組", p["CLASS_NO"]));
+        }
+
         /// <summary>The guidance-record material's data as TuutiSido loads it: this year's roster, the layouts' fields and each pupil's records.</summary>
         private List<YourokuItiranDataOfJido> LoadYouroku(TuutiSidoLogic sido, CurrentSettingValues setting, out DataTable data, out string[] layouts, out List<JidoData> jido)
         {
