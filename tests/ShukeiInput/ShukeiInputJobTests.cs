@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Transactions;
+using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Logics;
 using quateto.ShukeiInput.Logics;
@@ -129,32 +131,70 @@ namespace quateto.Tests.ShukeiInput
         }
 
         [Fact]
-        public void RightOrWrongForOnePupil_IsSavedAndReadBack()
+        public void RightOrWrongForOnePupil_BuildsItsGrids_IsSavedAndReadBack()
         {
             var logic = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic);
+            var itiran = new InputMarubatuItiranLogic(BLCLSID.InputMarubatuItiranLogic);
             CurrentSettingValues setting = ShukeiClass.Setting("T1");
             setting.JidoCd = 2;
             List<JidoData> pupil = klass.Jido.Where(j => j.JIDO_CD == 2).ToList();
             List<TangenSetumonData> setumon = klass.Setumon("T1");
 
-            List<InputMarubatuGridData> rows = logic.CreateTokutenForGridData(logic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, pupil, setting), setumon, pupil, setting);
-            Assert.Equal(5, rows.Count);
+            // As InputMarubatuJido.SetupGrid: the left grid is headed by the unit's viewpoints with their full marks.
+            UltraGrid left = new UltraGrid(), right = new UltraGrid();
+            logic.SetScaleOfGrid(setting);
+            logic.AddDataColumnLeft(left.DisplayLayout.Bands[0], null, false, false, itiran.GetSetumonKantenData(setumon));
+            logic.AddDataColumnRight(right.DisplayLayout.Bands[0], null, false, false);
+            Assert.Equal(new[] { "20", "30", "50" }, new[] { "HAITEN_01", "HAITEN_02", "HAITEN_GOKEI" }.Select(c => left.DisplayLayout.Bands[0].Columns[c].Header.Caption));
+
+            // LoadGridData: the pupil's totals on the left, one row a question on the right.
+            Func<List<InputMarubatuGridData>> load = () =>
+            {
+                List<JidoTokutenData> jidoTokuten = logic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, pupil, setting);
+                List<InputMarubatuGridData> data = logic.CreateTokutenForGridData(jidoTokuten, setumon, pupil, setting);
+                left.DataSource = logic.CreateJidoGokeiForGridData(jidoTokuten, setumon, pupil);
+                right.DataSource = data;
+                return data;
+            };
+            List<InputMarubatuGridData> rows = load();
+            Assert.Equal(5, right.Rows.Count);
             string[] marks = { "○", "○", "△", "×", "7" };
             for (int q = 0; q < 5; q++)
             {
-                rows[q].TOKUTEN = marks[q];
+                right.Rows[q].Cells["TOKUTEN"].Value = marks[q];
             }
             Assert.True(ShukeiClass.Save(dc => logic.SetTokutenData(dc, pupil, rows, setting)
                 && logic.SetTokutenSyomonToTensuData(dc, cache.AppRecodeData.KantenData, pupil, logic.GetJidoTokutenData(dc, pupil, setting), setumon, klass.Tangen.Single(t => t.TANGEN_CD == "T1"), setting)));
 
             cache.AppRecodeData.TokutenSyosetumonData = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokutenSyosetumon(dc, ClassCd));
-            List<InputMarubatuGridData> read = logic.CreateTokutenForGridData(logic.GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, pupil, setting), setumon, pupil, setting);
-            Assert.Equal(new[] { "10", "10", "5", "0", "7" }, read.Select(r => r.TOKUTEN));
+            Assert.Equal(new[] { "10", "10", "5", "0", "7" }, load().Select(r => r.TOKUTEN));
+            Assert.Equal(new object[] { "井上", "20", "12" }, new[] { "JIDO_NAME", "TOKUTEN_01", "TOKUTEN_02" }.Select(c => left.Rows[0].Cells[c].Value));
             TOKUTEN_DAT total = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd)).Single(t => t.JIDO_CD == 2);
             Assert.Equal(20, total.TOKUTEN_1);
             Assert.Equal(12, total.TOKUTEN_2);
             // The other pupils' marks are untouched.
             Assert.DoesNotContain(cache.AppRecodeData.TokutenSyosetumonData, t => t.JIDO_CD != 2);
+        }
+
+        [Fact]
+        public void RightNaviPageLinks_SwitchToTheUnitAndClassPages()
+        {
+            // MainRightNaviInputBase switches on PAGE_SELECT with the link's number: on 201, 1 opens
+            // InputTensuItiran and 2 InputTensuTangen; on 202, 1 InputMarubatuJido and 2 InputMarubatuItiran.
+            // WPF does not load under Mono, so the links are read from the right navi's XAML as the build
+            // compiles it: two buttons whose Click (RightNaviBase.btnPageSelect_Click) sends their Tag.
+            string dir = Path.GetDirectoryName(typeof(ShukeiInputJobTests).Assembly.Location);
+            while (!Directory.Exists(Path.Combine(dir, "008_quatetoShukeiInput")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            XDocument xaml = XDocument.Load(Path.Combine(dir, "008_quatetoShukeiInput", "src", "Controls", "Main", "Navi", "RightNaviInput.xaml"));
+            Assert.Equal(new[] { "1", "2" }, xaml.Descendants().Where(e => (string)e.Attribute("Click") == "btnPageSelect_Click").Select(e => (string)e.Attribute("Tag")));
+            // SwitchToContentBodyPage finds each page by its name in this part.
+            foreach (string page in new[] { "InputTensuItiran", "InputTensuTangen", "InputMarubatuJido", "InputMarubatuItiran" })
+            {
+                Assert.NotNull(Type.GetType(string.Format("quateto.{0}.Controls.Main.Sub.{1}, quateto.{0}", "ShukeiInput", page)));
+            }
         }
 
         [Fact]

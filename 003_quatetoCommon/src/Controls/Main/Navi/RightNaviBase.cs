@@ -1836,6 +1836,17 @@ namespace quateto.Common.Controls.Main.Navi
         #endregion
 
         /// <summary>
+        /// 入力系右ナビのページリンクボタン（Tagの番号のページへ切り替える）
+        /// </summary>
+        protected void btnPageSelect_Click(object sender, RoutedEventArgs e)
+        {
+            if (RightNaviCommonButtonClick != null)
+            {
+                RightNaviCommonButtonClick(RIGHTNAVI_COMMON_EVENT_TYPE.PAGE_SELECT, Convert.ToInt32(((FrameworkElement)sender).Tag));
+            }
+        }
+
+        /// <summary>
         /// 観点評価実施状況の書き込みボタン
         /// </summary>
         protected void btnWriteTangenHyoka_Click(object sender, RoutedEventArgs e)

@@ -25,8 +25,8 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
         }
 
         /// <summary>
-        /// This starts every function group hidden. fncNumberKeybord is not listed here, so it
-        /// keeps its visibility from the XAML.
+        /// This starts every function group hidden but the page links, shown on pages 201 and 202.
+        /// fncNumberKeybord is not listed here, so it keeps its visibility from the XAML.
         /// </summary>
         public override void InitializeRightNavi()
         {
@@ -43,6 +43,10 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
             this.fncSaitenPen.Visibility = Visibility.Hidden;
             this.fncSetteiKanitai.Visibility = Visibility.Hidden;
             this.fncGridControl.Visibility = Visibility.Hidden;
+            // ページリンク：得点入力（201）は一覧入力／単元入力、○×入力（202）は自動入力／一覧入力
+            this.fncPageSelect.Visibility = (subPageCode == 201 || subPageCode == 202) ? Visibility.Visible : Visibility.Hidden;
+            this.btnPageSelect_1.Content = (subPageCode == 202) ? "自動入力" : "一覧入力";
+            this.btnPageSelect_2.Content = (subPageCode == 202) ? "一覧入力" : "単元入力";
         }
 
 

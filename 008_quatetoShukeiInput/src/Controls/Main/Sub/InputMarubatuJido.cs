@@ -18,6 +18,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         private List<InputMarubatuGridData> _gridData;
 
         private InputMarubatuJidoLogic InputMarubatuJidoLogic = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic);
+        private InputMarubatuItiranLogic InputMarubatuItiranLogic = new InputMarubatuItiranLogic(BLCLSID.InputMarubatuItiranLogic);
 
         public InputMarubatuJido(LeftNavi uctlLeftNavi, RightNaviInput uctlRightNavi)
             : base(uctlLeftNavi, uctlRightNavi, "○×入力（個人）", SUB_PAGE_CODE.INPUT_MARUBATU)
@@ -33,6 +34,12 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             get { return GetCacheOfJidoData.Where(q => q.JIDO_CD == _CurrentSettingValues.JidoCd).ToList(); }
         }
 
+        public override void InitializeLeftNavi()
+        {
+            base.InitializeLeftNavi();
+            this._leftNavi.grdJido.Visibility = Visibility.Visible;
+        }
+
         public override void InitializeRightNavi()
         {
             base.InitializeRightNavi();
@@ -43,7 +50,7 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         {
             base.SetupGrid();
             InputMarubatuJidoLogic.SetScaleOfGrid(_CurrentSettingValues);
-            InputMarubatuJidoLogic.AddDataColumnLeft(this.ugdLeft.DisplayLayout.Bands[0], null, false, false, GetCacheOfKantenMaster);
+            InputMarubatuJidoLogic.AddDataColumnLeft(this.ugdLeft.DisplayLayout.Bands[0], null, false, false, InputMarubatuItiranLogic.GetSetumonKantenData(GetCacheOfTangenSyosetumonData));
             InputMarubatuJidoLogic.AddDataColumnRight(this.ugdRight.DisplayLayout.Bands[0], null, false, false);
         }
 
@@ -51,7 +58,8 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         {
             List<JidoTokutenData> jidoTokuten = InputMarubatuJidoLogic.GetJidoTokutenData(GetCacheOfTokutenSyosetumonData, SelectJidoData, _CurrentSettingValues);
             _gridData = InputMarubatuJidoLogic.CreateTokutenForGridData(jidoTokuten, GetCacheOfTangenSyosetumonData, SelectJidoData, _CurrentSettingValues);
-            this.ugdLeft.DataSource = _gridData;
+            // 左は児童の観点ごとの合計、右は小問ごとの正誤
+            this.ugdLeft.DataSource = InputMarubatuJidoLogic.CreateJidoGokeiForGridData(jidoTokuten, GetCacheOfTangenSyosetumonData, SelectJidoData);
             this.ugdRight.DataSource = _gridData;
             return true;
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Windows;
 using quateto.Common.Controls.Main.Navi;
 using quateto.ShukeiInput.Controls.Main.Navi;
 using quateto.ShukeiInput.Logics;
@@ -23,6 +24,16 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
             : base(uctlLeftNavi, uctlRightNavi, "得点入力（一覧入力）", SUB_PAGE_CODE.INPUT_TENSU)
         {
             this.RightNaviChanged += (sender, e) => PasteKeyboardValue(e, RIGHTNAVI_INPUT_EVENT_TYPE.NUMBER_INPUT, "1", "2", "3", "4");
+        }
+
+        /// <summary>
+        /// 学期の全単元を表示するので、単元は選ばない
+        /// </summary>
+        public override void InitializeLeftNavi()
+        {
+            base.InitializeLeftNavi();
+            this._leftNavi.HideTangenListBox = true;
+            this._leftNavi.grdTangen.Visibility = Visibility.Collapsed;
         }
 
         protected override void InitializeLoadData()

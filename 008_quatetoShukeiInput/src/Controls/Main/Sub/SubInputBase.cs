@@ -18,7 +18,7 @@ using zaltaZo.Data.Enums;
 namespace quateto.ShukeiInput.Controls.Main.Sub
 {
     /// <summary>
-    /// 集計入力画面の共通部分：左右のグリッド、保存ボタンだけの右ナビ、左ナビ変更での再読込、
+    /// 集計入力画面の共通部分：左右のグリッド、保存ボタンの右ナビ、左ナビの選択欄とその変更での再読込、
     /// トランザクション内の保存とキャッシュ更新。各画面は列の追加、データの取得と保存の中身を持つ
     /// </summary>
     public abstract class SubInputBase : SubHasGridBase
@@ -40,6 +40,24 @@ namespace quateto.ShukeiInput.Controls.Main.Sub
         {
             this._rightNavi.InitializeRightNavi();
             this._rightNavi.fncSave.Visibility = Visibility.Visible;
+        }
+
+        /// <summary>
+        /// 左ナビ：各画面が読むクラス・教科・学期・単元を表示する（児童・単元の有無は各画面で変える）
+        /// </summary>
+        public override void InitializeLeftNavi()
+        {
+            _leftNavi.suspendMode = true;
+            base.InitializeLeftNavi();
+            _leftNavi.EnableTangenListBox();
+            _leftNavi.grdClass.Visibility = Visibility.Visible;
+            _leftNavi.grdKyoka.Visibility = Visibility.Visible;
+            _leftNavi.grdGakki.Visibility = Visibility.Visible;
+            _leftNavi.grdTangen.Visibility = Visibility.Visible;
+            _leftNavi.EnableKyokaListBox();
+            _leftNavi.HasNenkanGakkiListBox(false);
+            _leftNavi.suspendMode = false;
+            _leftNavi.ResetGakunenOfCurrentClass();
         }
 
         protected override UltraGrid[] FormGrids
