@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using NPOI.SS.UserModel;
 using quateto.ShukeiInput.Logics;
 using quateto.ShukeiOutput.Logics;
 using quateto.ShukeiOutput.Reports;
@@ -230,6 +234,130 @@ namespace quateto.Tests.ShukeiOutput
             DataTable heikin = kantenLogic.CreateHeikinForGridData(table, setting);
             Assert.Equal("21", heikin.Rows[0]["RAW_KANTEN_GOKEI_1_01"]);
             Assert.Equal("53", heikin.Rows[0]["SOGO_GOKEI_1"]);
+        }
+
+        /// <summary>A grid as SetupGrid builds it (row layout, the logic's columns) and LoadGridData binds it.</summary>
+        private static UltraGrid Grid(Action<UltraGridBand> addColumns, DataTable data = null)
+        {
+            var grid = new UltraGrid();
+            grid.DisplayLayout.Bands[0].RowLayoutStyle = RowLayoutStyle.ColumnLayout;
+            addColumns(grid.DisplayLayout.Bands[0]);
+            if (data != null) grid.DataSource = new System.Windows.Forms.BindingSource(data, null);
+            return grid;
+        }
+
+        /// <summary>Exports the grids at (row, column) into one workbook as ExcelOutPut does, saves it and reads the sheet's texts back.</summary>
+        private string[][] Exported(params (UltraGrid grid, int row, int column)[] exports)
+        {
+            var book = new Infragistics.Documents.Excel.Workbook();
+            foreach (var export in exports) new UltraGridExcelExporter().Export(export.grid, book, export.row, export.column);
+            string file = Path.Combine(klass.Db.RootPath, "export.xls");
+            book.Save(file);
+            using (var stream = File.OpenRead(file))
+            {
+                ISheet sheet = WorkbookFactory.Create(stream).GetSheetAt(0);
+                return Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => sheet.GetRow(r))
+                    .Select(row => row == null ? new string[0] : Enumerable.Range(0, row.LastCellNum).Select(c => row.GetCell(c)?.ToString()).ToArray()).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Each screen's Excel output: its grids set up and bound as SetupGrid and LoadGridData do, then exported at the
+        /// rows and columns of its ExcelOutPut (the screens host WPF and can't load here).
+        /// </summary>
+        [Fact]
+        public void ExcelOutput_EachSummaryHasThePupilsNamesBesideTheirValues()
+        {
+            // Viewpoint summary: left 2 layout columns wide, header 3 lines from row 2, averages after the pupils.
+            var kantenLogic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
+            List<TangenData> tangen = klass.Tangen;
+            List<JidoTokutenData> tokuten = kantenLogic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> totatudo = kantenLogic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> kanitai = kantenLogic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting);
+            List<KantenHasTangenEachOfKantenData> kanten = kantenLogic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
+            kantenLogic.SetScaleOfGrid(setting);
+            DataTable table = kantenLogic.CreateTokutenForGridDataWithNenkan(kanten, kanitai, tokuten, totatudo, klass.Jido, Kijyun, setting);
+            DataTable heikin = kantenLogic.CreateHeikinForGridData(table, setting);
+            string[][] sheet = Exported(
+                (Grid(b => kantenLogic.AddDataColumnLeft(b, null, false, false, kanten, setting), kantenLogic.GetJidoDataLeftGrid(table, setting)), 2, 0),
+                (Grid(b => kantenLogic.AddDataColumnRight(b, null, false, false, kanten, kantenLogic.GetHaitenGokeiEachOfGakki(tangen, setting), setting), table), 2, 2),
+                (Grid(b => kantenLogic.AddDataColumnLeftB(b, null, false, false, heikin)), 2 + 3 + 3, 0),
+                (Grid(b => kantenLogic.AddDataColumnRightB(b, null, false, false, kanten, heikin, setting)), 2 + 3 + 3, 2));
+            Assert.Equal(new[] { "番号", "名前／単元配点", "70" }, sheet[4].Take(3));
+            Assert.Equal(new[] { "1", "青木", "57", "81", "B", "15", "10", "25" }, sheet[5].Take(8));
+            Assert.Equal(new[] { "上田", Constants.KESSEKI_KIGO }, new[] { sheet[7][1], sheet[7][5] });
+            Assert.Equal(new[] { "学級平均", "55", "21" }, new[] { sheet[8][1], sheet[8][2], sheet[8][7] });
+
+            // Unit summary: left 5 layout columns wide, header 3 lines.
+            var tangenLogic = new OutputTangenLogic(BLCLSID.OutputTangenLogic);
+            List<TangenHasKantenData> units = tangenLogic.GetTangenHasKantenEachOfTangenData(tangen, cache.AppRecodeData.KantenData, setting);
+            tangenLogic.SetScaleOfGrid(setting);
+            table = tangenLogic.CreateTokutenForGridData(units, kanitai, tangenLogic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting), klass.Jido, Kijyun, setting);
+            heikin = tangenLogic.CreateHeikinForGridData(table, setting);
+            sheet = Exported(
+                (Grid(b => tangenLogic.AddDataColumnLeft(b, null, false, false, units, setting), tangenLogic.GetJidoDataLeftGrid(table)), 2, 0),
+                (Grid(b => tangenLogic.AddDataColumnRight(b, null, false, false, units, setting), table), 2, 5),
+                (Grid(b => tangenLogic.AddDataColumnLeftB(b, null, false, false, heikin)), 2 + 3 + 3, 0),
+                (Grid(b => tangenLogic.AddDataColumnRightB(b, null, false, false, units, heikin, setting)), 2 + 3 + 3, 5));
+            Assert.Equal(new[] { "1", "青木", "57", "81", "B", "15", "25" }, sheet[5].Take(7));
+            Assert.Equal(new[] { "40", "B", "井上", "C" }, new[] { sheet[5][8], sheet[5][9], sheet[6][1], sheet[6][14] });
+            Assert.Equal(new[] { "学級平均", "55", "41" }, new[] { sheet[8][1], sheet[8][2], sheet[8][8] });
+
+            // Results list (whole year): header 2 lines, one line per term in each pupil's record.
+            var seisekiLogic = new OutputSeisekiItiranLogic(BLCLSID.OutputSeisekiItiranLogic);
+            setting.DispGakki_One = setting.DispGakki_Two = setting.DispGakki_Three = setting.DispGakki_Nenkan = BOOL_YES_NO.YES;
+            setting.DispItiranGoukei = BOOL_YES_NO.YES;
+            List<TangenOrKantenEachOfOther> kyoka = seisekiLogic.GetKantenEachOfKyoka(cache.AppRecodeData.KyokaData, cache.AppRecodeData.KantenData, setting);
+            seisekiLogic.SetScaleOfGrid(setting);
+            table = seisekiLogic.CreateTokutenForGridData(kyoka, cache.LeftNaviInfo.GakkiList, seisekiLogic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting),
+                seisekiLogic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting), klass.Jido, Kijyun, setting);
+            sheet = Exported(
+                (Grid(b => seisekiLogic.AddDataColumnLeft(b, null, false, false, setting), seisekiLogic.GetJidoData(klass.Jido, setting)), 2, 0),
+                (Grid(b => seisekiLogic.AddDataColumnRight(b, null, false, false, kyoka, setting), table), 2, 3));
+            Assert.Equal(new[] { "算数", "知識・技能" }, new[] { sheet[2][5], sheet[3][5] });
+            Assert.Equal(new[] { "青木", "1", "83", "81" }, new[] { sheet[4][1], sheet[4][2], sheet[4][5], sheet[4][8] });
+            Assert.Equal(new[] { "1", "2", "3", "年" }, Enumerable.Range(4, 4).Select(r => sheet[r][2]));
+            Assert.Equal(new[] { "81", "井上", "74" }, new[] { sheet[7][8], sheet[8][1], sheet[8][8] });
+
+            // Response analysis, as listed and as the S-P table (questions by correct answers, and the caution index):
+            // header 4 lines; the right grids at column 6, or 7 beside the S-P mode's caution index.
+            var hannoLogic = new OutputHannoSPLogic(BLCLSID.OutputHannoSPLogic);
+            List<JidoTokutenData> marks = new InputMarubatuJidoLogic(BLCLSID.InputMarubatuJidoLogic).GetJidoTokutenData(cache.AppRecodeData.TokutenSyosetumonData, klass.Jido, setting);
+            foreach (bool isSP in new[] { false, true })
+            {
+                List<OutputHannoSPData> problems = hannoLogic.GetProblemScoreData(klass.Setumon("T1"), marks, setting, isSP);
+                List<OutputHannoSPData> students = hannoLogic.GetStudentScoreData(klass.Jido, marks, problems, setting, isSP);
+                List<OutputHannoSPData> caution = hannoLogic.GetTyuuiKeisuData(klass.Jido, marks, students, problems, setting, isSP);
+                hannoLogic.SetScaleOfGrid(setting);
+                int right = isSP ? 7 : 6;
+                sheet = Exported(
+                    (Grid(b => hannoLogic.AddDataColumnLeft(b, null, false, false, isSP), hannoLogic.CreateJidoForGridData(students, caution)), 2, 0),
+                    (Grid(b => hannoLogic.AddDataColumnRight(b, null, false, false, problems), hannoLogic.CreateTokutenForGridData(students, problems, marks)), 2, right),
+                    (Grid(b => hannoLogic.AddDataColumnLeftB(b, null, false, false, hannoLogic.GetHeikinStudentScoreData(students, caution), isSP)), 2 + 3 + 4, 0),
+                    (Grid(b => hannoLogic.AddDataColumnRightB(b, null, false, false, problems)), 2 + 3 + 4, right));
+                Assert.Equal(new[] { "1", "青木", "35", "3", "60", "2" }, sheet[6].Take(6));
+                Assert.Equal(new[] { "1", "○", "22", "2" }, new[] { sheet[2][right], sheet[6][right], sheet[9][2], sheet[10][right] });
+            }
+            // In S-P mode the caution index and its average stay at column 6, beside the questions.
+            Assert.Equal(new[] { "注意係数", "0.50", "0.16" }, new[] { sheet[2][6], sheet[7][6], sheet[9][6] });
+
+            // Grade summary for the whole year: left 3 wide (class, number, name), header 4 lines, the viewpoint summary's right grids.
+            var gakunenLogic = new OutputGakunenLogic(BLCLSID.OutputGakunenLogic);
+            setting.GakkiCd = 9;
+            kanten = gakunenLogic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
+            kantenLogic.SetScaleOfGrid(setting);
+            gakunenLogic.SetScaleOfGrid(setting);
+            List<JidoData> grade = TestDb.Read(new ConfigDataContext(), dc => gakunenLogic.GetJidoDataByGakunen(dc, setting));
+            table = kantenLogic.CreateTokutenForGridDataWithNenkan(kanten, kanitai, tokuten, totatudo, grade, Kijyun, setting);
+            heikin = kantenLogic.CreateHeikinForGridData(table, setting);
+            sheet = Exported(
+                (Grid(b => gakunenLogic.AddDataColumnLeft(b, null, false, false, kanten, setting), kantenLogic.GetJidoDataLeftGrid(table, setting)), 2, 0),
+                (Grid(b => kantenLogic.AddDataColumnRight(b, null, false, false, kanten, kantenLogic.GetHaitenGokeiEachOfGakki(tangen, setting), setting), table), 2, 3),
+                (Grid(b => gakunenLogic.AddDataColumnLeftB(b, null, false, false, heikin)), 2 + 3 + 4, 0),
+                (Grid(b => kantenLogic.AddDataColumnRightB(b, null, false, false, kanten, heikin, setting)), 2 + 3 + 4, 3));
+            Assert.Equal(new[] { "組", "番号", "名前／単元配点", "70" }, sheet[5].Take(4));
+            Assert.Equal(new[] { "1", "1", "青木", "57", "81", "B" }, sheet[6].Take(6));
+            Assert.Equal(new[] { "上田", "学年平均", "55", "21" }, new[] { sheet[8][2], sheet[9][2], sheet[9][3], sheet[9][15] });
         }
     }
 }

@@ -481,15 +481,17 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 			if (SaveFileName != null)
 			{
 				Infragistics.Documents.Excel.Workbook book = new Workbook();
-				// The arguments are start row and start column. The right grids start at column 6,
-				// beside the left grids. The bottom grids start at row 2 + row count + 4, so 30
+				// The arguments are start row and start column. The right grids start beside the
+				// left grids: at column 6, or 7 in S-P mode, where the left grids have the caution
+				// index at column 6. The bottom grids start at row 2 + row count + 4, so 30
 				// rows put them at row 36.
+				int right_column = _isSP ? 7 : 6;
 				ugeExcelExport.Export(ugdLeft, book, 2, 0);
-				ugeExcelExport.Export(ugdRight, book, 2, 6);
+				ugeExcelExport.Export(ugdRight, book, 2, right_column);
 
 				int last_row = ugdLeft.Rows.Count + 4;
 				ugeExcelExport.Export(ugdLeftB, book, 2 + last_row, 0);
-				ugeExcelExport.Export(ugdRightB, book, 2 + last_row, 6);
+				ugeExcelExport.Export(ugdRightB, book, 2 + last_row, right_column);
 
 				try
 				{
