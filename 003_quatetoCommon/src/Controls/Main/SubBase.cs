@@ -999,6 +999,8 @@ namespace quateto.Common.Controls.Main
                             break;
                     }
                     break;
+                // The evaluation screens' own buttons (merge, term display, copy to the record, recalculation, mini keyboard).
+                case "RIGHTNAVI_HYOKA_EVENT_TYPE":
                 // The report-card template page's file buttons (edit, copy, export, import, help).
                 case "RIGHTNAVI_TUUTI_EVENT_TYPE":
                     if (RightNaviChanged != null)
