@@ -458,6 +458,35 @@ namespace quateto.Tests.TsuchihyoInput
 
 
         [Fact]
+        public void GakusyuList_ViewpointGradesComeFromTheScores()
+        {
+            // The math class of ShukeiClass (T1: viewpoints of 20 and 30, T2: 10 and 10) and a fourth pupil with no score.
+            using (var klass = new ShukeiClass())
+            {
+                klass.Db.AddPupil(4, ShukeiClass.ClassCd, "江藤", 4);
+                klass.Score("T1", 1, 19, 28);
+                klass.Score("T2", 1, 10, 9);
+                klass.Score("T1", 2, 14, 21);
+                klass.Score("T2", 2, 7, 7);
+                klass.Score("T1", 3, 6, 9);
+                klass.Score("T2", 3, 3, 3);
+                klass.SelectClass();
+                klass.Cache.AppConfigInfo.TransitionsPageName = "HyokaGakusyuItiran";
+                CurrentSettingValues term1 = ShukeiClass.Setting(null);
+
+                // HyokaGakusyuItiran's load: subjects with the master's viewpoints, the rates per pupil, then the grid.
+                var itiran = new HyokaGakusyuItiranLogic(BLCLSID.HyokaGakusyuItiranLogic);
+                List<KyokaHasKantenData> subjects = itiran.GetKyokaHasKantenData(new XElement("root"), klass.BaseLogic.GetKyokaEachOfGakunen(), klass.Cache.AppRecodeData.KantenData, term1, false);
+                List<JidoData> pupils = klass.Jido;
+                DataTable grid = itiran.CreateHanteiForGridData(subjects, itiran.GetJidoTotatudoDataWithNenkan(klass.Cache.AppRecodeData.TokutenData, klass.Tangen, pupils, term1),
+                    itiran.GetJidoKanitaiData(klass.Cache.AppRecodeData.TokutenKanitaiData, klass.Tangen, pupils, term1), itiran.GetJidoHyokaHanteiData(new List<GAKUSYU_DAT>(), pupils, term1),
+                    klass.BaseLogic.GetHyokaKijyunDataOfCache(klass.Cache.AppRecodeData.HyokakijyunData), pupils, term1);
+                Assert.Equal(new[] { "A", "B", "C", null }, Column(grid, "TOKUTEN_3_1_1"));
+                Assert.Equal(new[] { "A", "B", "C", null }, Column(grid, "TOKUTEN_3_1_2"));
+            }
+        }
+
+        [Fact]
         public void KodoRecordList_RecordIsSetFromTheTermsByTheSavedCriteriaAndSaved()
         {
             List<JidoData> pupils = Pupils();

@@ -404,11 +404,12 @@ namespace jalleNo.TsuchihyoInput.Logics
         }
 
         /// <summary>
-        /// 得点データから、児童・学期・教科・観点が一致するデータを取得します。無い場合は null。
+        /// 得点データから、児童・学期・教科が一致するデータを取得します。無い場合は null。
+        /// 観点ごとの値は、呼出元が TotatudoList から取ります。
         /// </summary>
         protected virtual JidoTokutenData GetKantenTokutenData(List<JidoTokutenData> tokutenList, int jidoCd, int gakkiCd, int kyokaCd, KantenData kanten)
         {
-            return tokutenList.FirstOrDefault(q => q.JidoData.JIDO_CD == jidoCd && q.KYOKA_CD == kyokaCd && q.GAKKI_CD == gakkiCd && q.KANTEN_CD == kanten.KANTEN_CD);
+            return tokutenList.FirstOrDefault(q => q.JidoData.JIDO_CD == jidoCd && q.KYOKA_CD == kyokaCd && q.GAKKI_CD == gakkiCd);
         }
 
         /// <summary>
