@@ -9,6 +9,8 @@ using NPOI.SS.UserModel;
 using quateto.Settei.Logics;
 using quateto.Tests.Common;
 using quateto.TsuchihyoInput.Logics;
+using quateto.TsuchihyoInput.Reports;
+using GrapeCity.ActiveReports.SectionReportModel;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
@@ -483,6 +485,89 @@ namespace quateto.Tests.TsuchihyoInput
                     klass.BaseLogic.GetHyokaKijyunDataOfCache(klass.Cache.AppRecodeData.HyokakijyunData), pupils, term1);
                 Assert.Equal(new[] { "A", "B", "C", null }, Column(grid, "TOKUTEN_3_1_1"));
                 Assert.Equal(new[] { "A", "B", "C", null }, Column(grid, "TOKUTEN_3_1_2"));
+            }
+        }
+
+        [Fact]
+        public void GakusyuRecordList_MarksOfTwoPupilsAreSavedReloadedPrintedAndExported()
+        {
+            List<JidoData> pupils = Pupils();
+            db.Login(1);
+            AppCache cache = AppCache.GetInstance();
+            string page = cache.AppConfigInfo.TransitionsPageName;
+            try
+            {
+                cache.AppConfigInfo.TransitionsPageName = "HyokaGakusyuYourokuItiran";
+                CurrentSettingValues record = Setting(99);
+                record.IsDispHyotei = true;
+                record.AppRecodeData = cache.AppRecodeData;
+                // Arithmetic's two viewpoints from the viewpoint master (no viewpoint settings saved).
+                var master = new[] { 1, 2 }.Select(k => new KantenData { KYOKA_CD = 3, KANTEN_CD = k, ORDERNO = k, YOROKU_ORDERNO = k, KANTEN_NAME = "観点" + k }).ToList();
+                var list = new HyokaGakusyuYourokuItiranLogic(BLCLSID.HyokaGakusyuYourokuItiranLogic);
+                List<KyokaHasKantenData> subjects = list.GetKyokaHasKantenData(new XElement("root"), new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetKyokaEachOfGakunen(), master, record, true);
+                Func<bool, DataTable> load = total => list.CreateHanteiForGridData(subjects, new List<JidoTokutenData>(), new List<JidoTokutenData>(),
+                    list.GetJidoHyokaHanteiData(Read(dc => list.GetCaheDataByClassOfGakusyu(dc, Klass)), pupils, record), new List<HyokakijyunData>(), pupils, record, total);
+
+                // A line per pupil, the record and the terms stacked in it; the marks go into the record's cells.
+                DataTable grid = load(false);
+                Assert.Equal(new[] { 11, 13, 14 }, grid.Rows.Cast<DataRow>().Select(r => (int)r["JIDO_CD"]));
+                grid.Rows[0]["HYOKA_3_1_99"] = "A";
+                grid.Rows[0]["HANTEI_3_99"] = "3";
+                grid.Rows[2]["HYOKA_3_2_99"] = "C";
+                // The screen recounts and lays out the class's record counts under the grid after each edit.
+                list.UpdateGridData(grid);
+                list.SetScaleOfGrid(record);
+                var bottom = new UltraGrid();
+                bottom.DisplayLayout.Bands[0].RowLayoutStyle = RowLayoutStyle.ColumnLayout;
+                list.AddDataColumnRightB(bottom.DisplayLayout.Bands[0], null, false, false, subjects, record, grid);
+                Assert.Equal(new[] { "1", "1" }, new[] { "TOTAL_A_KANTEN_NAME_3_99_1", "TOTAL_C_KANTEN_NAME_3_99_2" }.Select(k => bottom.DisplayLayout.Bands[0].Columns[k].Header.Caption));
+                Assert.True(Save(dc => list.SetHyokaHanteiData(dc, grid, record)));
+                List<GAKUSYU_DAT> saved = Read(dc => list.GetCaheDataByClassOfGakusyu(dc, Klass));
+                Assert.Equal(new[] { "11:1", "11:9", "14:2" }, saved.Where(g => g.GAKKI_CD == 99).Select(g => g.JIDO_CD + ":" + g.KANTEN_CD).OrderBy(k => k));
+                Assert.Equal(3, saved.Count);
+                DataTable again = load(false);
+                Assert.Equal(new[] { "A", null, null }, Column(again, "HYOKA_3_1_99"));
+                Assert.Equal(new[] { null, null, "C" }, Column(again, "HYOKA_3_2_99"));
+
+                // Printed as the screen's preview does: the print table with totals, the counts per viewpoint, the report.
+                DataTable print = load(true);
+                list.ReTotalCountEachOfJido(print);
+                var printed = new List<Dictionary<string, string>>();
+                using (var rep = new RptHyokaGakusyuYourokuItiran { DataSource = print, PageType = PAGE_INPUT_TYPE.ITIRAN, TitleName = "学習の記録" })
+                {
+                    rep.MakeHeaderDetailObject(subjects, list.GetTotalCountEachOfKanten(print), record, cache);
+                    Section detail = rep.Sections.OfType<Detail>().Single();
+                    detail.Format += (s, e) => printed.Add(detail.Controls.OfType<TextBox>().Where(c => !string.IsNullOrEmpty(c.DataField)).ToDictionary(c => c.DataField, c => c.Text));
+                    rep.Run();
+                }
+                Assert.Equal(new[] { "A", "", "" }, printed.Select(p => p["HYOKA_3_1_99"]));
+                Assert.Equal(new[] { "3", "", "" }, printed.Select(p => p["HANTEI_3_99"]));
+                Assert.Equal(new[] { "1", "0", "0" }, printed.Select(p => p["TOTAL_JIDO_COUNT_A_99"]));
+                Assert.Equal(new[] { "0", "0", "1" }, printed.Select(p => p["TOTAL_JIDO_COUNT_C_99"]));
+
+                // The Excel dialog's output: the grid's table under the Excel columns, through the exporter.
+                var excel = new UltraGrid();
+                excel.DisplayLayout.Bands[0].RowLayoutStyle = RowLayoutStyle.ColumnLayout;
+                list.AddDataColumnExcel(excel.DisplayLayout.Bands[0], null, false, false, subjects, record, EXCELOUTEPUT_TYPE.DEFAULT);
+                excel.DataSource = again.Copy();
+                var book = new Infragistics.Documents.Excel.Workbook();
+                new UltraGridExcelExporter().Export(excel, book, 1, 0);
+                string file = System.IO.Path.Combine(db.RootPath, "youroku.xlsx");
+                book.Save(file);
+                using (var stream = System.IO.File.OpenRead(file))
+                {
+                    ISheet sheet = WorkbookFactory.Create(stream).GetSheetAt(0);
+                    Func<string, string[]> line = name => Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
+                        .Single(r => r.Cells.Any(c => c.ToString() == name)).Cells.Select(c => c.ToString()).ToArray();
+                    Assert.Contains("A", line("青木 花"));
+                    Assert.Contains("3", line("青木 花"));
+                    Assert.DoesNotContain("C", line("青木 花"));
+                    Assert.Contains("C", line("江藤 凛"));
+                }
+            }
+            finally
+            {
+                cache.AppConfigInfo.TransitionsPageName = page;
             }
         }
 
