@@ -41,28 +41,35 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         }
 
         // Each caption at its column's layout origin (OriginX, OriginY); the header takes the lines down to
-        // the lowest caption. A record takes one line for each layout line its data cells stand on, a cell
-        // on a header line standing on the first; LabelOnly columns and those with no data field write no cells.
+        // the lowest caption. A record takes one line for each layout line on which a data cell one line high stands
+        // (where every cell spans more, on which a cell starts), in their order; a cell spanning more lines stands on
+        // the first line it covers. LabelOnly columns and those with no data field write no cells. A column given
+        // no layout position (a bound column the code leaves as it is) stands to the right of the placed ones, on
+        // the record's first line.
         static Worksheet ExportLayout(UltraGrid grid, UltraGridBand band, List<UltraGridColumn> columns, Worksheet worksheet, int startRow, int startColumn)
         {
+            Func<UltraGridColumn, bool> unplaced = c => c.RowLayoutColumnInfo.OriginX == 0 && c.RowLayoutColumnInfo.OriginY == 0 && c.RowLayoutColumnInfo.SpanX == 0 && c.RowLayoutColumnInfo.SpanY == 0;
+            int right = columns.Where(c => !unplaced(c)).Select(c => c.RowLayoutColumnInfo.OriginX + Math.Max(c.RowLayoutColumnInfo.SpanX, 1)).DefaultIfEmpty(0).Max();
+            var x = columns.ToDictionary(c => c, c => unplaced(c) ? right++ : c.RowLayoutColumnInfo.OriginX);
             int header = 0;
             foreach (var column in columns.Where(c => band.ColHeadersVisible && c.RowLayoutColumnInfo.LabelPosition != LabelPosition.None && !string.IsNullOrEmpty(c.Header.Caption)))
             {
-                var info = column.RowLayoutColumnInfo;
-                worksheet.Rows[startRow + info.OriginY].Cells[startColumn + info.OriginX].Value = column.Header.Caption;
-                header = Math.Max(header, info.OriginY + 1);
+                worksheet.Rows[startRow + column.RowLayoutColumnInfo.OriginY].Cells[startColumn + x[column]].Value = column.Header.Caption;
+                header = Math.Max(header, column.RowLayoutColumnInfo.OriginY + 1);
             }
             var cellColumns = columns.Where(c => c.Property != null && c.RowLayoutColumnInfo.LabelPosition != LabelPosition.LabelOnly).ToList();
-            var lines = cellColumns.Select(c => Math.Max(c.RowLayoutColumnInfo.OriginY, header)).Distinct().OrderBy(y => y).ToList();
+            var placed = cellColumns.Where(c => !unplaced(c)).ToList();
+            var single = placed.Where(c => c.RowLayoutColumnInfo.SpanY <= 1).ToList();
+            var lines = (single.Count > 0 ? single : placed).Select(c => c.RowLayoutColumnInfo.OriginY).Distinct().OrderBy(y => y).ToList();
             int row = startRow + header;
             foreach (var gridRow in grid.Rows.Where(r => !r.Hidden))
             {
                 foreach (var column in cellColumns)
                 {
-                    var info = column.RowLayoutColumnInfo;
-                    worksheet.Rows[row + lines.IndexOf(Math.Max(info.OriginY, header))].Cells[startColumn + info.OriginX].Value = CellValue(gridRow, column);
+                    int line = unplaced(column) ? 0 : Math.Max(0, Math.Min(lines.Count(y => y < column.RowLayoutColumnInfo.OriginY), lines.Count - 1));
+                    worksheet.Rows[row + line].Cells[startColumn + x[column]].Value = CellValue(gridRow, column);
                 }
-                row += lines.Count;
+                row += Math.Max(lines.Count, 1);
             }
             return worksheet;
         }

@@ -557,12 +557,13 @@ namespace quateto.Tests.TsuchihyoInput
                 using (var stream = System.IO.File.OpenRead(file))
                 {
                     ISheet sheet = WorkbookFactory.Create(stream).GetSheetAt(0);
-                    Func<string, string[]> line = name => Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
-                        .Single(r => r.Cells.Any(c => c.ToString() == name)).Cells.Select(c => c.ToString()).ToArray();
-                    Assert.Contains("A", line("青木 花"));
-                    Assert.Contains("3", line("青木 花"));
-                    Assert.DoesNotContain("C", line("青木 花"));
-                    Assert.Contains("C", line("江藤 凛"));
+                    var rows = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
+                        .Select(r => Enumerable.Range(0, Math.Max(0, (int)r.LastCellNum)).Select(c => r.GetCell(c)?.ToString() ?? "").ToArray()).ToList();
+                    Func<string, string[]> line = text => rows.Single(r => r.Contains(text));
+                    // The record's marks stand under the subject's viewpoint and grade headings, on each pupil's line.
+                    int kanten1 = Array.IndexOf(line("観点1"), "観点1"), kanten2 = Array.IndexOf(line("観点2"), "観点2"), hantei = Array.IndexOf(line("評定"), "評定");
+                    Assert.Equal(new[] { "A", "", "3" }, new[] { line("青木 花")[kanten1], line("青木 花")[kanten2], line("青木 花")[hantei] });
+                    Assert.Equal("C", line("江藤 凛")[kanten2]);
                 }
             }
             finally

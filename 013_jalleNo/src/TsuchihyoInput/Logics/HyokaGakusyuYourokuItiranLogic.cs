@@ -140,7 +140,8 @@ namespace jalleNo.TsuchihyoInput.Logics
         public List<AddGridColumnSetting> AddDataColumnExcel(List<KyokaHasKantenData> kyokaHasKantenData, CurrentSettingValues setting, EXCELOUTEPUT_TYPE xlsType, out List<GakkiData> gakkiData)
         {
             gakkiData = GetGakkiDataOfSetting(setting);
-            var convKyokaData = GetKyokaEachOfGakunen().Where(q => q.GAKUNEN_CD == setting.GakunenCd).ToList();
+            // 要録には変換マスタ (C4th の教科設定) が無いので、空の一覧を渡して全教科を出力します。
+            var convKyokaData = new List<KyokaData>();
             // 一覧の Excel 列は TOKUTEN_/HYOKA_教科_学期_観点。学期の部分を除いて積みます。
             Func<string, string> key = q => q.StartsWith("TOKUTEN_") || q.StartsWith("HYOKA_") ? string.Join("_", q.Split('_').Where((p, i) => i != 2)) : q;
             var columns = StackGakkiColumns(AddDataColumnExcel(kyokaHasKantenData, convKyokaData, setting), gakkiData, key);
