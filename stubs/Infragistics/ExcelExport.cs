@@ -61,13 +61,13 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
             var placed = cellColumns.Where(c => !unplaced(c)).ToList();
             var single = placed.Where(c => c.RowLayoutColumnInfo.SpanY <= 1).ToList();
             var lines = (single.Count > 0 ? single : placed).Select(c => c.RowLayoutColumnInfo.OriginY).Distinct().OrderBy(y => y).ToList();
+            var line = cellColumns.ToDictionary(c => c, c => unplaced(c) ? 0 : Math.Max(0, Math.Min(lines.Count(y => y < c.RowLayoutColumnInfo.OriginY), lines.Count - 1)));
             int row = startRow + header;
             foreach (var gridRow in grid.Rows.Where(r => !r.Hidden))
             {
                 foreach (var column in cellColumns)
                 {
-                    int line = unplaced(column) ? 0 : Math.Max(0, Math.Min(lines.Count(y => y < column.RowLayoutColumnInfo.OriginY), lines.Count - 1));
-                    worksheet.Rows[row + line].Cells[startColumn + x[column]].Value = CellValue(gridRow, column);
+                    worksheet.Rows[row + line[column]].Cells[startColumn + x[column]].Value = CellValue(gridRow, column);
                 }
                 row += Math.Max(lines.Count, 1);
             }
