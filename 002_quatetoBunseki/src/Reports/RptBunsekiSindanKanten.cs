@@ -616,6 +616,7 @@ namespace quateto.Bunseki.Reports {
             this.SINDAN_7.Border.LeftStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.SINDAN_7.Border.RightStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.SINDAN_7.Border.TopStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
+            this.SINDAN_7.DataField = "SINDAN_7";
             this.SINDAN_7.Height = 0.35F;
             this.SINDAN_7.Left = 3.827953F;
             this.SINDAN_7.Name = "SINDAN_7";
@@ -632,6 +633,7 @@ namespace quateto.Bunseki.Reports {
             this.HYOKA_7.Border.LeftStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.HYOKA_7.Border.RightStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.HYOKA_7.Border.TopStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
+            this.HYOKA_7.DataField = "HYOKA_7";
             this.HYOKA_7.Height = 0.35F;
             this.HYOKA_7.Left = 3.040551F;
             this.HYOKA_7.Name = "HYOKA_7";
@@ -647,6 +649,7 @@ namespace quateto.Bunseki.Reports {
             this.KANTEN_NAME_7.Border.LeftStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.KANTEN_NAME_7.Border.RightStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.KANTEN_NAME_7.Border.TopStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
+            this.KANTEN_NAME_7.DataField = "KANTEN_NAME_7";
             this.KANTEN_NAME_7.Height = 0.35F;
             this.KANTEN_NAME_7.Left = 2.45F;
             this.KANTEN_NAME_7.Name = "KANTEN_NAME_7";
@@ -758,6 +761,7 @@ namespace quateto.Bunseki.Reports {
             this.TOTATU_7.Border.LeftStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.TOTATU_7.Border.RightStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
             this.TOTATU_7.Border.TopStyle = GrapeCity.ActiveReports.BorderLineStyle.Solid;
+            this.TOTATU_7.DataField = "TOTATU_7";
             this.TOTATU_7.Height = 0.35F;
             this.TOTATU_7.Left = 3.434252F;
             this.TOTATU_7.Name = "TOTATU_7";
