@@ -151,5 +151,22 @@ namespace quateto.Tests.Bunseki
             Func<int, string, int?> total = (jido, name) => rows.Single(r => r.JIDO_CD == jido && r.TANGEN_JYUNKYO_NAME == name).TOKUTEN_GOKEI;
             Assert.Equal(new int?[] { 40, 10, 50, null }, new[] { total(1, "かけ算"), total(1, "わり算"), total(3, "かけ算"), total(3, "わり算") });
         }
+
+        [Fact]
+        public void SindanOutput_SheetOfAPupilWithNoViewpointRow_ShowsNoneOfTheLastPupilsViewpoints()
+        {
+            // Only pupil 1 has a viewpoint row; pupil 2's sheet prints after it.
+            var report = new RptBunsekiSindanOutput();
+            report.MakeHeaderDetailObject(Setting(0));
+            report.sindanKantenData = new List<BunsekiSindanKantenGridData> { LoadKanten(Setting(1)) };
+            report.DataSource = new[] { 1, 2 }.Select(j => new BunsekiSindanTangenGridData { JIDO_CD = j, KYOKA_CD = ShukeiClass.Kyoka }).ToList();
+            GroupHeader subject = report.Sections.OfType<GroupHeader>().Single(g => g.DataField == "KYOKA_CD");
+            var shown = new Dictionary<int, string>();
+            subject.Format += (sender, e) => shown[(int)report.Fields["JIDO_CD"].Value] = ((TextBox)subject.Controls["KANTEN_NAME_1"]).Text;
+            report.Run();
+
+            Assert.Equal("知識・技能", shown[1]);
+            Assert.Equal(string.Empty, shown[2]);
+        }
     }
 }

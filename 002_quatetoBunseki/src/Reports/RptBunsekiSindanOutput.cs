@@ -125,6 +125,35 @@ namespace quateto.Bunseki.Reports
             this.SINDAN_4.Text = data.SINDAN_4;
             this.SINDAN_5.Text = data.SINDAN_5;
         }
+
+        /// <summary>
+        /// 観点情報クリア
+        /// </summary>
+        private void ClearKanten()
+        {
+            this.KYOKA_NAME.Text = "";
+            this.RADER_IMAGE.Image = null;
+            this.KANTEN_NAME_1.Text = "";
+            this.KANTEN_NAME_2.Text = "";
+            this.KANTEN_NAME_3.Text = "";
+            this.KANTEN_NAME_4.Text = "";
+            this.KANTEN_NAME_5.Text = "";
+            this.HYOKA_1.Text = "";
+            this.HYOKA_2.Text = "";
+            this.HYOKA_3.Text = "";
+            this.HYOKA_4.Text = "";
+            this.HYOKA_5.Text = "";
+            this.TOTATU_1.Text = "";
+            this.TOTATU_2.Text = "";
+            this.TOTATU_3.Text = "";
+            this.TOTATU_4.Text = "";
+            this.TOTATU_5.Text = "";
+            this.SINDAN_1.Text = "";
+            this.SINDAN_2.Text = "";
+            this.SINDAN_3.Text = "";
+            this.SINDAN_4.Text = "";
+            this.SINDAN_5.Text = "";
+        }
         /// <summary>
         /// ページ開始時の処理
         /// </summary>
@@ -147,12 +176,15 @@ namespace quateto.Bunseki.Reports
                     if (jidoCd != null && kyokaCd != null)
                     {
                         // This takes the first row matching both the student and the subject. If
-                        // no row matches, the previous subject's texts and radar image stay on the
-                        // controls.
+                        // no row matches, the texts and radar image on the controls are cleared.
                         BunsekiSindanKantenGridData write = sindanKantenData.FirstOrDefault(q => (q.JIDO_CD == jidoCd) && (q.KYOKA_CD == kyokaCd));
                         if (write != null)
                         {
                             this.SetKanten(write);
+                        }
+                        else
+                        {
+                            this.ClearKanten();
                         }
                     }
                 }
