@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using C1.Win.C1Chart;
+using GrapeCity.ActiveReports.SectionReportModel;
 using quateto.Bunseki.Logics;
+using quateto.Bunseki.Reports;
 using quateto.Tests.Common;
 using Xunit;
 using zaltaZo.Data.Entities;
@@ -86,6 +88,23 @@ namespace quateto.Tests.Bunseki
             // 初期化 (reset) removes the edited texts of the class and term.
             Assert.True(ShukeiClass.Save(dc => kanten.InitKantenShindanbunData(dc, setting)));
             Assert.Equal(string.Empty, LoadKanten(setting).SINDAN_1);
+        }
+
+        [Fact]
+        public void SindanSogo_SheetOfAPupilWithNoViewpointRow_ShowsNoneOfTheLastPupilsViewpoints()
+        {
+            // Only pupil 1 has a viewpoint row; pupil 2's sheet prints after it.
+            var report = new RptBunsekiSindanSougou();
+            report.MakeHeaderDetailObject(Setting(1));
+            report.sindanKantenData = new List<BunsekiSindanKantenGridData> { LoadKanten(Setting(1)) };
+            report.DataSource = new List<BunsekiSindanTangenGridData> { new BunsekiSindanTangenGridData { JIDO_CD = 1 }, new BunsekiSindanTangenGridData { JIDO_CD = 2 } };
+            TextBox name = (TextBox)report.Sections.Single(s => s.Controls["KANTEN_NAME_1"] != null).Controls["KANTEN_NAME_1"];
+            var shown = new Dictionary<int, string>();
+            report.PageStart += (sender, e) => shown[(int)report.Fields["JIDO_CD"].Value] = name.Text;
+            report.Run();
+
+            Assert.Equal("知識・技能", shown[1]);
+            Assert.True(string.IsNullOrEmpty(shown[2]), shown[2]);
         }
 
         [Fact]
