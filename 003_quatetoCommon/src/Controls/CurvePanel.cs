@@ -111,6 +111,9 @@ namespace quateto.Common.Controls
                         if (Curvature > rect.Height) {
                             cy = rect.Height;
                         }
+                        if (cx <= 0 || cy <= 0) {
+                            return;
+                        }
 
                         // The four arcs run clockwise from the top-right corner. CloseFigure joins
                         // the top-left arc back to the start, so the same path can be both filled
