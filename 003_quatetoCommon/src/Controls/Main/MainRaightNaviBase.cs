@@ -135,41 +135,47 @@ namespace quateto.Common.Controls.Main
             if (IsBusyRightNavi) return;
 
             IsBusyRightNavi = true;
-            switch (eventType)
+            try
             {
-                //入力チェック
-                case RIGHTNAVI_COMMON_EVENT_TYPE.ConfirmClick:
-                    _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-                    break;
+                switch (eventType)
+                {
+                    //入力チェック
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.ConfirmClick:
+                        _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                        break;
 
-                //行入れ替え
-                case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
-                    _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-                    break;
-                //行入れ替え
-                case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
-                    _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-                    break;
+                    //行入れ替え
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
+                        _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                        break;
+                    //行入れ替え
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
+                        _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                        break;
 
-                //一時保存
-                case RIGHTNAVI_COMMON_EVENT_TYPE.SAVE:
-                    _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-                    break;
+                    //一時保存
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.SAVE:
+                        _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                        break;
 
-                // 戻るボタン
-                case RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
-                    // The overlay screen is removed first, so the page handles the return click
-                    // with the overlay already gone.
-                    ReturnInterruptShowControl();
-                    _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-                    break;
+                    // 戻るボタン
+                    case RIGHTNAVI_COMMON_EVENT_TYPE.RETURN:
+                        // The overlay screen is removed first, so the page handles the return click
+                        // with the overlay already gone.
+                        ReturnInterruptShowControl();
+                        _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                        break;
 
-                default:
-                    _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-                    break;
+                    default:
+                        _uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                        break;
+                }
             }
-            // The busy flag is cleared only here, after the page has finished handling the click.
-            IsBusyRightNavi = false;
+            finally
+            {
+                // The busy flag is cleared only here, after the page has finished handling the click or failed.
+                IsBusyRightNavi = false;
+            }
         }
 
         /// <summary>
