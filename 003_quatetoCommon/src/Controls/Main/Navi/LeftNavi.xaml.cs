@@ -932,9 +932,9 @@ namespace quateto.Common.Controls.Main.Navi
             } else {
                 // 学期名称キャッシュ
                 this.SetCacheOfGakki();
+                // 学期の選択肢では学期の集計データのみをキャッシュにセットする
+                this.SetSelectedValueToCache(LEFTNAVI_TYPE.GAKKI);
             }
-            // 学期の選択肢では学期の集計データのみをキャッシュにセットする
-            this.SetSelectedValueToCache(LEFTNAVI_TYPE.GAKKI);
         }
 
         /// <summary>
@@ -1003,14 +1003,21 @@ namespace quateto.Common.Controls.Main.Navi
                 // 個別出力リストは国語、社会、算数、理科、外国語の5教科のみ対象とする
                 _kyokaDataToKobetuPrint = new List<KyokaData>();
                 // Each of the five entries is picked by position, subject code minus one, so
-                // _kyokaData must hold at least KyokaCdForeignLanguage items in code order. After
-                // the placeholder fallback it may hold only one item, and indexing then throws
-                // before the finally block runs.
-                _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdJapanese - 1]);
-                _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdSociety - 1]);
-                _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdMath - 1]);
-                _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdScience - 1]);
-                _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdForeignLanguage - 1]);
+                // _kyokaData must hold at least as many items as the largest of the five codes, in
+                // code order. When it holds fewer, only the placeholder is shown.
+                Int32[] kobetuKyokaCd = { Constants.KyokaCdJapanese, Constants.KyokaCdSociety, Constants.KyokaCdMath, Constants.KyokaCdScience, Constants.KyokaCdForeignLanguage };
+                if (kobetuKyokaCd.Max() <= _kyokaData.Count)
+                {
+                    _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdJapanese - 1]);
+                    _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdSociety - 1]);
+                    _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdMath - 1]);
+                    _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdScience - 1]);
+                    _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdForeignLanguage - 1]);
+                }
+                else
+                {
+                    _kyokaDataToKobetuPrint.Add(new KyokaData() { KYOKA_CD = -1, KYOKA_NAME = ___NO_ASSIGN_TEXT });
+                }
                 // ソース貼り付け
                 this.lbKyokaToKobetusPrint.ItemsSource = _kyokaDataToKobetuPrint;
 
@@ -1889,6 +1896,8 @@ namespace quateto.Common.Controls.Main.Navi
 
             // 現在の月を画面オープン直後のインデックスとする
             this.lbMonth.SelectedIndex = this.monthConvertIndex(NOW_MONTH);
+            // 月キャッシュのセット
+            this.SetCacheOfMonth();
             // This adds a handler on every call without removing any earlier one, so calling it
             // again makes each month change run the handler once per call.
             this.lbMonth.SelectionChanged += new SelectionChangedEventHandler(lbMonth_SelectionChanged);
