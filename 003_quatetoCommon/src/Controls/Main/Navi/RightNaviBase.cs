@@ -1995,6 +1995,11 @@ namespace quateto.Common.Controls.Main.Navi
                 classAssign = _quatetoCache.AppRecodeData.ClassAssignData.Where(
                     item => item.CLASS_CD == _quatetoCache.LeftNaviInfo.CLASS_CD).FirstOrDefault();
 
+                if (classAssign == null)
+                {
+                    return new List<int>();
+                }
+
                 // A flag value other than 1, such as 2, leaves that subject out.
                 if (classAssign.CLASS_TYPE_CD == 0)
                 {
