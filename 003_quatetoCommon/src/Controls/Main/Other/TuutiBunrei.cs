@@ -93,7 +93,7 @@ namespace quateto.Common.Controls.Main.Other
 
             // SelectedIndex 0 fires SelectionChanged, which fills the comment list; an empty
             // non-null list would make index 0 invalid.
-            if (_bunreiKeyLiet != null) { ucboBunreiKomoku.SelectedIndex = 0; }
+            if (_bunreiKeyLiet != null && _bunreiKeyLiet.Count > 0) { ucboBunreiKomoku.SelectedIndex = 0; }
         }
 
         protected override bool LoadContentData()
