@@ -798,10 +798,13 @@ namespace quateto.Common.Controls.Main {
             int rowIndex = cRowIndex;
             int colomnIndex = cColumnIndex;
 
-            // Here the last column steps up one row rather than down. Nothing checks rowIndex
-            // against the first row of the area.
+            // Here the last column steps up one row rather than down. Above the first row of the
+            // area it wraps to the last row.
             if (cColumnIndex == nLastColumnIndex) {
                 rowIndex--;
+                if (rowIndex < nStratRowIndex) {
+                    rowIndex = nLastRowIndex;
+                }
             }
 
             if (cRowIndex < nStratRowIndex || nLastRowIndex < cRowIndex) {
@@ -1663,10 +1666,9 @@ namespace quateto.Common.Controls.Main {
                 int lstRowIndex = grid.Selected.Cells[grid.Selected.Cells.Count - 1].Row.Index;
 
                 // Height of the selection in rows, measured between the first and the last
-                // selected cell. Which way the subtraction runs depends on whether the active cell
-                // sits below the first selected cell. Example: selection from row 7 down to row 3,
-                // with the active cell on row 3, gives 7 + 1 - 3 = 5 rows.
-                cnt = (currRowIndex > frtRowIndex) ? lstRowIndex + 1 - frtRowIndex : frtRowIndex + 1 - lstRowIndex;
+                // selected cell, whichever way the selection was dragged. Example: selection from
+                // row 7 down to row 3, with the active cell on row 3, gives 7 + 1 - 3 = 5 rows.
+                cnt = Math.Abs(lstRowIndex - frtRowIndex) + 1;
             }
             catch (Exception ex) {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
