@@ -229,6 +229,7 @@ namespace quateto.Common.Controls.Main {
             }
             catch (Exception ex) {
                 zaltaZo.Common.Utils.LoggerWrap.Error(ex.Message, ex.StackTrace);
+                this.ShowExceptionMessage(ex);
             }
             finally {
                 this.Cursor = Cursors.Default;

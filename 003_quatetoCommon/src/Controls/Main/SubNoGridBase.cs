@@ -87,9 +87,10 @@ namespace quateto.Common.Controls.Main
             }
             catch (Exception err)
             {
-                // Any failure in the steps is only logged, with no message to the user. The steps
+                // Any failure in the steps is logged and shown to the user. The steps
                 // after the failing one are skipped, and the screen still opens.
                 LoggerWrap.Error(err.Message, err.StackTrace);
+                this.ShowExceptionMessage(err);
             }
             finally
             {

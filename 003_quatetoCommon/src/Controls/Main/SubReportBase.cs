@@ -115,8 +115,6 @@ namespace quateto.Common.Controls.Main
             catch (Exception ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
-                // Unlike the no-grid base, a load failure here is both logged and shown to the
-                // user.
                 this.ShowExceptionMessage(ex);
             }
             finally
