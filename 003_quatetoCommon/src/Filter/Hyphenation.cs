@@ -52,8 +52,10 @@ namespace quateto.Common.Filter
         /// <returns>変換後文字列.</returns>
         public static string ConvertJapanese(Graphics graphics, string text, int width, int height, FontData fontData)
         {
-            Font font = new Font(fontData.Name, fontData.SizeInPoints, GraphicsUnit.Point);
-            return ConvertJapanese(graphics, text, width, height, font);
+            using (Font font = new Font(fontData.Name, fontData.SizeInPoints, GraphicsUnit.Point))
+            {
+                return ConvertJapanese(graphics, text, width, height, font);
+            }
         }
 
 
@@ -276,8 +278,8 @@ namespace quateto.Common.Filter
                 UltraGridCell cell = conversionArgs.Context as UltraGridCell;
                 UltraGridBase grid = cell.Band.Layout.Grid;
 
-                // The Graphics from CreateGraphics is only used for measuring here and is never
-                // disposed in this method.
+                // The Graphics from CreateGraphics is only used for measuring here and is
+                // disposed once the conversion is done.
                 Graphics g = grid.CreateGraphics();
 
                 // Two pixels are taken off the column cell width, so the text is measured narrower
@@ -287,7 +289,10 @@ namespace quateto.Common.Filter
 
                 FontData fd = GetCellFontData(cell);
 
-                convertValue = Hyphenation.ConvertJapanese(g, conversionArgs.Value as string, width, height, fd);
+                using (g)
+                {
+                    convertValue = Hyphenation.ConvertJapanese(g, conversionArgs.Value as string, width, height, fd);
+                }
                 conversionArgs.Handled = true;
             }
 
