@@ -16,7 +16,7 @@ namespace quateto.Common.Forms {
         /// <summary>
         /// 閉じるボタンの表示有無を設定を行う。
         /// </summary>
-        [System.ComponentModel.DefaultValue(typeof(bool), "true")]
+        [System.ComponentModel.DefaultValue(typeof(bool), "false")]
         [System.ComponentModel.Description("閉じるボタン表示設定")]
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Category("コントロールボックス")]
@@ -318,6 +318,9 @@ namespace quateto.Common.Forms {
             // Created lazily and registered with components, so the form's Dispose also disposes
             // it. The field is typed object, hence the cast on return.
             if (this.ultlTipManager == null) {
+                if (this.components == null) {
+                    this.components = new System.ComponentModel.Container();
+                }
                 UltraToolTipManager toolTipManager = new UltraToolTipManager(this.components);
                 toolTipManager.ContainingControl = this;
                 toolTipManager.DisplayStyle = ToolTipDisplayStyle.Office2007;
