@@ -144,6 +144,40 @@ namespace quateto.Tests.Common003
         }
 
         [Fact]
+        public void CustomPhraseInsertion_ChoosingAnotherGrade_ShowsThatGradesPhrases()
+        {
+            // The grade phrases the dialog reads beside the start-up folder's parent, as the build ships them.
+            string file = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.StartupPath), "settings", "customBunrei", "settingGakuneBunrei.xml");
+            string shipped = File.ReadAllText(file);
+            try
+            {
+                var doc = System.Xml.Linq.XDocument.Load(file);
+                foreach (string grade in new[] { "1", "2" })
+                {
+                    doc.Root.Elements("setting").Single(s => (string)s.Attribute("gakunencd") == grade).Add(new System.Xml.Linq.XElement("data",
+                        new System.Xml.Linq.XAttribute("targetcd", "1"), new System.Xml.Linq.XAttribute("date", "2023/05/01"), new System.Xml.Linq.XAttribute("text", grade + "年の文例"), new System.Xml.Linq.XAttribute("memo", "")));
+                }
+                doc.Save(file);
+
+                // As the program's start does before its first form.
+                zaltaZo.Config.AppConfig.Initialize();
+                using (var dialog = new quateto.Common.Forms.FrmInsertCustomBunrei(1))
+                {
+                    var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)dialog.Controls.Find("ultraGridInsertCustonBunrei", true)[0];
+                    Func<IEnumerable<string>> shown = () => ((DataTable)((System.Windows.Forms.BindingSource)grid.DataSource).DataSource).Rows.Cast<DataRow>().Select(r => (string)r["NAIYO"]);
+                    Assert.Equal(new[] { "1年の文例" }, shown());
+
+                    ((System.Windows.Forms.ComboBox)dialog.Controls.Find("GakunenCombo", true)[0]).SelectedItem = "2年";
+                    Assert.Equal(new[] { "2年の文例" }, shown());
+                }
+            }
+            finally
+            {
+                File.WriteAllText(file, shipped);
+            }
+        }
+
+        [Fact]
         public void BulkReplaceList_ReadsTheShippedSlots_SavesTheEditedPairs_AndAddsNoUnknownCode()
         {
             var logic = new FrmYourokuIkkatsuReplaceTextLogic(BLCLSID.FrmYourokuIkkatsuReplaceTextLogic);

@@ -292,10 +292,13 @@ namespace quateto.Common.Forms
                 ClassCombo.DataSource = classNameList.Values.ToList();
                 // クラス名称の一番初めのクラスを選択
                 ClassCombo.SelectedItem = 0;
-                // This sets the class code only. The grid is not reloaded in this handler, so the
-                // reload relies on ClassCombo_TextChanged firing when the class list is replaced.
+                // This sets the class code only. The grid is reloaded below, after the class list
+                // is replaced.
                 currentSettingClassCd = classNameList.FirstOrDefault(x => x.Value == ClassCombo.Text).Key;
             }
+
+            // 学年文例またはクラス文例の表示
+            LoadGridData();
 
             // 再描画
             GakunenCombo.Enabled = false;
