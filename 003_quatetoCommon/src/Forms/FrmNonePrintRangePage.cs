@@ -201,7 +201,7 @@ namespace quateto.Common.Forms {
                     } else {
                         this.prDoc.DefaultPageSettings.Landscape = false;
                     }
-                } else if(_ardoc.Pages[0].Orientation == PageOrientation.Landscape) {
+                } else if(_ardoc.Pages.Count > 0 && _ardoc.Pages[0].Orientation == PageOrientation.Landscape) {
                     this.prDoc.DefaultPageSettings.Landscape = true;
                 } else {
                     this.prDoc.DefaultPageSettings.Landscape = false;
@@ -421,6 +421,7 @@ namespace quateto.Common.Forms {
                             this._ardoc = newSdoc;
                         }
                     } else {
+                        this.Enabled = true;
                         return;
                     }
                 }
