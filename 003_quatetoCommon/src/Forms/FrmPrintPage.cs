@@ -75,6 +75,9 @@ namespace quateto.Common.Forms
             public PageOrientation Orientation;
             public bool IsReduce;
             public int JidoAll;
+            public int JidoFrom;
+            public int JidoTo;
+            public bool IsKyujitu;
         }
 
         // 印刷デリゲートイベント
@@ -471,6 +474,9 @@ namespace quateto.Common.Forms
                         this.uneJidoNoTo.Value = this.PrintCustomInfo.JidoTo.Value;
                     }
                 }
+                this._PrintData.JidoFrom = (int)this.uneJidoNoFrom.Value;
+                this._PrintData.JidoTo = (int)this.uneJidoNoTo.Value;
+                this._PrintData.IsKyujitu = this.uceKyujitu.Checked;
 
                 // フォームロードに失敗していたらメッセージを表示
                 if (this._initErrorPrinter)
@@ -844,6 +850,7 @@ namespace quateto.Common.Forms
                             }
                             else
                             {
+                                this.Enabled = true;
                                 return;
                             }
                         }
@@ -1539,6 +1546,9 @@ namespace quateto.Common.Forms
                     if (this.prDoc.DefaultPageSettings.Landscape.Equals(isLandscape) &&
                         this.btnReduces.Checked == this._PrintData.IsReduce &&
                         this._PrintData.JidoAll == (int)this.uosPrintSetting.Value &&
+                        this._PrintData.JidoFrom == (int)this.uneJidoNoFrom.Value &&
+                        this._PrintData.JidoTo == (int)this.uneJidoNoTo.Value &&
+                        this._PrintData.IsKyujitu == this.uceKyujitu.Checked &&
                         !IsSelectPage)
                     {
                         changed = false;
