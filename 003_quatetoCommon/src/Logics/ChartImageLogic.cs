@@ -391,9 +391,9 @@ namespace quateto.Common.Logics
                     chartCtl.ChartArea.AxisX.Font = new System.Drawing.Font("MS UI Gothic", 12);                 
                     returnImage = chartCtl.GetImage(new Size(600, 300));
                 }
-                // This last call replaces the sized image from either branch, so the returned
-                // image uses the control's own size.
-                returnImage = chartCtl.GetImage();
+                // This last call only supplies an image at the control's own size when neither
+                // branch produced one.
+                returnImage = returnImage ?? chartCtl.GetImage();
             }
             catch (Exception e)
             {
