@@ -48,7 +48,7 @@ namespace Infragistics.Win
 
     public abstract class AppearanceBase
     {
-        FontData fontData;
+        internal FontData fontData;
         public FontData FontData => fontData ?? (fontData = new FontData());
         public Color BackColor { get; set; } = Color.Empty;
         public Color BackColor2 { get; set; } = Color.Empty;
@@ -77,6 +77,15 @@ namespace Infragistics.Win
     {
         public Appearance() { }
         public string Key { get; set; }
+        public object Clone()
+        {
+            var copy = (Appearance)MemberwiseClone();
+            copy.fontData = null;
+            copy.FontData.Name = FontData.Name;
+            copy.FontData.SizeInPoints = FontData.SizeInPoints;
+            copy.FontData.Bold = FontData.Bold;
+            return copy;
+        }
     }
 
     public interface IValueList

@@ -133,12 +133,11 @@ namespace quateto.Common.Logics
                             type.Equals(typeof(decimal)) || type.Equals(typeof(decimal?)) ||
                             type.Equals(typeof(long)) || type.Equals(typeof(long?)))
                         {
-                            // Assigning rightAdjust swaps in a shared Appearance object, so later
-                            // CellAppearance changes on this column also change every column
-                            // sharing it.
+                            // Each column gets its own copy of rightAdjust, so later CellAppearance
+                            // changes on this column leave the other columns as they are.
                             if (rightAdjust != null && !gridColumnSettings[i].IsValueList)
                             { // 値リストの場合は普通の右寄せにする(内容によってどっちかを選ぶ)
-                                ugc.CellAppearance = rightAdjust;
+                                ugc.CellAppearance = (Infragistics.Win.Appearance)rightAdjust.Clone();
                             }
                             else
                             {
@@ -460,7 +459,7 @@ namespace quateto.Common.Logics
 
             bool formattingEnabled = false;
             // 数値
-            if (type.IsSubclassOf(typeof(UltraNumericEditor)))
+            if (type.Equals(typeof(UltraNumericEditor)) || type.IsSubclassOf(typeof(UltraNumericEditor)))
             {
                 controlpPropertyName = "Value";
                 formattingEnabled = true;
