@@ -274,7 +274,14 @@ namespace quateto.Common.Utils
         private void CallBackEndWrite(IAsyncResult result)
         {
             // EndWrite completes the matching BeginWrite and rethrows any error from the write.
-            this.namedPipeClientStream.EndWrite(result);
+            try
+            {
+                this.namedPipeClientStream.EndWrite(result);
+            }
+            catch (Exception ex)
+            {
+                LoggerWrap.Error(ex.Message, ex.StackTrace);
+            }
         }
 
         /// <summary>
