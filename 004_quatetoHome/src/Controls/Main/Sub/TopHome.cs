@@ -443,15 +443,21 @@ namespace quateto.Home.Controls.Main.Sub
                 
                 var tmpTangenDat = _quatetoCache.AppRecodeData.InChargeTangenData
                                 .FirstOrDefault(dat => dat.TANGEN_CD == setting.TangenCd);
+                if (tmpTangenDat == null)
+                {
+                    LoggerWrap.Warning(string.Format("対象ファイルを読み込むためのデータが不足しています{0}", saitenFile.GetFileName()));
+                    continue;
+                }
                 setting.TestOtherCd = tmpTangenDat.TEST_OTHER_CD;                //テストその他コード
 
                 var readFilePath = Path.Combine(saitenFolderPath, saitenFile.GetFileName());
 
+                IWorkbook wb = null;
                 try
                 {
                     // Opening the workbook and reading it can raise IOException, which is handled
                     // below by aborting the import.
-                    var wb = WorkbookFactory.Create(readFilePath);
+                    wb = WorkbookFactory.Create(readFilePath);
 
                     var sheet = wb.GetSheetAt(SaitenSheetNum);
 
@@ -610,6 +616,13 @@ namespace quateto.Home.Controls.Main.Sub
                     this.ShowErrorMessage(ErrorMessageConst.ErrorReadTokutenFile);
                     LoggerWrap.Warning(e.Message, e.StackTrace);
                     return;
+                }
+                finally
+                {
+                    if (wb != null)
+                    {
+                        wb.Close();
+                    }
                 }
             }
 
