@@ -328,6 +328,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         catch (Exception ex)
                         {
                             LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                            ShowExceptionMessage(ex);
                         }
                         finally
                         {
@@ -424,12 +425,16 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             try
             {
-                // Asks to save when leaving an edited screen. Choosing No discards the edits by
-                // clearing IsEdit and marking the cache as valid.
+                // Asks to save when leaving an edited screen. A failed save marks the cache
+                // invalid. Choosing No discards the edits by clearing IsEdit and marking the cache
+                // as valid.
                 if(IsEdit){
                     if(ShowYesNoMessage("クラス設定が変更された可能性がございます。設定を保存しますか？"))
                     {
-                        this.SaveData(false);
+                        if (!this.SaveData(false))
+                        {
+                            _quatetoCache.IsValidate = false;
+                        }
                     }
                     else
                     {

@@ -384,11 +384,13 @@ namespace quateto.Settei.Controls.Main.Sub {
         public override bool Validate() {
             try {
                 if(this.IsEdit) {
-                    // Yes saves before moving on. No drops the edits and clears isSave, so the
-                    // next SetupGrid leaves the right-navi text boxes as they are. Navigation
-                    // always continues because true is returned.
+                    // Yes saves before moving on; a failed save marks the cache invalid, so
+                    // navigation stays. No drops the edits and clears isSave, so the next
+                    // SetupGrid leaves the right-navi text boxes as they are.
                     if(base.ShowYesNoMessage("まだ変更された評価基準の設定は登録されておりません。登録しますか？")) {
-                        this.SaveData(true);
+                        if(!this.SaveData(true)) {
+                            this._quatetoCache.IsValidate = false;
+                        }
                         this.isSave = true;
                     } else {
                         this._quatetoCache.IsValidate = true;

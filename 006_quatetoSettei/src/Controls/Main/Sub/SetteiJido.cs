@@ -627,7 +627,10 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     if (this.ShowYesNoMessage("児童名簿の情報が更新されております。登録しますか？"))
                     {
-                        this.SaveData(false);
+                        if (!this.SaveData(false))
+                        {
+                            this._quatetoCache.IsValidate = false;
+                        }
                     }
                     else
                     {
@@ -639,7 +642,8 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                 }
 
-                // true is returned whether the save succeeded, failed or was declined.
+                // true is returned whether the save succeeded, failed or was declined; a failed
+                // save marks the cache invalid.
                 return true;
 
             }
