@@ -382,6 +382,7 @@ namespace quateto.Settei.Controls.Main.Sub
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                throw;
             }
         }
 
