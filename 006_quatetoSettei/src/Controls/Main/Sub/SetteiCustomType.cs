@@ -360,8 +360,8 @@ namespace quateto.Settei.Controls.Main.Sub
             bool saveFlag = false;
 
             // Returns true only when the XML file was written. A failed validation or an exception
-            // before writing gives false. Exceptions here are logged as warnings and not shown, so
-            // callers learn of a failure only from the return value.
+            // before writing gives false. Exceptions while saving are logged as warnings and shown;
+            // those from validation are only logged, so callers learn of them from the return value.
             try
             {
                 // 入力値のチェックを行う
@@ -415,6 +415,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     catch (Exception e)
                     {
                         LoggerWrap.Warning(e.Message, e.StackTrace);
+                        this.ShowExceptionMessage(e);
                     }
                 }
             }
@@ -458,7 +459,10 @@ namespace quateto.Settei.Controls.Main.Sub
                     if (this.ShowYesNoMessage("データが変更されております。保存しますか？"))
                     {
                         // 入力チェックは呼ばれた先で行う
-                        this.SaveData(false);
+                        if (!this.SaveData(false))
+                        {
+                            this._quatetoCache.IsValidate = false;
+                        }
                     }
                     else
                     {
@@ -468,8 +472,8 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                 }
 
-                // Returns true on every path that does not throw, whether the user saves, the save
-                // fails or the edits are dropped, so leaving the screen is never blocked here.
+                // Returns true on every path that does not throw. A failed save marks the cache
+                // invalid, so leaving the screen is blocked then.
                 return true;
             }
             catch (Exception e)
@@ -566,7 +570,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         grid.ActiveCell = row.Cells[gridKey];
 
                         // 値のチェックに失敗したカラムのテキストを取得し、ダイアログ用テキストをセットする
-                        string gridHeadTitle = validData.CAPTION;
+                        string gridHeadTitle = validData != null ? validData.CAPTION : row.Cells[gridKey].Column.Header.Caption;
 
                         // エラーメッセージ
                         string strError = string.Format(
