@@ -189,6 +189,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 catch (Exception ex)
                 {
                     LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                    ShowExceptionMessage(ex);
                 }
                 finally
                 {
@@ -218,9 +219,13 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     if (ShowYesNoMessage(@"データが変更されております。登録しますか？"))
                     {
-                        // Validate returns true whether the user saves or discards, so navigation
-                        // always goes on.
-                        SaveData(false);
+                        // Validate returns false and marks the cache invalid when the save fails,
+                        // so navigation does not go on and the unsaved edits stay.
+                        if (!SaveData(false))
+                        {
+                            _quatetoCache.IsValidate = false;
+                            return false;
+                        }
                     }
                     else
                     {
@@ -268,7 +273,10 @@ namespace quateto.Settei.Controls.Main.Sub
                 var rea = (NaviEventArgs)e;
                 // This runs before SetCurrentSettingValues, so a pending save still uses the
                 // setting values the edits were made under.
-                Validate();
+                if (!Validate())
+                {
+                    return;
+                }
 
                 SetCurrentSettingValues();
 
