@@ -474,6 +474,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                     catch (System.Exception ex)
                     {
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        ShowExceptionMessage(ex);
      
                     }
                     finally
@@ -910,7 +911,7 @@ namespace quateto.Settei.Controls.Main.Sub {
             valueListItem1.DisplayText = "３段階";
             valueListItem2.DataValue = 4;
             valueListItem2.DisplayText = "４段階";
-            valueListItem3.DataValue = "5";
+            valueListItem3.DataValue = 5;
             valueListItem3.DisplayText = "５段階";
             this.uoptHyoteiStage.Items.AddRange(new Infragistics.Win.ValueListItem[] {
             valueListItem1,
