@@ -427,9 +427,10 @@ namespace quateto.Settei.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Any failure, including the rethrown write error, ends here as a warning, and the
-                // caller only sees false.
+                // Any failure, including the rethrown write error, ends here as a warning shown to
+                // the user, and the caller sees false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                base.ShowExceptionMessage(ex);
             }
 
             return rtnVal;
