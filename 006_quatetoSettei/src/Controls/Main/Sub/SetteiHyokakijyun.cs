@@ -358,9 +358,10 @@ namespace quateto.Settei.Controls.Main.Sub {
                         }
                     } catch(Exception ex) {
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        this.ShowExceptionMessage(ex);
                     } finally {
-                        // The connection is closed even when a write throws; the exception is only
-                        // logged and false is returned.
+                        // The connection is closed even when a write throws; the exception is
+                        // logged and shown, and false is returned.
                         this._dcOfShukei.DisConnect();
                     }
                 }
@@ -609,6 +610,10 @@ namespace quateto.Settei.Controls.Main.Sub {
                         string kijyunA = this._rightNavi.txbKijyunA.Text;
                         string kijyunB = this._rightNavi.txbKijyunB.Text;
                         
+                        if(!this._validHyojkaKijyunAllInput(kijyunA, kijyunB)) {
+                            break;
+                        }
+
                         // 全教科評価基準を設定する
                         this._CopyAllHyokakijyun(kijyunA, kijyunB);
 
