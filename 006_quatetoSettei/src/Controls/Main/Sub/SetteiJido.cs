@@ -1811,6 +1811,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 int i = 0;
                 foreach (UltraGridRow RoW in grid.Rows)
                 {
+                    if (i >= ListName.Count) { break; }
                     JidoKanriCodeCell = RoW.Cells["JIDO_KANRI_CD"];
                     NameCode = RoW.Cells["JIDO_NAME"];
                     if (JidoKanriCodeCell != null && NameCode != null)
