@@ -599,6 +599,7 @@ namespace quateto.Settei.Controls.Main.Sub
 					{
 						// スローしない
 						LoggerWrap.Warning(ex.Message, ex.StackTrace);
+						this.ShowExceptionMessage(ex);
 					}
 					finally
 					{
@@ -644,7 +645,11 @@ namespace quateto.Settei.Controls.Main.Sub
 					if (base.ShowYesNoMessage("データが変更されております。登録しますか？"))
 					{
 						// すべての処理を実行
-						this.SaveData(false); // メッセージ抑止フラグ
+						if (!this.SaveData(false)) // メッセージ抑止フラグ
+						{
+							_quatetoCache.IsValidate = false;
+							return false;
+						}
 					}
 					else
 					{
@@ -802,7 +807,10 @@ namespace quateto.Settei.Controls.Main.Sub
 			if (!this.IsUnderDevelopmentFunc)
 			{
 				Common.Controls.Main.SubBase.NaviEventArgs arg = (Common.Controls.Main.SubBase.NaviEventArgs)e;
-				this.Validate();
+				if (!this.Validate())
+				{
+					return;
+				}
 				base.SetCurrentSettingValues();
 				switch (arg.eventCommand)
 				{
