@@ -366,11 +366,16 @@ namespace quateto.Settei.Controls.Main.Sub
                             this._quatetoCache.AppRecodeData.KanitaiHyokaData = this.SetteiKanitaiHyokaLogic.GetCaheDataByClassOfKanitaiHyoka(this._dcOfShukei, classCd);
                             this._quatetoCache.AppRecodeData.TokutenKanitaiData = this.SetteiKanitaiHyokaLogic.GetCaheDataByClassOfTokutenKanitai(this._dcOfShukei, classCd);
                             _kanitaiHyokaData = this.SetteiKanitaiHyokaLogic.GetKanitaiHyokaDataByKyoka(base.GetCacheOfKanitaiHyokaData, _CurrentSettingValues, false);
+                            this.LoadGridData();
                         }
                     }
                     catch (Exception ex1)
                     {
                         LoggerWrap.Warning(ex1.Message, ex1.StackTrace);
+                        if (messageDisp)
+                        {
+                            this.ShowExceptionMessage(ex1);
+                        }
                     }
                     finally
                     {
@@ -599,8 +604,8 @@ namespace quateto.Settei.Controls.Main.Sub
             UltraGrid grid = ugdLeft;
             int count = grid.Rows.Count;
 
-            // With an empty grid, every command below is refused, including add and reset.
-            if (count <= 0)
+            // With an empty grid, every command below except add and reset is refused.
+            if (count <= 0 && ((NaviEventArgs)e).eventCommand != (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW && ((NaviEventArgs)e).eventCommand != (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE)
             {
                 this.ShowNotifyErrorMessage("自作の単元以外はこの操作は有効ではありません");
                 return;
