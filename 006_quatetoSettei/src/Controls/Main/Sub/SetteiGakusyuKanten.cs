@@ -466,7 +466,10 @@ namespace quateto.Settei.Controls.Main.Sub
                     // and clearing IsEdit.
                     if (ShowYesNoMessage("データが変更されております。保存しますか？") == true)
                     {
-                        SaveData(false);
+                        if (!SaveData(false))
+                        {
+                            _quatetoCache.IsValidate = false;
+                        }
                     }
                     else
                     {
@@ -475,8 +478,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                 }
 
-                // Always true, so navigation goes on whatever the user answered and whether or not
-                // the save succeeded.
+                // Always true. A failed save marks the cache invalid, so navigation stays then.
                 return true;
             }
             catch (Exception ex)

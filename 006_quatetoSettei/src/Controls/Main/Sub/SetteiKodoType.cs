@@ -460,7 +460,15 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         // Saves without the extra messages; a failed length check still shows its
                         // own notice.
-                        SaveData(false);
+                        if (!SaveData(false))
+                        {
+                            if (this._quatetoCache.IsValidate)
+                            {
+                                this.ShowNotifyErrorMessage("データの保存に失敗しました。");
+                            }
+                            this._quatetoCache.IsValidate = false;
+                            return false;
+                        }
                     }
                     else
                     {
@@ -468,9 +476,9 @@ namespace quateto.Settei.Controls.Main.Sub
                         this.IsEdit = false;
                     }
                 }
-                // Always returns true, whether the user saves or not and whether the save
-                // succeeds. Answering No discards the edits by clearing IsEdit and marking the
-                // cache as validated.
+                // Returns false and marks the cache invalid when the chosen save fails, otherwise
+                // true. Answering No discards the edits by clearing IsEdit and marking the cache
+                // as validated.
                 return true;
             }
             catch (Exception ex)
@@ -575,7 +583,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         row.Cells[gridKey].Activate();
                         grid.ActiveRow = row;
                         grid.ActiveCell = row.Cells[gridKey];
-                        var caption = valData.CAPTION;
+                        var caption = valData != null ? valData.CAPTION : row.Cells[gridKey].Column.Header.Caption;
                         // Example: a limit of 40 bytes is shown as "最大20文字（全角）". An odd limit
                         // rounds down by integer division.
                         var message = string.Format("「{0}」の入力文字数が制限をこえました\n1～最大{1}文字（全角）までにしてください", caption, (maxLength / 2));
