@@ -204,6 +204,7 @@ namespace quateto.Settei.Controls.Main.Sub
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally
             {

@@ -349,9 +349,13 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                        // Save failures are only logged as warnings and no message is shown;
-                        // callers see them only as a false return.
+                        // Save failures are logged as warnings, and a message is shown only when
+                        // messageDisp is true; callers also see them as a false return.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        if (messageDisp)
+                        {
+                            base.ShowExceptionMessage(ex);
+                        }
                     }
                     finally
                     {
