@@ -466,9 +466,11 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                         // Any exception during the save is logged only. ret stays false, so the
-                         // caller sees a failed save.
+                         // Any exception during the save is logged and, when messages are shown,
+                         // reported to the user. ret stays false, so the caller sees a failed save.
                          LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                         if (messageDisp)
+                             this.ShowExceptionMessage(ex);
                     }
                     finally
                     {
