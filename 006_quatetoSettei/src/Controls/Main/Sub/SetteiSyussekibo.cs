@@ -1304,7 +1304,8 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     // 保存するメソッド
                     LoggerWrap.Performance(PerformanceEnum.Save, "「出席簿」の保存理開始");
-                    SaveData();
+                    if (!SaveData())
+                        base.ShowNotifyErrorMessage("出席簿の登録に失敗しました。");
                     LoggerWrap.Performance(PerformanceEnum.Save, "「出席簿」の保存終了");
                 }
             }
@@ -1540,7 +1541,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     catch (Exception ex)
                     {
                         // Any error during the save is logged only. result_flg stays false, so
-                        // IsEdit stays set and no message appears.
+                        // IsEdit stays set and this method shows no message.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
                     }
                     finally
@@ -1749,7 +1750,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 }
                 if (inputSignTable.ContainsKey(syussekiboCd))
                 {
-                    PastMultiSelectedCellsOfGrid(grid, inputSignTable[syussekiboCd + 1]);
+                    PastMultiSelectedCellsOfGrid(grid, inputSignTable[syussekiboCd]);
                     //貼り付ける時選択しているセルを移動する
                     if (grid.ActiveCell.Selected)
                         MoveCursor();
