@@ -521,6 +521,10 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         // 上記いずれかのタイミングで例外が発生しているので、元に戻す。
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        if (messageDisp)
+                        {
+                            this.ShowExceptionMessage(ex);
+                        }
                     }
                     finally
                     {
