@@ -2244,11 +2244,10 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         GakkiStartEndData startEndData4 = new GakkiStartEndData();
                         startEndData4.GAKKI_CD = 4;
-                        // In the two-term year, term 4 ends at its own END_DATE and term 5 starts
-                        // at its own START_DATE. A date between the two matches neither, and 0 is
-                        // returned.
+                        // In the two-term year, term 4 ends where term 5 starts, so a date between
+                        // the two counts as term 4.
                         startEndData4.START_DATE = gakkiData[3].START_DATE.AddYears(-99);
-                        startEndData4.END_DATE = gakkiData[3].END_DATE;
+                        startEndData4.END_DATE = gakkiData[4].START_DATE;
                         startEndList.Add(startEndData4);
 
                         GakkiStartEndData startEndData5 = new GakkiStartEndData();
