@@ -442,6 +442,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     catch (Exception exp)
                     {
                         LoggerWrap.Warning(exp.Message, exp.StackTrace);
+                        ShowExceptionMessage(exp);
                     }
                 }
             }
@@ -481,13 +482,17 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             try
             {
-                // Always returns true. Choosing No drops the edit flag and marks the cache as
+                // Returns false only when the chosen save fails. Choosing No drops the edit flag and marks the cache as
                 // valid, so the unsaved changes are discarded without blocking navigation.
                 if (IsEdit == true)
                 {
                     if (ShowYesNoMessage("データが変更されております。保存しますか？"))
                     {
-                        SaveData(false);
+                        if (!SaveData(false))
+                        {
+                            _quatetoCache.IsValidate = false;
+                            return false;
+                        }
                     }
                     else
                     {
@@ -652,7 +657,10 @@ namespace quateto.Settei.Controls.Main.Sub
             SubBase.NaviEventArgs args = (SubBase.NaviEventArgs)e;
             // Pending edits are saved or discarded before SetCurrentSettingValues switches to the
             // newly chosen grade. Reversing the order would apply the prompt to the new selection.
-            Validate();
+            if (!Validate())
+            {
+                return;
+            }
             SetCurrentSettingValues();
 
             switch (args.eventCommand)
