@@ -228,6 +228,10 @@ namespace quateto.Settei.Forms
                     if (this.ShowYesNoMessage(SAVE_DATA_MESSAGE, AppConfig.AppSettings.ProductName))
                     {
                         this.SaveData();
+                        if (this.IsEdit)
+                        {
+                            return;
+                        }
                     }
                 }
 
@@ -403,9 +407,10 @@ namespace quateto.Settei.Forms
             }
             catch (Exception ex)
             {
-                // Errors here are logged and swallowed. IsEdit stays true, so the close button
-                // will ask to save again.
+                // Errors here are logged, shown to the user and swallowed. IsEdit stays true, so
+                // the close button will ask to save again.
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                this.ShowNotifyErrorMessage(SAVE_ERROR_MESSAGE);
             }
         }
         #endregion コントロール イベントメソッド
