@@ -621,6 +621,39 @@ namespace quateto.Tests.TsuchihyoInput
             }
         }
 
+        [Fact]
+        public void KodoRecordOfAPupil_IsSetFromTheTermsInTermOrderByTheTeachersCriteria()
+        {
+            List<JidoData> pupils = Pupils();
+            db.Login(1);
+            AppCache cache = AppCache.GetInstance();
+            string page = cache.AppConfigInfo.TransitionsPageName;
+            try
+            {
+                cache.AppConfigInfo.TransitionsPageName = "HyokaKodoYouroku";
+                CurrentSettingValues record = Setting(99, 11);
+                record.YourokuHyokaMode = YourokuHyokaModeEnum.ABC.ModeNo;
+                // The teacher made terms A, B, C give A on the record; C, B, A keeps its default B.
+                var criteria = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
+                var saved = new YOUROKU_HYOKA_KIJYUN_DAT { MODE = record.YourokuHyokaMode, CLASS_CD = Klass, HYOKA_KEY = "ABC", HYOKA_KIJYUN = 3, SCREEN_KEY = cache.AppConfigInfo.GetTransitionsPageNameKey() };
+                List<zaltaZo.Settei.Logics.AutoYourokuHyokaData> rules = criteria.GetAutoYourokuHyokaKijyunData(new List<YOUROKU_HYOKA_KIJYUN_DAT> { saved }, record);
+
+                var type = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
+                List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(null, type.GetDefaultCustomTypeDataTypeList(), record, false);
+                // The pupil's grid: the record row, then terms 1 to 3, then the year.
+                DataTable grid = new HyokaKodoYourokuLogic(BLCLSID.HyokaKodoYourokuLogic).CreateKodoForGridData(new List<KODO_DAT>(), items, pupils, record, false);
+                grid.Rows[1]["HYOKA_1"] = "A";
+                grid.Rows[2]["HYOKA_1"] = "B";
+                grid.Rows[3]["HYOKA_1"] = "C";
+                criteria.SetAutoReCalcOfYourokuHyokaValue(new UltraGrid { DataSource = grid }, items, rules, record);
+                Assert.Equal("A", grid.Rows[0]["HYOKA_1"]);
+            }
+            finally
+            {
+                cache.AppConfigInfo.TransitionsPageName = page;
+            }
+        }
+
 
         /// <summary>
         /// One area's item screens as they save and reload: the class list of a term (Itiran), one

@@ -750,11 +750,11 @@ namespace quateto.Settei.Logics
                         // ABCの場合
                         if (setting.YourokuHyokaMode == YourokuHyokaModeEnum.ABC.ModeNo)
                         {
-                            // Term rows are read bottom-up, from Count-2 down to 1. The key is
-                            // therefore built in reverse row order. For example, rows 1, 2, 3
-                            // marked A, B, C give "CBA", not "ABC". The standard keys must follow
+                            // Term rows are read top-down, from 1 to Count-2. The key is
+                            // therefore built in row order. For example, rows 1, 2, 3
+                            // marked A, B, C give "ABC". The standard keys must follow
                             // that order.
-                            for (int i = grid.Rows.Count - 2; i > 0; i--)
+                            for (int i = 1; i < grid.Rows.Count - 1; i++)
                             {
                                 UltraGridCell hyokaCell = grid.Rows[i].Cells[colHyokaKijyun];
                                 string hyoka = hyokaCell.Text;
