@@ -184,6 +184,27 @@ namespace quateto.Tests.Settei
             Assert.Equal(names, read.Cast<string>());
             Assert.Equal(new object[] { 1001.0, 1002.0 }, codes);
         }
+
+        [Fact]
+        public void PupilFileImport_ReadsTheNamesUnderAHeadingRowThatHoldsANumber()
+        {
+            string file = System.IO.Path.Combine(db.RootPath, "jido-year.xlsx");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("名簿");
+            NPOI.SS.UserModel.IRow head = sheet.CreateRow(0);
+            // The school year typed as a number in the heading row.
+            head.CreateCell(0).SetCellValue(2023);
+            head.CreateCell(1).SetCellValue("氏名");
+            sheet.CreateRow(1).CreateCell(1).SetCellValue("山田 太郎");
+            using (var stream = System.IO.File.Create(file))
+            {
+                book.Write(stream);
+            }
+
+            var read = new List<object>();
+            new SetteiJidoLogic(BLCLSID.SetteiJidoLogic).readFile(file, new List<object>(), read);
+            Assert.Equal(new object[] { "山田 太郎" }, read);
+        }
         [Fact]
         public void DataLock_OfAClassIsSavedAndReadBackPerTerm()
         {

@@ -300,9 +300,9 @@ namespace quateto.Settei.Logics
 
             foreach (ICell headCell in headBar)
             {
-                // StringCellValue is read on every header cell, so a header cell holding a number
-                // may throw instead of simply failing to match.
-                string headCellValue = headCell.StringCellValue.Replace(HalfSpace, string.Empty).Replace(EmSpace, string.Empty);
+                // StringCellValue is read on every header cell except numeric ones, so a header
+                // cell holding a number simply fails to match.
+                string headCellValue = headCell.CellType == CellType.Numeric ? string.Empty : headCell.StringCellValue.Replace(HalfSpace, string.Empty).Replace(EmSpace, string.Empty);
 
                 switch (headCellValue)
                 {
