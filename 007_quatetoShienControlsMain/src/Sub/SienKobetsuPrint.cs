@@ -349,7 +349,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 // The unit counts as selected only when the cell at tangenCellNum (4) holds a
                 // value other than 99 (TANGEN_NOT_SELECTED). A null row or null cell value also
                 // clears the flag, so the flag never survives from an earlier row.
-                if (cTxt.Value != null && (int)cTxt.Value != TANGEN_NOT_SELECTED)
+                if (cTxt.Value != null && cTxt.Value != DBNull.Value && (int)cTxt.Value != TANGEN_NOT_SELECTED)
                 {
                     isActiveCellSelected = true;
                     return;
