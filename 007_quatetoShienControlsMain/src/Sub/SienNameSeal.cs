@@ -144,8 +144,7 @@ namespace quateto.Shien.Controls.Main.Sub
             _nameSealSettingValue.LABEL_SEAL_TYPE_DATA = SienNameSealLogic.GetLabelSealTypeData(_nameSealSettingValue.LABEL_SEAL_CD);
             // Every setting change rebuilds the pupil table before redrawing, since the table
             // content depends on these settings.
-            this.PreLoadData();
-            this.PreviewData();
+            this.PreLoadAndPreviewData();
         }
 
 
@@ -175,8 +174,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     _nameSealSettingValue.JIDO_PER_SEAL_COUNT = 999;
                     break;
             }
-            this.PreLoadData();
-            this.PreviewData();
+            this.PreLoadAndPreviewData();
         }
 
         /// <summary>
@@ -203,8 +201,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     _nameSealSettingValue.IS_SUFFIX = chk.Checked;
                     break;
             }
-            this.PreLoadData();
-            this.PreviewData();
+            this.PreLoadAndPreviewData();
         }
 
         /// <summary>
@@ -237,8 +234,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     _nameSealSettingValue.AJUST_BOTTOM_MARGIN = float.Parse(cmbAdjBottom.SelectedItem.ToString());
                     break;
             }
-            this.PreLoadData();
-            this.PreviewData();
+            this.PreLoadAndPreviewData();
         }
 
         /// <summary>
@@ -254,8 +250,7 @@ namespace quateto.Shien.Controls.Main.Sub
             if (_nameSealSettingValue.TEXT_SUFFIX != textSuffix.Text)
             {
                 _nameSealSettingValue.TEXT_SUFFIX = textSuffix.Text;
-                this.PreLoadData();
-                this.PreviewData();
+                this.PreLoadAndPreviewData();
             }
         }
 
@@ -271,8 +266,7 @@ namespace quateto.Shien.Controls.Main.Sub
             if (e.KeyCode == Keys.Return)
             {
                 _nameSealSettingValue.TEXT_SUFFIX = textSuffix.Text;
-                this.PreLoadData();
-                this.PreviewData();
+                this.PreLoadAndPreviewData();
             }
         }
         #endregion
@@ -575,7 +569,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         //クラスコンボボックス切り替え時にする処理
                         _selJidoList = _quatetoCache.LeftNaviInfo.MULTI_JIDO_CD;
                         InitializeLoadData();
-                        PreviewData();
+                        PreLoadAndPreviewData();
                         this.ResumeLayout(false); //ボタン押下後、画面見えないバグ対応
                         break;
 
@@ -584,8 +578,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         // The selected-pupil filter in PreLoadData reads JidoCdList, so the new
                         // selection must be copied in before rebuilding.
                         _CurrentSettingValues.JidoCdList = _selJidoList;
-                        PreLoadData();
-                        PreviewData();
+                        PreLoadAndPreviewData();
                         break;
 
                 }
@@ -606,6 +599,23 @@ namespace quateto.Shien.Controls.Main.Sub
         #endregion
 
         #region プレビュー
+
+        /// <summary>
+        /// シールデータ再作成とプレビュー出力
+        /// </summary>
+        private void PreLoadAndPreviewData()
+        {
+            try
+            {
+                this.PreLoadData();
+            }
+            catch (ApplicationException ex)
+            {
+                ShowNotifyErrorMessage(ex.Message);
+                return;
+            }
+            this.PreviewData();
+        }
 
         /// <summary>
         /// プレビュー出力
@@ -749,7 +759,7 @@ namespace quateto.Shien.Controls.Main.Sub
             using (var frm = new quateto.Common.Forms.FrmNonePrintRangePage())
             {
                 GrapeCity.ActiveReports.Viewer.Win.Viewer myViewer = GetPreview();
-                if (myViewer.Document.Pages.Count < 1) return;                      //プレビューにページが無い場合に印刷しようとすると落ちる為除外
+                if (myViewer.Document == null || myViewer.Document.Pages.Count < 1) return;                      //プレビューにページが無い場合に印刷しようとすると落ちる為除外
 
                 frm.QuatetoCache = this._quatetoCache;
 
