@@ -299,9 +299,9 @@ namespace quateto.Shien.Controls.Main.Sub
             foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in ugdLeftB.Rows)
             {
                 Infragistics.Win.UltraWinGrid.CellsCollection cells = row.Cells;
-                // The unboxing cast requires every row to hold a non-null int in this column. A
-                // null or other type throws here.
-                if ((int)cells[cellNum].Value == JISAKU_TANGEN)
+                // A null or DBNull value counts as not JISAKU_TANGEN. Any other value that is not
+                // an int throws here.
+                if (cells[cellNum].Value != null && cells[cellNum].Value != DBNull.Value && (int)cells[cellNum].Value == JISAKU_TANGEN)
                 {
                     row.Appearance.BackColor = Color.Gray;
                     continue;
@@ -352,7 +352,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 this.ChangeCellColor(tangenCellNum);
 
                 //単元が選択されているか判定
-                if (targetCell.Value != null && (int)targetCell.Value != SienPrintBase.JISAKU_TANGEN)
+                if (targetCell.Value != null && targetCell.Value != DBNull.Value && (int)targetCell.Value != SienPrintBase.JISAKU_TANGEN)
                 {
                     //単元が選択
                     //行を黄色に変更
@@ -499,7 +499,7 @@ namespace quateto.Shien.Controls.Main.Sub
 
 
                 if (zenkiStart <= date && date < chunkiStart) return "1学期";
-                else if (chunkiStart <= date && date < kokiStart) return "2学期";
+                else if (kokiStart < chunkiStart ? (chunkiStart <= date || date < kokiStart) : (chunkiStart <= date && date < kokiStart)) return "2学期";
                 else if (kokiStart <= date || date < zenkiStart) return "3学期";
 
 
