@@ -1063,6 +1063,8 @@ namespace quateto.Shien.Controls.Main.Sub
                     // code. isPrintMode keeps the print document out of the preview pane.
                     isPrintMode = true;
                     rbtnPrintClick = true;
+                try
+                {
 
                     // The re-preview button is hidden, and the three remaining buttons are moved
                     // to close the gap.
@@ -1099,6 +1101,12 @@ namespace quateto.Shien.Controls.Main.Sub
                     // line.
                     frmNPRP.ShowDialog(this);
                     isPrintMode = false;
+                }
+                finally
+                {
+                    isPrintMode = false;
+                    rbtnPrintClick = false;
+                }
              }
         }
 
