@@ -694,11 +694,11 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                         this.LoadGridData();
                         break;
                     }
-                // This path skips PreLoadData, so the viewpoint data from the last PreLoadData is
-                // reused with the new scores.
+                // This path also rebuilds the viewpoint data, so it matches the new scores.
                 case 5:
                     {
                         this.InitializeLoadData();
+                        this.PreLoadData();
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
