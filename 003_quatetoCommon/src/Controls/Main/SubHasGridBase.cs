@@ -960,8 +960,8 @@ namespace quateto.Common.Controls.Main {
 
                 this.ugeExcelExport.Export((UltraGrid)this.ugdRight, workBook, 1, 2);
 
-                // A save failure because the file is open elsewhere is reported to the user. Other
-                // exceptions are not caught here.
+                // A save failure because the file is open elsewhere or the location is not
+                // writable is reported to the user. Other exceptions are not caught here.
                 try {
                     workBook.Save(fileName);
                 }
@@ -969,6 +969,10 @@ namespace quateto.Common.Controls.Main {
                     LoggerWrap.Error(ex.Message, ex.StackTrace);
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
 
+                }
+                catch (UnauthorizedAccessException ex) {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
 

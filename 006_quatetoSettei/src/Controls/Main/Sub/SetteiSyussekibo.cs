@@ -1421,8 +1421,9 @@ namespace quateto.Settei.Controls.Main.Sub
                 
                 try
                 {
-                    // Only IOException is caught here; that is the case where the file is already
-                    // open elsewhere. A cancelled dialog gives a null path and nothing is written.
+                    // Only IOException, where the file is already open elsewhere, and
+                    // UnauthorizedAccessException, where the location is not writable, are caught
+                    // here. A cancelled dialog gives a null path and nothing is written.
                     exlWorkbook.Save(excelPath);
                 }
                 catch (IOException ex)
@@ -1432,6 +1433,11 @@ namespace quateto.Settei.Controls.Main.Sub
 
                     base.ShowNotifyErrorMessage(EXCEL_OUTPUT_ERROR_MESSAGE);
 
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    base.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }

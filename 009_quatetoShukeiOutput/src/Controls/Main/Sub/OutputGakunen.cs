@@ -630,8 +630,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     this.ugeExcelExport.Export(this.ugdRightB, book, 2 + index, 3);
                 }
 
-                // Only IOException is caught here, for a file that cannot be written. Any other
-                // exception from Save reaches the caller.
+                // Only IOException and UnauthorizedAccessException are caught here, for a file
+                // that cannot be written. Any other exception from Save reaches the caller.
                 try
                 {
                     book.Save(saveFile);
@@ -640,6 +640,11 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 {
                     LoggerWrap.Error(ex.Message, ex.StackTrace);
                     this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした" + "\n" + "同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }

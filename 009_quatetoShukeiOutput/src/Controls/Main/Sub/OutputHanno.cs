@@ -495,13 +495,19 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
 				try
 				{
-					// Only IOException is caught; other save failures reach the caller.
+					// Only IOException and UnauthorizedAccessException are caught; other save failures
+					// reach the caller.
 					book.Save(SaveFileName);
 				}
 				catch (System.IO.IOException ex)
 				{
 					Utils.LoggerWrap.Error(ex.Message, ex.StackTrace);
 					ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n" + "同名のファイルが既に開かれている可能性があります");
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					Utils.LoggerWrap.Error(ex.Message, ex.StackTrace);
+					ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
 				}
 			}
 		}

@@ -682,8 +682,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                 try
                 {
-                    // Only an IOException is caught and reported to the user. Any other error from
-                    // saving propagates to the caller.
+                    // Only an IOException or UnauthorizedAccessException is caught and reported to
+                    // the user. Any other error from saving propagates to the caller.
                     book.Save(saveFileName);
                 }
                 catch (System.IO.IOException e)
@@ -691,6 +691,12 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     LoggerWrap.Error(e.Message,e.StackTrace);
 
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException e)
+                {
+                    LoggerWrap.Error(e.Message,e.StackTrace);
+
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
 
             }

@@ -620,14 +620,19 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                 try
                 {
-                    // Only IOException is handled here. Any other exception from Save leaves this
-                    // method.
+                    // Only IOException and UnauthorizedAccessException are handled here. Any other
+                    // exception from Save leaves this method.
                     workbook.Save(path);
                 }
                 catch (System.IO.IOException ex)
                 {
                     LoggerWrap.Error(ex.Message, ex.StackTrace);
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }

@@ -714,6 +714,11 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     LoggerWrap.Error(err.Message, err.StackTrace);
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
                 }
+                catch (UnauthorizedAccessException err)
+                {
+                    LoggerWrap.Error(err.Message, err.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
+                }
             }
         }
         #endregion

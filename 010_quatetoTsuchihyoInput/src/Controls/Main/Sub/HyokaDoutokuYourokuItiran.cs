@@ -908,10 +908,15 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 catch (System.IO.IOException ex)
                 {
-                    // Only IOException, such as the file being open elsewhere, is handled here.
-                    // Other errors go to the caller.
+                    // Only IOException, such as the file being open elsewhere, and
+                    // UnauthorizedAccessException are handled here. Other errors go to the caller.
                     LoggerWrap.Error(ex.Message, ex.StackTrace);
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
                 #endregion
             }

@@ -1026,8 +1026,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     ugeExcelExport.Export(ugdRight, wb,
                         1,
                         3);   // 1sheet目のどこに貼り付けるか
-                    // Only IOException is caught here, for example when the file is open in Excel.
-                    // Other errors propagate to the caller.
+                    // Only IOException, for example when the file is open in Excel, and
+                    // UnauthorizedAccessException are caught here. Other errors propagate to the
+                    // caller.
                     try
                     {
                         // Excelとして保存
@@ -1037,6 +1038,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         LoggerWrap.Error(ex.Message, ex.StackTrace);
                         base.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                    }
+                    catch (UnauthorizedAccessException ex)
+                    {
+                        LoggerWrap.Error(ex.Message, ex.StackTrace);
+                        base.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                     }
                 }
             }

@@ -784,6 +784,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     LoggerWrap.Error(ex.Message, ex.StackTrace);
                     this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
                 }
+                catch (UnauthorizedAccessException ex)
+                {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
+                }
             }
         }
         #region ＥＸＣＥＬ操作・ソース貼付

@@ -966,6 +966,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした" + "\n" +
                                               "同名のファイルが既に開かれている可能性があります");
                 }
+                catch (UnauthorizedAccessException ex)
+                {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
+                }
             }
         }
         #endregion

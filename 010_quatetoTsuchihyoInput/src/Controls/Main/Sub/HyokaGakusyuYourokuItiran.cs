@@ -1205,6 +1205,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         LoggerWrap.Error(io.Message,io.StackTrace);
                         ShowNotifyErrorMessage("Excelファイルとして保存できませんでした" + "\n" + "同名のファイルが既に開かれている可能性があります");
                     }                   
+                    catch(UnauthorizedAccessException ua)
+                    {
+                        LoggerWrap.Error(ua.Message,ua.StackTrace);
+                        ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
+                    }
                 }
             }
         }

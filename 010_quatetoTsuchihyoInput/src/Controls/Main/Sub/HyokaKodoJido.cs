@@ -999,8 +999,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				catch (IOException e)
 				{
 					LoggerWrap.Error(e.Message, e.StackTrace);
-					// Only IOException is handled here. Other exceptions propagate to the caller.
+					// Only IOException and UnauthorizedAccessException are handled here. Other
+					// exceptions propagate to the caller.
 					this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+				}
+				catch (UnauthorizedAccessException e)
+				{
+					LoggerWrap.Error(e.Message, e.StackTrace);
+					this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
 				}
 			}
 		}

@@ -1098,7 +1098,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			string defaultFileName = string.Format("{0}_行動の記録(要録)", this._quatetoCache.LeftNaviInfo.CLASS_NAME);
 			var savePath = Util.GetSaveFileName(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), defaultFileName, ".xls", "Excelファイル(*.xls;*.xlsx)|*.xls;*.xlsx|すべてのファイル(*.*)|*.*");
 			// A null path means the dialog was cancelled and nothing is written. Only IOException
-			// is caught during saving.
+			// and UnauthorizedAccessException are caught during saving.
 			if (savePath != null)
 			{
 				Workbook wb = new Workbook();
@@ -1113,6 +1113,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 					LoggerWrap.Error(ex.Message, ex.StackTrace);
 					//Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります
 					this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					LoggerWrap.Error(ex.Message, ex.StackTrace);
+					this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
 				}
 			}
 

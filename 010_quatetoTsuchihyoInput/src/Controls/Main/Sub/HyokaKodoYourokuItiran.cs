@@ -1917,14 +1917,20 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // 自身のデスクトップと既存ファイルのEXCEL名が同じ場合
                     try
                     {
-                        // Only IOException, such as the file being open elsewhere, is caught here;
-                        // other exceptions from saving reach the caller.
+                        // Only IOException, such as the file being open elsewhere, and
+                        // UnauthorizedAccessException are caught here; other exceptions from
+                        // saving reach the caller.
                         woorkBook.Save(fileName);
                     }
                     catch (System.IO.IOException ioex)
                     {
                         LoggerWrap.Error(ioex.Message, ioex.StackTrace);
                         ShowErrorMessage("Excelファイルとして保存できませんでした。\n同名のファイルが既に開かれている可能性があります。");
+                    }
+                    catch (UnauthorizedAccessException ex)
+                    {
+                        LoggerWrap.Error(ex.Message, ex.StackTrace);
+                        ShowErrorMessage("Excelファイルとして保存できませんでした。");
                     }
                 }
             }

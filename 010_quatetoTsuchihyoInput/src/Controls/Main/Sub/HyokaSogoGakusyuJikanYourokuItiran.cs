@@ -912,14 +912,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				ugeExcelExport.Export(ugdRight, workbook, 1, 3);
 				try
 				{
-					// Only IOException is caught here. Any other save error propagates to the
-					// caller.
+					// Only IOException and UnauthorizedAccessException are caught here. Any other
+					// save error propagates to the caller.
 					workbook.Save(savePath);
 				}
 				catch(System.IO.IOException ex)
 				{
 					LoggerWrap.Error(ex.Message, ex.StackTrace);
 					ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					LoggerWrap.Error(ex.Message, ex.StackTrace);
+					ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
 				}
 			}
 		}

@@ -775,14 +775,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 try
                 {
-                    // Only IOException is caught here, for example when the target file is already
-                    // open.
+                    // Only IOException, for example when the target file is already open, and
+                    // UnauthorizedAccessException are caught here.
                     workbook.Save(fullPath);
                 }
                 catch (IOException ioEx)
                 {
                     zaltaZo.Common.Utils.LoggerWrap.Error(ioEx.Message, ioEx.StackTrace);
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException uaEx)
+                {
+                    zaltaZo.Common.Utils.LoggerWrap.Error(uaEx.Message, uaEx.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }

@@ -1207,9 +1207,15 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 catch (System.IO.IOException ioex)
                 {
-                    // Only IOException is handled here. Other exceptions propagate to the caller.
+                    // Only IOException and UnauthorizedAccessException are handled here. Other
+                    // exceptions propagate to the caller.
                     LoggerWrap.Warning(ioex.Message, ioex.StackTrace);
                     this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException uaex)
+                {
+                    LoggerWrap.Warning(uaex.Message, uaex.StackTrace);
+                    this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }

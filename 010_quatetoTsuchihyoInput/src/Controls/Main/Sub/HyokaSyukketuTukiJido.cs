@@ -1028,6 +1028,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 } catch (System.IO.IOException ex) {
                     LoggerWrap.Error(ex.Message, ex.StackTrace);
                     ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n同名のファイルが既に開かれている可能性があります");
+                } catch (UnauthorizedAccessException ex) {
+                    LoggerWrap.Error(ex.Message, ex.StackTrace);
+                    ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }

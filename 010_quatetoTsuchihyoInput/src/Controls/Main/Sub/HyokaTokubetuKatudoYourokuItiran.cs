@@ -888,6 +888,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         LoggerWrap.Error(ex.Message, ex.StackTrace);
                         this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n" + "同名のファイルが既に開かれている可能性があります");
                     }
+                    catch (UnauthorizedAccessException ex)
+                    {
+                        LoggerWrap.Error(ex.Message, ex.StackTrace);
+                        this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
+                    }
                 }
             }
         }

@@ -474,8 +474,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 ugeExcelExport.Export(ugdRight, wBook, 2, 2);
                 try
                 {
-                    // Only IOException is handled here. Any other save error propagates to the
-                    // caller of ExcelOutPut.
+                    // Only IOException and UnauthorizedAccessException are handled here. Any other
+                    // save error propagates to the caller of ExcelOutPut.
                     wBook.Save(filePath);
                 }
                 catch (System.IO.IOException exc)
@@ -483,6 +483,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     LoggerWrap.Error(exc.Message, exc.StackTrace);
                     this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした\n" +
                         "同名のファイルが既に開かれている可能性があります");
+                }
+                catch (UnauthorizedAccessException exc)
+                {
+                    LoggerWrap.Error(exc.Message, exc.StackTrace);
+                    this.ShowNotifyErrorMessage("Excelファイルとして保存できませんでした");
                 }
             }
         }
