@@ -476,6 +476,7 @@ namespace quateto.ShukeiOutput.Reports
                     if (k.HYOKA_TYPE == 0)
                     {
                         TangenData haiten = null;
+                        haitenValue = 0;
                         // The allocation total is taken from the first entry in haitenGokeiData
                         // whose term code matches this term.
                         haiten = haitenGokeiData.FirstOrDefault(q => q.GAKKI_CD == gakki.GAKKI_CD);
@@ -692,13 +693,13 @@ namespace quateto.ShukeiOutput.Reports
             addTextBox.Padding = new PaddingEx(1, 1, 1, 1);
             this.pageHeader.Controls.Add(addTextBox);
 
-            // The allocation value is reset before the overall columns, so a viewpoint's total is
-            // not reused here.
-            haitenValue = 0;
+            // The allocation value is reset for each term of the overall columns, so neither a
+            // viewpoint's total nor an earlier term's is reused here.
             /* 総合列 */
             foreach (GakkiData gakki in gakkiList.ToList())
             {
                 string gakkiCd = gakki.GAKKI_CD.ToString();
+                haitenValue = 0;
                 TangenData haiten = haitenGokeiData.FirstOrDefault(q => q.GAKKI_CD == gakki.GAKKI_CD);
                 if (haiten != null)
                 {

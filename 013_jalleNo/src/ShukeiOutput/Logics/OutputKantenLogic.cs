@@ -258,9 +258,8 @@ namespace jalleNo.ShukeiOutput.Logics
             var gakkiCount = gakkiDataList.Count;
             var startX = 0;
             var startY = 0;
-            // gokei is shared across the term and viewpoint loops and is never reset. It keeps its
-            // last value when no total row is found, so a header may show the previous term's or
-            // viewpoint's total.
+            // gokei is shared across the term and viewpoint loops and is reset before each
+            // allocation header, so a term without a total row shows 0.
             var gokei = 0;
             bool isKantenGokeiDisplay = (setting.DispKantenGokei == BOOL_YES_NO.YES);
             bool isTotatudoDisplay = (setting.DispKanitai == BOOL_YES_NO.YES && setting.TestOtherCd == 1);
@@ -289,6 +288,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 // starts on row 1 directly.
                 startY = 1;
                 var gakkiCd = gakki.GAKKI_CD.ToString();
+                gokei = 0;
                 var haitenGokeiTangen = haitenGokeiData.FirstOrDefault(q => q.GAKKI_CD == gakki.GAKKI_CD);
                 if (haitenGokeiTangen != null)
                 {
@@ -594,6 +594,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     ++startY;
                     if (kanten.HYOKA_TYPE == 0)
                     {
+                        gokei = 0;
                         var gakkiHaiten = haitenGokeiData.FirstOrDefault(q => q.GAKKI_CD == gakki.GAKKI_CD);
                         if (gakkiHaiten != null)
                         {
