@@ -678,7 +678,7 @@ namespace quateto.ShukeiOutput.Reports
             }
 
             // 帳票のサイズ
-            if (left <= 11.69f)
+            if (left <= 10.889999f)
             {
                 base.PrintWidth = 10.889999f;
                 this.TITLE.Width = 10.889999f;
