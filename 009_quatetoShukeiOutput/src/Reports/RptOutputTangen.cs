@@ -121,11 +121,11 @@ namespace quateto.ShukeiOutput.Reports
                 // 観点表示順指定｢入力観点順｣
                 if (setting.KantenDispOrder == 1)
                 {
-                    item.KantenData.OrderBy(o => o.TEST_ORDERNO).ToList();
+                    item.KantenData = item.KantenData.OrderBy(o => o.TEST_ORDERNO).ToList();
                 }
                 else
                 {
-                    item.KantenData.OrderBy(o => o.YOROKU_ORDERNO).ToList();
+                    item.KantenData = item.KantenData.OrderBy(o => o.YOROKU_ORDERNO).ToList();
                 }
                 // 観点分割指定｢分野別合計表示｣
                 for (int x = 0; x < item.KantenData.Count; x++)
