@@ -542,9 +542,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception e)
             {
-                // Any failure is logged and reported to the caller only as a false return. No
-                // message is shown.
+                // Any failure is logged, shown to the user and reported to the caller as a false
+                // return.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                base.ShowExceptionMessage(e);
             }
             finally
             {
@@ -712,7 +713,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (!base.CheckByteLength(targetValue.Trim(), maxLenghth))
                 {
                     cell.Activate();
-                    string itKomokuJpName = validVal.CAPTION;
+                    string itKomokuJpName = validVal != null ? validVal.CAPTION : cell.Column.Header.Caption;
                     string msg = string.Format("「{0}」の入力文字数が制限をこえました\n" + "最大{1}文字（全角）までにしてください", itKomokuJpName, maxLenghth / 2);
                     outMsg = msg;
                     if (isShowMsg)
@@ -1449,7 +1450,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             
             // A single replace acts only on a cell that is not being edited, is editable, and is
             // not locked. Otherwise it reports that nothing was replaced.
-            if (!ugdRight.ActiveCell.IsInEditMode && ugdRight.ActiveCell.Activation == Activation.AllowEdit && !this._IsDataLock)
+            if (ugdRight.ActiveCell != null && !ugdRight.ActiveCell.IsInEditMode && ugdRight.ActiveCell.Activation == Activation.AllowEdit && !this._IsDataLock)
             {
                 if ((ugdRight.ActiveCell.Column.Key.StartsWith("NAIYO_CUSTOM_")))
                 {
