@@ -657,9 +657,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       }
       catch (Exception ex)
       {
-        // A failure is only logged here, and the method returns false. Callers decide what happens
+        // A failure is logged and shown here, and the method returns false. Callers decide what happens
         // next, for example Validate marks the cache invalid.
         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+        this.ShowExceptionMessage(ex);
       }
       finally
       {
@@ -833,7 +834,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
           {
             // ダメな場合はセル遷移で編集モードを抜けない処理をする
             cell.Activate();
-            var strColumnCaption = validateData.CAPTION;
+            var strColumnCaption = validateData != null ? validateData.CAPTION : cell.Column.Header.Caption;
             // The message gives the limit in full-width characters, at two bytes each. A limit of
             // 250 bytes is shown as "最大125文字", and an odd limit such as 201 is shown as 100
             // because the division truncates.
