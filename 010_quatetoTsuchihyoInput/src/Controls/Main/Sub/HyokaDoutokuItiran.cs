@@ -451,9 +451,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception e)
             {
-                // A failure anywhere in saving is logged as a warning and reported to the caller
-                // only as a false return.
+                // A failure anywhere in saving is logged as a warning, shown to the user and
+                // reported to the caller as a false return.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                this.ShowExceptionMessage(e);
             }
             finally
             {
@@ -1375,9 +1376,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             bool isReplace = false;
 
-            // This acts only on the active cell and assumes one exists. Cells in edit mode,
+            // This acts only on the active cell. No active cell, cells in edit mode,
             // non-editable cells and locked data are left unchanged.
-            if (!this.ugdRight.ActiveCell.IsInEditMode
+            if (this.ugdRight.ActiveCell != null
+                && !this.ugdRight.ActiveCell.IsInEditMode
                 && this.ugdRight.ActiveCell.Activation == Activation.AllowEdit
                 && !this._IsDataLock)
             {
