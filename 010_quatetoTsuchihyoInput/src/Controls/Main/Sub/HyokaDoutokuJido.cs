@@ -534,8 +534,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Failures are only logged. No message reaches the user, and false is returned.
+                // Failures are logged and shown to the user, and false is returned.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally
             {
