@@ -546,9 +546,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception e)
             {
-                // Exceptions are only logged and result stays false. Validate() turns that into
+                // Exceptions are logged and reported, and result stays false. Validate() turns that into
                 // IsValidate = false.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                base.ShowNotifyErrorMessage("登録に失敗しました");
             }
             finally
             {
@@ -1597,7 +1598,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // Single replace works only on the active cell, and only when that cell is out of edit
             // mode, editable and not data-locked. Otherwise it falls through to the "nothing
             // replaced" message.
-            if(!this.ugdRight.ActiveCell.IsInEditMode && this.ugdRight.ActiveCell.Activation == Activation.AllowEdit && !this._IsDataLock)
+            if(this.ugdRight.ActiveCell != null && !this.ugdRight.ActiveCell.IsInEditMode && this.ugdRight.ActiveCell.Activation == Activation.AllowEdit && !this._IsDataLock)
             {
                 // 部分置換
                 if(!string.IsNullOrEmpty(beforeText)
