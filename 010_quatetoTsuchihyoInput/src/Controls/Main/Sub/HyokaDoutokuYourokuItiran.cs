@@ -662,9 +662,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Any exception is only logged, and the method then returns false. Validate and
+                // Any exception is logged and shown, and the method then returns false. Validate and
                 // the print and reload commands treat that as a failed save.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                base.ShowExceptionMessage(ex);
             }
             finally
             {
@@ -1065,7 +1066,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (!this.IsNotEntryJido())
                 {
                     // Saving is offered only when something was edited. Answering No prints the
-                    // unsaved grid text and keeps IsEdit, and a failed save cancels printing.
+                    // saved records and keeps IsEdit, and a failed save cancels printing.
                     if (this.IsEdit && this.ShowYesNoMessage("データが変更されております。保存しますか？") && !this.SaveData(false))
                     {
                         return;
@@ -1632,7 +1633,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 report.CustomSettingXML = this.customConfigXML;
                 report.MakeHeaderDetailObject(_CurrentSettingValues, _quatetoCache);
 
-                report.DataSource = dtDoutoku; 
+                report.DataSource = dtDoutokuForPrint;
 
                 if (PageSettings != null)
                 {
@@ -2003,7 +2004,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             var isSuccess = false;
             // Works only on the active cell, and only when it is not in edit mode, is editable and
             // the data is not locked. Every occurrence in that cell is replaced.
-            if (ugdRight.ActiveCell.IsInEditMode == false && ugdRight.ActiveCell.Activation == Activation.AllowEdit && this._IsDataLock == false)
+            if (ugdRight.ActiveCell != null && ugdRight.ActiveCell.IsInEditMode == false && ugdRight.ActiveCell.Activation == Activation.AllowEdit && this._IsDataLock == false)
             {
                 if ((!string.IsNullOrEmpty(beforeText)) && ugdRight.ActiveCell.Value.ToString().Contains(beforeText))
                 {
