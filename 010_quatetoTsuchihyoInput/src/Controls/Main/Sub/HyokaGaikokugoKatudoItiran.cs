@@ -495,9 +495,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Any failure, including a failed commit, is only logged, and the method returns
-                // false.
+                // Any failure, including a failed commit, is logged and shown, and the method
+                // returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                this.ShowExceptionMessage(ex);
             }
             finally
             {
@@ -1406,7 +1407,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // Nothing is replaced while the cell is in edit mode, when it cannot be edited, or
             // while the term is locked. Each of these ends in the not-found message.
-            if (ugdRight.ActiveCell.IsInEditMode == false
+            if (ugdRight.ActiveCell != null
+                && ugdRight.ActiveCell.IsInEditMode == false
                 && ugdRight.ActiveCell.Activation == Activation.AllowEdit
                 && this._IsDataLock == false)
             {
