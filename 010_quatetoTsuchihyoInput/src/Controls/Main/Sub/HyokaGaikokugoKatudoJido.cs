@@ -611,6 +611,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             catch (System.Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally
             {
