@@ -588,6 +588,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             catch (System.Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                this.ShowExceptionMessage(ex);
             }
             finally
             {
