@@ -589,8 +589,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 catch (Exception ex)
                 {
-                    //例外発生時は情報ログ出力に留める
+                    //例外発生時はログを出力し、エラーを通知する
                     LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                    ShowExceptionMessage(ex);
                 }
             }
             finally
@@ -2005,9 +2006,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             bool isReplace = false;
 
-            // Requires an active cell; a null ActiveCell throws here. Replacing is skipped in edit
-            // mode, in term columns and while data is locked.
-            if (ugdRight.ActiveCell.IsInEditMode == false &&
+            // Replacing is skipped with no active cell, in edit mode, in term columns and while
+            // data is locked.
+            if (ugdRight.ActiveCell != null &&
+                ugdRight.ActiveCell.IsInEditMode == false &&
                 ugdRight.ActiveCell.Activation == Activation.AllowEdit &&
                 this._IsDataLock == false)
             {
