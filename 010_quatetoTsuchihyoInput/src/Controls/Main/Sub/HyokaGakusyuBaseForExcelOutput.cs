@@ -167,11 +167,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         catch (Exception)
                         {
                             LoggerWrap.Error("設定ファイルのフォーマットが不正です。");
+                            settingXmlPath = null;
                         }
                     }
                     else
                     {
                         LoggerWrap.Error("設定ファイルがありません。");
+                        settingXmlPath = null;
                     }
 
                     //教科チェック数
