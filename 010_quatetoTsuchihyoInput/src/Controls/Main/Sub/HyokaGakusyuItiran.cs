@@ -1155,7 +1155,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             // DBコネクションクローズの場合再登録
                             if (DbLockUtil.RetryMessage(CONNECT_ERR.UNFOUND_DB))
                             {
-                                this.SaveData(true);
+                                hyokaHanteiSaveResult = this.SaveData(true);
                             }
                         }
                         else if (configErrState == CONNECT_ERR.EXCLUSION_DB
@@ -1164,7 +1164,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             // DBロックの場合再登録
                             if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                             {
-                                this.SaveData(true);
+                                hyokaHanteiSaveResult = this.SaveData(true);
                             }
                         }
                         else
@@ -1172,7 +1172,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             // 想定外エラーの場合も再登録
                             if (DbLockUtil.RetryMessage(CONNECT_ERR.UNKNOWN_CAUSE_DB))
                             {
-                                this.SaveData(true);
+                                hyokaHanteiSaveResult = this.SaveData(true);
                             }
                         }
                     }
@@ -1317,7 +1317,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // 対象列取得
             var cols = this.ugdRight.DisplayLayout.Bands[0].Columns.All
-                .Where(q => ((UltraGridColumn)q).Key.StartsWith(hyokaKey) || ((UltraGridColumn)q).Key.StartsWith(hanteiKey));
+                .Where(q => ((UltraGridColumn)q).Key.StartsWith(hyokaKey) || ((UltraGridColumn)q).Key == hanteiKey);
 
             // ロック情報
             var lockedata = copyKyokaLockData.FirstOrDefault(q => q.KYOKA_CD == code && q.GAKKI_CD == _CurrentSettingValues.GakkiCd
@@ -3423,7 +3423,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             UltraGridCell cell = grid.Rows[row].Cells[columnKey];
 
             
-            if (!CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData) && cell.Activation != Activation.AllowEdit)
+            if (CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData) || cell.Activation != Activation.AllowEdit)
             {
                 return;
             }
