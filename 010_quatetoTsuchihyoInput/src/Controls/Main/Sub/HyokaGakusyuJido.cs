@@ -622,6 +622,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 retVal = true;
                                 _quatetoCache.IsValidate = true;
                             }
+                            else
+                            {
+                                ShowNotifyErrorMessage("登録に失敗しました");
+                            }
                         }
                         // After a successful save the cached learning data is reloaded and
                         // _jidoHyokaHanteiData is rebuilt from it. This keeps later loads and
@@ -635,9 +639,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                        // Save errors are logged as warnings and reported only through a false
+                        // Save errors are logged as warnings, shown, and reported through a false
                         // return. DisConnect runs in every case.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        ShowExceptionMessage(ex);
                     }
                     finally
                     {
