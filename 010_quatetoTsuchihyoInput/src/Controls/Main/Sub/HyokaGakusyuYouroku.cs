@@ -695,8 +695,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                         {
-                            SaveData(true);
+                            resultDB = SaveData(true);
                         }
+                    }
+                    else
+                    {
+                        ShowNotifyErrorMessage("登録に失敗しました");
                     }
                 }
 
@@ -805,7 +809,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // Example: for kyokaCode 5 the hyokaKey is "HYOKA_5_". Its trailing underscore keeps
             // it from matching HYOKA_50_ columns.
             IEnumerable<object> targetColumns = ((object[])ugdRight.DisplayLayout.Bands[0].Columns.All).Where(q =>
-                ((UltraGridColumn)q).Key.StartsWith(hyokaKey) || ((UltraGridColumn)q).Key.StartsWith(hanteiKey));
+                ((UltraGridColumn)q).Key.StartsWith(hyokaKey) || ((UltraGridColumn)q).Key == hanteiKey);
 
             var lockData = copyKyokaLockData.FirstOrDefault(q => q.KYOKA_CD == kyokaCode
                                                               && q.GAKKI_CD == YourokuGakkiCd
@@ -1477,6 +1481,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // 要録データが入力不可な場合処理終了
                     if ((CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))) { return; }// メッセージ表示済みで終了
+                    // 要録チェック学期以外は何もしない
+                    if (CheckIsOfYouroku(ugdRight, YourokuGakkiCd)) { return; }
 
                     ugdRight.ActiveCell.Value = newScore;
                 }
@@ -2872,13 +2878,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 return;
             }
             UltraGridCell cell = grid.Rows[row].Cells[key];
-            // When the subject lock check reports no lock, only editable cells in Youroku rows
-            // accept the paste.
-            if (!CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))
-            {
-                // 要録データの貼り付けの場合は通す
-                if (!(cell.Activation == Activation.AllowEdit && isYouroku(cell.Row))) { return; }
-            }
+            // A locked subject takes no paste. Otherwise only editable cells in Youroku rows
+            // accept it.
+            if (CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData)) { return; }
+            // 要録データの貼り付けの場合は通す
+            if (!(cell.Activation == Activation.AllowEdit && isYouroku(cell.Row))) { return; }
 
             // NENDO cells never take pasted values.
             if (key.Equals("NENDO")) { return; }
