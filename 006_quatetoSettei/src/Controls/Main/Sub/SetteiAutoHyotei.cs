@@ -560,13 +560,13 @@ namespace quateto.Settei.Controls.Main.Sub
                     {
                         // A lock error takes precedence over a deleted error, and any other
                         // failure falls to the generic NG prompt. A retry is a fresh recursive
-                        // save whose result is not returned from this call.
+                        // save whose result this call returns.
                         if (configErrState == CONNECT_ERR.EXCLUSION_DB ||
                             tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                         {
                             if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                             {
-                                SaveData(true);
+                                isSaved = SaveData(true);
                             }
                         }
                         else if (configErrState == CONNECT_ERR.UNFOUND_DB ||
@@ -574,14 +574,14 @@ namespace quateto.Settei.Controls.Main.Sub
                         {
                             if (DbLockUtil.RetryMessage(CONNECT_ERR.UNFOUND_DB))
                             {
-                                SaveData(true);
+                                isSaved = SaveData(true);
                             }
                         }
                         else
                         {
                             if (DbLockUtil.RetryMessage(CONNECT_ERR.UNKNOWN_CAUSE_DB))
                             {
-                                SaveData(true);
+                                isSaved = SaveData(true);
                             }
                         }
                     }

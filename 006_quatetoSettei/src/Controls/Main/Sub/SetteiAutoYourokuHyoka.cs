@@ -584,21 +584,21 @@ namespace quateto.Settei.Controls.Main.Sub
                         // new pair of transactions.
                         if (DbLockUtil.RetryMessage(CONNECT_ERR.UNFOUND_DB))
                         {
-                            this.SaveData();//保存再帰処理
+                            retValue = this.SaveData();//保存再帰処理
                         }
                     }
                     else if (connectErr == CONNECT_ERR.EXCLUSION_DB || tsuchiErrState == CONNECT_ERR.EXCLUSION_DB)
                     {
                         if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                         {
-                            this.SaveData();//保存再帰処理
+                            retValue = this.SaveData();//保存再帰処理
                         }
                     }
                     else
                     {
                         if (DbLockUtil.RetryMessage(CONNECT_ERR.UNKNOWN_CAUSE_DB)) //データ変更確認ライン
                         {
-                            this.SaveData();//保存再帰処理
+                            retValue = this.SaveData();//保存再帰処理
                         }
                     }
                 }

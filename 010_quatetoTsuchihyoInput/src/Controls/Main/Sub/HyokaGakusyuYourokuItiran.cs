@@ -889,9 +889,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         if (DbLockUtil.RetryMessage(CONNECT_ERR.EXCLUSION_DB))
                         {
                             // The retry runs a complete new save with its own counter and monitor.
-                            // This call keeps res false whatever the retry returns.
-                            SaveData(messageDisp: true);
+                            // Its result becomes the result of this call.
+                            res = SaveData(messageDisp: true);
                         }
+                    }
+                    else
+                    {
+                        ShowNotifyErrorMessage("登録に失敗しました");
                     }
                 }
             }
@@ -1004,7 +1008,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // The trailing delimiter stops code 1 from matching the columns of code 12. "HYOKA_1_"
             // matches HYOKA_1_2_99 but not HYOKA_12_2_99.
             string hyokaKey = string.Format( "HYOKA_{0}_", kyokaCode );
-            string hanteiKey = string.Format("HANTEI_{0}", kyokaCode);
+            string hanteiKey = string.Format("HANTEI_{0}_", kyokaCode);
             var colorBuf = Color.LightGray;
             var dataLockBuf = Constants.DATALOCK_COLOR;
             var foreColorBuf = Color.Gray;
@@ -1545,8 +1549,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private void _CopyDataScoreToHyoka()
         {
-            // The confirmation looks only at the active row, but the copy below covers every row.
-            if (this._IsExistHyokaData(false, false))
+            // The confirmation looks at every row, as the copy below covers every row.
+            if (this._IsExistHyokaData(true, false))
             {
                 if (ShowYesNoMessage("すでに入力されているデータは消去されますがよろしいですか？") == false)
                 {
@@ -2354,7 +2358,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 passMode);
 
             // 次のセルへ移動
-            grid.PerformAction(UltraGridAction.NextCellByTab, false, false);
+            if (grid.ActiveCell == null)
+            {
+                grid.PerformAction(UltraGridAction.NextCellByTab, false, false);
+            }
 
             // ｾﾙの選択処理
             grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
