@@ -624,6 +624,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 returnBool = true;
                                 _quatetoCache.IsValidate = true;
                             }
+                            else
+                            {
+                                ShowNotifyErrorMessage("登録に失敗しました");
+                            }
                         }
 
                         // The cached record data is reloaded only after a successful commit. This
@@ -638,9 +642,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                        // Failures are only logged, and the caller sees false with no message from
-                        // here.
+                        // Failures are logged and shown, and the caller sees false.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        ShowExceptionMessage(ex);
                     }
                     finally
                     {
