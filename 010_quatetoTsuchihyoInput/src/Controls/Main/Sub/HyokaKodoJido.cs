@@ -651,6 +651,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 								ret = true;
 								this._quatetoCache.IsValidate = true;
 							}
+							else
+							{
+								this.ShowNotifyErrorMessage("登録に失敗しました");
+							}
 						}
 
 						// コミットが成功したからキャッシュを更新
@@ -664,12 +668,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 					catch (Exception ex)
 					{
 						LoggerWrap.Warning(ex.Message, ex.StackTrace);
+						this.ShowExceptionMessage(ex);
 					}
 					finally
 					{
 						// This runs even when Connect, PreSave or the save threw, so the
-						// connection opened above is always closed. Exceptions are only logged,
-						// and the method then returns false.
+						// connection opened above is always closed. Exceptions are logged and
+						// shown, and the method then returns false.
 						this._dcOfTsuchi.DisConnect();
 					}
 
