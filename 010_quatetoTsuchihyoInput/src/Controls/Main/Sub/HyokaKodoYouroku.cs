@@ -760,6 +760,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 								isTransactionComplete = true;
 								this._quatetoCache.IsValidate = true;
 							}
+							else
+							{
+								this.ShowNotifyErrorMessage("登録に失敗しました");
+							}
 						}
 
 						//登録成功後
@@ -775,6 +779,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 					catch (Exception ex)
 					{
 						LoggerWrap.Warning(ex.Message, ex.StackTrace);
+						this.ShowExceptionMessage(ex);
 					}
 					finally
 					{
@@ -1293,10 +1298,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				{
 					//全ユーザー分
 					string activeColumn = this.ugdRight.ActiveCell.Column.Key;
-					// Every row of the active column is overwritten, whatever it held before.
+					// Every editable row of the active column is overwritten, whatever it held before.
 					foreach (UltraGridRow ugdr in this.ugdRight.Rows)
 					{
-						if (this.CheckIsOfYouroku(this.ugdRight, false) == false)
+						if (ugdr.Cells[activeColumn].Activation == Activation.AllowEdit && this.CheckIsOfYouroku(this.ugdRight, false) == false)
 						{
 							ugdr.Cells[activeColumn].Value = HyokaVal;
 						}
@@ -1777,7 +1782,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			//	次セルの取得
 			ugd.ActiveCell = base.GetNextMoveCell(ugd, rowStart, rowEnd, colStart, colEnd, cursorMode);
 
-			ugd.PerformAction(UltraGridAction.NextCellByTab, false, false);
+			if (ugd.ActiveCell == null)
+			{
+				ugd.PerformAction(UltraGridAction.NextCellByTab, false, false);
+			}
 			// Leaving edit mode here commits the value and raises AfterExitEditMode, which applies
 			// any pending multi-cell fill.
 			ugd.PerformAction(UltraGridAction.ExitEditMode, false, false);
