@@ -1482,7 +1482,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 report.MakeHeaderDetailObject(_kodoTypeData, totalCountEachOfKanten, this._CurrentSettingValues, this._quatetoCache);
 
                 // レポートにデータソースを設定
-                report.DataSource = _dtKodoGridData;
+                report.DataSource = _dtKodoGridDataForPrint;
 
                 if (PageSettings != null)
                 {
@@ -2172,6 +2172,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                 IsSave = true;
                                 _quatetoCache.IsValidate = true;
                             }
+                            else
+                            {
+                                ShowNotifyErrorMessage("登録に失敗しました");
+                            }
                         }
 
                         if (IsSave)
@@ -2188,9 +2192,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                        // Failures are only logged as warnings and no message is shown here; the
-                        // caller just gets false.
+                        // Failures are logged as warnings and shown, and the caller gets false.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        ShowExceptionMessage(ex);
                     }
                     finally
                     {
