@@ -659,9 +659,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // A failure anywhere in the save is logged as a warning and the method returns
-                // false, with no message shown to the user.
+                // A failure anywhere in the save is logged as a warning and shown to the user,
+                // and the method returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally
             {
