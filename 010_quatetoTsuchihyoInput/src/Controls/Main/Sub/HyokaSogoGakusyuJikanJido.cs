@@ -513,10 +513,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (System.Exception ex)
             {
-                // Exceptions are logged as warnings only; the return value is whatever result had
-                // reached, so a failure during the reload still returns true.
+                // Exceptions are logged as warnings and shown to the user, and the save is
+                // reported as failed, including a failure during the reload.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
-                return result;
+                this.ShowExceptionMessage(ex);
+                return false;
             }
             finally
             {
@@ -1591,7 +1592,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // ActiveCellの値を置き換え
 
-            if (!ugdRight.ActiveCell.IsInEditMode
+            if (ugdRight.ActiveCell != null
+                && !ugdRight.ActiveCell.IsInEditMode
                 && ugdRight.ActiveCell.Activation == Activation.AllowEdit
                 && !_IsDataLock)
             {
