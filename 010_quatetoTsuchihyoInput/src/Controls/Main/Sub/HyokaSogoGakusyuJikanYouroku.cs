@@ -626,9 +626,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Any failure, including one from the commit, is only logged. The method then
-                // returns false with no message to the user.
+                // Any failure, including one from the commit, is logged and shown to the user.
+                // The method then returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally
             {
