@@ -680,10 +680,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 			catch (Exception ex)
 			{
-				// Any exception is only logged as a warning, and false is returned without a
-				// message. Callers such as the reload and print handlers stop on false, so the
+				// Any exception is logged as a warning and shown, and false is returned.
+				// Callers such as the reload and print handlers stop on false, so the
 				// unsaved edits stay on screen.
 				LoggerWrap.Warning(ex.Message, ex.StackTrace);
+				ShowExceptionMessage(ex);
 			}
 
 			return isSuccess;
@@ -1663,7 +1664,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				rpt.CustomSettingXML = _customConfigXML;
 				rpt.SettingColumnKey = "NAIYO_KANTEN_";
 				rpt.MakeHeaderDetailObject(_customTypeData, _CurrentSettingValues, _quatetoCache);
-				rpt.DataSource = _dtSogoGakusyuJikan;
+				rpt.DataSource = _dtSogoGakusyuJikanForPrint;
 
 				if (PageSettings != null)
 				{
@@ -2045,7 +2046,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			// Replacement needs the cell out of edit mode, editable and not data-locked. Otherwise
 			// the "nothing replaced" message is shown.
-			if (!ugdRight.ActiveCell.IsInEditMode &&
+			if (ugdRight.ActiveCell != null &&
+					!ugdRight.ActiveCell.IsInEditMode &&
 					ugdRight.ActiveCell.Activation == Activation.AllowEdit &&
 					!_IsDataLock)
 			{   // 編集できる時
