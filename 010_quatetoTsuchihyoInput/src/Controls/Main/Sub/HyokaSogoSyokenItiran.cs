@@ -578,9 +578,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 			catch (System.Exception e)
 			{
-				// Any failure during save is only logged as a warning, and the method returns
-				// false without a message to the user.
+				// Any failure during save is logged as a warning and shown to the user, and the
+				// method returns false.
 				LoggerWrap.Warning(e.Message, e.StackTrace);
+				base.ShowExceptionMessage(e);
 			}
 			finally
 			{
