@@ -526,6 +526,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             catch(Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally
             {
@@ -1455,7 +1456,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // A single replace acts only on an editable NAIYO cell that is not in edit mode and
             // not under data lock. In every other case the "nothing replaced" message follows.
-            if (!grid.ActiveCell.IsInEditMode && grid.ActiveCell.Activation == Activation.AllowEdit &&
+            if (grid.ActiveCell != null && !grid.ActiveCell.IsInEditMode && grid.ActiveCell.Activation == Activation.AllowEdit &&
                     !_IsDataLock  && grid.ActiveCell.Column.Key.StartsWith("NAIYO"))
             {
                 // 空文字で空文字の置換も対象とする
