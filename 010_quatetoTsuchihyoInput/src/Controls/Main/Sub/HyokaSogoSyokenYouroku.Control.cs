@@ -454,10 +454,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
             }
             catch (Exception ex) {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ShowExceptionMessage(ex);
             }
             finally {
-                // Runs on every path, including exceptions. Those are logged, and the method then
-                // returns false.
+                // Runs on every path, including exceptions. Those are logged and shown, and the
+                // method then returns false.
                 _dcOfTsuchi.DisConnect();
             }
             return blNoError;
