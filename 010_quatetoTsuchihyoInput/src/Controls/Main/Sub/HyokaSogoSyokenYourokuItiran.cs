@@ -544,8 +544,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception exp)
             {
-                // Exceptions are only logged here. The caller gets false and no message is shown.
+                // Exceptions are logged and shown here. The caller gets false.
                 LoggerWrap.Warning(exp.Message, exp.StackTrace);
+                ShowExceptionMessage(exp);
             }
             finally
             {
@@ -1374,9 +1375,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             bool replace = false;
 
             // A single replace acts only on the active NAIYO_99 cell, and only when it is outside
-            // edit mode, editable and not data-locked. ActiveCell must be set before this is
-            // called.
-            if (this.ugdRight.ActiveCell.IsInEditMode == false &&
+            // edit mode, editable and not data-locked. With no active cell nothing is replaced.
+            if (this.ugdRight.ActiveCell != null &&
+                this.ugdRight.ActiveCell.IsInEditMode == false &&
                 this.ugdRight.ActiveCell.Activation == Activation.AllowEdit &&
                 _IsDataLock == false &&
                 this.ugdRight.ActiveCell.Column.Key.StartsWith("NAIYO_99"))
@@ -1617,9 +1618,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 report.DefaultSettingData = HyokaSogoSyokenYourokuItiranLogic.GetDefaultSettingData();
                 report.CustomSettingXML = _customConfigXML;
                 report.MakeHeaderDetailObject(this._CurrentSettingValues, this._quatetoCache);
-                // The report binds the grid's own table, so it prints what the grid holds,
-                // including edits not yet saved.
-                report.DataSource = _dtSogoSyoken;
+                // The report binds the print table built in PrintLoadData.
+                report.DataSource = _dtSogoSyokenForPrint;
 
                 // ページサイズ関係
                 if (PageSettings != null)
