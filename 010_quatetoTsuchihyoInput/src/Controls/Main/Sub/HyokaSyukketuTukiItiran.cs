@@ -630,9 +630,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                        // Failures are only logged. The caller learns of them through the false
-                        // return.
+                        // Failures are logged and shown. The caller learns of them through the
+                        // false return.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        this.ShowExceptionMessage(ex);
                     }
                     finally
                     {
@@ -908,7 +909,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     //停止
                     if (cell.Column.Key.StartsWith("TEISI_DAYS"))
                     {
-                        if (cell.Row.Cells["JYUGYO_DAYS" + _suffix].Text != "" && ((JyugyoDays - (TeisiDays + KibikiDays)) < SotaiDays))
+                        if (cell.Row.Cells["JYUGYO_DAYS" + _suffix].Text != "" && ((JyugyoDays - (i_targetValue + KibikiDays)) < SotaiDays))
                         {
                             //存在要出席 < 早退
                             if (isShowMsg)
@@ -1974,9 +1975,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             //値チェックに引っかかったら実行しない
             if (!this._ugdLeftSuspend)
             {
-                // _isValid is false only right after BeforeExitEditMode rejected a value.
-                // Derivations and totals are then skipped for this one update, and the flag is set
-                // back to true below.
+                // _isValid is false only after BeforeExitEditMode rejected a value and until one
+                // passes. Derivations and totals are then skipped for the update, and the flag is
+                // set back to true below.
                 if (this._isValid)
                 {
                     // Only a change to a class-day cell in the first row offers to copy that value
@@ -2412,13 +2413,18 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 // Cancelling keeps the cell in edit mode with the rejected value. The write-back
                 // runs under suspension so no change handler reacts to it. _isValid set to false
-                // makes the next AfterCellUpdate skip the derivations.
+                // makes an update of the rejected value skip the derivations; a value that passes
+                // resets it.
                 e.Cancel = true;
                 this._ugdLeftSuspend = true;
                 grid.ActiveCell.Value = grid.ActiveCell.Value;
                 grid.ActiveCell.SelectAll();
                 this._ugdLeftSuspend = false;
                 this._isValid = false;
+            }
+            else
+            {
+                this._isValid = true;
             }
         }
 
@@ -2525,6 +2531,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     return;
                 }
 
+                if (grid.ActiveCell.Column.CellActivation != Activation.AllowEdit)
+                {
+                    return;
+                }
+
                 grid.ActiveCell.Value = System.DBNull.Value;                
 
                 // Totals for the cleared row are recomputed at once.
@@ -2557,7 +2568,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         private void OnSoftKeyEvent(string eventName, bool? value, int? score)
         {
-            UltraGrid grid = ugdRight;
+            UltraGrid grid = ugdLeft;
 
             // グリッドが表示されていないときは処理を行わない
             if (grid == null)
