@@ -112,8 +112,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         #region コンストラクタ
 
         /// <summary>
-        /// Cleared when an edit is rejected in BeforeExitEditMode. The next AfterCellUpdate then
-        /// skips derived values and totals and sets it back to true.
+        /// Cleared when an edit is rejected in BeforeExitEditMode and set again when one passes.
+        /// While it is false, AfterCellUpdate skips derived values and totals and sets it back to true.
         /// </summary>
         private bool _isValid = true;
         private bool _isUseValidation = true;
@@ -567,9 +567,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     catch (Exception ex)
                     {
-                        // Any failure while writing or reloading is only logged, and the method
-                        // then returns false.
+                        // Any failure while writing or reloading is logged and shown, and the
+                        // method then returns false.
                         LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                        this.ShowExceptionMessage(ex);
                     }
                     finally
                     {
@@ -822,7 +823,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     //停止日数
                     if (cell.Column.Key.StartsWith("TEISI_DAYS"))
                     {
-                        if (!string.IsNullOrEmpty(cell.Row.Cells["JYUGYO_DAYS" + kiCol].Text) && (jyugyoDay - teishiDays - kibikiDays) < sotaiDays)
+                        if (!string.IsNullOrEmpty(cell.Row.Cells["JYUGYO_DAYS" + kiCol].Text) && (jyugyoDay - targetDay - kibikiDays) < sotaiDays)
                         {
                             if (isShowMsg)
                             {
@@ -1578,8 +1579,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 return;
             }
 
-            // After a rejected edit this flag is false for one update. That update skips derived
-            // values and totals, and the flag is reset below.
+            // After a rejected edit this flag is false until a value passes BeforeExitEditMode. An
+            // update while it is false skips derived values and totals, and the flag is reset below.
             if (_isValid == true)
             {
                 // Only a school-days edit in the first row offers to copy its value to every other
@@ -1967,8 +1968,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             var ugd = (UltraGrid)sender;
 
             // A rejected value cancels the exit and keeps the editor open. The value is reassigned
-            // with _ugdLeftSuspend set so no update handler runs for it, and _isValid makes the
-            // next AfterCellUpdate skip derived values.
+            // with _ugdLeftSuspend set so no update handler runs for it, and _isValid makes an
+            // update of the rejected value skip derived values. A value that passes resets it.
             bool ret = _IsEffectiveGridActiveValue(ugd.ActiveCell, ugd.ActiveCell.Text, isShowMsg: true);
 
             if (ret == false)
@@ -1979,6 +1980,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ugd.ActiveCell.SelectAll();
                 _ugdLeftSuspend = false;
                 _isValid = false;
+            }
+            else
+            {
+                _isValid = true;
             }
         }
 
@@ -2063,6 +2068,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (ugd.ActiveRow == null || ugd.ActiveCell == null)
                 {
                     this.ShowNotifyErrorMessage("入力欄を選択してください");
+                    return;
+                }
+
+                if (ugd.ActiveCell.Column.CellActivation != Activation.AllowEdit)
+                {
                     return;
                 }
 
