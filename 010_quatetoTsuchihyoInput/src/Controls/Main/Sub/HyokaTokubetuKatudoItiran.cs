@@ -619,8 +619,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception e)
             {
-                // Exceptions are logged and swallowed, so the caller sees only a false return.
+                // Exceptions are logged and shown to the user, and the caller sees a false return.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                this.ShowExceptionMessage(e);
             }
             finally
             {
