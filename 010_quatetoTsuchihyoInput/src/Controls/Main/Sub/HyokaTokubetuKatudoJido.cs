@@ -579,8 +579,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged, so the caller sees false with no message.
+                // Exceptions are logged and shown, and the caller sees false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                this.ShowExceptionMessage(ex);
             }
             finally
             {
@@ -761,7 +762,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
 						// グリッドのセルをアクティブにしておく
 						cell.Activate();
-						string titleName = data.CAPTION;
+						string titleName = data != null ? data.CAPTION : cell.Column.Header.Caption;
 					    // The limit is counted in bytes and the message shows it in full-width
 					    // characters, which take two bytes each. Example: a limit of 120 is shown
 					    // as 60 characters.
@@ -1774,7 +1775,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             bool bReplaced = false;
             // Replace works only on one idle, editable, unlocked content cell; in any other case
             // it reports that nothing was replaced.
-            if (!ugdRight.ActiveCell.IsInEditMode &&
+            if (ugdRight.ActiveCell != null && !ugdRight.ActiveCell.IsInEditMode &&
                 ugdRight.ActiveCell.Activation == Activation.AllowEdit &&
                 !_IsDataLock && ugdRight.ActiveCell.Column.Key.StartsWith("NAIYO_"))
             {
