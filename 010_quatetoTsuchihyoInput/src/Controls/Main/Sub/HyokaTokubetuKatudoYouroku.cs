@@ -611,9 +611,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             } // try
             catch( Exception exp )
             {
-                // Exceptions are logged as warnings only, and the method returns false with no
-                // message to the user.
+                // Exceptions are logged as warnings and shown to the user, and the method returns
+                // false.
                 LoggerWrap.Warning( exp.Message, exp.StackTrace );
+                base.ShowExceptionMessage( exp );
             }
             finally
             {
@@ -738,7 +739,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             cell.SelectAll();
                         }
 
-                        isValidate = true;
+                        isValidate = false;
                         return isValidate;
                     }
 
