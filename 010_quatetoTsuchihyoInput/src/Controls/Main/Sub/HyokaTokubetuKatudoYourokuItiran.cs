@@ -607,9 +607,10 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged, and the method returns false. Callers such as
+                // Exceptions are logged and shown, and the method returns false. Callers such as
                 // Validate then mark the cache as not valid.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                base.ShowExceptionMessage(ex);
             }
             finally
             {
@@ -1685,7 +1686,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 wkReport.DefaultSettingData = this.HyokaTokubetuKatudoYourokuItiranLogic.GetDefaultSettingData();
                 wkReport.MakeHeaderDetailObject(this._tokubetuKatudoTypeData, this._CurrentSettingValues, this._quatetoCache);
                 // データソース
-                wkReport.DataSource = this._dtTokubetuKatudoGridData;
+                wkReport.DataSource = this._dtTokubetuKatudoGridDataForPrint;
 
                 //，印刷プレビュー時呼ばれるときはnull
                 if (PageSettings != null)
@@ -1701,8 +1702,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     this.SetIsReduce(wkReport);
                 }
 
-                // The report runs against the live grid table, _dtTokubetuKatudoGridData. The
-                // print copy built in PrintLoadData is not used here.
+                // The report runs against the print copy built in PrintLoadData,
+                // _dtTokubetuKatudoGridDataForPrint.
                 wkReport.Run();
 
                 xlReport = wkReport.Document;
