@@ -348,6 +348,30 @@ namespace quateto.Tests.TsuchihyoInput
             }
         }
 
+        [Fact]
+        public void LearningList_PupilWithNoGradeYet_IsExportedForC4thWithTheGradeEmpty()
+        {
+            List<JidoData> pupils = Pupils();
+            var arithmetic = new KyokaHasKantenData { KYOKA_CD = 3, KYOKA_NAME = "算数",
+                KantenData = new[] { 1, 2 }.Select(k => new KantenData { KYOKA_CD = 3, KANTEN_CD = k, GAKKI_CD = 1, KANTEN_NAME = "観点" + k, DISP_FLG = true }).ToList() };
+            CurrentSettingValues term1 = Setting(1);
+            term1.ClassId = 1;
+            term1.IsDispHyotei = true;
+            DataTable grid = LearningGrid(new List<KyokaHasKantenData> { arithmetic }, pupils);
+            // The third pupil's grade is not entered yet.
+            grid.Rows[2]["HANTEI_3"] = DBNull.Value;
+
+            var export = new ExportC4thLogic { myGrid = new UltraGrid(), ConvertKyokaData = new List<KyokaData>(), ConvertHyokaSymbolData = new List<zaltaZo.TsuchihyoInput.Logics.HyokaSymbolData>() };
+            string c4th = System.IO.Path.Combine(db.RootPath, "c4th.xlsx");
+            Assert.True(export.CreateC4thWorkBook(c4th, new UltraGridExcelExporter(), pupils, new List<KyokaHasKantenData> { arithmetic }, grid, term1));
+            using (var stream = System.IO.File.OpenRead(c4th))
+            {
+                ISheet sheet = WorkbookFactory.Create(stream).GetSheet("算数");
+                int grade = Enumerable.Range(0, sheet.GetRow(0).LastCellNum).Last(i => sheet.GetRow(0).GetCell(i)?.ToString() == "評定");
+                Assert.Equal(new[] { "3", "2", "" }, new[] { 1, 2, 3 }.Select(r => sheet.GetRow(r).GetCell(grade)?.ToString() ?? ""));
+            }
+        }
+
 
         [Fact]
         public void Gakusyu_ViewpointMarksAndAutomaticGradesOfClassPupilAndRecord_AreSavedAndCounted()

@@ -251,7 +251,7 @@ namespace quateto.TsuchihyoInput.Logics
                         data.KYOKA_CD = kyokaCd;
                         // Subjects in the XML but no longer in the master data keep their export
                         // name, but get an empty name and a null grade list.
-                        // CreateGridDataOfC4thKyoka would throw on that null list.
+                        // CreateGridDataOfC4thKyoka leaves such subjects unchecked.
                         data.KYOKA_NAME = item != null ? item.KYOKA_NAME : string.Empty;
                         data.KYOKA_C4TH_NAME = excelKyoka.Attribute("kyokaname").Value;
                         data.GAKUNEN_USE_LIST = item != null ? item.GAKUNEN_USE_LIST : null;
@@ -638,7 +638,7 @@ namespace quateto.TsuchihyoInput.Logics
                     }
 
                     // 評定セット
-                    newRow["HYOTEI"] = setting.IsDispHyotei ? item[hanteiNameFunc.Invoke(kantenData)].ToNullOrString().Replace("-", string.Empty) : string.Empty;
+                    newRow["HYOTEI"] = setting.IsDispHyotei ? (item[hanteiNameFunc.Invoke(kantenData)].ToNullOrString() ?? string.Empty).Replace("-", string.Empty) : string.Empty;
 
                     exportData.Rows.Add(newRow);
                 }
@@ -746,9 +746,9 @@ namespace quateto.TsuchihyoInput.Logics
             foreach (var item in kyokaData)
             {
                 newRow = rtnData.NewRow();
-                // Checked when the subject is used in the given grade. GAKUNEN_USE_LIST must not
-                // be null.
-                newRow["KYOKA_CHECK"] = item.GAKUNEN_USE_LIST.Where(q => q == gakunenCd).ToList().Count == 0 ? false : true;
+                // Checked when the subject is used in the given grade. A null GAKUNEN_USE_LIST
+                // leaves it unchecked.
+                newRow["KYOKA_CHECK"] = item.GAKUNEN_USE_LIST == null || item.GAKUNEN_USE_LIST.Where(q => q == gakunenCd).ToList().Count == 0 ? false : true;
                 newRow["KYOKA_CD"] = item.KYOKA_CD;
                 newRow["KYOKA_NAME"] = item.KYOKA_NAME;
                 newRow["KYOKA_C4TH_NAME"] = item.KYOKA_C4TH_NAME;
@@ -988,7 +988,7 @@ namespace quateto.TsuchihyoInput.Logics
                             // Formulas are excluded even if their text starts with "$". The key is
                             // the cell text with every "$" removed after trimming, so
                             // "$HYOKA_1_2_3" maps to "HYOKA_1_2_3".
-                            if (cell.Formula == null && cellValue.StartsWith(DollarMark)) //入力されているものが式でなく、$で始まっている
+                            if (cell.Formula == null && cellValue != null && cellValue.StartsWith(DollarMark)) //入力されているものが式でなく、$で始まっている
                             {
                                 var data = new ExcelPlotData();
                                 string key = cellValue.Trim().Replace("$", string.Empty);
@@ -1216,9 +1216,8 @@ namespace quateto.TsuchihyoInput.Logics
                         }
 
                         // The workbook is written back to the same path after each processed
-                        // block. OpenOrCreate does not truncate, so a shorter output would leave
-                        // trailing bytes of the old file.
-                        using (FileStream writer = new FileStream(Path, FileMode.OpenOrCreate, FileAccess.Write))
+                        // block, replacing the old file contents.
+                        using (FileStream writer = new FileStream(Path, FileMode.Create, FileAccess.Write))
                         {
                             workbook.Write(writer);
                             writer.Close();
