@@ -248,7 +248,7 @@ namespace quateto.TsuchihyoInput.Logics
                     jd.JIDO_CD = c.JIDO_CD;
                     jd.MONTH = c.MONTH;
                     jd.SHUSEKI = c.SHUSEKI;
-                    jd.SHUSEKI_TEISHI = c.SHUSEKI;
+                    jd.SHUSEKI_TEISHI = c.SHUSEKI_TEISHI;
                     jd.KIBIKI = c.KIBIKI;
                     jd.BYOUKETSU = c.BYOUKETSU;
                     jd.JIKOKETSU = c.JIKOKETSU;
@@ -283,7 +283,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // Grid values are written into the rows of syussekiboData in place. That table must
             // already contain every column name built below.
-            DataTable retDt = new DataTable();
+            DataTable retDt = syussekiboData;
 
             // Any failure, including a missing column or an unknown term code, is logged and
             // rethrown as ApplicationException.
