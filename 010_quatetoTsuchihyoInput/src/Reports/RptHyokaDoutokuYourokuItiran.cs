@@ -241,8 +241,8 @@ namespace quateto.TsuchihyoInput.Reports
       }
 
       detail.Height = cellWidthAndHeight.Height * (float)count;
-      // This sums the designer template width of NAIYO_BOX, not the computed cell width.
-      TITLE.Width = SYUSSEKI_BANGO.Width + JIDO_NAME.Width + NAIYO_BOX.Width;
+      // The width runs from the left edge to the right edge of the computed text cells.
+      TITLE.Width = left + cellWidthAndHeight.Width;
       base.PrintWidth = TITLE.Width + 0.2f;
       R_HEAD_BOX_JIDO_NAME.Text = "要録　" + quatetoCache.LeftNaviInfo.CLASS_NAME;
       R_HEAD_BOX_TEACHER_NAME.Text = quatetoCache.LoginInfo.TEACHER_NAME;
