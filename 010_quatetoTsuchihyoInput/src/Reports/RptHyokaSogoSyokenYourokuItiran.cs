@@ -205,8 +205,8 @@ using quateto.TsuchihyoInput.Logics;
 			// The detail height equals the stacked rows, for example 3 rows × cell height.
 			this.detail.Height = cell.Height * koumokuCnt;
 
-			TITLE.Width = SYUSSEKI_BANGO.Width + JIDO_NAME.Width + NAIYO_BOX.Width;
-			// The page print width follows the fixed columns plus RIGHT_MARGIN, and is raised
+			TITLE.Width = SYUSSEKI_BANGO.Width + JIDO_NAME.Width + HEAD_GAKKI.Width + cell.Width;
+			// The page print width follows the columns and the content cell plus RIGHT_MARGIN, and is raised
 			// below to at least 19.25 cm.
 			this.PrintWidth = TITLE.Width + RIGHT_MARGIN;
 
