@@ -63,6 +63,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
         private string[] _reportFiles;
 
+        /// <summary>
+        /// Template reports whose pages are shown in the combined preview.
+        /// </summary>
+        private List<SectionReport> _templateRpts = new List<SectionReport>();
+
         #endregion
 
         /// <summary>
@@ -571,8 +576,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
             //初期化してプレビューを更新
             this.InitializePreview(pageSettings, isReduce);
-            // UpdatePreview resets _isPrintCommand to true and clears it only when a range has no
-            // children, so the check below follows the latest rebuild.
+            // UpdatePreview resets _isPrintCommand to true and clears it when a range has no
+            // children or the preview failed, so the check below follows the latest rebuild.
             this.UpdatePreview(pageSettings, isReduce);
 
             //印刷コマンドの場合のみ
@@ -601,6 +606,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 _TuutiBaseRpt.Dispose();
                 _TuutiBaseRpt = null;
             }
+            DisposeTemplateReports();
 
             GrapeCity.ActiveReports.Viewer.Win.Viewer viewer = GetPreview();
             if (viewer != null)
@@ -662,6 +668,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         // always built below.
                         _TuutiBaseRpt.Dispose();
                         _TuutiBaseRpt = null;
+                        DisposeTemplateReports();
                     }
                     catch (Exception e)
                     {
@@ -704,7 +711,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                 foreach (var file in PrintCustomInfo.SelectReportPage.Where(q => q.IS_USE).ToList())
                 {
-                    using (RptTuutiBase rpt = new RptTuutiBase())
+                    RptTuutiBase rpt = new RptTuutiBase();
+                    _templateRpts.Add(rpt);
                     {
                         using (XmlReader reader = XmlReader.Create(file.FILENAME))
                         {
@@ -951,10 +959,14 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             catch (ApplicationException e)
             {
                 LoggerWrap.Error(e.Message, e.StackTrace);
+                this._isPrintCommand = false;
+                this.ShowNotifyErrorMessage("プレビュー出力に失敗しました\r\n" + e.Message);
             }
             catch (Exception e)
             {
                 LoggerWrap.Error(e.Message, e.StackTrace);
+                this._isPrintCommand = false;
+                this.ShowExceptionMessage(e);
             }
             finally
             {
@@ -995,6 +1007,18 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 throw new ApplicationException("プレビュー画面が作成されていません。");
             }
             viewer.Document = rpt.Document;
+        }
+
+        /// <summary>
+        /// Disposes the template reports kept for the preview pages.
+        /// </summary>
+        private void DisposeTemplateReports()
+        {
+            foreach (SectionReport r in _templateRpts)
+            {
+                r.Dispose();
+            }
+            _templateRpts.Clear();
         }
 
         #endregion
