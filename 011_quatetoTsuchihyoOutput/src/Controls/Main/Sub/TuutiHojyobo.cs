@@ -412,12 +412,13 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         printerPaperKind = rpt.Document.Printer.PaperKind = rpt.Document.Printer.PaperKind;
                     }
                     }
-                    finally
+                    catch
                     {
                         if (rpt != null)
                         {
                             rpt.Dispose();
                         }
+                        throw;
                     }
 
                 }
@@ -538,8 +539,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     //現在の児童
                     case 1:
                         // JIDO_CD and SYUSSEKI_BANGO are unboxed as int, so these columns must
-                        // hold int values. Any exception here is only logged by the catch below,
-                        // and the preview is left as it was.
+                        // hold int values. Any exception here is reported by the catch below,
+                        // which blocks printing.
                         var wrk1 = _dtTuutiSidoData.AsEnumerable()
                                                 .Where(row => (int)row["JIDO_CD"] == this._quatetoCache.LeftNaviInfo.JIDO_CD) 
                                                 .Select(row => new { SYUSSEKI_BANGO = row["SYUSSEKI_BANGO"] }).FirstOrDefault();
@@ -639,10 +640,14 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             catch (ApplicationException ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                this._isPrintCommand = false;
+                base.ShowNotifyErrorMessage("プレビュー出力に失敗しました\r\n" + ex.Message);
             }
             catch (Exception ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                this._isPrintCommand = false;
+                base.ShowExceptionMessage(ex);
             }
             finally
             {
@@ -726,7 +731,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         PreviewData();
 
                         //汎用的なレイアウト変更処理
-                        this.ResumeLayout(false);
+                        this.pnlSubBody.ResumeLayout(false);
 
                         break;
 
@@ -807,8 +812,9 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             InitializePreview(pageSettings,isReduce);
             UpdatePreview(pageSettings,isReduce);
 
-            // _isPrintCommand is cleared only when no pupil falls within the attendance-number
-            // range. The null return then tells the print dialog there is nothing to print.
+            // _isPrintCommand is cleared when no pupil falls within the attendance-number range
+            // or the preview failed. The null return then tells the print dialog there is nothing
+            // to print.
             if (!this._isPrintCommand)
             {
                 return null;
@@ -837,8 +843,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             {
                 // The pages are cleared and the document is disposed before the viewer itself is
                 // disposed.
-                preview.Document.Pages.Clear();
-                preview.Document.Dispose();
+                if (preview.Document != null)
+                {
+                    preview.Document.Pages.Clear();
+                    preview.Document.Dispose();
+                }
                 //画面のViewerを渡しているので初期化できないらしい
                 preview.Document = null;
                 preview.Dispose();
