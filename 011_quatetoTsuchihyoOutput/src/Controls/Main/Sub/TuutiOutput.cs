@@ -348,7 +348,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                 foreach (var rptPath in PrintCustomInfo.SelectReportPage.Where(q => q.IS_USE).ToList())
                 {
-                    using (var rpt = new RptTuutiBase())
+                    var rpt = new RptTuutiBase();
                     {
                         using (var layout = System.Xml.XmlReader.Create(rptPath.FILENAME))
                         {
@@ -495,8 +495,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                         // If the selected pupil has no row in the data table, the first pupil
                         // (index 1) is shown instead. The unboxing casts here and at 457 need the
-                        // JIDO_CD and SYUSSEKI_BANGO columns to hold int values. Otherwise an
-                        // InvalidCastException is only logged by the catch below.
+                        // JIDO_CD and SYUSSEKI_BANGO columns to hold int values. Otherwise the
+                        // catch below reports the InvalidCastException and blocks printing.
                         jidoIndex = syusseki != null ? TuutiSidoLogic.GetJidoIndex(base.GetCacheOfJidoData, (int)syusseki.SyussekiNo) : 1;
                         // jidoIndex is 1-based, and each pupil owns PAGE_COUNT consecutive pages.
                         // With 3 selected layouts and jidoIndex 2, the pages are 3 to 5 (start 3,
@@ -507,8 +507,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         for (int i = startPageNum; i < endPageNum; i++)
                         {
                             // The pages come from _TuutiBaseRpt, so InitializePreview must have
-                            // built it first. An index past its last page throws, and the error is
-                            // only logged by the catch below, so the preview is left unchanged.
+                            // built it first. An index past its last page throws, and the catch
+                            // below reports the error and blocks printing.
                             _rptTuuti.Document.Pages.Add(_TuutiBaseRpt.Document.Pages[i]);
                         }
                         break;
@@ -571,10 +571,14 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             catch (ApplicationException ex)
             {
                 zaltaZo.Common.Utils.LoggerWrap.Error(ex.Message, ex.StackTrace);
+                _isPrintCommand = false;
+                ShowNotifyErrorMessage("プレビュー出力に失敗しました\r\n" + ex.Message);
             }
             catch (Exception ex)
             {
                 zaltaZo.Common.Utils.LoggerWrap.Error(ex.Message, ex.StackTrace);
+                _isPrintCommand = false;
+                ShowExceptionMessage(ex);
             }
             finally
             {
@@ -687,7 +691,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         /// <summary>
         /// Called back by the print dialog with the chosen mode and range. The values are stored on
         /// the properties that UpdatePreview reads, and the viewer's document is returned, or null
-        /// when the range matched no pupil.
+        /// when the range matched no pupil or the preview failed.
         /// </summary>
         private GrapeCity.ActiveReports.Document.SectionDocument ReportPrintRequest(PageSettings pageSettings, bool isPreview, bool isReduce, int JidoAll, int from, int to)
         {
@@ -720,8 +724,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             {
                 // The pages are cleared before the document itself is disposed and detached from
                 // the viewer.
-                viewer.Document.Pages.Clear();
-                viewer.Document.Dispose();
+                if (viewer.Document != null)
+                {
+                    viewer.Document.Pages.Clear();
+                    viewer.Document.Dispose();
+                }
                 viewer.Document = null;
                 viewer.Dispose();
                 viewer = null;
