@@ -367,10 +367,12 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             catch (ApplicationException aex)
             {
                 LoggerWrap.Error(aex.Message, aex.StackTrace);
+                throw;
             }
             catch (Exception ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                throw;
             }
             finally
             {
@@ -579,10 +581,13 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             if (pv != null)
             {
                 // Pages are cleared and the document disposed and detached before the viewer
-                // itself is disposed. This assumes a document exists whenever the viewer does.
-                pv.Document.Pages.Clear();
-                pv.Document.Dispose();
-                pv.Document = null;
+                // itself is disposed, when a document exists.
+                if (pv.Document != null)
+                {
+                    pv.Document.Pages.Clear();
+                    pv.Document.Dispose();
+                    pv.Document = null;
+                }
                 pv.Dispose();
                 pv = null;
             }
