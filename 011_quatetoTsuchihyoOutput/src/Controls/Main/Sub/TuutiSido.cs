@@ -570,10 +570,14 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             catch (ApplicationException ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                _isPrintCommand = false;
+                ShowNotifyErrorMessage("プレビュー出力に失敗しました\r\n" + ex.Message);
             }
             catch (Exception ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                _isPrintCommand = false;
+                ShowExceptionMessage(ex);
             }
             finally
             {
@@ -807,8 +811,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             //Previewは再利用するのに必要
             if (p != null)
             {
-                p.Document.Pages.Clear();
-                p.Document.Dispose();
+                p.Document?.Pages.Clear();
+                p.Document?.Dispose();
 
                 p.Document = null;
                 p.Dispose();
