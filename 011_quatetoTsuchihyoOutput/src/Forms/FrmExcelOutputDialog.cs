@@ -81,18 +81,25 @@ namespace quateto.TsuchihyoOutput.Forms
                 ExcelCustomInfo.JidoRange = 1;
             }
 
-            // If JidoFrom is null, it stays null until the user edits the field, even though the
-            // control shows 1.
+            // If JidoFrom is null, it takes the value the control shows.
             if (ExcelCustomInfo.JidoFrom.HasValue)
             {
                 // NumericUpDown throws ArgumentOutOfRangeException for values outside its 1 to 99
                 // range.
                 this.uneJidoNoFrom.Value = ExcelCustomInfo.JidoFrom.Value;
             }
+            else
+            {
+                ExcelCustomInfo.JidoFrom = (int)this.uneJidoNoFrom.Value;
+            }
 
             if (ExcelCustomInfo.JidoTo.HasValue)
             {
                 this.uneJidoNoTo.Value = ExcelCustomInfo.JidoTo.Value;
+            }
+            else
+            {
+                ExcelCustomInfo.JidoTo = (int)this.uneJidoNoTo.Value;
             }
             
             this.defaultPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
