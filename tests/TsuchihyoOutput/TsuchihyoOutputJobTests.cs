@@ -525,5 +525,51 @@ namespace quateto.Tests.TsuchihyoOutput
             Assert.False(File.Exists(info.TargetPath));
             Assert.Equal("出力する有効な児童が選択されていません。", excel.GetResultMessage());
         }
+
+        [Fact]
+        public void PupilWorkbook_FromATemplateWithAFramedBlankCellAndASpareSheet_FillsEveryFieldAndKeepsOnlyThePupilsPages()
+        {
+            EnterPupils("山田 太郎");
+            EnterSogoSyoken(1, "よく頑張りました。");
+            CurrentSettingValues setting = Setting();
+            var sido = new TuutiSidoLogic(BLCLSID.TuutiSidoLogic);
+            DataTable data;
+            string[] layouts;
+            List<JidoData> jido;
+            LoadYouroku(sido, setting, out data, out layouts, out jido);
+            var excel = new ExcelBaseLogic(BLCLSID.ExcelBaseLogic);
+
+            // The shipped template as a school edits it: a framed empty cell beside the name, and a third sheet.
+            string template = Path.Combine(work, "指導要録テンプレート_枠.xls");
+            using (var stream = File.OpenRead(excel.GetFilePathOfExcelTemplate("指導要録テンプレート.xls")))
+            {
+                IWorkbook book = WorkbookFactory.Create(stream);
+                ICellStyle framed = book.CreateCellStyle();
+                framed.BorderBottom = BorderStyle.Thin;
+                book.GetSheetAt(0).GetRow(0).CreateCell(2).CellStyle = framed;
+                book.CreateSheet("P3");
+                using (var saved = File.Create(template))
+                {
+                    book.Write(saved);
+                }
+            }
+
+            excel.SetJidoData(jido);
+            excel.SetDataSource(data);
+            excel.SetExcelCustomInfo(new ExcelCustomInfo
+            {
+                SelectReportPage = layouts.Select(f => new ReportFileData { FILENAME = f, IS_USE = true }).ToList(),
+                JidoRange = (int)PRINT_SELECT_TYPE.ALL,
+                TargetPath = Path.Combine(work, "framed.xls")
+            });
+            Assert.True(excel.ExportExcelOfTuutiSido(template, setting));
+            using (var stream = File.OpenRead(Path.Combine(work, "framed.xls")))
+            {
+                IWorkbook book = WorkbookFactory.Create(stream);
+                Assert.Equal(new[] { "1番_P1", "1番_P2" }, Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)));
+                Assert.Equal("1", book.GetSheet("1番_P1").GetRow(1).GetCell(1).StringCellValue);
+                Assert.Equal("よく頑張りました。", book.GetSheet("1番_P2").GetRow(0).GetCell(1).StringCellValue);
+            }
+        }
     }
 }

@@ -245,7 +245,7 @@ namespace quateto.TsuchihyoOutput.Logics
                         foreach (var cell in row.Cells)
                         {
                             var cellValue = cell.Value.ToNullOrString();
-                            if (cellValue.StartsWith(this.allowPrefixColumnKeysOfTuutiSido))
+                            if (cellValue != null && cellValue.StartsWith(this.allowPrefixColumnKeysOfTuutiSido))
                             { 
                                 var schemaModel = new ExcelPlotData();
                                 // Trims first, then removes every "$", not just the first: "$NAME
@@ -427,6 +427,7 @@ namespace quateto.TsuchihyoOutput.Logics
                 // saved.
                 if (printPageSourceArray.Count > 0)
                 {
+                    var templateSheetCount = dstWorkBook.Worksheets.Count;
                     foreach (var item in printPageSourceArray.ToList())
                     {
                         foreach (var sheetIndex in selectedPageNumbers.ToList())
@@ -447,10 +448,12 @@ namespace quateto.TsuchihyoOutput.Logics
                         }
                     }
 
-                    // The first two sheets, which are template sheets, are deleted only after the
+                    // The template sheets at the front are deleted only after the
                     // loop, so the indexes used for copying stay valid.
-                    dstWorkBook.Worksheets.RemoveAt(0);
-                    dstWorkBook.Worksheets.RemoveAt(0);
+                    for (int i = 0; i < templateSheetCount; i++)
+                    {
+                        dstWorkBook.Worksheets.RemoveAt(0);
+                    }
                     status = true;
                 }
                 else
