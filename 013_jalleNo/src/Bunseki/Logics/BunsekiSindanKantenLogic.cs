@@ -748,8 +748,7 @@ namespace jalleNo.Bunseki.Logics
         /// <returns>更新成否結果</returns>
         public bool SetKantenSindanbunData(ShukeiDataContext dc, List<BunsekiSindanKantenGridData> gridData, List<KantenData> kantenData, CurrentSettingValues setting)
         {
-            // The result starts true and the catch only logs, so an exception part way through
-            // still returns true.
+            // The result starts true and an exception part way through sets it to false.
             bool isUpdated = true;
 
             try
@@ -816,6 +815,7 @@ namespace jalleNo.Bunseki.Logics
             catch (Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                isUpdated = false;
             }
 
             return isUpdated;
@@ -825,8 +825,8 @@ namespace jalleNo.Bunseki.Logics
         //教科毎の保存処理
         public bool SetKantenSindanbunDataEachOfKyoka(ShukeiDataContext dc, List<BunsekiSindanKantenGridData> gridData, List<KantenData> kantenData, CurrentSettingValues setting)
         {
-            // This method starts from false and only the catch and early return follow, so it
-            // never returns true.
+            // This method starts from false and is set to true only after every change is
+            // saved.
             bool isUpdated = false;
 
             try
@@ -874,7 +874,7 @@ namespace jalleNo.Bunseki.Logics
                             data.KANTEN_CD = filteredTokuten.KANTEN_CD;
                             data.SINDAN_COMMENT = hantei;
 
-                            if (!dc.SINDANBUN_KANTEN_DAT.SetPrepareOfUpdateOrInsertEachOfKyoka())
+                            if (!dc.SINDANBUN_KANTEN_DAT.ExecuteParametrerOfUpdateOrInsert(data))
                             {
                                 return false;
                             }
@@ -889,6 +889,7 @@ namespace jalleNo.Bunseki.Logics
 
 
                 
+                isUpdated = true;
             }
             catch (Exception e)
             {
