@@ -85,9 +85,9 @@ namespace jalleNo.Common.Logics
             }
             catch (AccessViolationException ave)
             {
-                // This is logged and not rethrown, so the method returns whatever result holds at
-                // this point.
+                // This is logged and not rethrown; the method returns a failure status.
                 LoggerWrap.Error(ave.Message, ave.StackTrace);
+                result = ResultEnumStatus.WritingFileFailed;
             }
             catch (Exception e)
             {
