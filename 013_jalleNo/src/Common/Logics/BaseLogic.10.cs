@@ -413,6 +413,7 @@ namespace jalleNo.Common.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
@@ -455,6 +456,7 @@ namespace jalleNo.Common.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
@@ -552,6 +554,7 @@ namespace jalleNo.Common.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
             return ret;
         }
