@@ -30,7 +30,7 @@ namespace jalleNo.Common.Logics
                 // Properties are read by name, so KijyunData must expose ValueKijyun_n and
                 // DispKijyun_n up to the indices reached here. The threshold values must unbox as
                 // int.
-                for (int i = 2; i < kijyunData.Level - 1; i++)
+                for (int i = 2; i < kijyunData.Level; i++)
                 {
                     if (value < (int)kijyunData.GetPropertyValue("ValueKijyun_" + (i - 1).ToString()) &&
                         value >= (int)kijyunData.GetPropertyValue("ValueKijyun_" + i.ToString()))
@@ -70,10 +70,12 @@ namespace jalleNo.Common.Logics
             switch (value)
             {
                 case "5":
+                case "５":
                     valueInt = 5;
                     break;
 
                 case "4":
+                case "４":
                     valueInt = 4;
                     break;
 
