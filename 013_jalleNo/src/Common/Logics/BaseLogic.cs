@@ -269,7 +269,8 @@ namespace jalleNo.Common.Logics
             // A missing file is not an error here; the caller gets an empty list.
             if (File.Exists(path))
             {
-                FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 // The file must hold a serialized List<T> of exactly the requested element type;
                 // any other type makes the cast below throw InvalidCastException. Read or format
@@ -279,6 +280,7 @@ namespace jalleNo.Common.Logics
                 if (o != null)
                 {
                     mst = (List<T>)o;
+                }
                 }
             }
             return mst;
