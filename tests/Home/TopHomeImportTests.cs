@@ -122,6 +122,20 @@ namespace quateto.Tests.Home
         }
 
         [Fact]
+        public void MarkingFile_WithMoreRowsThanPupils_SavesTheClassAndEnds()
+        {
+            // The sheet still has a row for a fourth number; the class has three pupils.
+            string[] all = { "○", "○", "○", "○", "○" };
+            WriteMarkingFile(all, all, all, all);
+
+            var import = System.Threading.Tasks.Task.Run(() => Import(topHomeLogic.CreateSaitenFileName().Single()));
+
+            Assert.True(import.Wait(TimeSpan.FromSeconds(60)), "the import did not end");
+            List<TOKUTEN_DAT> totals = ShukeiClass.Read(dc => jidoLogic.GetCaheDataByClassOfTokuten(dc, ShukeiClass.ClassCd));
+            Assert.Equal(new[] { 1, 2, 3 }, totals.Where(t => t.TANGEN_CD == "T1" && t.TOKUTEN_1 == 20).Select(t => t.JIDO_CD).OrderBy(c => c));
+        }
+
+        [Fact]
         public void MarkingFile_WithAnEmptyScoreRow_SavesThatPupilWithoutScores()
         {
             WriteMarkingFile(new[] { "○", "○", "○", "○", "○" }, new string[0]);

@@ -285,8 +285,8 @@ namespace jalleNo.Home.Logics
             // 児童の数だけループを実行する(行が一つ下がると1進む)
             for (int i = range.FirstRow; i <= range.LastRow; i++)
             {
-                // tensyutuCount is rebuilt on every row. It counts the TENSYUTU=1 pupils the
-                // search passes before the match, so it depends on the order of InChargeJidoData.
+                // tensyutuCount is reset on every row. Attendance numbers of TENSYUTU=1 pupils are
+                // skipped like missing numbers, through nullJidoCount.
                 tensyutuCount = 0;
 
                 // データベース上の児童データ
@@ -295,11 +295,7 @@ namespace jalleNo.Home.Logics
                 {
                     dbJidoDat = jidoDataList.FirstOrDefault(dat =>
                     {
-                        if (dat.TENSYUTU == 1)
-                        {
-                            tensyutuCount++;
-                        }
-                        return dat.CLASS_CD == setting.ClassCd && dat.SYUSSEKI_BANGO == jidoCount + tensyutuCount + nullJidoCount;
+                        return dat.CLASS_CD == setting.ClassCd && dat.TENSYUTU != 1 && dat.SYUSSEKI_BANGO == jidoCount + tensyutuCount + nullJidoCount;
                     });
                 }
                 else
@@ -313,6 +309,11 @@ namespace jalleNo.Home.Logics
                 if (dbJidoDat == null)
                 {
                     nullJidoCount++;
+                    // 以降の出席番号に該当する児童がいなければ終了する
+                    if (!jidoDataList.Any(dat => dat.CLASS_CD == setting.ClassCd && dat.TENSYUTU != 1 && dat.SYUSSEKI_BANGO >= jidoCount + nullJidoCount))
+                    {
+                        break;
+                    }
                     // 同じ行を次の出席番号で処理し直すため行番号を戻す
                     i--;
                     continue;
