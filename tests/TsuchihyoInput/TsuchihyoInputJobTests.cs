@@ -613,6 +613,8 @@ namespace quateto.Tests.TsuchihyoInput
 
                 // The criteria (three term marks → record mark) as the record-evaluation settings screen first saves them.
                 var criteria = new SetteiAutoYourokuHyokaLogic(BLCLSID.SetteiAutoYourokuHyokaLogic);
+                // The class's saved criteria, as the left navi caches them when the class is chosen.
+                cache.AppRecodeData.YourokuHyokakijyunData = Read(dc => criteria.GetCaheDataByClassOfYourokuHyokakijyun(dc, Klass));
                 Assert.True(Save(dc => criteria.SetAutoYourokuHyokaData(dc, criteria.GetInitAutoYourokuHyoukaData(record), record)));
                 List<zaltaZo.Settei.Logics.AutoYourokuHyokaData> rules = Read(dc => criteria.GetAutoYourokuHyokaKijyunData(dc, record));
 

@@ -318,7 +318,7 @@ namespace jalleNo.Settei.Logics
                 var cacheList = dc.YOUROKU_HYOKA_KIJYUN_DAT.FindLlstByClassCd(setting.ClassCd);
 
                 // 指定学期の取得
-                var hyokaListOfGakki = hyokaList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).OrderBy(o => o.ORDERNO).ToList();
+                var hyokaListOfGakki = hyokaList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.MODE == YourokuHyokaModeEnum.ABC.ModeNo).OrderBy(o => o.ORDERNO).ToList();
                 foreach (var hyoka in hyokaListOfGakki.ToList())
                 {
                     // 表示評価キーを生成
@@ -531,7 +531,7 @@ namespace jalleNo.Settei.Logics
                 var cacheList = dc.YOUROKU_HYOKA_KIJYUN_DAT.FindLlstByClassCd(setting.ClassCd);
 
                 // 指定学期
-                var hyokaListOfGakki = hyokaList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).OrderBy(o => o.ORDERNO).ToList();
+                var hyokaListOfGakki = hyokaList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.MODE == YourokuHyokaModeEnum.ABC.ModeNo).OrderBy(o => o.ORDERNO).ToList();
                 foreach (var hyoka in hyokaListOfGakki.ToList())
                 {
                     // 評価レコードを追加
@@ -765,6 +765,7 @@ namespace jalleNo.Settei.Logics
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
                 ex.Message.ToString();
+                result = false;
             }
             return result;
         }
@@ -816,7 +817,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
-                
+                result = false;
             }
 
             return result;
@@ -865,7 +866,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
-
+                result = false;
             }
 
             return result;
