@@ -46,6 +46,7 @@ namespace jalleNo.Common.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
             return result;
         }

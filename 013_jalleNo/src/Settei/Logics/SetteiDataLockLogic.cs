@@ -47,9 +47,9 @@ namespace jalleNo.Settei.Logics
             }
             catch (Exception ex)
             {
-                // An exception is only logged, and the method still returns true. Only a false
-                // result from the update call is reported.
+                // An exception is logged, and the method returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                retValue = false;
             }
 
             return retValue;
