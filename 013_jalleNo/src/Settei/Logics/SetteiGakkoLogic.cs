@@ -338,6 +338,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                returnValue = false;
             }
 
             return returnValue;
@@ -380,6 +381,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                returnValue = false;
             }
 
             return returnValue;
@@ -406,6 +408,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                returnValue = false;
             }
 
             return returnValue;
