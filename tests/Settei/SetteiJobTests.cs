@@ -765,6 +765,44 @@ namespace quateto.Tests.Settei
                 System.IO.File.Delete(kantenMaster);
             }
         }
+        [Fact]
+        public void EvaluationFromUnits_APupilWithOnlyTheWholeKnowledgeScoreKeepsItInTheTotal()
+        {
+            // Social studies: knowledge and skill (1) may be entered in two parts (4, 5). Pupil 1's is in parts, pupil 2's whole.
+            AddUnit(101, "J03010299011", "くらし", 3, 1, 2, 1, haiten: "50, 50, NULL");
+            db.Execute("ShukeiData2023", "UPDATE TANGEN_DAT SET HAITEN_4 = 25, HAITEN_5 = 25 WHERE TANGEN_CD = 'J03010299011'");
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_4, TOKUTEN_5, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('J03010299011', 101, 1, 3, 2, 45, 45, 20, 25, 90, 1)");
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, TOKUTEN_2, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('J03010299011', 101, 2, 3, 2, 45, 45, 90, 1)");
+            cache.AppRecodeData.HyokakijyunData = new List<HYOKA_KIJYUN_DAT>();
+            string kantenMaster = TestDb.WriteMaster("KantenMaster.dat", new List<KANTEN_MST>
+            {
+                new KANTEN_MST { KANTEN_CD = 1, KYOKA_CD = 2, KANTEN_NAME = "知識・技能", BUNKATU = BunkatuCd.KnowledgeAndSkillTotal, ORDERNO = 1 },
+                new KANTEN_MST { KANTEN_CD = 2, KYOKA_CD = 2, KANTEN_NAME = "思考・判断・表現", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 2 },
+                new KANTEN_MST { KANTEN_CD = 4, KYOKA_CD = 2, KANTEN_NAME = "知識", BUNKATU = BunkatuCd.KnowledgeAndSkillBunkatu, ORDERNO = 3 },
+                new KANTEN_MST { KANTEN_CD = 5, KYOKA_CD = 2, KANTEN_NAME = "技能", BUNKATU = BunkatuCd.KnowledgeAndSkillBunkatu, ORDERNO = 4 },
+            });
+            try
+            {
+                var logic = new SetteiHyokaTangenLogic(BLCLSID.SetteiHyokaTangenLogic);
+                var setting = new CurrentSettingValues { ClassCd = 101, GakunenCd = 3, GakkiCd = 1, KyokaCd = 2, GakkiseiCd = 3, TestOtherCd = 1 };
+                var pupils = new List<JidoData> { new JidoData { JIDO_CD = 1, JIDO_NAME = "山田 太郎", SYUSSEKI_BANGO = 1 }, new JidoData { JIDO_CD = 2, JIDO_NAME = "川田 花子", SYUSSEKI_BANGO = 2 } };
+                var shukei = new ShukeiDataContext();
+                shukei.Connect(false);
+                List<TangenData> units = logic.GetKyokaHasTangenListData(UnitsOfCache(shukei.TANGEN_DAT.FindLlst<TANGEN_DAT>()), 2, 1);
+                List<JidoTokutenData> scores = logic.GetJidoTokutenOfOmomiData(shukei.TOKUTEN_DAT.FindLlst<TOKUTEN_DAT>(), units, pupils, setting);
+                var pairs = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("1", "J03010299011"), new KeyValuePair<string, string>("2", "J03010299011") };
+                List<GAKUSYU_DAT> grades = logic.ArrengeGakusyuList(pairs, scores, shukei, setting, units);
+                shukei.DisConnect();
+
+                // Both have 90 of 100: the parts (20 + 25) count for pupil 1, the whole (45) for pupil 2.
+                Assert.Equal(new[] { 1, 1, 2, 2 }, grades.Select(g => g.JIDO_CD).OrderBy(c => c));
+                Assert.All(grades, g => Assert.Equal((int)HANI_TENSU.A, g.HYOKA_HANTEI));
+            }
+            finally
+            {
+                System.IO.File.Delete(kantenMaster);
+            }
+        }
 
         private void GradeFromUnits()
         {

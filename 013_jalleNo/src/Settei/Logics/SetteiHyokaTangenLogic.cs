@@ -359,6 +359,7 @@ namespace jalleNo.Settei.Logics
                     x.TANGEN_CD == jidoTokuten.TANGEN_CD &&
                     x.HaitenList.Values != null).FirstOrDefault();
 
+                var haitenKeys = matchTangen.HaitenList.Keys.ToList();
                 //教科が外国語or社会or国語だったら下記を回す
                 if (matchTangen.KYOKA_CD == Constants.KyokaCdForeignLanguage || matchTangen.KYOKA_CD == Constants.KyokaCdSociety || matchTangen.KYOKA_CD == Constants.KyokaCdJapanese)
                 {
@@ -371,7 +372,7 @@ namespace jalleNo.Settei.Logics
                        || jidoTokuten.TokutenList[Constants.KantenCdKnowledgeAndSkill_2] != null)
                        )
                     {
-                        matchTangen.HaitenList.Remove(Constants.KantenCdKnowledgeAndSkill);
+                        haitenKeys.Remove(Constants.KantenCdKnowledgeAndSkill);
                     }
 
                     if (matchTangen.KYOKA_CD == Constants.KyokaCdJapanese)
@@ -386,13 +387,13 @@ namespace jalleNo.Settei.Logics
                             || jidoTokuten.TokutenList[Constants.KantenCdRead] != null)
                           )
                         {
-                            matchTangen.HaitenList.Remove(Constants.KantenCdThinking);
+                            haitenKeys.Remove(Constants.KantenCdThinking);
                         }
                     }
 
                 }
                 //得点合計を算出
-                foreach (var kanten in matchTangen.HaitenList.Keys)
+                foreach (var kanten in haitenKeys)
                 {
                     // A missing score adds 0, so an absent test counts as zero points rather than
                     // being skipped.
@@ -419,11 +420,14 @@ namespace jalleNo.Settei.Logics
                     var existTokuten = getJidoTokutenData.Where(item => item.KANTEN_CD == int.Parse(tangencd.Key) && item.JidoData.JIDO_CD == jidoCode);
                     //集計済みかどうか
                     bool tokutenExistFlg = existTokuten.Any();
-                    // A pair with no matching rows still adds an item whose totals are 0. Rating
-                    // that item divides by a zero total.
+                    // A pair with no matching rows adds no item.
                     if (!tokutenExistFlg)
                     {
                         var newtokuten = arrageGakusyuTokutenData.Where(item => item.KANTEN_CD.ToString() == tangencd.Key);
+                        if (!newtokuten.Any())
+                        {
+                            continue;
+                        }
                         JidoTokutenDataItem = new JidoTokutenData();
                         JidoTokutenDataItem.HAITEN_GOKEI = 0;
                         JidoTokutenDataItem.TOKUTEN_GOKEI = 0;
@@ -503,6 +507,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
             return result;
         }
