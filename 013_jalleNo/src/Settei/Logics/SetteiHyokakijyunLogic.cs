@@ -661,9 +661,10 @@ namespace jalleNo.Settei.Logics
             }
             catch (Exception ex)
             {
-                // Exceptions are logged as warnings and not rethrown, so the method still returns
-                // true after a failure inside the try block.
+                // Exceptions are logged as warnings and not rethrown, so the method returns
+                // false after a failure inside the try block.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                retBool = false;
             }
             return retBool;
         }
@@ -762,8 +763,9 @@ namespace jalleNo.Settei.Logics
             }
             catch (Exception ex)
             {
-                // As in SetHyokaKijyunData, an exception is only logged and true is returned.
+                // As in SetHyokaKijyunData, an exception is logged and false is returned.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                retBool = false;
             }
             return retBool;
         }
@@ -803,8 +805,9 @@ namespace jalleNo.Settei.Logics
             }
             catch (Exception ex)
             {
-                // An exception is only logged here, and the method still returns true.
+                // An exception is logged here, and the method returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                retBool = false;
             }
             return retBool;
         }
