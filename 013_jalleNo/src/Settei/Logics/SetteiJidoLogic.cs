@@ -395,6 +395,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
 
             return result;
@@ -485,6 +486,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
 
             return result;
