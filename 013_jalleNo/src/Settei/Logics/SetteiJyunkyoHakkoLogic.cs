@@ -803,6 +803,7 @@ namespace jalleNo.Settei.Logics
             catch(Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                ret = false;
             }
             return ret;
         }
