@@ -228,6 +228,7 @@ namespace jalleNo.Settei.Logics
                     );
                     xelm.Add(additem);
                 }
+                ret = true;
             }
             catch (Exception ex)
             {
