@@ -424,9 +424,10 @@ namespace jalleNo.Settei.Logics
             }
             catch (Exception ex)
             {
-                // An exception is only logged as a warning, and the method still returns true. The
-                // caller therefore cannot tell an exception apart from a successful save.
+                // An exception is logged as a warning, and the method returns false so the
+                // caller can tell it apart from a successful save.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
             return ret;
         }
