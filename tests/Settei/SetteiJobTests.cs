@@ -700,6 +700,24 @@ namespace quateto.Tests.Settei
             Assert.Equal(new int?[] { 30, 70 }, sums.Select(x => x.TANGEN_HAITEN));
         }
         [Fact]
+        public void SubQuestions_OfASocialStudiesUnitWithoutKnowledgeParts_OfferTheWholeKnowledgeViewpoint()
+        {
+            // A publisher's social-studies unit with points for viewpoints 1 to 3 and none for the knowledge parts (4, 5).
+            AddUnit(101, "J03010299011", "くらし", 3, 1, 2, 1, jisaku: 0, haiten: "40, 40, 20");
+            var logic = new SetteiSyosetumonLogic(BLCLSID.SetteiSyosetumonLogic);
+            var setting = new CurrentSettingValues { ClassCd = 101, KyokaCd = 2, GakkiCd = 1, TangenCd = "J03010299011" };
+            var kanten = new List<KantenData>
+            {
+                new KantenData { KANTEN_CD = 1, KYOKA_CD = 2, KANTEN_NAME = "知識・技能", BUNKATU = BunkatuCd.KnowledgeAndSkillTotal, ORDERNO = 1 },
+                new KantenData { KANTEN_CD = 2, KYOKA_CD = 2, KANTEN_NAME = "思考・判断・表現", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 2 },
+                new KantenData { KANTEN_CD = 3, KYOKA_CD = 2, KANTEN_NAME = "主体的に学習に取り組む態度", BUNKATU = BunkatuCd.NotBunkatu, ORDERNO = 3 },
+                new KantenData { KANTEN_CD = 4, KYOKA_CD = 2, KANTEN_NAME = "知識", BUNKATU = BunkatuCd.KnowledgeAndSkillBunkatu, ORDERNO = 4 },
+                new KantenData { KANTEN_CD = 5, KYOKA_CD = 2, KANTEN_NAME = "技能", BUNKATU = BunkatuCd.KnowledgeAndSkillBunkatu, ORDERNO = 5 },
+            };
+            TangenData unit = TestDb.Read(new ShukeiDataContext(), c => logic.GetTangenOneData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(c, 101)), setting));
+            Assert.Equal(new[] { 1, 2, 3 }, logic.GetKnatenDataByTestTangen(unit, kanten, setting).Select(k => k.KANTEN_CD));
+        }
+        [Fact]
         public void TestsAndUnits_SelfMadeUnitsAreSavedExportedAndImportedIntoAnotherClass()
         {
             AddUnit(101, "J03010399011", "かけ算", 3, 1, 3, 1, haiten: "30, 70, NULL");

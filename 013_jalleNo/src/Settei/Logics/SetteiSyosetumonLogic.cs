@@ -769,8 +769,9 @@ namespace jalleNo.Settei.Logics
             catch (Exception e)
             {
                 // Exceptions here are only logged as warnings and not rethrown. After a failure,
-                // result is still true, so the caller sees success.
+                // result is set to false.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                result = false;
             }
 
             return result;
@@ -807,11 +808,11 @@ namespace jalleNo.Settei.Logics
                     {
                         // Because && binds tighter than ||, this is true when the test is
                         // self-made (JISAKU == 1) or when neither knowledge-and-skill slot holds a
-                        // value. The slots are read at code minus one, unlike the filter above,
+                        // value. The slots are read by viewpoint code, as in the filter above,
                         // which indexes HaitenList by KANTEN_CD itself.
                         if (tangenOneData.JISAKU == 1 ||
-                            tangenOneData.HaitenList[Constants.KantenCdKnowledgeAndSkill_1 - 1] == null &&
-                            tangenOneData.HaitenList[Constants.KantenCdKnowledgeAndSkill_2 - 1] == null)
+                            tangenOneData.HaitenList[Constants.KantenCdKnowledgeAndSkill_1] == null &&
+                            tangenOneData.HaitenList[Constants.KantenCdKnowledgeAndSkill_2] == null)
                         // 自作問題の場合または社会で運用に変わった際（知識・技能１，知識・技能２がない場合）には
                         // 技能と思考の問題に間から「使う能力」の観点が表示されるないための処理
                         {
