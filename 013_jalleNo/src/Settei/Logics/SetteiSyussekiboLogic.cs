@@ -1325,6 +1325,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                rt = false;
             }
             
             return rt;
@@ -1494,6 +1495,7 @@ namespace jalleNo.Settei.Logics
 
                 // 出欠簿に表示する内容
                 spPrint.DAY = i;
+                spPrint.DATA = dayOfWeekList[dayOfWeekCount];
 
                 // 日付によって曜日表示が異なるように
                 if (dayOfWeekCount >= (count - 1))
@@ -1505,12 +1507,10 @@ namespace jalleNo.Settei.Logics
                     dayOfWeekCount = dayOfWeekCount + 1;
                 }
 
-                spPrint.DATA = dayOfWeekList[dayOfWeekCount];
-
                 // 便宜的に設定
                 spPrint.MONTH = currentMonth;
                 
-                foreach (DataRow q2 in shusekiDataOfDay.Rows)
+                foreach (DataRow q2 in shusekiData.Rows)
                 {
                     var data = inputSignTable.FirstOrDefault(q => q.Value == q2["SYUSSEKI_VALUE_" + i.ToString()].ToString()).Key;
 
@@ -1957,7 +1957,7 @@ namespace jalleNo.Settei.Logics
         }
 
         /// <summary>
-        /// Adds the day between two holidays when the later one is flagged IsNationalHoliday. The
+        /// Adds the day between two holidays when neither is flagged IsNationalHoliday. The
         /// in-between day must not be a Sunday and must not already be a holiday. Results are
         /// returned rather than added, for the same enumeration reason as the substitute days.
         /// </summary>
@@ -1978,7 +1978,7 @@ namespace jalleNo.Settei.Logics
                     if (holidays.ContainsKey(date) != false)
                     {
                         var twoDaysLater = holidays[date];
-                        if (twoDaysLater.IsNationalHoliday != false)
+                        if (!twoDaysLater.IsNationalHoliday)
                         {
                             DateTime date3 = now.AddDays(1);
 
