@@ -175,6 +175,7 @@ namespace jalleNo.Settei.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
             return result;
         }
