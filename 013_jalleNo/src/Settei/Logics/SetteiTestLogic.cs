@@ -904,10 +904,10 @@ namespace jalleNo.Settei.Logics
 
             }
             catch (Exception ex) {
-                // Failures are logged and reported through the return value instead of thrown. If
-                // the exception happens before the update runs, the value is still true.
+                // Failures are logged and reported through the return value instead of thrown. Any
+                // exception makes the method return false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
-                return result;
+                return false;
 
             }
 
