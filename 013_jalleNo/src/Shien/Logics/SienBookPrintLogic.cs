@@ -151,6 +151,7 @@ namespace jalleNo.Shien.Logics
             tangenDataTable.Columns.Add("SYOMON_COUNT", typeof(string));        // 要素数
 
             tangenDataTable.Columns.Add("GAKUNEN_CD", typeof(string));          // 学年コード
+            tangenDataTable.Columns.Add("GAKKI_CD", typeof(string));            // 学期コード
 
             // 一旦学期順にして、且つ選択条件教科/学年に合う単元を抽出
             var orderedList = tangenData.FindAll(q => q.KYOKA_CD == settings.KyokaCd && q.GAKUNEN_CD == settings.GakunenCd).OrderBy(q => q.GAKKI_CD);
@@ -175,6 +176,7 @@ namespace jalleNo.Shien.Logics
                 row["NO"] = number.ToString();
                 row["GAKKI"] = gakki.GAKKI_NAME;
                 row["GAKUNEN_CD"] = tangen.GAKUNEN_CD;
+                row["GAKKI_CD"] = tangen.GAKKI_CD;
                 row["TANGEN_NAME"] = tangen.TANGEN_NAME;
                 row["STATUS"] = GetSaitenStatus(settings, jidoData, tokutenData, tokutenSyosetumonData, tangen);
 
