@@ -198,6 +198,7 @@ namespace jalleNo.Shien.Logics
             dtGrid1.Columns.Add("KANTEN_CD_3", typeof(string));
             dtGrid1.Columns.Add("SYOMON_COUNT", typeof(string));
             dtGrid1.Columns.Add("GAKUNEN_CD", typeof(string));
+            dtGrid1.Columns.Add("GAKKI_CD", typeof(string));
 
 
 
@@ -220,6 +221,7 @@ namespace jalleNo.Shien.Logics
                 dr["NO"] = no.ToString();
                 dr["GAKKI"] = gakki.GAKKI_NAME;
                 dr["GAKUNEN_CD"] = tangen.GAKUNEN_CD;
+                dr["GAKKI_CD"] = tangen.GAKKI_CD;
                 dr["TANGEN_NAME"] = tangen.TANGEN_NAME;
                 // The marking status is worked out per unit from the pupils and their scores, so
                 // the cost grows with the number of units.
