@@ -688,9 +688,10 @@ namespace jalleNo.ShukeiInput.Logics
             }
             catch (Exception ex)
             {
-                // An exception here is only logged as a warning and the method still returns true,
-                // so callers see success even after the delete has run.
+                // An exception here is logged as a warning and the method returns false, as with
+                // a failed insert.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
