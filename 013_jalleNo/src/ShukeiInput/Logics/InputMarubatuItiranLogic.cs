@@ -260,10 +260,9 @@ namespace jalleNo.ShukeiInput.Logics
 
             // ----- 合計列の追加
             offsetY = 0;
-            // The total column is placed at a fixed X of 5, right after three aspect columns at X
-            // = 2 to 4. With more than three aspects, the total would share a column with the
-            // fourth aspect.
-            offsetX = 5;    //---------------------------------- 「観点」3列分の加算
+            // The total column is placed at X = 5, right after three aspect columns at X = 2 to
+            // 4, or just after the last aspect column when there are more than three aspects.
+            offsetX = Math.Max(offsetX + 1, 5);    //---------------------------------- 「観点」3列分の加算
             columns.Add(new AddGridColumnSetting
             {
                 ColumnName = "HEAD_KANTEN_GOKEI",
@@ -708,9 +707,9 @@ namespace jalleNo.ShukeiInput.Logics
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged as warnings, and the method still returns true, so
-                // callers cannot tell a thrown failure from success by the return value.
+                // Exceptions are logged as warnings, and the method returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                bRtn = false;
             }
 
             return bRtn;
