@@ -935,6 +935,7 @@ namespace jalleNo.ShukeiInput.Logics
             {
                 // ログ出力
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                processResult = false;
             }
             return processResult;
         }
@@ -1093,6 +1094,7 @@ namespace jalleNo.ShukeiInput.Logics
             {
                 // ログ出力
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                processResult = false;
             }
             return processResult;
         }
