@@ -71,6 +71,28 @@ namespace quateto.Tests.ShukeiInput
         }
 
         [Fact]
+        public void ClassScores_ASaveThatFailsHalfwayKeepsTheScoresSavedBefore()
+        {
+            var itiran = new InputTensuItiranLogic(BLCLSID.InputTensuItiranLogic);
+            var tangenLogic = new InputTensuTangenLogic(BLCLSID.InputTensuTangenLogic);
+            CurrentSettingValues setting = ShukeiClass.Setting(null);
+            List<TangenHasKantenData> tangenKanten = tangenLogic.GetTangenHasKantenData(klass.Tangen, cache.AppRecodeData.KantenData, setting);
+            Func<List<TOKUTEN_DAT>, DataTable> grid = saved => itiran.GetTokutenData(itiran.GetJidoRawTokutenData(klass.Tangen, saved, klass.Jido, setting), klass.Jido, tangenKanten, setting);
+            DataTable table = grid(cache.AppRecodeData.TokutenData);
+            ShukeiClass.Row(table, 1)["HAITEN_01_T1"] = "15"; ShukeiClass.Row(table, 1)["HAITEN_GOKEI_T1"] = "15";
+            ShukeiClass.Row(table, 2)["HAITEN_01_T1"] = "12"; ShukeiClass.Row(table, 2)["HAITEN_GOKEI_T1"] = "12";
+            Assert.True(ShukeiClass.Save(dc => itiran.SetTokutenData(dc, table, setting, false, false)));
+
+            // A text pasted into 井上's score cell can't be stored after 青木's row: the save says it failed
+            // and keeps what was saved before.
+            table = grid(ShukeiClass.Read(dc => itiran.GetCaheDataByClassOfTokuten(dc, ClassCd)));
+            ShukeiClass.Row(table, 2)["HAITEN_02_T1"] = "-";
+            Assert.False(ShukeiClass.Save(dc => itiran.SetTokutenData(dc, table, setting, false, false)));
+            List<TOKUTEN_DAT> kept = ShukeiClass.Read(dc => itiran.GetCaheDataByClassOfTokuten(dc, ClassCd));
+            Assert.Equal(12, kept.Single(t => t.JIDO_CD == 2 && t.TANGEN_CD == "T1").TOKUTEN_GOKEI);
+        }
+
+        [Fact]
         public void UnitScores_AreSavedAndReadBack_AndTheGridRefusesMoreThanFullMarks()
         {
             var logic = new InputTensuTangenLogic(BLCLSID.InputTensuTangenLogic);

@@ -460,9 +460,8 @@ namespace jalleNo.ShukeiInput.Logics
                         CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                         HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION
                     });
-                    // HAITEN_GOKEI must have a value for every unit, because .Value is read here
-                    // to build the grand total.
-                    gokei = gokei + tangen.HAITEN_GOKEI.Value;
+                    // A unit without HAITEN_GOKEI counts as 0 in the grand total.
+                    gokei = gokei + (tangen.HAITEN_GOKEI ?? 0);
                     tangenDownloadGridData.CELL_WIDTH = tangenDownloadGridData.CELL_WIDTH + gridScaleData.DEFAULT_WIDTH;
                 }
 
@@ -901,6 +900,7 @@ namespace jalleNo.ShukeiInput.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
 
             return result;
@@ -1087,6 +1087,7 @@ namespace jalleNo.ShukeiInput.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                result = false;
             }
 
             return result;
@@ -1160,6 +1161,11 @@ namespace jalleNo.ShukeiInput.Logics
                 {
                     tmpList.Add(kantenList[i]);
                 }
+            }
+
+            if (!tmpList.Any(x => x.KANTEN_CD == Constants.KantenCdKnowledgeAndSkill))
+            {
+                return;
             }
 
             for (var i = 0; i < kantenList.Count(); i++)

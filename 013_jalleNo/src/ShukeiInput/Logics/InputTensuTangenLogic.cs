@@ -891,6 +891,11 @@ namespace jalleNo.ShukeiInput.Logics
                 }
             }
 
+            if (!ret.Any(x => x.KANTEN_CD == Constants.KantenCdKnowledgeAndSkill))
+            {
+                return;
+            }
+
             //「知識・理解」の直前に分割観点を持ってくる
             for (int i = 0; i < kantenList.Count(); i++)
             {
