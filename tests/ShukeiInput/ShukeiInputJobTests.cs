@@ -121,6 +121,27 @@ namespace quateto.Tests.ShukeiInput
         }
 
         [Fact]
+        public void UnitScores_ASaveThatFailsHalfwayKeepsTheScoresSavedBefore()
+        {
+            var logic = new InputTensuTangenLogic(BLCLSID.InputTensuTangenLogic);
+            CurrentSettingValues setting = ShukeiClass.Setting("T1");
+            var tangenKanten = new List<TangenHasKantenData> { logic.GetTangenHasKantenSelect(logic.GetTangenHasKantenData(klass.Tangen, cache.AppRecodeData.KantenData, setting), "T1") };
+            Func<List<TOKUTEN_DAT>, DataTable> grid = saved => logic.GetTokutenData(logic.GetJidoRawTokutenData(klass.Tangen, saved, klass.Jido, setting), klass.Jido, tangenKanten, setting);
+            DataTable table = grid(cache.AppRecodeData.TokutenData);
+            ShukeiClass.Row(table, 1)["HAITEN_01"] = "18"; ShukeiClass.Row(table, 1)["HAITEN_GOKEI"] = "18";
+            ShukeiClass.Row(table, 2)["HAITEN_01"] = "9"; ShukeiClass.Row(table, 2)["HAITEN_GOKEI"] = "9";
+            Assert.True(ShukeiClass.Save(dc => logic.SetTokutenData(dc, table, setting)));
+
+            // A text pasted into 井上's score cell can't be stored after 青木's row: the save says it failed
+            // and keeps what was saved before.
+            table = grid(ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd)));
+            ShukeiClass.Row(table, 2)["HAITEN_02"] = "-";
+            Assert.False(ShukeiClass.Save(dc => logic.SetTokutenData(dc, table, setting)));
+            List<TOKUTEN_DAT> kept = ShukeiClass.Read(dc => logic.GetCaheDataByClassOfTokuten(dc, ClassCd));
+            Assert.Equal(9, kept.Single(t => t.JIDO_CD == 2).TOKUTEN_GOKEI);
+        }
+
+        [Fact]
         public void RightOrWrongForTheClass_IsSavedPerQuestionAndTotalledPerViewpoint()
         {
             var itiran = new InputMarubatuItiranLogic(BLCLSID.InputMarubatuItiranLogic);

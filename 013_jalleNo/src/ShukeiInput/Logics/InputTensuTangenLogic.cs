@@ -475,6 +475,7 @@ namespace jalleNo.ShukeiInput.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
