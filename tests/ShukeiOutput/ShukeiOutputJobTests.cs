@@ -109,6 +109,29 @@ namespace quateto.Tests.ShukeiOutput
         }
 
         [Fact]
+        public void ViewpointSummary_WholeYearJudgesEachTermByThatTermsCriteria()
+        {
+            // Term 1's criteria as the criteria settings screen saves them: viewpoint 1 stricter, the overall milder; none for the year.
+            const string criterion = "INSERT INTO HYOKA_KIJYUN_DAT (CLASS_CD, GAKKI_CD, KYOKA_CD, KANTEN_CD, HYOKA_KIJYUN_A, HYOKA_KIJYUN_B) VALUES (101, 1, 3, {0}, {1}, {2})";
+            klass.Db.Execute("ShukeiData2023", string.Format(criterion, 1, 95, 85));
+            klass.Db.Execute("ShukeiData2023", string.Format(criterion, 99, 80, 60));
+            klass.SelectClass();
+            setting.GakkiCd = 9;
+            var logic = new OutputKantenLogic(BLCLSID.OutputKantenLogic);
+            List<TangenData> tangen = klass.Tangen;
+            List<JidoTokutenData> tokuten = logic.GetJidoTokutenOfOmomiData(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> totatudo = logic.GetJidoTotatudoDataWithNenkan(cache.AppRecodeData.TokutenData, tangen, klass.Jido, setting);
+            List<JidoTokutenData> kanitai = logic.GetJidoKanitaiData(cache.AppRecodeData.TokutenKanitaiData, tangen, klass.Jido, setting);
+            List<KantenHasTangenEachOfKantenData> kanten = logic.GetKantenHasTangenEachOfKantenData(tangen, cache.AppRecodeData.KantenData, setting);
+            logic.SetScaleOfGrid(setting);
+            DataTable table = logic.CreateTokutenForGridDataWithNenkan(kanten, kanitai, tokuten, totatudo, klass.Jido, Kijyun, setting);
+
+            // 青木 in term 1: 83 % on viewpoint 1 is below its B of 85; 81 % overall reaches its A of 80.
+            Assert.Equal("C", ShukeiClass.Row(table, 1)["KANTEN_HANTEI_1_01"]);
+            Assert.Equal("A", ShukeiClass.Row(table, 1)["SOGO_HANTEI_1"]);
+        }
+
+        [Fact]
         public void UnitSummary_TotalsAndJudgesEachUnit()
         {
             var logic = new OutputTangenLogic(BLCLSID.OutputTangenLogic);

@@ -1387,11 +1387,22 @@ namespace jalleNo.ShukeiOutput.Logics
                         }
 
                         // This second pass over the terms runs after the threshold loop above. It
-                        // uses whatever kijyun_Soko holds from the last term in gakkiDataList, not
-                        // the term being filled.
+                        // sets kijyun_Soko again for the term being filled.
                         foreach (var gakki in gakkiDataList.ToList())
                         {
                             var gakkiCd = gakki.GAKKI_CD.ToString();
+                            var kijyanData = hyokaKijyunData.FirstOrDefault(q => q.GAKKI_CD == gakki.GAKKI_CD && q.KYOKA_CD == setting.KyokaCd && q.KANTEN_CD == kanten.KANTEN_CD);
+
+                            if (kijyanData != null)
+                            {
+                                kijyun_Soko.ValueKijyunA = kijyanData.HYOKA_KIJYUN_A;
+                                kijyun_Soko.ValueKijyunB = kijyanData.HYOKA_KIJYUN_B;
+                            }
+                            else
+                            {
+                                kijyun_Soko.ValueKijyunA = 90;
+                                kijyun_Soko.ValueKijyunB = 60;
+                            }
 
                             if (setting.GakkiCd != 9)
                             {
@@ -1508,10 +1519,9 @@ namespace jalleNo.ShukeiOutput.Logics
                             && q.GAKKI_CD == gakki.GAKKI_CD && q.JidoData.JIDO_CD == jido.JIDO_CD);
                         if (jidoTotatudo != null)
                         {
-                            // This lookup filters on setting.GakkiCd rather than the loop's term,
-                            // so every term uses the same overall A/B criterion. KANTEN_CD 99
-                            // selects the overall row.
-                            var kijyanData_jido = hyokaKijyunData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == setting.KyokaCd && q.KANTEN_CD == 99);
+                            // This lookup filters on the loop's term, so each term uses its own
+                            // overall A/B criterion. KANTEN_CD 99 selects the overall row.
+                            var kijyanData_jido = hyokaKijyunData.FirstOrDefault(q => q.GAKKI_CD == gakki.GAKKI_CD && q.KYOKA_CD == setting.KyokaCd && q.KANTEN_CD == 99);
 
                             if (kijyanData_jido != null)
                             {
