@@ -161,6 +161,21 @@ namespace quateto.Tests.ShukeiOutput
         }
 
         [Fact]
+        public void UnitSummary_AViewpointAllottedNoPointsGetsAnEmptyColumn()
+        {
+            // T2 is set up with no points on viewpoint 2, as the unit settings screen saves a viewpoint left at 0.
+            klass.Db.Execute("ShukeiData2023", "UPDATE TANGEN_DAT SET HAITEN_2 = 0, HAITEN_GOKEI = 10 WHERE TANGEN_CD = 'T2'");
+            klass.SelectClass();
+            var logic = new OutputTangenLogic(BLCLSID.OutputTangenLogic);
+            List<TangenHasKantenData> units = logic.GetTangenHasKantenEachOfTangenData(klass.Tangen, cache.AppRecodeData.KantenData, setting);
+
+            KantenData viewpoint2 = units.Single(u => u.TANGEN_CD == "T2").KantenData.Single(k => k.KANTEN_CD == 2);
+            Assert.Null(viewpoint2.KANTEN_HAITEN);
+            Assert.Equal(0, viewpoint2.KANTEN_OMOMI_HAITEN);
+            Assert.Equal(20, units.Single(u => u.TANGEN_CD == "T1").KantenData.Single(k => k.KANTEN_CD == 1).KANTEN_OMOMI_HAITEN);
+        }
+
+        [Fact]
         public void ResultsList_ShowsEachSubjectsAttainmentPerTerm()
         {
             var logic = new OutputSeisekiItiranLogic(BLCLSID.OutputSeisekiItiranLogic);

@@ -890,7 +890,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     {
                         // A summed allotment of 0 or less, or null, is stored as null, which the
                         // rest of the code reads as "no allotment for this viewpoint".
-                        tmpTangen.HaitenList[key] = jitangen.HaitenList[key - 1] > 0 ? jitangen.HaitenList[key - 1] : null;
+                        tmpTangen.HaitenList[key] = jitangen.HaitenList[key] > 0 ? jitangen.HaitenList[key] : null;
                     }
 
                     tmpTangen.HAITEN_GOKEI = jitangen.IntHaitenGokei;
@@ -1155,11 +1155,10 @@ namespace jalleNo.ShukeiOutput.Logics
                             tempkanten.KANTEN_NAME = null;
                             tempkanten.KANTEN_SMALL_NAME = null;
                             tempkanten.KANTEN_HAITEN = kantenHaitenVal;
-                            if (tan.HaitenList[kanten[i].KANTEN_CD] != null)
+                            if (kantenHaitenVal != null)
                             {
-                                // The null check is on the raw allotment, but .Value is read from
-                                // the cleaned value. An allotment of exactly 0 passes the check
-                                // and then throws on .Value.
+                                // The null check is on the cleaned value, so an allotment of
+                                // exactly 0 takes the branch below.
                                 tempkanten.KANTEN_OMOMI_HAITEN = this.GetValueOfOmomi(kantenHaitenVal.Value, tan.OMOMI.Value);
                             }
                             else
