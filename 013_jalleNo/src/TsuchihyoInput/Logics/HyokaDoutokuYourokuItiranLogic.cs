@@ -120,9 +120,9 @@ namespace jalleNo.TsuchihyoInput.Logics
 				BackColor = Color.LightYellow,
 				HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
 			});
-			// Each term label is placed on its own row in the third column, stacked from row 0 in
+			// Each term label is placed on its own row in the third column, stacked from row 1 in
 			// the order of gakkiAry.
-			int saved = 0;
+			int saved = 1;
 			foreach (var item in gakkiAry.ToList())
 			{
 				int height = ((item.GAKKI_CD != 99) ? fixHeight : customSize.Height);
