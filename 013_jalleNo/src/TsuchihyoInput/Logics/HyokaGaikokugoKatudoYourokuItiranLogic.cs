@@ -123,9 +123,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                 HeaderFontSize = this.gridScaleData.FONT_SIZE_CAPTION,
             });
 
-            // Term label cells are stacked downward: the first term is placed at y 0, the next at
-            // y 1, and so on, in the same order as gakkiData.
-            int b = 0;
+            // Term label cells are stacked downward: the first term is placed at y 1, below the
+            // term header, the next at y 2, and so on, in the same order as gakkiData.
+            int b = 1;
             foreach (var dt in gakkiData.ToList())
             {
                 newGridColumn.Add(new AddGridColumnSetting
