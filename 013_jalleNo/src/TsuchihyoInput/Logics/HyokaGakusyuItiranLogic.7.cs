@@ -602,6 +602,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             catch (Exception sqlExc)
              {
                  LoggerWrap.Warning(sqlExc.Message,sqlExc.StackTrace);
+                 commitFlag = false;
              }
             return commitFlag;
         }
@@ -637,17 +638,22 @@ namespace jalleNo.TsuchihyoInput.Logics
                 }
                 cd.KYOKA_LOCK_DAT.SetPrepareOfInsert();
                 // The cache is refreshed only when the insert succeeds. On a failed insert, the
-                // method still returns true, and the cache keeps its previous lock state.
+                // method returns false, and the cache keeps its previous lock state.
                 if (cd.KYOKA_LOCK_DAT.ExecuteParametrerOfInsert(kyokaLockList))
                 {
                     var appCache = AppCache.GetInstance();
                     appCache.AppConfigInfo.SetKyokaLockSource(UpdateKyokaLockRecord(kyokaLockList));
                 }
+                else
+                {
+                    commitFlag = false;
+                }
             }
             catch (Exception sqlExc)
             {
-                // Exceptions are logged, and the method still returns true.
+                // Exceptions are logged, and the method returns false.
                 LoggerWrap.Warning(sqlExc.Message,sqlExc.StackTrace);
+                commitFlag = false;
             }
             return commitFlag;
         }
