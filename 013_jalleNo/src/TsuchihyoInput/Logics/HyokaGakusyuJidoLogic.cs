@@ -419,16 +419,12 @@ namespace jalleNo.TsuchihyoInput.Logics
                                     if (!Equals(hyoka.GetPropertyValue("HYOKA"), null))
                                     {
                                         int hyokaValue = (int)hyoka.GetPropertyValue("HYOKA");
-                                        string hyokaSideOrg = row["HYOKA_"+ bindKanten].ToString();
-                                        // The mark for this cell is read before it is overwritten,
-                                        // so the A/B/C tallies below count the value the row held
-                                        // before this assignment. In a freshly built row that cell
-                                        // is empty, so nothing is counted here;
-                                        // ReTotalCountEachOfJido recounts from the current cell
-                                        // values.
+                                        // The A/B/C tallies below count the mark just written to
+                                        // this cell; ReTotalCountEachOfJido recounts from the
+                                        // current cell values.
                                         row["HYOKA_" + bindKanten] = GetDisplayHyokaMark(hyokaValue);
 
-                                        switch (hyokaSideOrg)
+                                        switch (row["HYOKA_" + bindKanten].ToString())
                                         {
                                             case "A":
                                                 totalHyoukaCountA += 1;
@@ -833,9 +829,9 @@ namespace jalleNo.TsuchihyoInput.Logics
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged, and ret stays true. A failure after the delete
-                // returns true even though some rows may not have been reinserted.
+                // Exceptions are logged and the method returns false.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
