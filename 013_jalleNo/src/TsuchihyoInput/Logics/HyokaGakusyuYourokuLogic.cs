@@ -235,7 +235,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                     //観点に紐づく列数分、カレント頂点を移動
                     columnScale++;
-
+                }
 
                     //観点評価の列定義
                     addGridColumnSettings.Add(
@@ -271,7 +271,6 @@ namespace jalleNo.TsuchihyoInput.Logics
                             ImeMode = ImeMode.Disable,
                             CellFontSize = this.gridScaleData.FONT_SIZE_SCORE
                         });
-                }
 
                 //教科に紐づく列数分、カレント頂点を移動
                 columnScale++;
@@ -1263,6 +1262,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                isSuccessed = false;
             }
             return isSuccessed;
         }
