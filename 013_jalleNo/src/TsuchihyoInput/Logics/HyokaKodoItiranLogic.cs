@@ -1142,9 +1142,10 @@ namespace jalleNo.TsuchihyoInput.Logics
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged here, so the method still returns true after a
-                // failure partway through, with the old records already deleted.
+                // Exceptions are logged and the method returns false after a failure partway
+                // through, with the old records already deleted.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
