@@ -202,6 +202,34 @@ namespace quateto.Tests.TsuchihyoInput
             Assert.Equal(3, saved.Single(k => k.JIDO_CD == 11 && k.GAKKI_CD == 1 && k.KODO_TYPE_CD == 1).HYOKA);
         }
 
+        /// <summary>Saves term-1 marks of pupils 11 and 13 through the class list, then gives the term-1 rows of the table that wholeClass builds for the whole class.</summary>
+        private DataTable KodoOfTheClass(Func<List<KODO_DAT>, List<UserCustomKomokuData>, List<JidoData>, DataTable> wholeClass)
+        {
+            List<JidoData> pupils = Pupils();
+            var type = new SetteiKodoTypeLogic(BLCLSID.SetteiKodoTypeLogic);
+            List<UserCustomKomokuData> items = type.GetCustomTypeDataXML(type.GetSettingXML(type.GetXMLPathOfHyokaItemSetting("setting_kodotype.xml")), type.GetDefaultCustomTypeDataTypeList(), Setting(1), false);
+            var itiran = new HyokaKodoItiranLogic(BLCLSID.HyokaKodoItiranLogic);
+            CurrentSettingValues term1 = Setting(1);
+            DataTable grid = itiran.CreateKodoForGridData(Read(dc => itiran.GetCaheDataByClassOfKodo(dc, Klass)), items, pupils, term1);
+            grid.Rows[0]["HYOKA_1"] = "A";
+            grid.Rows[1]["HYOKA_1"] = "B";
+            Assert.True(Save(dc => itiran.SetHyokaData(dc, grid, term1)));
+            DataTable all = wholeClass(Read(dc => itiran.GetCaheDataByClassOfKodo(dc, Klass)), items, pupils);
+            DataTable term = all.Clone();
+            all.Select("GAKKI_CD = 1").ToList().ForEach(r => term.ImportRow(r));
+            return term;
+        }
+
+        [Fact]
+        public void KodoPupil_ThePrintOfTheWholeClassShowsEachPupilsMarks()
+        {
+            // Pupil 13's screen prints the whole class (isJidoAll).
+            var jido = new HyokaKodoJidoLogic(BLCLSID.HyokaKodoJidoLogic);
+            DataTable term1 = KodoOfTheClass((cache, items, pupils) => jido.CreateKodoForGridData(cache, items, pupils, Setting(1, 13), true));
+            Assert.Equal(new[] { "A", "B", null }, Column(term1, "HYOKA_1").Select(v => v == "" ? null : v));
+            Assert.Equal(new[] { "1", "0", "0" }, Column(term1, "TOTAL_JIDO_COUNT_A"));
+        }
+
         [Fact]
         public void SyukketuTuki_MonthsAreSavedAndSumToTermTotals()
         {

@@ -87,7 +87,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 //行動の記録情報を一度取得しキャッシュ
-                List<KODO_DAT> kodoData = cacheData.Where(q => q.JIDO_CD == setting.JidoCd).ToList();
+                List<KODO_DAT> kodoData = isJidoAll ? cacheData.ToList() : cacheData.Where(q => q.JIDO_CD == setting.JidoCd).ToList();
 
                 //項目
                 table.Columns.Add("SYUSSEKI_BANGO", typeof(string)); //表示上の出席番号
@@ -426,6 +426,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // ロールバック処理で例外をマスキングしているのでここでログを吐いておく
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                bln = false;
             }
             return bln;
         }
