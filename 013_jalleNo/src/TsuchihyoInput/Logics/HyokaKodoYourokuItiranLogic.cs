@@ -1071,6 +1071,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // エラーハンドリング
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                returnType = false;
                 return returnType;
             }
 
