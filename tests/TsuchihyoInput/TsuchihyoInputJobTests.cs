@@ -231,6 +231,15 @@ namespace quateto.Tests.TsuchihyoInput
         }
 
         [Fact]
+        public void KodoRecord_ThePrintOfTheWholeClassShowsEachPupilsMarks()
+        {
+            // Pupil 13's guidance record screen prints the whole class (isJidoAll).
+            var youroku = new HyokaKodoYourokuLogic(BLCLSID.HyokaKodoYourokuLogic);
+            DataTable term1 = KodoOfTheClass((cache, items, pupils) => youroku.CreateKodoForGridData(cache, items, pupils, Setting(99, 13), true));
+            Assert.Equal(new[] { "A", "B", null }, Column(term1, "HYOKA_1").Select(v => v == "" ? null : v));
+        }
+
+        [Fact]
         public void SyukketuTuki_MonthsAreSavedAndSumToTermTotals()
         {
             List<JidoData> pupils = Pupils();

@@ -100,7 +100,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             try
             {
                 // 初期化
-                kodoAllData = cacheData.Where(q => q.JIDO_CD == setting.JidoCd).ToList();
+                kodoAllData = isJidoAll ? cacheData.ToList() : cacheData.Where(q => q.JIDO_CD == setting.JidoCd).ToList();
 
                 dt.Columns.Add("SYUSSEKI_BANGO", typeof(string));
                 dt.Columns.Add("JIDO_SYUSSEKI_BANGO", typeof(int));
@@ -358,7 +358,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// <returns>データベースへの設定処理に成功したらtrue/失敗したらfalse</returns>
         public bool SetHyokaData(TsuchihyoDataContext dc, DataTable jidoHyokaDataTable, CurrentSettingValues setting)
         {
-            // The method returns false only when the delete or one of the inserts reports failure.
+            // The method returns false when the delete or one of the inserts reports failure, or an exception occurs.
             bool result = true;
 
             try
@@ -416,10 +416,9 @@ namespace jalleNo.TsuchihyoInput.Logics
             }
             catch (Exception e)
             {
-                // Exceptions are only logged as warnings, and result stays true, so a failure
-                // after the delete still reports success. Only the explicit false returns from the
-                // delete or an insert signal failure to the caller.
+                // Exceptions are logged as warnings and reported to the caller as failure.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                result = false;
             }
 
             return result;
