@@ -103,7 +103,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             });
 
             // 学期項目文字
-            var tempRows = 0;
+            var tempRows = 1;
             // Each term gets one read-only label cell, stacked in the same grid column at row
             // tempRows. Term i therefore lines up with the i-th input row on the right side.
             foreach (GakkiData item in gakkiData.ToList())
