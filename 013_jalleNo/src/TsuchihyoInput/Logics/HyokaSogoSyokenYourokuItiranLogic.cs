@@ -149,9 +149,9 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             //---------------------------------------------------------
             //学期表示列
-            int row = 0;
+            int row = 1;
             // Each term label sits in the same grid column as the HEAD_GAKKI header, one row per
-            // term in list order, starting at row 0. The order must match the NAIYO_ rows built in
+            // term in list order, starting at row 1. The order must match the NAIYO_ rows built in
             // AddDataColumnRight.
             foreach (GakkiData s in gakki.ToList())
             {
