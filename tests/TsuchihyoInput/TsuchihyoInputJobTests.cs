@@ -289,6 +289,26 @@ namespace quateto.Tests.TsuchihyoInput
             Assert.Equal(new string[] { null, null, null }, Column(year, "JYUGYO_DAYS_9_03"));
         }
 
+        [Fact]
+        public void SyukketuYear_RemarkOfAClassWithNoMonthsIsSavedAndShownAgain()
+        {
+            List<JidoData> pupils = Pupils();
+            List<GakkiData> gakki = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetGakkiDataByGakkisei(GAKKISEI_TYPE.GAKKI_TYPE_3, true);
+            var itiran = new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic);
+            CurrentSettingValues year = Setting(9);
+            Func<DataTable> grid = () =>
+            {
+                bool exists = false;
+                return itiran.CreateSyukketuForGridData(itiran.GetJidoSidoTuutiData(Read(dc => itiran.GetCaheDataByClassOfSyukketu(dc, Klass)), year), pupils, gakki, year, ref exists);
+            };
+
+            // No month is entered yet; the year view keeps only the remarks.
+            DataTable rows = grid();
+            rows.Rows[1]["NAIYO"] = "皆勤";
+            Assert.True(Save(dc => itiran.SetSyukketuData(dc, rows, gakki, year)));
+            Assert.Equal(new[] { null, "皆勤", null }, Column(grid(), "NAIYO"));
+        }
+
 
         /// <summary>What the learning-record list (HyokaGakusyuItiran) holds for term 1: two viewpoints of Japanese, of arithmetic and of social studies, with grades.</summary>
         private static DataTable LearningGrid(List<KyokaHasKantenData> subjects, List<JidoData> pupils)

@@ -611,8 +611,8 @@ namespace jalleNo.TsuchihyoInput.Logics
                                         SOTAI_DAYS_COUNT = gp.Sum(p => (p.SOTAI_DAYS.HasValue ? 1 : 0)),
                                     };
 
-                    // If no monthly data exists for the chosen terms, the stored month-99 rows of
-                    // those terms are returned with all counts set to null, so only their remarks
+                    // If no monthly data exists for the chosen terms, the stored yearly month-99
+                    // rows are returned with all counts set to null, so only their remarks
                     // remain.
                     if (sumQuery2.Count() > 0)
                     {
@@ -661,7 +661,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     }
                     else
                     {
-                        foreach (SYUKKETU_DAT gyo in oldjBikou.Where(q => useGakki.Contains(q.GAKKI_CD) && q.TUKI_CD.Equals(99)).ToList())
+                        foreach (SYUKKETU_DAT gyo in oldjBikou.Where(q => q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN && q.TUKI_CD.Equals(99)).ToList())
                         {
                             JidoSidoTuutiData jido = new JidoSidoTuutiData();
                             jido.CLASS_CD = gyo.CLASS_CD;
@@ -901,7 +901,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     }
                     else
                     {
-                        foreach (SYUKKETU_DAT gyo in oldjBikou.Where(q => useGakki.Contains(q.GAKKI_CD) && q.TUKI_CD.Equals(99)).ToList())
+                        foreach (SYUKKETU_DAT gyo in oldjBikou.Where(q => q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN && q.TUKI_CD.Equals(99)).ToList())
                         {
                             JidoSidoTuutiData jido = new JidoSidoTuutiData();
                             jido.CLASS_CD = gyo.CLASS_CD;
@@ -1102,12 +1102,6 @@ namespace jalleNo.TsuchihyoInput.Logics
                                     }
                                 }
                                 isExist = true;
-                            }
-                            else
-                            {
-                                // In the yearly view isExist reflects only the last term checked
-                                // for the last pupil, and can reset an earlier true.
-                                isExist = false;
                             }
 
                             // --- 学期の備考欄を取得するためだけの処理（画面に表示はしない） ---
@@ -1347,9 +1341,9 @@ namespace jalleNo.TsuchihyoInput.Logics
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged, and ret stays true, so a thrown failure still
-                // reports success to the caller. Only the explicit false returns signal failure.
+                // Exceptions are logged and reported to the caller as a failure.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;

@@ -658,13 +658,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                         dr[dataList.KOMOKU_CD + "_" + gakkiStr + "_" + gakkiCdStr] = jsData.GetPropertyValue(dataList.KOMOKU_CD);
                                     }
                                 }
-                                // In this branch isExist reflects only the last term checked for
-                                // the last pupil.
                                 isExist = true;
-                            }
-                            else
-                            {
-                                isExist = false;
                             }
                         }
                         JidoSidoTuutiData jsD = jidoSidoTuutiData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd && q.TUKI_CD == 99 && q.JIDO_CD == jido.JIDO_CD);
