@@ -516,7 +516,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     entity.JIDO_CD = shusekilog.JIDO_CD;
                     entity.MONTH = shusekilog.MONTH;
                     entity.SHUSEKI = shusekilog.SHUSEKI;
-                    entity.SHUSEKI_TEISHI = shusekilog.SHUSEKI;
+                    entity.SHUSEKI_TEISHI = shusekilog.SHUSEKI_TEISHI;
                     entity.KIBIKI = shusekilog.KIBIKI;
                     entity.BYOUKETSU = shusekilog.BYOUKETSU;
                     entity.JIKOKETSU = shusekilog.JIKOKETSU;
@@ -695,7 +695,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         public DataTable CreateSyukketuForGridDataBySyussekibo(List<JidoSidoTuutiData> jidoSidoTuutiData, List<JidoData> jidoData, List<GakkiData> gakkiData, CurrentSettingValues setting, 
             DataTable syussekiboData, List<MonthlyShusekiData> monthlySyussekiData)
         {
-            DataTable dt = new DataTable();
+            DataTable dt = syussekiboData;
             try
             {
                 bool isArraignShiftNinzu = (setting.GakkiCd == 9);
@@ -899,9 +899,9 @@ namespace jalleNo.TsuchihyoInput.Logics
                     }
                 }
             } catch (Exception e) {
-                // An exception is logged as a warning and the method still returns ret, which is
-                // never set to false.
+                // An exception is logged as a warning and the method returns false.
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                ret = false;
             }
             return ret;
         }
