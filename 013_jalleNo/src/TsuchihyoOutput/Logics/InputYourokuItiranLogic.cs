@@ -92,10 +92,8 @@ namespace jalleNo.TsuchihyoOutput.Logics
             List<ExcelWrap> files = new List<ExcelWrap>();
             foreach (string path in paths)
             {
-                using (ExcelWrap newExcel = new ExcelWrap(path, 0))
-                {
-                    files.Add(newExcel);
-                }
+                ExcelWrap newExcel = new ExcelWrap(path, 0);
+                files.Add(newExcel);
             }
             return files;
         }
@@ -253,9 +251,8 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 // カレント学期を全て出席扱いとなるため、カレント学期のデータを抽出せず、備考以外のデータすべてをコピー
                 var syukketuDat = ry.SyukketuData.Where(x => x.GAKKI_CD != 9).ToList();
                 syukketuDat.ForEach(y => y.GAKKI_CD = hanamaruCache.LeftNaviInfo.GAKKI_CD);
-                // The whole list is added, so note records go into the cache as well as the
-                // counts.
-                tuutiCache.CacheOfSyukketuData.AddRange(ry.SyukketuData);
+                // Only the filtered list is added, so note records stay out of the cache.
+                tuutiCache.CacheOfSyukketuData.AddRange(syukketuDat);
             }
             return tuutiCache;
         }
