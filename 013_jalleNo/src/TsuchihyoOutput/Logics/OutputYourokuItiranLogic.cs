@@ -37,6 +37,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 // leaves no file at this path.
                 if (File.Exists(saveFilePath))
                 {
+                    File.SetAttributes(saveFilePath, FileAttributes.Normal);
                     File.Delete(saveFilePath);
                 }
                 // The template is looked up next to the running executable, not beside the save
