@@ -191,7 +191,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     {
                         ColumnName = "HYOKA_" + jidoCd + "_" + gakkiCd,
                         HeaderCaption = string.Empty,
-                        OriginXY = new[] { GridX, GridY + 2},
+                        OriginXY = new[] { GridX, GridY + 3},
                         SpanXY = new[] { 1, 1 },
                         PreferredCellSizeWH = new Size(GridCellDefaultWidth, GridCellDefaultHeight),
                         LabelPosition = InfragisticsLabelPosition.Left,
