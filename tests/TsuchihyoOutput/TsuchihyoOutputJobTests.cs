@@ -372,6 +372,30 @@ namespace quateto.Tests.TsuchihyoOutput
             Assert.Equal(new[] { "よく頑張りました。", "友達に優しく接しました。" }, printed);
         }
         [Fact]
+        public void CommentList_LeavesOutTheIntegratedStudyItemThatTheGradesLayoutSwitchesOff()
+        {
+            // Grade 3's layout gives the integrated study page's viewpoint item no characters a line.
+            db.SetUserPath("ReportsPath", db.RootPath);
+            string custom = Path.Combine(db.RootPath, "reports", "custom");
+            Directory.CreateDirectory(custom);
+            File.WriteAllText(Path.Combine(custom, "custom_setting_3.xml"),
+                "<CustomSetting><InputLayoutSetting><PageSetting PageCode=\"505\">"
+                + "<Properity Name=\"NAIYO_KATUDO\" LineCols=\"5\" LineLength=\"68\" />"
+                + "<Properity Name=\"NAIYO_KANTEN\" LineCols=\"5\" LineLength=\"0\" />"
+                + "</PageSetting></InputLayoutSetting></CustomSetting>");
+            CurrentSettingValues setting = Setting(gakki: 9);
+
+            var logic = new TuutiShokenbunItiranLogic(BLCLSID.TuutiShokenbunItiranLogic);
+            List<ShokenbunItiranData> page = logic.GetShokenbunSettingXML(setting).Where(i => i.SHOKENBUN_CD == "505").ToList();
+            using (var rpt = new RptTuutiShokenbunItiran())
+            {
+                rpt.ShokenbunItiranItemData = page;
+                rpt.MakeHeaderDetailObject(setting, cache);
+                Assert.Equal(new[] { "HEAD_P505_NAIYO_KATUDO", "HEAD_P505_NAIYO_HYOKA" },
+                    rpt.Sections.OfType<PageHeader>().Single().Controls.OfType<TextBox>().Select(c => c.Name).Where(n => n.StartsWith("HEAD_P505_")));
+            }
+        }
+        [Fact]
         public void TemplateCopy_ReplacesAGradesLayoutsWithTheNearestGradesAfterABackup()
         {
             // The user's report folder (ReportsPath), where the template screen keeps each grade's layouts.

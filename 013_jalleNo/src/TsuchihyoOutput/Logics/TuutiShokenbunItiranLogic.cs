@@ -593,8 +593,8 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 XElement xelm = GetCustomReportSettingXML(pageCd, setting); ;
 
                 // Builds the attribute-name pattern for each page. 503 and 508 use plain "NAIYO".
-                // 504 and 505 become "NAIYO_KANTEN_{0}", and 510 becomes "NAIYO_CUSTOM_{0}". Any
-                // other page, including 506, keeps "NAIYO_{0}".
+                // 504 becomes "NAIYO_KANTEN_{0}", and 510 becomes "NAIYO_CUSTOM_{0}". Any
+                // other page, including 505 and 506, keeps "NAIYO_{0}".
                 string naiyoFormat = "NAIYO_{0}";
                 if (pageCd == "503")
                 {
@@ -606,7 +606,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 }
                 else if (pageCd == "505")
                 {
-                    naiyoFormat = string.Format(naiyoFormat, "KANTEN_{0}");
+                    naiyoFormat = "NAIYO_{0}";
                 }
                 else if (pageCd == "508")
                 {
@@ -628,7 +628,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     {
                         var rescode = res.CUSTOM_TYPE_CD.ToString() ?? String.Empty;
                         // On page 505, type codes 1, 2 and 3 are replaced with names before
-                        // formatting. For example, code 2 gives "NAIYO_KANTEN_KANTEN". Other codes
+                        // formatting. For example, code 2 gives "NAIYO_KANTEN". Other codes
                         // stay numeric.
                         if (pageCd == "505")
                         {
