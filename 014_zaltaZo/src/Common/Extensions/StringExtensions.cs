@@ -106,10 +106,12 @@ namespace zaltaZo.Common.Extensions
             //バイト配列に変換
             byte[] bs = sjisEnc.GetBytes(source);
 
-            // A cut that lands inside a two-byte character leaves a lone lead byte, which decodes
-            // to a replacement character; for example, LeftB("あいう", 3) ends with that character
-            // instead of "あ".
-            return sjisEnc.GetString(bs, 0, length);
+            // A cut that lands inside a two-byte character leaves a lone lead byte, which the
+            // decoder holds back without flushing; for example, LeftB("あいう", 3) gives "あ".
+            Decoder decoder = sjisEnc.GetDecoder();
+            char[] cs = new char[sjisEnc.GetMaxCharCount(length)];
+            int charCount = decoder.GetChars(bs, 0, length, cs, 0, false);
+            return new string(cs, 0, charCount);
         }
 
         /// <summary>
@@ -226,9 +228,9 @@ namespace zaltaZo.Common.Extensions
         /// <returns>変換後の文字列</returns>
         public static string ConvertUnicodeToUtf8(this string source)
         {
-            // The UTF-16 bytes are decoded as UTF-8, so the result is not the same text
-            // re-encoded; the output differs from the input for any character.
-            return Encoding.UTF8.GetString(Encoding.Unicode.GetBytes(source));
+            // The text is encoded to UTF-8 bytes and decoded back, so the result is the same
+            // text after a round trip through UTF-8.
+            return Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(source));
         }
 
         /// <summary>
