@@ -63,12 +63,12 @@ namespace zaltaZo.Common.Utils
         
         public void SetValueToSheet(int rowNum, int columnNum, int value)
         {
-            var cell = GetCell(rowNum, columnNum);
+            var cell = GetCell(rowNum, columnNum) ?? sheet.GetRow(rowNum).CreateCell(columnNum);
             cell.SetCellValue((double)value);
         }
         public void SetValueToSheet(int rowNum, int columnNum, string value)
         {
-            var cell = GetCell(rowNum, columnNum);
+            var cell = GetCell(rowNum, columnNum) ?? sheet.GetRow(rowNum).CreateCell(columnNum);
             cell.SetCellValue(value);
         }
 
