@@ -126,7 +126,10 @@ namespace zaltaZo.Common.Utils
         {
             // This format call throws on a bad pattern before anything is logged; its result is
             // discarded.
-            string.Format(logMessage, args);
+            if (args != null)
+            {
+                string.Format(logMessage, args);
+            }
             this.logger.ErrorFormat(logMessage, args);
         }
         
@@ -146,7 +149,10 @@ namespace zaltaZo.Common.Utils
         /// <param name="args">ログに出力するメッセージで、出力パターン例示区分を置換するためのパラメータリスト。パラメータのない場合はnullを設定</param>
         public void Warn(string logMessage, params object[] args)
         {
-            string.Format(logMessage, args);
+            if (args != null)
+            {
+                string.Format(logMessage, args);
+            }
             this.logger.WarnFormat(logMessage, args);
         }
         
@@ -166,7 +172,10 @@ namespace zaltaZo.Common.Utils
         /// <param name="args">ログに出力するメッセージで、出力パターン例示区分を置換するためのパラメータリスト。パラメータのない場合はnullを設定</param>
         public void Info(string logMessage, params object[] args)
         {
-            string.Format(logMessage, args);
+            if (args != null)
+            {
+                string.Format(logMessage, args);
+            }
             this.logger.InfoFormat(logMessage, args);
         }
         
@@ -222,7 +231,10 @@ namespace zaltaZo.Common.Utils
         [System.Diagnostics.Conditional("DEBUG")]
         public void Debug(string logMessage, params object[] args)
         {
-            string.Format(logMessage, args);
+            if (args != null)
+            {
+                string.Format(logMessage, args);
+            }
             this.logger.DebugFormat(logMessage, args);
         }
 
