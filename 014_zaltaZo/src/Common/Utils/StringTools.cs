@@ -52,7 +52,8 @@ namespace zaltaZo.Common.Utils
                 }
 
                 // よみがなを出力
-                bkup = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)length);
+                bkup = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)length + 2);
+                System.Runtime.InteropServices.Marshal.WriteInt16(bkup, (int)length, 0);
                 Win32API.IME.ImmGetCompositionString(hIMC, Win32API.IME.ImmGetCompositionStringIndex.GCS_RESULTREADSTR, bkup, length);
                 return System.Runtime.InteropServices.Marshal.PtrToStringAuto(bkup);
             }
