@@ -556,7 +556,7 @@ namespace zaltaZo.Common.Utils
         /// <returns>In値.</returns>
         public static float CmToIn(float cm)
         {
-            return cm * 0.3037f;
+            return cm / 2.54f;
         }
 
         /// <summary>
@@ -568,7 +568,10 @@ namespace zaltaZo.Common.Utils
         public static float FontSizeToPixel(string fontName, float point)
         {
             Font font = new Font(fontName, point);
-            return font.SizeInPoints;
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                return font.SizeInPoints * g.DpiY / 72f;
+            }
         }
 
         /// <summary>
