@@ -205,7 +205,7 @@ namespace zaltaZo.Data
                         // keyword.
                         if (strCommandText.IndexOf("@" + p.Name) > 0)
                         {
-                            ToParameterDBType(ref cmd, p, p.Name);
+                            ToParameterDBType(ref cmd, p, "@" + p.Name);
                             keysList.Add(p.Name);
                         }
                     }
@@ -749,8 +749,8 @@ namespace zaltaZo.Data
         }
 
         /// <summary>
-        /// Only int?, string, byte? and bool? get a null; other types keep the previous row's value
-        /// on reused commands.
+        /// Only int?, string, byte?, bool? and DateTime? get a null; other types keep the previous
+        /// row's value on reused commands.
         /// </summary>
         private void SetNullValue(ref SqlCeCommand cmd, PropertyInfo p, string colKey)
         {
@@ -772,6 +772,10 @@ namespace zaltaZo.Data
                 else if (p.PropertyType.Equals(typeof(bool?)))
                 {
                     cmd.Parameters["@" + colKey].Value = System.Data.SqlTypes.SqlBinary.Null;
+                }
+                else if (p.PropertyType.Equals(typeof(DateTime?)))
+                {
+                    cmd.Parameters["@" + colKey].Value = DBNull.Value;
                 }
             }
             catch (Exception ex)
@@ -832,14 +836,13 @@ namespace zaltaZo.Data
         }
 
         /// <summary>
-        /// Every custom attribute is cast to DbColumnAttr, so any other attribute on a property
-        /// raises InvalidCastException.
+        /// Only DbColumnAttr attributes are inspected; other attributes on a property are ignored.
         /// </summary>
         private bool IsAutoIncrement(PropertyInfo p)
         {
 
             bool IsAutoIncrement = false;
-            object[] attributes = p.GetCustomAttributes(false);
+            object[] attributes = p.GetCustomAttributes(typeof(DbColumnAttr), false);
             foreach (DbColumnAttr dc in attributes)
             {
                 if (dc.IsAutoIncrement)
