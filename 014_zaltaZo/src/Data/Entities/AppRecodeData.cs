@@ -238,12 +238,11 @@ namespace zaltaZo.Data.Entities
         {
             // 担任クラスの単元、詳説文のデータを保持する(短コメ取込時の0件抑止などで使用する予定)
             this.InChargeTangenData = new List<TANGEN_DAT>();
-            // Unlike the first overload, this one ignores teacherCd and collects rows for every
-            // class in ClassAssignData.
+            // Like the first overload, only classes whose TEACHER_CD equals teacherCd are used.
             this.InChargeSyosetumonData = new List<TANGEN_SYOSETUMON_DAT>();
 
             // クラス指定の担任しているクラス分繰り返す
-            foreach (var classDat in this.ClassAssignData)
+            foreach (var classDat in this.ClassAssignData.Where(dat => dat.TEACHER_CD == teacherCd))
             {
                 // ClassAssignData must already be loaded, or the loop throws. If it is empty, both
                 // lists end up empty.
@@ -263,10 +262,10 @@ namespace zaltaZo.Data.Entities
             this.InChargeJidoData = new List<JIDO_DAT>();
 
             // クラス指定の担任しているクラス分繰り返す
-            foreach (var classDat in this.ClassAssignData)
+            foreach (var classDat in this.ClassAssignData.Where(dat => dat.TEACHER_CD == teacherCd))
             {
-                // teacherCd is not used here either, so InChargeJidoData covers every assigned
-                // class, whichever teacher it belongs to.
+                // Only classes whose TEACHER_CD equals teacherCd are used, so InChargeJidoData
+                // covers just that teacher's classes.
                 this.InChargeJidoData.AddRange(jidoList.Where(dat => dat.CLASS_CD == classDat.CLASS_CD).ToList());
             }
         }
@@ -282,7 +281,7 @@ namespace zaltaZo.Data.Entities
             this.InChargeTangenData = new List<TANGEN_DAT>();
 
             // クラス指定の担任しているクラス分繰り返す
-            foreach (var classDat in this.ClassAssignData)
+            foreach (var classDat in this.ClassAssignData.Where(dat => dat.TEACHER_CD == teacherCd))
             {
                 // Only InChargeTangenData is rebuilt. InChargeSyosetumonData keeps what the last
                 // call set, so the two can get out of step.
