@@ -547,7 +547,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         protected override bool SaveData()
         {
-            return base.SaveData( true );
+            return SaveData( true );
         }
 
         /// <summary>
@@ -660,7 +660,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         // When a save fails, only IsValidate is set to false. The method still
                         // returns true.
-                        if( !base.SaveData( false ) )
+                        if( !SaveData( false ) )
                             _quatetoCache.IsValidate = false;
                     }
                     else
@@ -855,7 +855,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 if( this.ShowYesNoMessage( "表示されている特別活動の設定を登録しますか？" ) )
                 {
-                    base.SaveData();
+                    SaveData();
                 }
             }
             else
@@ -999,7 +999,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     if( this.ShowYesNoMessage( "データが変更されております。保存しますか？" ) )
                     {
-                        if( base.SaveData( false ) == false )
+                        if( SaveData( false ) == false )
                         {
                             return;
                         }
