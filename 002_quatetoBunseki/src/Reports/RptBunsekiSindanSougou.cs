@@ -171,12 +171,7 @@ namespace quateto.Bunseki.Reports
                     }
                     else
                     {
-                        KYOKA_NAME.Text = null;
-                        RADER_IMAGE.Image = null;
-                        KANTEN_NAME_1.Text = KANTEN_NAME_2.Text = KANTEN_NAME_3.Text = KANTEN_NAME_4.Text = KANTEN_NAME_5.Text = null;
-                        HYOKA_1.Text = HYOKA_2.Text = HYOKA_3.Text = HYOKA_4.Text = HYOKA_5.Text = null;
-                        TOTATU_1.Text = TOTATU_2.Text = TOTATU_3.Text = TOTATU_4.Text = TOTATU_5.Text = null;
-                        SINDAN_1.Text = SINDAN_2.Text = SINDAN_3.Text = SINDAN_4.Text = SINDAN_5.Text = null;
+                        SetKanten(new BunsekiSindanKantenGridData());
                     }
                 }
             }
