@@ -1003,10 +1003,9 @@ namespace quateto.Common.Controls.Main.Navi
                 // 個別出力リストは国語、社会、算数、理科、外国語の5教科のみ対象とする
                 _kyokaDataToKobetuPrint = new List<KyokaData>();
                 // Each of the five entries is picked by position, subject code minus one, so
-                // _kyokaData must hold at least as many items as the largest of the five codes, in
-                // code order. When it holds fewer, only the placeholder is shown.
-                Int32[] kobetuKyokaCd = { Constants.KyokaCdJapanese, Constants.KyokaCdSociety, Constants.KyokaCdMath, Constants.KyokaCdScience, Constants.KyokaCdForeignLanguage };
-                if (kobetuKyokaCd.Max() <= _kyokaData.Count)
+                // _kyokaData must hold at least KyokaCdForeignLanguage items, the largest of the
+                // five codes, in code order. When it holds fewer, only the placeholder is shown.
+                if (Constants.KyokaCdForeignLanguage <= _kyokaData.Count)
                 {
                     _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdJapanese - 1]);
                     _kyokaDataToKobetuPrint.Add(_kyokaData[Constants.KyokaCdSociety - 1]);
