@@ -47,10 +47,10 @@ namespace zaltaZo.Data.Models
             catch (System.Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                return false;
             }
 
-            // Returns true even when an exception was logged, so only a failed ExecuteNonQuery
-            // reports false.
+            // Returns true only when no schema change was needed or the change succeeded.
             return true;
         }
 
