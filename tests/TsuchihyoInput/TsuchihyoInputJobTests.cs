@@ -493,7 +493,11 @@ namespace quateto.Tests.TsuchihyoInput
                 itiran.ReTotalCountEachOfJido(grid);
                 Assert.Equal(new[] { "3", "0", "0" }, Column(grid, "TOTAL_JIDO_COUNT_A"));
                 Assert.Equal(new[] { "0", "1", "0" }, Column(grid, "TOTAL_JIDO_COUNT_C"));
+                // Class 3-2 has a pupil of the same code with a mark of the same term, subject and viewpoint.
+                var other = new GAKUSYU_DAT { CLASS_CD = Klass + 1, JIDO_CD = 11, GAKUNEN_CD = 3, GAKKI_CD = 1, KYOKA_CD = 1, KANTEN_CD = 1, HYOKA_HANTEI = 7 };
+                Assert.True(Save(dc => dc.GAKUSYU_DAT.SetPrepareOfInsert() && dc.GAKUSYU_DAT.ExecuteParametrerOfInsert(other)));
                 Assert.True(Save(dc => itiran.SetHyokaHanteiData(dc, grid, term1)));
+                Assert.Equal(7, Read(dc => itiran.GetCaheDataByClassOfGakusyu(dc, Klass + 1)).Single().HYOKA_HANTEI);
                 DataTable read = classGrid(term1);
                 Assert.Equal(new[] { "A", "B", null }, Column(read, japanese[0]).Select(v => v == "" ? null : v));
                 Assert.Equal(new[] { "A", "C", null }, Column(read, japanese[2]).Select(v => v == "" ? null : v));

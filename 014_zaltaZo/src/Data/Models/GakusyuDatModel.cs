@@ -292,8 +292,9 @@ namespace zaltaZo.Data.Models
             //SQLの作成
             var sb = new System.Text.StringBuilder();
             // The parameter names match the property names of GAKUSYU_DAT. Rows are matched on
-            // pupil, term, subject and viewpoint; CLASS_CD is not part of this condition.
-            sb.Append("WHERE GAKUSYU_DAT.JIDO_CD=@JIDO_CD");
+            // class, pupil, term, subject and viewpoint.
+            sb.Append("WHERE GAKUSYU_DAT.CLASS_CD=@CLASS_CD");
+            sb.Append(" AND GAKUSYU_DAT.JIDO_CD=@JIDO_CD");
             sb.Append(" AND GAKUSYU_DAT.GAKKI_CD=@GAKKI_CD");
             sb.Append(" AND GAKUSYU_DAT.KYOKA_CD=@KYOKA_CD");
             sb.Append(" AND GAKUSYU_DAT.KANTEN_CD=@KANTEN_CD");
