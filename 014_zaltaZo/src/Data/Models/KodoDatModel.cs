@@ -129,8 +129,7 @@ namespace zaltaZo.Data.Models {
         /// <param name="customTypeCd">カスタムタイプコード</param>
         /// <returns>指定クラスに属する児童のデータのリスト</returns>
         public List<KODO_DAT> FindLlst(int classCd, int customTypeCd) {
-            // The column is filtered under the name CUTOM_TYPE_CD, and that spelling must match
-            // the table column.
+            // The custom type code is the behaviour type, held in KODO_TYPE_CD.
             List<KODO_DAT> llst = new List<KODO_DAT>();
             try {
                 // 開いている場合のみ実行
@@ -140,7 +139,7 @@ namespace zaltaZo.Data.Models {
                     conf.Append(string.Format(
                         "WHERE KODO_DAT.CLASS_CD={0}", classCd));
                     conf.Append(string.Format(
-                        " AND KODO_DAT.CUTOM_TYPE_CD={0}", customTypeCd));
+                        " AND KODO_DAT.KODO_TYPE_CD={0}", customTypeCd));
                     // フィールド句
                     string fields = this._ds.CreateSqlStatementOfFields<KODO_DAT>(null);
                     // SQL文章
