@@ -735,6 +735,10 @@ namespace quateto.Tests.Settei
             units = TestDb.Read(dc, c => logic.GetTangenData(UnitsOfCache(logic.GetCaheDataByClassOfTangen(c, 101)), setting));
             Assert.Equal(new[] { "かけ算", "わり算のしかた" }, units.Select(u => u.TANGEN_NAME));
             Assert.Equal(90, units[1].HAITEN_GOKEI);
+            // Deleting a unit that a pupil has a score of asks with the scores' warning.
+            db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_1, IS_SYUKKETU) VALUES ('J03010399011', 101, 1, 3, 3, 27, 1)");
+            setting.TangenCd = "J03010399011";
+            Assert.True(TestDb.Read(dc, c => logic.IsExistTokutenDataByTangen(c, new List<JidoData> { new JidoData { JIDO_CD = 1 } }, setting)));
 
             // Export: one line a self-made unit (term, subject, order, name, viewpoint and points).
             string csv = logic.GetExportTangenData(new List<TANGEN_SYOSETUMON_DAT>(), units, setting);

@@ -68,7 +68,7 @@ namespace zaltaZo.Data.Models
             return ret;
         }
         /// <summary>
-        /// Returns the result of Count over TEST_SETTING_DAT using the condition text built here.
+        /// Returns the result of Count over SHUSEKI_DAT using the condition text built here.
         /// </summary>
         public int Count(int Month, int day)
         {
@@ -76,10 +76,10 @@ namespace zaltaZo.Data.Models
             string strSql = string.Format("SELECT {0} SHUSEKI_DAT", fields);
 
             StringBuilder strCond = new StringBuilder();
-            strCond.Append(string.Format("SELECT {0} SHUSEKI_DAT", fields));
-            strCond.Append(string.Format(" AND TEST_SETTING_DAT.GAKKI_CD={0}", day));
+            strCond.Append(string.Format("WHERE SHUSEKI_DAT.MONTH={0}", Month));
+            strCond.Append(string.Format(" AND SHUSEKI_DAT.DATE={0}", day));
 
-            int ret = this.Count<TEST_SETTING_DAT>(strCond.ToString());
+            int ret = this.Count<SHUSEKI_DAT>(strCond.ToString());
             return ret;
         }
     }

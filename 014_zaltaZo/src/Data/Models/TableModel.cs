@@ -50,12 +50,11 @@ namespace zaltaZo.Data.Models
                 {
                     string sql_fields = _ds.CreateSqlStatementOfFields<T>(null);
                     // Only {1} and {2} are placeholders in the format string, so the field list is
-                    // built but never used. cond must be a bare expression, because "WHERE" is
-                    // already written here.
+                    // built but never used. cond carries its own WHERE, as the models' conditions do.
                     string sql_text = string.Format(
                         "SELECT COUNT(1) "
                         + "FROM {1} "
-                        + "WHERE {2}", sql_fields, type.Name, cond);
+                        + "{2}", sql_fields, type.Name, cond);
                     result = _ds.ExecuteCount(sql_text);
                 }
             }
