@@ -120,9 +120,9 @@ namespace zaltaZo.Data.Models
                 StringBuilder subQuery = new StringBuilder();
                 subQuery.Append("SELECT TANGEN_DAT.TANGEN_CD FROM TANGEN_DAT ");
                 // The correlated subquery ties each sub-question row to a TANGEN_DAT row with the
-                // same TANGEN_CD, so only sub-questions of units matching the class, subject and
-                // small-test flag are removed.
-                subQuery.Append("WHERE TANGEN_DAT.TANGEN_CD=TANGEN_SYOSETUMON_DAT.TANGEN_CD");
+                // same TANGEN_CD and subject, so only sub-questions of units matching the class,
+                // subject and small-test flag are removed.
+                subQuery.Append("WHERE TANGEN_DAT.TANGEN_CD=TANGEN_SYOSETUMON_DAT.TANGEN_CD AND TANGEN_DAT.KYOKA_CD=TANGEN_SYOSETUMON_DAT.KYOKA_CD");
                 subQuery.Append(string.Format(@" AND TANGEN_DAT.CLASS_CD={0}", classCd));
                 subQuery.Append(string.Format(@" AND TANGEN_DAT.KYOKA_CD={0}", kyokaCd));
                 subQuery.Append(string.Format(@" AND TANGEN_DAT.TEST_OTHER_CD={0}", testOtherCd));
