@@ -34,6 +34,11 @@ namespace ZipCoder
         private int currectEntryCount;
 
         /// <summary>
+        /// 圧縮処理がキャンセルされたか.
+        /// </summary>
+        private bool saveCancelled;
+
+        /// <summary>
         /// プログレスイベントハンドラ.
         /// </summary>
         private event ProgressEventHandler progress;
@@ -71,6 +76,7 @@ namespace ZipCoder
             {
                 totalEntryCount = 0;
                 currectEntryCount = 0;
+                saveCancelled = false;
                 // Entry names are stored in Shift-JIS; Decompress and CheckZipFile read with the
                 // same encoding so names round-trip.
                 using (var zip = new ZipFile(Encoding.GetEncoding("shift_jis")))
@@ -102,6 +108,7 @@ namespace ZipCoder
                     if (result)
                     {
                         zip.Save(dstPath);
+                        result = !saveCancelled;
                     }
                 }
             }
@@ -305,6 +312,7 @@ namespace ZipCoder
             if (args.Cancel)
             {
                 e.Cancel = true;
+                this.saveCancelled = true;
             }
         }
 
