@@ -93,6 +93,7 @@ namespace ZipCoder
             catch (System.Exception ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                result = ERROR_CODE;
             }
 
             return result;
