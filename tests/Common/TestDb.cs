@@ -14,7 +14,7 @@ namespace quateto.Tests.Common
 {
     /// <summary>
     /// The harness every part's tests use: a temporary db folder holding the three .sdf files made
-    /// from the shipped schema (014_zaltaZo/schema) through the SQL CE stand-in, pointed to by
+    /// from the shipped schema (zaltaZo/schema) through the SQL CE stand-in, pointed to by
     /// user_path_setting.xml (key QuatetoDbPath) beside the running program as the installer's
     /// settings would, and AppCache set as the program sets it at login (Login).
     /// </summary>
@@ -200,11 +200,11 @@ namespace quateto.Tests.Common
             {
                 return Path.Combine(dir, "schema");
             }
-            while (dir != null && !Directory.Exists(Path.Combine(dir, "014_zaltaZo", "schema")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir, "zaltaZo", "schema")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            return Path.Combine(dir, "014_zaltaZo", "schema");
+            return Path.Combine(dir, "zaltaZo", "schema");
         }
     }
 }

@@ -8,7 +8,7 @@ namespace quateto.Tests.Main
 {
     /// <summary>
     /// The start's PreLoad (005), run as quateto.Win runs it: in a domain whose base is the
-    /// start-up project's output folder (001_quatetoWin/bin/Release), as laid out by the build.
+    /// start-up project's output folder (quateto.Win/bin/Release), as laid out by the build.
     /// </summary>
     public class PreLoadTests
     {
@@ -51,12 +51,12 @@ namespace quateto.Tests.Main
         private static string ProgramFolder()
         {
             string dir = Path.GetDirectoryName(typeof(PreLoadTests).Assembly.Location);
-            while (dir != null && !File.Exists(Path.Combine(dir, "001_quatetoWin", "bin", "Release", "quateto.Win.exe")))
+            while (dir != null && !File.Exists(Path.Combine(dir, "quateto.Win", "bin", "Release", "quateto.Win.exe")))
             {
                 dir = Path.GetDirectoryName(dir);
             }
             Assert.True(dir != null, "quateto.Win is not built");
-            return Path.Combine(dir, "001_quatetoWin", "bin", "Release");
+            return Path.Combine(dir, "quateto.Win", "bin", "Release");
         }
     }
 

@@ -227,11 +227,11 @@ namespace quateto.Tests.ShukeiInput
             // WPF does not load under Mono, so the links are read from the right navi's XAML as the build
             // compiles it: two buttons whose Click (RightNaviBase.btnPageSelect_Click) sends their Tag.
             string dir = Path.GetDirectoryName(typeof(ShukeiInputJobTests).Assembly.Location);
-            while (!Directory.Exists(Path.Combine(dir, "008_quatetoShukeiInput")))
+            while (!Directory.Exists(Path.Combine(dir, "quateto.ShukeiInput")))
             {
                 dir = Path.GetDirectoryName(dir);
             }
-            XDocument xaml = XDocument.Load(Path.Combine(dir, "008_quatetoShukeiInput", "src", "Controls", "Main", "Navi", "RightNaviInput.xaml"));
+            XDocument xaml = XDocument.Load(Path.Combine(dir, "quateto.ShukeiInput", "src", "Controls", "Main", "Navi", "RightNaviInput.xaml"));
             Assert.Equal(new[] { "1", "2" }, xaml.Descendants().Where(e => (string)e.Attribute("Click") == "btnPageSelect_Click").Select(e => (string)e.Attribute("Tag")));
             // SwitchToContentBodyPage finds each page by its name in this part.
             foreach (string page in new[] { "InputTensuItiran", "InputTensuTangen", "InputMarubatuJido", "InputMarubatuItiran" })

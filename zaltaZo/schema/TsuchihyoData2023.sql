@@ -1,5 +1,5 @@
 -- Schema of TsuchihyoData2023.sdf (TsuchihyoDataContext), in SQL Server Compact's types.
--- Table = entity class name, columns = its public properties (014_zaltaZo/src/Data/Models).
+-- Table = entity class name, columns = its public properties (zaltaZo/src/Data/Models).
 
 CREATE TABLE CUSTOM_TUUTI_KOMOKU_DAT (
     CLASS_CD int NOT NULL,

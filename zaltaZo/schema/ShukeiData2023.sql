@@ -1,5 +1,5 @@
 -- Schema of ShukeiData2023.sdf (ShukeiDataContext), in SQL Server Compact's types.
--- Table = entity class name, columns = its public properties (014_zaltaZo/src/Data/Models).
+-- Table = entity class name, columns = its public properties (zaltaZo/src/Data/Models).
 
 CREATE TABLE HYOKA_KIJYUN_DAT (
     CLASS_CD int NOT NULL,

@@ -1,5 +1,5 @@
 -- Schema of ConfigData2023.sdf (ConfigDataContext), in SQL Server Compact's types.
--- Table = entity class name, columns = its public properties (014_zaltaZo/src/Data/Models).
+-- Table = entity class name, columns = its public properties (zaltaZo/src/Data/Models).
 
 CREATE TABLE CLASS_ASSIGN_DAT (
     CLASS_CD int NOT NULL,
