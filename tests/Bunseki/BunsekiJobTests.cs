@@ -5,7 +5,7 @@ using C1.Win.C1Chart;
 using GrapeCity.ActiveReports.SectionReportModel;
 using quateto.Bunseki.Logics;
 using quateto.Bunseki.Reports;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;

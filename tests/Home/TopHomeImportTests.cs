@@ -6,7 +6,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using quateto.Home.Logics;
 using quateto.ShukeiInput.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;

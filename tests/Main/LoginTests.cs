@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using quateto.Common.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;

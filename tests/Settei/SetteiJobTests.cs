@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Transactions;
 using quateto.Settei.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;

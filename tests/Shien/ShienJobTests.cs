@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using PrintService;
 using quateto.Shien.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
 using quateto.Common.Logics;
 using quateto.ShukeiInput.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;

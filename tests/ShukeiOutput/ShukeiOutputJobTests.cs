@@ -10,7 +10,7 @@ using quateto.ShukeiInput.Logics;
 using quateto.ShukeiOutput.Logics;
 using quateto.ShukeiOutput.Reports;
 using GrapeCity.ActiveReports.SectionReportModel;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;

@@ -7,7 +7,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using NPOI.SS.UserModel;
 using quateto.Settei.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using quateto.TsuchihyoInput.Logics;
 using quateto.TsuchihyoInput.Reports;
 using GrapeCity.ActiveReports.SectionReportModel;

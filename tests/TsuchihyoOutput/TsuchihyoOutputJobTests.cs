@@ -6,7 +6,7 @@ using System.Linq;
 using GrapeCity.ActiveReports.SectionReportModel;
 using NPOI.SS.UserModel;
 using quateto.Common.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using quateto.TsuchihyoOutput.Logics;
 using quateto.TsuchihyoOutput.Reports;
 using Xunit;

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Transactions;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Enums;

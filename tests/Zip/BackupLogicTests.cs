@@ -1,7 +1,7 @@
 using System.IO;
 using System.Linq;
 using quateto.Common.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using zaltaZo.Data.Enums;
 using Xunit;
 

@@ -9,7 +9,7 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 
-namespace quateto.Tests.Common
+namespace quateto.Tests.Helpers
 {
     /// <summary>
     /// One class as the score screens see it after login and the class choice: three pupils, two math

@@ -4,14 +4,14 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using quateto.Common.Logics;
-using quateto.Tests.Common;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 
-namespace quateto.Tests.Common003
+namespace quateto.Tests.Common
 {
     /// <summary>
     /// The UI-side wrappers of 003 as the left navi and the dialogs call them: created with their

@@ -10,7 +10,7 @@ using System.Xml.Linq;
 using zaltaZo.Data;
 using zaltaZo.Data.Models;
 
-namespace quateto.Tests.Common
+namespace quateto.Tests.Helpers
 {
     /// <summary>
     /// The harness every part's tests use: a temporary db folder holding the three .sdf files made

@@ -4,7 +4,7 @@ using System.Threading;
 using quateto.Common.Utils;
 using Xunit;
 
-namespace quateto.Tests.Common003
+namespace quateto.Tests.Common
 {
     /// <summary>
     /// The pipe client FrmMain starts with the login program's pipe name, against a pipe server in

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using quateto.Common.Forms;
 using Xunit;
 
-namespace quateto.Tests.Common003
+namespace quateto.Tests.Common
 {
     /// <summary>
     /// The bulk replace for the pupils' records: the dialog the record screens open raises one
