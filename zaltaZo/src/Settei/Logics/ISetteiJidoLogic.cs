@@ -52,7 +52,7 @@ namespace zaltaZo.Settei.Logics
         /// <param name="setting">現在の設定状況</param>
         /// <remarks>作成：2010/05/26</remarks>
         bool RemoveAllDataOfJido(zaltaZo.Data.Models.ShukeiDataContext dc, zaltaZo.Data.Models.TsuchihyoDataContext dcT, List<JidoData> jidoData,
-            CurrentSettingValues setting); // Modified 2014/01/08 RM1509 データテーブル名の変更
+            CurrentSettingValues setting); // Modified 2014/01/08 データテーブル名の変更
         
         /// <summary>
         /// Returns an int code for a new automatic note entry, taking both the stored JIDO_DAT rows

@@ -56,7 +56,7 @@ namespace zaltaZo.ShukeiOutput.Logics
         /// <param name="jidoData"></param>
         /// <param name="setting"></param>
         /// <returns></returns>
-        /// <remarks>2017/10/31 mod #590 左グリッドの値取得方法変更対応</remarks>
+        /// <remarks>2017/10/31 mod 左グリッドの値取得方法変更対応</remarks>
         DataTable GetJidoData(List<JidoData> jidoData, CurrentSettingValues setting);
     }
 }

@@ -50,7 +50,7 @@ namespace zaltaZo.ShukeiOutput.Logics
         /// </summary>
         /// <param name="tangenData"></param>
         /// <param name="setting"></param>
-        /// <remarks>2017/10/31 mod #590 単元順序データ Moveメソッドで消さないように対応</remarks>
+        /// <remarks>2017/10/31 mod 単元順序データ Moveメソッドで消さないように対応</remarks>
         List<TangenData> GetTangenJyunkyoData(List<TangenData> tangenData, CurrentSettingValues setting);
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace zaltaZo.ShukeiOutput.Logics
         /// </summary>
         /// <param name="jidoTokuten"></param>
         /// <returns></returns>
-        /// <remarks>2017/10/031 mod #590 改修依頼(クラス名空白でないと出力されない 左グリッド表示名の取得方法変更対応</remarks>
+        /// <remarks>2017/10/031 mod 改修依頼(クラス名空白でないと出力されない 左グリッド表示名の取得方法変更対応</remarks>
         DataTable GetJidoDataLeftGrid(DataTable jidoTokuten);
 
         /// <summary>

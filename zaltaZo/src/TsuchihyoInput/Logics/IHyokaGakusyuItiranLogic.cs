@@ -176,7 +176,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
         /// </summary>
         /// <param name="kyokaCode"></param>
         /// <returns></returns>
-        /// <remarks>2017/10/30 add #587教科ロック設定後の処理について</remarks>
+        /// <remarks>2017/10/30 add 教科ロック設定後の処理について</remarks>
         bool GetValidateKyokaLock(int kyokaCode, int gakkiCode, int classCode, List<KYOKA_LOCK_DAT> copyKyokaLockData);
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace zaltaZo.TsuchihyoInput.Logics
         /// <param name="kyokaCd">取得したい評価の対象教科</param>
         /// <param name="kanten">取得したい評価の対象観点</param>
         /// <returns>該当する評価データ。無い場合はNullオブジェクトを返す</returns>
-        /// <remarks>2017/11/21 add #939 通知表(文面記録省略機能) 画面項目仕様の変更②記録対象外の観点について </remarks>
+        /// <remarks>2017/11/21 add 通知表(文面記録省略機能) 画面項目仕様の変更②記録対象外の観点について </remarks>
         JidoTokutenData GetKantenHyokaData(List<JidoTokutenData> hyokaList, int jidoCd, int currentGakkiCd, int kyokaCd, KantenData kanten); 
     }
 }
