@@ -56,8 +56,7 @@ namespace ZipCoder
                     // The form does the work itself; its DialogResult is the only outcome read
                     // back, and anything but OK counts as failure.
                     Application.Run(form);
-                    var dlgResult = form.DialogResult;
-                    result = dlgResult == DialogResult.OK ? SUCCESS_CODE : ERROR_CODE;
+                    result = form.DialogResult == DialogResult.OK ? SUCCESS_CODE : ERROR_CODE;
                 }
                 else
                 {

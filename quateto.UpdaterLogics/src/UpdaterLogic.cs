@@ -163,8 +163,7 @@ namespace quateto.Updater.Logics
             {
                 try
                 {
-                    var _version = xVersion.FirstAttribute.Value;
-                    version = int.Parse(_version);
+                    version = int.Parse(xVersion.FirstAttribute.Value);
                 }
                 catch (Exception ex)
                 {

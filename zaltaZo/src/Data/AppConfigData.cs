@@ -32,8 +32,7 @@ namespace zaltaZo.Data
                 {
                     return 3;
                 }
-                int ret = int.Parse(dat.KEY_VALUE);
-                return ret;
+                return int.Parse(dat.KEY_VALUE);
             }
         }
     }

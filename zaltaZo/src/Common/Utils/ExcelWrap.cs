@@ -82,8 +82,7 @@ namespace zaltaZo.Common.Utils
             // Rows and cells must already exist in the file; a missing row throws here, and a
             // missing cell comes back as null.
             var row = sheet.GetRow(rowNum);
-            var cell = row.GetCell(columnNum);
-            return cell;
+            return row.GetCell(columnNum);
         }
 
         public string GetSheetName()

@@ -40,8 +40,7 @@ namespace zaltaZo.Data.Entities
         {
             // The name uses ClassId, not ClassCd. For example, 3, 2, 1, 4 and "T01" give
             // "3_2_1_4_T01_はなまる.xls".
-            string result = string.Format("{0}_{1}_{2}_{3}_{4}_はなまる.xls", this.GakunenCd, this.ClassId, this.GakkiCd, this.KyokaCd, this.TangenCd);
-            return result;
+            return string.Format("{0}_{1}_{2}_{3}_{4}_はなまる.xls", this.GakunenCd, this.ClassId, this.GakkiCd, this.KyokaCd, this.TangenCd);
         }
     }
 }

@@ -79,8 +79,7 @@ namespace zaltaZo.Data.Models
             strCond.Append(string.Format("WHERE SHUSEKI_DAT.MONTH={0}", Month));
             strCond.Append(string.Format(" AND SHUSEKI_DAT.DATE={0}", day));
 
-            int ret = this.Count<SHUSEKI_DAT>(strCond.ToString());
-            return ret;
+            return this.Count<SHUSEKI_DAT>(strCond.ToString());
         }
     }
 
