@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data
 {
@@ -24,13 +25,13 @@ namespace zaltaZo.Data
                 // Throws if AppCacheData has not been assigned. Rows are matched on TYPE_CD 0 and
                 // the key GAKKISEI_CD.
                 AppCacheDataSource dat = this.AppCacheData.FirstOrDefault(
-                    q => q.TYPE_CD == 0 && q.KEY_NAME == "GAKKISEI_CD");
+                    q => q.TYPE_CD == (int)APP_CACHE_SETTING_TYPE.COMMON && q.KEY_NAME == "GAKKISEI_CD");
 
                 // Defaults to 3 when the row is missing. A non-numeric value makes int.Parse
                 // throw.
                 if (dat == null)
                 {
-                    return 3;
+                    return (int)GAKKISEI_TYPE.GAKKI_TYPE_3;
                 }
                 return int.Parse(dat.KEY_VALUE);
             }

@@ -46,7 +46,7 @@ namespace zaltaZo.Data
                 // the matching key is used, so a duplicate key is shadowed by whichever row comes
                 // first in the list. This throws if SetDataSource has not been called yet.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "DB_VERSION");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "DB_VERSION");
 
                 // A missing row reads as version 0. A row that is present but not an integer makes
                 // int.Parse throw, because this getter has no try/catch.
@@ -66,7 +66,7 @@ namespace zaltaZo.Data
             get
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "GAKKO_NAME");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "GAKKO_NAME");
 
                 if (dat == null)
                 {
@@ -86,7 +86,7 @@ namespace zaltaZo.Data
                 // The property is named GAKKISEI_CD, but the database key is GAKKO_GAKKISEI_CD, so
                 // renaming either side breaks the lookup.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "GAKKO_GAKKISEI_CD");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "GAKKO_GAKKISEI_CD");
 
                 // With no row the default is 3. A non-numeric value throws instead of falling back
                 // to the default.
@@ -108,7 +108,7 @@ namespace zaltaZo.Data
                 // The stored key is GAKKO_HYOTEI_STAGE_CD. With no row the default is 3. A
                 // non-numeric value throws.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "GAKKO_HYOTEI_STAGE_CD");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "GAKKO_HYOTEI_STAGE_CD");
 
                 if (dat == null)
                 {
@@ -126,7 +126,7 @@ namespace zaltaZo.Data
             get
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "BACKUP_AUTO_MODE");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "BACKUP_AUTO_MODE");
 
                 // Only the exact string "1" turns auto backup on; "true", " 1" or any other text
                 // reads as off.
@@ -151,7 +151,7 @@ namespace zaltaZo.Data
                 string defaultPath = Path.GetFullPath(Application.StartupPath + "\\..\\Backup\\");
 
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "BACKUP_PATH");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "BACKUP_PATH");
 
                 if (dat == null)
                 {
@@ -177,7 +177,7 @@ namespace zaltaZo.Data
             get
             {
                 CONFIG_INFO_DAT dat = dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "IS_DISP_JIDO_KANRI_CD");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "IS_DISP_JIDO_KANRI_CD");
 
                 // A missing row and any value other than "1" both read as false.
                 return dat != null && dat.KEY_VALUE == "1";
@@ -215,7 +215,7 @@ namespace zaltaZo.Data
                 try
                 {
                     CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == 99 && q.KEY_NAME == "MASK_FLAG");
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "MASK_FLAG");
                     return bool.Parse(dat.KEY_VALUE);
                 }
                 catch (Exception ex)
@@ -383,7 +383,7 @@ namespace zaltaZo.Data
             get
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "PREFECTURE");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "PREFECTURE");
 
                 if (dat == null)
                 {
@@ -401,7 +401,7 @@ namespace zaltaZo.Data
             get
             {
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                    q => q.TYPE_CD == 99 && q.KEY_NAME == "CITY");
+                    q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.DEFAULT && q.KEY_NAME == "CITY");
 
                 if (dat == null)
                 {
@@ -521,10 +521,9 @@ namespace zaltaZo.Data
             int ret = 1;
             try
             {
-                // This setting is per grade, matched on GAKUNEN_CD under the literal TYPE_CD 1,
-                // not a CONFIG_INFO_TYPE member.
+                // This setting is per grade, matched on GAKUNEN_CD.
                 CONFIG_INFO_DAT dat = this.dataSource.FirstOrDefault(
-                        q => q.TYPE_CD == 1 &&
+                        q => q.TYPE_CD == (int)CONFIG_INFO_TYPE.GAKUNEN &&
                              q.GAKUNEN_CD == gakunenCd &&
                              q.KEY_NAME == "IS_DISP_HYOTEI");
                 if (dat != null)

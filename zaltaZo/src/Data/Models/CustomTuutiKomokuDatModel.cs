@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.Text;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -182,7 +183,7 @@ namespace zaltaZo.Data.Models
 
                 // A term code of 9 drops the term condition, so items for every term of that
                 // subject and class are deleted.
-                if (gakkiCd != 9)
+                if (gakkiCd != (int)GAKKI_TYPE.NENKAN)
                 {
                     strSql.Append(string.Format(" AND CUSTOM_TUUTI_KOMOKU_DAT.GAKKI_CD={0}", gakkiCd));
 

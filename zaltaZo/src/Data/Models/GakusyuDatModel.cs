@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -245,7 +246,7 @@ namespace zaltaZo.Data.Models
                 sb.Append(string.Format(" AND GAKUSYU_DAT.KYOKA_CD={0}", kyokaCd));
                 // With gakkiCd 9 (学期計), the term condition is left out, so every term's rows for
                 // this class and subject are deleted.
-                if (gakkiCd != 9)    // 学期計
+                if (gakkiCd != (int)GAKKI_TYPE.NENKAN)    // 学期計
                 {
                     sb.Append(string.Format(" AND GAKUSYU_DAT.GAKKI_CD={0}", gakkiCd));
                 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Models;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models {
     /// <summary>
@@ -254,7 +255,7 @@ namespace zaltaZo.Data.Models {
                 strCond.Append(string.Format(
                     " AND KODO_DAT.KYOKA_CD={0}", kyokaCd));
                 // For any other value, only the one matching term is removed.
-                if (gakkiCd != 9) {
+                if (gakkiCd != (int)GAKKI_TYPE.NENKAN) {
                     strCond.Append(string.Format(
                             " AND KODO_DAT.GAKKI_CD={0}", gakkiCd));
                 }

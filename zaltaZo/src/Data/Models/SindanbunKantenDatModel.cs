@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using zaltaZo.Common.Utils;
 using System.Data.SqlServerCe;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -179,7 +180,7 @@ namespace zaltaZo.Data.Models
                 StringBuilder strCond = new StringBuilder();
                 strCond.Append(string.Format("WHERE SINDANBUN_KANTEN_DAT.CLASS_CD={0}", classCd));
                 strCond.Append(string.Format(" AND SINDANBUN_KANTEN_DAT.KYOKA_CD={0}", kyokaCd));
-                if (gakkiCd != 9)
+                if (gakkiCd != (int)GAKKI_TYPE.NENKAN)
                 {
                     strCond.Append(string.Format(" AND SINDANBUN_KANTEN_DAT.GAKKI_CD={0}", gakkiCd));
                 }

@@ -5,6 +5,7 @@ using System.Data.SqlServerCe;
 using System.Linq;
 using System.Text;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -174,7 +175,7 @@ namespace zaltaZo.Data.Models
 
                 // Term code 9 means all terms: the term filter is left out and rows for every term
                 // of the class and subject are deleted.
-                if( gakkiCd != 9 )
+                if( gakkiCd != (int)GAKKI_TYPE.NENKAN )
                 {
                     condBuilder.Append( string.Format( " AND SYUKKETU_DAT.GAKKI_CD={0}", gakkiCd ) );
                 }

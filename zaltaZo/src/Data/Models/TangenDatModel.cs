@@ -7,6 +7,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -142,7 +143,7 @@ namespace zaltaZo.Data.Models
 
                     // Term code 9 means all terms, so the term filter is skipped and units from
                     // every term come back.
-                    if( gakkiCd != 9 )
+                    if( gakkiCd != (int)GAKKI_TYPE.NENKAN )
                     {
                         condBuilder.Append( string.Format( " AND TANGEN_DAT.GAKKI_CD={0}", gakkiCd ) );
                     }
@@ -310,7 +311,7 @@ namespace zaltaZo.Data.Models
 
                 // Term code 9 means all terms: the term filter is dropped and every term's units
                 // for the class, subject and code are deleted.
-                if( gakkiCd != 9 )
+                if( gakkiCd != (int)GAKKI_TYPE.NENKAN )
                 {
                     condBuilder.Append( string.Format( " AND TANGEN_DAT.GAKKI_CD={0}", gakkiCd ) );
                 }

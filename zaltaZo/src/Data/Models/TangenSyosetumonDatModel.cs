@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.Text;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -128,7 +129,7 @@ namespace zaltaZo.Data.Models
                 subQuery.Append(string.Format(@" AND TANGEN_DAT.TEST_OTHER_CD={0}", testOtherCd));
                 // A term code of 9 drops the GAKKI_CD filter, so units from every term are
                 // matched.
-                if (gakkiCd != 9)
+                if (gakkiCd != (int)GAKKI_TYPE.NENKAN)
                 {
                     subQuery.Append(string.Format(@" AND TANGEN_DAT.GAKKI_CD={0}", gakkiCd));
                 }

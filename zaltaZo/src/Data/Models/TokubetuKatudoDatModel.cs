@@ -5,6 +5,7 @@ using System.Text;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
 using System.Data.SqlServerCe;
+using zaltaZo.Data.Enums;
 
 namespace zaltaZo.Data.Models
 {
@@ -191,7 +192,7 @@ namespace zaltaZo.Data.Models
                 strCond.Append(string.Format(" AND TOKUBETU_KATUDO_DAT.KYOKA_CD={0}", kyokaCd));
                 // A term code of 9 drops the term filter, so every term of that class and subject
                 // is deleted.
-                if (gakkiCd != 9)
+                if (gakkiCd != (int)GAKKI_TYPE.NENKAN)
                 {
                     strCond.Append(string.Format(" AND TOKUBETU_KATUDO_DAT.GAKKI_CD={0}", gakkiCd));
                 }
