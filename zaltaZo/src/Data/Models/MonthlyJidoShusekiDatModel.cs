@@ -54,7 +54,7 @@ namespace zaltaZo.Data.Models
         /// </summary>
         public bool Delete(int month, int classCode)
         {
-            bool recall = false;
+            bool result = false;
             try
             {
                 var inst = new MONTHLY_JIDO_SHUSEKI_DAT();
@@ -63,13 +63,13 @@ namespace zaltaZo.Data.Models
                 strCond.Append(string.Format("WHERE MONTHLY_JIDO_SHUSEKI_DAT.MONTH={0} AND MONTHLY_JIDO_SHUSEKI_DAT.CLASS_CD={1}",
                                              month, classCode));
 
-                recall = _ds.Delete<MONTHLY_JIDO_SHUSEKI_DAT>(strCond.ToString());
+                result = _ds.Delete<MONTHLY_JIDO_SHUSEKI_DAT>(strCond.ToString());
             }
             catch (Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
             }
-            return recall;
+            return result;
         }
 
         /// <summary>

@@ -108,16 +108,16 @@ namespace zaltaZo.Data.Models
         /// </summary>
         public bool Delete(string strCond)
         {
-            bool recall = false;
+            bool result = false;
             try
             {
-                recall = _ds.Delete<SINTAI_DAT>(strCond.ToString());
+                result = _ds.Delete<SINTAI_DAT>(strCond.ToString());
             }
             catch (Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
             }
-            return recall;
+            return result;
         }
 
         /// <summary>
