@@ -267,7 +267,7 @@ namespace quateto.Win
                         if (install == string.Empty)
                         {
                             // バージョンのみを表示
-                            LoggerWrap.Analyze(string.Format("{0}{1}{2}", versionKeyName, (object)messageFormat, (object)name));
+                            LoggerWrap.Analyze(string.Format("{0}{1}{2}", versionKeyName, messageFormat, name));
                         }
                         else if (sp != "" && install == "1")
                         {
@@ -294,7 +294,7 @@ namespace quateto.Win
                             install = subVersionKey.GetValue("Install", "").ToString();
                             if (install == string.Empty)
                             {
-                                LoggerWrap.Analyze(string.Format("{0}{1}{2}", versionKeyName, (object)messageFormat, (object)name));
+                                LoggerWrap.Analyze(string.Format("{0}{1}{2}", versionKeyName, messageFormat, name));
                             }
                             else if (sp != "" && install == "1")
                             {

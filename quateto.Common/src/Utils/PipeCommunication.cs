@@ -108,7 +108,7 @@ namespace quateto.Common.Utils
 
             // The start-up report is queued before the first read, so the host gets it before this
             // side starts listening.
-            this.BeginWrite(GetByteFromLoginReport(CreatePipeReport((byte)PipeEnum.ProcessStart.GetPipeStatus())));
+            this.BeginWrite(GetByteFromLoginReport(CreatePipeReport(PipeEnum.ProcessStart.GetPipeStatus())));
 
             BeginRead();
 
@@ -130,7 +130,7 @@ namespace quateto.Common.Utils
         public void LoginProcessing()
         {
             LoggerWrap.Analyze(PerformanceEnum.Load, "BeginWrite_S");
-            BeginWrite(GetByteFromLoginReport(CreatePipeReport((byte)PipeEnum.MainShow.GetPipeStatus())));
+            BeginWrite(GetByteFromLoginReport(CreatePipeReport(PipeEnum.MainShow.GetPipeStatus())));
             LoggerWrap.Analyze(PerformanceEnum.Load, "BeginWrite_E");
         }
 
@@ -139,7 +139,7 @@ namespace quateto.Common.Utils
         /// </summary>
         public void LogoutProcessing()
         {
-            BeginWrite(GetByteFromLoginReport(CreatePipeReport((byte)PipeEnum.MainLogout.GetPipeStatus())));
+            BeginWrite(GetByteFromLoginReport(CreatePipeReport(PipeEnum.MainLogout.GetPipeStatus())));
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace quateto.Common.Utils
         /// </summary>
         public void ApplicationEndRequest()
         {
-            BeginWrite(GetByteFromLoginReport(CreatePipeReport((byte)PipeEnum.ApplicationEndRequest.GetPipeStatus())));
+            BeginWrite(GetByteFromLoginReport(CreatePipeReport(PipeEnum.ApplicationEndRequest.GetPipeStatus())));
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace quateto.Common.Utils
 
             // Both commands are compared as bytes because the wire format holds the command in a
             // single byte.
-            if (pipeReport.PipeCommand == (byte)PipeEnum.LoginReceiveRequest.GetPipeStatus())
+            if (pipeReport.PipeCommand == PipeEnum.LoginReceiveRequest.GetPipeStatus())
             {
                 LoggerWrap.Performance(PerformanceEnum.Load, "ログイン開始");
 
@@ -324,7 +324,7 @@ namespace quateto.Common.Utils
                 this.BeginRead();
                 LoggerWrap.Analyze(PerformanceEnum.Load, "BeginRead_E");
             }
-            else if (pipeReport.PipeCommand == (byte)PipeEnum.ProcessEndReceiveRequest.GetPipeStatus())
+            else if (pipeReport.PipeCommand == PipeEnum.ProcessEndReceiveRequest.GetPipeStatus())
             {
                 // The logout event takes no arguments. Any teacher code sent with the end message
                 // is ignored.

@@ -381,7 +381,7 @@ namespace quateto.Common.Controls.Main
                 {
                     int countOfTimes = this.pnlMainContent.Controls.Count;
                     string pageName = this.pnlMainContent.Controls[0].Name;
-                    MainRaightNaviBase interruptControl = (MainRaightNaviBase)this._interruptControlStack.Pop();
+                    MainRaightNaviBase interruptControl = this._interruptControlStack.Pop();
                     interruptControl.InterruptShowControl -= new Misc.InterruptShowControlEventHandler(this.Control_InterruptShowControl);
                     interruptControl.SetteiPageButtonClick -= new NaviCommonEventHander<SETTEI_PAGE_CD>(Trans_SetteiPageButtonClick);
                     string strSubMenu = interruptControl.UctlSubBody.ToString();

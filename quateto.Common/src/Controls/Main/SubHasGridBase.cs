@@ -956,9 +956,9 @@ namespace quateto.Common.Controls.Main {
 
                 // Both grids go to the same sheet starting at row 1. The right grid starts at
                 // column 2, to the right of the left grid.
-                this.ugeExcelExport.Export((UltraGrid)this.ugdLeft, workBook, 1, 0);
+                this.ugeExcelExport.Export(this.ugdLeft, workBook, 1, 0);
 
-                this.ugeExcelExport.Export((UltraGrid)this.ugdRight, workBook, 1, 2);
+                this.ugeExcelExport.Export(this.ugdRight, workBook, 1, 2);
 
                 // A save failure because the file is open elsewhere or the location is not
                 // writable is reported to the user. Other exceptions are not caught here.

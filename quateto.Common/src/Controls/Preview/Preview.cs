@@ -126,7 +126,7 @@ namespace quateto.Common.Controls.Preview
         public GrapeCity.ActiveReports.Viewer.Win.Viewer Viewer
         {
             // Exposes the designer-created viewer so callers can load documents into it.
-            get { return (GrapeCity.ActiveReports.Viewer.Win.Viewer)this.arvPreview; }
+            get { return this.arvPreview; }
         }
 
         public ComboBox ZoomComboBox

@@ -1193,7 +1193,7 @@ namespace quateto.Common.Controls.Main.Navi
                             if (null != lbI)
                             {
                                 //教科リストの要素が成績判定になければ、判定を表示から外す
-                                if (this._kyokaData[kyokaAllCount].IS_GT != (int)CHECK_MODE)
+                                if (this._kyokaData[kyokaAllCount].IS_GT != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1235,7 +1235,7 @@ namespace quateto.Common.Controls.Main.Navi
                             if (null != lbI)
                             {
                                 //一般教科として使用しない教科は選択不可にする
-                                if (this.KyokaUseType == KYOKA_USE_TYPE.DEFAULT && this._kyokaData[kyokaAllCount].IsDefault != (int)CHECK_MODE)
+                                if (this.KyokaUseType == KYOKA_USE_TYPE.DEFAULT && this._kyokaData[kyokaAllCount].IsDefault != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1246,7 +1246,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //単元評価の対象でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.TANGEN_HYOKA && this._kyokaData[kyokaAllCount].IS_TASSEI != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.TANGEN_HYOKA && this._kyokaData[kyokaAllCount].IS_TASSEI != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1257,7 +1257,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //主要教科でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.MAIN_SUBJECT && this._kyokaData[kyokaAllCount].IS_MAIN != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.MAIN_SUBJECT && this._kyokaData[kyokaAllCount].IS_MAIN != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1268,7 +1268,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //利用可能でない教科は選択不可にする
-                                if (this._kyokaData[kyokaAllCount].IsEnabled != (int)CHECK_MODE)
+                                if (this._kyokaData[kyokaAllCount].IsEnabled != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1349,7 +1349,7 @@ namespace quateto.Common.Controls.Main.Navi
                             if (null != lbI)
                             {
                                 //教科リストの要素が成績判定になければ、判定を表示から外す
-                                if (this._kyokaDataToKobetuPrint[kyokaAllCount].IS_GT != (int)CHECK_MODE)
+                                if (this._kyokaDataToKobetuPrint[kyokaAllCount].IS_GT != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1391,7 +1391,7 @@ namespace quateto.Common.Controls.Main.Navi
                             if (null != lbI)
                             {
                                 //一般教科として使用しない教科は選択不可にする
-                                if (this.KyokaUseType == KYOKA_USE_TYPE.DEFAULT && this._kyokaDataToKobetuPrint[kyokaAllCount].IsDefault != (int)CHECK_MODE)
+                                if (this.KyokaUseType == KYOKA_USE_TYPE.DEFAULT && this._kyokaDataToKobetuPrint[kyokaAllCount].IsDefault != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1402,7 +1402,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //単元評価の対象でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.TANGEN_HYOKA && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_TASSEI != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.TANGEN_HYOKA && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_TASSEI != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1413,7 +1413,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //主要教科でない教科は選択不可にする
-                                else if (this.KyokaUseType == KYOKA_USE_TYPE.MAIN_SUBJECT && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_MAIN != (int)CHECK_MODE)
+                                else if (this.KyokaUseType == KYOKA_USE_TYPE.MAIN_SUBJECT && this._kyokaDataToKobetuPrint[kyokaAllCount].IS_MAIN != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1424,7 +1424,7 @@ namespace quateto.Common.Controls.Main.Navi
                                     flag = false;
                                 }
                                 //利用可能でない教科は選択不可にする
-                                if (this._kyokaDataToKobetuPrint[kyokaAllCount].IsEnabled != (int)CHECK_MODE)
+                                if (this._kyokaDataToKobetuPrint[kyokaAllCount].IsEnabled != CHECK_MODE)
                                 {
                                     // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                     if (selectedIndex == kyokaAllCount)
@@ -1524,7 +1524,7 @@ namespace quateto.Common.Controls.Main.Navi
                                         flag = false;
                                     }
                                     //② 通知表教科フラグが立っていない
-                                    if (this._kyokaData[kyokaAllCount].IS_TUUTI != (int)CHECK_MODE)
+                                    if (this._kyokaData[kyokaAllCount].IS_TUUTI != CHECK_MODE)
                                     {
                                         // 選択状態にある項目が表示対象でない場合は表示対象の最初の項目を選択するように調整する
                                         if (selectedIndex == kyokaAllCount)
