@@ -54,8 +54,7 @@ namespace quateto.Main
                 zaltaZo.Common.Utils.LoggerWrap.Analyze(zaltaZo.Common.Utils.PerformanceEnum.Load, "dnew BindingSource(dt, null)");
                 // Binding through a BindingSource also warms up the grid's data-binding path; the
                 // objects are discarded when this method returns.
-                System.Windows.Forms.BindingSource bs = new System.Windows.Forms.BindingSource(dt, null);
-                ug.DataSource = bs;
+                ug.DataSource = new System.Windows.Forms.BindingSource(dt, null);
 
                 zaltaZo.Common.Utils.LoggerWrap.Analyze(zaltaZo.Common.Utils.PerformanceEnum.Load, "PreCreateObject_E");
             }

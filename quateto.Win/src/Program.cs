@@ -146,8 +146,7 @@ namespace quateto.Win
         /// </summary>
         private static void GetOsEnviroment()
         {
-            OperatingSystem os = System.Environment.OSVersion;
-            LoggerWrap.Analyze(os.ToString());
+            LoggerWrap.Analyze(System.Environment.OSVersion.ToString());
 
             string osArchStr = System.Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
             if (osArchStr == null || osArchStr == "x86")
@@ -194,19 +193,15 @@ namespace quateto.Win
         /// </summary>
         private static void GetAssemblyInfo()
         {
-            string name = string.Format("ProductName: {0}", Application.ProductName);
-            LoggerWrap.Analyze(name);
+            LoggerWrap.Analyze(string.Format("ProductName: {0}", Application.ProductName));
 
-            string version = string.Format("ProductVersion: {0}", Application.ProductVersion);
-            LoggerWrap.Analyze(version);
+            LoggerWrap.Analyze(string.Format("ProductVersion: {0}", Application.ProductVersion));
 
-            string path = string.Format("Path: {0}", Application.ExecutablePath);
-            LoggerWrap.Analyze(path);
+            LoggerWrap.Analyze(string.Format("Path: {0}", Application.ExecutablePath));
 
             if (System.Environment.Version != null)
             {
-                string frameworkVersion = string.Format(".NET Framework Version: {0}", System.Environment.Version.ToString());
-                LoggerWrap.Analyze(frameworkVersion);
+                LoggerWrap.Analyze(string.Format(".NET Framework Version: {0}", System.Environment.Version.ToString()));
             }
         }
 
@@ -222,8 +217,7 @@ namespace quateto.Win
             {
                 if (File.Exists(writePath))
                 {
-                    XElement element = XElement.Load(writePath);
-                    LoggerWrap.Analyze(element.ToString());
+                    LoggerWrap.Analyze(XElement.Load(writePath).ToString());
                 }
                 else
                 {
@@ -272,8 +266,7 @@ namespace quateto.Win
                         else if (sp != "" && install == "1")
                         {
                             // サービスパックとバージョンを表示
-                            string message = new System.Text.StringBuilder().Append(versionKeyName).Append(messageFormat).Append(name).Append(spFormat).Append(sp).ToString();
-                            LoggerWrap.Analyze(message);
+                            LoggerWrap.Analyze(new System.Text.StringBuilder().Append(versionKeyName).Append(messageFormat).Append(name).Append(spFormat).Append(sp).ToString());
                         }
 
                         if (name != "")
@@ -298,8 +291,7 @@ namespace quateto.Win
                             }
                             else if (sp != "" && install == "1")
                             {
-                                string message = new System.Text.StringBuilder().Append(versionKeyName).Append(messageFormat).Append(name).Append(spFormat).Append(sp).ToString();
-                                LoggerWrap.Analyze(message);
+                                LoggerWrap.Analyze(new System.Text.StringBuilder().Append(versionKeyName).Append(messageFormat).Append(name).Append(spFormat).Append(sp).ToString());
                             }
                             else if (install == "1")
                             {

@@ -159,8 +159,7 @@ namespace quateto.Main.Forms
             }
             else
             {
-                string strMessage = "パイプ接続が終了できませんでした。";
-                LoggerWrap.Error(strMessage);
+                LoggerWrap.Error("パイプ接続が終了できませんでした。");
             }
         }
 
@@ -433,8 +432,7 @@ namespace quateto.Main.Forms
             //パイプ接続
             if (!pipeCommunication.PipeCommunicationStart(this.PipeName))
             {
-                string strMessage = "パイプ接続に失敗しました。";
-                LoggerWrap.Error(strMessage);
+                LoggerWrap.Error("パイプ接続に失敗しました。");
                 // Application.Exit does not leave this method, so the performance log line below
                 // still runs.
                 Application.Exit();

@@ -1049,14 +1049,12 @@ namespace quateto.Common.Controls.Main
         {
             // The mode is looked up for the class selected in the left navi, so the result follows
             // the navi selection.
-            int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
-            return _quatetoCache.AppConfigInfo.GetYourokuHyokaCalcMode(classCD);
+            return _quatetoCache.AppConfigInfo.GetYourokuHyokaCalcMode(_quatetoCache.LeftNaviInfo.CLASS_CD);
         }
 
         protected bool GetIsAutoYourokuHyoka()
         {
-            int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
-            return _quatetoCache.AppConfigInfo.GetIsAutoYourokuHyoka(classCD);
+            return _quatetoCache.AppConfigInfo.GetIsAutoYourokuHyoka(_quatetoCache.LeftNaviInfo.CLASS_CD);
         }
         #endregion
 
@@ -1663,8 +1661,7 @@ namespace quateto.Common.Controls.Main
             {
                 // Config values are looked up per class, using the class selected in the left
                 // navi.
-                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
-                return _quatetoCache.AppConfigInfo.GENGO_BUNKATU(classCD);
+                return _quatetoCache.AppConfigInfo.GENGO_BUNKATU(_quatetoCache.LeftNaviInfo.CLASS_CD);
             }
         }
 
@@ -1672,8 +1669,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
-                return _quatetoCache.AppConfigInfo.SETTING_DATALOCK(classCD);
+                return _quatetoCache.AppConfigInfo.SETTING_DATALOCK(_quatetoCache.LeftNaviInfo.CLASS_CD);
             }
         }
 
@@ -1698,8 +1694,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
-                return _quatetoCache.AppConfigInfo.IS_AUTO_HYOTEI(classCD);
+                return _quatetoCache.AppConfigInfo.IS_AUTO_HYOTEI(_quatetoCache.LeftNaviInfo.CLASS_CD);
             }
         }
 
@@ -1707,8 +1702,7 @@ namespace quateto.Common.Controls.Main
         {
             get
             {
-                int classCD = _quatetoCache.LeftNaviInfo.CLASS_CD;
-                return _quatetoCache.AppConfigInfo.IS_AUTO_HYOTEI_OF_YOUROKU(classCD);
+                return _quatetoCache.AppConfigInfo.IS_AUTO_HYOTEI_OF_YOUROKU(_quatetoCache.LeftNaviInfo.CLASS_CD);
             }
         }
         #endregion

@@ -158,8 +158,7 @@ namespace quateto.Common.Controls.Main
         protected virtual bool PreSaveData()
         {
 
-            bool isSucceed = true;
-            return isSucceed;
+            return true;
         }
 
         protected virtual bool SaveXmlData(XElement xelm, string path)
@@ -708,8 +707,7 @@ namespace quateto.Common.Controls.Main
             // If no items produce text, an empty string is returned, not empty brackets.
             if (result.Count() > 0)
             {
-                string[] str = result.ToArray();
-                return "【" + String.Join("　", str) + "】";
+                return "【" + String.Join("　", result.ToArray()) + "】";
             }
 
             return "";
@@ -1060,8 +1058,7 @@ namespace quateto.Common.Controls.Main
                 if (lockKyokaCheck.FirstOrDefault())
                 {
                     // これを出力して処理を中断する
-                    var excHeader = string.Concat("データの入力が保護されています", Environment.NewLine, "入力するには教科ロックを解除してください");
-                    ShowNotifyErrorMessage(excHeader);
+                    ShowNotifyErrorMessage(string.Concat("データの入力が保護されています", Environment.NewLine, "入力するには教科ロックを解除してください"));
                 }
 
                 return lockKyokaCheck.FirstOrDefault();

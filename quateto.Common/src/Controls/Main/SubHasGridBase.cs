@@ -1865,8 +1865,7 @@ namespace quateto.Common.Controls.Main {
         virtual protected List<UltraGridColumn> GetColmunsFilterSelectedCell(List<UltraGridColumn> colms) {
             // The base filter returns an empty list. Copy, paste and delete therefore do nothing
             // with the selection until a subclass overrides it.
-            List<UltraGridColumn> rset = new List<UltraGridColumn>();
-            return rset;
+            return new List<UltraGridColumn>();
         }
 
         /// <summary>

@@ -133,8 +133,7 @@ namespace quateto.Common.Controls.Preview
         {
             get
             {
-                ComboBox cmb = null;
-                return cmb;
+                return null;
             }
         }
 

@@ -236,8 +236,7 @@ namespace quateto.Common.Controls.Main.Navi {
 		  if (subMenuQuery != null) {
 			// This index is taken from the full _subMenuList, not from the filtered sub list. It
 			// matches the shown item only for the section whose entries come first in the list.
-			int rowIndex2 = _subMenuList.IndexOf(subMenuQuery);
-			lbSubMenu.SelectedIndex = rowIndex2;
+			lbSubMenu.SelectedIndex = _subMenuList.IndexOf(subMenuQuery);
 		  }
 		  this.MainMenu_SelectionChanged(this, null);
 		  this.lbSubMenu_SelectionChanged(this, null);
