@@ -1554,7 +1554,7 @@ namespace quateto.Common.Controls.Main.Navi
                             this.SetCacheOfKyoka();
 
                             // 教科の変更をサブ画面に通知する
-                            int eventValue = 4;
+                            int eventValue = (int)LEFTNAVI_TYPE.KYOKA;
                             this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE, eventValue);
                         }
                         catch (Exception ex)
@@ -2071,14 +2071,14 @@ namespace quateto.Common.Controls.Main.Navi
             {
                 case LEFTNAVI_TYPE.GAKUNEN:
                     // 学年の変更をサブ画面に通知する
-                    eventValue = 1;
+                    eventValue = (int)LEFTNAVI_TYPE.GAKUNEN;
                     // The event values sent to the sub screen are 1 grade, 2 class, 3 term, 4
                     // subject, 5 calculation, 6 check list, 7 unit and 8 month.
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.CLASS:
                     // 年組だと教科・自動計算・集計のキャッシュを更新してから通知する
-                    eventValue = 2;
+                    eventValue = (int)LEFTNAVI_TYPE.CLASS;
                     // The subject, calculation and check-list caches are refreshed before the
                     // class notification, so the sub screen reads the new class's selections.
                     this.SetCacheOfKyoka();
@@ -2091,7 +2091,7 @@ namespace quateto.Common.Controls.Main.Navi
                     }
                     break;
                 case LEFTNAVI_TYPE.GAKKI:
-                    eventValue = 3;
+                    eventValue = (int)LEFTNAVI_TYPE.GAKKI;
                     // A term change rebuilds the unit list, because units are filtered by term. It
                     // is rebuilt only while the unit list is in use.
                     if (!this.HideTangenListBox)
@@ -2101,23 +2101,23 @@ namespace quateto.Common.Controls.Main.Navi
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.KYOKA:
-                    eventValue = 4;
+                    eventValue = (int)LEFTNAVI_TYPE.KYOKA;
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.TANGEN:
-                    eventValue = 7;
+                    eventValue = (int)LEFTNAVI_TYPE.TANGEN;
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.JIDO:
-                    eventValue = 5;
+                    eventValue = (int)LEFTNAVI_TYPE.JIDO;
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.JIDO_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.CHKJIDO:
-                    eventValue = 6;
+                    eventValue = (int)LEFTNAVI_TYPE.CHKJIDO;
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.CHKJIDO_CHANGE, eventValue);
                     break;
                 case LEFTNAVI_TYPE.MONTH:
-                    eventValue = 8;
+                    eventValue = (int)LEFTNAVI_TYPE.MONTH;
                     this.uctlLeftNavi_CommonButtonClick(LEFTNAVI_EVENT_TYPE.MONTH_CHANGE, eventValue);
                     break;
             }
