@@ -153,18 +153,18 @@ namespace quateto.Common.Utils
         /// <summary>
         /// Pipe通信に使用する構造体を作成
         /// </summary>
-        /// <param name="pipeReport">コマンド</param>
+        /// <param name="pipeCommand">コマンド</param>
         /// <returns>Pipe通信に使用する構造体</returns>
-        private PipeTransfers CreatePipeReport(byte pipeReport)
+        private PipeTransfers CreatePipeReport(byte pipeCommand)
         {
-            PipeTransfers plsLoginRequest = new PipeTransfers();
+            PipeTransfers pipeReport = new PipeTransfers();
 
-            plsLoginRequest.PipeCommand = pipeReport;
+            pipeReport.PipeCommand = pipeCommand;
             // Outgoing reports always carry -1 here. Only an incoming login message carries a real
             // teacher code.
-            plsLoginRequest.TeacherCode = DefaultTeacherCode;
+            pipeReport.TeacherCode = DefaultTeacherCode;
 
-            return plsLoginRequest;
+            return pipeReport;
         }
 
         /// <summary>

@@ -519,11 +519,11 @@ namespace quateto.Common.Controls.Main.Navi {
 	/// </summary>
 	public bool IsImageVisible { get; set; }
 
-	public MainMenu(int cd, string name, string color, bool hoge = false) {
+	public MainMenu(int cd, string name, string color, bool isImageVisible = false) {
 	  this.MAIN_MENU_CD = cd;
 	  this.LABEL_NAME = name;
 	  this.COLOR = color;
-	  this.IsImageVisible = hoge;
+	  this.IsImageVisible = isImageVisible;
 	}
   }
 
