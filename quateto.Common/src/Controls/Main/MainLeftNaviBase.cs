@@ -264,7 +264,7 @@ namespace quateto.Common.Controls.Main
             // ボタンの中断機能
 
             control.InterruptShowControl += new InterruptShowControlEventHandler(this.Control_InterruptShowControl);
-            ((MainRaightNaviBase)control).SetteiPageButtonClick += new NaviCommonEventHander<SETTEI_PAGE_CD>(Trans_SetteiPageButtonClick);
+            control.SetteiPageButtonClick += new NaviCommonEventHander<SETTEI_PAGE_CD>(Trans_SetteiPageButtonClick);
 
             // The count is taken once. Each pass looks at index 0 and removes it unless it is the
             // new screen, so the old screens are cleared off the front one by one.
