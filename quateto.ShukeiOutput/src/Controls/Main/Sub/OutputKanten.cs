@@ -28,7 +28,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
         private const int ___TEST_OTHER_CD = 1;
         private const int ___SCROLL_BAR = 18;
-        private const Char ___INDEX_DELIMITER = (Char) '_';
+        private const Char ___INDEX_DELIMITER = '_';
 
         private const int ___LEFT_GRID_WIDTH = 152;
         private const int ___GRID_LEFTB_HEIGHT = 38;

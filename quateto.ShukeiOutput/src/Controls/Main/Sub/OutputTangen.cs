@@ -110,7 +110,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
         private List<JidoTokutenData> _jidoKanitaiData;
         private bool _isInitPage = true;
         private OutputTangenLogic OutputTangenLogic =
-            new OutputTangenLogic((BLCLSID)BLCLSID.OutputTangenLogic);
+            new OutputTangenLogic(BLCLSID.OutputTangenLogic);
         #endregion
 
         #region <メソッド定義>

@@ -442,7 +442,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     }
                     try
                     {
-                        ((Component)frmProgress).Dispose();
+                        frmProgress.Dispose();
                     }
                     catch (Exception ex)
                     {
@@ -539,7 +539,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                             {
                                 try { frmProgress.Close(); }
                                 catch (Exception ex){ LoggerWrap.Error(ex.Message, ex.StackTrace);}
-                                try { ((Component)frmProgress).Dispose();}
+                                try { frmProgress.Dispose();}
                                 catch (Exception ex){ LoggerWrap.Error(ex.Message, ex.StackTrace);}
                             }
                             _isPrintCommand = false;
@@ -593,7 +593,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     }
                     try
                     {
-                        ((Component)frmProgress).Dispose();
+                        frmProgress.Dispose();
                     }
                     catch (Exception ex)
                     {
@@ -911,7 +911,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     }
                     try
                     {
-                        ((Component)frmProgress).Dispose();
+                        frmProgress.Dispose();
                     }
                     catch (Exception ex)
                     {
