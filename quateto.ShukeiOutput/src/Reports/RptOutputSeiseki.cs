@@ -513,8 +513,7 @@ namespace quateto.ShukeiOutput.Reports
 
             foreach (TangenOrKantenEachOfOther t in kantenEachOfKyoka.ToList())
             {
-                int intKyokaCd = t.KYOKA_CD;
-                string kyokaCd = intKyokaCd.ToString();
+                string kyokaCd = t.KYOKA_CD.ToString();
                 string kyokaName = t.KYOKA_NAME.ToString() ?? "";
 
                 // クリップカウント
@@ -524,8 +523,7 @@ namespace quateto.ShukeiOutput.Reports
 
                 foreach (KantenData k in t.KantenData.ToList())
                 {
-                    int cd = k.KANTEN_CD;
-                    string eigyoCd = cd.ToString();
+                    string eigyoCd = k.KANTEN_CD.ToString();
                     bool clip_flg = true;
 
                     if (clip_flg)

@@ -253,8 +253,7 @@ namespace quateto.ShukeiOutput.Reports
                 {
                     // The attitude column uses the fixed attitude viewpoint code, so its field
                     // name follows the same "TOKUTEN_<code>_<unit>" pattern.
-                    int k_Cd = Constants.KantenCdAttitude;
-                    Kcd = k_Cd.ToString("00");
+                    Kcd = Constants.KantenCdAttitude.ToString("00");
 
                     // 見出し欄の観点名の追加
                     MODEL_CONTROL = new TextBox();

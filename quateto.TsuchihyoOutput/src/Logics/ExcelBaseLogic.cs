@@ -204,8 +204,7 @@ namespace quateto.TsuchihyoOutput.Logics
 
         public string GetFilePathOfExcelTemplate(string fileName)
         {
-            var filePath = this.excelBaseLogicBl.GetFilePathOfExcelTemplate(fileName);
-            return filePath;
+            return this.excelBaseLogicBl.GetFilePathOfExcelTemplate(fileName);
         }
 
         public bool LoadWorkBook(string fileName)

@@ -773,8 +773,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             }
 
             // The title is refreshed even when IsUnderDevelopmentFunc skips the reload.
-            var info = MakeTitleInfo(_TitleInfoItems);
-            UpdateTitle(TitleName, info);
+            UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
 
             #region タイトルを隠す処理
 
