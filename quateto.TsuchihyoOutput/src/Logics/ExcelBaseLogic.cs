@@ -393,13 +393,13 @@ namespace quateto.TsuchihyoOutput.Logics
                 var printRangeMode = this.excelCustomInfo.JidoRange.Value;
                 switch (printRangeMode)
                 {
-                    case 0:
+                    case (int)PRINT_SELECT_TYPE.ALL:
                         foreach (var item in jidoData.ToList())
                         {
                             printPageSourceArray.Add(item);
                         }
                         break;
-                    case 2:
+                    case (int)PRINT_SELECT_TYPE.FROM_TO:
 
                         // Both ends are included: JidoFrom 3 and JidoTo 5 pick numbers 3, 4 and 5.
                         var targetItem = jidoData.Where(q => (
@@ -412,7 +412,7 @@ namespace quateto.TsuchihyoOutput.Logics
                             printPageSourceArray.Add(item);
                         }
                         break;
-                    case 1:
+                    case (int)PRINT_SELECT_TYPE.SELECT:
                         var targetItem2 = jidoData.Where(q => q.JIDO_CD == setting.JidoCd);
                         foreach (var item in targetItem2.ToList())
                         {

@@ -15,6 +15,7 @@ using zaltaZo.Common.Extensions;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 
 namespace quateto.TsuchihyoOutput.Reports
 {
@@ -274,12 +275,12 @@ namespace quateto.TsuchihyoOutput.Reports
                 foreach (var gakki in _gakkiData.ToList())
                 {
                     if (SettingDispReport.IsDispNenkanHyoka
-                        || gakki.GAKKI_CD != 9)
+                        || gakki.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                     {
                         var gakkiCd = gakki.GAKKI_CD.ToString();
                         // SetTextABC leaves LightCyan cells out of the row stripe, so the year
                         // total keeps this colour.
-                        Color color = gakki.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                        Color color = gakki.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
                         box = new TextBox();
                         box.CopyFromObject(BASE_BOX, exclude_prop);
                         box.Border.CopyFromObject(BASE_BOX.Border, exclude_prop);
@@ -382,11 +383,11 @@ namespace quateto.TsuchihyoOutput.Reports
                         foreach (var gakkiData in _gakkiData.ToList())
                         {
                             if (SettingDispReport.IsDispNenkanHyoka
-                                || gakkiData.GAKKI_CD != 9)
+                                || gakkiData.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                             {
                                 var valGakki = gakkiData.GAKKI_CD;
                                 var gakkiCd = valGakki.ToString();
-                                Color gakkiColor = gakkiData.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                                Color gakkiColor = gakkiData.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
                                 box = new TextBox();
                                 box.CopyFromObject(BASE_BOX, exclude_prop);
                                 box.Border.CopyFromObject(BASE_BOX.Border, exclude_prop);
@@ -470,11 +471,11 @@ namespace quateto.TsuchihyoOutput.Reports
                         foreach (var gakki in _gakkiData.ToList())
                         {
                             if (SettingDispReport.IsDispNenkanHyoka
-                                || gakki.GAKKI_CD != 9)
+                                || gakki.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                             {
                                 var valGakki = gakki.GAKKI_CD;
                                 var gakkiCd = valGakki.ToString();
-                                Color gakkiColor = gakki.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                                Color gakkiColor = gakki.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
                                 box = new TextBox();
                                 box.CopyFromObject(BASE_BOX, exclude_prop);
                                 box.Border.CopyFromObject(BASE_BOX.Border, exclude_prop);
@@ -563,11 +564,11 @@ namespace quateto.TsuchihyoOutput.Reports
                         foreach (var gakkiData in _gakkiData.ToList())
                         {
                             if (SettingDispReport.IsDispNenkanHyoka
-                                || gakkiData.GAKKI_CD != 9)
+                                || gakkiData.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                             {
                                 var valGakki = gakkiData.GAKKI_CD;
                                 var gakkiCd = valGakki.ToString();
-                                Color gakkiColor = gakkiData.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                                Color gakkiColor = gakkiData.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
                                 box = new TextBox();
                                 box.CopyFromObject(BASE_BOX, exclude_prop);
                                 box.Border.CopyFromObject(BASE_BOX.Border, exclude_prop);
@@ -673,11 +674,11 @@ namespace quateto.TsuchihyoOutput.Reports
                             foreach (var gakkiData in _gakkiData.ToList())
                             {
                                 if (SettingDispReport.IsDispNenkanHyoka
-                                    || gakkiData.GAKKI_CD != 9)
+                                    || gakkiData.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                                 {
                                     var valGakki = gakkiData.GAKKI_CD;
                                     var gakkiCd = valGakki.ToString();
-                                    Color gakkiColor = gakkiData.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                                    Color gakkiColor = gakkiData.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
                                     box = new TextBox();
                                     box.CopyFromObject(BASE_BOX, exclude_prop);
                                     box.Border.CopyFromObject(BASE_BOX.Border, exclude_prop);
@@ -776,10 +777,10 @@ namespace quateto.TsuchihyoOutput.Reports
                     foreach (var gakkiData in _gakkiData.ToList())
                     {
                         if (SettingDispReport.IsDispNenkanHyoka
-                            || gakkiData.GAKKI_CD != 9)
+                            || gakkiData.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                         {
                             var gakkiCd = gakkiData.GAKKI_CD.ToString();
-                            Color gakkiColor = gakkiData.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                            Color gakkiColor = gakkiData.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
                             box = new TextBox();
                             box.CopyFromObject(BASE_BOX, exclude_prop);
                             box.Border.CopyFromObject(BASE_BOX.Border, exclude_prop);
@@ -877,10 +878,10 @@ namespace quateto.TsuchihyoOutput.Reports
                     foreach (var gakkiData in _gakkiData.ToList())
                     {
                         if (SettingDispReport.IsDispNenkanHyoka
-                            || gakkiData.GAKKI_CD != 9)
+                            || gakkiData.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                         {
                             var gakkiCd = gakkiData.GAKKI_CD.ToString();
-                            Color gakkiColor = gakkiData.GAKKI_CD == 9 ? Color.LightCyan : Color.White;
+                            Color gakkiColor = gakkiData.GAKKI_CD == (int)GAKKI_TYPE.NENKAN ? Color.LightCyan : Color.White;
 
                             box = new TextBox();
                             box.CopyFromObject(BASE_BOX, exclude_prop);

@@ -340,7 +340,7 @@ namespace quateto.TsuchihyoOutput.Reports
 
                     foreach (GakkiData kbn in this._gakkiData.ToList())
                     {
-                        if (this.SettingDispReport.IsDispNenkanHyoka || kbn.GAKKI_CD != 9)
+                        if (this.SettingDispReport.IsDispNenkanHyoka || kbn.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                         {
                             string gakkiCode = kbn.GAKKI_CD.ToString();
 
@@ -349,7 +349,7 @@ namespace quateto.TsuchihyoOutput.Reports
                             // term type, so no later term of the same pupil inherits it. The next
                             // pupil gets a fresh colour from the alternation at the top of the
                             // loop.
-                            BackColor = (kbn.GAKKI_CD == 9) ? Color.LightCyan : BackColor;
+                            BackColor = (kbn.GAKKI_CD == (int)GAKKI_TYPE.NENKAN) ? Color.LightCyan : BackColor;
                             if (jidoData.JIDO_CD == 9999 ||
                                 jidoData.JIDO_CD == 9998 ||
                                 jidoData.JIDO_CD == 9997 ||
@@ -492,11 +492,11 @@ namespace quateto.TsuchihyoOutput.Reports
                         int syukketuCheck = 0;
                         foreach (GakkiData kbn in this._gakkiData.ToList())
                         {
-                            if (this.SettingDispReport.IsDispNenkanHyoka || kbn.GAKKI_CD != 9)
+                            if (this.SettingDispReport.IsDispNenkanHyoka || kbn.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                             {
                                 string gakkiCode = kbn.GAKKI_CD.ToString();
 
-                                Color BackColor = (kbn.GAKKI_CD == 9) ? Color.LightCyan : Color.White;
+                                Color BackColor = (kbn.GAKKI_CD == (int)GAKKI_TYPE.NENKAN) ? Color.LightCyan : Color.White;
 
                                 // 値
                                 textBox = new TextBox();

@@ -163,8 +163,8 @@ namespace quateto.TsuchihyoOutput.Reports
                 // 9) stays only when DispNenkan is IS_TRUE. An unmatched code leaves the list
                 // empty, so no detail rows are built and the detail height becomes 0.
                 _gakkiData = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd)
-                                      .Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd)
-                                      .Where(q => (setting.DispNenkan == BOOL_YES_NO.YES) || (q.GAKKI_CD != 9)).ToList();
+                                      .Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd)
+                                      .Where(q => (setting.DispNenkan == BOOL_YES_NO.YES) || (q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)).ToList();
 
                 _gakkiCount = _gakkiData.Count();
 
@@ -181,7 +181,7 @@ namespace quateto.TsuchihyoOutput.Reports
 
                 // The term label column appears only when all terms are listed. It must be added
                 // before the column width is computed, because it moves _leftPos right by 1 cm.
-                if (setting.GakkiCd == 9)
+                if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                 {
                     tb = new TextBox();
                     // HEAD_BASE_BOX and BASE_BOX are hidden templates, so each copy is made
@@ -250,7 +250,7 @@ namespace quateto.TsuchihyoOutput.Reports
                     // the same header columns.
                     float _left = MAKER_POS.Left;
                     string gakkiCd = gak.GAKKI_CD.ToString();
-                    if (setting.GakkiCd == 9)
+                    if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                     {
                         tb = new TextBox();
                         tb.CopyFromObject(BASE_BOX, copyList);

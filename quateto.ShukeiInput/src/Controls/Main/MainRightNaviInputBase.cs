@@ -170,8 +170,8 @@ namespace quateto.ShukeiInput.Controls.Main
             // leaves contentName empty and parentPageCode 0, and both still go to SetBookmarkPage
             // and SwitchToPage unchanged.
             switch (this._uctlRightNavi.subPageCode) {
-                case 201: //集計入力
-                    parentPageCode = 201;
+                case (int)SUB_PAGE_CODE.INPUT_TENSU: //集計入力
+                    parentPageCode = (int)SUB_PAGE_CODE.INPUT_TENSU;
                     switch (value) {
                         case 1:
                             contentName = "InputTensuItiran"; //実力テスト用得点入力（一覧入力）
@@ -181,8 +181,8 @@ namespace quateto.ShukeiInput.Controls.Main
                             break;
                     }
                     break;
-                case 202: //丸数字入力
-                    parentPageCode = 202;
+                case (int)SUB_PAGE_CODE.INPUT_MARUBATU: //丸数字入力
+                    parentPageCode = (int)SUB_PAGE_CODE.INPUT_MARUBATU;
                     switch (value) {
                         case 1:
                             contentName = "InputMarubatuJido"; //問題数字丸付け（自動入力）

@@ -310,7 +310,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             // button follows the configured split value: 1 selects the first button, and any other
             // value selects the second. OnLeftNaviChanged applies the same rule after a subject
             // change.
-            if (_quatetoCache.LeftNaviInfo.KYOKA_CD == 1)
+            if (_quatetoCache.LeftNaviInfo.KYOKA_CD == Constants.KyokaCdJapanese)
             {
                 if (GetCacheOfConfigInfoDataByGengoBunkatu == 1)
                 {
@@ -624,7 +624,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     // The bottom grids are written below the pupil rows. The gap is one row larger
                     // when GakkiCd is 9. Example: 30 pupils and GakkiCd 1 give index 33, so the
                     // average rows start at sheet row 35.
-                    int wkjido = _CurrentSettingValues.GakkiCd == 9 ? 4 : 3;
+                    int wkjido = _CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN ? 4 : 3;
                     int index = this.ugdLeft.Rows.Count + wkjido;
                     this.ugeExcelExport.Export(this.ugdLeftB, book, 2 + index, 0);
                     this.ugeExcelExport.Export(this.ugdRightB, book, 2 + index, 3);
@@ -656,15 +656,13 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
         protected override void OnResize(object sender, EventArgs e)
         {
-            // These literals equal ___BOTTOM_SPACE_OFFSET (1), ___GRID_LEFT_POSITION (4),
-            // ___LEFT_RIGHT_SPACE_OFFSET (-2) and ___RIGHT_SPACE_OFFSET (4). Keep them in step
-            // with SetupGrid so a resize reproduces the same layout.
-            this.ugdLeft.Height = this.pnlSubBody.Height - (this._ugdBottomHeight + 1) + 2;
-            this.ugdLeftB.Top = this.pnlSubBody.Height - (this._ugdBottomHeight + 1);
-            this.ugdRight.Width = this.pnlSubBody.Width - (this.ugdLeft.Width + 4 + -2) - 4;
+            // Keep in step with SetupGrid so a resize reproduces the same layout.
+            this.ugdLeft.Height = this.pnlSubBody.Height - (this._ugdBottomHeight + ___BOTTOM_SPACE_OFFSET) + 2;
+            this.ugdLeftB.Top = this.pnlSubBody.Height - (this._ugdBottomHeight + ___BOTTOM_SPACE_OFFSET);
+            this.ugdRight.Width = this.pnlSubBody.Width - (this.ugdLeft.Width + ___GRID_LEFT_POSITION + ___LEFT_RIGHT_SPACE_OFFSET) - ___RIGHT_SPACE_OFFSET;
             this.ugdRight.Height = this.ugdLeft.Height;
-            this.ugdRightB.Top = this.pnlSubBody.Height - (this._ugdBottomHeight + 1);
-            this.ugdRightB.Width = this.pnlSubBody.Width - (this.ugdLeft.Width + 4 + -2) - 20;
+            this.ugdRightB.Top = this.pnlSubBody.Height - (this._ugdBottomHeight + ___BOTTOM_SPACE_OFFSET);
+            this.ugdRightB.Width = this.pnlSubBody.Width - (this.ugdLeft.Width + ___GRID_LEFT_POSITION + ___LEFT_RIGHT_SPACE_OFFSET) - 20;
         }
 
         protected void OnLeftNaviChanged(object sender, EventArgs e)
@@ -680,7 +678,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             switch (arg.eventCommand)
             {
                 //クラス
-                case 2:
+                case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                     {
                         this.InitialaizeClassControl();
                         this.InitializeLoadData();
@@ -690,8 +688,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                         break;
                     }
-                case 3:
-                case 4:
+                case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                     {
                         this.InitializeLoadData();
                         this.PreLoadData();
@@ -700,7 +698,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                         break;
                     }
                 // This path also rebuilds the viewpoint data, so it matches the new scores.
-                case 5:
+                case (int)LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:
                     {
                         this.InitializeLoadData();
                         this.PreLoadData();
@@ -710,7 +708,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     }
             }
 
-            if (this._CurrentSettingValues.KyokaCd == 1)
+            if (this._CurrentSettingValues.KyokaCd == Constants.KyokaCdJapanese)
             {
                 this._rightNavi.fncDispGengo.Visibility = Visibility.Visible;
                 this._rightNavi.fncDispThink.Visibility = Visibility.Visible;
@@ -825,12 +823,12 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             }
 
             // 「印刷」イベント
-            if (arg.eventCommand == 2 && !IsNotEntryJidoOrTangen())
+            if (arg.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !IsNotEntryJidoOrTangen())
             {
                 this.Printout();
             }
             // 「Excel出力」イベント
-            if (arg.eventCommand == 3 && !IsNotEntryJidoOrTangen())
+            if (arg.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !IsNotEntryJidoOrTangen())
             {
                 this.ExcelOutPut();
             }

@@ -550,7 +550,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 					// A class change reinitializes the class controls before reloading, while
 					// commands 3, 4 and 5 only reload. Other commands skip the reload, but the
 					// title and grid view are still refreshed below.
-					case 2:
+					case (int)Enums.LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
 						//クラス変更時の処理
 
 						base.InitialaizeClassControl();
@@ -560,8 +560,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 						LoadGridData();
 
 						break;
-					case 3:
-					case 4:
+					case (int)Enums.LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+					case (int)Enums.LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
 						//クラス変更以外の変更時の処理
 
 						PreLoadData();
@@ -570,7 +570,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 						LoadGridData();
 
 						break;
-					case 5:
+					case (int)Enums.LEFTNAVI_EVENT_TYPE.TANGEN_CHANGE:
 						//確定処理
 
 						PreLoadData();
@@ -593,7 +593,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 		{
 			switch (((NaviEventArgs)e).eventCommand)
 			{
-				case 7:
+				case (int)Enums.RIGHTNAVI_COMMON_EVENT_TYPE.OUTPUT_TYPE:
 					// An eventValue of 1 selects the reaction table and any other value selects
 					// the S-P chart. The choice is stored under bookmark page 305.
 					if (((NaviEventArgs)e).eventValue == 1)
@@ -621,7 +621,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 			
 			// Right-navi command numbers differ from the left navi's. Here 2 prints and 3 exports,
 			// and both run only when IsNotEntryJidoOrTangen returns false.
-			if (((NaviEventArgs)e).eventCommand == 2)
+			if (((NaviEventArgs)e).eventCommand == (int)Enums.RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
 			{
 				if (!IsNotEntryJidoOrTangen())
 				{
@@ -629,7 +629,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 				}
 			}
 
-			if (((NaviEventArgs)e).eventCommand == 3)
+			if (((NaviEventArgs)e).eventCommand == (int)Enums.RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
 			{
 				if (!IsNotEntryJidoOrTangen())
 				{

@@ -667,7 +667,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     //平均  集計二つ
                     var baseRowCount = 3; //１行（黒枠）平均出力用に3行ほど
                     //年間はもう一つ行がある。
-                    if (_CurrentSettingValues.GakkiCd == 9)
+                    if (_CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                     {
                         baseRowCount = baseRowCount + 1;
                     }
@@ -780,7 +780,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
             //教科が国語だったら、言語、観点、思考が使える
 
-            if (_CurrentSettingValues.KyokaCd == 1)
+            if (_CurrentSettingValues.KyokaCd == Constants.KyokaCdJapanese)
             {
                 _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
 

@@ -326,7 +326,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
                 // The era-display option is shown only when the subject code is 1. The checked
                 // button then follows the cached configuration, where 1 selects button 1.
-                if (_quatetoCache.LeftNaviInfo.KYOKA_CD == 1)
+                if (_quatetoCache.LeftNaviInfo.KYOKA_CD == Constants.KyokaCdJapanese)
                 {
                     _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
 
@@ -787,7 +787,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
             UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
 
             // 教科第１は元号表示設定可能
-            if (_CurrentSettingValues.KyokaCd == 1)
+            if (_CurrentSettingValues.KyokaCd == Constants.KyokaCdJapanese)
             {
                 _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
             }

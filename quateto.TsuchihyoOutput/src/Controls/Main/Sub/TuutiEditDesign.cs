@@ -217,7 +217,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             {
 
                 //1の場合、編集
-                if (((SubBase.NaviEventArgs)e).eventCommand == 1)
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_TUUTI_EVENT_TYPE.EDIT_DESIGN)
                 {
 
                     //編集処理
@@ -254,7 +254,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
 
                 //3の場合、書き出し
-                if (((SubBase.NaviEventArgs)e).eventCommand == 3)
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_TUUTI_EVENT_TYPE.FILE_EXPORT)
                 {
                     // Confirmation is asked only when at least one template file exists to export.
                     if (TuutiSyoshikiLogic.IsExsistReportFilesForExport(this._CurrentSettingValues))
@@ -280,7 +280,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
 
                 //4の場合、読み込み
-                if (((SubBase.NaviEventArgs)e).eventCommand == 4)
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_TUUTI_EVENT_TYPE.FILE_IMPORT)
                 {
 
                     string message = string.Format("{0}{1}{2}", "通知表のデザインデータを読み込みますか？", Environment.NewLine, "※入力された得点データや成績データは消えることはございません。");
@@ -301,7 +301,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                 #region 他の学年からコピー
                 //2の場合、書式ファイルコピー
-                if (((SubBase.NaviEventArgs)e).eventCommand == 2)
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_TUUTI_EVENT_TYPE.FILE_COPY)
                 {
                     //書式ファイルコピー
                     copyReportFiles();
@@ -310,7 +310,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                 #region ヘルプを表示
                 //5の場合、ヘルプを表示
-                if (((SubBase.NaviEventArgs)e).eventCommand == 5)
+                if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_TUUTI_EVENT_TYPE.TO_HELP)
                 {
                     //ヘルプを表示
                     linkToHelpDocument();
@@ -326,7 +326,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
 
             //右側ナビの更新
-            if (((SubBase.NaviEventArgs)e).eventCommand == 2)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 //プレビューも最初に表示させているデータを取得する
                 GrapeCity.ActiveReports.Viewer.Win.Viewer VisibleViewer = null;
@@ -846,13 +846,13 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 //全児童
                 switch (this.JidoAll)
                 {
-                    case 0:
+                    case (int)PRINT_SELECT_TYPE.ALL:
 
                         rpt.Document.Pages.AddRange(this._TuutiBaseRpt.Document.Pages);
 
                         break;
                     //カレント
-                    case 1:
+                    case (int)PRINT_SELECT_TYPE.SELECT:
 
                         var jido = from row in this._dtTuutiSidoData.AsEnumerable()
                                    where (int)row["JIDO_CD"] == this._quatetoCache.LeftNaviInfo.JIDO_CD
@@ -875,7 +875,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
                         break;
                     //範囲指定
-                    case 2:
+                    case (int)PRINT_SELECT_TYPE.FROM_TO:
 
                         int ito = 0;
                         int toIto = 0;

@@ -529,7 +529,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 switch (ev.eventCommand)
                 {
                     // クラスコンボボックスの選択インデックス変更時
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         this.InitialaizeClassControl();
                         this.InitializeLoadData();
                         this.SetupGrid();
@@ -566,7 +566,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
             switch (ev.eventCommand)
             {
-                case 3:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL:
 
                     //表示クラスがない場合は処理しない
                     if (this.IsNotEntryJidoOrTangen())

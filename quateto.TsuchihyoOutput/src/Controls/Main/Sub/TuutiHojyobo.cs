@@ -533,11 +533,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 switch (this.JidoAll)
                 {
                     //全て
-                    case 0:
+                    case (int)PRINT_SELECT_TYPE.ALL:
                         previewRpt.Document.Pages.AddRange(_TuutiBaseRpt.Document.Pages);
                         break;
                     //現在の児童
-                    case 1:
+                    case (int)PRINT_SELECT_TYPE.SELECT:
                         // JIDO_CD and SYUSSEKI_BANGO are unboxed as int, so these columns must
                         // hold int values. Any exception here is reported by the catch below,
                         // which blocks printing.
@@ -563,7 +563,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         }
                         break;
                     //範囲指定
-                    case 2:
+                    case (int)PRINT_SELECT_TYPE.FROM_TO:
 
                         int intfrom = 0;
                         int intto = 0;

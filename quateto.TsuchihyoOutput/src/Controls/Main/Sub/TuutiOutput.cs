@@ -484,11 +484,11 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 switch (this.JidoAll)
                 {
                     //1ツーチツウチニ指定クラスの全児童を印刷
-                    case 0:
+                    case (int)PRINT_SELECT_TYPE.ALL:
                         _rptTuuti.Document.Pages.AddRange(_TuutiBaseRpt.Document.Pages);
                         break;
                     //2ツーチツウチニ指定クラスで指定した個人の通知表印刷
-                    case 1:
+                    case (int)PRINT_SELECT_TYPE.SELECT:
                         int jidoIndex;
                         var syusseki = _dtTuutiSidoData.AsEnumerable().Where(row => (int)row["JIDO_CD"] == _quatetoCache.LeftNaviInfo.JIDO_CD)
                             .Select(row => new { SyussekiNo = row["SYUSSEKI_BANGO"] }).FirstOrDefault();
@@ -513,7 +513,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         }
                         break;
                     //3ツーチツウチニ出席番号で指定した個人の通知表印刷
-                    case 2:
+                    case (int)PRINT_SELECT_TYPE.FROM_TO:
                         int startSyukketuTo = 0;
                         int endSyukkethuTo = 0;
                         if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(base.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, ref startSyukketuTo, ref endSyukkethuTo))
@@ -632,8 +632,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 {
                     // Commands 2 and 3 reload the data and rebuild every page. Command 6 only
                     // re-slices the pages already built.
-                    case 2:
-                    case 3:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         InitializeLoadData();
                         pnlSubBody.SuspendLayout();
                         var preview = GetPreview();
@@ -641,7 +641,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         PreviewData();
                         pnlSubBody.ResumeLayout(false);
                         break;
-                    case 6:
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:
                         PreviewData();
                         break;
                 }
@@ -655,7 +655,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             switch (naviRight.eventCommand)
             {
                 //印刷
-                case 2:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT:
                     //17/07/14 ADD 児童がいない場合は印刷で終了
                     if (IsNotEntryJido())
                     { 

@@ -184,7 +184,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             try
             {
                 //年間学期
-                _rightNavi.fncDispNenkan.Visibility = _quatetoCache.LeftNaviInfo.GAKKI_CD != 9 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
+                _rightNavi.fncDispNenkan.Visibility = _quatetoCache.LeftNaviInfo.GAKKI_CD != (int)GAKKI_TYPE.NENKAN ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
 
                 //タブ＆行タイプの設定内容データ
                 _shokenbunItiranItemData = TuutiShokenbunItiranLogic.GetShokenbunSettingXML(_CurrentSettingValues);

@@ -504,12 +504,12 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 pageCount = PrintCustomInfo.SelectReportPage.Where(q => q.IS_USE).Count();
                 switch (JidoAll)
                 {
-                    case 0: //0：全児童
+                    case (int)PRINT_SELECT_TYPE.ALL: //0：全児童
 
                         rpt.Document.Pages.AddRange(_TuutiBaseRpt.Document.Pages);
 
                         break;
-                    case 1: //1：単一児童に対して印刷
+                    case (int)PRINT_SELECT_TYPE.SELECT: //1：単一児童に対して印刷
                         var details = _dtTuutiSidoData.AsEnumerable().Where(row => (int)row["JIDO_CD"] == _quatetoCache.LeftNaviInfo.JIDO_CD).Select(row => new { SYUSSEKI_BANGO = row["SYUSSEKI_BANGO"] }).FirstOrDefault();
                         int currentJidoIndex = details != null ? TuutiSidoLogic.GetJidoIndex(GetCacheOfJidoData, (int)details.SYUSSEKI_BANGO) : 1; // 1: 出席番号が1に相当
                         startIndex = currentJidoIndex * pageCount - pageCount;
@@ -520,7 +520,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         }
 
                         break;
-                    case 2: //2：出席番号から出席番号を指定
+                    case (int)PRINT_SELECT_TYPE.FROM_TO: //2：出席番号から出席番号を指定
                         int begin = 0, end = 0;
                         if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(GetCacheOfJidoData, JidoFrom, JidoTo, ref begin, ref end))
                         {
