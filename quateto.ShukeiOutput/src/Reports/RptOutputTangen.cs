@@ -119,7 +119,7 @@ namespace quateto.ShukeiOutput.Reports
                 // 単元ＣＤ
                 TANGEN_CD = item.TANGEN_CD;
                 // 観点表示順指定｢入力観点順｣
-                if (setting.KantenDispOrder == 1)
+                if (setting.KantenDispOrder == (int)KANTEN_ORDER.TEST_ORDER)
                 {
                     item.KantenData = item.KantenData.OrderBy(o => o.TEST_ORDERNO).ToList();
                 }

@@ -44,9 +44,9 @@ namespace quateto.ShukeiInput.Controls.Main.Navi
             this.fncSetteiKanitai.Visibility = Visibility.Hidden;
             this.fncGridControl.Visibility = Visibility.Hidden;
             // ページリンク：得点入力（201）は一覧入力／単元入力、○×入力（202）は自動入力／一覧入力
-            this.fncPageSelect.Visibility = (subPageCode == 201 || subPageCode == 202) ? Visibility.Visible : Visibility.Hidden;
-            this.btnPageSelect_1.Content = (subPageCode == 202) ? "自動入力" : "一覧入力";
-            this.btnPageSelect_2.Content = (subPageCode == 202) ? "一覧入力" : "単元入力";
+            this.fncPageSelect.Visibility = (subPageCode == (int)SUB_PAGE_CODE.INPUT_TENSU || subPageCode == (int)SUB_PAGE_CODE.INPUT_MARUBATU) ? Visibility.Visible : Visibility.Hidden;
+            this.btnPageSelect_1.Content = (subPageCode == (int)SUB_PAGE_CODE.INPUT_MARUBATU) ? "自動入力" : "一覧入力";
+            this.btnPageSelect_2.Content = (subPageCode == (int)SUB_PAGE_CODE.INPUT_MARUBATU) ? "一覧入力" : "単元入力";
         }
 
 

@@ -125,7 +125,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 
             this._leftNavi = uctlLeftNavi;
             this._rightNavi = uctlRightNavi;
-            this._rightNavi.subPageCode = 0;
+            this._rightNavi.subPageCode = (int)SUB_PAGE_CODE.NO_USE;
             this._PrintDialog = new System.Windows.Forms.PrintDialog();
 
             this.Resize += new System.EventHandler(OnResize);        

@@ -82,7 +82,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
 			TitleName = "小問反応表";
 			_leftNavi = uctlLeftNavi;
 			_rightNavi = uctlRightNavi;
-			_rightNavi.subPageCode = 0;
+			_rightNavi.subPageCode = (int)Enums.SUB_PAGE_CODE.NO_USE;
 
 			_isSP = false;
 

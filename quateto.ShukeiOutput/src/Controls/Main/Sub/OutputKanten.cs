@@ -145,8 +145,8 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 {
                     //初期値設定-表示関係 
                     _CurrentSettingValues.GengoKanten = 2;
-                    _CurrentSettingValues.CursorMove = 1;
-                    _CurrentSettingValues.KantenDispOrder = 1;
+                    _CurrentSettingValues.CursorMove = (int)CURSOR_MOVE.RIGHT;
+                    _CurrentSettingValues.KantenDispOrder = (int)KANTEN_ORDER.TEST_ORDER;
                     _CurrentSettingValues.DispJidoOrder = DISP_ORDER.SYUSSEKI_BANGO;
                     _CurrentSettingValues.DispModeType = DISP_MODE.TOKUTEN;
                     _CurrentSettingValues.DispKantenGokei = BOOL_YES_NO.YES;

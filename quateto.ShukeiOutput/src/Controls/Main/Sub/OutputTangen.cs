@@ -182,7 +182,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                     _CurrentSettingValues.GengoKanten = 2;
                     _CurrentSettingValues.CursorMove =
                         (int)CURSOR_MOVE.RIGHT;
-                    _CurrentSettingValues.KantenDispOrder = 1;
+                    _CurrentSettingValues.KantenDispOrder = (int)KANTEN_ORDER.TEST_ORDER;
                     _CurrentSettingValues.DispJidoOrder = DISP_ORDER.SYUSSEKI_BANGO;
                     _CurrentSettingValues.DispModeType = DISP_MODE.TOKUTEN;
                     _CurrentSettingValues.DispTangenType = TANGEN_TYPE.TEST;

@@ -137,7 +137,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             _PrintDialog = new PrintDialog();
 
             //児童すべて
-            JidoAll = 1;
+            JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
 
             //イベント登録
             base.LeftNaviChanged += new EventHandler(OnLeftNaviChanged);
@@ -842,7 +842,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 // slice arithmetic below.
                 this.PAGE_COUNT = PrintCustomInfo.SelectReportPage.Where(q => q.IS_USE).Count();
 
-                this.JidoAll = 0;
+                this.JidoAll = (int)PRINT_SELECT_TYPE.ALL;
                 //全児童
                 switch (this.JidoAll)
                 {

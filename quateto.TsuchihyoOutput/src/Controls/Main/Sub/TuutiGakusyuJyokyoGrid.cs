@@ -49,7 +49,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
             _leftNavi = uctlLeftNavi;
             _rightNavi = uctlRightNavi;
-            _rightNavi.subPageCode = 0;
+            _rightNavi.subPageCode = (int)SUB_PAGE_CODE.NO_USE;
 
             _PrintDialog = new System.Windows.Forms.PrintDialog();
 

@@ -86,7 +86,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
 
             this._PrintDialog = new PrintDialog();
             // The screen opens showing the current pupil only.
-            JidoAll = 1;
+            JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
             // 左ナビゲーション制御イベント（基底クラスのイベントを使用）
             this.LeftNaviChanged += new System.EventHandler(this.OnLeftNaviChanged);
 
@@ -709,7 +709,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             if (!this.IsUnderDevelopmentFunc)
             {
                 // Any left-navigation change switches back to the current pupil only.
-                this.JidoAll = 1;
+                this.JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
                 this.SetCurrentSettingValues();
                 var eventArgs = (SubBase.NaviEventArgs)e;
                 switch (eventArgs.eventCommand)

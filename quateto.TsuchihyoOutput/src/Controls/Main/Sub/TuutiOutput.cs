@@ -86,7 +86,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             _rightNavi = uctlRightNavi;
             _PrintDialog = new PrintDialog();
             //13/04/24 変更
-            JidoAll = 1;
+            JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
 
             base.LeftNaviChanged += new EventHandler(OnLeftNaviChanged);
             base.RightNaviChanged += new EventHandler(OnRightNaviChanged);
@@ -622,7 +622,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             if (false == IsUnderDevelopmentFunc)
             {
                 //選択児童を対象にする
-                JidoAll = 1;
+                JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
                 // Settings are refreshed first, because InitializeLoadData and the previews read
                 // _CurrentSettingValues.
                 SetCurrentSettingValues();

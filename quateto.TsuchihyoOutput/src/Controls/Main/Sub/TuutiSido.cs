@@ -104,7 +104,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             //各ナビイベント生成
             base.LeftNaviChanged += new EventHandler(OnLeftNaviChanged);
             base.RightNaviChanged += new EventHandler(OnRightNaviChanged);
-            JidoAll = 1;
+            JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         {
             if (!this.IsUnderDevelopmentFunc)
             {
-                JidoAll = 1;
+                JidoAll = (int)PRINT_SELECT_TYPE.SELECT;
                 //現在の設定値を保存
                 SetCurrentSettingValues();
 
