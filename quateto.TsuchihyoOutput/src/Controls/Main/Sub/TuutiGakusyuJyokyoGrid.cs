@@ -253,12 +253,12 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             // runs only after it is cleared again.
             _leftNavi.suspendMode = true;
             _leftNavi.HideTangenListBox = true;
-            _leftNavi.grdGakunen.Visibility = Visibility.Collapsed;     // 学年非表示に変更(№2)
+            _leftNavi.grdGakunen.Visibility = Visibility.Collapsed;     // 学年非表示に変更
             _leftNavi.grdClass.Visibility = Visibility.Visible;
-            _leftNavi.grdKyoka.Visibility = Visibility.Collapsed;       // 教科非表示に変更(№2)
-            _leftNavi.grdGakki.Visibility = Visibility.Collapsed;       // 学期非表示に変更(№2)
-            _leftNavi.grdTangen.Visibility = Visibility.Collapsed;      // 単元非表示に変更(№2)
-            _leftNavi.grdJido.Visibility = Visibility.Collapsed;        // 自動評価非表示に変更(№2)
+            _leftNavi.grdKyoka.Visibility = Visibility.Collapsed;       // 教科非表示に変更
+            _leftNavi.grdGakki.Visibility = Visibility.Collapsed;       // 学期非表示に変更
+            _leftNavi.grdTangen.Visibility = Visibility.Collapsed;      // 単元非表示に変更
+            _leftNavi.grdJido.Visibility = Visibility.Collapsed;        // 自動評価非表示に変更
 
             _leftNavi.EnableKyokaListBox();                             // 教科インデックス使用可能
             _leftNavi.HasNenkanGakkiListBox(false);
