@@ -523,7 +523,7 @@ namespace quateto.ShukeiOutput.Reports
 
                 foreach (KantenData k in t.KantenData.ToList())
                 {
-                    string eigyoCd = k.KANTEN_CD.ToString();
+                    string kantenCd = k.KANTEN_CD.ToString();
                     bool clip_flg = true;
 
                     if (clip_flg)
@@ -538,7 +538,7 @@ namespace quateto.ShukeiOutput.Reports
                         Obj_ClonedField.Border.CopyFromObject(this.KANTEN_NAME.Border, sFieldNames);
 
                         // 固有のプロパティ設定
-                        Obj_ClonedField.Name = "HEAD_KANTEN_" + kyokaCd + "_" + eigyoCd;
+                        Obj_ClonedField.Name = "HEAD_KANTEN_" + kyokaCd + "_" + kantenCd;
                         // KANTEN_NAME.VerticalWrite() is called before the ?? applies, so the ??
                         // only covers a null result from VerticalWrite, not a null KANTEN_NAME.
                         Obj_ClonedField.Text = k.KANTEN_NAME.VerticalWrite() ?? "";
@@ -569,10 +569,10 @@ namespace quateto.ShukeiOutput.Reports
                             Obj_ClonedField.Border.CopyFromObject(this.HYOKA.Border, sFieldNames);
 
                             // 固有のプロパティ設定
-                            Obj_ClonedField.Name = "TOKUTEN_" + kyokaCd + "_" + eigyoCd + "_" + sGAKKI_CD;
+                            Obj_ClonedField.Name = "TOKUTEN_" + kyokaCd + "_" + kantenCd + "_" + sGAKKI_CD;
                             // The data must provide a column named "TOKUTEN_" + subject code + "_"
                             // + viewpoint code + "_" + term code, for example "TOKUTEN_1_2_9".
-                            Obj_ClonedField.DataField = "TOKUTEN_" + kyokaCd + "_" + eigyoCd + "_" + sGAKKI_CD;
+                            Obj_ClonedField.DataField = "TOKUTEN_" + kyokaCd + "_" + kantenCd + "_" + sGAKKI_CD;
                             Obj_ClonedField.Width = KANTEN_WIDTH;
 
                             Obj_ClonedField.Left = left;

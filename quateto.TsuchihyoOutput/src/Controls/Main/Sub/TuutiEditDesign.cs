@@ -877,16 +877,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                     //範囲指定
                     case (int)PRINT_SELECT_TYPE.FROM_TO:
 
-                        int ito = 0;
-                        int toIto = 0;
+                        int firstPos = 0;
+                        int lastPos = 0;
 
-                        if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(this.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, ref ito, ref toIto))
+                        if (TuutiSidoLogic.IsGetRangeJidoSyussekiToPage(this.GetCacheOfJidoData, this.JidoFrom, this.JidoTo, ref firstPos, ref lastPos))
                         {
-                            // ito and toIto are 1-based positions of the first and last child in
-                            // the range. With PAGE_COUNT 2, ito 3 and toIto 4, indexes 4 to 7 are
+                            // firstPos and lastPos are 1-based positions of the first and last child in
+                            // the range. With PAGE_COUNT 2, firstPos 3 and lastPos 4, indexes 4 to 7 are
                             // added.
-                            startIndex = ((ito * this.PAGE_COUNT) - this.PAGE_COUNT);
-                            endIndex = (toIto * this.PAGE_COUNT);
+                            startIndex = ((firstPos * this.PAGE_COUNT) - this.PAGE_COUNT);
+                            endIndex = (lastPos * this.PAGE_COUNT);
 
                             for (int row = startIndex; row < endIndex; row++)
                             {

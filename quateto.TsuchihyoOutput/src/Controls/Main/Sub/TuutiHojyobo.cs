@@ -541,7 +541,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         // JIDO_CD and SYUSSEKI_BANGO are unboxed as int, so these columns must
                         // hold int values. Any exception here is reported by the catch below,
                         // which blocks printing.
-                        var wrk1 = _dtTuutiSidoData.AsEnumerable()
+                        var syusseki = _dtTuutiSidoData.AsEnumerable()
                                                 .Where(row => (int)row["JIDO_CD"] == this._quatetoCache.LeftNaviInfo.JIDO_CD) 
                                                 .Select(row => new { SYUSSEKI_BANGO = row["SYUSSEKI_BANGO"] }).FirstOrDefault();
                         
@@ -549,7 +549,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                         // the first pupil's pages are shown. The page arithmetic below assumes
                         // GetJidoIndex returns a 1-based position in the same order as the data
                         // rows behind the merged pages.
-                        int intJido = wrk1 == null ? 1 : this.TuutiHojoboLogic.GetJidoIndex(base.GetCacheOfJidoData, (int)wrk1.SYUSSEKI_BANGO);
+                        int intJido = syusseki == null ? 1 : this.TuutiHojoboLogic.GetJidoIndex(base.GetCacheOfJidoData, (int)syusseki.SYUSSEKI_BANGO);
 
                         // intJido is a 1-based position, so this pupil's block starts at (intJido
                         // - 1) * PAGE_COUNT. Example: PAGE_COUNT 3 and intJido 4 give pages 9 to
