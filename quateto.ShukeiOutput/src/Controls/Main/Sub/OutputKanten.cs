@@ -175,7 +175,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 SetCurrentSettingValues();
 
                 // This runs after SetCurrentSettingValues, so the division from config always
-                // replaces the SujiKanten default set above.
+                // replaces the KANTEN_BUNKATU.BUNKATU default set above.
                 _CurrentSettingValues.DispKantenBunkatu = (KANTEN_BUNKATU)GetCacheOfConfigInfoDataByGengoBunkatu;
 
                 UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
