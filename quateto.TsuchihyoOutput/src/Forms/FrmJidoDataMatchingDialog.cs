@@ -55,7 +55,7 @@ namespace quateto.TsuchihyoOutput.Forms
         /// </summary>
         private void Frm_Load(Object sender, EventArgs e)
         {
-            // The index starts at -1, so the first step lands on the first NOT_MATCH entry.
+            // The index starts at -1, so the first step lands on the first Duplicated entry.
             this.TryDisplayNextData();
         }
 
@@ -92,7 +92,7 @@ namespace quateto.TsuchihyoOutput.Forms
                 // is cleared.
                 this.UpdatedJidoList[this.hanamaruIndex].LinkJidoList.Clear();
 
-                // A LINKED entry is left holding only the chosen candidate.
+                // A Connected entry is left holding only the chosen candidate.
                 this.UpdatedJidoList[this.hanamaruIndex].LinkJidoList = new List<LinkJidoData>();
                 this.UpdatedJidoList[this.hanamaruIndex].LinkJidoList.Add(excelJido);
                 this.UpdatedJidoList[this.hanamaruIndex].LinkStatus = LinkStatus.Connected;
@@ -103,7 +103,7 @@ namespace quateto.TsuchihyoOutput.Forms
                 this.UpdatedJidoList[hanamaruIndex].LinkStatus = LinkStatus.None;
             }
 
-            // Closes with OK once no NOT_MATCH entries remain after the current one.
+            // Closes with OK once no Duplicated entries remain after the current one.
             if (!this.TryDisplayNextData())
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -125,8 +125,8 @@ namespace quateto.TsuchihyoOutput.Forms
         /// </summary>
         private bool TryDisplayNextData()
         {
-            // Skips every entry that is not NOT_MATCH: for statuses [LINKED, NOT_MATCH, LINKED,
-            // NOT_MATCH], calls starting from -1 stop at 1, then 3, then return false.
+            // Skips every entry that is not Duplicated: for statuses [Connected, Duplicated, Connected,
+            // Duplicated], calls starting from -1 stop at 1, then 3, then return false.
             do
             {
                 //次のデータに移行

@@ -160,7 +160,7 @@ namespace quateto.TsuchihyoOutput.Reports
                 int itemSyasuCount = this.TuutiShokenbunItiranLogic.GetShokenbunItemCount(ShokenbunItiranItemData, setting);
                 // Only terms of the chosen term system are kept. GakkiCd 9 keeps every term of
                 // that system, and any other code keeps just that term. The annual row (GAKKI_CD
-                // 9) stays only when DispNenkan is IS_TRUE. An unmatched code leaves the list
+                // 9) stays only when DispNenkan is YES. An unmatched code leaves the list
                 // empty, so no detail rows are built and the detail height becomes 0.
                 _gakkiData = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd)
                                       .Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd)

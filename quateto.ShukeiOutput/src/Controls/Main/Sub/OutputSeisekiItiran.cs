@@ -235,7 +235,7 @@ namespace quateto.ShukeiOutput.Controls.Main.Sub
                 this._rightNavi.fncDispGakki_Nenkan.Visibility = Visibility.Visible;
                 this._rightNavi.rbtnDispMode_1.Content = "到達率";
                 this._rightNavi.rbtnDispMode_2.Content = "A・B・C";
-                // The initial DispModeType is MODE_SHIKIICHI, not MODE_TOUTATURITU, so the A・B・C
+                // The initial DispModeType is ALPHABET, not TOTATUDO, so the A・B・C
                 // button starts checked.
                 if (_CurrentSettingValues.DispModeType == DISP_MODE.TOTATUDO)
                 {

@@ -781,7 +781,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 }
             }
 
-            // This switch also runs after a PDF output. PDF_OUTPUT falls through to default there,
+            // This switch also runs after a PDF output. PRINT falls through to default there,
             // so no preview is rebuilt.
             switch (ne.eventCommand)
             {
