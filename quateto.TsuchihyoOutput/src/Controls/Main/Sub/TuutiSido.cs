@@ -939,10 +939,10 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 }
                 
                 // 学年以上のデータが存在しないかチェック
-                var hasFutureFiles = new List<ExcelWrap>();
-                if (!InputYourokuItiranLogic.ValidateFutureData(excelFiles, out hasFutureFiles))
+                var pastFiles = new List<ExcelWrap>();
+                if (!InputYourokuItiranLogic.ValidateFutureData(excelFiles, out pastFiles))
                 {
-                    if (hasFutureFiles.Count() < 1)
+                    if (pastFiles.Count() < 1)
                     {
                         ShowWarningMessage("過去データを含むファイルが選択されていません。");
                         return;
@@ -954,7 +954,7 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
                 }
 
                 // ファイルから生成した児童情報に学籍番号を追加する
-                var yourokuOfClassFromFiles = InputYourokuItiranLogic.SetJidoMatchingData(hasFutureFiles, yourokuOfClass);
+                var yourokuOfClassFromFiles = InputYourokuItiranLogic.SetJidoMatchingData(pastFiles, yourokuOfClass);
                 
                 // 未リンクが一つでもあったら、ダイアログを表示して紐づけ
                 if (yourokuOfClassFromFiles.Where((x, Index) => x.LinkStatus == LinkStatus.Duplicated).Count() > 0)
