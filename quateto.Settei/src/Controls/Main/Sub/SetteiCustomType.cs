@@ -615,13 +615,13 @@ namespace quateto.Settei.Controls.Main.Sub
             // Validate runs before SetCurrentSettingValues. Any save it triggers is then written
             // under the year and grade still on screen. Reversing the two would store the edited
             // list under the newly selected one.
-            NaviEventArgs rnaveEe = (NaviEventArgs)e;
+            NaviEventArgs naviEventArgs = (NaviEventArgs)e;
             // 選択結果の内容チェック
             this.Validate();
             //現在選択している内容を最新の状態にする
             this.SetCurrentSettingValues();
 
-            switch (rnaveEe.eventCommand)
+            switch (naviEventArgs.eventCommand)
             {
                 case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
                     //コントロールの初期化
@@ -1135,12 +1135,12 @@ namespace quateto.Settei.Controls.Main.Sub
             }
 
             // カーソル移動の方向を取得
-            int curse = _CurrentSettingValues.CursorMove;
+            int cursorMove = _CurrentSettingValues.CursorMove;
 
             UltraGridCell nowCell = grid.ActiveCell;
 
             // カーソルの移動先を取得
-            grid.ActiveCell = base.GetNextMoveCell(grid, minr, maxr, minc, maxc, curse);
+            grid.ActiveCell = base.GetNextMoveCell(grid, minr, maxr, minc, maxc, cursorMove);
             
             // 取得したセルを編集状態とする
             grid.PerformAction(UltraGridAction.EnterEditMode, false, false);

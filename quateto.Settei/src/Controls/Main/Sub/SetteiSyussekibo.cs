@@ -1601,7 +1601,7 @@ namespace quateto.Settei.Controls.Main.Sub
             //// プログレスを表示する
             ///////////////////////////////////////////
             FrmProgress frmProgress = null;
-            SectionDocument skouraBlankReport = null;
+            SectionDocument document = null;
 
             
             try
@@ -1636,7 +1636,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 blankReport.Run();
 
                 // Any failure is logged and the method returns null.
-                skouraBlankReport = blankReport.Document;
+                document = blankReport.Document;
             }
             catch (ApplicationException ex)
             {
@@ -1679,7 +1679,7 @@ namespace quateto.Settei.Controls.Main.Sub
             // プログレスバーここから停止する
             //////////////////////
 
-            return skouraBlankReport;
+            return document;
 
         }
 
@@ -1693,11 +1693,11 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <returns></returns>
         private SectionDocument ReportPrintRequest(PageSettings pageSettings, bool isPreview, bool isReduce)
         {
-            SectionDocument skoura = this.PreviewPrint(pageSettings, isReduce);
+            SectionDocument document = this.PreviewPrint(pageSettings, isReduce);
             if (isPreview)
-                this.CreatePreviewViewerDocument(skoura);
+                this.CreatePreviewViewerDocument(document);
 
-            return skoura;
+            return document;
         }
 
         /// <summary>
