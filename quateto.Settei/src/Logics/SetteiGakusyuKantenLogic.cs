@@ -65,7 +65,7 @@ namespace quateto.Settei.Logics
             // The cast to the base interface selects ISetteiCustomTypeLogic's
             // SetCustomTypeDataXML. This matters in case the derived interface declares a member
             // with the same signature.
-            return ((ISetteiCustomTypeLogic)this.setteiGakusyuKantenLogicBL).SetCustomTypeDataXML(xelm, customTypeData, setting);
+            return this.setteiGakusyuKantenLogicBL.SetCustomTypeDataXML(xelm, customTypeData, setting);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace quateto.Settei.Logics
         /// </summary>
         public void SetScaleOfGrid(CurrentSettingValues setting)
         {
-            ((IBaseLogic)setteiSyussekiboLogicBl).SetScaleOfGrid(setting);
+            setteiSyussekiboLogicBl.SetScaleOfGrid(setting);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace quateto.Settei.Logics
             FormCommonLogic.AddUnboundGridColumn(resultList, band, rightAdjust, !light, isTotal, light);
 
             //デフォルトの高さ
-            band.Override.DefaultRowHeight = ((IBaseLogic)setteiSyussekiboLogicBl).GetGridScaleData().DEFAULT_HEIGHT;
+            band.Override.DefaultRowHeight = setteiSyussekiboLogicBl.GetGridScaleData().DEFAULT_HEIGHT;
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace quateto.Settei.Logics
 
             // The row height is read after the columns are added and comes from the scale data, so
             // SetScaleOfGrid should run first for the current display scale to apply.
-            band.Override.DefaultRowHeight = ((IBaseLogic)setteiSyussekiboLogicBl).GetGridScaleData().DEFAULT_HEIGHT;
+            band.Override.DefaultRowHeight = setteiSyussekiboLogicBl.GetGridScaleData().DEFAULT_HEIGHT;
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace quateto.Settei.Logics
 
             FormCommonLogic.AddUnboundGridColumn(resultList, band, rightAdjust, !light, isTotal, light);
 
-            band.Override.DefaultRowHeight = ((IBaseLogic)setteiSyussekiboLogicBl).GetGridScaleData().DEFAULT_HEIGHT;
+            band.Override.DefaultRowHeight = setteiSyussekiboLogicBl.GetGridScaleData().DEFAULT_HEIGHT;
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace quateto.Settei.Logics
 
             FormCommonLogic.AddUnboundGridColumn(resultList, band, rightAdjust, !light, isTotal, light);
 
-            band.Override.DefaultRowHeight = ((IBaseLogic)setteiSyussekiboLogicBl).GetGridScaleData().DEFAULT_HEIGHT;
+            band.Override.DefaultRowHeight = setteiSyussekiboLogicBl.GetGridScaleData().DEFAULT_HEIGHT;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<JIDO_SHUSEKI_DAT> GetCaheDataOfShusekibo(ShukeiDataContext dc, int classCode)
         {
-            return ((IBaseLogic)setteiSyussekiboLogicBl).GetCaheDataByClassOfShusekibo(dc, classCode);
+            return setteiSyussekiboLogicBl.GetCaheDataByClassOfShusekibo(dc, classCode);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<MONTHLY_JIDO_SHUSEKI_DAT> GetCaheDataOfMonthlyShusekibo(ShukeiDataContext dc, int classCode)
         {
-            return ((IBaseLogic)setteiSyussekiboLogicBl).GetCaheDataByClassOfMonthlyJidoShusekibo(dc, classCode);
+            return setteiSyussekiboLogicBl.GetCaheDataByClassOfMonthlyJidoShusekibo(dc, classCode);
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace quateto.Settei.Logics
         /// <param name="pageCode"></param>
         public XElement GetCustomReportSettingXML(string pageCode, CurrentSettingValues setting)
         {
-            return ((IBaseLogic)setteiSyussekiboLogicBl).GetCustomReportSettingXML(pageCode, setting);
+            return setteiSyussekiboLogicBl.GetCustomReportSettingXML(pageCode, setting);
         }
     }
 }

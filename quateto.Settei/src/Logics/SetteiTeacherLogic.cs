@@ -107,7 +107,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public TEACHER_DAT GetCaheDataOfTeacher(ConfigDataContext dc, int teacherCd)
         {
-            return ((IBaseLogic)setteiTeacherLogicBl).GetCaheDataOfTeacher(dc, teacherCd);
+            return setteiTeacherLogicBl.GetCaheDataOfTeacher(dc, teacherCd);
         }
     }
 }

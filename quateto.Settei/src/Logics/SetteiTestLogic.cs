@@ -54,7 +54,7 @@ namespace quateto.Settei.Logics
         /// </summary>
         public void SetScaleOfGrid(CurrentSettingValues setting)
         {
-            ((IBaseLogic)setteiTestLogicBl).SetScaleOfGrid(setting);
+            setteiTestLogicBl.SetScaleOfGrid(setting);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace quateto.Settei.Logics
             FormCommonLogic.AddUnboundGridColumn(resultList, band, rightAdjust, !light, isTotal, light);
 
             //デフォルトの高さ
-            band.Override.DefaultRowHeight = ((IBaseLogic)setteiTestLogicBl).GetGridScaleData().DEFAULT_HEIGHT;
+            band.Override.DefaultRowHeight = setteiTestLogicBl.GetGridScaleData().DEFAULT_HEIGHT;
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<TANGEN_DAT> GetCaheDataByClassOfTangen(ShukeiDataContext dc, int classCd)
         {
-            return ((IBaseLogic)setteiTestLogicBl).GetCaheDataByClassOfTangen(dc, classCd);
+            return setteiTestLogicBl.GetCaheDataByClassOfTangen(dc, classCd);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<TANGEN_SYOSETUMON_DAT> GetCaheDataByClassOfTangenSyosetumon(ShukeiDataContext dc, int classCd)
         {
-            return ((IBaseLogic)setteiTestLogicBl).GetCaheDataByClassOfTangenSyosetumon(dc, classCd);
+            return setteiTestLogicBl.GetCaheDataByClassOfTangenSyosetumon(dc, classCd);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<TOKUTEN_DAT> GetCaheDataByClassOfTokuten(ShukeiDataContext dc, int classCd)
         {
-            return ((IBaseLogic)setteiTestLogicBl).GetCaheDataByClassOfTokuten(dc, classCd);
+            return setteiTestLogicBl.GetCaheDataByClassOfTokuten(dc, classCd);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<TOKUTEN_KANITAI_DAT> GetCaheDataByClassOfTokutenKanitai(ShukeiDataContext dc, int classCd)
         {
-            return ((IBaseLogic)setteiTestLogicBl).GetCaheDataByClassOfTokutenKanitai(dc, classCd);
+            return setteiTestLogicBl.GetCaheDataByClassOfTokutenKanitai(dc, classCd);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public List<TOKUTEN_SYOSETUMON_DAT> GetCaheDataByClassOfTokutenSyosetumon(ShukeiDataContext dc, int classCd)
         {
-            return ((IBaseLogic)setteiTestLogicBl).GetCaheDataByClassOfTokutenSyosetumon(dc, classCd);
+            return setteiTestLogicBl.GetCaheDataByClassOfTokutenSyosetumon(dc, classCd);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public string GetGakkiNameOfValue(int gakkiCd)
         {
-            return ((IBaseLogic)setteiTestLogicBl).GetGakkiNameOfValue(gakkiCd);
+            return setteiTestLogicBl.GetGakkiNameOfValue(gakkiCd);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace quateto.Settei.Logics
         {
             // The original list is rebuilt from the setting data by text type, school type and
             // grade; isInit selects the initial form.
-            return ((IBaseLogic)setteiTestLogicBl).GetUpdateTangenData(orgTangenData, testSettingData, isInit, setting);
+            return setteiTestLogicBl.GetUpdateTangenData(orgTangenData, testSettingData, isInit, setting);
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace quateto.Settei.Logics
         /// <returns></returns>
         public bool IsTestSettingByGakunenAndKyoka(List<TestSettingData> testSettingData, CurrentSettingValues setting)
         {
-            return ((IBaseLogic)setteiTestLogicBl).IsTestSettingByGakunenAndKyoka(testSettingData, setting);
+            return setteiTestLogicBl.IsTestSettingByGakunenAndKyoka(testSettingData, setting);
         }
 
         /// <summary>

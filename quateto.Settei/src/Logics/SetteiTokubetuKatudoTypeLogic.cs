@@ -42,7 +42,7 @@ namespace quateto.Settei.Logics
         {
             // The override calls through the custom-type interface on the special-activity BL, so
             // the defaults come from that object rather than from the base logic.
-            return ((ISetteiCustomTypeLogic)setteiTokubetuKatudoTypeLogicBl).GetDefaultCustomTypeDataTypeList();
+            return setteiTokubetuKatudoTypeLogicBl.GetDefaultCustomTypeDataTypeList();
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace quateto.Settei.Logics
         {
             // The file name is combined into a path by the shared base logic; this class adds
             // nothing to it.
-            return ((IBaseLogic)setteiTokubetuKatudoTypeLogicBl).GetXMLPathOfYourokuHyokaItemSetting(fileName);
+            return setteiTokubetuKatudoTypeLogicBl.GetXMLPathOfYourokuHyokaItemSetting(fileName);
         }
     }
 }

@@ -292,7 +292,7 @@ namespace quateto.Home.Controls.Main.Sub
                 }
             }
 
-            var saitenList = this.topHomeLogic.CreateSaitenFileName() as List<SaitenFileNameData>;
+            var saitenList = this.topHomeLogic.CreateSaitenFileName();
 
             List<SaitenFileNameData> changeList = new List<SaitenFileNameData>();  //取り込み対象のリスト
             List<SaitenFileNameData> jidoDataList = new List<SaitenFileNameData>(); //児童データが登録されているリスト

@@ -828,7 +828,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 string strDelCustomKomokuQuestion = ___MSG_DELETE_KANTE_HYOKA;
                 if (0 < grid.Rows.Count)
                 {
-                    if (!Object.Equals((object)grid.ActiveRow, (object)null))
+                    if (!Object.Equals(grid.ActiveRow, null))
                     {
                         // 編集可能な観点のみ削除できる
                         if (grid.ActiveRow.Cells["CUSTOM_TYPE_NAME"].Activation == Activation.AllowEdit)
@@ -1254,7 +1254,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                 // 行(縦)の最後にいる場合に移動
                                 if (curCell.Row.Index.Equals(rwMax))
                                 {
-                                    ((ContainerControl)this).SelectNextControl(((ContainerControl)this).ActiveControl, true, true, true, true);
+                                    this.SelectNextControl(this.ActiveControl, true, true, true, true);
                                     e.Handled = true;
                                 }
                             }
@@ -1269,7 +1269,7 @@ namespace quateto.Settei.Controls.Main.Sub
                                 // 行(縦)の先頭にいる場合に移動
                                 if (curCell2.Row.Index.Equals(0))
                                 {
-                                    ((ContainerControl)this).SelectNextControl(((ContainerControl)this).ActiveControl, false, true, true, true);
+                                    this.SelectNextControl(this.ActiveControl, false, true, true, true);
                                     e.Handled = true;
                                 }
                             }

@@ -542,7 +542,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                 foreach(var item in list) {
                     // Only the copies get the new thresholds; the items in the input list are not
                     // assigned here.
-                    newHkj = (HYOKA_KIJYUN_DAT)item.DeepCopy();
+                    newHkj = item.DeepCopy();
 
                     newHkj.HYOKA_KIJYUN_A = kijA;
                     newHkj.HYOKA_KIJYUN_B = kijB;

@@ -571,7 +571,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 var valData = SetteiKodoTypeLogic.GetValidateValue(gridKey);
                 // The limit comes from the validation settings when they exist, otherwise 20. It
                 // is a byte count, so the message shows half of it as full-width characters.
-                var maxLength = valData != null ? int.Parse(valData.VALUE) : (int)SetteiKodoType.___VALID_CUSTOM_KOMOKU_NAME_MAX_LENGTH;
+                var maxLength = valData != null ? int.Parse(valData.VALUE) : SetteiKodoType.___VALID_CUSTOM_KOMOKU_NAME_MAX_LENGTH;
                 // （※）指定文字数がバイト数で算出されているため半分で検証」
                 var isCapacity = base.CheckByteLengthAndEmpty(row.Cells[gridKey].Text.Trim(), maxLength);
                 if (!isCapacity)

@@ -599,7 +599,7 @@ namespace quateto.Settei.Controls.Main.Sub
             // Setting Text updates the bound SAITEN_FOLDER_PATH. Cancelling the dialog leaves the
             // path unchanged.
             this.utxtSaitenFolder.Text = openFolderDialog.SelectedPath;
-            ((UltraTextEditor)this.utxtSaitenFolder).Focus();
+            this.utxtSaitenFolder.Focus();
 
         }
 

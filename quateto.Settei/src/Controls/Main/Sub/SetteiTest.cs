@@ -1876,7 +1876,7 @@ namespace quateto.Settei.Controls.Main.Sub
                             if (actCell.Column.Index.Equals(colEnd) && actCell.Row.Index.Equals(rowEnd))
                             {
                                 //同じフォーム内で次のコントロールを選択します。
-                                this.SelectNextControl((Control)this.ActiveControl, true, true, true, true);
+                                this.SelectNextControl(this.ActiveControl, true, true, true, true);
                                 e.Handled = true;
                             }
                         }
@@ -1890,7 +1890,7 @@ namespace quateto.Settei.Controls.Main.Sub
                             if (vCell.Column.Index.Equals(0) && vCell.Row.Index.Equals(0))
                             {
                                 //同じフォーム内で前のコントロールを選択します。
-                                this.SelectNextControl((Control)this.ActiveControl, false, true, true, true);
+                                this.SelectNextControl(this.ActiveControl, false, true, true, true);
                                 e.Handled = true;
                             }
                         }
