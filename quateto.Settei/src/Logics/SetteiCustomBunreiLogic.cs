@@ -63,9 +63,7 @@ namespace quateto.Settei.Logics
         /// </summary>
         public DataTable CreateCustomBunreiForGridData(string xmlFilePath, int gakunenCd, int classCd)
         {
-            DataTable dt = this.setteiCustomBunreiLogicBl.CreateCustomBunreiForGridData(xmlFilePath, gakunenCd, classCd);
-
-            return dt;
+            return this.setteiCustomBunreiLogicBl.CreateCustomBunreiForGridData(xmlFilePath, gakunenCd, classCd);
         }
 
         /// <summary>

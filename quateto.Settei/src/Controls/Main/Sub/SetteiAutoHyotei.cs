@@ -756,9 +756,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// </summary>
         protected bool IsRegisteredHyokakijyunData()
         {
-            Boolean res = true;
-
-            return res;
+            return true;
         }
 
         /// <summary>

@@ -772,10 +772,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// <returns>true：登録済、false：未登録</returns>
         protected bool IsRegisteredHyokakijyunData()
         {
-            bool isTrue = true;
-
-
-            return isTrue;
+            return true;
         }
 
         /// <summary>

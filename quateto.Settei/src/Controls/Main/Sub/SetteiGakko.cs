@@ -580,14 +580,10 @@ namespace quateto.Settei.Controls.Main.Sub {
         }
         private Boolean _ValidateSaveData()
         {
-            Boolean ret = true;
-
-            return ret;
+            return true;
         }
         private Boolean _CheckSelectItemValue() {
-            Boolean ret = true;
-
-            return ret;
+            return true;
         }
 	#endregion
 

@@ -459,9 +459,7 @@ namespace quateto.Settei.Controls.Main.Sub {
             }
         }
         protected bool IsRegisteredHyokakijyunData() {
-            bool status = true;
-
-            return status;
+            return true;
         }
         /// <summary>
         /// 左辺ナビの選択値が全て空かどうか確認

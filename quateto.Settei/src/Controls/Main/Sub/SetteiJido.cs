@@ -761,9 +761,7 @@ namespace quateto.Settei.Controls.Main.Sub
         /// </summary>
         private bool _IsEffectiveGridActiveValue(UltraGridCell cell, string targetValue, bool isShowMsg)
         {
-            bool wRet = false;
-
-            return wRet;
+            return false;
         }
 
         /// <summary>
