@@ -358,7 +358,7 @@ namespace quateto.Settei.Logics
                     // (code 9) is excluded. A GakkiseiCd of 3 gives codes 1,2,3, and 2 gives codes
                     // 4,5. Any other value gives no terms, which yields an empty ABC key or a
                     // count of zero.
-                    List<GakkiData> gakkis = gakkiList.Where(q => (q.GAKKI_TYPE_CD == setting.GakkiseiCd) && q.GAKKI_CD != 9).ToList();
+                    List<GakkiData> gakkis = gakkiList.Where(q => (q.GAKKI_TYPE_CD == setting.GakkiseiCd) && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
 
                     {
                         // 最終行：ヘッダー行が列の場合
@@ -636,7 +636,7 @@ namespace quateto.Settei.Logics
 
                 if (isMode99)
                 {
-                    List<GakkiData> gakkis = gakkiList.Where(q => (q.GAKKI_TYPE_CD == setting.GakkiseiCd) && q.GAKKI_CD != 9).ToList();
+                    List<GakkiData> gakkis = gakkiList.Where(q => (q.GAKKI_TYPE_CD == setting.GakkiseiCd) && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
 
                     {
                         // 最終行：ヘッダー行が列の場合

@@ -494,7 +494,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     // Only command 1 reloads. The order matters: the subjects are loaded first
                     // because they define the columns built in SetupGrid, and the grid data needs
                     // both.
-                    case 1: // 全部一覧切り替え
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE: // 全部一覧切り替え
                         this.PreLoadData();//クラスデータ取得
                         this.SetupGrid();//グリッド初期化
                         this.LoadGridData();//一覧データ作成

@@ -495,7 +495,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         // 9 is the same value InitializeLoadData stores in GakkiCd. When the left
                         // navi holds it, the term is worked out from the school's term settings
                         // instead of being taken from the navi.
-                        if (this._quatetoCache.LeftNaviInfo.GAKKI_CD != 9)
+                        if (this._quatetoCache.LeftNaviInfo.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                         {
                             gakkiCd = this._quatetoCache.LeftNaviInfo.GAKKI_CD;
                         }

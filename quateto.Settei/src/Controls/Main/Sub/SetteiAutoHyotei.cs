@@ -910,7 +910,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     // Command 2 rebuilds the whole screen and reloads its data. Command 4 only
                     // rebuilds and refills the grid from data already loaded.
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         InitialaizeClassControl();
 
                         // 各表示データを初期化
@@ -921,7 +921,7 @@ namespace quateto.Settei.Controls.Main.Sub
                         LoadGridData();
                         break;
 
-                    case 4:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -945,13 +945,13 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             //初期化（★数）に戻すボタン
             int s = ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand;
-            if (s == 20)
+            if (s == (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE)
             {
                 ugdLeft_InitHyoteiKijyunValue(sender, e);
             }
 
             //一律に設定ボタン
-            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == 6)
+            if (((quateto.Common.Controls.Main.SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_ALL)
             {
                 //評価判定
                 var kijyunA = _rightNavi.txbKijyunA.Text;

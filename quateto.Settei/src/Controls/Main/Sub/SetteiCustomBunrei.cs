@@ -804,7 +804,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     // Only command 71 is handled here, and it inserts a row. Every other
                     // navigation command is ignored.
-                    case 71:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.CUSTOM_BUNREI_GRID_ADD_NEW:
                         // 新規行をグリッドに挿入する。
                         int maxRow = this.ugdLeft_AddNewRow(sender, e);
                         // The new row goes in at table index 0, but header sorting can move it in

@@ -284,7 +284,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     // Only command 2 reloads the lock list and redraws the grid. Other commands
                     // just refresh the title below.
-                    case 2://一覧表示
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE://一覧表示
                         InitializeLoadData();
                         PreLoadData();
                         SetupContent();

@@ -570,7 +570,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                 // Load order matters: the score data, then the viewpoints (PreLoadData), then the
                 // columns built from them (SetupGrid), then the rows, which need both.
                 switch (ea.eventCommand) {
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         this.isClassChange = true;
                         
                         this.InitialaizeClassControl();
@@ -583,7 +583,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                         this.isCollectiveSetting = false;
                         this.isOneSubjectSetting = false;
                         break;
-                    case 4:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         this.InitializeLoadData();
                         this.PreLoadData();
                         this.SetupGrid();
@@ -603,8 +603,8 @@ namespace quateto.Settei.Controls.Main.Sub {
 
             try {
                 switch(((NaviEventArgs)e).eventCommand) {
-                    case 6:
-                    case 8:
+                    case (int)RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_ALL:
+                    case (int)RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_CURRENT_KYOKA:
                         string kijyunA = this._rightNavi.txbKijyunA.Text;
                         string kijyunB = this._rightNavi.txbKijyunB.Text;
                         
@@ -618,7 +618,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                         list = this.MakeHyokakijyun(this.GetCacheOfHyokakijyunDataRaw, kijyunA, kijyunB);
                         // Command 6 marks the pair for saving to all subjects; command 8 marks it
                         // for the one-subject save path.
-                        if(((NaviEventArgs)e).eventCommand == 6) {
+                        if(((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_SETTEI_EVENT_TYPE.COPY_ALL) {
                             this.isCollectiveSetting = true;
                             this.IsEdit = this.IsEdit || this.IsDifferenceKijyunAllKyoka();
                         } else {
@@ -632,7 +632,7 @@ namespace quateto.Settei.Controls.Main.Sub {
                         this.tempHyokaKijyunA = int.Parse(kijyunA);
                         this.tempHyokaKijyunB = int.Parse(kijyunB);
                         break;
-                    case 20:
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:
                         // 初期化処理
                         if(this.ugdLeft_InitHyokaKijyunValue(sender, e)) {
                             list = this.MakeHyokakijyun(this.GetCacheOfHyokakijyunDataRaw);

@@ -814,7 +814,7 @@ namespace quateto.Settei.Controls.Main.Sub
 				base.SetCurrentSettingValues();
 				switch (arg.eventCommand)
 				{
-					case 1:
+					case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:
 						this.PreLoadData();
 						this.SetupGrid();
 						this.LoadGridData();
@@ -952,7 +952,7 @@ namespace quateto.Settei.Controls.Main.Sub
 						{
 							gakki = 1;
 
-							if (_CurrentSettingValues.GakkiseiCd == 2)
+							if (_CurrentSettingValues.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
 							{
 								gakki = 4;
 							}
@@ -1196,7 +1196,7 @@ namespace quateto.Settei.Controls.Main.Sub
 					{
 						gakki = 1;
 
-						if (_CurrentSettingValues.GakkiseiCd == 2)
+						if (_CurrentSettingValues.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
 						{
 							gakki = 4;
 						}

@@ -635,7 +635,7 @@ namespace quateto.Settei.Controls.Main.Sub
             // Every other command only refreshes the view and the title.
             switch (naviEventArgs.eventCommand)
             {
-                case 1:     // 学年変更
+                case (int)LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE:     // 学年変更
                     this.InitializeLoadData();
                     this.PreLoadData();
                     this.SetupGrid();
@@ -666,19 +666,19 @@ namespace quateto.Settei.Controls.Main.Sub
                 var naviEventArgs = ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)(e));
                 switch (naviEventArgs.eventCommand)
                 {
-                    case 20:    // 初期値に戻す
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:    // 初期値に戻す
                         this._InitKantenHyokaData();
                         break;
-                    case 12:    // 行追加
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:    // 行追加
                         this.ugdLeft_AddNewRow(sender, e);
                         break;
-                    case 13:    // 行削除
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:    // 行削除
                         this.ugdLeft_DeleteRow(sender, e);
                         break;
-                    case 14:    // 行上へ移動
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:    // 行上へ移動
                         this.ugdLeft_MoveUpRow(sender, e);
                         break;
-                    case 15:    // 行下へ移動
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:    // 行下へ移動
                         this.ugdLeft_MoveDownRow(sender, e);
                         break;
                     default:
@@ -691,10 +691,10 @@ namespace quateto.Settei.Controls.Main.Sub
                 var naviEventArgs = ((quateto.Common.Controls.Main.SubBase.NaviEventArgs)(e));
                 switch (naviEventArgs.eventCommand)
                 {
-                    case 12:    // 行追加
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:    // 行追加
                         this.ugdLeft_AddNewRow(sender, e);
                         break;
-                    case 20:    // 初期値に戻す
+                    case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE:    // 初期値に戻す
                         this._InitKantenHyokaData();
                         break;
                     default:

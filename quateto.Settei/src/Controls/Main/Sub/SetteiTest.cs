@@ -372,7 +372,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
             //総仕上げテストなら初期値ボタンを表示する
             this._rightNavi.btnInitializeValue.Visibility =
-                _CurrentSettingValues.GakkiCd == 9
+                _CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN
                 ? System.Windows.Visibility.Visible
                 : System.Windows.Visibility.Collapsed;
         }
@@ -979,7 +979,7 @@ namespace quateto.Settei.Controls.Main.Sub
                 {
                     // Class change (2) reloads master data as well; commands 3 and 4 reload only
                     // the units.
-                    case 2:          // クラス変更
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:          // クラス変更
                         InitialaizeClassControl();
 
                         InitializeLoadData();
@@ -987,8 +987,8 @@ namespace quateto.Settei.Controls.Main.Sub
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case 3:
-                    case 4:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
@@ -1003,45 +1003,45 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             switch (((NaviEventArgs)e).eventCommand)
             {
-                case 12:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW:
                     this.ugdLeft_AddNewRow(sender, e);
                     break;
-                case 13:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE:
                     // The delete command is refused when the term data is locked.
                     if(CheckIsDataLockOfGakki(true)) return;
                     this.ugdLeft_DeleteRow(sender, e);
                     break;
-                case 14:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP:
                     this.ugdLeft_MoveUpRow(sender, e);
                     break;
-                case 15:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN:
                     this.ugdLeft_MoveDownRow(sender, e);
                     break;
-                case 16: //単元データを再表示
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.RELOAD_DATA: //単元データを再表示
                     _ReloadTangenDataAndSyomonData();
                     break;
-                case 20: //単元データを初期化
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE: //単元データを初期化
                     _InitTangenDataAndSyomonData();
                     break;
-                case 61: //自作データの書き出し
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_EXPORT: //自作データの書き出し
                     ExportTangenData();
                     break;
-                case 60: //自作データの読み込み
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.TANGEN_IMPORT: //自作データの読み込み
                     ImportTangenData();
                     break;
-                case 78:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.ADD_PREV_TANGEN:
                     // クリックされたら今の状態を反転させる。
                     isAddPressed = !isAddPressed;
                     break;
-                case 17:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA:
                     break;
-                case 18:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA:
                     break;
-                case 19:
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA:
                     break;
             }
             // Excel出力
-            if (((NaviEventArgs)e).eventCommand == 3)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 ExcelOutPut();
             }
@@ -1110,7 +1110,7 @@ namespace quateto.Settei.Controls.Main.Sub
                     int gakki = _CurrentSettingValues.GakkiCd;
 
                     // 総仕上げテストの自作単元の学期
-                    if (_CurrentSettingValues.GakkiCd == 9)
+                    if (_CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                     {
                         // 現在の学期を取得する
                         gakki = GetNowGakki(_quatetoCache.AppRecodeData.GakkiSettingData, _CurrentSettingValues.GakkiseiCd);
@@ -1581,7 +1581,7 @@ namespace quateto.Settei.Controls.Main.Sub
             try
             {
                 // 仕上げテストの場合に実施される
-                if (_CurrentSettingValues.GakkiCd == 9)
+                if (_CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                 {
                     // 選択行取得
                     int rowIndex = grid.ActiveRow.Index;
@@ -1593,8 +1593,8 @@ namespace quateto.Settei.Controls.Main.Sub
 
                     // Final test term bounds: a three-term year (GakkiseiCd 3) uses terms 1–3, any
                     // other uses terms 4–5. A row cannot be moved past these by stepping its term.
-                    int max = _CurrentSettingValues.GakkiseiCd == 3 ? 3 : 5;
-                    int min = _CurrentSettingValues.GakkiseiCd == 3 ? 1 : 4;
+                    int max = _CurrentSettingValues.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? 3 : 5;
+                    int min = _CurrentSettingValues.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? 1 : 4;
 
                     gakkiCd = Convert.ToInt32(grid.ActiveRow.Cells["GAKKI_CD"].Value);
                     string name = grid.ActiveRow.Cells["GAKKI_NAME"].Value.ToString();

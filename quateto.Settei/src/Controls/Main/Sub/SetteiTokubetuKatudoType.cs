@@ -667,8 +667,8 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 // Only a change of grade or notification subject reloads the grid. Other commands
                 // refresh the title alone.
-                case 1: // 左ナビの学年が変わった場合
-                case 4: // 左ナビの通知教科が変わった場合
+                case (int)zaltaZo.Data.Enums.LEFTNAVI_EVENT_TYPE.GAKUNEN_CHANGE: // 左ナビの学年が変わった場合
+                case (int)zaltaZo.Data.Enums.LEFTNAVI_EVENT_TYPE.KYOKA_CHANGE: // 左ナビの通知教科が変わった場合
                     InitializeLoadData();
                     PreLoadData();
                     SetupGrid();
@@ -695,19 +695,19 @@ namespace quateto.Settei.Controls.Main.Sub
             {
                 switch (((SubBase.NaviEventArgs)e).eventCommand)
                 {
-                    case 12: // 行追加ボタン
+                    case (int)zaltaZo.Data.Enums.RIGHTNAVI_COMMON_EVENT_TYPE.GRID_ADD_NEW: // 行追加ボタン
                         ugdLeft_AddNewRow(sender, e);
                         break;
-                    case 13: // 行削除ボタン
+                    case (int)zaltaZo.Data.Enums.RIGHTNAVI_COMMON_EVENT_TYPE.GRID_DELETE: // 行削除ボタン
                         ugdLeft_DeleteRow(sender, e);
                         break;
-                    case 14: // 行上移動ボタン
+                    case (int)zaltaZo.Data.Enums.RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_UP: // 行上移動ボタン
                         ugdLeft_MoveUpRow(sender, e);
                         break;
-                    case 15: // 行下移動ボタン
+                    case (int)zaltaZo.Data.Enums.RIGHTNAVI_COMMON_EVENT_TYPE.GRID_MOVE_DOWN: // 行下移動ボタン
                         ugdLeft_MoveDownRow(sender, e);
                         break;
-                    case 20: // 項目初期化ボタン
+                    case (int)zaltaZo.Data.Enums.RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE: // 項目初期化ボタン
                         _InitKantenHyokaData();
                         break;
                 }
