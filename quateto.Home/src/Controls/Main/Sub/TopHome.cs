@@ -241,13 +241,13 @@ namespace quateto.Home.Controls.Main.Sub
         /// <summary>
         /// フォントサイズを切り替える
         /// </summary>
-        /// <param name="isBool">フォント切り替え判定</param>
-        void UctlTopHome_IsFontSizeNormalOrLargeRadioClick(bool isBool)
+        /// <param name="isLarge">フォント切り替え判定</param>
+        void UctlTopHome_IsFontSizeNormalOrLargeRadioClick(bool isLarge)
         {
             // Stored in the cache so that InitializeControl restores the same radio choice the
             // next time the screen is initialised.
-            _quatetoCache.AppRecodeData.IsLargeFontMode = isBool;
-            _leftNavi.SwitchNormaOrLargeFontSize(isBool);
+            _quatetoCache.AppRecodeData.IsLargeFontMode = isLarge;
+            _leftNavi.SwitchNormaOrLargeFontSize(isLarge);
         }
 
         #endregion

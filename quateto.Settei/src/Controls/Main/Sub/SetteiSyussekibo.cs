@@ -1914,9 +1914,9 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 //日
                 string targetDateName = string.Empty;
-                string goShuseKibo = grid.ActiveCell.Column.Key;
-                if (goShuseKibo.Contains("SYUSSEKI_VALUE_"))
-                    targetDateName = string.Format("{0}月{1}日", currentMonth, goShuseKibo.Replace("SYUSSEKI_VALUE_", ""));
+                string columnKey = grid.ActiveCell.Column.Key;
+                if (columnKey.Contains("SYUSSEKI_VALUE_"))
+                    targetDateName = string.Format("{0}月{1}日", currentMonth, columnKey.Replace("SYUSSEKI_VALUE_", ""));
 
                 _softKeyWindow.SetKantenName(targetDateName);
             }
