@@ -11,7 +11,7 @@ using GrapeCity.ActiveReports.SectionReportModel;
 using quateto.Common.Logics;
 
 //*******************************************************************************************************************************************
-// R10Gap007_ネーム台を設定したい
+// ネーム台を設定したい
 // ネームシール印刷
 //*******************************************************************************************************************************************
 
@@ -21,7 +21,7 @@ namespace quateto.Shien.Reports
     {
         private const float KANTEN_WIDTH = 0.35f;
         private const float ROW_HEIGHT = 0.50f;
-        //HINAA-1185 帳票サイズ関係の描画修正
+        //帳票サイズ関係の描画修正
         private const float KANTEN_COUNT = 6f;
         private const float KANTEN_DEF = 3f;
         private GrapeCity.ActiveReports.SectionReportModel.PageHeader pageHeader;
@@ -105,7 +105,7 @@ namespace quateto.Shien.Reports
                     shapeObj.RoundingRadius = labelSealData.CELL_ROUNDING_RADIUS;
                     this.detail.Controls.Add(shapeObj);
 
-                    //HINAA-1185 帳票サイズ関係の描画修正
+                    //帳票サイズ関係の描画修正
                     int padLeftTop = 6;
                     // Class-name font and padding are chosen by cell height in mm. Above 12 mm the
                     // size is 12 pt with padding 6. Each lower band uses padding 2, with 7, 6 and
@@ -139,7 +139,7 @@ namespace quateto.Shien.Reports
                     // The class box shares the name box's rectangle and is aligned top-left, so it
                     // sits in the corner above the centred name.
                     textObj.Visible = sealSetting.IS_CLASS_NAME;
-                    //HINAA-1185 帳票サイズ関係の描画修正
+                    //帳票サイズ関係の描画修正
                     textObj.Font = new System.Drawing.Font(sealSetting.FONT_NAME, fontSiz);
                     textObj.Padding = new PaddingEx(padLeftTop, padLeftTop, 0, 0);
                     this.detail.Controls.Add(textObj);

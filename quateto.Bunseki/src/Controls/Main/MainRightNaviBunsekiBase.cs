@@ -85,11 +85,11 @@ namespace quateto.Bunseki.Controls.Main
             // A click that arrives while the flag is set is dropped, not queued.
             if (!this.IsBusyRightNavi)
             {
-                // I-007:リエントラントを防ぐために、呼び出し時先にロック、終了時解除
+                // リエントラントを防ぐために、呼び出し時先にロック、終了時解除
                 //                   ※データベースアクセスと同期を合わせないとDB更新での排他を超えられる。
                 this.IsBusyRightNavi = true;
 
-                // E-001-AXXX:共通ボタンクリック時処理
+                // 共通ボタンクリック時処理
                 switch (eventType)
                 {
                     // The page switch runs before the event is relayed to the sub body, so the

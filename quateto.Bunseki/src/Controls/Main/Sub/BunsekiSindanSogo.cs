@@ -980,7 +980,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     Printout();
                     break;
                 case (int)RIGHTNAVI_COMMON_EVENT_TYPE.INIT_VALUE: // 初期化
-                    // KZ_T3 X-2-1. 診断文リセットボタンの動作
+                    // 診断文リセットボタンの動作
                     if (!ShowYesNoMessage("「学習の様子」の診断文を初期化してもよろしいですか？\n" +
                         "初期化した場合には入力された文章は削除されます。"))
                     {
@@ -1309,7 +1309,6 @@ namespace quateto.Bunseki.Controls.Main.Sub
         /// <summary>
         /// グリッドセル内容を変更時に値を比較する
         /// 値が変更されていた場合は、フォーカスアウトされたタイミングでIsEditをTrueに変更
-        /// TKD_#2971
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -1672,7 +1671,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             appearance61.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
             this.ugdLeft.DisplayLayout.Override.CellAppearance = appearance61;
             this.ugdLeft.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
-            // KZ_T3 スペースをあけないと、グリッド上でのマウスホバー時の移動が起こりにくい
+            // スペースをあけないと、グリッド上でのマウスホバー時の移動が起こりにくい
             this.ugdLeft.DisplayLayout.Override.CellPadding = 0;
             appearance62.BackColor = System.Drawing.SystemColors.Control;
             appearance62.BackColor2 = System.Drawing.SystemColors.ControlDark;
