@@ -200,7 +200,7 @@ namespace quateto.Shien.Controls.Main.Sub
         private void lstSyoujoulType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // This handler is wired to Click, not SelectedIndexChanged, so setting the selection
-            // from code (as PreviewModeHide does) does not run it.
+            // from code (as SELECT_EDITMODE does) does not run it.
             ListBox lst = (ListBox)sender;
 
             // With nothing selected, the settings and the preview are left unchanged.
@@ -823,7 +823,7 @@ namespace quateto.Shien.Controls.Main.Sub
         /// <returns></returns>
         public override bool Validate()
         {
-            // This undoes the locking done by PreviewModeHide. It always returns true.
+            // This undoes the locking done by SELECT_EDITMODE. It always returns true.
             ugbSyoujouKeisiki.Enabled = true;
             ugbSyoujouDesign.Enabled = true;
             ugbBunmen.Enabled = true;
@@ -1191,7 +1191,7 @@ namespace quateto.Shien.Controls.Main.Sub
 
                     case (int)RIGHTNAVI_COMMON_EVENT_TYPE.SELECT_PREVIEWMODE:
 
-                        // Returning to editing unlocks the groups locked by PreviewModeHide and
+                        // Returning to editing unlocks the groups locked by SELECT_EDITMODE and
                         // goes back to one per sheet.
                         _CurrentSettingValues.Preview_Mode = false;
                         CreateReports();
@@ -1680,7 +1680,7 @@ namespace quateto.Shien.Controls.Main.Sub
             PreviewData();
             // This runs after MakeReportData and PreviewData, which force the one-per-sheet code
             // while previewing. It puts back the code for the count the user chose, so a following
-            // print or PreviewModeHide uses that count.
+            // print or SELECT_EDITMODE uses that count.
             GetDivisionCode();
         }
         /// <summary>

@@ -122,8 +122,8 @@ namespace quateto.Bunseki.Controls.Main
         }
 
         /// <summary>
-        /// Maps the clicked value to a diagnosis view only when the current sub page is G40100. For
-        /// example, G40100 with value 2 bookmarks and opens "BunsekiSindanKanten". Any other value
+        /// Maps the clicked value to a diagnosis view only when the current sub page is BUNSEKI_SINDAN. For
+        /// example, BUNSEKI_SINDAN with value 2 bookmarks and opens "BunsekiSindanKanten". Any other value
         /// leaves the name empty, and any other sub page also leaves the key at 0. Both are still
         /// passed to the bookmark and the switch.
         /// </summary>

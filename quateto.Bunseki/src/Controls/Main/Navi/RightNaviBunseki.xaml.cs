@@ -90,7 +90,7 @@ namespace quateto.Bunseki.Controls.Main.Navi
         protected override void OnDispModeChecked(ref DISP_MODE value)
         {
             // Unlike the output type, this is a two-way choice: anything other than button 1 being
-            // checked, including neither button checked, yields AVERAGE, so value is always
+            // checked, including neither button checked, yields ALPHABET, so value is always
             // overwritten.
             if (rbtnDispMode_1.IsChecked == true)
             {
@@ -109,7 +109,7 @@ namespace quateto.Bunseki.Controls.Main.Navi
         /// <param name="value"></param>
         protected override void OnDispKyokaChecked(ref DISP_KYOKA value)
         {
-            // Any state other than button 1 checked, including no selection, maps to MIRYO; the
+            // Any state other than button 1 checked, including no selection, maps to OTHER; the
             // caller's value is never kept.
             if (rbtnDispKyoka_1.IsChecked == true)
             {
@@ -128,7 +128,7 @@ namespace quateto.Bunseki.Controls.Main.Navi
         /// <param name="value"></param>
         protected override void OnDispGengoChecked(ref KANTEN_BUNKATU value)
         {
-            // Button 2 is not tested; whenever button 1 is unchecked the split becomes GYO, even
+            // Button 2 is not tested; whenever button 1 is unchecked the split becomes NORMAL, even
             // before any button has been chosen.
             if (rbtnDispGengo_1.IsChecked == true)
             {

@@ -142,7 +142,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 // Test type is fixed to 1, the main test.
                 this._CurrentSettingValues.TestOtherCd = 1;// 本テスト固定
                 // This overwrites the value set two lines above, so DispKantenBunkatu ends up as
-                // the raw cached config number cast to the enum, not the 1→div_2kantenUse mapping.
+                // the raw cached config number cast to the enum, not the 1→BUNKATU mapping.
                 this._CurrentSettingValues.DispKantenBunkatu = (KANTEN_BUNKATU)this.GetCacheOfConfigInfoDataByGengoBunkatu;
                 this._CurrentSettingValues.DispKyoka = this._rightNavi.rbtnDispKyoka_1.IsChecked == true ? DISP_KYOKA.HYOJYUN : DISP_KYOKA.OTHER;
                 this._CurrentSettingValues.DispClassAvg = this._rightNavi.rbtnDispClassAvg_1.IsChecked == true ? BOOL_YES_NO.YES : BOOL_YES_NO.NO;
