@@ -17,8 +17,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         // Into the workbook's first sheet, made if it has none.
         public Worksheet Export(UltraGrid grid, Workbook workbook, int startRow, int startColumn)
         {
-            var sheet = workbook.Worksheets.Count > 0 ? workbook.Worksheets[0] : workbook.Worksheets.Add("Sheet1");
-            return Export(grid, sheet, startRow, startColumn);
+            return Export(grid, workbook.Worksheets.Count > 0 ? workbook.Worksheets[0] : workbook.Worksheets.Add("Sheet1"), startRow, startColumn);
         }
 
         public Worksheet Export(UltraGrid grid, Worksheet worksheet, int startRow, int startColumn)

@@ -287,8 +287,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         if (txtSyoujouHonbun.Text != null)
                         {
                             //半角カナ英数字の文字列を全角文字へ変換
-                            string toZenkakuTextSyoujouHonbun = Strings.StrConv(txtSyoujouHonbun.Text, VbStrConv.Wide, 0x411);
-                            string[] splitedTextSyoujouHonbun = MySplit.SplitTest(toZenkakuTextSyoujouHonbun);
+                            string[] splitedTextSyoujouHonbun = MySplit.SplitTest(Strings.StrConv(txtSyoujouHonbun.Text, VbStrConv.Wide, 0x411));
                             // This flag makes OnLeftNaviChanged convert the class name to full
                             // width. The other two shapes clear it.
                             _CurrentSettingValues.Tategaki_Syoujou = true;
@@ -498,8 +497,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 {
                     string toZenkakuText = Strings.StrConv(textSyoujouTitle.Text, VbStrConv.Wide, 0x411);
                     string toZenkaku = FixTategakiTitle(toZenkakuText);
-                    string insertedString = InsertNewLineCode(toZenkakuText);
-                    _syoujouSettingValue.SYOUJOU_TITLE = toZenkaku + (insertedString);
+                    _syoujouSettingValue.SYOUJOU_TITLE = toZenkaku + InsertNewLineCode(toZenkakuText);
                 }
                 catch (Exception ex)
                 {
@@ -525,8 +523,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     {
                         string toZenkakuText = Strings.StrConv(textSyoujouTitle.Text, VbStrConv.Wide, 0x411);
                         string toZenkaku = FixTategakiTitle(toZenkakuText);
-                        string insertedString = InsertNewLineCode(toZenkakuText);
-                        _syoujouSettingValue.SYOUJOU_TITLE = toZenkaku + (insertedString);
+                        _syoujouSettingValue.SYOUJOU_TITLE = toZenkaku + InsertNewLineCode(toZenkakuText);
                     }
                     catch (Exception ex)
                     {
@@ -559,9 +556,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         string toZenkaku = Strings.StrConv(textTannin.Text, VbStrConv.Wide, 0x411);
                         string tanninName = InsertNewLineCode(toZenkaku);
 
-                        string tanninNameWithLineBreaks = FixTanninName(toZenkaku);
-
-                        _syoujouSettingValue.TANNIN_NAME = tanninNameWithLineBreaks + tanninName;
+                        _syoujouSettingValue.TANNIN_NAME = FixTanninName(toZenkaku) + tanninName;
                     }
                     catch (Exception ex)
                     {
@@ -592,8 +587,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     string toZenkaku = Strings.StrConv(textTannin.Text, VbStrConv.Wide, 0x411);
                     string tanninName = InsertNewLineCode(toZenkaku);
 
-                    string tanninNameWithLineBreaks = FixTanninName(toZenkaku);
-                    _syoujouSettingValue.TANNIN_NAME = tanninNameWithLineBreaks + tanninName;
+                    _syoujouSettingValue.TANNIN_NAME = FixTanninName(toZenkaku) + tanninName;
 
                 }
                 catch (Exception ex)
@@ -626,8 +620,7 @@ namespace quateto.Shien.Controls.Main.Sub
                     try
                     {
                         string toZenkaku = Strings.StrConv(txtSyoujouHonbun.Text, VbStrConv.Wide, 0x411);
-                        string[] splitedText = MySplit.SplitTest(toZenkaku);
-                        _syoujouSettingValue.SPLIT_TEXT = splitedText;
+                        _syoujouSettingValue.SPLIT_TEXT = MySplit.SplitTest(toZenkaku);
                         _syoujouSettingValue.SYOUJOU_TEXT = toZenkaku;
                     }
                     catch (Exception ex)
@@ -656,8 +649,7 @@ namespace quateto.Shien.Controls.Main.Sub
                 try
                 {
                     string toZenkaku = Strings.StrConv(txtSyoujouHonbun.Text, VbStrConv.Wide, 0x411);
-                    string[] splitedText = MySplit.SplitTest(toZenkaku);
-                    _syoujouSettingValue.SPLIT_TEXT = splitedText;
+                    _syoujouSettingValue.SPLIT_TEXT = MySplit.SplitTest(toZenkaku);
                     _syoujouSettingValue.SYOUJOU_TEXT = toZenkaku;
                 }
                 catch (Exception ex)
@@ -957,8 +949,7 @@ namespace quateto.Shien.Controls.Main.Sub
             
             // IndexOf returns -1 when MS Gothic is not installed. No font is then selected, and
             // FONT_NAME keeps the control font name set in InitaializeSyoujouSetting.
-            var index = cmbFontStyle.Items.IndexOf(MS_GOTHIC);
-            cmbFontStyle.SelectedIndex = index;
+            cmbFontStyle.SelectedIndex = cmbFontStyle.Items.IndexOf(MS_GOTHIC);
 
             _isBusyEvent = false;
             return true;
@@ -1814,9 +1805,7 @@ namespace quateto.Shien.Controls.Main.Sub
             // int divided by float is a float division. If no shape button is checked the factor
             // is still 0 here and the result is infinite. Cell sizes in the looked-up data must
             // not be zero.
-            float caluseAdjustmentValue = oneDivision / divisionAdjustmentValue;
-
-            return caluseAdjustmentValue;
+            return oneDivision / divisionAdjustmentValue;
         }
 
         /// <summary>

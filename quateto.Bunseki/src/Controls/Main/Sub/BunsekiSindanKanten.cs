@@ -654,9 +654,8 @@ namespace quateto.Bunseki.Controls.Main.Sub
                         {
                             cell.Activate();
                             // 診断文の文字数制限
-                            String msg = string.Format("「観点診断文」の入力文字数が制限をこえました\n最大{0}文字（全角）までにしてください"
-                                , maxByteCount/2);
-                            base.ShowNotifyErrorMessage(msg);
+                            base.ShowNotifyErrorMessage(string.Format("「観点診断文」の入力文字数が制限をこえました\n最大{0}文字（全角）までにしてください"
+                                , maxByteCount/2));
                         }
                         isEffectiveValidate = false;
                     }

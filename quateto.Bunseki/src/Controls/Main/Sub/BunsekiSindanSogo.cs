@@ -825,8 +825,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                             // The offending cell is activated before the message is shown, so the
                             // user lands on the text that is too long.
                             cell.Activate();
-                            string msg = string.Format("「観点診断文」の入力文字数が制限をこえました\n最大{0}文字（全角）までにしてください", maxByteLength / 2);
-                            ShowNotifyErrorMessage(msg);
+                            ShowNotifyErrorMessage(string.Format("「観点診断文」の入力文字数が制限をこえました\n最大{0}文字（全角）までにしてください", maxByteLength / 2));
                         }
                         res = false;
                     }
@@ -1196,8 +1195,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                         }
                         else
                         {
-                            String inputvalue = grid.ActiveCell.Text;
-                            this._IsEffectiveGridActiveValue(grid.ActiveCell, inputvalue, true);
+                            this._IsEffectiveGridActiveValue(grid.ActiveCell, grid.ActiveCell.Text, true);
                         }
                     }
                     catch (Exception ex)
