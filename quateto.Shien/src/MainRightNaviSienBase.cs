@@ -146,9 +146,9 @@ namespace quateto.Shien.Controls.Main
             // below.
             switch (_uctlRightNavi.subPageCode)
             {
-                case 704:
+                case (int)SUB_PAGE_CODE.SIEN_SPORTS_TEST:
 
-                    tgtMenuCode = 704;
+                    tgtMenuCode = (int)SUB_PAGE_CODE.SIEN_SPORTS_TEST;
                     switch (value)
                     {
                         case 1:

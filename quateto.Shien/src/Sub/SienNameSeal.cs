@@ -564,8 +564,8 @@ namespace quateto.Shien.Controls.Main.Sub
                 var eventCommand = ((NaviEventArgs)e).eventCommand;
                 switch (eventCommand)
                 {
-                    case 2:
-                    case 3:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         //クラスコンボボックス切り替え時にする処理
                         _selJidoList = _quatetoCache.LeftNaviInfo.MULTI_JIDO_CD;
                         InitializeLoadData();
@@ -573,7 +573,7 @@ namespace quateto.Shien.Controls.Main.Sub
                         this.ResumeLayout(false); //ボタン押下後、画面見えないバグ対応
                         break;
 
-                    case 6:
+                    case (int)LEFTNAVI_EVENT_TYPE.JIDO_CHANGE:
                         _selJidoList = _quatetoCache.LeftNaviInfo.MULTI_JIDO_CD;
                         // The selected-pupil filter in PreLoadData reads JidoCdList, so the new
                         // selection must be copied in before rebuilding.

@@ -1007,7 +1007,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_MODE: // 表示モード変更
                     // An eventValue of 2 shows every row. Any other value falls back to
                     // TOKUTEN.
-                    this._dispModeType = ((NaviEventArgs)e).eventValue == 2 ? DISP_MODE.ALPHABET : DISP_MODE.TOKUTEN;
+                    this._dispModeType = ((NaviEventArgs)e).eventValue == (int)DISP_MODE.ALPHABET ? DISP_MODE.ALPHABET : DISP_MODE.TOKUTEN;
                     // 前準備
                     PreLoadData();
                     SetupGrid();

@@ -565,7 +565,7 @@ namespace quateto.Bunseki.Controls.Main.Sub {
                     // Only the value 2 selects list mode; every other value falls back to showing
                     // everything.
                     _dispModeType =
-                        ((NaviEventArgs)e).eventValue == 2 ? DISP_MODE.ALPHABET//一覧表示
+                        ((NaviEventArgs)e).eventValue == (int)DISP_MODE.ALPHABET ? DISP_MODE.ALPHABET//一覧表示
                                                            : DISP_MODE.TOKUTEN;//全部表示
                     PreLoadData();
                     SetupGrid();
