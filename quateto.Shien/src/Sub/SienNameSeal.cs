@@ -131,16 +131,16 @@ namespace quateto.Shien.Controls.Main.Sub
         /// <param name="e">イベント引数</param>
         private void lstLabelType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ListBox lstTmp = (ListBox)sender;
+            ListBox lst = (ListBox)sender;
 
-            if(lstTmp.SelectedIndex < 0)
+            if(lst.SelectedIndex < 0)
             {
                 return;
             }
 
             // SelectedValue is the LABEL_SEAL_CD column, because ValueMember is bound to it in
             // LoadContentData.
-            _nameSealSettingValue.LABEL_SEAL_CD = (int)lstTmp.SelectedValue;
+            _nameSealSettingValue.LABEL_SEAL_CD = (int)lst.SelectedValue;
             _nameSealSettingValue.LABEL_SEAL_TYPE_DATA = SienNameSealLogic.GetLabelSealTypeData(_nameSealSettingValue.LABEL_SEAL_CD);
             // Every setting change rebuilds the pupil table before redrawing, since the table
             // content depends on these settings.

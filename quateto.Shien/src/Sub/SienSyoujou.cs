@@ -272,11 +272,11 @@ namespace quateto.Shien.Controls.Main.Sub
                         string toZenkakuTanninName = Strings.StrConv(textTannin.Text, VbStrConv.Wide, 0x411);
                         string tanninName = InsertNewLineCode(toZenkakuTanninName);
 
-                        string tanninNameWithLineBreaks = FixTanninName(toZenkakuTanninName);
+                        string leadingLineBreaks = FixTanninName(toZenkakuTanninName);
 
                         // The leading breaks push the name to the foot of its seven-row column. A
                         // 3-character name gets 4 breaks first.
-                        _syoujouSettingValue.TANNIN_NAME = tanninNameWithLineBreaks + tanninName;
+                        _syoujouSettingValue.TANNIN_NAME = leadingLineBreaks + tanninName;
 
                         //半角カナ英数字の文字列を全角文字へ変換
                         string toZenkakuTextSuffix = Strings.StrConv(textSuffix.Text, VbStrConv.Wide, 0x411);

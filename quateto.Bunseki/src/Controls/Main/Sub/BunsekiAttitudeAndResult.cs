@@ -450,12 +450,12 @@ namespace quateto.Bunseki.Controls.Main.Sub
             BunsekiAttitudeAndResultLogic.SetScaleOfGrid(_CurrentSettingValues);
 
             // グリッドのレイアウトをセットアップします
-            UltraGridBand tmpBand = this.ugdRight.DisplayLayout.Bands[0];
+            UltraGridBand topBand = this.ugdRight.DisplayLayout.Bands[0];
             // ColumnLayout has to be set before the columns are added, because AddDataColumnTop
             // places them in that layout.
-            tmpBand.RowLayoutStyle = Infragistics.Win.UltraWinGrid.RowLayoutStyle.ColumnLayout;
+            topBand.RowLayoutStyle = Infragistics.Win.UltraWinGrid.RowLayoutStyle.ColumnLayout;
 
-            BunsekiAttitudeAndResultLogic.AddDataColumnTop(tmpBand, _CurrentSettingValues.AppRecodeData.IsLargeFontMode);
+            BunsekiAttitudeAndResultLogic.AddDataColumnTop(topBand, _CurrentSettingValues.AppRecodeData.IsLargeFontMode);
 
             // 空の行も表示する
             this.ugdRight.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
@@ -472,12 +472,12 @@ namespace quateto.Bunseki.Controls.Main.Sub
             ugdRight.Width = pnlSubBody.Width - (___GRID_LEFT_POSITION * 2);
 
             // グリッド下方はレイアウトをセットアップします
-            UltraGridBand tmpBandBlank = this.ugdLeft.DisplayLayout.Bands[0];
-            tmpBandBlank.RowLayoutStyle = Infragistics.Win.UltraWinGrid.RowLayoutStyle.ColumnLayout;
+            UltraGridBand bottomBand = this.ugdLeft.DisplayLayout.Bands[0];
+            bottomBand.RowLayoutStyle = Infragistics.Win.UltraWinGrid.RowLayoutStyle.ColumnLayout;
 
             // This uses _tangenList and _kantenList from PreLoadData, so PreLoadData must run
             // before SetupGrid.
-            BunsekiAttitudeAndResultLogic.AddDataColumnBottom(_tangenList, _kantenList, tmpBandBlank, null, false, false, _CurrentSettingValues);
+            BunsekiAttitudeAndResultLogic.AddDataColumnBottom(_tangenList, _kantenList, bottomBand, null, false, false, _CurrentSettingValues);
 
             // 空の行も表示する
             this.ugdLeft.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
