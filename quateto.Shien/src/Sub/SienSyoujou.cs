@@ -1142,9 +1142,9 @@ namespace quateto.Shien.Controls.Main.Sub
         /// <param name="e"></param>
         protected override void OnResize(object sender, EventArgs e)
         {
-            splPanel.Top = 0;
+            splPanel.Top = ___PANEL_TOP_POSITION;
 
-            splPanel.Left = 4;
+            splPanel.Left = ___PANEL_LEFT_POSITION;
 
             // Leaves 4 px on each side and 1 px at the bottom inside pnlSubBody. Left matches
             // ___PANEL_LEFT_POSITION.
