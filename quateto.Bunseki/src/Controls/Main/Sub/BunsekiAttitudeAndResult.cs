@@ -794,7 +794,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
                 // A JidoAll value of 0 prints all pupils in cache order, and 1 prints the pupil on
                 // screen. Any other value prints seat numbers from through to inclusive.
-                if (JidoAll == 0)
+                if (JidoAll == (int)PRINT_SELECT_TYPE.ALL)
                 {
                     //全員の場合（jidoAll==0)
                     RptBunsekiAttitudeAndResult ar = new RptBunsekiAttitudeAndResult();
@@ -825,7 +825,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
                     doc = ar.Document;
                 }
-                else if (JidoAll == 1)
+                else if (JidoAll == (int)PRINT_SELECT_TYPE.SELECT)
                 {
                     //現在表示中を印刷
                     RptBunsekiAttitudeAndResult ar = CreatePage(_graphImageClass.Graph,

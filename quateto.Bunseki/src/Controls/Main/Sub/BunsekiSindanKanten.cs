@@ -1053,12 +1053,12 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
                 // データの取得
                 List<BunsekiSindanKantenGridData> newPrintModuleData = null;
-                if (JidoAll == 0)
+                if (JidoAll == (int)PRINT_SELECT_TYPE.ALL)
                 {
                     // クラスごと
                     newPrintModuleData = this._bunsekisindanKantenList;
                 }
-                else if (JidoAll == 1)
+                else if (JidoAll == (int)PRINT_SELECT_TYPE.SELECT)
                 {
                     // JidoAll 1 prints only the pupil and term currently selected in the left
                     // navi. Any value other than 0 or 1 prints the attendance-number range

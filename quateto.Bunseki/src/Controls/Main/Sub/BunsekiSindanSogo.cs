@@ -1369,14 +1369,14 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 // prints only the student, term and subject selected in the left navi. Any other
                 // value prints an attendance-number range that includes both ends. For example,
                 // from = 3 and to = 5 prints numbers 3, 4 and 5.
-                if (JidoAll == 0)
+                if (JidoAll == (int)PRINT_SELECT_TYPE.ALL)
                 {
                     // 全教科ようはデータを設定
                     // 閲覧データはそのままとする
                     _printBunsekisindanKantenList = this._bunsekisindanKantenList;
                     _printBunsekitangenList = this._BunsekiTangenList;
                 }
-                else if (JidoAll == 1)
+                else if (JidoAll == (int)PRINT_SELECT_TYPE.SELECT)
                 {
                     // 自動出力用はwhereで対象を絞り込む
                     _printBunsekisindanKantenList = this._bunsekisindanKantenList.

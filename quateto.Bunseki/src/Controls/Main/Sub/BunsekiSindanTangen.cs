@@ -641,13 +641,13 @@ namespace quateto.Bunseki.Controls.Main.Sub {
 
                 List<BunsekiSindanTangenGridData> list = null;
                 switch (JidoAll) {
-                    case 0: {   //全児童
+                    case (int)PRINT_SELECT_TYPE.ALL: {   //全児童
                             // Every row of the print list is printed, with no term or subject
                             // filter.
                             list = _bunsekitangenList;
                         }
                         break;
-                    case 1: {   //選択中の児童
+                    case (int)PRINT_SELECT_TYPE.SELECT: {   //選択中の児童
                             // A pupil is matched on pupil, term and subject together, because the
                             // print list holds rows for more than one term or subject.
                             list = _bunsekitangenList.Where(q => q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD && q.GAKKI_CD == _quatetoCache.LeftNaviInfo.GAKKI_CD&&q.KYOKA_CD ==_quatetoCache.LeftNaviInfo.KYOKA_CD).ToList();
