@@ -44,7 +44,7 @@ namespace quateto.Bunseki.Logics
         /// </summary>
         public void SetScaleOfGrid(CurrentSettingValues setting)
         {
-            ((IBaseLogic)bunsekiAttitudeAndResultLogicBL).SetScaleOfGrid(setting);
+            bunsekiAttitudeAndResultLogicBL.SetScaleOfGrid(setting);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace quateto.Bunseki.Logics
             // The second flag is the inverse of light, as on the other screens.
             FormCommonLogic.AddUnboundGridColumn(column, band, rightAdjust, !light, isTotal, light);
             // A single default height per row, since these rows hold counts and no charts.
-            band.Override.DefaultRowHeight = ((IBaseLogic)bunsekiAttitudeAndResultLogicBL).GetGridScaleData().DEFAULT_HEIGHT;
+            band.Override.DefaultRowHeight = bunsekiAttitudeAndResultLogicBL.GetGridScaleData().DEFAULT_HEIGHT;
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace quateto.Bunseki.Logics
         /// </summary>
         public void SetScaleOfGrid(CurrentSettingValues setting)
         {
-            ((IBaseLogic)bunsekiSindanKantenLogicBl).SetScaleOfGrid(setting);
+            bunsekiSindanKantenLogicBl.SetScaleOfGrid(setting);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace quateto.Bunseki.Logics
             FormCommonLogic.AddUnboundGridColumn(column, band, rightAdjust, !light, isTotal, light);
             // Each row is ten default heights tall to fit a sentence block with its chart; for
             // example, a DEFAULT_HEIGHT of 20 gives rows of 200.
-            band.Override.DefaultRowHeight = ((IBaseLogic)bunsekiSindanKantenLogicBl).GetGridScaleData().DEFAULT_HEIGHT * 10;
+            band.Override.DefaultRowHeight = bunsekiSindanKantenLogicBl.GetGridScaleData().DEFAULT_HEIGHT * 10;
             // Adds a 10-pixel gap after each of these tall rows.
             band.Override.RowSpacingAfter = 10;
         }
@@ -244,7 +244,7 @@ namespace quateto.Bunseki.Logics
         {
             // Calls the all-subject variant on the base interface, so the totals span every
             // subject, not just the selected one.
-            return ((IBaseLogic)bunsekiSindanKantenLogicBl).GetJidoTotatudoDataAllKyoka(tokutenData, tangenData, jidoData, setting);
+            return bunsekiSindanKantenLogicBl.GetJidoTotatudoDataAllKyoka(tokutenData, tangenData, jidoData, setting);
         }
     }
 }

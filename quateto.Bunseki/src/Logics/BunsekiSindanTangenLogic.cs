@@ -43,7 +43,7 @@ namespace quateto.Bunseki.Logics
         /// </summary>
         public void SetScaleOfGrid(CurrentSettingValues setting)
         {
-            ((IBaseLogic)bunsekiSindanTangenLogicBl).SetScaleOfGrid(setting);
+            bunsekiSindanTangenLogicBl.SetScaleOfGrid(setting);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace quateto.Bunseki.Logics
             FormCommonLogic.AddUnboundGridColumn(column, band, rightAdjust, !light, isTotal, light);
             // Two default heights per row, one sentence line plus room; for example, a
             // DEFAULT_HEIGHT of 20 gives 40.
-            band.Override.DefaultRowHeight = ((IBaseLogic)bunsekiSindanTangenLogicBl).GetGridScaleData().DEFAULT_HEIGHT * 2;
+            band.Override.DefaultRowHeight = bunsekiSindanTangenLogicBl.GetGridScaleData().DEFAULT_HEIGHT * 2;
         }
 
         /// <summary>
@@ -204,9 +204,8 @@ namespace quateto.Bunseki.Logics
         /// <returns></returns>
         public List<JidoTokutenData> _GetJidoTokutenOfOmomi(List<TOKUTEN_DAT> tokutenData, List<TangenData> tangenData, List<JidoData> jidoData, CurrentSettingValues setting)
         {
-            // Called through IBaseLogic, so the business object must implement that interface too
-            // or the cast throws.
-            return ((IBaseLogic)bunsekiSindanTangenLogicBl)._GetJidoTokutenOfOmomi(tokutenData, tangenData, jidoData, setting);
+            // _GetJidoTokutenOfOmomi is declared on IBaseLogic, which IBunsekiSindanTangenLogic extends.
+            return bunsekiSindanTangenLogicBl._GetJidoTokutenOfOmomi(tokutenData, tangenData, jidoData, setting);
         }
     }
 }
