@@ -135,7 +135,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
             // ２　表題設定
             //印刷タイトル反映
-            this.TitleName = (_CurrentSettingValues.GakkiCd == 9) ? Constants.BUNSEKI_ATTITUDE_AND_RESULT_NENKAN_TITLE : Constants.BUNSEKI_ATTITUDE_AND_RESULT_TITLE;
+            this.TitleName = (_CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN) ? Constants.BUNSEKI_ATTITUDE_AND_RESULT_NENKAN_TITLE : Constants.BUNSEKI_ATTITUDE_AND_RESULT_TITLE;
             _PrintDialog = new PrintDialog();
 
             this.Resize += new EventHandler(this.OnResize);
@@ -354,7 +354,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 this._kantenList = GetCacheOfKantenMaster.FindAll(x => x.KYOKA_CD == _CurrentSettingValues.KyokaCd);
 
                 //年間の場合はロジックが変わる
-                if (_CurrentSettingValues.GakkiCd == 9)
+                if (_CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                 {
                     // A term code of 9 is the whole-year view. The unit list keeps every term and
                     // gets no total unit at index 0, unlike the per-term path below.
@@ -561,7 +561,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                 base.SetCurrentSettingValues();
                 //表題の文字を取得
                 //印刷タイトル反映
-                this.TitleName = (_CurrentSettingValues.GakkiCd == 9) ? Constants.BUNSEKI_ATTITUDE_AND_RESULT_NENKAN_TITLE : Constants.BUNSEKI_ATTITUDE_AND_RESULT_TITLE;
+                this.TitleName = (_CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN) ? Constants.BUNSEKI_ATTITUDE_AND_RESULT_NENKAN_TITLE : Constants.BUNSEKI_ATTITUDE_AND_RESULT_TITLE;
 
                 // The handler assumes every LeftNaviChanged event carries NaviEventArgs. Any other
                 // EventArgs would throw InvalidCastException here.
@@ -979,7 +979,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             ar.InitializeControls(graphImage, 
                                     jidoName, 
                                     this._CurrentSettingValues.KyokaName, 
-                                    _CurrentSettingValues.GakkiCd == 9
+                                    _CurrentSettingValues.GakkiCd == (int)GAKKI_TYPE.NENKAN
                                     );
 
             ar.AddOutputData(jidoCd);

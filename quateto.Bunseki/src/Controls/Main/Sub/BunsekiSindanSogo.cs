@@ -14,6 +14,7 @@ using quateto.Common.Controls.Main;
 using quateto.Common.Controls.Main.Navi;
 using zaltaZo.Common.Utils;
 using zaltaZo.Common.Extensions;
+using zaltaZo.Data.Constants;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
@@ -296,7 +297,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
 
 
                 // 表示単位の表示・非表示
-                if (_quatetoCache.LeftNaviInfo.KYOKA_CD == 1)
+                if (_quatetoCache.LeftNaviInfo.KYOKA_CD == Constants.KyokaCdJapanese)
                 {
                     _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
                     // 表示単位の設定
@@ -937,7 +938,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
             // The language display-unit option exists only for subject code 1. This is the same
             // rule InitializeRightNavi applies, re-checked here because the subject may have
             // changed.
-            if (_CurrentSettingValues.KyokaCd == 1)
+            if (_CurrentSettingValues.KyokaCd == Constants.KyokaCdJapanese)
             {
                 _rightNavi.fncDispGengo.Visibility = Visibility.Visible;
             }
