@@ -761,7 +761,7 @@ namespace quateto.Bunseki.Controls.Main.Sub
                     break;
             }
             // 診断文用の印刷データを作り直す
-            if (eventRight.eventCommand == 2)
+            if (eventRight.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 // The unsaved-changes prompt comes before PrintLoadData so that, if the user
                 // saves, the print data is rebuilt from the saved comments. The return value of

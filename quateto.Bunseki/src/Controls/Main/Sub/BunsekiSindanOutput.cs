@@ -173,8 +173,8 @@ namespace quateto.Bunseki.Controls.Main.Sub
         /// </summary>
         private SectionDocument PreviewPrint(PageSettings pageSettings, bool isReduce, int jidoAll, int from, int to)
         {
-            var list = jidoAll == 0 ? _sindanTangenData
-                : jidoAll == 1 ? _sindanTangenData.Where(q => q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD).ToList()
+            var list = jidoAll == (int)PRINT_SELECT_TYPE.ALL ? _sindanTangenData
+                : jidoAll == (int)PRINT_SELECT_TYPE.SELECT ? _sindanTangenData.Where(q => q.JIDO_CD == _quatetoCache.LeftNaviInfo.JIDO_CD).ToList()
                 : _sindanTangenData.Where(q => q.SYUSSEKI_BANGO >= from && q.SYUSSEKI_BANGO <= to).ToList();
             var report = new RptBunsekiSindanOutput();
             report.SetTitle(_quatetoCache);
