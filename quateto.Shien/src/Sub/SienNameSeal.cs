@@ -538,7 +538,7 @@ namespace quateto.Shien.Controls.Main.Sub
             var eventCommand = ((NaviEventArgs)e).eventCommand;
             switch (eventCommand)
             {
-                case 2: //印刷
+                case (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT: //印刷
                     // Printing goes ahead only when IsNotEntryJidoOrTangen returns false.
                     if (!IsNotEntryJidoOrTangen())
                     {
