@@ -447,10 +447,10 @@ namespace jalleNo.TsuchihyoInput.Logics
                     CellMultiLine = InfragisticsDefaultableBoolean.True,
                     CellTrimText = InfragisticsTextTrimming.EllipsisPath,
                     LabelPosition = InfragisticsLabelPosition.Left,		// ヘッダセルのキャプションを左寄せ
-                    // #0001529 データ確定したら子ウィンドウの列入力は受け付けないようにする Start 20110518 ---
+                    // データ確定したら子ウィンドウの列入力は受け付けないようにする Start 20110518 ---
                     BackColor = (this.isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN) ? zaltaZo.Data.Constants.Constants.DATALOCK_COLOR : Color.White,
                     IsReadOnly = this.isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN ? true : false,
-                    // #0001529 データ確定したら子ウィンドウの列入力は受け付けないようにする End 20110518 ---
+                    // データ確定したら子ウィンドウの列入力は受け付けないようにする End 20110518 ---
                     CellFontSize = this.gridScaleData.FONT_SIZE_SCORE,
                     CellFontName = "ＭＳ ゴシック",
                     TextHAlign = InfragisticsHAlign.Left,

@@ -219,7 +219,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 xelmDefault = GetValueOfCustomReportSetting(xelm, "NAIYO_KANTEN_" + custom_cd);
                 // Each item's LineLength sets its text cell width; a width of 0 or less hides
                 // every column for that item.
-                var lineCols = (xelmDefault != null) ? int.Parse(xelmDefault.Attribute("LineLength").Value) : defaultSetting.DefaultCols; //RM課題:【５３４】
+                var lineCols = (xelmDefault != null) ? int.Parse(xelmDefault.Attribute("LineLength").Value) : defaultSetting.DefaultCols;
                 customSize = GetCellWidthAndHeightOfWinGrid(lineRows, lineCols, defaultFont);
 
                 retDataList.Add(new AddGridColumnSetting
@@ -245,7 +245,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                     retDataList.Add(new AddGridColumnSetting
                     {
-                        InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                        InnerFlg = customSize.Width <= 0 ? true : false,
                         ColumnName = "HYOKA_" + custom_cd + "_" + gakki_cd,
                         HeaderCaption = string.Empty,
                         OriginXY = new int[] { colPos, row },
@@ -270,12 +270,12 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 var custom_cd = custom.CUSTOM_TYPE_CD.ToString();
                 xelmDefault = GetValueOfCustomReportSetting(xelm, "NAIYO_KANTEN_" + custom_cd);
-                var lineCols = (xelmDefault != null) ? int.Parse(xelmDefault.Attribute("LineLength").Value) : defaultSetting.DefaultCols;//RM課題:【５３４】
+                var lineCols = (xelmDefault != null) ? int.Parse(xelmDefault.Attribute("LineLength").Value) : defaultSetting.DefaultCols;
                 customSize = GetCellWidthAndHeightOfWinGrid(lineRows, lineCols, defaultFont);
 
                 retDataList.Add(new AddGridColumnSetting
                 {
-                    InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                    InnerFlg = customSize.Width <= 0 ? true : false,
                     ColumnName = "HEAD_NAIYO_" + custom_cd,
                     HeaderCaption = custom.CUSTOM_TYPE_NAME,
                     OriginXY = new int[] { colPos, 0 },
@@ -294,7 +294,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                     retDataList.Add(new AddGridColumnSetting
                     {
-                        InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                        InnerFlg = customSize.Width <= 0 ? true : false,
                         ColumnName = "NAIYO_" + custom_cd + "_" + gakki_cd,
                         HeaderCaption = string.Empty,
                         OriginXY = new int[] { colPos, row },
@@ -319,12 +319,12 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // 活動の様子グリッド作成
             xelmDefault = GetValueOfCustomReportSetting(xelm, "NAIYO_KANTEN_" + 99);
-            var lineCols99 = (xelmDefault != null) ? int.Parse(xelmDefault.Attribute("LineLength").Value) : defaultSetting.DefaultCols;//RM課題:【５３４】
+            var lineCols99 = (xelmDefault != null) ? int.Parse(xelmDefault.Attribute("LineLength").Value) : defaultSetting.DefaultCols;
             customSize = GetCellWidthAndHeightOfWinGrid(lineRows, lineCols99, defaultFont);
 
             retDataList.Add(new AddGridColumnSetting
             {
-                InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                InnerFlg = customSize.Width <= 0 ? true : false,
                 ColumnName = "HEAD_NAIYO_" + 99,
                 HeaderCaption = "活動のようす",
                 OriginXY = new int[] { colPos, 0 },
@@ -351,7 +351,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 retDataList.Add(new AddGridColumnSetting
                 {
-                    InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                    InnerFlg = customSize.Width <= 0 ? true : false,
                     ColumnName = "NAIYO_99_" + gakki_cd,
                     HeaderCaption = string.Empty,
                     OriginXY = new int[] { colPos, rows },
@@ -600,7 +600,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 retDataList.Add(new AddGridColumnSetting
                 {
-                    InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                    InnerFlg = customSize.Width <= 0 ? true : false,
                     ColumnName = "HEAD_HYOKA_" + custom_cd,
                     HeaderCaption = custom.CUSTOM_TYPE_NAME,
                     OriginXY = new int[] { colPos + startIndexX, 0 + startIndexY },
@@ -620,7 +620,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                     retDataList.Add(new AddGridColumnSetting
                     {
-                        InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                        InnerFlg = customSize.Width <= 0 ? true : false,
                         ColumnName = "HYOKA_" + custom_cd + "_" + gakki_cd,
                         HeaderCaption = string.Empty,
                         OriginXY = new int[] { colPos + startIndexX, rows + startIndexY },
@@ -650,7 +650,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                 retDataList.Add(new AddGridColumnSetting
                 {
-                    InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                    InnerFlg = customSize.Width <= 0 ? true : false,
                     ColumnName = "HEAD_NAIYO_" + custom_cd,
                     HeaderCaption = custom.CUSTOM_TYPE_NAME,
                     OriginXY = new int[] { colPos + startIndexX, 0 + startIndexY },
@@ -667,7 +667,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     var gakki_cd = gakki.GAKKI_CD.ToString();
                     retDataList.Add(new AddGridColumnSetting
                     {
-                        InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                        InnerFlg = customSize.Width <= 0 ? true : false,
                         ColumnName = "NAIYO_" + custom_cd + "_" + gakki_cd,
                         HeaderCaption = string.Empty,
                         OriginXY = new int[] { colPos + startIndexX, rows + startIndexY },
@@ -697,7 +697,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             retDataList.Add(new AddGridColumnSetting
             {
-                InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                InnerFlg = customSize.Width <= 0 ? true : false,
                 ColumnName = "HEAD_NAIYO_" + 99,
                 HeaderCaption = "活動のようす",
                 OriginXY = new int[] { colPos + startIndexX, 0 + startIndexY },
@@ -714,7 +714,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 var gakki_cd = gakki.GAKKI_CD.ToString();
                 retDataList.Add(new AddGridColumnSetting
                 {
-                    InnerFlg = customSize.Width <= 0 ? true : false,//RM課題:【５３４】
+                    InnerFlg = customSize.Width <= 0 ? true : false,
                     ColumnName = "NAIYO_99_" + gakki_cd,
                     HeaderCaption = string.Empty,
                     OriginXY = new int[] { colPos + startIndexX, rows + startIndexY },
