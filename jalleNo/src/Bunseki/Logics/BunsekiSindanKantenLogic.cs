@@ -90,7 +90,7 @@ namespace jalleNo.Bunseki.Logics
                 HeaderCaption = "観点",
                 OriginXY = new int[] { colNos, rowNos },
                 SpanXY = new int[] { 1, 1 },
-                PreferredLabelSizeWH = new Size((int)(gridScaleData.DEFAULT_WIDTH * 2), gridScaleData.DEFAULT_HEIGHT),
+                PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
                 LabelPosition = InfragisticsLabelPosition.Left,
                 HeaderTextHAlign = InfragisticsHAlign.Center,
                 HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION

@@ -93,7 +93,7 @@ namespace jalleNo.Bunseki.Logics
                            // The thresholds come from the row for the chosen term and this subject
                            // that uses the total viewpoint. If there are several such rows, only
                            // the first one is used.
-                           var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == (int)99).FirstOrDefault();
+                           var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == 99).FirstOrDefault();
 
                             if (kijyunData != null)
                             {
@@ -330,7 +330,7 @@ namespace jalleNo.Bunseki.Logics
                     {
                         foreach (var kyoka in kyokaData.ToList())
                         {
-                            var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == (int)99).FirstOrDefault();
+                            var kijyunData = hyokaKijyunData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == 99).FirstOrDefault();
 
                             if (kijyunData != null)
                             {
@@ -431,7 +431,7 @@ namespace jalleNo.Bunseki.Logics
 
             try
             {
-                var useKyokaList = new List<int> { (int)Constants.KyokaCdMath, (int)Constants.KyokaCdJapanese, (int)Constants.KyokaCdScience, (int)Constants.KyokaCdSociety };
+                var useKyokaList = new List<int> { Constants.KyokaCdMath, Constants.KyokaCdJapanese, Constants.KyokaCdScience, Constants.KyokaCdSociety };
 
                 // The 主教科のみ setting keeps only main subjects, and 主教科以外 keeps only subjects
                 // flagged as other. Any other setting applies just the grade check. In every case

@@ -1161,10 +1161,10 @@ namespace jalleNo.Settei.Logics
                             // nothing has been written at this point.
                             var importFlag = IsValidImportData(impdata);
                             if (importFlag) {
-                                if (impdata[(int)IMPORTCOLUMS.KyokaCols] != setting.KyokaCd.ToString()) {
+                                if (impdata[IMPORTCOLUMS.KyokaCols] != setting.KyokaCd.ToString()) {
                                     return ResultEnumStatus.NotMatchKyoka;
                                 }
-                                if (!gakkiList.Contains(short.Parse(impdata[(int)IMPORTCOLUMS.GakkiCols]))) {
+                                if (!gakkiList.Contains(short.Parse(impdata[IMPORTCOLUMS.GakkiCols]))) {
                                     return ResultEnumStatus.NotMatchGakkiCode;
                                 }
                             } else {
@@ -1174,7 +1174,7 @@ namespace jalleNo.Settei.Logics
                             // Slot 7 of the code is the row's term digit, so the same order slot
                             // can be reused in another term. Because orderNoCnt never resets,
                             // though, the slots still climb across terms.
-                            newCodeArray[7] = int.Parse(impdata[(int)IMPORTCOLUMS.GakkiCols]).ToString("0");
+                            newCodeArray[7] = int.Parse(impdata[IMPORTCOLUMS.GakkiCols]).ToString("0");
 
                             // orderNoCnt is shared across all CSV rows and never resets, so each
                             // row takes the next free two-digit slot after the previous row's.
@@ -1378,29 +1378,29 @@ namespace jalleNo.Settei.Logics
             if (impdata.Length < IMPORTCOLUMS.TangenDataLength) return false;
 
             // 学期チェック
-            if (!new[] { "1", "2", "3", "4", "5" }.Contains(impdata[(int)IMPORTCOLUMS.GakkiCols])) return false;
+            if (!new[] { "1", "2", "3", "4", "5" }.Contains(impdata[IMPORTCOLUMS.GakkiCols])) return false;
 
             // 教科コード
-            if (!new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" }.Contains(impdata[(int)IMPORTCOLUMS.KyokaCols])) return false;
+            if (!new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" }.Contains(impdata[IMPORTCOLUMS.KyokaCols])) return false;
 
             // 単元順行
-            if (!impdata[(int)IMPORTCOLUMS.OrderCols].IsNumeric()) return false;
+            if (!impdata[IMPORTCOLUMS.OrderCols].IsNumeric()) return false;
 
             // 単元名
-            if (impdata[(int)IMPORTCOLUMS.TangenNameCols].Length > 255) return false;
+            if (impdata[IMPORTCOLUMS.TangenNameCols].Length > 255) return false;
 
             // 観点1~3
             for (int i = 0; i < 6; i += 2) {
                 // The first viewpoint/score pair is required. The second and third may both be
                 // empty, but never just one of them.
-                if (i > 0 && impdata[(int)IMPORTCOLUMS.KantenCols + i] == string.Empty && impdata[(int)IMPORTCOLUMS.HaitenCols + i] == string.Empty) continue;
+                if (i > 0 && impdata[IMPORTCOLUMS.KantenCols + i] == string.Empty && impdata[IMPORTCOLUMS.HaitenCols + i] == string.Empty) continue;
 
                 // 観点
                 var kantenCode = KantenCodes8.Split(',');
-                if (!kantenCode.Contains(impdata[(int)IMPORTCOLUMS.KantenCols + i])) return false;
+                if (!kantenCode.Contains(impdata[IMPORTCOLUMS.KantenCols + i])) return false;
 
                 // 配点
-                if (!impdata[(int)IMPORTCOLUMS.HaitenCols + i].IsNumeric() || 0 > impdata[(int)IMPORTCOLUMS.HaitenCols + i].Length || impdata[(int)IMPORTCOLUMS.HaitenCols + i].Length > 999) return false;
+                if (!impdata[IMPORTCOLUMS.HaitenCols + i].IsNumeric() || 0 > impdata[IMPORTCOLUMS.HaitenCols + i].Length || impdata[IMPORTCOLUMS.HaitenCols + i].Length > 999) return false;
             }
 
             // 問題番号（任意）~配点（任意）
@@ -1408,7 +1408,7 @@ namespace jalleNo.Settei.Logics
                 // The triples start at column 10. Empty triples are skipped only after the first
                 // one, so the first question triple must be filled in.
                 for (int i = 10; i < impdata.Length; i += 3) {
-                    if (i > (int)IMPORTCOLUMS.GakkiCols + 10 && impdata[i] == string.Empty
+                    if (i > IMPORTCOLUMS.GakkiCols + 10 && impdata[i] == string.Empty
                         && impdata[i + 1] == string.Empty && impdata[i + 2] == string.Empty)
                         continue;
 
@@ -1461,9 +1461,9 @@ namespace jalleNo.Settei.Logics
             // below is the curriculum, and Substring(10,2) is the test type.
             newTangen.TANGEN_JYUNKYO_CD = tangenCd.Substring(1, 5) + "99";
             // A literal "\n" in the CSV name becomes a real newline.
-            newTangen.TANGEN_NAME = impdata[(int)IMPORTCOLUMS.TangenNameCols].Replace("\\n", "\n");
+            newTangen.TANGEN_NAME = impdata[IMPORTCOLUMS.TangenNameCols].Replace("\\n", "\n");
             newTangen.GAKUNEN_CD = setting.GakunenCd;
-            newTangen.GAKKI_CD = Convert.ToInt32(impdata[(int)IMPORTCOLUMS.GakkiCols]);
+            newTangen.GAKKI_CD = Convert.ToInt32(impdata[IMPORTCOLUMS.GakkiCols]);
             newTangen.KYOKA_CD = setting.KyokaCd;
             newTangen.JYUNKYO_CD = Convert.ToInt32(tangenCd.Substring(3, 2));
             newTangen.HAKKO_CD = 99;
@@ -1471,20 +1471,20 @@ namespace jalleNo.Settei.Logics
             // Imported tests are always filed under the NotExam type, whatever TestOtherCd is in
             // the settings.
             newTangen.TEST_OTHER_CD = (int)TEST_OTHER_TYPE.NORMAL;
-            newTangen.KAISU = Convert.ToInt32(impdata[(int)IMPORTCOLUMS.OrderCols]);
+            newTangen.KAISU = Convert.ToInt32(impdata[IMPORTCOLUMS.OrderCols]);
 
             var KantenCodeArray = "";
             int haitenGokei = 0;
 
             // 観点・配点取得
             for (int i = 0; i < 6; i += 2) {
-                if (impdata[(int)IMPORTCOLUMS.KantenCols + i] != string.Empty
-                    && impdata[(int)IMPORTCOLUMS.HaitenCols + i] != string.Empty) {
+                if (impdata[IMPORTCOLUMS.KantenCols + i] != string.Empty
+                    && impdata[IMPORTCOLUMS.HaitenCols + i] != string.Empty) {
 
-                    int kanten = int.Parse(impdata[(int)IMPORTCOLUMS.KantenCols + i]);
-                    int haiten = int.Parse(impdata[(int)IMPORTCOLUMS.HaitenCols + i]);
+                    int kanten = int.Parse(impdata[IMPORTCOLUMS.KantenCols + i]);
+                    int haiten = int.Parse(impdata[IMPORTCOLUMS.HaitenCols + i]);
 
-                    KantenCodeArray += impdata[(int)IMPORTCOLUMS.KantenCols + i];
+                    KantenCodeArray += impdata[IMPORTCOLUMS.KantenCols + i];
                     haitenGokei += haiten;
 
                     if (setting.KyokaCd.Equals(Constants.KyokaCdJapanese)) {
@@ -1509,7 +1509,7 @@ namespace jalleNo.Settei.Logics
             newTangen.JISAKU = (byte)BOOL_YES_NO.YES;
             newTangen.IS_USE = (byte)BOOL_YES_NO.YES;
             newTangen.IS_SYUKEI = (byte)BOOL_YES_NO.YES;
-            newTangen.ORDERNO = Convert.ToInt32(impdata[(int)IMPORTCOLUMS.OrderCols]);
+            newTangen.ORDERNO = Convert.ToInt32(impdata[IMPORTCOLUMS.OrderCols]);
 
             newTangen.KANTEN_ORDER = KantenCodeArray;
             

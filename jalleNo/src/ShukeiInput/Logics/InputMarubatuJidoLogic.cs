@@ -1023,12 +1023,12 @@ namespace jalleNo.ShukeiInput.Logics
                                             // viewpoint slot set above, so the same points show in
                                             // two viewpoints. Example: 4 points on this viewpoint
                                             // with 6 already in that slot gives 10 there.
-                                            tokuten[(int)Constants.KantenCdKnowledgeAndSkill - 1] = ((!tokuten[(int)Constants.KantenCdKnowledgeAndSkill - 1].HasValue) ? 0 : tokuten[(int)Constants.KantenCdKnowledgeAndSkill - 1]) + q.TOKUTEN;
+                                            tokuten[Constants.KantenCdKnowledgeAndSkill - 1] = ((!tokuten[Constants.KantenCdKnowledgeAndSkill - 1].HasValue) ? 0 : tokuten[Constants.KantenCdKnowledgeAndSkill - 1]) + q.TOKUTEN;
                                             break;
                                         case BunkatuCd.ThinkingTotal:
                                             // Same doubling as above, but the points are added
                                             // into the thinking slot.
-                                            tokuten[(int)Constants.KantenCdThinking - 1] = ((!tokuten[(int)Constants.KantenCdThinking - 1].HasValue) ? 0 : tokuten[(int)Constants.KantenCdThinking - 1]) + q.TOKUTEN;
+                                            tokuten[Constants.KantenCdThinking - 1] = ((!tokuten[Constants.KantenCdThinking - 1].HasValue) ? 0 : tokuten[Constants.KantenCdThinking - 1]) + q.TOKUTEN;
                                             break;
                                         default:
                                             break;

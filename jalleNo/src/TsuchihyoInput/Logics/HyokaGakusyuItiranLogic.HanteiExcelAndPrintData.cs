@@ -112,7 +112,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             if (kanten.HYOKA_TYPE != (int)HYOKA_TYPE.TUCHI)
                             {
                                 // 評価区分が通知表以外は、実態調査の観点をセットする
-                                var kantenTokutenData = GetKantenTokutenData(jidoKanitaiData, jido.JIDO_CD, (int)setting.GakkiCd, kyoka.KYOKA_CD, kanten);
+                                var kantenTokutenData = GetKantenTokutenData(jidoKanitaiData, jido.JIDO_CD, setting.GakkiCd, kyoka.KYOKA_CD, kanten);
                                 row["TOKUTEN_" + key] = kantenTokutenData != null ? kantenTokutenData.HYOKA_ABC : string.Empty;
                             }
                             else
@@ -137,7 +137,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 }
 
                                 // 総合通知表の得点をセットする
-                                var totatudoValues = GetKantenTokutenData(jidoTotatudoData, jido.JIDO_CD, (int)setting.GakkiCd, kyoka.KYOKA_CD, kanten);
+                                var totatudoValues = GetKantenTokutenData(jidoTotatudoData, jido.JIDO_CD, setting.GakkiCd, kyoka.KYOKA_CD, kanten);
                                 if (totatudoValues != null)
                                 {
                                     int? totatudoData = null;
@@ -162,7 +162,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             }
 
                             // 評価画面の値をセットする
-                            var kantenHyokaValues = GetKantenHyokaData(jidoHyokaHanteiData, jido.JIDO_CD, (int)setting.GakkiCd, kyoka.KYOKA_CD, kanten);
+                            var kantenHyokaValues = GetKantenHyokaData(jidoHyokaHanteiData, jido.JIDO_CD, setting.GakkiCd, kyoka.KYOKA_CD, kanten);
                             if (kantenHyokaValues != null)
                             {
                                 // GetPropertyValue reads HYOKA by reflection; a null result is

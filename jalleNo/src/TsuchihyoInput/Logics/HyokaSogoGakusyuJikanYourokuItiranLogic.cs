@@ -50,7 +50,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // LineCols comes from the report XML and goes through int.Parse, which throws if the
             // attribute is missing or not numeric. When there is no DEFAULT element, the stored
             // default is used instead.
-            int colCount = ItemSetting != null ? int.Parse(ItemSetting.Attribute("LineCols").Value) : ((DefaultCustomSettingData)initValue).DefaultLineRows;
+            int colCount = ItemSetting != null ? int.Parse(ItemSetting.Attribute("LineCols").Value) : initValue.DefaultLineRows;
             // customSize is measured for a single line of colCount characters in the grid font.
             customSize = GetCellWidthAndHeightOfWinGrid(colCount, 1, defaultFont);
             var tempHeight = defaultFontHeight;
@@ -167,10 +167,10 @@ namespace jalleNo.TsuchihyoInput.Logics
             XElement ItemSetting = GetValueOfCustomReportSetting(xelm, "DEFAULT");
 
             // 各カラムの標準値を設定
-            int colCount = ItemSetting != null ? int.Parse(ItemSetting.Attribute("LineCols").Value) : ((DefaultCustomSettingData)initValue).DefaultLineRows;
+            int colCount = ItemSetting != null ? int.Parse(ItemSetting.Attribute("LineCols").Value) : initValue.DefaultLineRows;
             // rowCount is only a starting value here. Inside the loop it is replaced per custom
             // item by that item's LineLength.
-            int rowCount = ItemSetting != null ? int.Parse(ItemSetting.Attribute("LineCols").Value) : ((DefaultCustomSettingData)initValue).DefaultCols;
+            int rowCount = ItemSetting != null ? int.Parse(ItemSetting.Attribute("LineCols").Value) : initValue.DefaultCols;
             headerSize = GetCellWidthAndHeightOfWinGrid(colCount, rowCount, defaultFont);
             var tempCols = 0;
 
@@ -184,7 +184,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 XElement HeaderSetting = GetValueOfCustomReportSetting(xelm, "NAIYO_KANTEN_" + customIdName);
                 // The line count for each custom item comes from its own NAIYO_KANTEN_ element in
                 // the XML. If there is no such element, the default column count is used.
-                rowCount = HeaderSetting != null ? int.Parse(HeaderSetting.Attribute("LineLength").Value) : ((DefaultCustomSettingData)initValue).DefaultCols;
+                rowCount = HeaderSetting != null ? int.Parse(HeaderSetting.Attribute("LineLength").Value) : initValue.DefaultCols;
                 var customSize = GetCellWidthAndHeightOfWinGrid(colCount, rowCount, defaultFont);
                 var tempHeight = defaultFontSize;
                 columns.Add(new AddGridColumnSetting

@@ -990,7 +990,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             {
                                 var tokubetuKatudoItem = new TOKUBETU_KATUDO_DAT();
                                 tokubetuKatudoItem.GAKUNEN_CD = setting.GakunenCd;
-                                tokubetuKatudoItem.CLASS_CD = (int)setting.ClassCd;
+                                tokubetuKatudoItem.CLASS_CD = setting.ClassCd;
                                 tokubetuKatudoItem.GAKKI_CD = gakki_cd;
                                 tokubetuKatudoItem.JIDO_CD = (int)dr["JIDO_CD"];
                                 tokubetuKatudoItem.TOKUBETU_KATUDO_TYPE_CD = custom_cd;

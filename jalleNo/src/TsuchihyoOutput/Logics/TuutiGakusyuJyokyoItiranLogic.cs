@@ -211,7 +211,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                             jsData.CLASS_CD = jido.CLASS_CD;
                             jsData.JIDO_CD = jido.JIDO_CD;
                             jsData.GAKKI_CD = gakki.GAKKI_CD;
-                            jsData.KODO_TYPE_CD = (int)kodoType.CUSTOM_TYPE_CD;
+                            jsData.KODO_TYPE_CD = kodoType.CUSTOM_TYPE_CD;
                             jsData.HYOKA = this.GetDisplayHyokaMark(hyokaData.HYOKA);
                             completeJidoSidoData.Add(jsData);
                         }
@@ -240,7 +240,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
             {
                 // Loads all behaviour rows for the class once, so the nested loops filter in
                 // memory instead of querying for each combination.
-                var kodoCache = dc.KODO_DAT.FindLlstByClassCd((int)setting.ClassCd);
+                var kodoCache = dc.KODO_DAT.FindLlstByClassCd(setting.ClassCd);
                 var kodoTypeDatas = (from k in kodoTypeData where k.IS_USE == 1 orderby k.ORDERNO select k).ToList();
 
                 //児童数分ループ
@@ -259,7 +259,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                             jsData.CLASS_CD = jido.CLASS_CD;
                             jsData.JIDO_CD = jido.JIDO_CD;
                             jsData.GAKKI_CD = gakki.GAKKI_CD;
-                            jsData.KODO_TYPE_CD = (int)kodoType.CUSTOM_TYPE_CD;
+                            jsData.KODO_TYPE_CD = kodoType.CUSTOM_TYPE_CD;
                             jsData.HYOKA = this.GetDisplayHyokaMark(hyokaData.HYOKA);
                             completeJidoSidoData.Add(jsData);
                         }
@@ -366,18 +366,18 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         // A field whose inputs were all null stays null instead of showing a
                         // misleading 0. Example: term values null and 5 give 5, while null and
                         // null give null.
-                        int? jyugyoDays = ((int)syukketu.IS_JYUGYO_DAYS > 0) ? syukketu.JYUGYO_DAYS : null;
-                        int? teisiDays = ((int)syukketu.IS_TEISI_DAYS > 0) ? syukketu.TEISI_DAYS : null;
-                        int? kibikiDays = ((int)syukketu.IS_KIBIKI_DAYS > 0) ? syukketu.KIBIKI_DAYS : null;
-                        int? kessekiKegadays = ((int)syukketu.IS_KESSEKI_KEGA_DAYS > 0) ? syukketu.KESSEKI_KEGA_DAYS : null;
-                        int? kessekiBiokiDays = ((int)syukketu.IS_KESSEKI_BYOKI_DAYS > 0) ? syukketu.KESSEKI_BYOKI_DAYS : null;
-                        int? tikokuDays = ((int)syukketu.IS_TIKOKU_DAYS > 0) ? syukketu.TIKOKU_DAYS : null;
-                        int? sotaiDays = ((int)syukketu.IS_SOTAI_DAYS > 0) ? syukketu.SOTAI_DAYS : null;
+                        int? jyugyoDays = (syukketu.IS_JYUGYO_DAYS > 0) ? syukketu.JYUGYO_DAYS : null;
+                        int? teisiDays = (syukketu.IS_TEISI_DAYS > 0) ? syukketu.TEISI_DAYS : null;
+                        int? kibikiDays = (syukketu.IS_KIBIKI_DAYS > 0) ? syukketu.KIBIKI_DAYS : null;
+                        int? kessekiKegadays = (syukketu.IS_KESSEKI_KEGA_DAYS > 0) ? syukketu.KESSEKI_KEGA_DAYS : null;
+                        int? kessekiBiokiDays = (syukketu.IS_KESSEKI_BYOKI_DAYS > 0) ? syukketu.KESSEKI_BYOKI_DAYS : null;
+                        int? tikokuDays = (syukketu.IS_TIKOKU_DAYS > 0) ? syukketu.TIKOKU_DAYS : null;
+                        int? sotaiDays = (syukketu.IS_SOTAI_DAYS > 0) ? syukketu.SOTAI_DAYS : null;
                         // Note the crossed names: syukketuDays holds YO_SYUSSEKI_DAYS and
                         // kesssekiDays holds SYUSSEKI_DAYS. Each is assigned back to the field of
                         // the same source name below.
-                        int? syukketuDays = ((int)syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
-                        int? kesssekiDays = ((int)syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
+                        int? syukketuDays = (syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
+                        int? kesssekiDays = (syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
 
                         var newR = new JidoSidoTuutiData();
                         newR.CLASS_CD = syukketu.CLASS_CD;
@@ -495,15 +495,15 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 {
                     try
                     {
-                        int? jyugyoDays = ((int)syukketu.IS_JYUGYO_DAYS > 0) ? syukketu.JYUGYO_DAYS : null;
-                        int? teisiDays = ((int)syukketu.IS_TEISI_DAYS > 0) ? syukketu.TEISI_DAYS : null;
-                        int? kibikiDays = ((int)syukketu.IS_KIBIKI_DAYS > 0) ? syukketu.KIBIKI_DAYS : null;
-                        int? kessekiKegadays = ((int)syukketu.IS_KESSEKI_KEGA_DAYS > 0) ? syukketu.KESSEKI_KEGA_DAYS : null;
-                        int? kessekiBiokiDays = ((int)syukketu.IS_KESSEKI_BYOKI_DAYS > 0) ? syukketu.KESSEKI_BYOKI_DAYS : null;
-                        int? kesssekiDays = ((int)syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
-                        int? tikokuDays = ((int)syukketu.IS_TIKOKU_DAYS > 0) ? syukketu.TIKOKU_DAYS : null;
-                        int? sotaiDays = ((int)syukketu.IS_SOTAI_DAYS > 0) ? syukketu.SOTAI_DAYS : null;
-                        int? syukketuDays = ((int)syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
+                        int? jyugyoDays = (syukketu.IS_JYUGYO_DAYS > 0) ? syukketu.JYUGYO_DAYS : null;
+                        int? teisiDays = (syukketu.IS_TEISI_DAYS > 0) ? syukketu.TEISI_DAYS : null;
+                        int? kibikiDays = (syukketu.IS_KIBIKI_DAYS > 0) ? syukketu.KIBIKI_DAYS : null;
+                        int? kessekiKegadays = (syukketu.IS_KESSEKI_KEGA_DAYS > 0) ? syukketu.KESSEKI_KEGA_DAYS : null;
+                        int? kessekiBiokiDays = (syukketu.IS_KESSEKI_BYOKI_DAYS > 0) ? syukketu.KESSEKI_BYOKI_DAYS : null;
+                        int? kesssekiDays = (syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
+                        int? tikokuDays = (syukketu.IS_TIKOKU_DAYS > 0) ? syukketu.TIKOKU_DAYS : null;
+                        int? sotaiDays = (syukketu.IS_SOTAI_DAYS > 0) ? syukketu.SOTAI_DAYS : null;
+                        int? syukketuDays = (syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
 
                         var newR =new JidoSidoTuutiData();
                         newR.CLASS_CD = syukketu.CLASS_CD;
