@@ -156,8 +156,7 @@ namespace jalleNo.Common.Logics
         public int GetGakunenCode(List<ClassAssignData> classSetting, int classCd)
         {
             // Throws when no class matches, since FirstOrDefault gives null.
-            var code = classSetting.FirstOrDefault(q => q.CLASS_CD == classCd).GAKUNEN_CD;
-            return code;
+            return classSetting.FirstOrDefault(q => q.CLASS_CD == classCd).GAKUNEN_CD;
         }
 
         /// <summary>

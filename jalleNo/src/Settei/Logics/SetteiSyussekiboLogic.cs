@@ -1694,8 +1694,7 @@ namespace jalleNo.Settei.Logics
             // 出力年月日データ作る側の都合で本来と異なる値になる
             // よってここで補正
             var year = currentMonth < 3 ? currentYear + 1 : currentYear;
-            int num = DateTime.DaysInMonth(year, currentMonth);
-            return num;
+            return DateTime.DaysInMonth(year, currentMonth);
         }
 
         // どの曜日から表示を開始するか
