@@ -58,7 +58,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			// otherwise it comes first, followed by every term of the current term system. For
 			// example, system 2 yields 要録, 前期, 後期, so gakkiCount is 3.
 			List<GakkiData> gakkiAry = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
-					 ? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
+					 ? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList()
 					 : this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 			gakkiCount = gakkiAry.Count();
 
@@ -125,7 +125,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			int saved = 1;
 			foreach (var item in gakkiAry.ToList())
 			{
-				int height = ((item.GAKKI_CD != 99) ? fixHeight : customSize.Height);
+				int height = ((item.GAKKI_CD != Constants.GakkiCdYouroku) ? fixHeight : customSize.Height);
 
 				columns.Add(new AddGridColumnSetting()
 				{
@@ -177,7 +177,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 		{
 			this.defaultFont = new Font("ＭＳ ゴシック", this.gridScaleData.FONT_SIZE_SCORE, FontStyle.Regular);
 			List<GakkiData> gakkiAry = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
-				? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
+				? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList()
 				: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 			gakkiCount = gakkiAry.Count();
 			List<AddGridColumnSetting> columns = new List<AddGridColumnSetting>();
@@ -214,7 +214,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			foreach (var item in gakkiAry.ToList())
 			{
 				string suffix = item.GAKKI_CD.ToString();
-				int height = item.GAKKI_CD != 99 ? fixHeight : customSize.Height;
+				int height = item.GAKKI_CD != Constants.GakkiCdYouroku ? fixHeight : customSize.Height;
 
 				// The term label is kept as a hidden column here because the left grid shows it.
 				columns.Add(new AddGridColumnSetting
@@ -291,7 +291,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			// columns here match GAKKI_DISP_ in the grid.
 			List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.GAKKI_ALL
 				?this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList()
-				:this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+				:this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
 			DataTable retData = new DataTable();
 			try
 			{
@@ -341,7 +341,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			{
 				List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.GAKKI_ALL
 					? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList()
-					: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+					: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
 				retData.Columns.Add("SYUSSEKI_BANGO", typeof(int));
 				retData.Columns.Add("JIDO_SYUSSEKI_BANGO", typeof(int));
 				retData.Columns.Add("JIDO_CD", typeof(int));
@@ -399,7 +399,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 			{
 				List<GakkiData> gakkiAry = setting.DispGakkiAll != DISP_GAKKI_ALL.GAKKI_ALL
 					? this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList()
-					: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+					: this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
 				retData.Columns.Add("SYUSSEKI_BANGO", typeof(int));
 				retData.Columns.Add("JIDO_SYUSSEKI_BANGO", typeof(int));
 				retData.Columns.Add("JIDO_CD", typeof(int));
@@ -482,7 +482,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 							// Only the permanent-record column (GAKKI_CD 99) is written; term
 							// columns such as NAIYO_1 are skipped, so term comments in the table
 							// never reach the database from here.
-							if(gakkiCd != 99){ continue; }
+							if(gakkiCd != Constants.GakkiCdYouroku){ continue; }
 							DOUTOKU_DAT newData = new DOUTOKU_DAT();
 							newData.GAKUNEN_CD = setting.GakunenCd;
 							newData.CLASS_CD = setting.ClassCd;

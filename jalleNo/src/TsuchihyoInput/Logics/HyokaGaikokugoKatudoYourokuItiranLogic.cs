@@ -50,7 +50,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // 4 rows for system 3.
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
-                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -167,7 +167,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
-                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -313,7 +313,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
-                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -358,7 +358,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 List<GakkiData> gakkiData;
                 if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
                 {
-                    gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {
@@ -480,7 +480,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             int gakkiCd = int.Parse(a[3]);
                             // Only the year-end record columns (term 99) are saved. Term 1–5
                             // columns are shown for reference and are never written back here.
-                            if (gakkiCd == 99)
+                            if (gakkiCd == Constants.GakkiCdYouroku)
                             {
                                 var customTypeStr = a[2];
                             GAIKOKUGO_KATUDO_DAT feilds;

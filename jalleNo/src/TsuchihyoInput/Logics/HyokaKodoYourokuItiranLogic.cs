@@ -58,7 +58,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //通知表に出力する学期が「全て」の場合
-                gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -207,7 +207,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //通知表に出力する学期が「全て」の場合
-                gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -388,7 +388,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
                 //通知表に出力する学期が「全て」の場合
-                gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -690,7 +690,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             //通知表に出力する学期が「全て」の場合
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
-                 gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                 gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -748,7 +748,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
                     //通知表に出力する学期が「全て」の場合
-                    gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {
@@ -885,7 +885,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
                     //通知表に出力する学期が「全て」の場合
-                    gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {

@@ -37,7 +37,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // every term of the chosen term type is kept, and 99 is one of them. With the list
             // below, type 3 gives 4 rows, type 2 gives 3 rows, and the "All" setting gives 1 row.
             var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
-                ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
+                ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList()
                 : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
             // gakkiCount is the vertical span of the number and name columns, so those two cells
@@ -159,7 +159,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // This uses the same term filter as AddDataColumnLeft and GetJidoData, so the rows on
             // both sides stay aligned term by term.
             gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
-                ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
+                ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList()
                 : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
             defaultFont = new Font("ＭＳ ゴシック", gridScaleData.FONT_SIZE_SCORE, FontStyle.Regular);
             var columns = new List<AddGridColumnSetting>();
@@ -308,7 +308,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // This must stay the same filter as in the column builders, because the GAKKI_DISP_
             // columns added below have to exist in the grid layout.
             var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
-                ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
+                ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList()
                 : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
             var dtSource = new System.Data.DataTable();
@@ -362,7 +362,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // 字カラム作成
                 var gakkiData = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
-                    ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList()
+                    ? gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList()
                     : gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
                 dt.Columns.Add("NENDO", typeof(Int32));
@@ -496,7 +496,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             var gakkiCd = int.Parse(customData[3]);
                             // Only record-entry notes are written. Columns for terms 1 to 5 are
                             // ignored here even when they are present.
-                            if (gakkiCd == 99)
+                            if (gakkiCd == Constants.GakkiCdYouroku)
                             {
                                 var customIdName = customData[2];
                                 var mgakki = new SOGO_GAKUSYU_JIKAN_DAT

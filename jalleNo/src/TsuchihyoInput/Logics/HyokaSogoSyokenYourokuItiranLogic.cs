@@ -66,7 +66,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 // With ALL, only the GAKKI_CD 99 entry of the current term system is kept, so
                 // gakkiCount is 1. Otherwise it is 4 for GakkiseiCd 3 (99, 1, 2, 3) or 3 for
                 // GakkiseiCd 2 (99, 4, 5). Any other GakkiseiCd gives 0.
-                gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -157,7 +157,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // The 99 row takes the height set by the layout setting, and the other terms take
                 // fixHeight, so the left and right rows line up.
-                int h = s.GAKKI_CD != 99 ? fixHeight : customSize.Height;
+                int h = s.GAKKI_CD != Constants.GakkiCdYouroku ? fixHeight : customSize.Height;
 
                 cols.Add(new AddGridColumnSetting
                 {
@@ -210,7 +210,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<GakkiData> gakki;
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
-                gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -375,7 +375,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // will not match the layout.
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
             {
-                gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -421,7 +421,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 List<GakkiData> gakki;
                 if(setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
-                    gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {
@@ -503,7 +503,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 List<GakkiData> gakki;
                 if(setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)
                 {
-                    gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {

@@ -56,7 +56,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // Term 99 is listed first in gakkiList for each term system, so the year-end row
                 // is always the top row of a pupil's block.
-                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -185,7 +185,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
-                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -436,7 +436,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             List<GakkiData> gakkiData;
             if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
             {
-                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {
@@ -795,7 +795,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 List<GakkiData> gakkiData;
                 if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
                 {
-                    gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {
@@ -851,7 +851,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 // terms of the school's term system follow it.
                 if (setting.DispGakkiAll == DISP_GAKKI_ALL.YOUROKU_ONLY)
                 {
-                    gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                    gakkiData = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
                 }
                 else
                 {
