@@ -120,10 +120,10 @@ namespace jalleNo.Common.Logics
         public Size GetCellWidthAndHeightOfWinGrid(int row, int col, Font font)
         {
             SizeF szWork;
-            char himand = 'W';
+            char measureChar = 'W';
             // Builds a string of col 'W' characters, a wide Latin letter, so the measured width
             // covers col characters of that width. A col of 0 gives an empty string.
-            string str = string.Empty.PadLeft(col, himand);
+            string str = string.Empty.PadLeft(col, measureChar);
             float pf = font.SizeInPoints;
             // TextRenderer measures with GDI in pixels, the unit the grid cells use.
             szWork = TextRenderer.MeasureText(str, font);
@@ -133,7 +133,7 @@ namespace jalleNo.Common.Logics
             string[] temp = new string[row];
             for (int i = 1; i <= row; i++)
             {
-                temp[i - 1] = himand.ToString();
+                temp[i - 1] = measureChar.ToString();
             }
             str = string.Join("\n", temp);
             szWork = TextRenderer.MeasureText(str, font);

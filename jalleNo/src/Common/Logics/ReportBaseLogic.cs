@@ -70,7 +70,7 @@ namespace jalleNo.Common.Logics
         /// <returns>セルサイズ</returns>
         public SizeF GetCellWidthAndHeight(int row, int col, Font font)
         {
-            char sentinelChar = 'w';
+            char measureChar = 'w';
             float width = 0;
             float height = 0;
 
@@ -79,7 +79,7 @@ namespace jalleNo.Common.Logics
                 // テストサイズ
                 Size testSize = new Size(int.MaxValue, int.MaxValue);
                 // 列数の文字列（w）を作成し、TextRenderer.MeasureTextでサイズを計る
-                string str = string.Empty.PadLeft(col, sentinelChar);
+                string str = string.Empty.PadLeft(col, measureChar);
                 // The width of col repeated "w" characters estimates the widest text in the cell.
                 Size size = TextRenderer.MeasureText(str, font, testSize, TextFormatFlags.Default);
 
@@ -92,7 +92,7 @@ namespace jalleNo.Common.Logics
 
                 for (int r = 1; r <= row; r++)
                 {
-                    sws[r - 1] = sentinelChar.ToString();
+                    sws[r - 1] = measureChar.ToString();
                 }
                 
                 // One "w" per line, so the height covers row lines. A row of 0 yields an empty

@@ -138,13 +138,13 @@ namespace jalleNo.Home.Logics
                     List<JIDO_DAT> jidoData = hanamaruCache.AppRecodeData.InChargeJidoData.Where(dat => dat.CLASS_CD == setting.ClassCd && dat.TENSYUTU == 0).ToList();
 
                     // 観点用変数
-                    var syosetuKyokaRenkei = hanamaruCache.AppRecodeData.KantenData;
+                    var kantenData = hanamaruCache.AppRecodeData.KantenData;
 
                     // システムデータ用変数
                     List<TANGEN_SYOSETUMON_DAT> dbTangenSyosetumonList = hanamaruCache.AppRecodeData.InChargeSyosetumonData.Where(dat => dat.CLASS_CD == setting.ClassCd).ToList();
 
                     // タンゲン型設問データ（システムデータ）リスト
-                    List<TangenSetumonData> tangenSetumonDataList = GetTangenSyosetumonDataOfCache(dbTangenSyosetumonList, setting.TangenCd, syosetuKyokaRenkei);
+                    List<TangenSetumonData> tangenSetumonDataList = GetTangenSyosetumonDataOfCache(dbTangenSyosetumonList, setting.TangenCd, kantenData);
 
                     // 児童得点リスト作成
                     List<JidoTokutenData> jidoTokutenList = CreateJidoTokutenDataList(setting, sheet, range, saitenFile);
@@ -178,7 +178,7 @@ namespace jalleNo.Home.Logics
                         // 児童・得点データ(DB)削除
                         context.TOKUTEN_DAT.Delete<TOKUTEN_DAT>(setting.ClassCd, systemTangenList.FindAll(x => x.TANGEN_CD == entityTangenDat.TANGEN_CD));
                         // 観点用昨日更新の為に更新後の得点データとシステムの単元型設問データを引数に渡して確定する
-                        inputMarubatuJidoLogic.SetTokutenSyomonToTensuData(context, syosetuKyokaRenkei, jidoList, jidoTokutenList, tangenSetumonDataList, entityTangenDat, setting);
+                        inputMarubatuJidoLogic.SetTokutenSyomonToTensuData(context, kantenData, jidoList, jidoTokutenList, tangenSetumonDataList, entityTangenDat, setting);
                     }
 
                     // キャッシュの上書き

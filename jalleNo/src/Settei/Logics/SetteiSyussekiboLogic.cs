@@ -1108,7 +1108,7 @@ namespace jalleNo.Settei.Logics
             {
                 // Monthly totals come from the stored row for this pupil and month. Without one
                 // every total is 0 and REMARKS is empty.
-                var sysuttupoj = monthlyShusekiData.FirstOrDefault(q => (q.JIDO_CD == jido.JIDO_CD) && (q.MONTH == currentMonth));
+                var monthlyShuseki = monthlyShusekiData.FirstOrDefault(q => (q.JIDO_CD == jido.JIDO_CD) && (q.MONTH == currentMonth));
 
                 var dr = shusekiDataTable.NewRow();
                 var dr2 = shusekiDataTableOfDay.NewRow();
@@ -1139,26 +1139,26 @@ namespace jalleNo.Settei.Logics
                     }
                 }
 
-                dr["TOTAL_SYUSSEKI_SUSPENSION"] = sysuttupoj == null ? 0 : sysuttupoj.SHUSEKI_TEISHI;
-                dr["TOTAL_KIBIKI"] = sysuttupoj == null ? 0 : sysuttupoj.KIBIKI;
-                dr["MUST_SYUSSEKI"] = sysuttupoj == null ? 0 : sysuttupoj.YOU_SHUSEKI;
-                dr["TOTAL_SICKNESS"] = sysuttupoj == null ? 0 : sysuttupoj.BYOUKETSU;
-                dr["TOTAL_TROUBLE_ABSENCE"] = sysuttupoj == null ? 0 : sysuttupoj.JIKOKETSU;
-                dr["TOTAL_SYUSSEKI"] = sysuttupoj == null ? 0 : sysuttupoj.SHUSEKI;
-                dr["TOTAL_DELAY"] = sysuttupoj == null ? 0 : sysuttupoj.TIKOKU;
-                dr["TOTAL_LEAVE_EARLY"] = sysuttupoj == null ? 0 : sysuttupoj.SOUTAI;
-                dr["REMARKS"] = sysuttupoj == null ? string.Empty : sysuttupoj.BIKOU.ToString();
+                dr["TOTAL_SYUSSEKI_SUSPENSION"] = monthlyShuseki == null ? 0 : monthlyShuseki.SHUSEKI_TEISHI;
+                dr["TOTAL_KIBIKI"] = monthlyShuseki == null ? 0 : monthlyShuseki.KIBIKI;
+                dr["MUST_SYUSSEKI"] = monthlyShuseki == null ? 0 : monthlyShuseki.YOU_SHUSEKI;
+                dr["TOTAL_SICKNESS"] = monthlyShuseki == null ? 0 : monthlyShuseki.BYOUKETSU;
+                dr["TOTAL_TROUBLE_ABSENCE"] = monthlyShuseki == null ? 0 : monthlyShuseki.JIKOKETSU;
+                dr["TOTAL_SYUSSEKI"] = monthlyShuseki == null ? 0 : monthlyShuseki.SHUSEKI;
+                dr["TOTAL_DELAY"] = monthlyShuseki == null ? 0 : monthlyShuseki.TIKOKU;
+                dr["TOTAL_LEAVE_EARLY"] = monthlyShuseki == null ? 0 : monthlyShuseki.SOUTAI;
+                dr["REMARKS"] = monthlyShuseki == null ? string.Empty : monthlyShuseki.BIKOU.ToString();
 
                 shusekiDataTable.Rows.Add(dr);
 
                 // 日付ごとの集計
-                dr2["TOTAL_SYUSSEKI_SUSPENSION_1"] = sysuttupoj == null ? 0 : sysuttupoj.SHUSEKI_TEISHI;
-                dr2["TOTAL_KIBIKI_1"] = sysuttupoj == null ? 0 : sysuttupoj.KIBIKI;
-                dr2["TOTAL_SICKNESS_1"] = sysuttupoj == null ? 0 : sysuttupoj.BYOUKETSU;
-                dr2["TOTAL_TROUBLE_ABSENCE_1"] = sysuttupoj == null ? 0 : sysuttupoj.JIKOKETSU;
-                dr2["TOTAL_SYUSSEKI_1"] = sysuttupoj == null ? 0 : sysuttupoj.SHUSEKI;
-                dr2["TOTAL_DELAY_1"] = sysuttupoj == null ? 0 : sysuttupoj.TIKOKU;
-                dr2["TOTAL_LEAVE_EARLY_1"] = sysuttupoj == null ? 0 : sysuttupoj.SOUTAI;
+                dr2["TOTAL_SYUSSEKI_SUSPENSION_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.SHUSEKI_TEISHI;
+                dr2["TOTAL_KIBIKI_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.KIBIKI;
+                dr2["TOTAL_SICKNESS_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.BYOUKETSU;
+                dr2["TOTAL_TROUBLE_ABSENCE_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.JIKOKETSU;
+                dr2["TOTAL_SYUSSEKI_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.SHUSEKI;
+                dr2["TOTAL_DELAY_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.TIKOKU;
+                dr2["TOTAL_LEAVE_EARLY_1"] = monthlyShuseki == null ? 0 : monthlyShuseki.SOUTAI;
 
 
                 shusekiDataTableOfDay.Rows.Add(dr2);
@@ -1179,7 +1179,7 @@ namespace jalleNo.Settei.Logics
             // 1日 から n日の時までに限る
             shusekiDataTableOfDayOfPrint = CreateSyussekiDataGridForPrint(shusekiDataTable, currentMonth, inputSignTable);
 
-            int jing = 1;
+            int dayCount = 1;
             foreach (SyussekiboPrintData item in shusekiDataTableOfDayOfPrint)
             {
                 // Each print entry becomes its own row with only that day's seven columns set. The
@@ -1196,7 +1196,7 @@ namespace jalleNo.Settei.Logics
 
                 // Runs once per day of the month, numberOfDays times.
                 shusekiDataTableOfDay.Rows.Add(dr2);
-                jing++;
+                dayCount++;
             }
 
             dtValue.Add(shusekiDataTable);

@@ -610,8 +610,8 @@ namespace jalleNo.Settei.Logics
                     var kantenOrder = new List<string>();
                     // This may be null when the test has no question data. GetKantenTestOrder
                     // receives it as is.
-                    var emphasis = syosetumonDataList.FirstOrDefault(x => x.TANGEN_CD == tangen.TANGEN_CD);
-                    kantenOrder = KantenIdHelper.GetKantenTestOrder(emphasis, tangen.KANTEN_ORDER);
+                    var syosetumon = syosetumonDataList.FirstOrDefault(x => x.TANGEN_CD == tangen.TANGEN_CD);
+                    kantenOrder = KantenIdHelper.GetKantenTestOrder(syosetumon, tangen.KANTEN_ORDER);
 
                     // 最大3観点を表示する、配点がある順に並び変える
                     foreach (var order in kantenOrder) {
@@ -1079,9 +1079,9 @@ namespace jalleNo.Settei.Logics
                         }
 
                         // 設問配点
-                        var emphasis = cacheData.FirstOrDefault(q => q.TANGEN_CD == tangen.TANGEN_CD);
-                        if (emphasis != null) {
-                            var sols = emphasis.SYOSETUMON_DATA.Split(',');
+                        var syosetumon = cacheData.FirstOrDefault(q => q.TANGEN_CD == tangen.TANGEN_CD);
+                        if (syosetumon != null) {
+                            var sols = syosetumon.SYOSETUMON_DATA.Split(',');
 
                             foreach (var sol in sols.ToArray()) {
                                 var order = sol.Split(':');

@@ -373,11 +373,8 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         int? kessekiBiokiDays = (syukketu.IS_KESSEKI_BYOKI_DAYS > 0) ? syukketu.KESSEKI_BYOKI_DAYS : null;
                         int? tikokuDays = (syukketu.IS_TIKOKU_DAYS > 0) ? syukketu.TIKOKU_DAYS : null;
                         int? sotaiDays = (syukketu.IS_SOTAI_DAYS > 0) ? syukketu.SOTAI_DAYS : null;
-                        // Note the crossed names: syukketuDays holds YO_SYUSSEKI_DAYS and
-                        // kesssekiDays holds SYUSSEKI_DAYS. Each is assigned back to the field of
-                        // the same source name below.
-                        int? syukketuDays = (syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
-                        int? kesssekiDays = (syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
+                        int? yoSyussekiDays = (syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
+                        int? syussekiDays = (syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
 
                         var newR = new JidoSidoTuutiData();
                         newR.CLASS_CD = syukketu.CLASS_CD;
@@ -387,10 +384,10 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         newR.JYUGYO_DAYS = jyugyoDays;
                         newR.TEISI_DAYS = teisiDays;
                         newR.KIBIKI_DAYS = kibikiDays;
-                        newR.YO_SYUSSEKI_DAYS = syukketuDays;
+                        newR.YO_SYUSSEKI_DAYS = yoSyussekiDays;
                         newR.KESSEKI_KEGA_DAYS = kessekiKegadays;
                         newR.KESSEKI_BYOKI_DAYS = kessekiBiokiDays;
-                        newR.SYUSSEKI_DAYS = kesssekiDays;
+                        newR.SYUSSEKI_DAYS = syussekiDays;
                         newR.TIKOKU_DAYS = tikokuDays;
                         newR.SOTAI_DAYS = sotaiDays;
                         reslutList.Add(newR);
@@ -500,10 +497,10 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         int? kibikiDays = (syukketu.IS_KIBIKI_DAYS > 0) ? syukketu.KIBIKI_DAYS : null;
                         int? kessekiKegadays = (syukketu.IS_KESSEKI_KEGA_DAYS > 0) ? syukketu.KESSEKI_KEGA_DAYS : null;
                         int? kessekiBiokiDays = (syukketu.IS_KESSEKI_BYOKI_DAYS > 0) ? syukketu.KESSEKI_BYOKI_DAYS : null;
-                        int? kesssekiDays = (syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
+                        int? syussekiDays = (syukketu.IS_SYUSSEKI_DAYS > 0) ? syukketu.SYUSSEKI_DAYS : null;
                         int? tikokuDays = (syukketu.IS_TIKOKU_DAYS > 0) ? syukketu.TIKOKU_DAYS : null;
                         int? sotaiDays = (syukketu.IS_SOTAI_DAYS > 0) ? syukketu.SOTAI_DAYS : null;
-                        int? syukketuDays = (syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
+                        int? yoSyussekiDays = (syukketu.IS_YO_SYUSSEKI_DAYS > 0) ? syukketu.YO_SYUSSEKI_DAYS : null;
 
                         var newR =new JidoSidoTuutiData();
                         newR.CLASS_CD = syukketu.CLASS_CD;
@@ -513,10 +510,10 @@ namespace jalleNo.TsuchihyoOutput.Logics
                         newR.JYUGYO_DAYS = jyugyoDays;
                         newR.TEISI_DAYS = teisiDays;
                         newR.KIBIKI_DAYS = kibikiDays;
-                        newR.YO_SYUSSEKI_DAYS = syukketuDays;
+                        newR.YO_SYUSSEKI_DAYS = yoSyussekiDays;
                         newR.KESSEKI_KEGA_DAYS = kessekiKegadays;
                         newR.KESSEKI_BYOKI_DAYS = kessekiBiokiDays;
-                        newR.SYUSSEKI_DAYS = kesssekiDays;
+                        newR.SYUSSEKI_DAYS = syussekiDays;
                         newR.TIKOKU_DAYS = tikokuDays;
                         newR.SOTAI_DAYS = sotaiDays;
 
