@@ -285,7 +285,7 @@ namespace jalleNo.Common.Logics
         public List<GakunenData> GetGakunenDataList()
         {
             // A new array is built on every call, so callers may change the returned list freely.
-            GakunenData[] aes = { new GakunenData() { GAKUNEN_CD = 1, GAKUNEN_NAME = "１年生" }, 
+            GakunenData[] gakunenList = { new GakunenData() { GAKUNEN_CD = 1, GAKUNEN_NAME = "１年生" }, 
                                     new GakunenData() { GAKUNEN_CD = 2, GAKUNEN_NAME = "２年生" }, 
                                     new GakunenData() { GAKUNEN_CD = 3, GAKUNEN_NAME = "３年生" }, 
                                     new GakunenData() { GAKUNEN_CD = 4, GAKUNEN_NAME = "４年生" }, 
@@ -293,7 +293,7 @@ namespace jalleNo.Common.Logics
                                     new GakunenData() { GAKUNEN_CD = 6, GAKUNEN_NAME = "６年生" }, 
                                 };
 
-            return aes.ToList();
+            return gakunenList.ToList();
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace jalleNo.Common.Logics
         /// <returns>クラス</returns>
         public List<ClassAssignData> GetKumiDataList()
         {
-            var aes =  new ClassAssignData[]{ new ClassAssignData() { CLASS_ID = 1, CLASS_NAME = "１組" }, 
+            var kumiList =  new ClassAssignData[]{ new ClassAssignData() { CLASS_ID = 1, CLASS_NAME = "１組" }, 
                                         new ClassAssignData() { CLASS_ID = 2, CLASS_NAME = "２組" }, 
                                         new ClassAssignData() { CLASS_ID = 3, CLASS_NAME = "３組" }, 
                                         new ClassAssignData() { CLASS_ID = 4, CLASS_NAME = "４組" }, 
@@ -314,7 +314,7 @@ namespace jalleNo.Common.Logics
                                         new ClassAssignData() { CLASS_ID = 10, CLASS_NAME = "１０組" }
             };
 
-            return aes.ToList();
+            return kumiList.ToList();
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace jalleNo.Common.Logics
             // ORDERNO is the display order and differs from KYOKA_CD. For example, 外国語 is 11 and
             // 道徳 shares 9 with 体育. GT_ORDERNO swaps 社会 and 算数. GAKUNEN_USE_LIST holds the grades
             // that offer the subject.
-            KyokaData[] aes = { new KyokaData() { KYOKA_CD = 1, KYOKA_NAME = "国語", KYOKA_NAME_SMALL = "国", IsDefault = 1, IS_MAIN = 1, IS_OTHER = 0, IS_ALL = 1, IS_TASSEI = 1, IS_TUUTI = 1, IS_GT = 1, ORDERNO = 1, GT_ORDERNO = 1, GAKUNEN_USE_LIST = new List<int>() { 1, 2, 3, 4, 5, 6 }, DOWNLOAD_DIR = "kokugo"},
+            KyokaData[] kyokaList = { new KyokaData() { KYOKA_CD = 1, KYOKA_NAME = "国語", KYOKA_NAME_SMALL = "国", IsDefault = 1, IS_MAIN = 1, IS_OTHER = 0, IS_ALL = 1, IS_TASSEI = 1, IS_TUUTI = 1, IS_GT = 1, ORDERNO = 1, GT_ORDERNO = 1, GAKUNEN_USE_LIST = new List<int>() { 1, 2, 3, 4, 5, 6 }, DOWNLOAD_DIR = "kokugo"},
                                 new KyokaData() { KYOKA_CD = 2, KYOKA_NAME = "社会", KYOKA_NAME_SMALL = "社", IsDefault = 1, IS_MAIN = 1, IS_OTHER = 0, IS_ALL = 1, IS_TASSEI = 0, IS_TUUTI = 1, IS_GT = 1, ORDERNO = 2, GT_ORDERNO = 3, GAKUNEN_USE_LIST = new List<int>() { 3, 4, 5, 6 }, DOWNLOAD_DIR = "shakai"},
                                 new KyokaData() { KYOKA_CD = 3, KYOKA_NAME = "算数", KYOKA_NAME_SMALL = "算", IsDefault = 1, IS_MAIN = 1, IS_OTHER = 0, IS_ALL = 1, IS_TASSEI = 1, IS_TUUTI = 1, IS_GT = 1, ORDERNO = 3, GT_ORDERNO = 2, GAKUNEN_USE_LIST = new List<int>() { 1, 2, 3, 4, 5, 6 } , DOWNLOAD_DIR = "sansu"},
                                 new KyokaData() { KYOKA_CD = 4, KYOKA_NAME = "理科", KYOKA_NAME_SMALL = "理", IsDefault = 1, IS_MAIN = 1, IS_OTHER = 0, IS_ALL = 1, IS_TASSEI = 0, IS_TUUTI = 1, IS_GT = 1, ORDERNO = 4, GT_ORDERNO = 4, GAKUNEN_USE_LIST = new List<int>() { 3, 4, 5, 6 }, DOWNLOAD_DIR = "rika" },
@@ -340,7 +340,7 @@ namespace jalleNo.Common.Logics
                                 new KyokaData() { KYOKA_CD = 12, KYOKA_NAME = "道徳", KYOKA_NAME_SMALL = "道", IsDefault = 0, IS_MAIN = 0, IS_OTHER = 0, IS_ALL = 0, IS_TASSEI = 0, IS_TUUTI = 0, IS_GT = 0, ORDERNO = 9, GAKUNEN_USE_LIST = new List<int>() { 1, 2, 3, 4, 5, 6 }, DOWNLOAD_DIR = "doutoku" }
                             };
 
-            return aes.ToList();
+            return kyokaList.ToList();
         }
 
         /// <summary>

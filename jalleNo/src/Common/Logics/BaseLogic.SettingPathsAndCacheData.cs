@@ -424,14 +424,14 @@ namespace jalleNo.Common.Logics
               if (isExistsTangen)
               {
                 // 自作単元コードがない場合、LevelがjisakuityがOR条件.
-                var otherAnother = tangenData.Where(q => q.GAKUNEN_CD == setting.GakunenCd
+                var sameTestTangens = tangenData.Where(q => q.GAKUNEN_CD == setting.GakunenCd
                   && q.GAKKI_CD == setting.GakkiCd
                   && q.KYOKA_CD == setting.KyokaCd
                   && q.JYUNKYO_CD == jyunkyoCd
                   && q.TEST_OTHER_CD == setting.TestOtherCd).ToList();
 
-                bool notSpecially = otherAnother.Count(q => q.JISAKU == 0) < 1;
-                bool specially = otherAnother.Count(q => q.JISAKU == 1) > 0;
+                bool notSpecially = sameTestTangens.Count(q => q.JISAKU == 0) < 1;
+                bool specially = sameTestTangens.Count(q => q.JISAKU == 1) > 0;
                 // Both conditions must hold: no unit with JISAKU 0 and at least one with JISAKU 1.
                 // An empty list keeps the mismatch.
                 if (notSpecially)

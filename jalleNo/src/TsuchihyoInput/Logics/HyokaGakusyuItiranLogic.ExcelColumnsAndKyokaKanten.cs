@@ -106,15 +106,15 @@ namespace jalleNo.TsuchihyoInput.Logics
 
             // When 評定 is not displayed, its columns are still added but marked as inner, so the
             // column names exist either way.
-            bool isOTP = setting.IsDispHyotei; //setting画面の評定の有無
+            bool isDispHyotei = setting.IsDispHyotei; //setting画面の評定の有無
 
             // 教科毎観点データを設定
             foreach (var kyoka in kyokaHasKantenData)
             {
-                KyokaData kyokaManeger = convKyokaData.FirstOrDefault(q => q.KYOKA_CD == kyoka.KYOKA_CD);
+                KyokaData convKyoka = convKyokaData.FirstOrDefault(q => q.KYOKA_CD == kyoka.KYOKA_CD);
                 // A subject is skipped only when the conversion master has it and marks it not for
                 // output; subjects missing from the master are still exported, using the DB name.
-                if ((kyokaManeger != null && kyokaManeger.IsOutput == false)) //変換マスタに教科設定が無い場合はDBデータを採用する
+                if ((convKyoka != null && convKyoka.IsOutput == false)) //変換マスタに教科設定が無い場合はDBデータを採用する
                 {
                     continue; //一括Excel更新出力を行わない
                 }
@@ -126,7 +126,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 string kyokaCdStr = kyoka.KYOKA_CD.ToString("0");
                 // Takes the name from the conversion master when present, otherwise the subject's
                 // own name.
-                string kyokaName = (kyokaManeger != null) ? kyokaManeger.KYOKA_C4TH_NAME : kyoka.KYOKA_NAME;
+                string kyokaName = (convKyoka != null) ? convKyoka.KYOKA_C4TH_NAME : kyoka.KYOKA_NAME;
 
                 rowList.Add(new AddGridColumnSetting
                 {
@@ -193,7 +193,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     //判定項目を作成
                     rowList.Add(new AddGridColumnSetting
                     {
-                        InnerFlg = !isOTP, //false:表示項目
+                        InnerFlg = !isDispHyotei, //false:表示項目
                         ColumnName = "HEAD_HANTEI_"  + kyokaCdStr,
                         HeaderCaption = "評定",
                         OriginXY = new[] { x, 1 },
@@ -207,7 +207,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                     rowList.Add(new AddGridColumnSetting
                     {
-                        InnerFlg = !isOTP, //false:表示項目
+                        InnerFlg = !isDispHyotei, //false:表示項目
                         ColumnName = "HANTEI_"  + kyokaCdStr,
                         HeaderCaption = string.Empty,
                         OriginXY = new[] { x, 2 },

@@ -38,7 +38,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
             // The sign used to fill all five rating columns when a viewpoint's rating is -1.
             string invalidSign = Constants.REPORT_INVALID_SIGN;
             // The slash used to fill all five rating columns when a viewpoint's rating is -2.
-            string string1and2 = "／";
+            string slash = "／";
 
             try
             {
@@ -247,7 +247,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                                             for (int hyoka = 1; hyoka <= 5; hyoka++)
                                             {
                                                 string slashKey = string.Format("GAKUSYU_{0}_{1}_{2}_{3}", ConvgakkiCd(gakki), kyoka, kanten, hyoka);
-                                                SetTuutiData(slashKey, string1and2, dt, ref dr);
+                                                SetTuutiData(slashKey, slash, dt, ref dr);
                                             }
                                         }
                                     }
