@@ -136,12 +136,12 @@ namespace jalleNo.Common.Logics
         // The {0} placeholder is filled with the grade code by Util.GetCustomSettingXMLPath, so
         // each grade has its own layout file.
         string resourceName = isCustom ? "custom_setting{0}.xml" : "youroku_setting{0}.xml";
-        var IsCustomSettingPath = Util.GetCustomSettingXMLPath(resourceName, setting.GakunenCd);
+        var settingPath = Util.GetCustomSettingXMLPath(resourceName, setting.GakunenCd);
 
         // A missing file returns null instead of throwing. Read or parse errors are logged and
         // rethrown.
-        return (File.Exists(IsCustomSettingPath)) 
-          ? XElement.Load(IsCustomSettingPath) : null;
+        return (File.Exists(settingPath)) 
+          ? XElement.Load(settingPath) : null;
       }
       catch (Exception ex)
       {

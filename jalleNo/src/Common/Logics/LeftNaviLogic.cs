@@ -61,7 +61,7 @@ namespace jalleNo.Common.Logics
                         newData.IS_TUUTI = k.IS_TUUTI;
                         newData.GAKUNEN_USE_LIST = k.GAKUNEN_USE_LIST;
 
-                        var isKyoka = tgtClassAssign.GetType().GetProperty(propertyName);
+                        var kyokaProperty = tgtClassAssign.GetType().GetProperty(propertyName);
 
                         if (tgtClassAssign.CLASS_TYPE_CD == (byte)ClassType.ClassTeacher)
                         {

@@ -129,7 +129,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// <returns>Enum集(処理の正常/異常)</returns>
         public ResultEnumStatus SetCustomKomokuData(TsuchihyoDataContext dc, System.Data.DataTable customGridDataTable, CurrentSettingValues setting)
         {
-            var isResultSuccess = ResultEnumStatus.ProcessingSuccess;
+            var resultStatus = ResultEnumStatus.ProcessingSuccess;
             try
             {
                 // The pupil's stored items for this class are deleted before any insert, so the
@@ -181,7 +181,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
                 return ResultEnumStatus.ExceedColumnWordCount;
             }
-            return isResultSuccess;
+            return resultStatus;
         }
     }
 }

@@ -113,7 +113,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             var columnScale = 0;
 
             //評定表示するか判定フラグ
-            var isInnerFlg = setting.IsDispHyotei;
+            var isDispHyotei = setting.IsDispHyotei;
 
             // Each subject occupies kantenScale * 2 + 1 columns: a score and evaluation pair per
             // viewpoint, plus one grade column. With 3 viewpoints starting at column 0, the pairs
@@ -241,7 +241,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     addGridColumnSettings.Add(
                         new AddGridColumnSetting
                         {
-                            InnerFlg = !isInnerFlg,
+                            InnerFlg = !isDispHyotei,
                             ColumnName = "HEAD_HANTEI_" + kyokaCd,
                             HeaderCaption = "評定",
                             OriginXY = new[] { columnScale, 1 },
@@ -256,7 +256,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     addGridColumnSettings.Add(
                         new AddGridColumnSetting
                         {
-                            InnerFlg = !isInnerFlg,
+                            InnerFlg = !isDispHyotei,
                             ColumnName = "HANTEI_" + kyokaCd,
                             HeaderCaption = string.Empty,
                             OriginXY = new[] { columnScale, 2 },

@@ -169,38 +169,38 @@ namespace jalleNo.TsuchihyoInput.Logics
             // Term code 9 is treated as the year-end view. There, each term gets one group of
             // columns instead of one group per month, and the hidden items depend on the merge
             // settings.
-            bool isArraignShiftNinzu = (setting.GakkiCd == 9); //年間初期化を含む　学年末のみ表示
-            List<string> isArrangeItem = new List<string>();
-            if (isArraignShiftNinzu)
+            bool isNenkan = (setting.GakkiCd == 9); //年間初期化を含む　学年末のみ表示
+            List<string> innerItems = new List<string>();
+            if (isNenkan)
             {
                 // The items added to this list are hidden in the grid through InnerFlg. With
                 // MergeKibiki set to YES, the separate suspension and mourning columns are hidden.
                 // Otherwise the combined column is hidden.
                 if (setting.MergeKibiki == BOOL_YES_NO.YES)
                 {
-                    isArrangeItem.Add("TEISI_DAYS");
-                    isArrangeItem.Add("KIBIKI_DAYS");
+                    innerItems.Add("TEISI_DAYS");
+                    innerItems.Add("KIBIKI_DAYS");
                 }
                 else
                 {
-                    isArrangeItem.Add("TEISI_KIBIKI_DAYS");
+                    innerItems.Add("TEISI_KIBIKI_DAYS");
                 }
                 if (setting.MergeKesseki == BOOL_YES_NO.YES)
                 {
-                    isArrangeItem.Add("KESSEKI_BYOKI_DAYS");
-                    isArrangeItem.Add("KESSEKI_KEGA_DAYS");
+                    innerItems.Add("KESSEKI_BYOKI_DAYS");
+                    innerItems.Add("KESSEKI_KEGA_DAYS");
                 }
                 else
                 {
-                    isArrangeItem.Add("KESSEKI_DAYS");
+                    innerItems.Add("KESSEKI_DAYS");
                 }
             }
             else
             {
                 // Outside the year-end view, the combined suspension-and-mourning column and the
                 // combined absence column are always hidden.
-                isArrangeItem.Add("TEISI_KIBIKI_DAYS");
-                isArrangeItem.Add("KESSEKI_DAYS");
+                innerItems.Add("TEISI_KIBIKI_DAYS");
+                innerItems.Add("KESSEKI_DAYS");
             }
 
             GakkiData gakki = gakkiData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd);
@@ -212,7 +212,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             GetCellWidthAndHeightOfWinGrid(defaultLineRows, defaultCols, defaultFont);
 
             int orgX = 0;
-            if (!isArraignShiftNinzu)
+            if (!isNenkan)
             {
                 foreach (TukiData tukicd in kidsyutsu_tuki.ToList())
                 {
@@ -248,7 +248,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             BackColor = Color.LightCyan,
                             IsReadOnly = true,
                             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
-                            InnerFlg = isArrangeItem.Contains(dataList.KOMOKU_CD)
+                            InnerFlg = innerItems.Contains(dataList.KOMOKU_CD)
                         });
 
                         res.Add(new AddGridColumnSetting()
@@ -262,7 +262,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             TextHAlign = InfragisticsHAlign.Right,
                             BackColor = (isDataLock ? Constants.DATALOCK_COLOR : (isMustInput?Color.LightGray:Color.White)),
                             IsReadOnly = (isDataLock ? true : isMustInput),
-                            InnerFlg = isArrangeItem.Contains(dataList.KOMOKU_CD),
+                            InnerFlg = innerItems.Contains(dataList.KOMOKU_CD),
                             CellFontName = "ＭＳ ゴシック",
                             CellFontSize = gridScaleData.FONT_SIZE_SCORE
                         });
@@ -305,7 +305,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             BackColor = Color.LightCyan,
                             IsReadOnly = true,
                             HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
-                            InnerFlg = isArrangeItem.Contains(dataList.KOMOKU_CD)
+                            InnerFlg = innerItems.Contains(dataList.KOMOKU_CD)
                         });
 
                         res.Add(new AddGridColumnSetting()
@@ -319,7 +319,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             TextHAlign = InfragisticsHAlign.Right,
                             BackColor = Color.LightGray,
                             IsReadOnly = true,
-                            InnerFlg = isArrangeItem.Contains(dataList.KOMOKU_CD),
+                            InnerFlg = innerItems.Contains(dataList.KOMOKU_CD),
                             CellFontName = "ＭＳ ゴシック",
                             CellFontSize = gridScaleData.FONT_SIZE_SCORE
                         });
@@ -333,7 +333,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             res.Add(new AddGridColumnSetting()
             {
                 ColumnName = "HEAD_GAKKI_GOKEI",
-                HeaderCaption = (isArraignShiftNinzu?"年間合計":"学期合計"),
+                HeaderCaption = (isNenkan?"年間合計":"学期合計"),
                 OriginXY = new int[] { orgX, 0 },
                 SpanXY = new int[] { 11, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.DUMMY_WIDTH, gridScaleData.DEFAULT_HEIGHT),
@@ -346,7 +346,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 res.Add(new AddGridColumnSetting()
                 {
-                    InnerFlg = isArrangeItem.Contains(dataList.KOMOKU_CD),
+                    InnerFlg = innerItems.Contains(dataList.KOMOKU_CD),
                     ColumnName = "HEAD_KOMOKU_NAME" + dataList.KOMOKU_CD + "_GOKEI",
                     HeaderCaption = dataList.KOMOKU_NAME,
                     OriginXY = new int[] { orgX, 1 },
@@ -362,7 +362,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 });
                 res.Add(new AddGridColumnSetting()
                 {
-                    InnerFlg = isArrangeItem.Contains(dataList.KOMOKU_CD),
+                    InnerFlg = innerItems.Contains(dataList.KOMOKU_CD),
                     ColumnName = dataList.KOMOKU_CD + "_GAKKI_GOKEI",
                     HeaderCaption = string.Empty,
                     OriginXY = new int[] { orgX, 2 },
@@ -554,14 +554,14 @@ namespace jalleNo.TsuchihyoInput.Logics
                 dt.Columns.Add("JIDO_NAME", typeof(string));
                 dt.Columns.Add("GAKKI_CD", typeof(Int32));
 
-                bool isArraignShiftNinzu = (setting.GakkiCd == 9);
+                bool isNenkan = (setting.GakkiCd == 9);
 
                 List<SyukketuKomokuDataList> dataListBase = hyokaSyukketuItiranLogic.GetSyukketuKomokuDataListBase();
 
                 GakkiData gakki = gakkiData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd);
                 List<TukiData> kidsyutsu_tuki = _GetGakkiHasTukiData(gakki.START_TUKI, gakki.END_TUKI);//must be 3y or..
                 string gakkiStr = setting.GakkiCd.ToString("0");
-                if (!isArraignShiftNinzu)
+                if (!isNenkan)
                 {
                     foreach (TukiData tukicd in kidsyutsu_tuki.ToList())
                     {
@@ -604,7 +604,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     dr["JIDO_NAME"] = jido.JIDO_NAME;
                     dr["SYUSSEKI_BANGO"] = jido.SYUSSEKI_BANGO.ToString();
 
-                    if (!isArraignShiftNinzu)
+                    if (!isNenkan)
                     {
                         foreach (TukiData tuki in kidsyutsu_tuki.ToList())
                         {
@@ -698,7 +698,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             DataTable dt = syussekiboData;
             try
             {
-                bool isArraignShiftNinzu = (setting.GakkiCd == 9);
+                bool isNenkan = (setting.GakkiCd == 9);
                 string gakkiStr = setting.GakkiCd.ToString("0");
 
                 List<SyukketuKomokuDataList> dataListBase = hyokaSyukketuItiranLogic.GetSyukketuKomokuDataListBase();
@@ -722,7 +722,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                     string bikou = string.Empty;
                     
-                    if (!isArraignShiftNinzu)
+                    if (!isNenkan)
                     {
                         foreach (TukiData tuki in kidsyutsu_tuki.ToList())
                         {
@@ -794,14 +794,14 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             bool ret = true;
             try {
-                bool isArraignShiftNinzu = (setting.GakkiCd == 9);
+                bool isNenkan = (setting.GakkiCd == 9);
                 GakkiData gakki = gakkiData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd);
                 List<TukiData> kidsyutsu_tuki = _GetGakkiHasTukiData(gakki.START_TUKI, gakki.END_TUKI);//must be 3y or..
                 // The combined items are left out, so only the separate day counts are stored. The
                 // combined values are not saved.
                 List<SyukketuKomokuDataList> dataListBase = 
                     hyokaSyukketuItiranLogic.GetSyukketuKomokuDataListBase().Where(q=>q.KOMOKU_CD != "TEISI_KIBIKI_DAYS" && q.KOMOKU_CD != "KESSEKI_DAYS").ToList();
-                if (!isArraignShiftNinzu)
+                if (!isNenkan)
                 {
                     //削除
                     if (!dc.SYUKKETU_DAT.DeleteByClassCdAndGakkiCd(setting.ClassCd, setting.GakkiCd))

@@ -127,7 +127,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
             // 学習状況取得用の学期リスト
             List<GakkiData> type3Gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
             // 学期の数
-            int GakkiMatchVary = type3Gakki.Count();
+            int gakkiCount = type3Gakki.Count();
 
             // 横を変えていくので注意
             int GridX = 0;
@@ -148,7 +148,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     ColumnName = "HEAD_SYUSSEKI_BANGO_" + jidoCd,
                     HeaderCaption = item.SYUSSEKI_BANGO.ToString() ?? string.Empty,
                     OriginXY = new[] { GridX, GridY },
-                    SpanXY = new[] { GakkiMatchVary, 1 },
+                    SpanXY = new[] { gakkiCount, 1 },
                     PreferredLabelSizeWH = new Size(GridDummyWidth, GridHeadDefaultHeight),
                     LabelPosition = InfragisticsLabelPosition.Top,
                     HeaderTextHAlign = InfragisticsHAlign.Center,
@@ -160,7 +160,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     ColumnName = "HEAD_JIDO_NAME_" + jidoCd,
                     HeaderCaption = item.JIDO_NAME.ToString() ?? string.Empty,
                     OriginXY = new[] { GridX, GridY + 1 },
-                    SpanXY = new[] { GakkiMatchVary, 1 },
+                    SpanXY = new[] { gakkiCount, 1 },
                     PreferredLabelSizeWH = new Size(GridDummyWidth, GridKantenNameHeight),
                     LabelPosition = InfragisticsLabelPosition.Top,
                     TextOrientation = InfragisticsTextOrientationInfo.Vertical,
