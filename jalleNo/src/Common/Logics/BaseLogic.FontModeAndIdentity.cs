@@ -1,5 +1,6 @@
 using System;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Models;
 using zaltaZo.Common.Utils;
@@ -27,7 +28,7 @@ namespace jalleNo.Common.Logics
                 dc.CONFIG_INFO_DAT.SetPrepareOfUpdateOrInsertByTeacher();
 
                 var param = new CONFIG_INFO_DAT();
-                param.TYPE_CD = 3;
+                param.TYPE_CD = (int)CONFIG_INFO_TYPE.TEACHER;
                 param.GAKUNEN_CD = -1;
                 param.CLASS_CD = -1;
                 param.TEACHER_CD = teacherCd;

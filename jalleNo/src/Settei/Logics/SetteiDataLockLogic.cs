@@ -33,7 +33,7 @@ namespace jalleNo.Settei.Logics
                 CONFIG_INFO_DAT dataLock = new CONFIG_INFO_DAT();
                 // The lock row is keyed by class only, with grade and teacher set to -1. The key
                 // name must match the one the setting is read back with.
-                dataLock.TYPE_CD = 2;//システム
+                dataLock.TYPE_CD = (int)CONFIG_INFO_TYPE.CLASS;//システム
                 dataLock.GAKUNEN_CD = -1;
                 dataLock.CLASS_CD = setting.ClassCd;
                 dataLock.TEACHER_CD = -1;

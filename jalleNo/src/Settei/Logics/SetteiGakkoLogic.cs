@@ -5,6 +5,7 @@ using jalleNo.Common.Logics;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using zaltaZo.Settei.Logics;
 
@@ -321,7 +322,7 @@ namespace jalleNo.Settei.Logics
                     var dmp = new CONFIG_INFO_DAT();
                     // Every school-wide entry is stored with type 99 and -1 for grade, class and
                     // teacher.
-                    dmp.TYPE_CD = 99;
+                    dmp.TYPE_CD = (int)CONFIG_INFO_TYPE.DEFAULT;
                     dmp.GAKUNEN_CD = -1;
                     dmp.CLASS_CD = -1;
                     dmp.TEACHER_CD = -1;

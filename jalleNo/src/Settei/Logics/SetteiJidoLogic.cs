@@ -377,7 +377,7 @@ namespace jalleNo.Settei.Logics
                     // These fixed keys pick out the single application-wide row that holds the
                     // management-code display flag, stored as "1" or "0".
                     var configData = new CONFIG_INFO_DAT();
-                    configData.TYPE_CD = 99;
+                    configData.TYPE_CD = (int)CONFIG_INFO_TYPE.DEFAULT;
                     configData.GAKUNEN_CD = -1;
                     configData.CLASS_CD = -1;
                     configData.TEACHER_CD = -1;

@@ -1111,7 +1111,7 @@ namespace jalleNo.ShukeiInput.Logics
                 CONFIG_INFO_DAT entity = new CONFIG_INFO_DAT();
                 // This setting is stored per class: TYPE_CD 2, with -1 for grade and teacher,
                 // under the key GENGO_BUNKATU.
-                entity.TYPE_CD = 2;
+                entity.TYPE_CD = (int)CONFIG_INFO_TYPE.CLASS;
                 entity.GAKUNEN_CD = -1;
                 entity.CLASS_CD = setting.ClassCd;
                 entity.TEACHER_CD = -1;
