@@ -184,7 +184,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         var hyokaHanteiValues = jidoHyokaHanteiData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD
                                 && q.GAKKI_CD == setting.GakkiCd
                                 && q.KYOKA_CD == kyoka.KYOKA_CD
-                                && q.KANTEN_CD == 9);
+                                && q.KANTEN_CD == HanteiCode);
                         if (hyokaHanteiValues != null)
                         {
                             if (!object.Equals(hyokaHanteiValues.GetPropertyValue("HYOKA"), null))
@@ -329,7 +329,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             var hyokaHanteiValues = jidoHyokaHanteiData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD
                                 && q.GAKKI_CD == gakki.GAKKI_CD
                                 && q.KYOKA_CD == kyoka.KYOKA_CD
-                                && q.KANTEN_CD == 9);
+                                && q.KANTEN_CD == HanteiCode);
 
                             if (hyokaHanteiValues != null)
                             {

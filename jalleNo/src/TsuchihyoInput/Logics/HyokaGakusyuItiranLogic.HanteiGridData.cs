@@ -309,7 +309,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         }
                         // Viewpoint code 9 holds the overall subject rating rather than a
                         // viewpoint mark.
-                        var result = jidoHyokaHanteiData.Where(q => q.JidoData.JIDO_CD == jido.JIDO_CD && q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyokaResult.KYOKA_CD && q.KANTEN_CD == 9).FirstOrDefault();
+                        var result = jidoHyokaHanteiData.Where(q => q.JidoData.JIDO_CD == jido.JIDO_CD && q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyokaResult.KYOKA_CD && q.KANTEN_CD == HanteiCode).FirstOrDefault();
                         if (result != null)
                         {
                             if (!Object.Equals(result.GetPropertyValue("HYOKA"), null))

@@ -231,7 +231,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             // above.
                             JidoTokutenData tyoka = jidoHyokaHanteiData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD &&
                                                                      q.GAKKI_CD == currentValue.GakkiCd &&
-                                                                     q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == 9);
+                                                                     q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == HanteiCode);
 
                             if (tyoka != null && !(object.Equals(tyoka.GetPropertyValue("HYOKA"), null)))
                             {
@@ -581,7 +581,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             else if (targetColumn.ColumnName.Contains("HANTEI_"))
                             {
                                 string formatString = string.Format("{0}", kCode);
-                                gaDat.KANTEN_CD = 9; //観点コードの対応がないので、判定コードを"9"状態で保存
+                                gaDat.KANTEN_CD = HanteiCode; //観点コードの対応がないので、判定コードを"9"状態で保存
                                 string value = jidoRow["HANTEI_" + formatString].ToNullOrString();
 
                                 if (!object.Equals(value, null) && value != string.Empty)

@@ -449,7 +449,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             // The subject-level judgement is stored as a record with KANTEN_CD 9,
                             // separate from the per-criterion records, and lands in the single
                             // HANTEI_ column for the subject.
-                            JidoTokutenData hantei = jidoHyokaHanteiData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD && q.GAKKI_CD == gakki.GAKKI_CD && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == 9);
+                            JidoTokutenData hantei = jidoHyokaHanteiData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD && q.GAKKI_CD == gakki.GAKKI_CD && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == HanteiCode);
 
                             if (hantei != null)
                             {
@@ -801,7 +801,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                                 value = row["HANTEI_" + key].ToNullOrString(false);
 
-                                dataInst.KANTEN_CD = 9;
+                                dataInst.KANTEN_CD = HanteiCode;
                                 if (Equals(value, null) || value == string.Empty)
                                 {
                                     continue;

@@ -902,7 +902,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 .FirstOrDefault(q => q.JidoData.JIDO_CD == jidoDataItem.JIDO_CD
                                     && q.GAKKI_CD == gakkiItem.GAKKI_CD
                                     && q.KYOKA_CD == kyoka.KYOKA_CD
-                                    && q.KANTEN_CD == 9);
+                                    && q.KANTEN_CD == HanteiCode);
 
                             if (kanShiryouData != null)
                             {
@@ -1236,7 +1236,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 // The subject grade is stored under viewpoint code 9.
                                 // CreateHanteiForGridData reads it back with the same code, so
                                 // both places must change together.
-                                Gakuseidat.KANTEN_CD = 9;
+                                Gakuseidat.KANTEN_CD = HanteiCode;
 
                                 var hyokaHantei = gakuSyuData["HANTEI_" + kyokaCd2].ToNullOrString();
 
