@@ -202,7 +202,7 @@ namespace jalleNo.Common.Logics
                     // Rows 0 to 2 serve the three-term system and rows 3 and 4 the two-term
                     // system. The codes returned are 0-based positions within that system, not the
                     // rows' own term codes.
-                    if (gakkiseiCd == 3)
+                    if (gakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                     {
                         #region 学校制が３学期制の場合
                         GakkiStartEndData gakkiSeE;

@@ -1,6 +1,7 @@
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
@@ -242,7 +243,7 @@ namespace jalleNo.Common.Logics
                     // When no setting exists for the requested term, the setting for a fixed
                     // default term is used instead. That term is 1 when GakkiseiCd is 3, and 4
                     // otherwise. The method returns null if neither setting is found.
-                    var defGakkiCd = (setting.GakkiseiCd == 3) ? 1 : 4;
+                    var defGakkiCd = (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3) ? 1 : 4;
                     currentInfo = testSettingData.FirstOrDefault(q => q.GAKUNEN_CD == setting.GakunenCd && q.KYOKA_CD == setting.KyokaCd && q.GAKKI_CD == defGakkiCd);
                     if (currentInfo == null)
                     {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 using System.IO;
@@ -344,7 +345,7 @@ namespace jalleNo.Common.Logics
         else
         {
           // ３学期:1 , ４学年:4
-          int defGakkiCd = (setting.GakkiseiCd == 3) ? 1 : 4;
+          int defGakkiCd = (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3) ? 1 : 4;
 
           var tempDataOrther = testSettingData.FirstOrDefault(
           q => q.GAKUNEN_CD == setting.GakunenCd
@@ -394,7 +395,7 @@ namespace jalleNo.Common.Logics
             }
             else
             {
-              if (setting.GakunenCd == 4 && setting.KyokaCd == 2)
+              if (setting.GakunenCd == 4 && setting.KyokaCd == Constants.KyokaCdSociety)
               {
                 isShowMsg = true;
               }
@@ -647,7 +648,7 @@ namespace jalleNo.Common.Logics
       {
         // A GakkiseiCd of 3 keeps terms 1 to 3, and any other value keeps terms 4 and 5. Units of
         // the other system are dropped before sorting by ORDERNO.
-        List<int> useGakkis = (gakkiseiCd == 3)
+        List<int> useGakkis = (gakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
           ? new List<int>() { 1, 2, 3 } :  new List<int>() { 4, 5 };
         bTangen = cacheData
           .Where(q => useGakkis.Contains(q.GAKKI_CD))
@@ -717,14 +718,14 @@ namespace jalleNo.Common.Logics
             // treated as full year.
             gakkiCd = gakki_cd_attr.Value.ParseInt(Constants.XmlGakkiCdNenkan);
 
-            if ((setting.GakkiseiCd == 2 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 2)) ||
-                (setting.GakkiseiCd == 3 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 3)))
+            if ((setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 2)) ||
+                (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 && (Constants.XmlGakkiCdNenkan <= gakkiCd && gakkiCd <= 3)))
             {
                 if (gakkiCd == Constants.XmlGakkiCdNenkan)
                 {
                     gakkiCd = 9;
                 }
-                else if (setting.GakkiseiCd == 2)
+                else if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
                 {
                     gakkiCd += 3;
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
 
@@ -216,7 +217,7 @@ namespace jalleNo.Common.Logics {
             try {
 
                 // 「3学期制」または「2学期制」で読込む学期コードを設定
-                List<int> useGakkis = gakkiseiCd == 3 ? new List<int>() { 1, 2, 3 } : new List<int>() { 4, 5 };
+                List<int> useGakkis = gakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? new List<int>() { 1, 2, 3 } : new List<int>() { 4, 5 };
 
                 // 単元データを取得
                 var tangenDatas = dc.TANGEN_DAT.FindLlstByClassCd(classCd)

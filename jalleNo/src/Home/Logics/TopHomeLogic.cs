@@ -8,6 +8,7 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.POIFS.FileSystem; // NPOI使用宣言
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 using zaltaZo.Common.Logics;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
@@ -62,7 +63,7 @@ namespace jalleNo.Home.Logics
                 foreach (DataLockData gakkiDat in dataLockList.Where(dat =>
                 {
                     // 学期制コードが3以外の場合は、ロックされていない学期をすべて対象とする
-                    return(nowGakkiseiCd != 3)
+                    return(nowGakkiseiCd != (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                         ? !dat.IS_LOCK
                         // 学期制コードが3の場合は、ロックされておらず1～3学期のもののみ対象とする
                         : !dat.IS_LOCK && 1 <= dat.GAKKI_CD && dat.GAKKI_CD <= 3;

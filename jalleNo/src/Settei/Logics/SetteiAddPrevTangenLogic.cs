@@ -99,7 +99,7 @@ namespace jalleNo.Settei.Logics
             {
                 // gakkiseiCd 3 selects term codes 1, 2 and 3. Every other value, including invalid
                 // ones, selects codes 4 and 5.
-                var useGakkis = (gakkiseiCd == 3) ? new List<int>() { 1, 2, 3 } : new List<int>() { 4, 5 };
+                var useGakkis = (gakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3) ? new List<int>() { 1, 2, 3 } : new List<int>() { 4, 5 };
                 
                 // Only the first CLASS_CD group is used, so rows of the other classes are ignored.
                 // If the grade has no rows, FirstOrDefault returns null and Where throws. The

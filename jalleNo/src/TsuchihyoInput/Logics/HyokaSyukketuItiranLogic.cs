@@ -327,7 +327,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             {
                 // GakkiseiCd 3 shows the 前期 terms; anything else shows 後期. The summing in
                 // GetJidoSidoTuutiData uses the same split.
-                GAKKISEI_TYPE kubun = setting.GakkiseiCd == 3 ? GAKKISEI_TYPE.GAKKI_TYPE_3 : GAKKISEI_TYPE.GAKKI_TYPE_2;
+                GAKKISEI_TYPE kubun = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? GAKKISEI_TYPE.GAKKI_TYPE_3 : GAKKISEI_TYPE.GAKKI_TYPE_2;
                 List<GakkiData> useGakkiData = this.GetGakkiDataByGakkisei(kubun, false);
                 foreach (GakkiData gakkiTop in useGakkiData.ToList())
                 {
@@ -565,7 +565,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     }
 
                     // --- 該当するデータを月ごとに集計する ---
-                    int tiksekiFlg = setting.GakkiseiCd == 3 ? 1 : 4;
+                    int tiksekiFlg = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? 1 : 4;
                     List<int> useGakki = new List<int>();
                     if (tiksekiFlg == 1)
                     {
@@ -812,7 +812,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     }
                     
                     // --- 該当するデータを月ごとに集計する ---
-                    int tiksekiFlg = setting.GakkiseiCd == 3 ? 1 : 4;
+                    int tiksekiFlg = setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3 ? 1 : 4;
                     List<int> useGakki = new List<int>();
                     if (tiksekiFlg == 1)
                     {

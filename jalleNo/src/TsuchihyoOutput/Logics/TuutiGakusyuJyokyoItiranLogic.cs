@@ -6,6 +6,7 @@ using jalleNo.Common.Logics;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
@@ -288,7 +289,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
             // Term system 3 uses term codes 1 to 3. Every other system uses codes 4 and 5, so an
             // unexpected value falls into the two-term set.
-            if (setting.GakkiseiCd == 3)
+            if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
             {
                 useGakkis = new int[] { 1, 2, 3 };
             }
@@ -420,7 +421,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
             List<JidoSidoTuutiData> reslutList = new List<JidoSidoTuutiData>();
             int[] useGakkis;
 
-            if (setting.GakkiseiCd == 3)
+            if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
             {
                 useGakkis = new int[] { 1, 2, 3 };
             }

@@ -8,6 +8,7 @@ using jalleNo.Common.Logics;
 using zaltaZo.Base.Extensions;
 using zaltaZo.Common;
 using zaltaZo.Common.Utils;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
 using zaltaZo.Data.Models;
@@ -61,7 +62,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 // Term codes depend on the term system: code 3 uses terms 1 to 3, any other value
                 // uses terms 4 and 5. Term 9 is always processed afterwards as the whole year, so
                 // the term loop below visits 1, 2, 3, 9 or 4, 5, 9.
-                if (setting.GakkiseiCd == 3)
+                if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                 {
                     startGakki = 1;
                     endGakki = 3;
@@ -76,7 +77,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 // per-month yearly totals sum only rows whose term is listed here, so the term-9
                 // row itself never enters those sums.
                 int[] useGakkis;
-                if (setting.GakkiseiCd == 3)
+                if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                 {
                     useGakkis = new[] { 1, 2, 3 };
                 }
