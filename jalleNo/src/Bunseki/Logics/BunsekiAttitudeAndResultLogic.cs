@@ -39,7 +39,7 @@ namespace jalleNo.Bunseki.Logics
             result.Add(new AddGridColumnSetting()
             {
                 ColumnName = "HEAD_LABEL_NAME",
-                HeaderCaption = setting.GakkiCd == 9 ? "学期" : "単元名",
+                HeaderCaption = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN ? "学期" : "単元名",
                 OriginXY = new int[] { originX, originY },
                 SpanXY = new int[] { 1, 1 },
                 PreferredLabelSizeWH = new Size(gridScaleData.CUSTOM_WIDTH, gridScaleData.DEFAULT_HEIGHT),
@@ -282,7 +282,7 @@ namespace jalleNo.Bunseki.Logics
             foreach (JidoData jido in jidoList)
             {
                 List<BunsekiAttitudeAndResultOutputData> resultList = new List<BunsekiAttitudeAndResultOutputData>();
-                foreach (GakkiData gakki in gakuki.Where(x => x.GAKKI_TYPE_CD == setting.GakkiseiCd && x.GAKKI_CD != 9))
+                foreach (GakkiData gakki in gakuki.Where(x => x.GAKKI_TYPE_CD == setting.GakkiseiCd && x.GAKKI_CD != (int)GAKKI_TYPE.NENKAN))
                 {
                     BunsekiAttitudeAndResultOutputData resultData = new BunsekiAttitudeAndResultOutputData();
                     resultData.LabelName = gakki.GAKKI_NAME;

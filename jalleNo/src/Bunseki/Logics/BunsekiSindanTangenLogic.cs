@@ -392,7 +392,7 @@ namespace jalleNo.Bunseki.Logics
                 }
 
                 // テスト得点単元(修)のみ
-                var tangenList = tangenData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == setting.KyokaCd && q.TEST_OTHER_CD == 1 && q.IS_SYUKEI == 1).OrderBy(o => o.ORDERNO).ToList();
+                var tangenList = tangenData.Where(q => q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == setting.KyokaCd && q.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.NORMAL && q.IS_SYUKEI == 1).OrderBy(o => o.ORDERNO).ToList();
 
                 foreach (var jido in jidoData.ToList())
                 {
@@ -516,7 +516,7 @@ namespace jalleNo.Bunseki.Logics
             try
             {
                 // テスト得点単元(修)のみ
-                var t2 = tangenData.Where(q => q.TEST_OTHER_CD == 1 && q.IS_SYUKEI == 1).OrderBy(o => o.ORDERNO).ToList();
+                var t2 = tangenData.Where(q => q.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.NORMAL && q.IS_SYUKEI == 1).OrderBy(o => o.ORDERNO).ToList();
 
                 foreach (var item in t2.ToList())
                 {

@@ -171,7 +171,7 @@ namespace jalleNo.Common.Logics
             {
                 // When nenkan is true, entries with GAKKI_CD 9 are included. Otherwise they are
                 // dropped, leaving only the terms of the requested type.
-                gakkiDataList = gakuki.Where(q => nenkan ? q.GAKKI_TYPE_CD == (int)gakkiseiType : q.GAKKI_TYPE_CD == (int)gakkiseiType && q.GAKKI_CD != 9).ToList();
+                gakkiDataList = gakuki.Where(q => nenkan ? q.GAKKI_TYPE_CD == (int)gakkiseiType : q.GAKKI_TYPE_CD == (int)gakkiseiType && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
             }
             catch (Exception ex)
             {

@@ -450,7 +450,7 @@ namespace jalleNo.Home.Logics
             for (int i = 1; i <= 10; i++)
             {
                 // クラス種別コードが0の場合は、教科フラグに値が設定されている教科のみ対象とする
-                if (dat.CLASS_TYPE_CD == 0)
+                if (dat.CLASS_TYPE_CD == (byte)ClassType.SpecialTeacher)
                 {
                     PropertyInfo property = dat.GetType().GetProperty(string.Format("IS_KYOKA_{0}", i));
                     byte? isKyokaX = (byte?)property.GetValue(dat, null);

@@ -44,7 +44,7 @@ namespace jalleNo.Settei.Logics
             }
 
             //テスト以外単元除く
-            return tangens.Where(item => item.TEST_OTHER_CD == 1).ToList();
+            return tangens.Where(item => item.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.NORMAL).ToList();
         }
         
         /// <summary>
@@ -96,7 +96,7 @@ namespace jalleNo.Settei.Logics
                         // When the whole year is selected, only full-year viewpoints are kept.
                         // When a single term is selected, full-year viewpoints and viewpoints for
                         // that exact term are both kept.
-                        if (setting.GakkiCd == 9)
+                        if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                         {
                             if (gakkiCdType != 9)
                             {

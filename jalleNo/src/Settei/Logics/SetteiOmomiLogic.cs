@@ -236,15 +236,15 @@ namespace jalleNo.Settei.Logics
                     tmp = td.DeepCopy();
                     // Only test kinds 1, 2 and 3 get a default weight: 100, 20 and 10. Any other
                     // kind keeps the weight it was copied with.
-                    if (td.TEST_OTHER_CD == 1)
+                    if (td.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.NORMAL)
                     {
                         tmp.OMOMI = 100;
                     }
-                    if (td.TEST_OTHER_CD == 2)
+                    if (td.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.PRETEST)
                     {
                         tmp.OMOMI = 20;
                     }
-                    if (td.TEST_OTHER_CD == 3)
+                    if (td.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.TASSEI)
                     {
                         tmp.OMOMI = 10;
                     }
@@ -301,15 +301,15 @@ namespace jalleNo.Settei.Logics
                     // test kind. Kinds other than 1 to 3 keep a null category name.
                     if (jyunkyoStr == null)
                     {
-                        if (row.TEST_OTHER_CD == 1)
+                        if (row.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.NORMAL)
                         {
                             jyunkyoStr = "自作";
                         }
-                        if (row.TEST_OTHER_CD == 2)
+                        if (row.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.PRETEST)
                         {
                             jyunkyoStr = "プレテスト";
                         }
-                        if (row.TEST_OTHER_CD == 3)
+                        if (row.TEST_OTHER_CD == (int)TEST_OTHER_TYPE.TASSEI)
                         {
                             jyunkyoStr = "達成";
                         }

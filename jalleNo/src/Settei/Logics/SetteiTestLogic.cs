@@ -548,7 +548,7 @@ namespace jalleNo.Settei.Logics
                 // Term code 9 means all terms. Rows are sorted by term, then order, then the
                 // self-made flag, so that master tests come before self-made tests with the same
                 // order.
-                foreach (TangenData tangen in tangenDataTable.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.TEST_OTHER_CD == setting.TestOtherCd).OrderBy(q => q.GAKKI_CD).ThenBy(q => q.ORDERNO).ThenBy(q => q.JISAKU).ToList()) {
+                foreach (TangenData tangen in tangenDataTable.Where(q => (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd) && q.TEST_OTHER_CD == setting.TestOtherCd).OrderBy(q => q.GAKKI_CD).ThenBy(q => q.ORDERNO).ThenBy(q => q.JISAKU).ToList()) {
                     gridData = new SetteiTestGridData();
                     gridData.TANGEN_CD = tangen.TANGEN_CD;
                     gridData.TANGEN_JYUNKYO_CD = tangen.TANGEN_JYUNKYO_CD;
@@ -666,7 +666,7 @@ namespace jalleNo.Settei.Logics
 
                 SetteiTestGridDataForExcel gridData;
                 
-                foreach (TangenData tangen in tangenDataTable.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd)
+                foreach (TangenData tangen in tangenDataTable.Where(q => (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd)
                                                                             && q.TEST_OTHER_CD == setting.TestOtherCd).OrderBy(q => q.GAKKI_CD).ThenBy(q => q.ORDERNO).ToList()) {
                     // テスト仕様EXCEL出力では単元を全て出すのでエラーも考慮する。
                     gridData = new SetteiTestGridDataForExcel();
@@ -924,7 +924,7 @@ namespace jalleNo.Settei.Logics
                 var gakkicd = setting.GakkiCd;
 
                 // 全学期であれば現在学期＋1でコードを生成
-                if (setting.GakkiCd == 9) {
+                if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN) {
                     var currentseme = GetNowGakki(hanamaruCache.AppRecodeData.GakkiSettingData, setting.GakkiseiCd);
                     gakkicd = currentseme + 1;
                 }

@@ -126,7 +126,7 @@ namespace jalleNo.ShukeiOutput.Logics
             );
 
             //学期テキスト（項目名）
-            if (setting.GakkiCd == 9)
+            if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
             {
                 // The term heading row appears only when GakkiCd is 9. This pushes the unit-name
                 // and data rows down by one.

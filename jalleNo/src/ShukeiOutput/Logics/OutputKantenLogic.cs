@@ -65,7 +65,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
             // The term header row exists only in whole-year mode. Every row after it moves down by
             // one.
-            if (setting.GakkiCd == 9)
+            if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
             {
                 ++startY;
                 addDataColumnList.Add(new AddGridColumnSetting()
@@ -299,7 +299,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                 //───────────────────────────────
                 //学期ヘッダー
-                if (setting.GakkiCd == 9)
+                if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                 {
                     addDataColumnList.Add(new AddGridColumnSetting()
                     {
@@ -458,7 +458,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                 // In whole-year mode there are no unit columns, so the viewpoint header spans one
                 // group per term, with three columns each for scored viewpoints.
-                if (setting.GakkiCd == 9)
+                if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                 {
                     colspan = gakkiCount;
                     if (kanten.HYOKA_TYPE == 0)
@@ -488,7 +488,7 @@ namespace jalleNo.ShukeiOutput.Logics
                     var gakkiCd = gakki.GAKKI_CD.ToString();
                     span = (kanten.HYOKA_TYPE == 0) ? 3 : 1;
 
-                    if (setting.GakkiCd == 9)
+                    if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                     {
                         //年間観点の中に学期ごとの情報を表示
                         startY = 1;
@@ -510,7 +510,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         });
                     }
 
-                    if (setting.GakkiCd != 9)
+                    if (setting.GakkiCd != (int)GAKKI_TYPE.NENKAN)
                     {
                         //単元得点リスト
                         foreach (var tangen in kanten.TangenEachOfKantenData.OrderBy(o => o.ORDERNO).ToList())
@@ -857,7 +857,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                     // Unit averages come from RAW_TOKUTEN_ columns, which are numeric in every
                     // display mode.
-                    if (setting.GakkiCd != 9)
+                    if (setting.GakkiCd != (int)GAKKI_TYPE.NENKAN)
                     {
                         //単元得点リスト
                         foreach (var tangen in kanten.TangenEachOfKantenData.OrderBy(o => o.ORDERNO).ToList())
@@ -955,7 +955,7 @@ namespace jalleNo.ShukeiOutput.Logics
             // GakkiCd 9 means "whole year" and returns every term of the current term system. Any
             // other value returns only that term. The result is empty when the code does not
             // belong to GakkiseiCd.
-            return gakuki.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+            return gakuki.Where(q => (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
         }
         /// <summary>
         /// 児童得点の配点計算後得点を取得
@@ -1080,7 +1080,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                 // For the whole year, one extra row with GAKKI_CD 9 sums every term per subject.
                 // AddDataColumnRight looks the header totals up by that code.
-                if (setting.GakkiCd == 9)
+                if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN)
                 {
                     var gokeiNenkan = subData.ToList().GroupBy(tangen => new { tangen.KYOKA_CD }).Select(gp => new
                     {
@@ -1263,7 +1263,7 @@ namespace jalleNo.ShukeiOutput.Logics
                 // This is the same filter as GetGakkiDataWithNenkan. Column creation and row
                 // filling both iterate this one list, so the column names and row writes stay in
                 // step.
-                var gakkiDataList = gakuki.Where(q => (setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
+                var gakkiDataList = gakuki.Where(q => (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd) && q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
                 foreach (var kanten in data.ToList())
                 {
                     var kantenCd = kanten.KANTEN_CD.ToString("00");
@@ -1275,7 +1275,7 @@ namespace jalleNo.ShukeiOutput.Logics
                         // Per-unit columns exist only for a single term. For the whole year
                         // (GakkiCd 9) only per-viewpoint totals, attainment and judgements are
                         // created.
-                        if (setting.GakkiCd != 9)
+                        if (setting.GakkiCd != (int)GAKKI_TYPE.NENKAN)
                         {
                             //単元得点リスト
                             foreach (var tangen in kanten.TangenEachOfKantenData.ToList())
@@ -1353,7 +1353,7 @@ namespace jalleNo.ShukeiOutput.Logics
 
                             if (kanten.HYOKA_TYPE != 0)
                             {
-                                if (setting.GakkiCd != 9)
+                                if (setting.GakkiCd != (int)GAKKI_TYPE.NENKAN)
                                 {
                                     // For evaluation types other than 0, the unit list is taken
                                     // from the attitude viewpoint, whatever viewpoint the loop is
@@ -1404,14 +1404,14 @@ namespace jalleNo.ShukeiOutput.Logics
                                 kijyun_Soko.ValueKijyunB = 60;
                             }
 
-                            if (setting.GakkiCd != 9)
+                            if (setting.GakkiCd != (int)GAKKI_TYPE.NENKAN)
                             {
                                 foreach (var tangen in kanten.TangenEachOfKantenData.ToList())
                                 {
                                     var tangenCd = tangen.TANGEN_CD;
                                     // Scores are matched by student and unit only, not by term.
                                     // This is enough because unit columns are built only for a
-                                    // single-term selection (GakkiCd != 9).
+                                    // single-term selection (GakkiCd != (int)GAKKI_TYPE.NENKAN).
                                     var jidoTokuten = jidoTokutenData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD && q.TANGEN_CD == tangen.TANGEN_CD);
 
                                     if (jidoTokuten != null)

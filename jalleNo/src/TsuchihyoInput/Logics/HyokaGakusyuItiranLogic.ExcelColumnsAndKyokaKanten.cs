@@ -324,14 +324,14 @@ namespace jalleNo.TsuchihyoInput.Logics
                     // of every term are kept; otherwise only the current term and term 9 pass.
                     // DISP_FLG is required in both branches so that viewpoints disabled in the
                     // settings never appear.
-                    if (setting.GakkiCd == 9 || hanamaruCache.AppConfigInfo.GetTransitionsPageNameKey().Equals(string.Empty))
+                    if (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || hanamaruCache.AppConfigInfo.GetTransitionsPageNameKey().Equals(string.Empty))
                     {
                         extSettingKanten = extKantenData.Where(q => q.KYOKA_CD == kyoka.KYOKA_CD && q.DISP_FLG) // do not remove this "DISP_FLG"
                                                            .OrderBy(t => t.ORDERNO).ToList();
                     }
                     else
                     {
-                        extSettingKanten = extKantenData.Where(q => q.KYOKA_CD == kyoka.KYOKA_CD && q.DISP_FLG && (q.GAKKI_CD == setting.GakkiCd || q.GAKKI_CD == 9)) // do not remove this "DISP_FLG"
+                        extSettingKanten = extKantenData.Where(q => q.KYOKA_CD == kyoka.KYOKA_CD && q.DISP_FLG && (q.GAKKI_CD == setting.GakkiCd || q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN)) // do not remove this "DISP_FLG"
                                                            .OrderBy(t => t.ORDERNO).ToList();
                     }
 

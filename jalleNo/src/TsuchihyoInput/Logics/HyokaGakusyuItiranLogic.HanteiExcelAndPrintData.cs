@@ -4,6 +4,7 @@ namespace jalleNo.TsuchihyoInput.Logics
     using zaltaZo.Common.Utils;
     using zaltaZo.Data;
     using zaltaZo.Data.Entities;
+    using zaltaZo.Data.Enums;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -292,7 +293,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                             // Term 9 is skipped here because its values come from the yearly table
                             // further down.
-                            foreach (var gakki in gakkiCdList.Where(q => q.GAKKI_CD != 9).ToList())
+                            foreach (var gakki in gakkiCdList.Where(q => q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList())
                             {
                                 var sKeyGakki = gakki.GAKKI_CD.ToString();
 
@@ -319,7 +320,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                         }
 
                         // 判定
-                        foreach (var gakki in gakkiCdList.Where(q => q.GAKKI_CD != 9).ToList())
+                        foreach (var gakki in gakkiCdList.Where(q => q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList())
                         {
                             var sKeyGakki = gakki.GAKKI_CD.ToString();
                             var key = $"{kyokaKey}_{sKeyGakki}";

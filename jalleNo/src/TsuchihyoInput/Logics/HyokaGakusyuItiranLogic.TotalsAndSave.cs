@@ -12,6 +12,7 @@ using zaltaZo.Common.Utils;
 using zaltaZo.Data;
 using zaltaZo.Data.Constants;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using zaltaZo.TsuchihyoInput.Logics;
 using jalleNo.TsuchihyoInput.Logics;
@@ -194,7 +195,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 // another term, the judgement is read from the viewpoint's own
                                 // term. Otherwise the current term is used. So a viewpoint with
                                 // term 2, viewed in term 9, shows its term-2 judgement.
-                                if (currentValue.GakkiCd == 9 && kanten.GAKKI_CD != 9)
+                                if (currentValue.GakkiCd == (int)GAKKI_TYPE.NENKAN && kanten.GAKKI_CD != (int)GAKKI_TYPE.NENKAN)
                                 {
                                     //最終学期ではなく、観点の学期が学年の場合
                                     hyokaKyoka = jidoHyokaHanteiData.FirstOrDefault(q => q.JidoData.JIDO_CD == jido.JIDO_CD &&

@@ -35,7 +35,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         /// </summary>
         private List<GakkiData> GetGakkiDataOfSetting(CurrentSettingValues setting)
         {
-            return gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != 9).ToList();
+            return gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
         }
 
         /// <summary>

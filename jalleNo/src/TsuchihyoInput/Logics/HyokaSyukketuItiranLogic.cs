@@ -651,7 +651,7 @@ namespace jalleNo.TsuchihyoInput.Logics
 
                             // The yearly remark comes from the stored term-9 month-99 row, if
                             // there is one.
-                            SYUKKETU_DAT gyo = oldjBikou.FirstOrDefault(q => q.CLASS_CD == result.CLASS_CD && q.JIDO_CD == result.JIDO_CD && q.TUKI_CD == 99 && q.GAKKI_CD == 9);
+                            SYUKKETU_DAT gyo = oldjBikou.FirstOrDefault(q => q.CLASS_CD == result.CLASS_CD && q.JIDO_CD == result.JIDO_CD && q.TUKI_CD == 99 && q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN);
                             if (gyo != null)
                             {
                                 jido.NAIYO = gyo.NAIYO;
@@ -891,7 +891,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 jido.KESSEKI_DAYS = (KessekiKegaDays == null || KessekiByokiDays == null) ? (int?)null : (KessekiKegaDays + KessekiByokiDays);
                             }
 
-                            SYUKKETU_DAT gyo = oldjBikou.FirstOrDefault(q => q.CLASS_CD == result.CLASS_CD && q.JIDO_CD == result.JIDO_CD && q.TUKI_CD == 99 && q.GAKKI_CD == 9);
+                            SYUKKETU_DAT gyo = oldjBikou.FirstOrDefault(q => q.CLASS_CD == result.CLASS_CD && q.JIDO_CD == result.JIDO_CD && q.TUKI_CD == 99 && q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN);
                             if (gyo != null)
                             {
                                 jido.NAIYO = gyo.NAIYO;

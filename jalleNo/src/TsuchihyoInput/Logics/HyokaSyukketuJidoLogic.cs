@@ -169,7 +169,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             // Term code 9 is treated as the year-end view. There, each term gets one group of
             // columns instead of one group per month, and the hidden items depend on the merge
             // settings.
-            bool isNenkan = (setting.GakkiCd == 9); //年間初期化を含む　学年末のみ表示
+            bool isNenkan = (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN); //年間初期化を含む　学年末のみ表示
             List<string> innerItems = new List<string>();
             if (isNenkan)
             {
@@ -554,7 +554,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 dt.Columns.Add("JIDO_NAME", typeof(string));
                 dt.Columns.Add("GAKKI_CD", typeof(Int32));
 
-                bool isNenkan = (setting.GakkiCd == 9);
+                bool isNenkan = (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN);
 
                 List<SyukketuKomokuDataList> dataListBase = hyokaSyukketuItiranLogic.GetSyukketuKomokuDataListBase();
 
@@ -577,7 +577,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                 }
                 else
                 {
-                    foreach (GakkiData gak in gakkiData.Where(q => q.GAKKI_CD != 9).ToList())
+                    foreach (GakkiData gak in gakkiData.Where(q => q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList())
                     {
                         string gakkiCdStr = gak.GAKKI_CD.ToString("00");
                         foreach (SyukketuKomokuDataList dataList in dataListBase.ToList())
@@ -645,7 +645,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     {//学年末を除く
                         // Term 9 itself is skipped. Only the other terms each supply one column
                         // group.
-                        foreach (GakkiData gak in gakkiData.Where(q => q.GAKKI_CD != 9).ToList())
+                        foreach (GakkiData gak in gakkiData.Where(q => q.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList())
                         {
                             string gakkiCdStr = gak.GAKKI_CD.ToString("00");
                             JidoSidoTuutiData jsData = jidoSidoTuutiData.FirstOrDefault(q => q.GAKKI_CD == gak.GAKKI_CD && q.JIDO_CD == jido.JIDO_CD);
@@ -698,7 +698,7 @@ namespace jalleNo.TsuchihyoInput.Logics
             DataTable dt = syussekiboData;
             try
             {
-                bool isNenkan = (setting.GakkiCd == 9);
+                bool isNenkan = (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN);
                 string gakkiStr = setting.GakkiCd.ToString("0");
 
                 List<SyukketuKomokuDataList> dataListBase = hyokaSyukketuItiranLogic.GetSyukketuKomokuDataListBase();
@@ -794,7 +794,7 @@ namespace jalleNo.TsuchihyoInput.Logics
         {
             bool ret = true;
             try {
-                bool isNenkan = (setting.GakkiCd == 9);
+                bool isNenkan = (setting.GakkiCd == (int)GAKKI_TYPE.NENKAN);
                 GakkiData gakki = gakkiData.FirstOrDefault(q => q.GAKKI_CD == setting.GakkiCd);
                 List<TukiData> kidsyutsu_tuki = _GetGakkiHasTukiData(gakki.START_TUKI, gakki.END_TUKI);//must be 3y or..
                 // The combined items are left out, so only the separate day counts are stored. The

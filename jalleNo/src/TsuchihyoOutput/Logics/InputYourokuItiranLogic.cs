@@ -249,7 +249,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 tuutiCache.CacheOfKodoData.AddRange(ry.KodoData);
                 tuutiCache.CacheOfSogoSyokenData.AddRange(ry.SogoSyokenData);
                 // カレント学期を全て出席扱いとなるため、カレント学期のデータを抽出せず、備考以外のデータすべてをコピー
-                var syukketuDat = ry.SyukketuData.Where(x => x.GAKKI_CD != 9).ToList();
+                var syukketuDat = ry.SyukketuData.Where(x => x.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).ToList();
                 syukketuDat.ForEach(y => y.GAKKI_CD = hanamaruCache.LeftNaviInfo.GAKKI_CD);
                 // Only the filtered list is added, so note records stay out of the cache.
                 tuutiCache.CacheOfSyukketuData.AddRange(syukketuDat);

@@ -237,7 +237,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 var doutokuDataList = tuutiCacheData.CacheOfDoutokuData;
                 // GakkiCd 9 keeps rows from every term; any other value keeps only that term. The
                 // same filter is repeated for each record type below.
-                var doutokuDataListOfClass = doutokuDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var doutokuDataListOfClass = doutokuDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in doutokuDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -254,7 +254,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 外国語活動の記録
                 var gaikokugoDataList = tuutiCacheData.CacheOfGaikokugoKatudoData;
-                var gaikokugoDataListOfClass = gaikokugoDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var gaikokugoDataListOfClass = gaikokugoDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in gaikokugoDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -271,7 +271,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 総合的な学習の時間の記録
                 var sogougakushuDataList = tuutiCacheData.CacheOfSogoGakusyuJikanData;
-                var sogougakushuDataListOfClass = sogougakushuDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var sogougakushuDataListOfClass = sogougakushuDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in sogougakushuDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -286,7 +286,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 特別活動の記録
                 var tokubetuDataList = tuutiCacheData.CacheOfTokubetuKatudoData;
-                var tokubebtuDataListOfClass = tokubetuDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var tokubebtuDataListOfClass = tokubetuDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in tokubebtuDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -301,7 +301,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 総合所見
                 var soshokenbunList = tuutiCacheData.CacheOfSogoSyokenData;
-                var soshokenbunListOfClass = soshokenbunList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var soshokenbunListOfClass = soshokenbunList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in soshokenbunListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -316,7 +316,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region その他の項目
                 var customDataList = tuutiCacheData.CacheOfCustomTuutiKomokuData;
-                var customDataListOfClass = customDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var customDataListOfClass = customDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in customDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -354,7 +354,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 道徳
                 var doutokuDataList = dc.DOUTOKU_DAT.FindLlstByClassCd(setting.ClassCd);
-                var doutokuDataListOfClass = doutokuDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var doutokuDataListOfClass = doutokuDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in doutokuDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -369,7 +369,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 外国語活動の記録
                 var gaikokugoDataList = dc.GAIKOKUGO_KATUDO_DAT.FindLlstByClassCd(setting.ClassCd);
-                var gaikokugoDataListOfClass = gaikokugoDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var gaikokugoDataListOfClass = gaikokugoDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in gaikokugoDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -384,7 +384,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 総合的な学習の時間の記録
                 var sogougakushuDataList = dc.SOGO_GAKUSYU_JIKAN_DAT.FindLlstByClassCd(setting.ClassCd);
-                var sogougakushuDataListOfClass = sogougakushuDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var sogougakushuDataListOfClass = sogougakushuDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in sogougakushuDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -399,7 +399,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 特別活動の記録
                 var tokubetuDataList = dc.TOKUBETU_KATUDO_DAT.FindLlstByClassCd(setting.ClassCd);
-                var tokubebtuDataListOfClass = tokubetuDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var tokubebtuDataListOfClass = tokubetuDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in tokubebtuDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -414,7 +414,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region 総合所見
                 var soshokenbunList = dc.SOGO_SYOKEN_DAT.FindLlstByClassCd(setting.ClassCd);
-                var soshokenbunListOfClass = soshokenbunList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var soshokenbunListOfClass = soshokenbunList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in soshokenbunListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -429,7 +429,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
 
                 #region その他の項目
                 var customDataList = dc.CUSTOM_TUUTI_KOMOKU_DAT.FindLlstByClassCd(setting.ClassCd);
-                var customDataListOfClass = customDataList.Where(q => setting.GakkiCd == 9 || q.GAKKI_CD == setting.GakkiCd);
+                var customDataListOfClass = customDataList.Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD == setting.GakkiCd);
                 foreach (var res in customDataListOfClass.ToList())
                 {
                     var shokenbunData = new ShokenNaiyoDataOfJido();
@@ -463,7 +463,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                 // (GakkiseiCd) count; GakkiCd 9 keeps every term of that system, any other value
                 // keeps just that one; the year-end entry (code 9) stays only when DispNenkan is
                 // YES. Example: GakkiseiCd 3, GakkiCd 9 and DispNenkan NO give terms 1, 2 and 3.
-                var disGakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).Where(q => setting.GakkiCd == 9 || q.GAKKI_CD== setting.GakkiCd).Where(q => setting.DispNenkan == BOOL_YES_NO.YES || !(q.GAKKI_CD == 9)).ToList();
+                var disGakkiData = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).Where(q => setting.GakkiCd == (int)GAKKI_TYPE.NENKAN || q.GAKKI_CD== setting.GakkiCd).Where(q => setting.DispNenkan == BOOL_YES_NO.YES || !(q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN)).ToList();
                 // 列定義
                 newTbl.Columns.Add("SYUSSEKI_BANGO", typeof(int));
                 newTbl.Columns.Add("JIDO_CD", typeof(int));

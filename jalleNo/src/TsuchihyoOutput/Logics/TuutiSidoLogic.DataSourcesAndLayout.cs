@@ -10,6 +10,7 @@ using zaltaZo.Base.Extensions;
 using zaltaZo.Common;
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using Constants = zaltaZo.Data.Constants.Constants;
 
@@ -182,7 +183,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                     TokubetuKatudoData = (cache.CacheOfTokubetuKatudoData ?? new List<TOKUBETU_KATUDO_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
                     KodoData = (cache.CacheOfKodoData ?? new List<KODO_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
                     SogoSyokenData = (cache.CacheOfSogoSyokenData ?? new List<SOGO_SYOKEN_DAT>()).Where(q => q.JIDO_CD == jidoCd && q.GAKKI_CD == youroku).ToList(),
-                    SyukketuData = (cache.CacheOfSyukketuData ?? new List<SYUKKETU_DAT>()).Where(q => q.JIDO_CD == jidoCd && (q.GAKKI_CD == youroku || q.GAKKI_CD == 9)).ToList()
+                    SyukketuData = (cache.CacheOfSyukketuData ?? new List<SYUKKETU_DAT>()).Where(q => q.JIDO_CD == jidoCd && (q.GAKKI_CD == youroku || q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN)).ToList()
                 };
                 ret.Add(jido);
             }

@@ -631,7 +631,7 @@ namespace jalleNo.TsuchihyoOutput.Logics
                             // The yearly remarks text is read from the pupil's own term-9,
                             // month-99 row rather than from the sums, because term 9 is not in
                             // useGakkis.
-                            var nenkanSyukketu = jidoSyukketuData.FirstOrDefault(q => q.GAKKI_CD == 9 && q.TUKI_CD == 99);
+                            var nenkanSyukketu = jidoSyukketuData.FirstOrDefault(q => q.GAKKI_CD == (int)GAKKI_TYPE.NENKAN && q.TUKI_CD == 99);
                             try
                             {
                                 if (nenkanSyukketu != null)

@@ -5,6 +5,7 @@ using System.Reflection;
 
 using zaltaZo.Common.Utils;
 using zaltaZo.Data.Entities;
+using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using zaltaZo.Data.Constants;
 
@@ -61,14 +62,14 @@ namespace jalleNo.TsuchihyoOutput.Logics.ExcelYourokuData.KodoTokubetuSheet
                     //備考の場合
                     recordData = youroku.SyukketuData.Where(
                         dat => dat.GAKUNEN_CD == gakunenCd
-                            && dat.GAKKI_CD == 9).FirstOrDefault();
+                            && dat.GAKKI_CD == (int)GAKKI_TYPE.NENKAN).FirstOrDefault();
                 }
                 else
                 {
                     //備考以外
                     recordData = youroku.SyukketuData.Where(
                         dat => dat.GAKUNEN_CD == gakunenCd
-                            && dat.GAKKI_CD != 9).FirstOrDefault();
+                            && dat.GAKKI_CD != (int)GAKKI_TYPE.NENKAN).FirstOrDefault();
                 }
                 if (recordData != null)
                 {
