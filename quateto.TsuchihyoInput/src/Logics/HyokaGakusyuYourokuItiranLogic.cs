@@ -282,7 +282,7 @@ namespace quateto.TsuchihyoInput.Logics
                             // Only the viewpoints attached to this subject are visited, so
                             // subjects with different viewpoint sets each produce only the column
                             // keys they own.
-                            List<KantenData> lstKd = o.KantenData; // 2か所あるミス修正#4255
+                            List<KantenData> lstKd = o.KantenData; // 2か所あるミス修正
                             // 評定観点
                             foreach (var k in lstKd)
                             {

@@ -512,15 +512,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// </summary>
 		protected override void SetupGrid()
 		{
-			//指摘事項No153:処理に関わらないメソッドを少なしました。
+			//処理に関わらないメソッドを少なしました。
 			// 1.Body部をGridのクリア
 			// 2.Body部のGrid表示設定
 			// 3.Body部のバンド設定
 			//4. Body部の列追加
 			// 5.Body部の線選択してください
-			#region 指摘事項No153
 			base.SetupGrid();
-			#endregion 指摘事項No153
 
 			#region office2007_step5(grid control)
 
@@ -2104,7 +2102,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// <param name="enable"></param>
 		protected override void OnSoftKeyAbsenteeSetRequest(bool enable)
 		{
-			//指摘事項No116:使用不可の場合はメッセージを表示
+			//使用不可の場合はメッセージを表示
 			this.ShowNotifyErrorMessage("入力できないボタンです");
 		}
 
@@ -2210,7 +2208,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		{
 			try
 			{
-				//指摘事項No116:使用不可の場合はメッセージを表示
+				//使用不可の場合はメッセージを表示
 				this.ShowNotifyErrorMessage("利用できないボタンです");
 			}
 			catch (Exception ex)

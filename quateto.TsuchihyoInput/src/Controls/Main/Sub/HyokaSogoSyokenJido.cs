@@ -1077,7 +1077,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         break;
                 }
 
-                //改行終了機能無し。隊員障害対応_優先1_No67
+                //改行終了機能無し。
                 if (e.KeyData != Keys.Return)
                 {
                     base.CellActionEnterEditMode(sender as UltraGrid, e.Modifiers, e.KeyCode);
