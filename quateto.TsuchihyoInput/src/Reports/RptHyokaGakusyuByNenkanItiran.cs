@@ -167,11 +167,11 @@ namespace quateto.TsuchihyoInput.Reports
 					// 評定
 					float kmnLeft = HyoteiLeft;
 					int kantenGokeiCnt = 0;
-					foreach (var jkhIte in gakkiList.ToList())
+					foreach (var gakkiItem in gakkiList.ToList())
 					{
 						kantenGokeiCnt++;
 
-						string gokeiKantenCdStr = jkhIte.GAKKI_CD.ToString();
+						string gokeiKantenCdStr = gakkiItem.GAKKI_CD.ToString();
 
 						// --------
 						// 学期
@@ -180,7 +180,7 @@ namespace quateto.TsuchihyoInput.Reports
 						c.CopyFromObject(GAKKI_NAME, exFlds);
 						c.Border.CopyFromObject(GAKKI_NAME.Border, exFlds);
 						c.Name = "HEAD_GAKKI_" + kyokaCdStr + "_GOKEI_" + gokeiKantenCdStr;
-						c.Text = jkhIte.GAKKI_NAME ?? "";
+						c.Text = gakkiItem.GAKKI_NAME ?? "";
 						c.Width = DEF_WIDTH;
 						c.Left = HyoteiLeft;
 						c.BackColor = tableColor;

@@ -188,15 +188,15 @@ namespace quateto.TsuchihyoInput.Reports
                         y = JIDO_NAME.Top;
                         foreach ( var cols in ar.ToList() )
                         {
-                            int Gakka1 = cols.GAKKI_CD;
-                            string Gakka2 = Gakka1.ToString();
+                            int gakkiCd = cols.GAKKI_CD;
+                            string gakkiCdStr = gakkiCd.ToString();
                             obj = new TextBox();
                             obj.CopyFromObject(BASE_BOX, new[] { "Name" });
                             obj.Border.CopyFromObject(BASE_BOX.Border, new[] { "Name" });
                             // The field name "HYOKA_<CUSTOM_TYPE_CD>_<GAKKI_CD>" has to match the
                             // column names in the data source. SetTextABC also colours cells by
                             // the "HYOKA_" part of the name.
-                            obj.Name = "HYOKA_" + Custom_type_cd_ + "_" + Gakka2;
+                            obj.Name = "HYOKA_" + Custom_type_cd_ + "_" + gakkiCdStr;
                             obj.DataField = obj.Name;
                             obj.Left = tx_Left;
                             obj.Top = y;

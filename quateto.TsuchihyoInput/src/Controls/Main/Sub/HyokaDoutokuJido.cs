@@ -494,20 +494,20 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         //トランザクションを確定する
                         doCommit(ts, false);
 
-                        var sunm = string.Empty;
+                        var msg = string.Empty;
 
                         // This check runs after the commit, so an over-long remark does not stop
                         // the save. It only adds its warning to the success notice. The failing
                         // cell is also activated and put into edit mode even though no message box
                         // is shown.
-                        if (_ValidateSaveData(false, ref sunm))
+                        if (_ValidateSaveData(false, ref msg))
                         {
                             ShowNotifyInformationMessage("正常に登録しました");
                         }
-                        else if (!string.IsNullOrEmpty(sunm))
+                        else if (!string.IsNullOrEmpty(msg))
                         {
-                            sunm = string.Format("正常に登録しました\r\n{0}", sunm);
-                            ShowNotifyInformationMessage(sunm);
+                            msg = string.Format("正常に登録しました\r\n{0}", msg);
+                            ShowNotifyInformationMessage(msg);
                         }
                         result = true;
                         // Overrides the false that _ValidateSaveData may have stored, so a

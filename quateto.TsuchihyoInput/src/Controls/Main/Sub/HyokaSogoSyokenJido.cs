@@ -776,9 +776,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (this.IsUnderDevelopmentFunc == false)
             {
                 this.SetCurrentSettingValues();
-                NaviEventArgs ska = (NaviEventArgs)e;
+                NaviEventArgs args = (NaviEventArgs)e;
 
-                switch (ska.eventCommand)
+                switch (args.eventCommand)
                 {
                     #region クラス
                     // A class change reinitialises controls and navis before rebuilding the grid.
@@ -1347,9 +1347,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 document = report.Document;
 
             }
-            catch (ApplicationException aezpr)
+            catch (ApplicationException appEx)
             {
-                LoggerWrap.Error(aezpr.Message, aezpr.StackTrace);
+                LoggerWrap.Error(appEx.Message, appEx.StackTrace);
             }
             catch (Exception ex)
             {
