@@ -86,7 +86,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // The cast selects the IHyokaGakusyuItiranLogic member on the shared object, so the
             // data is read exactly as the class-teacher view reads it.
-            return ((IHyokaGakusyuItiranLogic)this.hyokaGakusyuJidoLogicBl).GetJidoHyokaHanteiData(dc, jidoData, setting);
+            return this.hyokaGakusyuJidoLogicBl.GetJidoHyokaHanteiData(dc, jidoData, setting);
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // The interface cast and the fixed true argument keep the counts identical to the base
             // class.
-            return ((IHyokaGakusyuItiranLogic)this.hyokaGakusyuJidoLogicBl).GetTotalCountEachOfKanten(gaksyuData, true);
+            return this.hyokaGakusyuJidoLogicBl.GetTotalCountEachOfKanten(gaksyuData, true);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace quateto.TsuchihyoInput.Logics
         /// <param name="gaksyuData">学習データ</param>
         public void ReTotalCountEachOfJido(DataTable gaksyuData)
         {
-            ((IHyokaGakusyuItiranLogic)this.hyokaGakusyuJidoLogicBl).ReTotalCountEachOfJido(gaksyuData);
+            this.hyokaGakusyuJidoLogicBl.ReTotalCountEachOfJido(gaksyuData);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace quateto.TsuchihyoInput.Logics
             // This method does not override the base one. A call through a HyokaGakusyuItiranLogic
             // reference runs the base method, which reaches the same object through the other
             // interface.
-            return ((IHyokaGakusyuItiranLogic)this.hyokaGakusyuJidoLogicBl).SetHyokaHanteiData(dc, jidoHyokaHanteiData, setting);
+            return this.hyokaGakusyuJidoLogicBl.SetHyokaHanteiData(dc, jidoHyokaHanteiData, setting);
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace quateto.TsuchihyoInput.Logics
             // defined on the shared base interface. It does not bind to any member of the same
             // name that the derived interface may declare. The result is passed back unchanged:
             // true means the save succeeded and false means it failed.
-            return ((IHyokaKodoItiranLogic)hyokaKodoJidoLogicBl).SetHyokaData(dc, jidoHyokaData, setting);
+            return hyokaKodoJidoLogicBl.SetHyokaData(dc, jidoHyokaData, setting);
 
         }
 

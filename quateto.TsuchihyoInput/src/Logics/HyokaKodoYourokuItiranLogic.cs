@@ -182,7 +182,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // The call is bound through the base IHyokaKodoItiranLogic interface so that the
             // shared save definition is the one invoked. true means the save succeeded.
-            return ((IHyokaKodoItiranLogic)hyokaKodoYourokuItiranLogicBl).SetHyokaData(dc, jidoHyokaData, setting);
+            return hyokaKodoYourokuItiranLogicBl.SetHyokaData(dc, jidoHyokaData, setting);
 
         }
 

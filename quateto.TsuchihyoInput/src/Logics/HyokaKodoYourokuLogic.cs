@@ -80,7 +80,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // Casting to IHyokaKodoItiranLogic pins the call to the shared base-interface save.
             // The boolean result comes back untouched.
-            return ((IHyokaKodoItiranLogic)hyokaKodoYourokuLogic).SetHyokaData(dc, jidoHyokaData, setting);
+            return hyokaKodoYourokuLogic.SetHyokaData(dc, jidoHyokaData, setting);
 
         }
 

@@ -151,7 +151,7 @@ namespace quateto.TsuchihyoInput.Logics
         public zaltaZo.Data.Enums.ResultEnumStatus SetSogoGakusyuJikanData(zaltaZo.Data.Models.TsuchihyoDataContext dc, DataTable customGridData, CurrentSettingValues setting)
         {
             // The cast to the list interface reaches the save method declared there.
-            return ((IHyokaSogoGakusyuJikanItiranLogic)this.hyokaSogoGakusyuJikanYourokuItiranLogicBl).SetSogoGakusyuJikanData(dc, customGridData, setting);
+            return this.hyokaSogoGakusyuJikanYourokuItiranLogicBl.SetSogoGakusyuJikanData(dc, customGridData, setting);
         }
 
         public string GetXMLPathOfYourokuHyokaItemSetting(string fileName)

@@ -32,7 +32,7 @@ namespace quateto.TsuchihyoInput.Logics
         }
         public zaltaZo.Data.Enums.ResultEnumStatus SetSogoGakusyuJikanData(zaltaZo.Data.Models.TsuchihyoDataContext dc, DataTable customGridData, CurrentSettingValues setting)
         {
-            return ((zaltaZo.TsuchihyoInput.Logics.IHyokaSogoGakusyuJikanItiranLogic)this.hyokaSogoGakusyuJikanYourokuLogicBl).SetSogoGakusyuJikanData(dc, customGridData, setting);
+            return this.hyokaSogoGakusyuJikanYourokuLogicBl.SetSogoGakusyuJikanData(dc, customGridData, setting);
         }
         /// <summary>
         /// The new modifier hides the base members, so a call through a base-typed reference runs

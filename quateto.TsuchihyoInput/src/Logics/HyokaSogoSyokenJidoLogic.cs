@@ -45,7 +45,7 @@ namespace quateto.TsuchihyoInput.Logics
         /// </summary>
         public zaltaZo.Data.Enums.ResultEnumStatus SetSogoSyokenData(zaltaZo.Data.Models.TsuchihyoDataContext dc, DataTable sogoSyoken, CurrentSettingValues setting)
         {
-            return ((zaltaZo.TsuchihyoInput.Logics.IHyokaSogoSyokenItiranLogic)this.hyokaSogoSyokenJidoLogicBl).SetSogoSyokenData(dc, sogoSyoken, setting);
+            return this.hyokaSogoSyokenJidoLogicBl.SetSogoSyokenData(dc, sogoSyoken, setting);
         }
 
         public List<DataLockData> GetDataLockList(string dataLock)

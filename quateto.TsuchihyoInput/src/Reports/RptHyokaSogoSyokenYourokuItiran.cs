@@ -355,7 +355,7 @@ using quateto.TsuchihyoInput.Logics;
                     // Every detail control is cast to TextBox. The designer and
                     // MakeHeaderDetailObject add only TextBoxes here, so a control of any other
                     // type would throw, be logged, and leave the heights part-done.
-                    foreach (ARControl ctrl in ((Section)detail).Controls)
+                    foreach (ARControl ctrl in detail.Controls)
                     {
                         TextBox txt = ((TextBox)(ctrl));
 
@@ -365,7 +365,7 @@ using quateto.TsuchihyoInput.Logics;
                         }
                     }
 
-                    foreach (ARControl ctrl in ((Section)detail).Controls)
+                    foreach (ARControl ctrl in detail.Controls)
                     {
                         TextBox txt = ((TextBox)(ctrl));
 
@@ -379,7 +379,7 @@ using quateto.TsuchihyoInput.Logics;
                     colHeightMax += iroMaxHeight;
                 }
 
-                foreach (ARControl ctrl in ((Section)detail).Controls)
+                foreach (ARControl ctrl in detail.Controls)
                 {
                     TextBox txt = ((TextBox)(ctrl));
                     // 他のコントロールもmaxHeightまで変更する

@@ -151,7 +151,7 @@ namespace quateto.TsuchihyoInput.Reports
                 txt.Name = "HEAD_CUSTOM_HYOKA_" + (cusc);
                 // The rating header holds the category name written vertically, because the column
                 // is only as wide as the narrower of the two measured cells.
-                txt.Text = ((string)row.CUSTOM_TYPE_NAME).VerticalWrite() ?? string.Empty;
+                txt.Text = row.CUSTOM_TYPE_NAME.VerticalWrite() ?? string.Empty;
                 txt.Left = BaseY;
                 txt.Height = MEISAI_HEAD_HEIGHT.Height;
                 //列幅が広過ぎると縦書きのガイド線がトる

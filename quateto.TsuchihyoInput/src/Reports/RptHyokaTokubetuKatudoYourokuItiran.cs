@@ -261,7 +261,7 @@ namespace quateto.TsuchihyoInput.Reports
 
                 foreach (var kant in kants.ToList())
                 {
-                    var i = (int)kant.CUSTOM_TYPE_CD;
+                    var i = kant.CUSTOM_TYPE_CD;
                     var t = i.ToString("0");
 
                     cs = ReportBaseLogic.GetValueOfCustomReportSetting(this.CustomSettingXML, "NAIYO_KANTEN_" + t);
@@ -350,7 +350,7 @@ namespace quateto.TsuchihyoInput.Reports
                 // all rating columns. These columns use their full measured width with no cap.
                 foreach (var kant in kants.ToList())
                 {
-                    var i = (int)kant.CUSTOM_TYPE_CD;
+                    var i = kant.CUSTOM_TYPE_CD;
                     var t = i.ToString("0");
 
                     cs = ReportBaseLogic.GetValueOfCustomReportSetting(this.CustomSettingXML, "NAIYO_KANTEN_" + t);

@@ -1103,9 +1103,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
           {
             // Only NAIYO_ and HYOKA_ cells are made read-only in a locked term. Head cells and
             // other columns stay as they are.
-            if (!((string)c.Column.Key).StartsWith("HEAD"))
+            if (!c.Column.Key.StartsWith("HEAD"))
             {
-              if (((string)c.Column.Key).StartsWith("NAIYO_") || ((string)c.Column.Key).StartsWith("HYOKA_"))
+              if (c.Column.Key.StartsWith("NAIYO_") || c.Column.Key.StartsWith("HYOKA_"))
               {
                 c.Activation = Activation.NoEdit;
                 c.Appearance.BackColor = Constants.DATALOCK_COLOR;
@@ -1118,9 +1118,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       // 特定のキーが入っているかどうか判定し、フォントカラーを決定する
       foreach (UltraGridCell cell in e.Row.Cells)
       {
-        if (((string)cell.Column.Key).StartsWith("HEAD") == false)
+        if (cell.Column.Key.StartsWith("HEAD") == false)
         {
-          if (((string)cell.Column.Key).Contains("HYOKA") == true)
+          if (cell.Column.Key.Contains("HYOKA") == true)
           {
             this.ChangeFontColorOfABC(cell);
           }
@@ -1134,7 +1134,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
     private void ugdRight_DoubleClickCell(object sender, Infragistics.Win.UltraWinGrid.DoubleClickCellEventArgs e)
     {
       // 評価入力にあるならば
-      if (((string)e.Cell.Column.Key).StartsWith("HYOKA_"))
+      if (e.Cell.Column.Key.StartsWith("HYOKA_"))
       {
         string gakkiCd = e.Cell.Row.Cells["GAKKI_CD"].Text;
         // A locked term ignores the double-click without showing a message (false).
@@ -1280,7 +1280,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       UltraGridColumn[] colmArray = base.GetColumnsCollectionArray(grid.DisplayLayout.Bands[0].Columns);
       // Only columns that show a label and are not HEAD_ columns take part in cursor movement. The
       // indexes below refer to this filtered array, not to the band's column order.
-      UltraGridColumn[] colmFiltered = colmArray.Where(q => q.RowLayoutColumnInfo.LabelPosition != LabelPosition.None && !((string)q.Key).StartsWith("HEAD_")).ToArray();
+      UltraGridColumn[] colmFiltered = colmArray.Where(q => q.RowLayoutColumnInfo.LabelPosition != LabelPosition.None && !q.Key.StartsWith("HEAD_")).ToArray();
       int rightColumn = colmFiltered.Count() - 1;
 
       // This walks back from the last candidate column and drops trailing hidden columns, so that
@@ -1309,7 +1309,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
     /// </summary>
     private void ugdRight_CellChange(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
     {
-      if (((string)e.Cell.Column.Key).StartsWith("NAIYO_CUSTOM_"))
+      if (e.Cell.Column.Key.StartsWith("NAIYO_CUSTOM_"))
       {
         var value = e.Cell.Text;
         _IsEffectiveGridActiveValue(e.Cell, value, true);
@@ -1340,12 +1340,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
       #region 選択行・横第一列appearance設定
 
-      if (((string)e.Cell.Column.Key).StartsWith("NAIYO_") || ((string)e.Cell.Column.Key).StartsWith("HYOKA_"))
+      if (e.Cell.Column.Key.StartsWith("NAIYO_") || e.Cell.Column.Key.StartsWith("HYOKA_"))
       {
         // Input keys are expected to have three parts, as in NAIYO_CUSTOM_3. The third part names
         // the matching header column, here HEAD_CUSTOM_3. Keys with any other number of parts
         // still highlight the row but leave every header unchanged.
-        string[] temp = ((string)e.Cell.Column.Key).Split(___INDEX_DELIMITER);
+        string[] temp = e.Cell.Column.Key.Split(___INDEX_DELIMITER);
         string headerKey = "";
         int row = e.Cell.Row.Index;
         if (temp.Count() == 3)
@@ -1428,7 +1428,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       try
       {
         int pos = 0;
-        if ((grid.ActiveCell != null) && ((string)grid.ActiveCell.Column.Key).StartsWith("NAIYO_"))   // 通知表
+        if ((grid.ActiveCell != null) && grid.ActiveCell.Column.Key.StartsWith("NAIYO_"))   // 通知表
         {
           // ロックチェック
           string gakkiCd = this.ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
@@ -1676,7 +1676,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         && !this.ugdRight.ActiveCell.IsInEditMode
         && this.ugdRight.ActiveCell.Activation == Activation.AllowEdit
         && !_IsDataLock
-        && ((string)this.ugdRight.ActiveCell.Column.Key).StartsWith("NAIYO_CUSTOM_")
+        && this.ugdRight.ActiveCell.Column.Key.StartsWith("NAIYO_CUSTOM_")
       )
       {
         // beforeTextが空文字でなくセルの値が含まれている場合、セルの値を置換する
@@ -1808,13 +1808,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         return;
       }
 
-      if ((grid.ActiveCell != null) && ((string)grid.ActiveCell.Column.Key).StartsWith("NAIYO"))   // その他の項目
+      if ((grid.ActiveCell != null) && grid.ActiveCell.Column.Key.StartsWith("NAIYO"))   // その他の項目
       {
         // 編集不可、または他者反映のカラムの場合は何もしない
         if (!grid.ActiveCell.IsInEditMode
           && grid.ActiveCell.Activation == Activation.AllowEdit
           && !_IsDataLock
-          && ((string)grid.ActiveCell.Column.Key).StartsWith("NAIYO_CUSTOM_")
+          && grid.ActiveCell.Column.Key.StartsWith("NAIYO_CUSTOM_")
         )
         {
           this._OnTuutiBunreiEvent(grid, customBunreiData);
@@ -1840,7 +1840,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         return;
       }
 
-      if ((this.ugdRight.ActiveCell != null) && ((string)this.ugdRight.ActiveCell.Column.Key).StartsWith("NAIYO"))
+      if ((this.ugdRight.ActiveCell != null) && this.ugdRight.ActiveCell.Column.Key.StartsWith("NAIYO"))
       {
         //選択セルありの場合
         if (this.ugdRight.ActiveCell.Selected)
@@ -1936,7 +1936,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
       // from the paste.
       return colms.Where(q =>
          q.Hidden == false
-        && ((string)q.Key).StartsWith("NAIYO")
+        && q.Key.StartsWith("NAIYO")
         && q.CellActivation != Activation.NoEdit
       ).ToList();
     }

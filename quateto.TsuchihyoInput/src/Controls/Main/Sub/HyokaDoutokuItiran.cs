@@ -1212,7 +1212,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 rpt.Run();
 
                 //プレビューに表示するSectionDocumentオブジェクトを取得
-                scDoc = rpt.Document as GrapeCity.ActiveReports.Document.SectionDocument;
+                scDoc = rpt.Document;
             }
             catch (ApplicationException ex)
             {

@@ -363,8 +363,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             base.SetupGrid();
 
             //グリッド初期化
-            ((UltraGridBase)ugdLeft).DataSource = null;
-            ((UltraGridBase)ugdRight).DataSource = null;
+            ugdLeft.DataSource = null;
+            ugdRight.DataSource = null;
 
             // グリッドの規模の設定
             HyokaDoutokuJidoLogic.SetScaleOfGrid(_CurrentSettingValues);
@@ -372,7 +372,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             //グリッドの描画に関するバンド構成の設定
 
             //左グリッドの学期番号、学期名の設定
-            UltraGridBand bndLeft = ((UltraGridBase)ugdLeft).DisplayLayout.Bands[0];
+            UltraGridBand bndLeft = ugdLeft.DisplayLayout.Bands[0];
 
             // Column layout must be set before columns are added, so that CardWidthResolved
             // reflects them.
@@ -384,8 +384,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // The left width is fixed here and reused by OnResize, so resizing never changes it. A
             // card width of 150 gives 152.
             _ugdLefWidth = bndLeft.CardWidthResolved + 2;
-            ((UltraGridBase)ugdLeft).DisplayLayout.Scrollbars = Scrollbars.Default;
-            ((UltraGridBase)ugdLeft).DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            ugdLeft.DisplayLayout.Scrollbars = Scrollbars.Default;
+            ugdLeft.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
 
             ugdLeft.Left = GRID_LEFT_POSITION;
             ugdLeft.Top = GRID_TOP_POSITION;
@@ -393,13 +393,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             ugdLeft.Height = pnlSubBody.Height - BOTTOM_SPACE_OFFSET;
             ugdLeft.Width = _ugdLefWidth;
 
-            UltraGridBand bndRight = ((UltraGridBase)ugdRight).DisplayLayout.Bands[0];
+            UltraGridBand bndRight = ugdRight.DisplayLayout.Bands[0];
             bndRight.RowLayoutStyle = RowLayoutStyle.ColumnLayout;
 
             // グリッド列の設定
             HyokaDoutokuJidoLogic.AddDataColumnRight(bndRight, null, false, false, customConfigXML);
-            ((UltraGridBase)ugdRight).DisplayLayout.Override.TipStyleCell = TipStyle.Hide;
-            ((UltraGridBase)ugdRight).DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            ugdRight.DisplayLayout.Override.TipStyleCell = TipStyle.Hide;
+            ugdRight.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
 
             ugdRight.Top = ugdLeft.Top;
             // With a left width of 152 this is 4 + 152 - 2 = 154, so the right grid overlaps the
@@ -410,7 +410,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             ugdRight.Width = (pnlSubBody.Width - (ugdLeft.Width + GRID_LEFT_POSITION + LEFT_RIGHT_SPACE_OFFSET) - RIGHT_SPACE_OFFSET);
             ugdRight.Height = ugdLeft.Height;
 
-            ((UltraGridBase)ugdRight).DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.PlainText;
+            ugdRight.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.PlainText;
             // 複数セルを選択にする
             SetupDisplayLayoutCellSelectMode(ugdRight, CellClickAction.CellSelect, SelectType.Extended);
         }
@@ -423,12 +423,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             try
             {
                 // 左グリッドのバインド
-                ((UltraGridBase)ugdLeft).DataSource = new System.Windows.Forms.BindingSource(HyokaDoutokuJidoLogic.GetGakkiListData(_CurrentSettingValues), null);
+                ugdLeft.DataSource = new System.Windows.Forms.BindingSource(HyokaDoutokuJidoLogic.GetGakkiListData(_CurrentSettingValues), null);
 
                 //右グリッドの配置　通知表から
                 dtDoutoku = HyokaDoutokuJidoLogic.CreateDoutokuForGridData(this.GetCacheOfDoutokuData, GetCacheOfJidoData, _CurrentSettingValues, false);
 
-                ((UltraGridBase)ugdRight).DataSource = new System.Windows.Forms.BindingSource(dtDoutoku, null);
+                ugdRight.DataSource = new System.Windows.Forms.BindingSource(dtDoutoku, null);
 
                 // ハイフネーションの設定
                 base.SetGridHyphenation(ugdRight);

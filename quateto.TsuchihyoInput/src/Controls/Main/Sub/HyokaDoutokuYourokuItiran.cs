@@ -852,7 +852,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         // The limit is measured by CheckByteLength, and the message turns it into
                         // full-width characters at two units each, using integer division. The
                         // default 400 gives "最大200文字", and a configured 401 also gives 200.
-                        var message = $"「{caption}」の入力文字数が制限をこえました\n最大{(int)(overLength / 2)}文字（全角）までにしてください";
+                        var message = $"「{caption}」の入力文字数が制限をこえました\n最大{overLength / 2}文字（全角）までにしてください";
                         outMsg = message;//メッセージ返却用
                         if (isShowMsg)
                         {
@@ -1270,7 +1270,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             try
             {
-                UltraGrid grid = (UltraGrid)this.ugdRight;
+                UltraGrid grid = this.ugdRight;
                 // Entering the grid with nothing active activates the first cell of the first row.
                 if (0 < grid.Rows.Count && grid.ActiveCell == null)
                 {
@@ -1430,7 +1430,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // The next cell is picked within rows 0..count2 and columns 0..count4, following the
             // CursorMove setting.
             grid.ActiveCell = this.GetNextMoveCell(grid, count1, count2, count3, count4, cursorMovePos);
-            ((GridItemBase)grid.ActiveCell).Selected = true;
+            grid.ActiveCell.Selected = true;
         }
 
         #region 右グリッドセルイベント
@@ -1814,7 +1814,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     #region DEVELOP-2565 道徳(要録一覧)-複数行の監督フォーマット編集ができない現象
                     if (condColmuns.FirstOrDefault(q => q.Key == cell.Column.Key) != null)
                     {
-                        cells.Add(cell as UltraGridCell);
+                        cells.Add(cell);
                     }
                     #endregion
                 }

@@ -755,7 +755,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // override runs, so InitializeControl reloads the custom XML before the data
                     // is fetched again.
                     case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
-                        ((quateto.Common.Controls.Main.SubBase)this).InitialaizeClassControl();
+                        this.InitialaizeClassControl();
                         InitializeLoadData();
                         PreLoadData();
                         SetupGrid();
@@ -1103,7 +1103,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     sCol = "NAIYO_CUSTOM_" + keys[2];
                     (e.Cell.Band.Columns[sCol].Header).Appearance.BackColor = zaltaZo.Data.Constants.Constants.INPUT_SENTAKU_BACKCOLOR;
                 }
-                var grid2 = (UltraGrid)ugdLeft;
+                var grid2 = ugdLeft;
                 var band = grid2.DisplayLayout.Bands[0];
 
                 // The left grid's rows are addressed by the right grid's row index. Both grids
@@ -1137,7 +1137,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     this.ugdRight.DisplayLayout.Bands[0].Columns[sCol].Header.Appearance.ResetBackColor();
                 }
 
-                var grid2 = (UltraGrid)ugdLeft;
+                var grid2 = ugdLeft;
                 var band = grid2.DisplayLayout.Bands[0];
 
                 grid2.Rows[rIdx].Cells["SYUSSEKI_BANGO"].Appearance.ResetBackColor();

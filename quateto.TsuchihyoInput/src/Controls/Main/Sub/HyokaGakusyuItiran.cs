@@ -1917,8 +1917,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 //評価処理
-                if (!(((UltraGridColumn)this.ugdRight.ActiveCell.Column).Key.Contains("HYOKA_")
-                    || ((UltraGridColumn)this.ugdRight.ActiveCell.Column).Key.Contains("HANTEI_")))
+                if (!(this.ugdRight.ActiveCell.Column.Key.Contains("HYOKA_")
+                    || this.ugdRight.ActiveCell.Column.Key.Contains("HANTEI_")))
                 {
                     return;
                 }
@@ -1946,11 +1946,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         code = 6; // 評価無し
                         break;
                 }
-                if (((UltraGridColumn)this.ugdRight.ActiveCell.Column).Key.Contains("HYOKA_"))
+                if (this.ugdRight.ActiveCell.Column.Key.Contains("HYOKA_"))
                 {
                     pushKigo = Constants.HYOKA_TYPE_NAME[code];
                 }
-                else if (((UltraGridColumn)this.ugdRight.ActiveCell.Column).Key.Contains("HANTEI_"))
+                else if (this.ugdRight.ActiveCell.Column.Key.Contains("HANTEI_"))
                 {
                     pushKigo = Constants.HANTEI_TYPE_NAME[code];
                 }
@@ -1977,7 +1977,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
 
                     // 列の全児童に入力する
-                    var key = ((UltraGridColumn)ugdRight.ActiveCell.Column).Key;
+                    var key = ugdRight.ActiveCell.Column.Key;
 
                     // With CursorMove 2, the symbol is written down the active column for every
                     // pupil. No per-cell editability check is made.
@@ -2000,7 +2000,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         if (IsAllowEditCell(cell))
                         {
-                            if (cell.Activation == Activation.AllowEdit && ((UltraGridColumn)cell.Column).Key.Contains("HYOKA_"))
+                            if (cell.Activation == Activation.AllowEdit && cell.Column.Key.Contains("HYOKA_"))
                             {
                                 pushKigo = Constants.HYOKA_TYPE_NAME[code];
                             }
@@ -2670,7 +2670,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // For a viewpoint column, the matching subject header, viewpoint name header
                     // and own-kind header are highlighted.
                     headerKey = "HEAD_KYOKA_" + splitKey[1];
-                    var headOfBand = (UltraGridBand)e.Cell.Band;
+                    var headOfBand = e.Cell.Band;
                     headOfBand.Columns["KANTEN_NAME_" + splitKey[1] + "_" + splitKey[2] + "_" + splitKey[3]].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
                     // 児童評価
                     if (e.Cell.Column.Key.StartsWith("TOKUTEN_"))
@@ -2691,11 +2691,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // 行列共に教科観点と児童評定とわかると良いだろう。
                     if (e.Cell.Column.Key.StartsWith("HANTEI_"))
                     {
-                        ((UltraGridBand)e.Cell.Band).Columns["HEAD_HANTEI_" + splitKey[1]].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
+                        e.Cell.Band.Columns["HEAD_HANTEI_" + splitKey[1]].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
                     }
                 }
                 // 各々教科のバンドの色とかえる
-                ((UltraGridBand)e.Cell.Band).Columns[headerKey].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
+                e.Cell.Band.Columns[headerKey].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
 
                 // 列ヘッダの色を変える
                 e.Cell.Column.Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;

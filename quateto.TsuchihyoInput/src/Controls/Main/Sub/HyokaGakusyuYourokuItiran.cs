@@ -1280,9 +1280,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             // The paste starts at the active cell. Its column index limits the target columns, and
             // its row index is the first grid row.
-            var pasteStartColIndex = (int)grid.ActiveCell.Column.Index;
+            var pasteStartColIndex = grid.ActiveCell.Column.Index;
             var columnCount = grid.ActiveRow.Cells.Count;
-            var pasteStartRowIndex = (int)grid.ActiveRow.Index;
+            var pasteStartRowIndex = grid.ActiveRow.Index;
             var rowCount = grid.Rows.Count();
             var columns = base.GetColumnsCollectionArray( grid.DisplayLayout.Bands[0].Columns );
             // Target columns are the visible HYOKA_ and HANTEI_ columns at or right of the active

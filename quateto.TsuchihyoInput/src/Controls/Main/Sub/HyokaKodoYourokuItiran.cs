@@ -951,7 +951,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 colMaxIndex--;
             }
 
-            int sKind = (int)_CurrentSettingValues.CursorMove;
+            int sKind = _CurrentSettingValues.CursorMove;
 
             grid.ActiveCell = base.GetNextMoveCell(ugdRight, rowMinIndex, rowMaxCount, colMinIndex, colMaxIndex, sKind);
 
@@ -2180,7 +2180,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                         if (IsSave)
                         {
-                            int data_class = (int)this._CurrentSettingValues.ClassCd;
+                            int data_class = this._CurrentSettingValues.ClassCd;
                             // After a successful save, the class's behaviour data is reloaded into
                             // the cache while still connected, so later reloads from the cache
                             // show the saved values.

@@ -765,7 +765,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                                      .OrderBy(o => o.ORDERNO)
                                                      .ToList())
                     {
-                        var strCustom = ((int)c.CUSTOM_TYPE_CD).ToString();
+                        var strCustom = c.CUSTOM_TYPE_CD.ToString();
                         var cell = r.Cells["NAIYO_CUSTOM_" + strCustom];
                         if (_IsEffectiveGridActiveValue(cell, cell.Value.ToString(), isShowMsg, ref outMsg) == false)
                         {
@@ -1104,7 +1104,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                         var kantenData = new KantenData();
                         kantenData.KANTEN_NAME = komoku.CUSTOM_TYPE_NAME;
-                        kantenData.KANTEN_CD = (int)komoku.CUSTOM_TYPE_CD - 1;
+                        kantenData.KANTEN_CD = komoku.CUSTOM_TYPE_CD - 1;
                         khkData.KantenData.Add(kantenData);
                     }
                     // HANTEI_0 is added empty to the output copy. No values are written to it
@@ -1741,7 +1741,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                                                 .OrderBy(o => o.ORDERNO)
                                                                 .ToList())
                 {
-                    var strCustom = ((int)c.CUSTOM_TYPE_CD).ToString();
+                    var strCustom = c.CUSTOM_TYPE_CD.ToString();
                     var columnName = "NAIYO_CUSTOM_" + strCustom;
 
                     //編集不可ではなくて且つ転入時ではない
@@ -1849,7 +1849,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                                                            .OrderBy(o => o.ORDERNO)
                                                                            .ToList())
                             {
-                                var strCustom = ((int)customType.CUSTOM_TYPE_CD).ToString();
+                                var strCustom = customType.CUSTOM_TYPE_CD.ToString();
                                 var columnName = "NAIYO_CUSTOM_" + strCustom;
                                 if (key.Equals(columnName))
                                 {

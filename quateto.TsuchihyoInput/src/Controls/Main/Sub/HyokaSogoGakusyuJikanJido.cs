@@ -707,7 +707,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     {
                         cell.Activate();
                         string word = vData != null ? vData.CAPTION : cell.Column.Header.Caption;
-                        var ermsg = $"「{word}」の入力文字数が制限をこえました\n最大{(int)(len / 2)}文字（全角）までにしてください";
+                        var ermsg = $"「{word}」の入力文字数が制限をこえました\n最大{len / 2}文字（全角）までにしてください";
                         outMsg = ermsg;
                         if (isShowMsg)
                         {

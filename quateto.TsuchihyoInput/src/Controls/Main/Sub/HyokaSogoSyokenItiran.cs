@@ -1450,7 +1450,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				rep.MakeHeaderDetailObject(this._CurrentSettingValues, this._quatetoCache);
 
 				// データソースを設定
-				rep.DataSource = (object)_dtSogoSyoken;
+				rep.DataSource = _dtSogoSyoken;
 
 				// ページ設定
 				if (PageSettings != null)

@@ -959,7 +959,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // Pasting is refused when the active row's term is data-locked. GAKKI_CD must
                     // hold an integer or int.Parse throws.
-                    var gakkiCell = ((UltraGridBase)ugdRight).ActiveRow.Cells["GAKKI_CD"].Text;
+                    var gakkiCell = ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
                     if (this.CheckIsDataLockOfGakki(int.Parse(gakkiCell),true))
                     {
                         return;
@@ -1474,7 +1474,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 if (grid.ActiveCell != null &&
                     grid.ActiveCell.Column.Key.StartsWith("NAIYO_")) // 内容セルの場合
                 {
-                    var gakkiCell = ((UltraGridBase)ugdRight).ActiveRow.Cells["GAKKI_CD"].Text;
+                    var gakkiCell = ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
                     if (this.CheckIsDataLockOfGakki(int.Parse(gakkiCell), true))
                     {
                         return;
@@ -1676,7 +1676,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 if (ActiveGrid != null)
                 {
-                    var grid = (UltraGrid)ActiveGrid;
+                    var grid = ActiveGrid;
                     switch (e.ClickedItem.Name)
                     {
                         // それぞれのメニューから入った処理に分ける

@@ -1197,19 +1197,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             // The digit keys map to letters, 3 to A, 2 to B and 1 to C. Typed
                             // ratings are therefore always stored as A, B or C, even though
                             // validation also accepts the digits.
-                            case (char) ( '3' ):
-                            case (char) ( 'a' ):
-                            case (char) ( 'A' ):
+                            case '3':
+                            case 'a':
+                            case 'A':
                                 inputValue = "A";
                                 break;
-                            case (char) ( '2' ):
-                            case (char) ( 'b' ):
-                            case (char) ( 'B' ):
+                            case '2':
+                            case 'b':
+                            case 'B':
                                 inputValue = "B";
                                 break;
-                            case (char) ( '1' ):
-                            case (char) ( 'c' ):
-                            case (char) ( 'C' ):
+                            case '1':
+                            case 'c':
+                            case 'C':
                                 inputValue = "C";
                                 break;
                         }

@@ -967,7 +967,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // カーソルを移動する
-            wkGrid.ActiveCell = base.GetNextMoveCell(wkGrid, wkTop, wkBottom, wkLeft, wkRight, (int)this._CurrentSettingValues.CursorMove);
+            wkGrid.ActiveCell = base.GetNextMoveCell(wkGrid, wkTop, wkBottom, wkLeft, wkRight, this._CurrentSettingValues.CursorMove);
             // 移動先のセルが選択状態になるようにする
             wkGrid.PerformAction(UltraGridAction.EnterEditMode, false, false);
             wkGrid.PerformAction(UltraGridAction.ExitEditMode, false, false);
