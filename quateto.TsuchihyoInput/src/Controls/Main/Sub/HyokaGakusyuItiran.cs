@@ -1439,8 +1439,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         // 点数の入力値チェック
         private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
         {
-            bool retBool = true;
-            return retBool;
+            return true;
         }
         #region Excel/CSV処理
 

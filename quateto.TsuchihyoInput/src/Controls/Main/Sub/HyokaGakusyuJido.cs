@@ -761,8 +761,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
 
         /// <summary>

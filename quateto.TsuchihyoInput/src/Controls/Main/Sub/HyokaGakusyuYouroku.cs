@@ -941,8 +941,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
         {
-            bool result = true;
-            return result;
+            return true;
         }
         #endregion
 

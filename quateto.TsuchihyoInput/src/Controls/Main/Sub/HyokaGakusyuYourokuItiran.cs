@@ -1151,9 +1151,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
         {
-            bool res = true; // 得点ﾁｪｯｸ処理は現状無し
-            
-            return res;
+            return true; // 得点ﾁｪｯｸ処理は現状無し
         }
 
         /// <summary>

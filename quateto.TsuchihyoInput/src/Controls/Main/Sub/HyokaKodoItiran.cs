@@ -420,8 +420,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             get
             {
-                var c = new UltraGrid[]{ugdLeft,ugdRight, ugdLeftB, ugdRightB, ugdExcel };
-                return c;
+                return new UltraGrid[]{ugdLeft,ugdRight, ugdLeftB, ugdRightB, ugdExcel };
             }
         }
 
@@ -777,9 +776,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
         {
-            var blRetBool = true;
-
-            return blRetBool;
+            return true;
         }
 
         /// <summary>

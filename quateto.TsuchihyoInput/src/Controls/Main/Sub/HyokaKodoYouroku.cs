@@ -928,9 +928,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 		/// <returns></returns>
 		private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
 		{
-			bool isValidate = true;
-
-			return isValidate;
+			return true;
 		}
 
 		/// <summary>

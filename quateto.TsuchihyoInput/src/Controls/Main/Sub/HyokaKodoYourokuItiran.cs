@@ -2026,8 +2026,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             get
             {
-                UltraGrid[] initGrids = new UltraGrid[] { ugdLeft, ugdRight, ugdExcel };
-                return initGrids;
+                return new UltraGrid[] { ugdLeft, ugdRight, ugdExcel };
             }
         }
 
@@ -2327,8 +2326,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         }
         private bool _IsEffectivePointValue(string strInput, int point, bool isShowMsg)
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         /// <summary>
