@@ -15,6 +15,7 @@ using System.Xml.Linq;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using zaltaZo.Data.Constants;
 
 namespace quateto.TsuchihyoInput.Logics
 {
@@ -30,12 +31,12 @@ namespace quateto.TsuchihyoInput.Logics
         /// terms 4 and 5. Both include 99 for the yearly record, which the copy method skips.
         /// </summary>
         private GakkiData[] gakkiList = new GakkiData[]{
-                    new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 99, GAKKI_NAME = "要録"}
+                    new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録"}
                     , new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 1, GAKKI_NAME = "1学期" }
                     , new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 2, GAKKI_NAME = "2学期" }
                     , new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 3, GAKKI_NAME = "3学期" }
 
-                    , new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = 99, GAKKI_NAME = "要録"}
+                    , new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録"}
                     , new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = 4, GAKKI_NAME = "前期" }
                     , new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = 5, GAKKI_NAME = "後期" }
         };
@@ -160,7 +161,7 @@ namespace quateto.TsuchihyoInput.Logics
             // Only the terms of the current term system are used, in table order, which fixes the
             // order of the joined text. Code 99 is excluded so the record column is never copied
             // into itself.
-            List<GakkiData> gakkiDataList = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != 99).ToList();
+            List<GakkiData> gakkiDataList = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != Constants.GakkiCdYouroku).ToList();
 
             try
             {

@@ -15,6 +15,7 @@ using zaltaZo.TsuchihyoInput.Logics;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using zaltaZo.Data.Constants;
 
 namespace quateto.TsuchihyoInput.Logics
 {
@@ -33,11 +34,11 @@ namespace quateto.TsuchihyoInput.Logics
         /// ロジッククラスでの学期リスト
         /// </summary>
         private GakkiData[] gakkiList =
-                     {new GakkiData{ GAKKI_TYPE_CD = 3, GAKKI_CD = 99, GAKKI_NAME = "要録" },
+                     {new GakkiData{ GAKKI_TYPE_CD = 3, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録" },
                       new GakkiData{ GAKKI_TYPE_CD = 3, GAKKI_CD = 1, GAKKI_NAME = "1学期" },
                       new GakkiData{ GAKKI_TYPE_CD = 3, GAKKI_CD = 2, GAKKI_NAME = "2学期" },
                       new GakkiData{ GAKKI_TYPE_CD = 3, GAKKI_CD = 3, GAKKI_NAME = "3学期" },
-                      new GakkiData{ GAKKI_TYPE_CD = 2, GAKKI_CD = 99, GAKKI_NAME = "要録" },
+                      new GakkiData{ GAKKI_TYPE_CD = 2, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録" },
                       new GakkiData{ GAKKI_TYPE_CD = 2, GAKKI_CD = 4, GAKKI_NAME = "前期" },
                       new GakkiData{ GAKKI_TYPE_CD = 2, GAKKI_CD = 5, GAKKI_NAME = "後期" }};
 
@@ -151,7 +152,7 @@ namespace quateto.TsuchihyoInput.Logics
         public void GridCopyGakkiAllToYouroku(UltraGrid grid, List<JidoSidoTuutiData> data, List<UserCustomKomokuData> customType, CurrentSettingValues setting)
         {
             // 選択された学期制・色に対応して、第1・2学期など必要な範囲指定（要録以外）
-            var gakkiList = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != 99).ToList();
+            var gakkiList = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != Constants.GakkiCdYouroku).ToList();
 
             // Any failure is only logged as a warning; the caller gets no error and rows copied so
             // far stay changed.

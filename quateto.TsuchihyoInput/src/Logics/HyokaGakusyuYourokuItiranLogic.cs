@@ -12,6 +12,7 @@ using System.Data;
 using zaltaZo.Common.Utils;
 
 using zaltaZo.Data.Models;
+using zaltaZo.Data.Constants;
 
 namespace quateto.TsuchihyoInput.Logics
 {
@@ -30,11 +31,11 @@ namespace quateto.TsuchihyoInput.Logics
         /// 学期データ
         /// </summary>
         protected GakkiData[] gakkiList = new GakkiData[] { 
-            new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 99, GAKKI_NAME = "要録"},
+            new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録"},
             new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 1, GAKKI_NAME = "1学期"},
             new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 2, GAKKI_NAME = "2学期"},
             new GakkiData() { GAKKI_TYPE_CD = 3, GAKKI_CD = 3, GAKKI_NAME = "3学期"},
-            new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = 99, GAKKI_NAME = "要録"},
+            new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録"},
             new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = 4, GAKKI_NAME = "前期"},
             new GakkiData() { GAKKI_TYPE_CD = 2, GAKKI_CD = 5, GAKKI_NAME = "後期"}
         };
@@ -256,7 +257,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // 学期、学年末、指導要録を集めたデータテーブル
             var lstGakki = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL) ?
-                gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList() :
+                gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList() :
                 gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();
 
             // Any failure while selecting, such as a missing column key, is only logged, so the

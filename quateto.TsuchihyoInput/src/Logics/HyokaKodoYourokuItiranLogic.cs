@@ -8,6 +8,7 @@ using zaltaZo.Data.Entities;
 using zaltaZo.Data.Enums;
 using zaltaZo.Data.Models;
 using Infragistics.Win;
+using zaltaZo.Data.Constants;
 
 namespace quateto.TsuchihyoInput.Logics
 {
@@ -23,11 +24,11 @@ namespace quateto.TsuchihyoInput.Logics
         /// </summary>
         protected GakkiData[] gakkiList =
             {
-                new GakkiData { GAKKI_TYPE_CD = 3, GAKKI_CD = 99, GAKKI_NAME =  "要録" },
+                new GakkiData { GAKKI_TYPE_CD = 3, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME =  "要録" },
                 new GakkiData { GAKKI_TYPE_CD = 3, GAKKI_CD = 1, GAKKI_NAME = "1学期"},
                 new GakkiData { GAKKI_TYPE_CD = 3, GAKKI_CD = 2, GAKKI_NAME = "2学期"},
                 new GakkiData { GAKKI_TYPE_CD = 3, GAKKI_CD = 3, GAKKI_NAME = "3学期"},
-                new GakkiData { GAKKI_TYPE_CD = 2, GAKKI_CD = 99, GAKKI_NAME = "要録" },
+                new GakkiData { GAKKI_TYPE_CD = 2, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録" },
                 new GakkiData { GAKKI_TYPE_CD = 2, GAKKI_CD = 4, GAKKI_NAME = "前期"},
                 new GakkiData { GAKKI_TYPE_CD = 2, GAKKI_CD = 5, GAKKI_NAME = "後期"}
             };

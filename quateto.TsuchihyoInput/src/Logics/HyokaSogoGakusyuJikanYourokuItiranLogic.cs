@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Drawing;
+using zaltaZo.Data.Constants;
 
 namespace quateto.TsuchihyoInput.Logics
 {
@@ -29,11 +30,11 @@ namespace quateto.TsuchihyoInput.Logics
         /// GAKKI_CD 99 is the record itself and is excluded when gathering terms.
         /// </summary>
         zaltaZo.Data.Entities.GakkiData[] gakkiList = new[] {
-            new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 3, GAKKI_CD = 99, GAKKI_NAME = "要録"},
+            new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 3, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録"},
             new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 3, GAKKI_CD = 1, GAKKI_NAME = "1学期"},
             new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 3, GAKKI_CD = 2, GAKKI_NAME = "2学期"},
             new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 3, GAKKI_CD = 3, GAKKI_NAME = "3学期"},
-            new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 2, GAKKI_CD = 99, GAKKI_NAME = "要録"},
+            new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 2, GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録"},
             new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 2, GAKKI_CD = 4, GAKKI_NAME = "前期"},
             new zaltaZo.Data.Entities.GakkiData(){GAKKI_TYPE_CD = 2, GAKKI_CD = 5, GAKKI_NAME = "後期"}
         };
@@ -99,7 +100,7 @@ namespace quateto.TsuchihyoInput.Logics
         {
             // Only terms of the current term system, without the record entry 99; if GakkiseiCd
             // matches no type, nothing is copied.
-            var sho_gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != 99).ToList();
+            var sho_gakki = gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != Constants.GakkiCdYouroku).ToList();
 
             // Any failure, such as a non-numeric JIDO_CD or a missing column, is only logged as a
             // warning, and rows already written stay changed.

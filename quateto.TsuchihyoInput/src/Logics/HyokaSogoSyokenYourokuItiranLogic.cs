@@ -8,6 +8,7 @@ namespace quateto.TsuchihyoInput.Logics
     using zaltaZo.Common.Utils;
     using zaltaZo.Data.Entities;
     using zaltaZo.Data.Enums;
+    using zaltaZo.Data.Constants;
     using zaltaZo.Data.Models;
     using zaltaZo.TsuchihyoInput.Logics;
     using Infragistics.Win;
@@ -33,7 +34,7 @@ namespace quateto.TsuchihyoInput.Logics
             new GakkiData() 
             { 
                 GAKKI_TYPE_CD = 3, 
-                GAKKI_CD = 99,
+                GAKKI_CD = Constants.GakkiCdYouroku,
                 GAKKI_NAME = "要録"
             },
             new GakkiData() 
@@ -57,7 +58,7 @@ namespace quateto.TsuchihyoInput.Logics
             new GakkiData() 
             { 
                 GAKKI_TYPE_CD = 2, 
-                GAKKI_CD = 99,
+                GAKKI_CD = Constants.GakkiCdYouroku,
                 GAKKI_NAME = "要録"
             },
             new GakkiData() 
@@ -200,7 +201,7 @@ namespace quateto.TsuchihyoInput.Logics
             // Only the terms of the current term system are copied, and the entry with GAKKI_CD 99
             // is left out because it is the target column, not a source. For GakkiseiCd 3 that
             // leaves terms 1, 2 and 3 in that order, which sets the order of the joined text.
-            List<GakkiData> viewGakkiList = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != 99).ToList();
+            List<GakkiData> viewGakkiList = this.gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != Constants.GakkiCdYouroku).ToList();
             try
             {
                 foreach (UltraGridRow row in grid.Rows)

@@ -44,12 +44,12 @@ namespace quateto.TsuchihyoInput.Reports
         /// </summary>
         private GakkiData[] _gakkiList = new GakkiData[]
             {
-                new GakkiData() {GAKKI_TYPE_CD=3,GAKKI_CD=99,GAKKI_NAME="要録"},
+                new GakkiData() {GAKKI_TYPE_CD=3,GAKKI_CD=Constants.GakkiCdYouroku,GAKKI_NAME="要録"},
                 new GakkiData() {GAKKI_TYPE_CD=3,GAKKI_CD=1,GAKKI_NAME="1学期"},
                 new GakkiData() {GAKKI_TYPE_CD=3,GAKKI_CD=2,GAKKI_NAME="2学期"},
                 new GakkiData() {GAKKI_TYPE_CD=3,GAKKI_CD=3,GAKKI_NAME="3学期"},
 
-                new GakkiData() {GAKKI_TYPE_CD=2,GAKKI_CD=99,GAKKI_NAME="要録"},
+                new GakkiData() {GAKKI_TYPE_CD=2,GAKKI_CD=Constants.GakkiCdYouroku,GAKKI_NAME="要録"},
                 new GakkiData() {GAKKI_TYPE_CD=2,GAKKI_CD=4,GAKKI_NAME="前期"},
                 new GakkiData() {GAKKI_TYPE_CD=2,GAKKI_CD=5,GAKKI_NAME="後期"},
             };
@@ -121,7 +121,7 @@ namespace quateto.TsuchihyoInput.Reports
                 // every row of the term type is kept, so type 3 gives four rows and type 2 gives
                 // three. A GakkiseiCd with no match gives an empty list, zero rows and zero
                 // heights.
-                gGakkiData = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gGakkiData = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {

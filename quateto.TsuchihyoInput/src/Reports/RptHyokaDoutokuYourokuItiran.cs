@@ -109,7 +109,7 @@ namespace quateto.TsuchihyoInput.Reports
       new GakkiData()
       {
         GAKKI_TYPE_CD = 3,
-        GAKKI_CD = 99,
+        GAKKI_CD = Constants.GakkiCdYouroku,
         GAKKI_NAME = "要録"
       },
       new GakkiData()
@@ -133,7 +133,7 @@ namespace quateto.TsuchihyoInput.Reports
       new GakkiData()
       {
         GAKKI_TYPE_CD = 2,
-        GAKKI_CD = 99,
+        GAKKI_CD = Constants.GakkiCdYouroku,
         GAKKI_NAME = "要録"
       },
       new GakkiData()
@@ -167,7 +167,7 @@ namespace quateto.TsuchihyoInput.Reports
         // With DispGakkiAll OFF only the year-end record entry (GAKKI_CD 99) of the current term
         // system is kept, so each pupil block has exactly one row; otherwise the record row comes
         // first, followed by that system's terms in list order.
-        gakkiData = gakkiList.Where((GakkiData q) => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+        gakkiData = gakkiList.Where((GakkiData q) => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
       }
       else
       {

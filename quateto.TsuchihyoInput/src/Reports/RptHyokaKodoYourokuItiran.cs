@@ -44,11 +44,11 @@ namespace quateto.TsuchihyoInput.Reports
         /// （要録,1学期,2学期,3学期,要録,前期,後期）
         /// </summary>
         private GakkiData[] _gakkiList = new GakkiData[]{
-            new GakkiData(){ GAKKI_TYPE_CD = 3 , GAKKI_CD = 99, GAKKI_NAME = "要録" },
+            new GakkiData(){ GAKKI_TYPE_CD = 3 , GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録" },
             new GakkiData(){ GAKKI_TYPE_CD = 3 , GAKKI_CD = 1, GAKKI_NAME = "1学期" },
             new GakkiData(){ GAKKI_TYPE_CD = 3 , GAKKI_CD = 2, GAKKI_NAME = "2学期" },
             new GakkiData(){ GAKKI_TYPE_CD = 3 , GAKKI_CD = 3, GAKKI_NAME = "3学期" },
-            new GakkiData(){ GAKKI_TYPE_CD = 2 , GAKKI_CD = 99, GAKKI_NAME = "要録" },
+            new GakkiData(){ GAKKI_TYPE_CD = 2 , GAKKI_CD = Constants.GakkiCdYouroku, GAKKI_NAME = "要録" },
             new GakkiData(){ GAKKI_TYPE_CD = 2 , GAKKI_CD = 4, GAKKI_NAME = "前期" },
             new GakkiData(){ GAKKI_TYPE_CD = 2 , GAKKI_CD = 5, GAKKI_NAME = "後期" }                         
         };            
@@ -123,7 +123,7 @@ namespace quateto.TsuchihyoInput.Reports
             // current term system. Otherwise every row whose GAKKI_TYPE_CD matches
             // setting.GakkiseiCd is kept, so type 3 gives 4 rows and type 2 gives 3. If GakkiseiCd
             // matches no entry, the list is empty and no rows or value cells are built.
-            var ar = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList():_gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();                
+            var ar = (setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL)? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList():_gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd).ToList();                
 
             // This count sets the detail height and the height of the number and name cells, so
             // one detail record is printed as gakkiRowCount stacked rows.

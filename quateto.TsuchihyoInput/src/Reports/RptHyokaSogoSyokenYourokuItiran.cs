@@ -67,12 +67,12 @@ using quateto.TsuchihyoInput.Logics;
         /// of each pupil's stack. Type 3 uses codes 1 to 3, type 2 uses codes 4 and 5.
         /// </summary>
         private GakkiData[] _gakkiList = new GakkiData[]{
-			new GakkiData(){ GAKKI_TYPE_CD = 3, GAKKI_CD =99, GAKKI_NAME = "要録" },
+			new GakkiData(){ GAKKI_TYPE_CD = 3, GAKKI_CD =Constants.GakkiCdYouroku, GAKKI_NAME = "要録" },
 			new GakkiData(){ GAKKI_TYPE_CD = 3, GAKKI_CD =1, GAKKI_NAME = "1学期" },
 			new GakkiData(){ GAKKI_TYPE_CD = 3, GAKKI_CD =2, GAKKI_NAME = "2学期" },
 			new GakkiData(){ GAKKI_TYPE_CD = 3, GAKKI_CD =3, GAKKI_NAME = "3学期" }
 
-			,new GakkiData(){ GAKKI_TYPE_CD = 2, GAKKI_CD =99, GAKKI_NAME = "要録" }
+			,new GakkiData(){ GAKKI_TYPE_CD = 2, GAKKI_CD =Constants.GakkiCdYouroku, GAKKI_NAME = "要録" }
 			,new GakkiData(){ GAKKI_TYPE_CD = 2, GAKKI_CD =4, GAKKI_NAME = "前期" }
 			,new GakkiData(){ GAKKI_TYPE_CD = 2, GAKKI_CD =5, GAKKI_NAME = "後期" }
         };
@@ -106,7 +106,7 @@ using quateto.TsuchihyoInput.Logics;
             // type are kept: 4 rows for type 3 and 3 rows for type 2. An unknown GakkiseiCd gives
             // no rows and a zero-height detail.
             var value = setting.DispGakkiAll == DISP_GAKKI_ALL.GAKKI_ALL
-                ? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99)
+                ? _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku)
                 : _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd);
 
             gakkiData = value.ToList();

@@ -98,11 +98,11 @@ namespace quateto.TsuchihyoInput.Reports
         private GakkiData[] _gakkiList =
             new GakkiData[]
             {
-                new GakkiData{GAKKI_TYPE_CD=3, GAKKI_CD=99, GAKKI_NAME = "要録"},
+                new GakkiData{GAKKI_TYPE_CD=3, GAKKI_CD=Constants.GakkiCdYouroku, GAKKI_NAME = "要録"},
                 new GakkiData{GAKKI_TYPE_CD=3, GAKKI_CD=1, GAKKI_NAME = "1学期"},
                 new GakkiData{GAKKI_TYPE_CD=3, GAKKI_CD=2, GAKKI_NAME = "2学期"},
                 new GakkiData{GAKKI_TYPE_CD=3, GAKKI_CD=3, GAKKI_NAME = "3学期"},
-                new GakkiData{GAKKI_TYPE_CD=2, GAKKI_CD=99, GAKKI_NAME = "要録"},
+                new GakkiData{GAKKI_TYPE_CD=2, GAKKI_CD=Constants.GakkiCdYouroku, GAKKI_NAME = "要録"},
                 new GakkiData{GAKKI_TYPE_CD=2, GAKKI_CD=4, GAKKI_NAME = "前期"},
                 new GakkiData{GAKKI_TYPE_CD=2, GAKKI_CD=5, GAKKI_NAME = "後期"},
             };
@@ -159,7 +159,7 @@ namespace quateto.TsuchihyoInput.Reports
                 // With DispGakkiAll ON, only the record row (GAKKI_CD 99) for the configured term
                 // system is kept. Otherwise every term of that system is listed, with the record
                 // first. For example, the three-term system gives 4 rows.
-                gakkiList = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == 99).ToList();
+                gakkiList = _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD == Constants.GakkiCdYouroku).ToList();
             }
             else
             {

@@ -974,7 +974,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // Every row whose GAKKI_CD is not 99 is locked. Rows with 99 are locked only when
                 // IsDataLockOfGakki reports a lock for 9.
-                if (GakkiCd != 99 || (GakkiCd == 99 && this.HyokaDoutokuYourokuLogic.IsDataLockOfGakki(_CurrentSettingValues, 9)))
+                if (GakkiCd != Constants.GakkiCdYouroku || (GakkiCd == Constants.GakkiCdYouroku && this.HyokaDoutokuYourokuLogic.IsDataLockOfGakki(_CurrentSettingValues, 9)))
                 {
                     foreach (UltraGridCell gridCell in e.Row.Cells)
                     {

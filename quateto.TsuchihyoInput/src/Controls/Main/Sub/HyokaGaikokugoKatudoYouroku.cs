@@ -985,7 +985,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // A row becomes read-only when its GAKKI_CD is not 99, or when it is 99 and
                 // IsDataLockOfGakki reports a lock for 9. Only rows with 99 and no lock stay
                 // editable.
-                if (gakkiCd != 99 || (gakkiCd == 99 && this.HyokaGaikokugoKatudoYourokuLogic.IsDataLockOfGakki(this._CurrentSettingValues, 9)))
+                if (gakkiCd != Constants.GakkiCdYouroku || (gakkiCd == Constants.GakkiCdYouroku && this.HyokaGaikokugoKatudoYourokuLogic.IsDataLockOfGakki(this._CurrentSettingValues, 9)))
                 {
                     //左固定列以外は編集不可に設定
                     foreach (UltraGridCell cell in e.Row.Cells)

@@ -1464,7 +1464,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				// On first initialisation, every row whose GAKKI_CD is not 99 becomes read-only
 				// with the lock colour. A 99 row is locked only when IsDataLockOfGakki(..., 9)
 				// returns true.
-				if (gakkiCd != 99 || (gakkiCd == 99 && this.HyokaKodoYourokuLogic.IsDataLockOfGakki(this._CurrentSettingValues, 9)))
+				if (gakkiCd != Constants.GakkiCdYouroku || (gakkiCd == Constants.GakkiCdYouroku && this.HyokaKodoYourokuLogic.IsDataLockOfGakki(this._CurrentSettingValues, 9)))
 				{
 					foreach (UltraGridCell ugc in e.Row.Cells)
 					{

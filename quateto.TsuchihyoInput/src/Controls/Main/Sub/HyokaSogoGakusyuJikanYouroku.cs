@@ -1058,7 +1058,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // 学期データロック対応
                 var gakkiCd = int.Parse(e.Row.Cells["GAKKI_CD"].Value.ToString());
                 // 年間以外の学期は編集不可、年間はデータロックされている場合に編集不可
-                if(gakkiCd != 99 || (gakkiCd == 99 && HyokaSogoGakusyuJikanYourokuLogic.IsDataLockOfGakki(_CurrentSettingValues, 9)))
+                if(gakkiCd != Constants.GakkiCdYouroku || (gakkiCd == Constants.GakkiCdYouroku && HyokaSogoGakusyuJikanYourokuLogic.IsDataLockOfGakki(_CurrentSettingValues, 9)))
                 {
                     // Rows are locked only on their first initialization, and the cell settings
                     // made here stay in place after that. Any GAKKI_CD other than 99 locks the

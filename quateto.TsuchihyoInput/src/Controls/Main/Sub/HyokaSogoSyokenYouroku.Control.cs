@@ -822,7 +822,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub {
                 // when it is first bound.
                 int gakkiCd = int.Parse(e.Row.Cells["GAKKI_CD"].Value.ToString());
                 // 年間(99)以外、または年間でデータロック中の場合は入力不可にする
-                if ((gakkiCd != 99) || (gakkiCd == 99 && HyokaSogoSyokenYourokuLogic.IsDataLockOfGakki(_CurrentSettingValues, 9))) {
+                if ((gakkiCd != Constants.GakkiCdYouroku) || (gakkiCd == Constants.GakkiCdYouroku && HyokaSogoSyokenYourokuLogic.IsDataLockOfGakki(_CurrentSettingValues, 9))) {
                     // 行初期化
                     foreach (var cell in e.Row.Cells) {
                         if (!cell.Column.Key.StartsWith("HEAD") && cell.Column.Key.Contains("NAIYO")) {

@@ -1043,8 +1043,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // have both text and rating cells locked. An unlocked row 99 still has its text
                 // cells locked, so only its ratings stay editable.
                 var gakkiCd = Int32.Parse( e.Row.Cells["GAKKI_CD"].Value.ToString() );
-                if( gakkiCd != 99
-                    || ( gakkiCd == 99 && _logic.IsDataLockOfGakki( _CurrentSettingValues, 9 ) ) )
+                if( gakkiCd != Constants.GakkiCdYouroku
+                    || ( gakkiCd == Constants.GakkiCdYouroku && _logic.IsDataLockOfGakki( _CurrentSettingValues, 9 ) ) )
                 {
                     foreach( var cell in e.Row.Cells )
                     {
