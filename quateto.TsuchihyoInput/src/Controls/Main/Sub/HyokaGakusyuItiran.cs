@@ -1955,7 +1955,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
                 // This relies on every single-cell MARUBATU_TYPE value being below MARU_ALL.
-                if (((NaviEventArgs)e).eventValue < 4) // 単一セルへの入力
+                if (((NaviEventArgs)e).eventValue < (int)MARUBATU_TYPE.MARU_ALL) // 単一セルへの入力
                 {
                     // 教科ロック中
                     if (this.CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))
@@ -1967,7 +1967,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     PastMultiSelectedCellsOfGrid(this.ugdRight, pushKigo);
                     _MoveCursor();
                 }
-                else if (this._CurrentSettingValues.CursorMove == 2) // 全評価..カーソルパターン
+                else if (this._CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.DOWN) // 全評価..カーソルパターン
                 {
                     // 教科ロック中
                     if (this.CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))

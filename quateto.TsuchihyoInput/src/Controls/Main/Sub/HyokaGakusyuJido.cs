@@ -1293,7 +1293,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // This relies on MARUBATU_TYPE declaring the three single-cell buttons before
                 // MARU_ALL, BATU_ALL and SANKAKU_ALL. Reordering the enum would turn single-cell input into
                 // bulk input.
-                if (((NaviEventArgs)e).eventValue < 4) // 単独
+                if (((NaviEventArgs)e).eventValue < (int)MARUBATU_TYPE.MARU_ALL) // 単独
                 {
                     //行ロックチェック
                     var wGakkiCD = ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;

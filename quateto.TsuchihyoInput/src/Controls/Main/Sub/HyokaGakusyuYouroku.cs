@@ -1464,7 +1464,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // Values below 4 paste into the selection. Larger values set only the active cell
                 // when CursorMove is 2, and otherwise every editable cell of the active row.
-                if (naviE.eventValue < 4)
+                if (naviE.eventValue < (int)MARUBATU_TYPE.MARU_ALL)
                 {
                     // 要録データが入力不可な場合処理終了
                     if ((CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))) { return; }// メッセージ表示済みで終了
@@ -1476,7 +1476,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // カーソル移動
                     _MoveCursor();
                 }
-                else if (_CurrentSettingValues.CursorMove == 2)
+                else if (_CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.DOWN)
                 {
                     // 要録データが入力不可な場合処理終了
                     if ((CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))) { return; }// メッセージ表示済みで終了

@@ -1765,7 +1765,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // Values 1 to 3 paste into the current selection. Values 4 and above fill a whole
                 // column when CursorMove is 2 and otherwise the whole active row.
-                if ( ( (NaviEventArgs)e ).eventValue < 4 )
+                if ( ( (NaviEventArgs)e ).eventValue < (int)MARUBATU_TYPE.MARU_ALL )
                 {
                     //ロック判定
                     if ( CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData) ) return;
@@ -1782,7 +1782,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     _MoveCursor();
                 }
                 //列方向に一括入力する場合の処理
-                else if ( this._CurrentSettingValues.CursorMove == 2 )
+                else if ( this._CurrentSettingValues.CursorMove == (int)CURSOR_MOVE.DOWN )
                 {
                     //ロック判定
                     if ( CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData) ) return;

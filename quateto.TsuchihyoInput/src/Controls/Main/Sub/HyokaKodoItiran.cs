@@ -1080,7 +1080,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // Event values 1 to 3 write into the selected cells and move the cursor. Values 4
                 // and above fill the whole active column in vertical cursor mode, or every HYOKA_
                 // cell of the active row otherwise.
-                if (((NaviEventArgs)e).eventValue < 4)
+                if (((NaviEventArgs)e).eventValue < (int)MARUBATU_TYPE.MARU_ALL)
                 {
                     PastMultiSelectedCellsOfGrid(ugdRight, input);
 

@@ -1148,7 +1148,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				// Event values 1 to 3 write one rating into the current selection. Values 4 and
 				// above fill every rating cell in the active column or the active row, depending
 				// on CursorMove.
-				if (((NaviEventArgs)e).eventValue < 4)
+				if (((NaviEventArgs)e).eventValue < (int)MARUBATU_TYPE.MARU_ALL)
 				{
 					string tmp = this.ugdRight.ActiveRow.Cells["GAKKI_CD"].Text;
 					if (CheckIsDataLockOfGakki(Int32.Parse(tmp), true))

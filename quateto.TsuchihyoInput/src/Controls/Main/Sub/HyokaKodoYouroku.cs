@@ -1279,7 +1279,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				// Values 1 to 3 are pasted into the selection and the cursor moves on. Higher
 				// values fill a whole column when the cursor moves down, or the whole active row
 				// otherwise.
-				if (((SubBase.NaviEventArgs)e).eventValue < 4)
+				if (((SubBase.NaviEventArgs)e).eventValue < (int)MARUBATU_TYPE.MARU_ALL)
 				{
 					//空白時には入力が選択されていないので文字は入力されない
 					//占めスコープが空じゃない：全範囲のセルが範囲にあることが前提

@@ -469,7 +469,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
                 // Values below COMMON_MARU_ZEN are treated as one value for the selected cells,
                 // and the rest as fill buttons. This relies on the numeric order of MARUBATU_TYPE.
-                if (((NaviEventArgs)e).eventValue < 4)
+                if (((NaviEventArgs)e).eventValue < (int)MARUBATU_TYPE.MARU_ALL)
                 {
                     // 入力欄の選択チェック
                     if (CheckIsOfYouroku(ugdRight, true))
