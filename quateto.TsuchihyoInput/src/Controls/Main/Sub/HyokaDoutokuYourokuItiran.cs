@@ -89,7 +89,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         private const int BOTTOM_SPACE_OFFSET = 1;
 
-        #region DEVELOP-4672 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正
+        #region 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正
 
         /// <summary>
         /// テスト区分
@@ -97,7 +97,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private const int TASSEI_TEST_TYPE = 22;
 
         #endregion
-        #region DEVELOP-7059 ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象
+        #region ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象
 
         /// <summary>
         /// Per-column length settings taken from customConfigXML, refreshed on each
@@ -124,7 +124,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         private HyokaDoutokuYourokuItiranLogic HyokaDoutokuYourokuItiranLogic = new HyokaDoutokuYourokuItiranLogic(zaltaZo.Data.Enums.BLCLSID.HyokaDoutokuYourokuItiranLogic);
 
-        #region DEVELOP-4304 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
+        #region 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
 
         private DataTable dtJidoData;
         private List<JidoSidoTuutiData> jidoSidoTuutiData;
@@ -176,7 +176,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             this._leftNavi = uctlLeftNavi;
             this.rightNavi = uctlRightNavi;
 
-            #region DEVELOP-4246 ナビ情報修正
+            #region ナビ情報修正
 
             // The page code 503 is the same one passed as "503" to GetYourokuReportSettingXML in
             // InitializeControl.
@@ -184,7 +184,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             
             #endregion
 
-            #region DEVELOP-7059 ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象
+            #region ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象
 
             // Makes GetConvertSelectedCellsToTSVData quote each cell, so copied texts with line
             // breaks keep their cell boundaries.
@@ -201,7 +201,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             base.RightNaviChanged += new EventHandler(this.OnRightNaviChanged);
             base.UpdateData += new EventHandler(this.OnUpdateData);
             ugdLeft.AfterRowRegionScroll += new RowScrollRegionEventHandler(ugdLeft_AfterRowRegionScroll);
-            #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+            #region 道徳（要録一覧）新Navi適応
 
             ugdLeft.AfterCellActivate += new EventHandler(ugdLeft_AfterCellActivate);
             #endregion
@@ -210,7 +210,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             ugdRight.InitializeRow += new InitializeRowEventHandler(this.ugdRight_InitializeRow);
             ugdRight.Enter += new EventHandler(this.ugdRight_Enter);
             ugdRight.AfterRowRegionScroll += new RowScrollRegionEventHandler(ugdRight_AfterRowRegionScroll);
-            #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+            #region 道徳（要録一覧）新Navi適応
 
             ugdRight.AfterCellActivate += new EventHandler(ugdRight_AfterCellActivate);
             #endregion
@@ -243,14 +243,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ugdLeft.Dock = ugdRight.Dock = System.Windows.Forms.DockStyle.None;
                 base.InterruptMode = false;
 
-                #region DEVELOP-4246 ナビ情報修正
+                #region ナビ情報修正
 
                 base._TitleInfoItems = new int[] { TEST_OTHER_CD };
 
                 #endregion
 
                 base.SetCurrentSettingValues();
-                #region DEVELOP-3719 文例モードにif要素が無い
+                #region 文例モードにif要素が無い
 
                 _CurrentSettingValues.BunreiUserType = BUNREI_USE_TYPE.DOUTOKU;
                 #endregion
@@ -259,13 +259,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 
                 base.UpdateDataLockSymbol(this.HyokaDoutokuYourokuItiranLogic.GetDataLockList(this._CurrentSettingValues.DataLock));
 
-                #region DEVELOP-5801 道徳（要録一覧）新規設定項目追加制御対応
+                #region 道徳（要録一覧）新規設定項目追加制御対応
 
                 customConfigXML = this.HyokaDoutokuYourokuItiranLogic.GetYourokuReportSettingXML("503", _CurrentSettingValues);
 
                 #endregion
 
-                #region DEVELOP-7059 ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象 
+                #region ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象 
                 // Needs the customConfigXML loaded just above. It supplies the per-column limits
                 // used by _IsEffectiveGridActiveValue.
                 validateData = this.HyokaDoutokuYourokuItiranLogic.GetValidateInputLength(customConfigXML);
@@ -286,11 +286,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         public override void InitializeLeftNavi()
         {
-            #region DEVELOP-3373 ナビ情報保持の修正
+            #region ナビ情報保持の修正
 
             if (!this.IsUnderDevelopmentFunc)
             {
-                #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+                #region 道徳（要録一覧）新Navi適応
 
                 // The left navi's events are held back while its panels are toggled. The hold is
                 // lifted before ResetGakunenOfCurrentClass runs.
@@ -316,7 +316,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         public override void InitializeRightNavi()
         {
-            #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+            #region 道徳（要録一覧）新Navi適応
 
             //右ナビの更新中はイベントを抑止します。
             rightNavi.suspendMode = true;
@@ -405,7 +405,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             try
             {
-                #region DEVELOP-4304 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
+                #region 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
                 jidoSidoTuutiData = this.HyokaDoutokuYourokuItiranLogic.GetJidoSidoTuutiData(this.GetCacheOfDoutokuData, this._CurrentSettingValues);
                 #endregion
             }
@@ -447,7 +447,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// </summary>
         protected override void SetupGrid()
         {
-            #region DEVELOP-3654 グリッド前処理を整理してください。
+            #region グリッド前処理を整理してください。
 
             base.SetupGrid();
             #endregion
@@ -473,30 +473,30 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 customConfigXML,
                 _CurrentSettingValues);
 
-            #region DEVELOP-2042 道徳（要録）,道徳（要録一覧）で左側グリッド幅をピッタリ目にする
+            #region 道徳（要録）,道徳（要録一覧）で左側グリッド幅をピッタリ目にする
 
             _ugdLefWidth = leftBand.CardWidthResolved + 2;//左右の罫線分を考慮
 
             #endregion
 
-            #region DEVELOP-3877 道徳（要録一覧）横スクロールバーが表示されるのを修正してください。
+            #region 道徳（要録一覧）横スクロールバーが表示されるのを修正してください。
 
             ugdLeft.DisplayLayout.Scrollbars = Scrollbars.Default;
             #endregion
-            #region DEVELOP-3377 道徳（要録一覧）行が5行以下だと罫線が表示されない現象
+            #region 道徳（要録一覧）行が5行以下だと罫線が表示されない現象
 
             ugdLeft.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
             #endregion
 
             ugdLeft.Left = GRID_LEFT_POSITION;
             ugdLeft.Top = GRID_TOP_POSITION;
-            #region DEVELOP-3878 道徳（要録一覧）縦スクロールバーが表示されるのを修正してください。
+            #region 道徳（要録一覧）縦スクロールバーが表示されるのを修正してください。
 
             // One pixel shorter than the panel, the same as in OnResize.
             this.ugdLeft.Height = this.pnlSubBody.Height - BOTTOM_SPACE_OFFSET;
             #endregion
 
-            #region DEVELOP-3877 道徳（要録一覧）横スクロールバーが表示されるのを修正してください。
+            #region 道徳（要録一覧）横スクロールバーが表示されるのを修正してください。
 
             ugdLeft.Width = _ugdLefWidth;
             #endregion
@@ -516,12 +516,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 _CurrentSettingValues);
 
 
-            #region DEVELOP-4219 ポップアップ表示非対応のテキストボックスへの対応
+            #region ポップアップ表示非対応のテキストボックスへの対応
 
             ugdRight.DisplayLayout.Override.TipStyleCell = TipStyle.Hide;
             #endregion
 
-            #region DEVELOP-3568 観点道徳系列：行が5行以下だと罫線が表示されない
+            #region 観点道徳系列：行が5行以下だと罫線が表示されない
 
             ugdRight.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
             #endregion
@@ -545,7 +545,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <returns>成功した場合は<c>true</c>、失敗した場合は<c>false</c>を返します。</returns>
         protected override bool LoadGridData()
         {
-            #region DEVELOP-4304 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
+            #region 道徳（要録）やったら開くと１行目固定ウィンドウが表示される
 
             try
             {
@@ -619,7 +619,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     if (resultEnum == ResultEnumStatus.ProcessingSuccess)
                     {
                         base.doCommit(scope, false);
-                        #region DEVELOP-3817 評価：道徳：DBエラー回避のため、備考の入力制限数の入力を行ってください。　
+                        #region 評価：道徳：DBエラー回避のため、備考の入力制限数の入力を行ってください。　
                         string messageWork = string.Empty;
                         // The length check runs after the commit, so an over-long text is already
                         // saved and a failure only adds the limit message to the success notice.
@@ -635,7 +635,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             this.ShowNotifyInformationMessage(messageWork);
                         }
                         #endregion
-                        #region DEVELOP-3812 システム：他機能への影響確認
+                        #region システム：他機能への影響確認
 
                         isSuccess = true;
                         _quatetoCache.IsValidate = true;
@@ -646,7 +646,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.ShowNotifyErrorMessage(resultEnum.Message);
                     }
                 }
-                #region DEVELOP-3021 観点評価：保存時にキャッシュを更新してください
+                #region 観点評価：保存時にキャッシュを更新してください
 
                 // The cache and jidoSidoTuutiData are refreshed only on success and only after the
                 // scope is disposed. CopyGakkiAllToYouroku reads jidoSidoTuutiData, so it works
@@ -702,14 +702,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <returns>検証結果を返します。</returns>
         public override bool Validate()
         {
-            #region DEVELOP-3880 学期更新処理が正常に行われない箇所
+            #region 学期更新処理が正常に行われない箇所
 
             try
             {
                 //データに変更があるかどうか確認する。
                 if (this.IsEdit)
                 {
-                    #region DEVELOP-3530 累積文処理追加
+                    #region 累積文処理追加
 
                     base.CloseTuutiBunreiWindow();
                     base.CloseReplaceTextWindow();
@@ -775,7 +775,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                             targetGrid.PerformAction(UltraGridAction.EnterEditMode);
                             cell.SelectAll();
                         }
-                        #region DEVELOP-3811 データ更新特記事項の修正
+                        #region データ更新特記事項の修正
 
                         result = false;
                         return result;
@@ -822,8 +822,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             var result = true;
             try
             {
-                #region DEVELOP-3630 道徳（要録）入力制限数が適切ではない　
-                #region DEVELOP-7059 ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象
+                #region 道徳（要録）入力制限数が適切ではない　
+                #region ひらがな、漢字混在状態でコピー&貼り付けを行うと1マスにしかペーストされない現象
 
                 // Only editable cells are measured. Cells locked in ugdRight_InitializeRow always
                 // pass.
@@ -839,7 +839,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // (400). A VALUE that is not an integer makes int.Parse throw, and the catch
                     // at the end logs a warning and reports the cell as valid.
                     var overLength = cond != null ? int.Parse(cond.VALUE) : INPUT_MAX_LENGTH;
-                    #region DEVELOP-5494 備考入力エディタの入力上限数の修正
+                    #region 備考入力エディタの入力上限数の修正
 
                     // Leading and trailing whitespace does not count toward the limit.
                     if (!this.CheckByteLength(targetValue.Trim(), overLength))
@@ -905,7 +905,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     workbook.Save(savewWork);
                 }
-                #region DEVELOP-3771 道徳（要録記録）Excel出力で同名ファイルを名前を付けて保存したときのエラーハンドルを改修してください
+                #region 道徳（要録記録）Excel出力で同名ファイルを名前を付けて保存したときのエラーハンドルを改修してください
 
                 catch (System.IO.IOException ex)
                 {
@@ -934,7 +934,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <param name="e">引数</param>
         protected override void OnResize(object sender, EventArgs e)
         {
-            #region DEVELOP-3169 リサイズ処理の統一
+            #region リサイズ処理の統一
 
             this.ugdLeft.Height = this.pnlSubBody.Height - BOTTOM_SPACE_OFFSET;
             ugdLeft.Width = _ugdLefWidth;
@@ -953,7 +953,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnUpdateData(object sender, EventArgs e)
         {
 
-            #region DEVELOP-4946 累積文リンク中に保存を行うと文例記号が変わらない現象
+            #region 累積文リンク中に保存を行うと文例記号が変わらない現象
 
             base.CloseTuutiBunreiWindow();
             base.CloseReplaceTextWindow();
@@ -983,7 +983,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <param name="e">イベント情報</param>
         private void OnLeftNaviChanged(object sender, EventArgs e)
         {
-            #region DEVELOP-3896 道徳（要録一覧）の開発中機能を実装時に表示するように制御
+            #region 道徳（要録一覧）の開発中機能を実装時に表示するように制御
 
             if (!IsUnderDevelopmentFunc)
             {
@@ -1086,7 +1086,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
-                #region DEVELOP-3768 道徳要録記録：グリッド操作（全操作含む）の修正
+                #region 道徳要録記録：グリッド操作（全操作含む）の修正
 
                 if (((NaviEventArgs)e).eventCommand == 21 && ugdRight.ActiveCell != null)
                 {
@@ -1125,7 +1125,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             #endregion
-            #region DEVELOP-4672 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正
+            #region 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正
 
             if (((NaviEventArgs)e).eventCommand == 5)
             {
@@ -1160,7 +1160,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     kantenData.KANTEN_NAME = "学習状況及び道徳性に係る成長の様子";
                     kantenDatas.Add(kantenData);
                 }
-                #region DEVELOP-2697 道徳（要録）で改行が有効にならない現象
+                #region 道徳（要録）で改行が有効にならない現象
 
                 kyokaHasKantenData.KantenData = kantenDatas;
 
@@ -1171,7 +1171,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             #endregion
 
-            #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+            #region 道徳（要録一覧）新Navi適応
 
             if (((NaviEventArgs)e).eventCommand == 108)
             {
@@ -1204,7 +1204,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
         }
 
-        #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+        #region 道徳（要録一覧）新Navi適応
 
         /// <summary>
         /// 全文章を要録にコピー
@@ -1266,7 +1266,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <param name="e">引数</param>
         private void ugdRight_Enter(object sender, EventArgs e)
         {
-            #region DEVELOP-3567 グリッド：カーソルの挙動が不安定を修正しました
+            #region グリッド：カーソルの挙動が不安定を修正しました
 
             try
             {
@@ -1304,7 +1304,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 try
                 {
-                    #region DEVELOP-3550 道徳の備考改善
+                    #region 道徳の備考改善
 
                     if (grid.ActiveCell.IsInEditMode == false)
                     {
@@ -1324,7 +1324,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
             else if (this.IsKeyPressCanEnterEditMode(grid, e))
             {
-                #region DEVELOP-3566 観点系列の編集モード対応
+                #region 観点系列の編集モード対応
 
                 this.DoEnterEditMode(grid, e);
                 #endregion
@@ -1343,7 +1343,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 UltraGrid grid = (UltraGrid)sender;
                 if (grid.ActiveCell == null) return;
 
-                #region DEVELOP-3768 道徳要録記録：グリッド操作（全操作含む）の修正
+                #region 道徳要録記録：グリッド操作（全操作含む）の修正
 
                 //カーソルキーの個別対応に対する処理
                 this.SetActionCursorKeyOfGrid(grid, e);
@@ -1491,7 +1491,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 e.Cell.Band.Columns[columnKey].Header.Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
                 ugdLeft.Rows[rowIndex].Cells[prefix + keyWork[1]].Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
 
-                #region DEVELOP-4055 指導要録のバグ修正
+                #region 指導要録のバグ修正
 
                 ugdLeft.Rows[rowIndex].Cells["SYUSSEKI_BANGO"].Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
                 ugdLeft.Rows[rowIndex].Cells["JIDO_NAME"].Appearance.BackColor = Constants.INPUT_SENTAKU_BACKCOLOR;
@@ -1499,7 +1499,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ugdRight.ImeMode = ImeMode.On;
             }
 
-            #region DEVELOP-2701 道徳要録文例グリッドを行単位で選択可能に　解除
+            #region 道徳要録文例グリッドを行単位で選択可能に　解除
 
             ugdLeft.Selected.Cells.Clear();
             #endregion
@@ -1529,7 +1529,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ugdRight.DisplayLayout.Bands[0].Columns[columnKey].Header.Appearance.ResetBackColor();
                 ugdLeft.Rows[rowIndex].Cells[prefix + keyWork[1]].Appearance.ResetBackColor();
 
-                #region DEVELOP-4055 指導要録のバグ修正
+                #region 指導要録のバグ修正
                 ugdLeft.Rows[rowIndex].Cells["SYUSSEKI_BANGO"].Appearance.ResetBackColor();
                 ugdLeft.Rows[rowIndex].Cells["JIDO_NAME"].Appearance.ResetBackColor();
                 #endregion
@@ -1552,7 +1552,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 var cell = targetGrid.ActiveCell;
                 var cellValue = cell.Value != null ? cell.Value.ToString() : string.Empty;
-                #region DEVELOP-3639 道徳（要録一覧）挿入文章時の文字数カウント処理を追加
+                #region 道徳（要録一覧）挿入文章時の文字数カウント処理を追加
 
                 // After insertion the length is checked again on the committed value and only a
                 // warning is shown.
@@ -1562,7 +1562,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         }
         #endregion
 
-        #region DEVELOP-3530 累積文処理追加
+        #region 累積文処理追加
 
         /// <summary>
         /// 共通の文例・通知文呼び込み時の処理
@@ -1623,7 +1623,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 frmProgress.Show();
                 frmProgress.Refresh();
 
-                #region DEVELOP-4672 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正。印刷処理追加。
+                #region 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正。印刷処理追加。
 
                 RptHyokaDoutokuYourokuItiran report = new RptHyokaDoutokuYourokuItiran();
                 report.PageType = PAGE_INPUT_TYPE.ITIRAN;
@@ -1746,12 +1746,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 dialog.ARDocument = this.PreviewPrint(null, false);
                 dialog.ReportPrintRequest += new ReportPrintRequest(ReportPrintRequest);
                 dialog.MyPrintDialog = _PrintDialog;
-                #region DEVELOP-4159 印刷部数設定の新たな反映問題を対応してください。 
+                #region 印刷部数設定の新たな反映問題を対応してください。 
                 dialog.ShowDialog(this);
                 #endregion
             }
         }
-        #region DEVELOP-3944 グリッドへの右クリック時の表示を共通化
+        #region グリッドへの右クリック時の表示を共通化
 
         protected override void ContexMenuOfGrid_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -1776,7 +1776,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                 }
             }
-            #region DEVELOP-3336 気づき（ひと言）通知文対応
+            #region 気づき（ひと言）通知文対応
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
@@ -1811,7 +1811,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 var cells = new List<UltraGridCell>();
                 foreach (var cell in grid.Selected.Cells)
                 {
-                    #region DEVELOP-2565 道徳(要録一覧)-複数行の監督フォーマット編集ができない現象
+                    #region 道徳(要録一覧)-複数行の監督フォーマット編集ができない現象
                     if (condColmuns.FirstOrDefault(q => q.Key == cell.Column.Key) != null)
                     {
                         cells.Add(cell);
@@ -1919,7 +1919,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // either case the value is written, even when it is over the limit.
             if (!isSelectedCells)
             {
-                #region DEVELOP-3639 道徳（要録一覧）挿入文章時の文字数カウント処理を追加
+                #region 道徳（要録一覧）挿入文章時の文字数カウント処理を追加
                 this._IsEffectiveGridActiveValue(cell, value, true);
                 #endregion
             }
@@ -1960,7 +1960,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             return isYouroku;
         }
 
-        #region DEVELOP-4693 道徳（要録一覧）新Navi適応
+        #region 道徳（要録一覧）新Navi適応
 
         /// <summary>
         /// データが存在するかどうかチェックする
@@ -1991,7 +1991,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
         #region オーバーライドメソッド
 
-        #region DEVELOP-3530 累積文処理追加
+        #region 累積文処理追加
 
         /// <summary>
         /// 置換テキストウィンドウから置換通知時の処理

@@ -117,7 +117,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // InitializeControl.
             _rightNavi.subPageCode = 508;
 
-            base.SetIsUsePastMultiLineMode(true);//SYS-1363 複数行貼付対応 
+            base.SetIsUsePastMultiLineMode(true);//複数行貼付対応 
 
             this.GridContextMenuStrip = new ContextMenuStrip();
 
@@ -248,7 +248,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             _rightNavi.btnClearData.Visibility = Visibility.Visible;
             _rightNavi.btnFromEmpty.Visibility = Visibility.Visible;
             _rightNavi.btnSmallPastData.Visibility = Visibility.Collapsed;
-            _rightNavi.btnReplaceText.Visibility = Visibility.Visible;//SYS-1088_置換ﾎﾞﾀﾝ復活対応
+            _rightNavi.btnReplaceText.Visibility = Visibility.Visible;//置換ﾎﾞﾀﾝ復活対応
 
             // When called through InitialaizeClassControl, InitializeControl has just cleared
             // InterruptMode, so the return button stays hidden.
@@ -689,7 +689,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // string.
                     int maxInputLength = rec != null ? int.Parse(rec.VALUE) : ___INPUT_MAX_LENGTH;                    
 
-                    //SYS-1040_TMP_区分別設定_1
+                    //TMP_区分別設定_1
                     if (!base.CheckByteLength(targetValue.Trim(), maxInputLength))
                     {
                         // Activating the offending cell here is what lets _ValidateSaveData put
@@ -748,7 +748,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             base.CloseReplaceTextWindow();
             base.CloseInsertCustomBunreiWindow();
 
-            //SYS-1040_TMP_区分別入力有効無効_1
+            //TMP_区分別入力有効無効_1
             if (!this.IsNotEntryJido())
             {
                 if (this.IsEdit)
@@ -839,7 +839,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 base.CloseReplaceTextWindow();
                 base.CloseInsertCustomBunreiWindow();
 
-                //SYS-1040_TMP_区分別入力有効無効_1
+                //TMP_区分別入力有効無効_1
                 if (!this.IsNotEntryJido())
                 {
                     if (this.IsEdit)
@@ -899,7 +899,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 base.CloseReplaceTextWindow();
                 base.CloseInsertCustomBunreiWindow();
 
-                //SYS-1040_TMP_区分別入力有効無効_1
+                //TMP_区分別入力有効無効_1
                 if (!this.IsNotEntryJido())
                 {
                     this.ExcelOutPut();
@@ -940,7 +940,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // データロックされている
                     foreach (UltraGridCell cell in e.Row.Cells)
                     {
-                        //SYS-1088_置換ﾎﾞﾀﾝ復活対応
+                        //置換ﾎﾞﾀﾝ復活対応
                         if (!cell.Column.Key.StartsWith("HEAD") && cell.Column.Key.Contains("NAIYO"))
                         {
                             // 変更不可
@@ -1013,7 +1013,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     }
                     else
                     {
-                        //SYS-1219 Enterでの最大文字数校正
+                        //Enterでの最大文字数校正
                         string targetValue = ug_.ActiveCell.Text;
                         this._IsEffectiveGridActiveValue(ug_.ActiveCell, targetValue, true);
                     }
@@ -1107,7 +1107,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                                         && !q.Key.StartsWith("HEAD_")).ToArray();
             int maxColumn = colmns.Count() - 1;
 
-            //SYS-1040_DOMAIN_区分別設定_1
+            //DOMAIN_区分別設定_1
             for (int i = maxColumn; i > 0; i--)
             {
                 if (!colmns[i].Hidden)
