@@ -832,7 +832,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         {
             // Command 42 opens the example-phrase window after closing the other two pop-ups, so
             // only one is open at a time.
-            if (((SubBase.NaviEventArgs)e).eventCommand == 42)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 CloseReplaceTextWindow();
                 CloseInsertCustomBunreiWindow();
@@ -882,7 +882,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // Printing first closes the pop-ups. It offers to save unsaved edits, and a failed
             // save cancels the print so unsaved text is not printed.
-            if (((SubBase.NaviEventArgs)e).eventCommand == 2)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -903,7 +903,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // The Excel export does not offer to save, so it uses the data as shown in the grid.
-            if (((SubBase.NaviEventArgs)e).eventCommand == 3)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();
@@ -914,14 +914,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ExcelOutPut();
             }
 
-            if (((SubBase.NaviEventArgs)e).eventCommand == 56)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 CloseTuutiBunreiWindow();
                 CloseInsertCustomBunreiWindow();
                 ShowReplaceTextWindow();
             }
 
-            if (((SubBase.NaviEventArgs)e).eventCommand == 45)
+            if (((SubBase.NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 CloseTuutiBunreiWindow();
                 CloseReplaceTextWindow();

@@ -856,7 +856,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // Each command is tested with its own if, and eventCommand matches at most one of
             // them.
-            if (((NaviEventArgs)e).eventCommand == 42)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 // 通知文例
                 this.CloseReplaceTextWindow();
@@ -864,7 +864,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ShowTuutiBunreiWindow(_CurrentSettingValues);
             }
 
-            if (((NaviEventArgs)e).eventCommand == 2)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 // 印刷
                 this.CloseTuutiBunreiWindow();
@@ -895,7 +895,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             // Commands 17, 21, 19 and 54 are ignored unless the right grid has an active cell.
             if (this.ugdRight.ActiveCell != null)
             {
-                if (((NaviEventArgs)e).eventCommand == 17)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     // 貼り付け
                     this.PastMultiSelectedCellsOfGrid(this.ugdRight, null);
@@ -926,7 +926,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == 3)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 // Excel出力
                 this.CloseTuutiBunreiWindow();
@@ -938,7 +938,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (((NaviEventArgs)e).eventCommand == 56)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 // 置換処理
                 CloseTuutiBunreiWindow();
@@ -946,7 +946,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 ShowReplaceTextWindow();
             }
 
-            if (((NaviEventArgs)e).eventCommand == 45)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 // 独自文例を読み込む
                 CloseTuutiBunreiWindow();

@@ -1023,7 +1023,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
 
-            if (((NaviEventArgs)e).eventCommand == 42)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();
@@ -1058,7 +1058,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             #region 印刷
 
-            if (((NaviEventArgs)e).eventCommand == 2)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1082,7 +1082,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (ugdRight.ActiveCell != null)
             {
 
-                if (((NaviEventArgs)e).eventCommand == 17)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     PastMultiSelectedCellsOfGrid(ugdRight, null);
                 }
@@ -1114,7 +1114,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             #region Excel出力
 
-            if (((NaviEventArgs)e).eventCommand == 3)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1127,7 +1127,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             #endregion
             #region 観点評価グリッドで道徳性に係る成長の様子、及び学習状況の評価を表す文章が複数行入力できるように修正
 
-            if (((NaviEventArgs)e).eventCommand == 5)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1173,7 +1173,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             #region 道徳（要録一覧）新Navi適応
 
-            if (((NaviEventArgs)e).eventCommand == 108)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
             {
                 base.CloseReplaceTextWindow();
                 base.CloseInsertCustomBunreiWindow();
@@ -1183,7 +1183,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             #region　置換
 
-            if (((NaviEventArgs)e).eventCommand == 56)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseInsertCustomBunreiWindow();
@@ -1194,7 +1194,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             #region 文例設定
 
-            if (((NaviEventArgs)e).eventCommand == 45)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();

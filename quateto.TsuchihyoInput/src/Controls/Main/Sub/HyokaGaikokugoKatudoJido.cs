@@ -910,7 +910,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             //貼り付け
-            if (((NaviEventArgs)(object)e).eventCommand == 17)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 // The paste checks the lock of the current term. The small-paste command below
                 // checks the term of the active row instead.
@@ -923,7 +923,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 
             //文例ウィンドウを表示する場合
-            if (((NaviEventArgs)(object)e).eventCommand == 42)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();
@@ -931,7 +931,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //印刷ボタン
-            if (((NaviEventArgs)(object)e).eventCommand == 2)
+            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 //文例ウィンドウを閉じる
                 this.CloseTuutiBunreiWindow();
@@ -989,7 +989,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //Excel出力
-            else if (((NaviEventArgs)(object)e).eventCommand == 3)
+            else if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 //文例ウィンドウを閉じる
                 this.CloseTuutiBunreiWindow();
@@ -1001,7 +1001,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //置換ボタン
-            else if (((NaviEventArgs)(object)e).eventCommand == 56)
+            else if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 //文例Winを閉じる
                 this.CloseTuutiBunreiWindow();
@@ -1009,7 +1009,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ShowReplaceTextWindow();
             }
             //カスタム文例ボタン
-            else if (((NaviEventArgs)(object)e).eventCommand == 45)
+            else if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 //文例ウィンドウを閉じる
                 this.CloseReplaceTextWindow();

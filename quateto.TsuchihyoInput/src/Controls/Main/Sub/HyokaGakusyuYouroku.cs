@@ -1419,7 +1419,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 LoadData();
             }
             //各ボタン
-            if ((ugdRight.ActiveCell != null && naviE.eventCommand == 102)   /*all*/)
+            if ((ugdRight.ActiveCell != null && naviE.eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT)   /*all*/)
             {
                 if (!ugdRight.ActiveCell.Column.Key.Contains("HYOKA_") && !ugdRight.ActiveCell.Column.Key.Contains("HANTEI_"))
                 {
@@ -1512,13 +1512,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
 
-            if (naviE.eventCommand == 18 && ugdRight.ActiveCell != null) /* copyall*/
+            if (naviE.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA && ugdRight.ActiveCell != null) /* copyall*/
             {
                 CopyMultiSelectedCellsOfGrid(ugdRight);      
 
             }
 
-            if (naviE.eventCommand == 17) /*all*/
+            if (naviE.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA) /*all*/
             {
                 // 要録データが入力不可な場合処理終了
                 if ((CheckIsKyokaDataLockOfGakki(ugdRight, copyKyokaLockData))) { return; }
@@ -1557,7 +1557,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //学習履歴より　自動計算
-            if (naviE.eventCommand == 103)
+            if (naviE.eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC)
             {
                 if (this._CurrentSettingValues.IsAutoHyoteiOfYouroku && this._CurrentSettingValues.IsDispHyotei &&
                     this._CurrentSettingValues.IsAutoYourokuHyoka)
@@ -1607,7 +1607,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //印刷
-            if (naviE.eventCommand == 2 )
+            if (naviE.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT )
             {
                 if (!IsNotEntryJido())
                 {
@@ -1628,14 +1628,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //ソフトキーボード表示
-            if (naviE.eventCommand == 41)
+            if (naviE.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
                 ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, null);
                 SendSoftKeybordParams(ugdRight);
             }
 
             //Excel出力
-            if (naviE.eventCommand == 3 )
+            if (naviE.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL )
             {
                 if (!IsNotEntryJido())
                 {

@@ -1718,7 +1718,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //評価種別ボタンが押された場合の処理
-            if ( this.ugdRight.ActiveCell != null && ( (NaviEventArgs)e ).eventCommand == 102 )
+            if ( this.ugdRight.ActiveCell != null && ( (NaviEventArgs)e ).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MARUBATU_INPUT )
             {
                 //表示対象の列でない場合にキーワードの宣言前に処理を抜ける
                 if ( !ugdRight.ActiveCell.Column.Key.Contains("HYOKA_") && !ugdRight.ActiveCell.Column.Key.Contains("HANTEI_") )
@@ -1894,7 +1894,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 自動集計
-            if ( ( (NaviEventArgs)e ).eventCommand == 103 )
+            if ( ( (NaviEventArgs)e ).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC )
             {
                 // With both automatic modes on, evaluations are recalculated before grades, the
                 // same order as in InitialaizeReturnControl.
@@ -1960,7 +1960,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 印刷
-            if ( ( (NaviEventArgs)e ).eventCommand == 2 && !IsNotEntryJido() )
+            if ( ( (NaviEventArgs)e ).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && !IsNotEntryJido() )
             {
                 // 設定画面表示中に保存処理確認ﾀﾞｲｱﾛｸﾞを表示
                 if (IsEdit && ShowYesNoMessage("データが変更されております。保存しますか？") && !SaveData(false))
@@ -1974,7 +1974,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // ＡＢＣ入力
-            if ( ((NaviEventArgs)e).eventCommand == 41 )
+            if ( ((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD )
             {
                 var cursor = new CURSOR_MOVE[]{CURSOR_MOVE.DOWN, CURSOR_MOVE.RIGHT};
                 base.ShowSoftKeyWindow(SOFTKEYBORD_MODE.ALPHABET, false, cursor);//ＡＢＣ入力ｳｨﾝﾄﾞｳを表示
@@ -1982,13 +1982,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // Excel出力
-            if ( ( (NaviEventArgs)e ).eventCommand == 3 && !IsNotEntryJido() )
+            if ( ( (NaviEventArgs)e ).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !IsNotEntryJido() )
             {
                 this.ExcelOutPut();
             }
 
             // 校務連携用ﾌｧｲﾙ出力
-            if ( ( (NaviEventArgs)e ).eventCommand == 4 && !IsNotEntryJido() )
+            if ( ( (NaviEventArgs)e ).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI && !IsNotEntryJido() )
             {
                 this.ExcelOutPutForKoumuRenkei();
             }

@@ -1035,7 +1035,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// 文例ボタンを押した時のイベント
-			if (((NaviEventArgs)e).eventCommand == 42)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
 			{
 				// 置換のWindowを閉じる
 				CloseReplaceTextWindow();
@@ -1115,7 +1115,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// 印刷ボタンの処理
-			if (((NaviEventArgs)e).eventCommand == 2)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
 			{
 				// 文例が表示されている場合は、それを閉じる
 				CloseTuutiBunreiWindow();
@@ -1147,7 +1147,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// ExcelOutPut処理
-			if (((NaviEventArgs)e).eventCommand == 3)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
 			{
 				// 文例が表示されている場合は、それを閉じる
 				CloseTuutiBunreiWindow();
@@ -1166,7 +1166,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			}
 
 			// C4thOutPut処理
-			if (((NaviEventArgs)e).eventCommand == 5)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
 			{
 				// 文例が表示されている場合は、それを閉じる
 				CloseTuutiBunreiWindow();
@@ -1219,7 +1219,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			#region 科目単位で置換
 
-			if (((NaviEventArgs)e).eventCommand == 56)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
 			{
 				CloseTuutiBunreiWindow();
 				CloseInsertCustomBunreiWindow();
@@ -1232,7 +1232,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			#region カスタム文例
 
-			if (((NaviEventArgs)e).eventCommand == 45)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
 			{
 				CloseTuutiBunreiWindow();
 				CloseReplaceTextWindow();
@@ -1245,7 +1245,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 			#region 学期全体反映
 
-			if (((NaviEventArgs)e).eventCommand == 108)
+			if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
 			{
 				CloseReplaceTextWindow();
 				CloseInsertCustomBunreiWindow();

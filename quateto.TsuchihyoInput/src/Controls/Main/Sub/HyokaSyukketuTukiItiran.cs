@@ -1315,7 +1315,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             // ソフトキーボードの起動
-            if (((NaviEventArgs)e).eventCommand == 41)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {               
                 this.ShowSoftKeyWindow();
                 //ソフトキーウィンドウに値を送る
@@ -1349,7 +1349,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 印刷
-            if (((NaviEventArgs)e).eventCommand == 2)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 if (this.IsNotEntryJido())
                 {
@@ -1373,7 +1373,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // コピー
-            if (((NaviEventArgs)e).eventCommand == 18)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.COPY_DATA)
             {
                 // Copy needs an active cell. Without one the button does nothing.
                 if (this.ugdLeft.ActiveCell != null)
@@ -1383,7 +1383,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 貼り付け
-            if (((NaviEventArgs)e).eventCommand == 17)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 // データロック中は処理を行わない
                 if (this.CheckIsDataLockOfGakki(true))
@@ -1395,7 +1395,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // エクセル出力
-            if (((NaviEventArgs)e).eventCommand == 3)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 if (this.IsNotEntryJido())
                 {
@@ -1406,7 +1406,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 組み合わせ変更イベント
-            if (((NaviEventArgs)e).eventCommand == 105)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KIBIKI)
             {
                 // Columns are rebuilt before the data is reloaded, since SetupGrid unbinds both
                 // grids.
@@ -1414,19 +1414,19 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.LoadData();
             }
             // 取消し
-            if (((NaviEventArgs)e).eventCommand == 106)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KESSEKI)
             {
                 // 内容ファイルの再ロード
                 this.SetupGrid();
                 this.LoadData();
             }
 
-            if (((NaviEventArgs)e).eventCommand == 108)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
             {
                 this.CopyGakkiAllToYouroku();
             }
 
-            if (((NaviEventArgs)e).eventCommand == 74)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SYUSSEKIBO_INPUT)
             {
 
                 if (this.IsNotEntryJido())

@@ -1006,7 +1006,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             //[文例]ボタン
-            if (((NaviEventArgs)e).eventCommand == 42)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 base.CloseReplaceTextWindow();
                 base.CloseInsertCustomBunreiWindow();
@@ -1018,7 +1018,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (ugdRight.ActiveCell != null)
             {
                 //貼り付け
-                if (((NaviEventArgs)e).eventCommand == 17)
+                if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
                 {
                     if (base.CheckIsDataLockOfGakki(true))
                     {
@@ -1065,7 +1065,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //一覧表印刷画面を開く
-            if (((NaviEventArgs)e).eventCommand == 2)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1087,7 +1087,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //Excel出力
-            if (((NaviEventArgs)e).eventCommand == 3)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1100,7 +1100,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //C4th出力
-            if (((NaviEventArgs)e).eventCommand == 5)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.C4TH)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();
@@ -1167,7 +1167,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 「置換」ボタンがクリックされたとき
-            if (((NaviEventArgs)e).eventCommand == 56)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseInsertCustomBunreiWindow();
@@ -1175,7 +1175,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //カスタム文例呼出
-            if (((NaviEventArgs)e).eventCommand == 45)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 base.CloseTuutiBunreiWindow();
                 base.CloseReplaceTextWindow();

@@ -948,7 +948,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             var eventArgs = (NaviEventArgs) (object) e;
 
             // 通知文例ポップアップを表示する
-            if( eventArgs.eventCommand == 42 )
+            if( eventArgs.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI )
                 base.ShowTuutiBunreiWindow( this._CurrentSettingValues );
 
             var navi_command = (NaviEventArgs) (object) e;
@@ -982,7 +982,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 要録の評価の自動計算
-            if( eventArgs.eventCommand == 103 )
+            if( eventArgs.eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.DO_RECALC )
             {
 
                 if( this._CurrentSettingValues.IsAutoYourokuHyoka && this.ShowYesNoMessage( "すべての要録の評価を自動計算しますが、" + Environment.NewLine + "よろしいでしょうか？" ) )
@@ -993,7 +993,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             // 印刷
-            if( navi_command.eventCommand == 2 && this.IsNotEntryJido() == false )
+            if( navi_command.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT && this.IsNotEntryJido() == false )
             {
                 if( this.IsEdit )
                 {
@@ -1016,7 +1016,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 Printout();
             }
 
-            if( navi_command.eventCommand == 3 && this.IsNotEntryJido() == false )
+            if( navi_command.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && this.IsNotEntryJido() == false )
             {
                 // Excel出力処理
                 ExcelOutPut();
