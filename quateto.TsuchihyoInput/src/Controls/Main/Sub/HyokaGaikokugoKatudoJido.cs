@@ -874,7 +874,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 this.SetCurrentSettingValues();
                 // e must be a NaviEventArgs, or the cast throws.
-                var eventArgs = (NaviEventArgs)(object)e;
+                var eventArgs = (NaviEventArgs)e;
                 switch (eventArgs.eventCommand)
                 {
                     //クラス変更
@@ -910,7 +910,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             //貼り付け
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 // The paste checks the lock of the current term. The small-paste command below
                 // checks the term of the active row instead.
@@ -923,7 +923,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 
             //文例ウィンドウを表示する場合
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 this.CloseReplaceTextWindow();
                 this.CloseInsertCustomBunreiWindow();
@@ -931,7 +931,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             }
 
             //印刷ボタン
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 //文例ウィンドウを閉じる
                 this.CloseTuutiBunreiWindow();
@@ -958,7 +958,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //小コピー
-            else if (((NaviEventArgs)(object)e).eventCommand == 21)
+            else if (((NaviEventArgs)e).eventCommand == 21)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -966,7 +966,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //小貼り付け
-            else if (((NaviEventArgs)(object)e).eventCommand == 19)
+            else if (((NaviEventArgs)e).eventCommand == 19)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -979,7 +979,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //自動入力
-            else if (((NaviEventArgs)(object)e).eventCommand == 54)
+            else if (((NaviEventArgs)e).eventCommand == 54)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
@@ -989,7 +989,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //Excel出力
-            else if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
+            else if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL)
             {
                 //文例ウィンドウを閉じる
                 this.CloseTuutiBunreiWindow();
@@ -1001,7 +1001,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
             }
             //置換ボタン
-            else if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
+            else if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.REPLACE_TEXT)
             {
                 //文例Winを閉じる
                 this.CloseTuutiBunreiWindow();
@@ -1009,7 +1009,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 this.ShowReplaceTextWindow();
             }
             //カスタム文例ボタン
-            else if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
+            else if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_CUSTOM_BUNREI)
             {
                 //文例ウィンドウを閉じる
                 this.CloseReplaceTextWindow();

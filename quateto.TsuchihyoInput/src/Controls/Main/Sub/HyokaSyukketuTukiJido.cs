@@ -1091,7 +1091,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (IsUnderDevelopmentFunc == false)
             {
                 this.SetCurrentSettingValues();
-                var arg = (NaviEventArgs)(object)e;
+                var arg = (NaviEventArgs)e;
                 switch (arg.eventCommand)
                 {
                     // A class switch reinitializes the controls and navis before reloading; a
@@ -1126,12 +1126,12 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
             // Each command is tested in turn, and a lock check returns from the whole handler.
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.SOFT_KEYBORD)
             {
                 this.ShowSoftKeyWindow();
                 this.SendSoftKeybordParams(this.ugdRight);
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PAST_DATA)
             {
                 if (CheckIsDataLockOfGakki(true) == true)
                 {
@@ -1139,7 +1139,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 this._ConvertBlankToZero();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.CLEAR_DATA)
             {
                 if (CheckIsDataLockOfGakki(true) == true)
                 {
@@ -1147,7 +1147,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 this._ConvertZeroToBlank();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT)
             {
                 if (!IsNotEntryJido()) {
 
@@ -1164,14 +1164,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
 
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI)
             {
                 if (this.ugdRight.ActiveCell != null)
                 {
                     CopyMultiSelectedCellsOfGrid(ugdRight);
                 }
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI_ADD)
             {
                 if (CheckIsDataLockOfGakki(true) == true)
                 {
@@ -1179,25 +1179,25 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 }
                 PastMultiSelectedCellsOfGrid(ugdRight, null);
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !IsNotEntryJido())
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL && !IsNotEntryJido())
             {
                 this.ExcelOutPut();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KIBIKI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KIBIKI)
             {
                 this.SetupGrid();
                 this.LoadData();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KESSEKI)
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.MERGE_KESSEKI)
             {
                 this.SetupGrid();
                 this.LoadData();
             }
-            if(((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
+            if(((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_HYOKA_EVENT_TYPE.COPY_GAKKI_ALL_TO_YOUROKU)
             {
                 this.CopyGakkiAllToYouroku();
             }
-            if (((NaviEventArgs)(object)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI && !IsNotEntryJido())
+            if (((NaviEventArgs)e).eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.KOUMU_RENKEI && !IsNotEntryJido())
             {
                 //出欠簿からの転記
                 if (isOverWriteCheck == true || IsEdit == true)

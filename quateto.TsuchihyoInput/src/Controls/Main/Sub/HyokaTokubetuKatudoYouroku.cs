@@ -907,7 +907,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             {
                 SetCurrentSettingValues();
 
-                var eventArgs = (NaviEventArgs) (object) e;
+                var eventArgs = (NaviEventArgs) e;
 
                 var executeNumber = eventArgs.eventCommand;
 
@@ -945,13 +945,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         /// <param name="e">右ナビから指示されたイベント実行情報</param>
         private void OnRightNaviChanged( object sender, EventArgs e )
         {
-            var eventArgs = (NaviEventArgs) (object) e;
+            var eventArgs = (NaviEventArgs) e;
 
             // 通知文例ポップアップを表示する
             if( eventArgs.eventCommand == (int)RIGHTNAVI_COMMON_EVENT_TYPE.TUUTI_BUNREI )
                 base.ShowTuutiBunreiWindow( this._CurrentSettingValues );
 
-            var navi_command = (NaviEventArgs) (object) e;
+            var navi_command = (NaviEventArgs) e;
 
 
             // Copy, paste and undo need an active cell. Example sentences, auto rating, printing
