@@ -1653,11 +1653,9 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
         protected override List<UltraGridColumn> GetColmunsFilterSelectedCell(List<UltraGridColumn> colms)
         {
             //項目にNAIYOが含まれ、かつ非表示の項目に関してはフィルター対象から外す
-            var filterColmuns = colms.Where(q => (q.Hidden == false) &&
+            return colms.Where(q => (q.Hidden == false) &&
                                                     (q.Key.StartsWith("NAIYO")) &&
                                                     (q.CellActivation != Activation.Disabled)).ToList();
-
-            return filterColmuns;
         }
         /// <summary>
         /// 貼り付け操作に応じて各セルに実際の貼り付け操作を実装するメソッド
