@@ -802,14 +802,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // title and the view.
                 switch (_e.eventCommand)
                 {
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         this.InitialaizeClassControl();
                         InitializeLoadData();
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();
                         break;
-                    case 3:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         PreLoadData();
                         SetupGrid();
                         LoadGridData();

@@ -818,13 +818,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // Command 2 reruns full initialization, including the config XML and
                     // validateData, before rebuilding columns and data.
-                    case 2: // クラス変更
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE: // クラス変更
                         this.InitialaizeClassControl();
                         this.InitializeLoadData();
                         this.SetupGrid(); // グリッド列構造取得
                         this.LoadGridData(); // 画面データ読込み
                         break;
-                    case 3: // 学期変更
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE: // 学期変更
                         this.InitializeLoadData(); // データ初期化
                         this.SetupGrid(); // グリッド列構造取得
                         this.LoadGridData(); // 画面データ読込み

@@ -993,13 +993,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     // Command 2 re-runs the whole initialization, 3 reloads the data and rebuilds
                     // the grid, and 6 only rebinds the grid data.
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         this.InitialaizeClassControl();
                         this.InitializeLoadData();
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
-                    case 3:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         this.InitializeLoadData();
                         this.SetupGrid();
                         this.LoadGridData();

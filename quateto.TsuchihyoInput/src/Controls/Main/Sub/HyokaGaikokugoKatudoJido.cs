@@ -878,7 +878,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (eventArgs.eventCommand)
                 {
                     //クラス変更
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // On a class change, InitialaizeClassControl reloads the config XML before
                         // InitializeLoadData rebuilds the custom types and validation data.
                         // SetupGrid then builds the columns that LoadGridData binds. A term change

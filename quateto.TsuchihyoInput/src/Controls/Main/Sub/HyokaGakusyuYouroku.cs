@@ -1375,13 +1375,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // A class change re-runs all initialisation and reloads data. A gakki change
                     // reloads data without re-initialising the navis. A subject change only
                     // rebuilds the grid from data already loaded.
-                    case 2://ｸﾗｽ
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE://ｸﾗｽ
                         InitialaizeClassControl();
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData(); /*再描画*/
                         break;
-                    case 3://学期
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE://学期
                         InitializeLoadData();
                         SetupGrid();
                         LoadGridData(); /*再描画*/

@@ -1682,7 +1682,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (arg.eventCommand)
                 {
                     //クラス変更
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // 画面ｺﾝﾄﾛｰﾙ初期化
                         this.InitialaizeClassControl();
 

@@ -1001,7 +1001,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				NaviEventArgs args = (NaviEventArgs)e;
 				switch (args.eventCommand)
 				{
-					case 2:
+					case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
 						// クラス情報の再取得
 						InitialaizeClassControl();
 						InitializeLoadData();

@@ -1285,7 +1285,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch (ne.eventCommand)
                 {
                     // クラス変更
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         // A class change reruns all initialisation. The merge radio choices
                         // survive because isChangeClass is set during that rerun.
                         this.InitialaizeClassControl();
@@ -1293,7 +1293,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         this.SetupGrid();
                         this.LoadGridData();
                         break;
-                    case 3:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         this.InitializeLoadData();
                         this.SetupGrid();
                         this.LoadGridData();

@@ -971,7 +971,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     // Command 2 rebuilds everything, including the navigators and settings.
                     // Command 3 only refreshes the lock state and reloads the grid with the data
                     // already read.
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         //初期化
                         this.InitialaizeClassControl();
                         //外観の初期化
@@ -983,7 +983,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         //グリッドデータの読込み
                         this.LoadGridData();
                         break;
-                    case 3:
+                    case (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE:
                         //外観の初期化
                         this.PreLoadData();
                         //グリッドの設定

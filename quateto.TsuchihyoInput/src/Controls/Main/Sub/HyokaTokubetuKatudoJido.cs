@@ -905,7 +905,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				SubBase.NaviEventArgs e2 = (SubBase.NaviEventArgs)e;
 				switch (e2.eventCommand)
 				{
-					case 2: // クラス変更
+					case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE: // クラス変更
 						this.InitialaizeClassControl();
 						this.InitializeLoadData();
 						this.SetupGrid();

@@ -916,7 +916,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 switch( executeNumber )
                 {
                     //科目・クラスの変更時
-                    case 2:
+                    case (int)LEFTNAVI_EVENT_TYPE.CLASS_CHANGE:
                         base.InitialaizeClassControl();
 
                         InitializeLoadData();
