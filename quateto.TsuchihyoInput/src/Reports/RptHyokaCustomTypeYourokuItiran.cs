@@ -424,9 +424,9 @@ namespace quateto.TsuchihyoInput.Reports
                     }
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                LoggerWrap.Warning(eee.Message, eee.StackTrace);
+                LoggerWrap.Warning(ex.Message, ex.StackTrace);
             }
         }
 

@@ -686,9 +686,9 @@ namespace quateto.TsuchihyoInput.Reports
                             tb.ForeColor = ReportBaseLogic.GetColorOfABC(tb.Value.ToString());
                         }
                     }
-                    catch (Exception eks)
+                    catch (Exception ex)
                     {
-                        LoggerWrap.Warning(eks.Message, eks.StackTrace);
+                        LoggerWrap.Warning(ex.Message, ex.StackTrace);
                     }
                 }
             }

@@ -1242,10 +1242,10 @@ namespace jalleNo.ShukeiOutput.Logics
                 // the listed students by JIDO_CD. Entries for students who are not listed are
                 // dropped.
                 var tokutenList = hanamaruCache.AppRecodeData.TokutenKanitaiData.Where(q => q.KANITAI_HYOKA_CD == 99);
-                var tokutenJuduo = jidoData.ToList().Join(tokutenList.ToList(),
+                var tokutenOfJido = jidoData.ToList().Join(tokutenList.ToList(),
                     jido => jido.JIDO_CD, tokuten => tokuten.JIDO_CD, (
                         jido, tokuten) => new { tokuten, });
-                foreach (var sch in tokutenJuduo.ToList())
+                foreach (var sch in tokutenOfJido.ToList())
                 {
                     var dti = new JidoTokutenData();
 

@@ -270,7 +270,7 @@ namespace quateto.Settei.Controls.Main.Sub
         {
             if (!IsUnderDevelopmentFunc)
             {
-                var rea = (NaviEventArgs)e;
+                var naviEventArgs = (NaviEventArgs)e;
                 // This runs before SetCurrentSettingValues, so a pending save still uses the
                 // setting values the edits were made under.
                 if (!Validate())
@@ -280,7 +280,7 @@ namespace quateto.Settei.Controls.Main.Sub
 
                 SetCurrentSettingValues();
 
-                switch (rea.eventCommand)
+                switch (naviEventArgs.eventCommand)
                 {
                     // Only command 2 reloads the lock list and redraws the grid. Other commands
                     // just refresh the title below.

@@ -988,8 +988,8 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
             if (!IsUnderDevelopmentFunc)
             {
                 base.SetCurrentSettingValues();
-                var ruleworkNaviEventArgs = (NaviEventArgs)e;
-                switch (ruleworkNaviEventArgs.eventCommand)
+                var naviEventArgs = (NaviEventArgs)e;
+                switch (naviEventArgs.eventCommand)
                 {
                     // Command 2 re-runs the whole initialization, 3 reloads the data and rebuilds
                     // the grid, and 6 only rebinds the grid data.

@@ -1666,14 +1666,14 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 {
                     IEnumerable<object> edts = ((object[])e.Row.Cells.All).Where(q =>
                         !((UltraGridCell)q).Column.Key.StartsWith("HEAD") && (((UltraGridCell)q).Column.Key.Contains("HYOKA") || ((UltraGridCell)q).Column.Key.Contains("HANTEI")));
-                    foreach (UltraGridCell egt in edts)
+                    foreach (UltraGridCell cell in edts)
                     {
-                        if (!egt.Column.Key.StartsWith("HEAD"))
+                        if (!cell.Column.Key.StartsWith("HEAD"))
                         {
-                            if (egt.Column.Key.Contains("HYOKA") || egt.Column.Key.Contains("HANTEI"))
+                            if (cell.Column.Key.Contains("HYOKA") || cell.Column.Key.Contains("HANTEI"))
                             {
-                                ChangeFontColorOfABC(egt);
-                                egt.Appearance.BackColor = Constants.DATALOCK_COLOR;
+                                ChangeFontColorOfABC(cell);
+                                cell.Appearance.BackColor = Constants.DATALOCK_COLOR;
                             }
                         }
                     }

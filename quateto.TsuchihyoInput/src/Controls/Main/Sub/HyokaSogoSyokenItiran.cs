@@ -1266,11 +1266,11 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 				tarClumnEnd--;
 			}
 
-			var metting = _CurrentSettingValues.CursorMove;
+			var cursorMove = _CurrentSettingValues.CursorMove;
 			ugdControl.Selected.Cells.Clear();
 			// The next cell depends on the user's CursorMove setting. The selection is cleared
 			// first, so only the moved-to cell ends up selected.
-			ugdControl.ActiveCell = base.GetNextMoveCell(ugdControl, tarRowStart, tarRowEnd, tarClumnStart, tarClumnEnd, metting);
+			ugdControl.ActiveCell = base.GetNextMoveCell(ugdControl, tarRowStart, tarRowEnd, tarClumnStart, tarClumnEnd, cursorMove);
 			// 選択状態(移動後のcell)にする
 			ugdControl.ActiveCell.Selected = true;
 		}

@@ -269,7 +269,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
 
             /* ｺﾝﾃｷｽﾄﾒﾆｭｰ設定 START */
-            ContextMenuItems[] nindenCtxItemMenu = {
+            ContextMenuItems[] items = {
                                                   new ContextMenuItems() { NAME = "copy", TEXT = "コピー", IS_USE = true }
                                                   ,new ContextMenuItems() { NAME = "past", TEXT = "貼り付け", IS_USE = true }
                                                   ,new ContextMenuItems() { NAME = "del", TEXT = "削除", IS_USE = true }
@@ -277,7 +277,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 
             // The item names "copy", "past" and "del" must match the cases in
             // ContexMenuOfGrid_ItemClicked.
-            base.CreateContexMenuOfGrid(nindenCtxItemMenu.ToList());
+            base.CreateContexMenuOfGrid(items.ToList());
             /* ｺﾝﾃｷｽﾄﾒﾆｭｰ設定 END */
         }
 

@@ -1838,7 +1838,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                 // Cells go in row by row, in row-index order. OrderBy is stable, so cells of one
                 // row keep their selection order. A new table row starts each time
                 // countSplitColumns cells have been placed.
-                foreach (var stg in selectedCells.OrderBy(i=>i.Row.Index).ToList())
+                foreach (var cell in selectedCells.OrderBy(i=>i.Row.Index).ToList())
                 {
                     if (columnsIndex == countSplitColumns)
                     {
@@ -1846,7 +1846,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                         rowIndex += 1;
                     }
 
-                    var castStr = stg.Value != null ? stg.Value.ToString() : string.Empty;
+                    var castStr = cell.Value != null ? cell.Value.ToString() : string.Empty;
 
                     strCells[rowIndex, columnsIndex] = castStr;
                     columnsIndex++;
