@@ -14,7 +14,7 @@ using zaltaZo.Data.Models;
 namespace quateto.Tests.Common
 {
     /// <summary>
-    /// The UI-side wrappers of 003 as the left navi and the dialogs call them: created with their
+    /// The UI-side wrappers of quateto.Common as the left navi and the dialogs call them: created with their
     /// BLCLSID, through BLLogicLoader's factory to the jalleNo class, on a db folder made from the
     /// shipped schema and on the shipped settings XML.
     /// </summary>

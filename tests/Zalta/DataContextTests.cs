@@ -10,7 +10,7 @@ using zaltaZo.Data.Models;
 namespace quateto.Tests.Zalta
 {
     /// <summary>
-    /// 014's models and data contexts on a db folder made from the shipped schema, through
+    /// zaltaZo's models and data contexts on a db folder made from the shipped schema, through
     /// DbSource and the SQL CE stand-in.
     /// </summary>
     public class DataContextTests : System.IDisposable

@@ -8,7 +8,7 @@ using Xunit;
 namespace quateto.Tests.Zip
 {
     /// <summary>
-    /// Backup and restore of the db folder through 003's BackupLogic, created with its BLCLSID as the screens do
+    /// Backup and restore of the db folder through quateto.Common's BackupLogic, created with its BLCLSID as the screens do
     /// (factory → jalleNo BackupLogic → ZipLib).
     /// </summary>
     public class BackupLogicTests
