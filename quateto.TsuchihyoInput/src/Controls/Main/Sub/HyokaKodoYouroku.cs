@@ -520,13 +520,13 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
 			// 5.Body部の線選択してください
 			base.SetupGrid();
 
-			#region office2007_step5(grid control)
+			#region grid control
 
 			//合計部とサブコントロールの表示非表示を確実に表示状態にする
 			this.ugdRightB.Visible = true;
 			this.ugdLeftB.Visible = true;
 
-			#endregion office2007_step5(grid control)
+			#endregion grid control
 
 			//一旦クリア
 			this.ugdLeft.DataSource = null;
