@@ -1814,7 +1814,7 @@ namespace quateto.TsuchihyoInput.Controls.Main.Sub
                     #region 道徳(要録一覧)-複数行の監督フォーマット編集ができない現象
                     if (condColmuns.FirstOrDefault(q => q.Key == cell.Column.Key) != null)
                     {
-                        cells.Add(cell);
+                        cells.Add(cell as UltraGridCell);
                     }
                     #endregion
                 }
