@@ -798,7 +798,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                             var jidoTotausoItem = jidoTotatudoData
                             .FirstOrDefault(q => q.JidoData.JIDO_CD == jidoDataItem.JIDO_CD
                             && q.KYOKA_CD == kyoka.KYOKA_CD
-                            && q.GAKKI_CD == (gakkiItem.GAKKI_CD == Constants.GakkiCdYouroku ? 9 : gakkiItem.GAKKI_CD));
+                            && q.GAKKI_CD == (gakkiItem.GAKKI_CD == Constants.GakkiCdYouroku ? (int)GAKKI_TYPE.NENKAN : gakkiItem.GAKKI_CD));
 
                             //教科＆観点別、児童の到達度ABC
                             var kantenData = kyoka.KantenData;
@@ -819,7 +819,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                     //児童観点存在フラグデータリストの対象データ取得Entity
                                     var jidoKanitaiItem = jidoKanitaiData
                                         .FirstOrDefault(q => q.JidoData.JIDO_CD == jidoDataItem.JIDO_CD
-                                            && q.GAKKI_CD == (gakkiItem.GAKKI_CD == Constants.GakkiCdYouroku ? 9 : gakkiItem.GAKKI_CD)
+                                            && q.GAKKI_CD == (gakkiItem.GAKKI_CD == Constants.GakkiCdYouroku ? (int)GAKKI_TYPE.NENKAN : gakkiItem.GAKKI_CD)
                                             && q.KYOKA_CD == kyoka.KYOKA_CD);
 
                                     row["TOKUTEN_" + cellIdentifiers] = jidoKanitaiItem != null ? jidoKanitaiItem.HYOKA_ABC : string.Empty;
@@ -828,7 +828,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                                 {
                                     //評価基準データを抽出
                                     var hyokaKijyunItem = hyokaKijyunData
-                                        .FirstOrDefault(q => q.GAKKI_CD == (gakkiItem.GAKKI_CD == Constants.GakkiCdYouroku ? 9 : gakkiItem.GAKKI_CD)
+                                        .FirstOrDefault(q => q.GAKKI_CD == (gakkiItem.GAKKI_CD == Constants.GakkiCdYouroku ? (int)GAKKI_TYPE.NENKAN : gakkiItem.GAKKI_CD)
                                             && q.KYOKA_CD == kyoka.KYOKA_CD && q.KANTEN_CD == kanten.KANTEN_CD);
 
                                     if (hyokaKijyunItem != null)
