@@ -636,15 +636,16 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             }
             catch (ApplicationException ex)
             {
-                // An ApplicationException from LoadPrintData or SetPreviewDocument is only logged
-                // here. It does not reach the notification in PreviewData, so the user sees no
-                // message for these failures.
+                // An ApplicationException from LoadPrintData or SetPreviewDocument is logged and
+                // passed on, so PreviewData shows its notification and the print dialog its error.
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                throw;
             }
             // これ以上処理しません。
             catch (Exception ex)
             {
                 LoggerWrap.Error(ex.Message, ex.StackTrace);
+                throw;
             }
             finally
             {
@@ -829,9 +830,8 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
         /// <returns></returns>
         private GrapeCity.ActiveReports.Document.SectionDocument ReportPrintRequest(PageSettings pageSettings, bool isPreview, bool isReduce)
         {
-            // UpdatePreview logs and swallows its failures. The document returned can therefore be
-            // the one shown before the call, or null if the old one was disposed before the
-            // failure.
+            // UpdatePreview passes its failures on, so the print dialog shows the error instead of
+            // receiving the old or a null document.
             UpdatePreview(pageSettings, isReduce);
 
             return GetPreview().Document;
