@@ -862,9 +862,12 @@ namespace quateto.TsuchihyoOutput.Controls.Main.Sub
             if (prvPreview != null)
             {
                 // Pages are cleared and the document disposed before the viewer itself is disposed
-                // when leaving the screen.
-                prvPreview.Document.Pages.Clear ();
-                prvPreview.Document.Dispose();
+                // when leaving the screen. No document is set when no preview was ever built.
+                if (prvPreview.Document != null)
+                {
+                    prvPreview.Document.Pages.Clear ();
+                    prvPreview.Document.Dispose();
+                }
                 prvPreview.Document = null;
                 prvPreview.Dispose();
                 prvPreview = null;
