@@ -980,9 +980,13 @@ namespace quateto.Common.Controls.Main
             if (viewerControl != null)
             {
                 // The pages are cleared and the document disposed before the viewer, so the
-                // rendered report resources are released.
-                viewerControl.Document.Pages.Clear();
-                viewerControl.Document.Dispose();
+                // rendered report resources are released. No document is set when no preview was
+                // ever built.
+                if (viewerControl.Document != null)
+                {
+                    viewerControl.Document.Pages.Clear();
+                    viewerControl.Document.Dispose();
+                }
                 viewerControl.Document = null;
                 viewerControl.Dispose();
                 viewerControl = null;
