@@ -962,12 +962,12 @@ namespace quateto.Common.Controls.Main.Sub.Elements
                             }
                         case "B":
                             {
-                                input = ( int )MARUBATU_TYPE.BATU;
+                                input = ( int )MARUBATU_TYPE.SANKAKU;
                                 break;
                             }
                         case "C":
                             {
-                                input = ( int )MARUBATU_TYPE.SANKAKU;
+                                input = ( int )MARUBATU_TYPE.BATU;
                                 break;
                             }
                         case "D":
