@@ -200,5 +200,23 @@ namespace quateto.Tests.Common
             Assert.Equal("がんばった", saved.Rows[0]["BEFORE_TEXT"]);
             Assert.Equal("努力した", saved.Rows[0]["AFTER_TEXT"]);
         }
+
+        [Fact]
+        public void HyphenSortedColumn_OrdersCodesByEachNumber()
+        {
+            var table = new DataTable();
+            table.Columns.Add("NO", typeof(string));
+            foreach (string no in new[] { "3-10", "3-9", "3-2", "3-20" })
+            {
+                table.Rows.Add(no);
+            }
+            var grid = new Infragistics.Win.UltraWinGrid.UltraGrid { DataSource = table };
+            var setting = new zaltaZo.Common.Misc.AddGridColumnSetting { ColumnName = "NO", HeaderCaption = "番号", IsSortWithHyphenSeparator = true };
+            FormCommonLogic.AddUnboundGridColumn(new List<zaltaZo.Common.Misc.AddGridColumnSetting> { setting }, grid.DisplayLayout.Bands[0], null, false, false, false);
+
+            var cells = grid.Rows.Select(r => r.Cells["NO"]).ToList();
+            cells.Sort(grid.DisplayLayout.Bands[0].Columns["NO"].SortComparer.Compare);
+            Assert.Equal(new[] { "3-2", "3-9", "3-10", "3-20" }, cells.Select(c => c.Value));
+        }
     }
 }

@@ -40,24 +40,27 @@ namespace quateto.Common.Misc
                 // 比較対象Aについて、存在したらDouble型に換えてみる
                 Object x_val = ((UltraGridCell)x).Value;
                 Double x_halfSpaceHyphen1 = 0;
+                Double x_halfSpaceHyphen2 = 0;
                 Boolean x_double = false;
                 if (x_val != null)
                 {
-                    String x_hensin = x_val.ToString();
-                    // Hyphens become decimal points, so "3-12" compares as 3.12. As a result,
-                    // "3-2" equals "3-20", "3-10" (3.1) sorts before "3-9" (3.9), and "-5" reads
-                    // as 0.5.
-                    x_double = Double.TryParse((x_hensin).Replace('-', '.'), out x_halfSpaceHyphen1);
+                    // "3-12" compares as 3 then 12, so "3-9" sorts before "3-10"; a value without
+                    // a hyphen compares as its number then 0.
+                    String[] x_hensin = x_val.ToString().Split('-');
+                    x_double = x_hensin.Length <= 2 && Double.TryParse(x_hensin[0], out x_halfSpaceHyphen1)
+                        && Double.TryParse(x_hensin.Length == 2 ? x_hensin[1] : "0", out x_halfSpaceHyphen2);
                 }
 
                 // 比較対象Bについて、存在したらDouble型に換えて見る
                 Object y_val = ((UltraGridCell)y).Value;
                 Double y_halfSpaceHyphen1 = 0;
+                Double y_halfSpaceHyphen2 = 0;
                 Boolean y_double = false;
                 if (y_val != null)
                 {
-                    String y_hensin = y_val.ToString();
-                    y_double = Double.TryParse((y_hensin).Replace('-', '.'), out y_halfSpaceHyphen1);
+                    String[] y_hensin = y_val.ToString().Split('-');
+                    y_double = y_hensin.Length <= 2 && Double.TryParse(y_hensin[0], out y_halfSpaceHyphen1)
+                        && Double.TryParse(y_hensin.Length == 2 ? y_hensin[1] : "0", out y_halfSpaceHyphen2);
                 }
 
                 // AB両者ともにDouble型に換えられたら、大小を返す
@@ -66,6 +69,10 @@ namespace quateto.Common.Misc
                     if (x_halfSpaceHyphen1 > y_halfSpaceHyphen1)
                         return 1;
                     else if (x_halfSpaceHyphen1 < y_halfSpaceHyphen1)
+                        return -1;
+                    else if (x_halfSpaceHyphen2 > y_halfSpaceHyphen2)
+                        return 1;
+                    else if (x_halfSpaceHyphen2 < y_halfSpaceHyphen2)
                         return -1;
                     else
                         return 0;
