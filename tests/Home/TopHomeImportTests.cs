@@ -53,7 +53,7 @@ namespace quateto.Tests.Home
             IRow header = sheet.CreateRow(0);
             header.CreateCell(0).SetCellValue("番号");
             header.CreateCell(1).SetCellValue("氏名");
-            for (int q = 1; q <= 5; q++)
+            for (int q = 1; q <= marks.Max(m => m.Length); q++)
             {
                 header.CreateCell(q + 1).SetCellValue(q);
             }
@@ -148,6 +148,16 @@ namespace quateto.Tests.Home
             Assert.All(perQuestion.Where(t => t.JIDO_CD == 2), t => Assert.Null(t.TOKUTEN));
             TOKUTEN_DAT aoki = ShukeiClass.Read(dc => jidoLogic.GetCaheDataByClassOfTokuten(dc, ShukeiClass.ClassCd)).Single(t => t.JIDO_CD == 1 && t.TANGEN_CD == "T1");
             Assert.Equal(new int?[] { 20, 30 }, new[] { aoki.TOKUTEN_1, aoki.TOKUTEN_2 });
+        }
+
+        [Fact]
+        public void MarkingFile_WithMoreQuestionsThanTheUnit_FailsTheImport_AndSavesNothing()
+        {
+            // The file has a sixth question; unit T1 has five.
+            WriteMarkingFile(new[] { "○", "○", "○", "○", "○", "○" });
+
+            Assert.Throws<ApplicationException>(() => Import(topHomeLogic.CreateSaitenFileName().Single()));
+            Assert.False(HasScores());
         }
     }
 }

@@ -125,7 +125,7 @@ namespace jalleNo.Home.Logics
         /// <param name="saitenFile">採点ファイルの情報</param>
         public void SaveReadTokutenDataFromFile(ISheet sheet, CurrentSettingValues setting, MatrixRangeData range, SaitenFileNameData saitenFile)
         {
-            // Any exception is logged as a warning and then swallowed. Because Complete is never
+            // Any exception is logged and passed on to the caller. Because Complete is never
             // reached in that case, the transaction scope rolls back every write made inside it.
             try
             {
@@ -181,6 +181,10 @@ namespace jalleNo.Home.Logics
                         // 観点用昨日更新の為に更新後の得点データとシステムの単元型設問データを引数に渡して確定する
                         inputMarubatuJidoLogic.SetTokutenSyomonToTensuData(context, kantenData, jidoList, jidoTokutenList, tangenSetumonDataList, entityTangenDat, setting);
                     }
+                    else
+                    {
+                        throw new ApplicationException("得点データの登録に失敗しました。");
+                    }
 
                     // キャッシュの上書き
                     hanamaruCache.AppRecodeData.TokutenData = inputMarubatuJidoLogic.GetCaheDataByClassOfTokuten(context, hanamaruCache.LeftNaviInfo.CLASS_CD);
@@ -199,6 +203,7 @@ namespace jalleNo.Home.Logics
             catch (Exception e)
             {
                 LoggerWrap.Warning(e.Message, e.StackTrace);
+                throw new ApplicationException("採点ファイルの得点の登録に失敗しました。", e);
             }
         }
 

@@ -617,6 +617,13 @@ namespace quateto.Home.Controls.Main.Sub
                     LoggerWrap.Warning(e.Message, e.StackTrace);
                     return;
                 }
+                catch (ApplicationException e)
+                {
+                    // A failed save stops the import in the same way, so its file is not deleted.
+                    this.ShowErrorMessage(e.Message);
+                    LoggerWrap.Warning(e.Message, e.StackTrace);
+                    return;
+                }
                 finally
                 {
                     if (wb != null)
