@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Transactions;
+using Infragistics.Win.UltraWinGrid;
 using quateto.Settei.Logics;
 using quateto.Tests.Helpers;
 using Xunit;
@@ -570,6 +571,20 @@ namespace quateto.Tests.Settei
             Assert.Equal("1", logic.GetValueHyoteiByAutoCalc(kijyun, 3, 4, setting));
             // A subject without thresholds gives no grade.
             Assert.Null(logic.GetValueHyoteiByAutoCalc(kijyun, 9, 8, setting));
+
+            // A mark entered in a grid grades the subject from its shown viewpoint marks; a hidden
+            // viewpoint column is left out: A and B (3 + 2) give 2.
+            var marks = new DataTable();
+            marks.Columns.Add("GAKKI_CD", typeof(int));
+            foreach (string column in new[] { "HYOKA_3_1_1", "HYOKA_3_1_2", "HYOKA_3_1_3", "HANTEI_3" })
+            {
+                marks.Columns.Add(column, typeof(string));
+            }
+            marks.Rows.Add(1, "A", "A", "B", null);
+            var grid = new UltraGrid { DataSource = marks };
+            grid.DisplayLayout.Bands[0].Columns["HYOKA_3_1_2"].Hidden = true;
+            logic.SetAutoCalcOfHyoteiValue(grid.Rows[0].Cells["HYOKA_3_1_3"], kijyun, setting);
+            Assert.Equal("2", marks.Rows[0]["HANTEI_3"]);
         }
         [Fact]
         public void RecordEvaluation_RulesOfTheTermMarksAreSavedForTheRecordPageThatOpenedThem()

@@ -304,20 +304,20 @@ namespace quateto.Settei.Logics
 
                 foreach (var item in columns)
                 {
-                    // The running total adds every filled column, hidden ones included.
+                    // The running total adds every filled column that is shown.
                     if (currentRow.Cells[item.Key].Text != string.Empty)
                     {
-                        //値計算
-                        totalValue += Convert.ToInt32(
-                                                this.GetValueOfIndex(currentRow.Cells[item.Key].Value.ToString()));
-
                         //対象列が表示中の場合だけ計算処理を行う
                         if (!currentRow.Band.Columns[item.Key].Hidden)
                         {
+                            //値計算
+                            totalValue += Convert.ToInt32(
+                                                    this.GetValueOfIndex(currentRow.Cells[item.Key].Value.ToString()));
+
                             // The grade is worked out again after each visible column, so the
-                            // returned value uses the total up to the last visible filled column.
-                            // Scores from hidden columns after that point are added but never
-                            // counted. If every column is hidden, the result is null.
+                            // returned value uses the total of all visible filled columns.
+                            // Scores in hidden columns are left out. If every column is hidden,
+                            // the result is null.
                             result = this.GetValueHyoteiByAutoCalc(hyoteiKijyunData, kyokaCd, totalValue, setting);
                         }
 
