@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using jalleNo.Common.Logics;
 using quateto.Common.Logics;
+using quateto.Tests.Helpers;
 using Xunit;
 using zaltaZo.Common.Logics;
 using zaltaZo.Common.Misc;
@@ -97,6 +98,24 @@ namespace quateto.Tests.Logic
             Assert.Null(calc.Totatudo(null, 5, false));
             Assert.Equal(0, calc.Totatudo(60, null, true));
             Assert.Equal(50, calc.Totatudo(10, 5, false));
+        }
+
+        [Fact]
+        public void PupilsOfAGradeKeepTheirClassCodeBesideTheClassNumber()
+        {
+            using (var db = new TestDb())
+            {
+                db.Execute("ConfigData2023", "INSERT INTO CLASS_ASSIGN_DAT (CLASS_CD, CLASS_NAME, TEACHER_CD, GAKUNEN_CD, CLASS_ID, CLASS_TYPE_CD) VALUES (301, '1組', 1, 3, 1, 0)");
+                db.Execute("ConfigData2023", "INSERT INTO CLASS_ASSIGN_DAT (CLASS_CD, CLASS_NAME, TEACHER_CD, GAKUNEN_CD, CLASS_ID, CLASS_TYPE_CD) VALUES (302, '2組', 2, 3, 2, 0)");
+                db.AddPupil(1, 302, "江藤", 1);
+                db.AddPupil(2, 301, "青木", 1);
+                db.AddPupil(3, 301, "井上", 2);
+                var logic = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic);
+                List<JidoData> jido = TestDb.Read(new ConfigDataContext(), dc => logic.GetJidoDataByGakunen(dc, new CurrentSettingValues { GakunenCd = 3 }));
+                Assert.Equal(new[] { 2, 3, 1 }, jido.Select(q => q.JIDO_CD));
+                Assert.Equal(new[] { 1, 1, 2 }, jido.Select(q => q.CLASS_ID));
+                Assert.Equal(new[] { 301, 301, 302 }, jido.Select(q => q.CLASS_CD));
+            }
         }
 
         [Fact]

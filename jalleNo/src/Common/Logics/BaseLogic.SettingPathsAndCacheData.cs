@@ -272,9 +272,7 @@ namespace jalleNo.Common.Logics
           foreach (var temp in queryData.OrderBy(o => o.CLASS_ID).ThenBy(o => o.SYUSSEKI_BANGO).ToList())
           {
             JidoData jidoDataItem = new JidoData();
-            // CLASS_CD is filled from the grade's CLASS_ID, not from the pupil row's CLASS_CD, so
-            // callers get the class id in both fields.
-            jidoDataItem.CLASS_CD = temp.CLASS_ID;
+            jidoDataItem.CLASS_CD = temp.CLASS_CD;
             jidoDataItem.CLASS_ID = temp.CLASS_ID;
             jidoDataItem.GAKUNEN_CD = temp.GAKUNEN_CD;
             jidoDataItem.JIDO_CD = temp.JIDO_CD;
