@@ -101,6 +101,25 @@ namespace quateto.Tests.Logic
         }
 
         [Fact]
+        public void WeightedScoresOfATotalTypedWithoutViewpointScoresAreTheSameFromTheCacheAndTheDatabase()
+        {
+            using (var klass = new ShukeiClass())
+            {
+                klass.Score("T1", 1, 15, 25);
+                // The total-score input keeps a total typed without the viewpoint cells.
+                klass.Db.Execute("ShukeiData2023", "INSERT INTO TOKUTEN_DAT (TANGEN_CD, TANGEN_JYUNKYO_CD, CLASS_CD, JIDO_CD, GAKUNEN_CD, KYOKA_CD, TOKUTEN_GOKEI, IS_SYUKKETU) VALUES ('T1', 'JT1', 101, 2, 3, 3, 35, 0)");
+                var logic = new quateto.ShukeiOutput.Logics.OutputKantenLogic(BLCLSID.OutputKantenLogic);
+                var setting = ShukeiClass.Setting("T1");
+                List<TangenData> tangen = klass.Tangen;
+                List<JidoData> jido = klass.Jido;
+                List<JidoTokutenData> fromDb = ShukeiClass.Read(dc => logic.GetJidoTokutenOfOmomiData(dc, tangen, jido, setting));
+                List<JidoTokutenData> fromList = ShukeiClass.Read(dc => logic.GetJidoTokutenOfOmomiData(dc.TOKUTEN_DAT.FindLlst<TOKUTEN_DAT>(), tangen, jido, setting));
+                Assert.Equal(new int?[] { 40, 35 }, fromList.OrderBy(q => q.JidoData.JIDO_CD).Select(q => q.TOKUTEN_GOKEI));
+                Assert.Equal(new int?[] { 40, 35 }, fromDb.OrderBy(q => q.JidoData.JIDO_CD).Select(q => q.TOKUTEN_GOKEI));
+            }
+        }
+
+        [Fact]
         public void PupilsOfAGradeKeepTheirClassCodeBesideTheClassNumber()
         {
             using (var db = new TestDb())

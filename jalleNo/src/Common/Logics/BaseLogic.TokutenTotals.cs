@@ -241,13 +241,10 @@ namespace jalleNo.Common.Logics
                     {
                         if (jidoTestNaiyo.jidoData.HAITEN_GOKEI.HasValue)
                         {
-                            jidoTestNaiyo.jidoData.HAITEN_GOKEI = jidoTestNaiyo.jidoData.GetHaitenGokeiForTokuten(GetKantenMaster());
-                            // In this overload the maximum is recalculated first, and the weight
-                            // is then applied to the raw score against that recalculated maximum.
-                            // The list overload above weights the score in the projection against
-                            // the unit's own HAITEN_GOKEI. Keep this order if the two overloads
-                            // are expected to give the same totals.
+                            // The score is weighted against the unit's own maximum, as in the
+                            // list overload above, before the maximum is recalculated.
                             jidoTestNaiyo.jidoData.TOKUTEN_GOKEI = GetValidValueOfOmomi(jidoTestNaiyo.jidoData.HAITEN_GOKEI, jidoTestNaiyo.jidoData.TOKUTEN_GOKEI, jidoTestNaiyo.omomi.Value, false);
+                            jidoTestNaiyo.jidoData.HAITEN_GOKEI = jidoTestNaiyo.jidoData.GetHaitenGokeiForTokuten(GetKantenMaster());
                             serachData.Add(jidoTestNaiyo.jidoData);
                         }
                     }
