@@ -157,9 +157,10 @@ namespace jalleNo.Common.Logics
 
             catch (Exception ex)
             {
-                // Exceptions are logged and the list built so far is returned, so callers may
-                // receive a partial result.
+                // Exceptions are logged and passed on: a partial list would be saved in place
+                // of all the stored units.
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                throw;
             }
             return ret;
         }
@@ -192,6 +193,7 @@ namespace jalleNo.Common.Logics
             catch (Exception ex)
             {
                 LoggerWrap.Warning(ex.Message, ex.StackTrace);
+                ret = false;
             }
 
             return ret;
