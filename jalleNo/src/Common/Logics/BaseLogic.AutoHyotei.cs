@@ -265,9 +265,8 @@ namespace jalleNo.Common.Logics
                 {
                     var jidoKanitaiData = new JidoTokutenData();
                     double hyokaCount = kanitai.HYOKA_COUNT;
-                    // HYOKA.Value throws when no rating in the group has a value, since HYOKA is
-                    // null whenever HYOKA_COUNT is 0; the surrounding catch then rethrows it as
-                    // ApplicationException.
+                    // Every group holds at least one rating, since _GetJidoKanitaiTokuten skips
+                    // unrated entries, so HYOKA has a value here.
                     double hyoka = kanitai.HYOKA.Value;
                     // Average rounded to one decimal with halves away from zero, for example 5 / 2
                     // = 2.5 and 7 / 3 = 2.333 becomes 2.3, before it is mapped to a range and a
@@ -293,8 +292,7 @@ namespace jalleNo.Common.Logics
                 {
                     var jidoKanitaiData = new JidoTokutenData();
                     double hyokaCount = kanitai.HYOKA_COUNT;
-                    // Same rule as the term loop: a pupil and subject with no rated entry across
-                    // the year makes HYOKA null and this throws.
+                    // As in the term loop, every group holds at least one rating.
                     double hyoka = kanitai.HYOKA.Value;
                     double avg = Math.Round(hyoka / hyokaCount, 1, MidpointRounding.AwayFromZero);
                     jidoKanitaiData.JidoData.JIDO_CD = kanitai.JIDO_CD;
