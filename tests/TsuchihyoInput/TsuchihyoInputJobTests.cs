@@ -309,6 +309,27 @@ namespace quateto.Tests.TsuchihyoInput
             Assert.Equal(new[] { null, "皆勤", null }, Column(grid(), "NAIYO"));
         }
 
+        [Fact]
+        public void SyukketuPupil_MonthlyRegisterFillsClassDaysAndTheirTotal()
+        {
+            List<JidoData> pupils = Pupils();
+            List<GakkiData> gakki = new quateto.Common.Logics.BaseLogic(BLCLSID.BaseLogic).GetGakkiDataByGakkisei(GAKKISEI_TYPE.GAKKI_TYPE_3, true);
+            var jido = new HyokaSyukketuJidoLogic(BLCLSID.HyokaSyukketuJidoLogic);
+            CurrentSettingValues pupil = Setting(1, 11);
+            bool found = false;
+            DataTable grid = jido.CreateSyukketuForGridData(new List<JidoSidoTuutiData>(), pupils, gakki, pupil, ref found);
+            // Pupil 11's April and May in the attendance register, as the register screen keeps them.
+            var register = new List<MONTHLY_JIDO_SHUSEKI_DAT>
+            {
+                new MONTHLY_JIDO_SHUSEKI_DAT { CLASS_CD = Klass, GAKKI_CD = 1, JIDO_CD = 11, MONTH = 4, JUGYO_NISSU = 18, SHUSEKI = 17, BYOUKETSU = 1 },
+                new MONTHLY_JIDO_SHUSEKI_DAT { CLASS_CD = Klass, GAKKI_CD = 1, JIDO_CD = 11, MONTH = 5, JUGYO_NISSU = 20, SHUSEKI = 20 },
+            };
+            jido.CreateSyukketuForGridDataBySyussekibo(new List<JidoSidoTuutiData>(), pupils, gakki, pupil, grid, jido.GetJidoSidoTuutiDataByShussekibo(register, pupil));
+            Assert.Equal(new[] { "18", "0", "0" }, Column(grid, "JYUGYO_DAYS_1_04"));
+            Assert.Equal(new[] { "38", "0", "0" }, Column(grid, "JYUGYO_DAYS_GAKKI_GOKEI"));
+            Assert.Equal(new[] { "37", "0", "0" }, Column(grid, "SYUSSEKI_DAYS_GAKKI_GOKEI"));
+        }
+
 
         /// <summary>What the learning-record list (HyokaGakusyuItiran) holds for term 1: two viewpoints of Japanese, of arithmetic and of social studies, with grades.</summary>
         private static DataTable LearningGrid(List<KyokaHasKantenData> subjects, List<JidoData> pupils)

@@ -515,6 +515,7 @@ namespace jalleNo.TsuchihyoInput.Logics
                     entity.CLASS_CD = shusekilog.CLASS_CD;
                     entity.JIDO_CD = shusekilog.JIDO_CD;
                     entity.MONTH = shusekilog.MONTH;
+                    entity.JUGYO_NISSU = shusekilog.JUGYO_NISSU;
                     entity.SHUSEKI = shusekilog.SHUSEKI;
                     entity.SHUSEKI_TEISHI = shusekilog.SHUSEKI_TEISHI;
                     entity.KIBIKI = shusekilog.KIBIKI;
