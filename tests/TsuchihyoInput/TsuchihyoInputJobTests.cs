@@ -508,6 +508,14 @@ namespace quateto.Tests.TsuchihyoInput
                 itiran.SetScaleOfGrid(term1);
                 itiran.AddDataColumnRight(ugd.DisplayLayout.Bands[0], null, false, false, subjects, term1);
                 ugd.DataSource = grid;
+                // With grades shown, each subject's grade column follows its last viewpoint; social studies, with no viewpoints, has it under its own heading.
+                CurrentSettingValues shown = Setting(1);
+                shown.IsDispHyotei = true;
+                var layout = new UltraGrid();
+                layout.DisplayLayout.Bands[0].RowLayoutStyle = RowLayoutStyle.ColumnLayout;
+                itiran.AddDataColumnRight(layout.DisplayLayout.Bands[0], null, false, false, subjects, shown);
+                Func<string, int> x = key => layout.DisplayLayout.Bands[0].Columns[key].RowLayoutColumnInfo.OriginX;
+                Assert.Equal(new[] { x(japanese[2]) + 1, x("HEAD_KYOKA_2") }, new[] { x("HANTEI_1"), x("HANTEI_2") });
                 autoGrade.SetAutoCalcOfHyoteiValue(ugd.Rows[0].Cells[japanese[2]], thresholds, term1);
                 autoGrade.SetAutoCalcOfHyoteiValue(ugd.Rows[1].Cells[japanese[2]], thresholds, term1);
                 Assert.Equal(new[] { "3", "2", null }, Column(grid, "HANTEI_1").Select(v => v == "" ? null : v));

@@ -158,46 +158,46 @@ public partial class HyokaGakusyuItiranLogic : HyokaBaseLogic, IHyokaGakusyuItir
                 // This moves past the 評 position, so the next viewpoint or the 評定 slot starts to
                 // its right.
                 nRow++;
-
-                // The 評定 header and cell are placed at the position after the current viewpoint's
-                // 評 column, and nRow is not advanced here. The nRow++ after the viewpoint loop is
-                // what moves past this slot, so the subject ends exactly at origin + span.
-                returnList.Add(new AddGridColumnSetting
-                {
-                    InnerFlg = !isDisping,
-                    ColumnName = "HEAD_HANTEI_" + kyokaCd,
-                    HeaderCaption = "評定",
-                    OriginXY = new int[] { nRow, 1 },
-                    SpanXY = new int[] { 1, 2 },
-                    PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.Top,
-                    TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
-                    HeaderTextHAlign = InfragisticsHAlign.Center,
-                    HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
-                });
-
-                returnList.Add(new AddGridColumnSetting
-                {
-                    InnerFlg = !isDisping,
-                    ColumnName = "HANTEI_" + kyokaCd,
-                    HeaderCaption = string.Empty,
-                    OriginXY = new int[] { nRow, 2 },
-                    SpanXY = new int[] { 1, 1 },
-                    PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
-                    LabelPosition = InfragisticsLabelPosition.Left,
-                    TextHAlign = InfragisticsHAlign.Center,
-                    TextVAlign = InfragisticsVAlign.Middle,
-                    BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
-                        ? Constants.DATALOCK_COLOR
-                        : Color.White,
-                    IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
-                        ? true
-                        : false,
-                    CellFontName = "ＭＳ ゴシック",
-                    ImeMode = ImeMode.Disable,
-                    CellFontSize = gridScaleData.FONT_SIZE_SCORE,
-                });
             }
+
+            // The 評定 header and cell are placed once per subject, at the position after the last
+            // viewpoint's 評 column, and nRow is not advanced here. The nRow++ below is what moves
+            // past this slot, so the subject ends exactly at origin + span.
+            returnList.Add(new AddGridColumnSetting
+            {
+                InnerFlg = !isDisping,
+                ColumnName = "HEAD_HANTEI_" + kyokaCd,
+                HeaderCaption = "評定",
+                OriginXY = new int[] { nRow, 1 },
+                SpanXY = new int[] { 1, 2 },
+                PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DUMMY_HEIGHT),
+                LabelPosition = InfragisticsLabelPosition.Top,
+                TextOrientation = InfragisticsTextOrientationInfo.Horizontal,
+                HeaderTextHAlign = InfragisticsHAlign.Center,
+                HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION,
+            });
+
+            returnList.Add(new AddGridColumnSetting
+            {
+                InnerFlg = !isDisping,
+                ColumnName = "HANTEI_" + kyokaCd,
+                HeaderCaption = string.Empty,
+                OriginXY = new int[] { nRow, 2 },
+                SpanXY = new int[] { 1, 1 },
+                PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH, gridScaleData.DEFAULT_HEIGHT),
+                LabelPosition = InfragisticsLabelPosition.Left,
+                TextHAlign = InfragisticsHAlign.Center,
+                TextVAlign = InfragisticsVAlign.Middle,
+                BackColor = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
+                    ? Constants.DATALOCK_COLOR
+                    : Color.White,
+                IsReadOnly = isDataLock && pageType == PAGE_INPUT_TYPE.ITIRAN
+                    ? true
+                    : false,
+                CellFontName = "ＭＳ ゴシック",
+                ImeMode = ImeMode.Disable,
+                CellFontSize = gridScaleData.FONT_SIZE_SCORE,
+            });
 
             // １教科終わったら、改行
             nRow++;
