@@ -675,8 +675,10 @@ namespace quateto.Tests.TsuchihyoInput
                         .Select(r => Enumerable.Range(0, Math.Max(0, (int)r.LastCellNum)).Select(c => r.GetCell(c)?.ToString() ?? "").ToArray()).ToList();
                     Func<string, string[]> line = text => rows.Single(r => r.Contains(text));
                     // The record's marks stand under the subject's viewpoint and grade headings, on each pupil's line.
-                    int kanten1 = Array.IndexOf(line("観点1"), "観点1"), kanten2 = Array.IndexOf(line("観点2"), "観点2"), hantei = Array.IndexOf(line("評定"), "評定");
+                    int kanten1 = Array.IndexOf(line("観点1"), "観点1"), kanten2 = Array.IndexOf(line("観点2"), "観点2"), hantei = Array.IndexOf(line("評定"), "評定", Array.IndexOf(line("算数"), "算数"));
                     Assert.Equal(new[] { "A", "", "3" }, new[] { line("青木 花")[kanten1], line("青木 花")[kanten2], line("青木 花")[hantei] });
+                    // A subject with no viewpoints keeps its grade column under its own heading.
+                    Assert.Equal("評定", line("評定")[Array.IndexOf(line("国語"), "国語")]);
                     Assert.Equal("C", line("江藤 凛")[kanten2]);
                 }
             }

@@ -186,43 +186,43 @@ namespace jalleNo.TsuchihyoInput.Logics
                         CellFontSize = gridScaleData.FONT_SIZE_SCORE
                     });
 
-                    // x advances once per viewpoint, after its name and 評 columns, so the 評定
-                    // columns added next sit one column to the right of the current viewpoint.
+                    // x advances once per viewpoint, after its name and 評 columns, so after the last
+                    // viewpoint the 評定 columns added next sit one column to its right.
                     x++;
-
-                    //判定項目を作成
-                    rowList.Add(new AddGridColumnSetting
-                    {
-                        InnerFlg = !isDispHyotei, //false:表示項目
-                        ColumnName = "HEAD_HANTEI_"  + kyokaCdStr,
-                        HeaderCaption = "評定",
-                        OriginXY = new[] { x, 1 },
-                        SpanXY = new[] { 1, 2 },
-                        PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DUMMY_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.LabelOnly,
-                        TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
-                        HeaderTextHAlign = InfragisticsHAlign.Center,
-                        HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
-                    });
-
-                    rowList.Add(new AddGridColumnSetting
-                    {
-                        InnerFlg = !isDispHyotei, //false:表示項目
-                        ColumnName = "HANTEI_"  + kyokaCdStr,
-                        HeaderCaption = string.Empty,
-                        OriginXY = new[] { x, 2 },
-                        SpanXY = new[] { 1, 1 },
-                        PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
-                        LabelPosition = InfragisticsLabelPosition.Right,
-                        TextHAlign = InfragisticsHAlign.Center,
-                        TextVAlign = InfragisticsVAlign.Middle,
-                        BackColor = Color.White,
-                        IsReadOnly = true,
-                        CellFontName = "ＭＳ ゴシック",  // Infragisticsでは既定でIMEが有効になるため画面表示項目と同様に無効化する
-                        ImeMode = ImeMode.Disable,
-                        CellFontSize = gridScaleData.FONT_SIZE_SCORE
-                    });
                 }
+
+                //判定項目を作成
+                rowList.Add(new AddGridColumnSetting
+                {
+                    InnerFlg = !isDispHyotei, //false:表示項目
+                    ColumnName = "HEAD_HANTEI_"  + kyokaCdStr,
+                    HeaderCaption = "評定",
+                    OriginXY = new[] { x, 1 },
+                    SpanXY = new[] { 1, 2 },
+                    PreferredLabelSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DUMMY_HEIGHT),
+                    LabelPosition = InfragisticsLabelPosition.LabelOnly,
+                    TextOrientation = InfragisticsTextOrientationInfo.HorizontalNegative90Degrees,
+                    HeaderTextHAlign = InfragisticsHAlign.Center,
+                    HeaderFontSize = gridScaleData.FONT_SIZE_CAPTION
+                });
+
+                rowList.Add(new AddGridColumnSetting
+                {
+                    InnerFlg = !isDispHyotei, //false:表示項目
+                    ColumnName = "HANTEI_"  + kyokaCdStr,
+                    HeaderCaption = string.Empty,
+                    OriginXY = new[] { x, 2 },
+                    SpanXY = new[] { 1, 1 },
+                    PreferredCellSizeWH = new Size(gridScaleData.DEFAULT_WIDTH * 2, gridScaleData.DEFAULT_HEIGHT),
+                    LabelPosition = InfragisticsLabelPosition.Right,
+                    TextHAlign = InfragisticsHAlign.Center,
+                    TextVAlign = InfragisticsVAlign.Middle,
+                    BackColor = Color.White,
+                    IsReadOnly = true,
+                    CellFontName = "ＭＳ ゴシック",  // Infragisticsでは既定でIMEが有効になるため画面表示項目と同様に無効化する
+                    ImeMode = ImeMode.Disable,
+                    CellFontSize = gridScaleData.FONT_SIZE_SCORE
+                });
 
                 // Moves past the 評定 column, so the next subject starts after a span of viewpoint
                 // count + 1; for example, 4 viewpoints starting at x = 2 leave the next subject at
