@@ -126,6 +126,21 @@ namespace quateto.Tests.Zalta
         }
 
         [Fact]
+        public void TermDeletes_RemoveTheRowsOfTheirScopeFromTablesLackingASubjectOrTermColumn()
+        {
+            var ctx = new TsuchihyoDataContext();
+            ctx.Connect(false);
+            Assert.True(ctx.KODO_DAT.SetPrepareOfInsert());
+            Assert.True(ctx.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = 101, JIDO_CD = 1, GAKUNEN_CD = 1, GAKKI_CD = 1, KODO_TYPE_CD = 1, HYOKA = 1 }));
+            Assert.True(ctx.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = 101, JIDO_CD = 1, GAKUNEN_CD = 1, GAKKI_CD = 2, KODO_TYPE_CD = 1, HYOKA = 1 }));
+            Assert.True(ctx.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = 102, JIDO_CD = 2, GAKUNEN_CD = 1, GAKKI_CD = 1, KODO_TYPE_CD = 1, HYOKA = 1 }));
+
+            Assert.True(ctx.KODO_DAT.Delete(101, 1, 1));
+            Assert.Equal(new[] { "101:2", "102:1" }, ctx.KODO_DAT.FindLlst<KODO_DAT>().Select(k => k.CLASS_CD + ":" + k.GAKKI_CD).OrderBy(k => k));
+            ctx.DisConnect();
+        }
+
+        [Fact]
         public void Connect_ToAMissingDatabaseFile_ReportsUnfoundDb()
         {
             string file = Path.Combine(db.DbPath, TsuchihyoDataContext.DBNAME);

@@ -240,8 +240,9 @@ namespace zaltaZo.Data.Models {
         }
 
         /// <summary>
-        /// Deletes behaviour rows for a class and subject. A gakkiCd of 9 drops the term filter, so
-        /// every term of that class and subject is removed.
+        /// Deletes behaviour rows for a class. Behaviour rows are not kept per subject, so kyokaCd
+        /// selects nothing. A gakkiCd of 9 drops the term filter, so every term of that class is
+        /// removed.
         /// </summary>
         public bool Delete(int classCd, int kyokaCd, int gakkiCd) {
             bool ret = false;
@@ -252,8 +253,6 @@ namespace zaltaZo.Data.Models {
                 StringBuilder strCond = new StringBuilder();
                 strCond.Append(string.Format(
                     "WHERE KODO_DAT.CLASS_CD={0}", classCd));
-                strCond.Append(string.Format(
-                    " AND KODO_DAT.KYOKA_CD={0}", kyokaCd));
                 // For any other value, only the one matching term is removed.
                 if (gakkiCd != (int)GAKKI_TYPE.NENKAN) {
                     strCond.Append(string.Format(
