@@ -134,9 +134,14 @@ namespace quateto.Tests.Zalta
             Assert.True(ctx.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = 101, JIDO_CD = 1, GAKUNEN_CD = 1, GAKKI_CD = 1, KODO_TYPE_CD = 1, HYOKA = 1 }));
             Assert.True(ctx.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = 101, JIDO_CD = 1, GAKUNEN_CD = 1, GAKKI_CD = 2, KODO_TYPE_CD = 1, HYOKA = 1 }));
             Assert.True(ctx.KODO_DAT.ExecuteParametrerOfInsert(new KODO_DAT { CLASS_CD = 102, JIDO_CD = 2, GAKUNEN_CD = 1, GAKKI_CD = 1, KODO_TYPE_CD = 1, HYOKA = 1 }));
+            Assert.True(ctx.HYOTEI_KIJYUN_DAT.SetPrepareOfInsert());
+            Assert.True(ctx.HYOTEI_KIJYUN_DAT.ExecuteParametrerOfInsert(new HYOTEI_KIJYUN_DAT { CLASS_CD = 101, KYOKA_CD = 1, KIJYUN_A = 8, IS_YOUROKU = 0 }));
+            Assert.True(ctx.HYOTEI_KIJYUN_DAT.ExecuteParametrerOfInsert(new HYOTEI_KIJYUN_DAT { CLASS_CD = 101, KYOKA_CD = 2, KIJYUN_A = 8, IS_YOUROKU = 0 }));
 
             Assert.True(ctx.KODO_DAT.Delete(101, 1, 1));
             Assert.Equal(new[] { "101:2", "102:1" }, ctx.KODO_DAT.FindLlst<KODO_DAT>().Select(k => k.CLASS_CD + ":" + k.GAKKI_CD).OrderBy(k => k));
+            Assert.True(ctx.HYOTEI_KIJYUN_DAT.Delete(101, 1, 1));
+            Assert.Equal(new[] { 2 }, ctx.HYOTEI_KIJYUN_DAT.FindLlstByClassCd(101).Select(h => h.KYOKA_CD));
             ctx.DisConnect();
         }
 

@@ -192,7 +192,7 @@ namespace zaltaZo.Data.Models
         /// </summary>
         /// <param name="classCd">クラスコード</param>
         /// <param name="kyokaCd">教科コード</param>
-        /// <param name="gakkiCd">学期コード、学期計は9</param>
+        /// <param name="gakkiCd">学期コード（評定基準は学期ごとに持たないため条件にしない）</param>
         /// <returns></returns>
         public bool Delete(int classCd, int kyokaCd, int gakkiCd)
         {
@@ -206,12 +206,8 @@ namespace zaltaZo.Data.Models
                 var sb = new System.Text.StringBuilder();
                 sb.Append(string.Format("WHERE HYOTEI_KIJYUN_DAT.CLASS_CD={0}", classCd));
                 sb.Append(string.Format(" AND HYOTEI_KIJYUN_DAT.KYOKA_CD={0}", kyokaCd));
-                // With gakkiCd 9 (学期計), the term condition is left out, so every term's criteria
-                // for this class and subject are deleted.
-                if (gakkiCd != (int)GAKKI_TYPE.NENKAN)    // 学期計
-                {
-                    sb.Append(string.Format(" AND HYOTEI_KIJYUN_DAT.GAKKI_CD={0}", gakkiCd));
-                }
+                // Criteria are kept per class and subject, not per term, so whatever gakkiCd is
+                // given, the criteria of this class and subject are deleted.
 
                 //SQL組立て
                 r = _ds.Delete<HYOTEI_KIJYUN_DAT>(sb.ToString());
