@@ -328,6 +328,8 @@ namespace quateto.Tests.TsuchihyoInput
             Assert.Equal(new[] { "18", "0", "0" }, Column(grid, "JYUGYO_DAYS_1_04"));
             Assert.Equal(new[] { "38", "0", "0" }, Column(grid, "JYUGYO_DAYS_GAKKI_GOKEI"));
             Assert.Equal(new[] { "37", "0", "0" }, Column(grid, "SYUSSEKI_DAYS_GAKKI_GOKEI"));
+            // The class list reads the register through its own copy of the same mapping.
+            Assert.Equal(18, new HyokaSyukketuItiranLogic(BLCLSID.HyokaSyukketuItiranLogic).GetJidoSidoTuutiDataByShussekibo(register, pupil)[0].JUGYO_NISSU);
         }
 
 

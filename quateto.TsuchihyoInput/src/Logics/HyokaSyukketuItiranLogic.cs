@@ -247,6 +247,7 @@ namespace quateto.TsuchihyoInput.Logics
                     jd.CLASS_CD = c.CLASS_CD;
                     jd.JIDO_CD = c.JIDO_CD;
                     jd.MONTH = c.MONTH;
+                    jd.JUGYO_NISSU = c.JUGYO_NISSU;
                     jd.SHUSEKI = c.SHUSEKI;
                     jd.SHUSEKI_TEISHI = c.SHUSEKI_TEISHI;
                     jd.KIBIKI = c.KIBIKI;
