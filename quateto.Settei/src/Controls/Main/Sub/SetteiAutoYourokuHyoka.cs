@@ -574,7 +574,8 @@ namespace quateto.Settei.Controls.Main.Sub
                     if (tsuchiDBResult && configDBResult)
                     {
                         this._quatetoCache.IsValidate = true;
-                        // The grid is bound again to the table rebuilt after the commit, so later edits reach the table that is saved.
+                        // The grid is bound again to the table rebuilt after the commit, so later
+                        // edits reach the table that is saved.
                         this.LoadGridData();
                         retValue = true;
                     }
