@@ -565,9 +565,13 @@ namespace quateto.Settei.Controls.Main.Sub
                     }
                     catch (Exception e)
                     {
-                        // Exceptions raised while saving are logged and swallowed here, so the
-                        // caller only sees the false return value.
+                        // Exceptions raised while saving are logged, shown when messageDisp is
+                        // true, and returned as false.
                         LoggerWrap.Warning(e.Message, e.StackTrace);
+                        if (messageDisp)
+                        {
+                            this.ShowExceptionMessage(e);
+                        }
                     }
                     finally
                     {
